@@ -1,0 +1,36 @@
+using System.Runtime.CompilerServices;
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+namespace InsERT
+{
+    [ComImport()]
+    [Guid("660183A7-52D6-468F-8288-F781AED951D4")]
+    [DefaultMember("TowarId")]
+    [TypeIdentifier]
+    public interface TwSkladnik : _GTA
+    {
+        [DispId(0)]
+        object TowarId
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(0)]
+            [return: MarshalAs(UnmanagedType.Struct)]
+            get;
+        }
+
+        [DispId(100)]
+        object Ilosc
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(100)]
+            [return: MarshalAs(UnmanagedType.Struct)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [DispId(100)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.Struct)]
+            set;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace emo.SharedCode.webAPI.Product
+{
+    /// <summary>
+    /// Adds nothing to the base response.
+    /// </summary>
+    public class ResponseSetInternetDto : ResponseDto
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace lormeVan.Set.Atrybut
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	internal class SferaGT
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace lormeVan.Set.Connection
+{
+	/// <summary>
+	/// Holds no members.
+	/// </summary>
+	public class Error
+	{
+	}
+}

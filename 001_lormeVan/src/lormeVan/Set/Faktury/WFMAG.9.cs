@@ -1,0 +1,6 @@
+namespace lormeVan.Set.Faktury
+{
+    internal partial class WFMAG : IFaktura
+    {
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using lormeVan.ElementyGUI;
+using UniversalControl;
+
+namespace subiekt2sklep.Formatki.Przesylki
+{
+    public partial class Raport_cs : Telerik.WinControls.UI.RadForm
+    {
+        List<Order> epp;
+        public List<Order> lOrders { get => epp; set => epp = value; }
+
+        public Raport_cs()
+        {
+            // Starts with an empty list so an unset lOrders shows an empty grid.
+            epp = new List<Order>(); 
+            InitializeComponent();
+        }
+
+        private void Raport_cs_Load(object sender, EventArgs e)
+        {
+            // Binds whatever list lOrders holds when the form loads; assigning lOrders after Load
+            // has no effect on the grid.
+            dGVRaport.DataSource = lOrders;    
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using System.Xml.Serialization;
+
+namespace subiekt2sklep.IAI_GetOrders
+{
+
+
+    [GeneratedCode("System.Xml", "4.8.4161.0")]
+    [Serializable]
+    [SoapType(Namespace = "getOrders")]
+    public enum enumType
+    {
+        y,
+        n
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+using System.Diagnostics.CodeAnalysis;
+using System.Security.Permissions;
+using System.Threading.Tasks;
+using System.ServiceModel;
+
+namespace subiekt2sklep.IAI_GetProductsStocks
+{
+    [GeneratedCode("System.ServiceModel", "4.0.0.0")]
+    [ServiceContract(Namespace = "ApiProductsStocks", ConfigurationName = "IAI_GetProductsStocks.ApiProductsStocksPortType")]
+    public interface ApiProductsStocksPortType
+    {
+
+        // CODEGEN: Komunikat getRequest zosta³ przemianowany na get, poniewa¿ kontrakt jest zgodny z regu³¹ BasicProfile 1.1 korporacji WS-I.
+        // Parametr wyst¹pienia â€žreplyâ€ zosta³ przemianowany na â€žgetResponseâ€.
+        [OperationContract(Action="#get", ReplyAction="*")]
+        [XmlSerializerFormat(Style=OperationFormatStyle.Rpc, SupportFaults=true, Use=OperationFormatUse.Encoded)]
+        [ServiceKnownType(typeof(getProductResponseType))]
+        [ServiceKnownType(typeof(getStockType))]
+        [ServiceKnownType(typeof(sizeIdentType))]
+        [ServiceKnownType(typeof(getSizeType))]
+        [ServiceKnownType(typeof(deliveryType))]
+        [ServiceKnownType(typeof(dispositionsAuctionsType))]
+        [ServiceKnownType(typeof(stockLocationsType))]
+        [ServiceKnownType(typeof(dispositionsSalesType))]
+        [ServiceKnownType(typeof(sizeLocationType))]
+        [return: MessageParameter(Name="getResponse")]
+        getResponseType get(getRequestType getRequest);
+        
+        [OperationContract(Action="#get", ReplyAction="*")]
+        [return: MessageParameter(Name="getResponse")]
+        Task<getResponseType> getAsync(getRequestType getRequest);
+    }
+}
