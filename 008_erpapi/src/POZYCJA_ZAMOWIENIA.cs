@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Linq;
+using System.Data.Linq.Mapping;
 
 namespace erp_api
 {

@@ -16,6 +16,8 @@ namespace erp_api
         /// <summary>
         /// Usuń dokument
         /// </summary>
-        Usun
+        Usun,
+        Dodawanie = Dodaj,
+        EdycjaPelna = Zmien
     }
 }

@@ -1,10 +1,11 @@
 namespace AllegroDescriptionEditor.Enums
 {
     /// <summary>
-    /// Values start at 1, so default(ChosenSection) matches no member.
+    /// Close is the default value: the section window was closed without a choice.
     /// </summary>
     public enum ChosenSection
     {
+        Close = 0,
         OnlyText = 1,
         OnlyComboBox = 2,
         TextAndComboBox = 3,

@@ -5,7 +5,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 
-namespace Helpers
+namespace AllegroDescriptionEditor.Helpers
 {
     public static class ConversionHelper
     {

@@ -1,6 +1,6 @@
 using AllegroDescriptionEditor.Definitions;
 using AllegroDescriptionEditor.Enums;
-using AllegroDescriptionEditor.Helpers.ConversionHelper;
+using static AllegroDescriptionEditor.Helpers.ConversionHelper;
 using AllegroDescriptionEditor.Model;
 using AllegroDescriptionEditor.ViewModels;
 using System;
@@ -406,9 +406,9 @@ namespace AllegroDescriptionEditor.Views
         {
             ComboBox ret = new ComboBox();
 
-            // Starts from an empty list and projects it into b<string, string> pairs, so tmp
+            // Starts from an empty list and projects it into KeyValuePair<string, string> pairs, so tmp
             // begins empty and is only filled by the loop below.
-            List<b<string, string>> tmp = new List<Tuple<string, string>>().Select(t => new b<string, string>(t.Item1, t.Item2)).ToList();
+            List<KeyValuePair<string, string>> tmp = new List<Tuple<string, string>>().Select(t => new KeyValuePair<string, string>(t.Item1, t.Item2)).ToList();
 
             List<int> indexes = new List<int>();
 
@@ -430,7 +430,7 @@ namespace AllegroDescriptionEditor.Views
                 // "{foto16}" and Value "{foto1}", and i = 10 gives Key "{foto343}" and Value
                 // "{foto10}". The Value is what gets saved as the image url, so the ten saved
                 // values are always "{foto1}" to "{foto10}".
-                tmp.Add(new b<string, string>($"{{foto{indexes[i - 1]}}}", $"{{foto{i}}}"));
+                tmp.Add(new KeyValuePair<string, string>($"{{foto{indexes[i - 1]}}}", $"{{foto{i}}}"));
             }
 
 

@@ -1,4 +1,3 @@
-using subiekt_api.art;
 using System;
 using System.Collections.Generic;
 using System.Data;

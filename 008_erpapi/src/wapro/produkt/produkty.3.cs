@@ -1,5 +1,3 @@
-using erp_api.wapro.Dane;
-using erp_api.wapro.wartosci_domyslne;
 using subiekt_api.pro;
 using System;
 using System.Data;

@@ -6,23 +6,8 @@ using System.Data.SqlClient;
 
 namespace erp_api.wapro.produkt
 {
-    public class produkty : Produkt
+    public partial class produkty : Produkt
     {
-        decimal tw_cena_zakupu_netto;
-        decimal tw_cena_zakupu_brutto;
-        decimal tw_IdKategorii;
-        decimal tw_IdKategoriiTree;
-        decimal tw_IdCenyDom;
-        decimal tw_IdJednostki;
-        decimal tw_IdProd;
-        SqlConnection conn;
-        SqlTransaction trans;
-        string tw_ProducentNazwa;
-        string tw_Wyroznik;
-        public decimal Tw_IdMagazynu { get; set; }
-
-        public string ErrMsg { get; set; }
-
         /// <summary>
         /// Updates the product row in ARTYKUL8s first; if that attempt fails for any reason, the
         /// whole update is repeated against ARTYKULs. Returns false with ErrMsg set only when both

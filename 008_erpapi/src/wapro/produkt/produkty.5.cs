@@ -12,12 +12,8 @@ namespace erp_api.wapro.produkt
     /// the caller's transaction. Failures are reported as false, and most methods keep the message
     /// in ErrMsg.
     /// </summary>
-    public class produkty : subiekt_api.pro.Produkt
+    public partial class produkty : subiekt_api.pro.Produkt
     {
-        private SqlConnection conn;
-        private SqlTransaction trans;
-        public string ErrMsg { get; set; }
-
         //ARTYKUL [ID_MAGAZYNU, ID_ARTYKULU, ID_ARTYKULU_PROD, OPIS]
         //ARTYKUL8 [ID_MAGAZYNU, ID_ARTYKULU, ID_ARTYKULU_PROD, NAZWA, NAZWA2, INDEKS_KATALOGOWY, INDEKS_HANDLOWY, KOD_KRESKOWY]
         //KOD_KRESKOWY [ID_ARTYKULU, ID_MAGAZYNU, KOD_KRESKOWY, ID_JEDNOSTKI]

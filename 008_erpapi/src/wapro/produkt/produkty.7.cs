@@ -6,31 +6,8 @@ using subiekt_api.pro;
 
 namespace erp_api.wapro.produkt
 {
-    public class produkty : Produkt
+    public partial class produkty : Produkt
     {
-
-        /// <summary>
-        /// Copied into ID_KATEGORII_TREE of every row this class creates.
-        /// </summary>
-        public decimal Tw_IdKategoriiTree { get; set; }
-
-        private decimal tw_cena_zakupu_netto;
-        private decimal tw_cena_zakupu_brutto;
-        private decimal tw_IdKategorii;
-        private decimal tw_IdCenyDom;
-        private decimal tw_IdJednostki;
-        /// <summary>
-        /// Every method enlists its data context in this connection and transaction. SubmitChanges
-        /// runs inside trans and does not commit it.
-        /// </summary>
-        private SqlConnection conn;
-        private SqlTransaction trans;
-        private string tw_Wyroznik;
-        private string tw_RodzajSlownie;
-        public string ErrMsg { get; set; }
-        public bool KopiujNaMagazyn { get; set; }
-        public int FirmaId { get; set; }
-        public string INDEKS_PRODUCENTA { get; set; }
 
         /// <summary>
         /// Copies an article from the virtual warehouse into the main warehouse under a new id.
@@ -47,9 +24,9 @@ namespace erp_api.wapro.produkt
             {
                 // The new id is handed to the caller before the source row is read, so
                 // _produktNowyIdMagazynGlowny is set even when this method returns false.
-                int _idMax = sys.SeltatorGTZwrocNowyId(conn, trans);
+                int _idMax = sys.IdentityTw(conn, trans);
                 _produktNowyIdMagazynGlowny = _idMax;
-                using( wapro.WaproDataContext wapro = new WaproDataContext( conn ) )
+                using( WaproDataContext wapro = new WaproDataContext( conn ) )
                 {
                     wapro.Transaction = trans;
                     // With ANSI_WARNINGS OFF, SQL Server truncates strings that are too long for a
@@ -165,7 +142,7 @@ namespace erp_api.wapro.produkt
             string qry = "";
             try
             {
-                using (wapro.WaproDataContext wapro = new WaproDataContext(conn))
+                using (WaproDataContext wapro = new WaproDataContext(conn))
                 {
                     wapro.Transaction = trans;
                     wapro.ExecuteCommand("SET ANSI_WARNINGS OFF");
@@ -197,7 +174,7 @@ namespace erp_api.wapro.produkt
             bool _retVal = true;
             try
             {
-                using( wapro.WaproDataContext wapro = new WaproDataContext( conn ) )
+                using( WaproDataContext wapro = new WaproDataContext( conn ) )
                 {
                     wapro.Transaction = trans;
                     wapro.ExecuteCommand("SET ANSI_WARNINGS OFF");
@@ -313,7 +290,6 @@ namespace erp_api.wapro.produkt
                             CENA_PROMOCJI_B = 0,
                             CENA_PROMOCJI_N = 0,
                             KRAJ_POCHODZENIA = "PL",
-                            INDEKS_PRODUCENTA = INDEKS_PRODUCENTA
                         };
                     wapro.ARTYKUL8s.InsertOnSubmit( _new_produkt );
                     wapro.SubmitChanges();
@@ -437,7 +413,7 @@ namespace erp_api.wapro.produkt
             bool IsEqual = false;
             try 
             {
-                using( wapro.WaproDataContext wapro = new WaproDataContext( conn ) )
+                using( WaproDataContext wapro = new WaproDataContext( conn ) )
                 {
                     wapro.Transaction = trans;
                     wapro.ExecuteCommand("SET ANSI_WARNINGS OFF");
@@ -519,7 +495,7 @@ namespace erp_api.wapro.produkt
             string qry = "";
             try
             {
-                using( wapro.WaproDataContext wapro = new WaproDataContext( conn ) )
+                using( WaproDataContext wapro = new WaproDataContext( conn ) )
                 {
                     wapro.Transaction = trans;
                     wapro.ExecuteCommand("SET ANSI_WARNINGS OFF");

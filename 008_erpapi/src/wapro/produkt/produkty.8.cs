@@ -1,7 +1,6 @@
 using subiekt_api.pro;
 using System;
 using System.Data.SqlClient;
-using wapro;
 using System.Data.Linq;
 
 
@@ -320,7 +319,7 @@ namespace erp_api.wapro.produkt
         }
             #endregion
             #region Operacje na produktach - działania Wfmag u Klienta
-        /// <param name="_NumerNaMagazynie">Numer Na Magazynie pobrany za pomocą a2sGTZwrocNowyId</param>
+        /// <param name="_NumerNaMagazynie">Numer Na Magazynie pobrany za pomocą sys.IdentityTw</param>
         /// <param name="_MagazynID">Id Magazynu na którym tworzymy rekord</param>
         public bool A2sGTDodajRekordNaMagazyn(int _NumerNaMagazynie, int _MagazynID, ref int _produktNowyIdMagazynGlowny, int _ID_ARTYKULU_PROD)
         {
@@ -334,7 +333,7 @@ namespace erp_api.wapro.produkt
                 // inserted. If the id is zero or negative, the method returns false without
                 // touching the table and without setting ErrMsg. The caller's variable gets the
                 // new id through ref even when the insert later fails.
-                _produktNowyIdMagazynGlowny = sys.A2sGTZwrocNowyId(conn, trans);
+                _produktNowyIdMagazynGlowny = sys.IdentityTw(conn, trans);
 
                 if (_produktNowyIdMagazynGlowny > 0)
                 {

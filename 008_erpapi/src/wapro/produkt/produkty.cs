@@ -387,5 +387,17 @@ namespace erp_api.wapro.produkt
             }
             return aktywny;
         }
+
+        /// <summary>
+        /// True when the table has the column, checked in the caller's transaction.
+        /// </summary>
+        private bool CheckColumn(string kolumna, string tabela)
+        {
+            using (var db = new WaproDataContext(conn))
+            {
+                db.Transaction = trans;
+                return sys.CheckColumn(db, kolumna, tabela);
+            }
+        }
     }
 }

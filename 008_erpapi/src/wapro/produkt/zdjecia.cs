@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using subiekt_api.print.model;
 using subiekt_api.pro;
 using System.Data.SqlClient;
 using System.Data;

@@ -63,7 +63,7 @@ namespace erp_api.wapro.slownik
             dc.MAGAZYNs.InsertOnSubmit(w);
             dc.SubmitChanges();
             // numer wstawionego magazynu
-            base.Mag_id = Convert.ToInt32(dc.MAGAZYNs.Where(p => p.SYMBOL == base.Mag_symbol && p.ID_FIRMY == (decimal?)FirmaId).Single().ID_MAGAZYNU);
+            base.Mag_id = Convert.ToInt32(dc.MAGAZYNs.Where(p => p.SYMBOL == this.Mag_symbol && p.ID_FIRMY == (decimal?)FirmaId).Single().ID_MAGAZYNU);
           }
           catch (Exception err)
           {
@@ -92,7 +92,7 @@ namespace erp_api.wapro.slownik
           dc.Transaction = trans;
           // Single throws when the id is absent, so the method returns false with the message in
           // ErrMsg.
-          MAGAZYN p = dc.MAGAZYNs.Where(g => g.ID_MAGAZYNU == base.Mag_id).Single();
+          MAGAZYN p = dc.MAGAZYNs.Where(g => g.ID_MAGAZYNU == this.Mag_id).Single();
           p.NAZWA = base.Mag_nazwa;
           p.ID_FIRMY = FirmaId;
           p.SYMBOL = base.Mag_symbol;

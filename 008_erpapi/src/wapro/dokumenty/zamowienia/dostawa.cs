@@ -1,4 +1,3 @@
-using erp_api.Wapro;
 using System;
 using System.Linq;
 using System.Data.SqlClient;

@@ -1,5 +1,3 @@
-using erp_api.Wapro;
-using erp_api.Wapro.magazyn;
 using System;
 using System.Data.SqlClient;
 using System.Linq;

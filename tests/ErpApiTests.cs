@@ -1,0 +1,31 @@
+using System.Data.SqlClient;
+using erp_api;
+using erp_api.wapro.dokumenty;
+using erp_api.wapro.kontrahenci;
+using Xunit;
+
+namespace Tests
+{
+    public class ErpApiTests
+    {
+        // Part 001 asks the WAPRO writers with TrybPracy.Dodaj, Dodawanie and EdycjaPelna, while each
+        // writer tests only one spelling: every mode that means "add" or "edit" must reach the write
+        // (here it fails at the missing server and says so), and an old database version reports
+        // success without writing.
+        [Fact]
+        public void AddAndEditModesReachTheWaproWriters()
+        {
+            var forma = new formaDostawy(new SqlConnection(), null) { Nazwa = "Kurier" };
+            Assert.True(forma.WybierzAkcje(16.7M, TrybPracy.Dodaj));
+            Assert.False(forma.WybierzAkcje(16.7714M, TrybPracy.Dodaj));
+
+            var adr = new adres(new SqlConnection(), null) { Adr_TypAdresu = 1 };
+            Assert.False(adr.WybierzAkcje(16.7714M, TrybPracy.EdycjaPelna));
+
+            var kh = new kontrahent(new SqlConnection(), null) { Kh_Symbol = "Kowalski Jan" };
+            Assert.False(kh.WybierzAkcje(21.8202M, TrybPracy.Dodawanie));
+            Assert.False(string.IsNullOrEmpty(kh.ErrMsg));
+            Assert.True(kh.WybierzAkcje(21.8202M, TrybPracy.Usun));
+        }
+    }
+}
