@@ -19,11 +19,10 @@ namespace InsERT
         /// returns when the object itself is read.
         /// </summary>
         [DispId(0)]
-        new object Identyfikator
+        new int Identyfikator
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(0)]
-            [return: MarshalAs(UnmanagedType.Struct)]
             get;
         }
 
@@ -58,11 +57,10 @@ namespace InsERT
         /// the object.
         /// </summary>
         [DispId(102)]
-        object Rodzaj
+        int Rodzaj
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(102)]
-            [return: MarshalAs(UnmanagedType.Struct)]
             get;
         }
 
@@ -95,16 +93,14 @@ namespace InsERT
         }
 
         [DispId(108)]
-        object CenaKartotekowa
+        decimal CenaKartotekowa
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(108)]
-            [return: MarshalAs(UnmanagedType.Struct)]
             get;
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(108)]
             [param: In]
-            [param: MarshalAs(UnmanagedType.Struct)]
             set;
         }
 
@@ -123,16 +119,14 @@ namespace InsERT
         }
 
         [DispId(115)]
-        object Aktywny
+        bool Aktywny
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(115)]
-            [return: MarshalAs(UnmanagedType.Struct)]
             get;
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(115)]
             [param: In]
-            [param: MarshalAs(UnmanagedType.Struct)]
             set;
         }
 

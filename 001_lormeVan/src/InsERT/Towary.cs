@@ -17,8 +17,8 @@ namespace InsERT
     {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(61437)]
-        [return: MarshalAs(UnmanagedType.IDispatch)]
-        object Wczytaj([In][MarshalAs(UnmanagedType.Struct)] object Id);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new Towar Wczytaj([In][MarshalAs(UnmanagedType.Struct)] object Id);
     }
 
     [ComImport()][Guid("ACC4EF67-14C3-4B56-92F5-55B896E94C00")][DefaultMember("Element")]

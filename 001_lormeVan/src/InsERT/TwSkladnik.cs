@@ -11,25 +11,22 @@ namespace InsERT
     public interface TwSkladnik : _GTA
     {
         [DispId(0)]
-        object TowarId
+        int TowarId
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(0)]
-            [return: MarshalAs(UnmanagedType.Struct)]
             get;
         }
 
         [DispId(100)]
-        object Ilosc
+        decimal Ilosc
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(100)]
-            [return: MarshalAs(UnmanagedType.Struct)]
             get;
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(100)]
             [param: In]
-            [param: MarshalAs(UnmanagedType.Struct)]
             set;
         }
     }

@@ -20,7 +20,7 @@ namespace InsERT
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(61437)]
-        [return: MarshalAs(UnmanagedType.IDispatch)]
-        object Wczytaj([In][MarshalAs(UnmanagedType.Struct)] object Id);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        new TwSkladnik Wczytaj([In][MarshalAs(UnmanagedType.Struct)] object Id);
     }
 }

@@ -18,11 +18,10 @@ namespace InsERT
         /// DispId 0 is the COM default-value slot.
         /// </summary>
         [DispId(0)]
-        new object Identyfikator
+        new int Identyfikator
         {
             [MethodImpl(MethodImplOptions.InternalCall)]
             [DispId(0)]
-            [return: MarshalAs(UnmanagedType.Struct)]
             get;
         }
     }

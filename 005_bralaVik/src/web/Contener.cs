@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using bralaVik.Data;
-using bralaVik.Data.models;
 using bralaVik.web;
 using Newtonsoft.Json;
 

@@ -651,10 +651,10 @@ private int flagCurrent;
         [System.Xml.Serialization.XmlElement("dok_Wystawiajacy")]
         public string Dok_Wystawiajacy { get { return dok_Wystawiajacy; } set { dok_Wystawiajacy = value; } }
         /// <summary>
-        /// Starts as null, and the setter calls Add on this field, so assigning to Adresy before
-        /// the list exists throws NullReferenceException. The XML items are read as the adres type.
+        /// Starts as an empty list, and the setter calls Add on this field (the assigned value is
+        /// added as one item). The XML items are read as the adres type.
         /// </summary>
-        private ArrayList adresy;
+        private ArrayList adresy = new ArrayList();
 
         [System.Xml.Serialization.XmlArray("adresy")]
         [System.Xml.Serialization.XmlArrayItem("adres", typeof(adres))]
@@ -663,10 +663,10 @@ private int flagCurrent;
         [System.Xml.Serialization.XmlElement("dok_Platnik")]
         public adres Platnik { get; set; }
         /// <summary>
-        /// Starts as null, and the setter calls Add on it. The XML items are read as the dok_line
-        /// type.
+        /// Starts as an empty list, and the setter calls Add on it. The XML items are read as the
+        /// dok_line type.
         /// </summary>
-        private ArrayList linie;
+        private ArrayList linie = new ArrayList();
         [System.Xml.Serialization.XmlArray("linie")]
         [System.Xml.Serialization.XmlArrayItem("linia", typeof(dok_line))]
         public ArrayList Linie { get { return linie; } set { linie.Add(value); } }

@@ -8,5 +8,7 @@ namespace valroDex.Connection.Configuration
         public string dbMultiple { get; set; }
         public int IdUstawienia { get; set; }
         public string BazaCalbetro { get; set; }
+        /// <summary>The program's own database; the same value as BazaCalbetro.</summary>
+        public string BazaEmo { get => BazaCalbetro; set => BazaCalbetro = value; }
     }
 }

@@ -442,6 +442,13 @@ namespace bralaVik.Rejestry.Helpers
             public string DBName { get; set; }
             public bool Koduj { get; set; }
             public bool WithOutTrim { get; set; }
+            public bool Hidden { get; set; }
+        }
+
+        /// <summary>Name of the property picked by the expression, used as the stored name (DBName).</summary>
+        internal static class NameOfMap<T>
+        {
+            internal static string Property<TValue>(System.Linq.Expressions.Expression<Func<T, TValue>> property) => ((System.Linq.Expressions.MemberExpression)property.Body).Member.Name;
         }
 
         #endregion

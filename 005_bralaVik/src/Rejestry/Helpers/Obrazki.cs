@@ -2,8 +2,6 @@ using System.Collections.Generic;
 
 namespace bralaVik.Rejestry.Helpers
 {
-    using HelpersRejestry = HelperBase.HelpersRejestry;
-
     public class Obrazki
     {
         private readonly string ConnStr;
@@ -65,7 +63,7 @@ namespace bralaVik.Rejestry.Helpers
         {
             // The registry name comes from the program name and this class name, so each program
             // keeps its own Obrazki settings.
-            Rejestry = HelpersRejestry.GetRegistry(  programName: programName, ghelper: nameof(Obrazki));
+            Rejestry = HelpersRejestry.GetRegistry(  programName, nameof(Obrazki));
 
             IdUstawienia = idUstawienia;
             ConnStr = connStr;

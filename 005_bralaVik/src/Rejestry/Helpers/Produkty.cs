@@ -1,13 +1,13 @@
-using bralaVik.Rejestry.HelpersRejestry;
+using static bralaVik.Rejestry.Helpers.HelpersRejestry;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace bralaVik.Rejestry.Helpers
 {
     /// <summary>
     /// Settings of one sync job: products, prices, stock, orders, customers, invoices, receipts,
-    /// e-invoice submission, B2B and drop-shipping. There is no constructor or initializer, so a
-    /// new instance starts with every bool false, every int and long 0, and every string and list
-    /// null until something assigns them.
+    /// e-invoice submission, B2B and drop-shipping. The constructors load the stored values; a
+    /// setting with no stored row keeps its default (bool false, int and long 0, string and list null).
     /// </summary>
     public class Produkty
     {
@@ -27,7 +27,34 @@ namespace bralaVik.Rejestry.Helpers
         /// Internal, so only code in this assembly can replace or fill it. It is passed to
         /// HelperBase.Save as the same list reference, not a copy.
         /// </summary>
-        internal List<MapRegistry> Maps;
+        internal List<MapRegistry> Maps = typeof(Produkty).GetProperties()
+            .Select(p => new MapRegistry() { Name = p.Name, DBName = p.Name, TypeValue = TypeNames[p.PropertyType] })
+            .ToList();
+
+        private static readonly Dictionary<System.Type, string> TypeNames = new Dictionary<System.Type, string>()
+        {
+            { typeof(bool), "bool" }, { typeof(int), "int" }, { typeof(long), "long" }, { typeof(string), "string" },
+            { typeof(List<int>), "List<int>" }, { typeof(List<string>), "List<string>" }
+        };
+
+        public Produkty(string connStr, string programName, int idUstawienia)
+        {
+            this.Rejestry = HelpersRejestry.GetRegistry(programName, "Produkty");
+            IdUstawienia = idUstawienia;
+            ConnStr = connStr;
+            HelperBase.Open(new HelperBase.Input() { ConnStr = ConnStr, IdUstawienia = IdUstawienia, Maps = Maps, Rejestry = Rejestry }, this);
+        }
+
+        /// <summary>
+        /// As Webserwis: the section is resolved with marketPlace and IdUstawienia stays null.
+        /// </summary>
+        public Produkty(string connStr, string programName, int idUstawienia, int marketPlace)
+        {
+            this.Rejestry = HelpersRejestry.GetRegistry(programName, "Produkty", marketPlace);
+            IdUstawienia = default;
+            ConnStr = connStr;
+            HelperBase.Open(new HelperBase.Input() { ConnStr = ConnStr, IdUstawienia = IdUstawienia, Maps = Maps, Rejestry = Rejestry }, this);
+        }
 
         /// <summary>
         /// Builds a fresh HelperBase.Input from the four fields on every call and passes the whole

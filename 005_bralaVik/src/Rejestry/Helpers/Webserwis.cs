@@ -13,6 +13,8 @@ namespace bralaVik.Rejestry.Helpers
         /// </summary>
         private readonly int? IdUstawienia;
         private readonly string prefiks = String.Empty;
+        /// <summary>The PrestaShop web service type (typWebserwisu).</summary>
+        public const string PrestaWS = "WebserwisPresta";
         /// <summary>
         /// UpdateToken and RefresTokenDate are mapped as "DateTime?". TokenDate is a string stored
         /// encoded. StoreId, KatGlownaId, MagazynId and Magazyn2 are numbers stored encoded.

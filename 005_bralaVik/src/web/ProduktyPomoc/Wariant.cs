@@ -1,4 +1,4 @@
-namespace emo.SharedCode.webAPI.Product
+namespace bralaVik.web.ProduktyPomoc
 {
     /// <summary>
     /// Variant row; up to nine Cecha and Wartosc pairs, and the unset ones stay null.

@@ -1,4 +1,4 @@
-namespace emo.SharedCode.webAPI.Product
+namespace bralaVik.web.ProduktyPomoc
 {
     /// <summary>
     /// Links a bundle product to a single component and its quantity; the SKU strings are null

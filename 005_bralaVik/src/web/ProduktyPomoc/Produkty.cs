@@ -1,6 +1,6 @@
 using System;
 
-namespace emo.SharedCode.webAPI.Product
+namespace bralaVik.web.ProduktyPomoc
 {
     /// <summary>
     /// Product row exchanged with shops; the constructor fills every string with a non-null

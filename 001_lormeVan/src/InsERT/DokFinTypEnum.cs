@@ -1,0 +1,11 @@
+using System;
+using System.Runtime.InteropServices;
+namespace InsERT
+{
+    /// <summary>Kind of finance document</summary>
+    [TypeIdentifier("F1E91071-83CC-4766-90BA-E038B005ACE5", "InsERT.DokFinTypEnum")]
+    public enum DokFinTypEnum
+    {
+        gtaDokFinTypBP = 1,
+    }
+}
