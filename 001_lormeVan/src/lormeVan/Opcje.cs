@@ -154,6 +154,10 @@ namespace lormeVan
                 /// </summary>
                 public bool WykonajMMPrzezSfere { get; set; } = true;
                 public string PoleOrderId { get; set; } = string.Empty;
+                /// <summary>Delay (seconds) the MM preview waits before it issues the documents.</summary>
+                public int OpoznienieMM { get; set; }
+                /// <summary>Warehouses stock may be taken from for the MM.</summary>
+                public List<int> ujeciaMagzaynw { get; set; } = new List<int>();
                 
 
 
@@ -198,6 +202,12 @@ namespace lormeVan
                 public bool UpdateProducer { get; set; }
                 public string PoziomCen { get; set; } = string.Empty;
                 public string PoziomHurt { get; set; } = string.Empty;
+                public bool CzyCenaOryginalna { get; set; }
+                public bool CzyNoweCeny { get; set; }
+                public bool CzyPoleTresc { get; set; }
+                public bool niePrzeliczajCen { get; set; }
+                public bool sredniaCenaZakupu { get; set; }
+                public string KodKraju { get; set; } = string.Empty;
                 public bool IsInactiveVAT { get; set; }
                 public bool VATzSubiektGT { get; set; }
                 public bool WithOutVATzSubiektGT { get; set; }

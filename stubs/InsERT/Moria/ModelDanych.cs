@@ -292,8 +292,8 @@ namespace InsERT.Moria.ModelDanych
         public bool PodatnikUE { get; set; }
         public PoziomCen PoziomCen { get; set; }
         public string Telefon { get; set; }
-        /// <summary>1 for a firm, 2 for a person.</summary>
-        public int Typ { get { return Osoba != null ? 2 : 1; } }
+        /// <summary>2 for a firm, 1 for a person.</summary>
+        public int Typ { get { return Osoba != null ? 1 : 2; } }
         public Sygnatura Sygnatura { get; set; } = new Sygnatura();
         public string NazwaSkrocona { get; set; }
         public string NIP { get; set; }

@@ -1,10 +1,13 @@
 // Stand-in for the document references part of the nexo .NET SDK (InsERT.Moria.ReferencjeDokumentow):
-// the identifiers of the document configurations the code looks up by id.
+// the keys of the document configurations the code looks up.
+using System;
+using InsERT.Mox.DataAccess.EntityFramework;
+
 namespace InsERT.Moria.ReferencjeDokumentow
 {
-    /// <summary>Identifiers of document configurations (Konfiguracja.Id).</summary>
+    /// <summary>Keys of document configurations (Konfiguracja.Id): the id given on saving, as a Guid.</summary>
     public static class KonfiguracjeDokumentow
     {
-        public const int ZamowienieOdKlienta_ID = 1;
+        public static readonly Guid ZamowienieOdKlienta_ID = EntityDataObjectBase.IdGuid(1);
     }
 }

@@ -1,6 +1,6 @@
 using emo.SharedCode.webAPI.Invoice;
 using emo.SharedCode.webAPI.Order;
-using emo.SharedCode.webAPI.Order.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using System.Collections.Generic;
 
 namespace emo.SharedCode.Interfaces
@@ -30,7 +30,7 @@ namespace emo.SharedCode.Interfaces
         /// Two DTO namespaces both define ResponseDto, so the name is qualified here and on
         /// AssembleSets.
         /// </summary>
-        webAPI.Order.ResponseDto AddOrder(DataDto input);
+        webAPI.Order.ResponseDto AddOrder(webAPI.Order.DataDto input);
         FlagResponseDto SetFlag(FlagDataDto input);
         FlagResponseDto GetFlag(FlagDataDto input);
         ShipmentResponseDto SetShipmentNumber(ShipmentDataDto input);

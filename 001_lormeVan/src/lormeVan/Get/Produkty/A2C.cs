@@ -1,18 +1,11 @@
 using bralaVik.model;
-using bralaVik.model.modelReport.web;
-using bralaVik.Web.model.view;
 using bralaVik.web;
-using bralaVik.web.model;
-using InsERTRestApi.Get.InventoryReports.Model;
-using InsERTRestApi.Get.InventoryReports.Repository.Avx;
-using InsERTRestApi.Get.Model;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Linq;
-using static InsERTRestApi.Get.Emo;
 
 namespace lormeVan.Get.Produkty
 {
@@ -422,6 +415,53 @@ namespace lormeVan.Get.Produkty
         public string KodCN { get; set; }
         public string SK { get; set; } = string.Empty;
         public string FullName { get; set; } = string.Empty;
+
+        /// <summary>Whether the product list adds (I), updates (U) or leaves (V) the product in the shop.</summary>
+        public enum OperationType { I, U, V }
+        public OperationType Operation { get; set; }
+        // Read by the product list of the program (s_produkty): identity, variants and per-warehouse copies.
+        public int Produkt_Id { get; set; }
+        public int ProduktId { get; set; }
+        public int ParentId { get; set; }
+        public string Kod { get; set; }
+        public string SymbolPelny { get; set; }
+        public string SymbolRodzica { get; set; }
+        public bool IsProductParent { get; set; }
+        public bool IsVariant { get; set; }
+        public bool UseDefaultNotifyQty { get; set; }
+        public decimal? StanShared { get; set; }
+        public decimal? qtyReal { get; set; }
+        public bool MultiWarehouse { get; set; }
+        public int WarehouseId { get; set; }
+        public decimal? MultiWarehouseCapacityLeft { get; set; }
+        public int MagazynKurier { get; set; }
+        public string ProductUnitId { get; set; }
+        public bool AktualizujStan { get; set; }
+        public bool AktualizujCena { get; set; }
+        public DateTime? AktualizacjaCeny { get; set; }
+        public DateTime? AktualizacjaIlosci { get; set; }
+        public string CenaPrzeliczniki { get; set; }
+        public int? PriceLevel { get; set; }
+        public decimal? CenaDetalicznaBrutto { get; set; }
+        public decimal? CenaHurtowaBrutto { get; set; }
+        public decimal? CenaPromocyjnaBrutto { get; set; }
+        // Marketplace copy of the product (SifrA is its key there).
+        public string SifrA { get; set; }
+        public int? Produkt_IDUstawienia { get; set; }
+        public int? Produkt_IDMarketPlace { get; set; }
+        public bool WRobocie { get; set; }
+        public DateTime? DataWygenerowania { get; set; }
+
+        /// <summary>
+        /// Copy of another row with every property taken over.
+        /// </summary>
+        public ProductViewModel(ProductViewModel source) : this()
+        {
+            foreach (var p in typeof(ProductViewModel).GetProperties().Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0))
+            {
+                p.SetValue(this, p.GetValue(source));
+            }
+        }
 
         /// <summary>
         /// Text fields are set to empty strings so the serialized record and its hash show ""

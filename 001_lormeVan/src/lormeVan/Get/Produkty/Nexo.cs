@@ -6,7 +6,6 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Transactions;
-using bralaVik.Enums;
 using bralaVik.Helpers;
 using bralaVik.model;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using lormeVan.Models;
 
 namespace lormeVan.Get.Produkty
 {
@@ -16,6 +15,10 @@ namespace lormeVan.Get.Produkty
         public string EmoDostawca { get; set; }
         public string EmoStan { get; set; }
         public bool QtyProductDecimal { get; set; }
+        /// <summary>Weight is given in grams and is converted to kilograms.</summary>
+        public bool PrzeliczMaseNaKg { get; set; }
+        /// <summary>Product field that says whether the shop's default low-stock notice applies.</summary>
+        public string UseDefaultNotifyQtyField { get; set; } = string.Empty;
         public int ReserveForComponents { get; set; }
         public Ceny Cenniki { get; set; }
         public Field Pola { get; set; }

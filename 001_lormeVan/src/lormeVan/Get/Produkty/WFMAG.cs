@@ -1,12 +1,9 @@
 using emo.Context;
 using valroDex;
 using emo.Context;
-using bralaVik.enums;
-using bralaVik.helpers;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
 using bralaVik.model;
-using bralaVik.model.viewmodel;
 using lormeVan.Get.Query;
 using System;
 using System.Collections.Generic;
@@ -14,7 +11,7 @@ using System.Data;
 using System.Data.Entity;
 using System.Linq;
 using System.Transactions;
-using wfirma.emo;
+using IsolationLevel = System.Transactions.IsolationLevel;
 
 namespace lormeVan.Get.Produkty
 {
@@ -26,7 +23,7 @@ namespace lormeVan.Get.Produkty
     {
         private Query.WFMAG WFMagQueries;
         public string ErrMsg { get; set; }
-        public lormeVan.Properties Wlasciwosci { get; set; }
+        public Properties Wlasciwosci { get; set; }
         public string ConnStr { get; set; }
         public bralaVik.Helpers.EventLogHelper evLog { get; set; }
         public WFMAG()

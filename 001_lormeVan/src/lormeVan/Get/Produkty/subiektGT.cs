@@ -1,13 +1,10 @@
 using bralaVik;
-using bralaVik.Extensions;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
 using bralaVik.model;
 using InsERT.Moria.Asortymenty;
-using InsERT.Moria.BibliotekaDokumentow.Produkty.Dane;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Sfera;
-using InsERT.Mox.Core;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -58,6 +58,75 @@ namespace lormeVan.Get.Query
 
                 ;
         }
+        /// <summary>
+        /// Invoices, receipts, corrections and orders of the last {1} days for shop {0}, with their
+        /// export state; documents blocked for processing are left out.
+        /// </summary>
+        public string faktury_zamowienia()
+        {
+            return "Select ISNULL(eksz_Eksport, '1') as Eksport, " + Environment.NewLine +
+                   "ISNULL(eksz_Data, '1970-01-01') as Data, " + Environment.NewLine +
+                   "[dok_NumberId] as InvoiceId, " + Environment.NewLine +
+                   "case when dok_Typ = 16 then IsNull((Select TOP 1 zam.lz_IdSklepu from ralrotro.dbo.[zamowienia] zam Where zam.lz_Zamowienie=A.dok_Id and zam.lz_Sklep={0}), 0) " + Environment.NewLine +
+                   "else (Select TOP 1 zam2.lz_IdSklepu from ralrotro.dbo.[zamowienia] zam2 Where zam2.lz_Zamowienie=A.dok_DoDokId and zam2.lz_Sklep={0}) end as ShopOrderId, " + Environment.NewLine +
+                   "ISNULL(eksz_SK, '') as SK, " + Environment.NewLine +
+                   "* from ( " + Environment.NewLine +
+                   "Select d.dok_Id, d.dok_Typ, (d.dok_Typ * 10) + d.dok_Podtyp as dok_TypEksport, d.dok_NrPelny, ISNULL(d.dok_DoDokId, 0) as dok_DoDokId, " + Environment.NewLine +
+                   "d.dok_DataWyst, d.dok_PlatnikId, d.dok_PlatnikAdreshId, ISNULL(d.dok_OdbiorcaId, 0) as dok_OdbiorcaId, ISNULL(d.dok_OdbiorcaAdreshId, 0) as dok_OdbiorcaAdreshId, " + Environment.NewLine +
+                   "d.dok_PlatTermin, d.dok_WartNetto, d.dok_WartVat, d.dok_WartBrutto, ISNULL(k.kh_Pole8, '') as kh_Pole8, d.dok_Uwagi as Uwagi, k.kh_Symbol, " + Environment.NewLine +
+                   "platnik.adrh_NazwaPelna, platnik.adrh_Adres as adrh_Ulica, platnik.adrh_Kod, platnik.adrh_Miejscowosc, platnik.adrh_NIP, " + Environment.NewLine +
+                   "case when ISNULL(d.dok_PlatId, 0) > 0 then d.dok_PlatId when d.dok_KwGotowka > 0 then -1 when d.dok_KwPrzelew > 0 then -2 else fp_Id end as PaymentId, " + Environment.NewLine +
+                   "fp_Termin, fp_Nazwa, cast(NULL as datetime) as [LastUpdate], d.dok_Waluta, d.dok_CenyKurs, " + Environment.NewLine +
+                   "case when d.dok_Typ = 21 then 'Paragon imienny' when d.dok_Typ = 2 and d.dok_Podtyp = 1 then 'Faktura detaliczna' when d.dok_Typ = 2 then 'Faktura' " + Environment.NewLine +
+                   "when d.dok_Typ = 6 then 'Korekta faktury VAT' else 'Zamowienie' end as TypTekst, " + Environment.NewLine +
+                   "d.dok_MagId, ISNULL(k.kh_EMail, '') as kh_EMail, ISNULL(dostawa.adrh_Telefon, ISNULL(platnik.adrh_Telefon, '')) as Telefon, " + Environment.NewLine +
+                   "ISNULL(dostawa.adrh_NazwaPelna, '') as DostawaNazwa, ISNULL(flw_IdFlagi, 0) as FlagaId, ISNULL(d.dok_NrPelnyOryg, '') as NumerZewnetrzny, " + Environment.NewLine +
+                   "cast(0 as int) as dok_FormaDokumentowania, '' as NumerKSeF, " + Environment.NewLine +
+                   "cast(case when d.dok_Typ = 16 and d.dok_Status = 8 then 1 else 0 end as bit) as Zrealizowano " + Environment.NewLine +
+                   "from dok__Dokument d " + Environment.NewLine +
+                   "LEFT JOIN kh__Kontrahent k on (d.dok_PlatnikId = k.kh_Id) " + Environment.NewLine +
+                   "Left JOIN sl_FormaPlatnosci on (case when ISNULL(d.dok_PlatId, 0) > 0 then d.dok_PlatId when d.dok_KwKarta > 0 then d.dok_KartaId when d.dok_KwKredyt > 0 then d.dok_KredytId else 0 end = fp_Id) " + Environment.NewLine +
+                   "Left JOIN dbo.adr_Historia platnik on (d.dok_PlatnikAdreshId = platnik.adrh_Id) " + Environment.NewLine +
+                   "Left JOIN dbo.adr_Historia dostawa on (d.dok_AdresDostawyAdreshId = dostawa.adrh_Id) " + Environment.NewLine +
+                   "Left JOIN [dbo].[fl_Wartosc] on (flw_IdObiektu = d.dok_Id) " + Environment.NewLine +
+                   "where d.dok_Typ in (2, 6, 16, 21) and DATEDIFF(day, d.dok_DataWyst, GETDATE()) < {1} ) A " + Environment.NewLine +
+                   "Left JOIN ralrotro.dbo.eksport_faktur on (dok_Id = eksz_Id and eksz_Sklep = {0}) " + Environment.NewLine +
+                   "Left JOIN ralrotro.dbo.[documents] doc on (dok_Id = doc.[dok_SubiektId] and doc.doc_SklepId = {0}) " + Environment.NewLine +
+                   "Left JOIN ralrotro.dbo.documents_processing blk on (blk.proc_SklepId = {0} and A.NumerZewnetrzny = blk.proc_Number) " + Environment.NewLine +
+                   "Where blk.proc_Id is null ";
+        }
+
+        /// <summary>
+        /// Open orders not packed yet, issued fewer than @p2 days ago; @p0 leaves out orders with
+        /// that flag (the packed flag), @p1 keeps only orders with that flag (0 = any).
+        /// </summary>
+        public string Pakowanie()
+        {
+            return "Select d.dok_Id as Id, Cast(0 as bit) as Pack, d.dok_NrPelny as Number, d.dok_NrPelnyOryg as ExternalNumber, d.dok_DataWyst as [Date], " + Environment.NewLine +
+                   "ISNULL(zam.lz_eMail, ISNULL(k.kh_EMail, '')) as [Email], " + Environment.NewLine +
+                   "ISNULL(zam.lz_Telefon, ISNULL(dostawa.adrh_Telefon, ISNULL(platnik.adrh_Telefon, ''))) as [Phone], " + Environment.NewLine +
+                   "ISNULL(zam.lz_Paczkomat, '') as [DeliveryPoint], " + Environment.NewLine +
+                   "ISNULL(d.dok_AdresDostawyAdreshId, 0) as [DeliveryAddressId], " + Environment.NewLine +
+                   "ISNULL(zam.lz_Dostawa, ISNULL(au.[aut_Delivery], 'Brak')) as [DeliveryMethod], " + Environment.NewLine +
+                   "ISNULL(flw_IdFlagi, 0) as [Flag], " + Environment.NewLine +
+                   "case when zam.lz_Zamowienie is not null then 1 else 0 end as [Source], " + Environment.NewLine +
+                   "platnik.adrh_NIP as [TaxID], d.dok_WartBrutto as [Amount], d.dok_Waluta as [Currency], " + Environment.NewLine +
+                   "case when ISNULL(d.dok_PlatId, 0) > 0 then fp_Nazwa when d.dok_KwGotowka > 0 then 'Gotówka' when d.dok_KwPrzelew > 0 then 'Przelew' else fp_Nazwa end [PaymentName], " + Environment.NewLine +
+                   "IsNULL(zam.lz_Sklep, 0) as Setting, " + Environment.NewLine +
+                   "platnik.adrh_Nazwa as Customer " + Environment.NewLine +
+                   "from dbo.dok__Dokument d " + Environment.NewLine +
+                   "LEFT JOIN dbo.kh__Kontrahent k on (d.dok_PlatnikId = k.kh_Id) " + Environment.NewLine +
+                   "LEFT JOIN dbo.adr_Historia dostawa on (d.dok_AdresDostawyAdreshId = dostawa.adrh_Id) " + Environment.NewLine +
+                   "LEFT JOIN dbo.adr_Historia platnik on (d.dok_PlatnikAdreshId = platnik.adrh_Id) " + Environment.NewLine +
+                   "Left JOIN dbo.fl_Wartosc on (flw_IdObiektu = d.dok_Id) " + Environment.NewLine +
+                   "Left JOIN dbo.sl_FormaPlatnosci on (case when ISNULL(d.dok_PlatId, 0) > 0 then d.dok_PlatId when d.dok_KwKarta > 0 then d.dok_KartaId when d.dok_KwKredyt > 0 then d.dok_KredytId else 0 end = fp_Id) " + Environment.NewLine +
+                   "LEFT JOIN [ralrotro].dbo.[zamowienia] zam on (zam.lz_Zamowienie = d.dok_Id) " + Environment.NewLine +
+                   "LEFT JOIN [ralrotro].[dbo].[allegro_aukcje_trans] au on (au.[aut_IdProgramu] = d.dok_Id) " + Environment.NewLine +
+                   "Where d.dok_Typ = 16 and d.dok_Status <> 8 and ISNULL(zam.lz_Spakowano, 0) = 0 " + Environment.NewLine +
+                   "and DATEDIFF(day, d.dok_DataWyst, GETDATE()) < @p2 " + Environment.NewLine +
+                   "and (@p0 = 0 or ISNULL(flw_IdFlagi, 0) <> @p0) and (@p1 = 0 or ISNULL(flw_IdFlagi, 0) = @p1)";
+        }
+
         public string faktury_zamowieniaId()
         {
             return "Select dok_Id, dok_Typ, dok_NrPelny, dok_DoDokId, dok_DataWyst, dok_PlatnikId, " + Environment.NewLine +

@@ -1,7 +1,5 @@
-using emo.Common;
 using valroDex;
 using emo.Context;
-using emo.Export;
 using subiekt_api;
 using System;
 using System.Linq;

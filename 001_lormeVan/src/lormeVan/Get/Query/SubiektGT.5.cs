@@ -1,5 +1,3 @@
-using lormeVan.Get.Helper;
-using lormeVan.Get.WebAPI;
 using InsERT;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Sfera;
@@ -8,7 +6,6 @@ using System;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using static lormeVan.Get.Helper.extraField;
 
 namespace lormeVan.Get.Query
 {

@@ -1,4 +1,3 @@
-using lormeVan.Get.Model;
 using System;
 using System.Linq;
 

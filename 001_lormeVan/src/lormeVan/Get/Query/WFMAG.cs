@@ -1,4 +1,3 @@
-using emoLibrary;
 using System;
 using System.Linq;
 

@@ -13,6 +13,9 @@ namespace lormeVan.Get.Ustawienia
         OnlyBasic = 1,
         Item = 2,
         Order = 3,
+        /// <summary>Product fields offered as additional fields and for price comparison: the full list.</summary>
+        Dodatkowe = All,
+        PorownywanieCen = All,
     }
 
     /// <summary>

@@ -1,6 +1,3 @@
-using lormeVan.Entry.Helpers;
-using lormeVan.Get.Connection;
-using lormeVan.Get.Modules;
 using lormeVan.Get.Query;
 using System;
 using System.Collections.Generic;
@@ -306,7 +303,7 @@ namespace lormeVan.Get.Ustawienia
             {
                 using (bralaVik.model.modelRegistry db = new bralaVik.model.modelRegistry(ConnStr))
                 {
-                    Query.Nexo q = new Query.Nexo();
+                    Get.Query.Nexo q = new Get.Query.Nexo();
                     string query = q.FlagaAll();
                     lst = db.Database.SqlQuery<Record>(query).ToList();
                 }

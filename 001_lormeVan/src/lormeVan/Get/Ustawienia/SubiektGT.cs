@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using bralaVik.model;
-using bralaVik.script;
-using bralaVik.srv;
 using lormeVan.Get.Query;
 
 namespace lormeVan.Get.Ustawienia {
@@ -210,19 +208,19 @@ namespace lormeVan.Get.Ustawienia {
             return result;
         }
         public DataTable LadowanieEmoDostawca() {
-            Get.Query.SubiektGT gt = new Query.SubiektGT();
+            Get.Query.SubiektGT gt = new Get.Query.SubiektGT();
             return this.FillDT("pw_EmoDostawca", gt.emoDostawca());
         }
         public DataTable LadowanieEmoStan() {
-            Get.Query.SubiektGT gt = new Query.SubiektGT();
+            Get.Query.SubiektGT gt = new Get.Query.SubiektGT();
             return this.FillDT("pw_EmoStan", gt.emoStan());
         }
         public DataTable LadowanieVirtualField() {
-            Get.Query.SubiektGT gt = new Query.SubiektGT();
+            Get.Query.SubiektGT gt = new Get.Query.SubiektGT();
             return this.FillDT("pw_VirtualField", gt.VirtualField());
         }
         public DataTable LadowaniePanstwa() {
-            Get.Query.SubiektGT gt = new Query.SubiektGT();
+            Get.Query.SubiektGT gt = new Get.Query.SubiektGT();
             return this.FillDT("Panstwa", gt.Panstwa());
         }
         /// <summary>
@@ -292,11 +290,11 @@ namespace lormeVan.Get.Ustawienia {
         /// while LadowanieStawkaVAT2 fills "StawkaVAT".
         /// </summary>
         public DataTable LadowanieStawkaVAT() {
-            Get.Query.SubiektGT gt = new Query.SubiektGT();
+            Get.Query.SubiektGT gt = new Get.Query.SubiektGT();
             return this.FillDT("StawkaVAT2", gt.StawkaVAT2());
         }
         public DataTable LadowanieStawkaVAT2() {
-            Get.Query.SubiektGT gt = new Query.SubiektGT();
+            Get.Query.SubiektGT gt = new Get.Query.SubiektGT();
             return this.FillDT("StawkaVAT", gt.StawkaVAT());
         }
         public DataTable LadowanieCzasDostepnosc(bool sprawdz) {
@@ -364,7 +362,7 @@ namespace lormeVan.Get.Ustawienia {
             List<Record> Flagi = new List<Record>();
 
             try {
-                Get.Query.SubiektGT gt = new Query.SubiektGT();
+                Get.Query.SubiektGT gt = new Get.Query.SubiektGT();
                 string query = gt.FlagaAll();
                 Flagi = this._db.Database.SqlQuery<Record>(query).ToList();
             } catch (Exception ex) {
@@ -642,7 +640,7 @@ namespace lormeVan.Get.Ustawienia {
             if (symbol.Contains("pwd_")) {
                 strArrayPW = "LEFT JOIN pw_Dane pw on (tw_Id= pw.pwd_IdObiektu and pw.pwd_TypObiektu=-14)";
             }
-            var queryAllegroParsword = new Query.SubiektGT();
+            var queryAllegroParsword = new Get.Query.SubiektGT();
             var queryAfterInjectSKU = string.Empty;
             // With no SKUs, or an empty list, no filter is added and every product is returned.
             if (SKUs != null && SKUs.Count > 0) {

@@ -1,9 +1,4 @@
-using bralaVik.@base;
-using bralaVik.@base.types;
-using bralaVik.helpers.product;
 using bralaVik.model;
-using bralaVik.model.@base.entity;
-using emo.Exceptions;
 using lormeVan.Get.Query;
 using System;
 using System.Collections.Generic;
@@ -130,19 +125,19 @@ namespace lormeVan.Get.Ustawienia
 
         public DataTable LadowanieEmoDostawca()
         {
-            Query.WFMAG qr = new Query.WFMAG();
+            Get.Query.WFMAG qr = new Get.Query.WFMAG();
             return FillDT("pw_EmoDostawca", qr.emoDostawca());
         }
 
         public DataTable LadowanieEmoStan()
         {
-            Query.WFMAG qr = new Query.WFMAG();
+            Get.Query.WFMAG qr = new Get.Query.WFMAG();
             return FillDT("pw_EmoStan", qr.emoStan());
         }
 
         public DataTable LadowanieVirtualField()
         {
-            Query.WFMAG qr = new Query.WFMAG();
+            Get.Query.WFMAG qr = new Get.Query.WFMAG();
             return FillDT("pw_VirtualField", qr.VirtualField());
         }
 
@@ -187,7 +182,7 @@ namespace lormeVan.Get.Ustawienia
 
         public DataTable LadowaniePanstwa()
         {
-            Query.WFMAG qr = new Query.WFMAG();
+            Get.Query.WFMAG qr = new Get.Query.WFMAG();
             return FillDT("Panstwa", qr.Panstwa());
         }
 
@@ -208,13 +203,13 @@ namespace lormeVan.Get.Ustawienia
 
         public DataTable LadowanieStawkaVAT()
         {
-            Query.WFMAG qr = new Query.WFMAG();
+            Get.Query.WFMAG qr = new Get.Query.WFMAG();
             return FillDT("StawkaVAT", qr.StawkaVAT());
         }
 
         public DataTable LadowanieStawkaVAT2()
         {
-            Query.WFMAG qr = new Query.WFMAG();
+            Get.Query.WFMAG qr = new Get.Query.WFMAG();
             return FillDT("StawkaVAT2", qr.StawkaVAT2());
         }
 
@@ -462,7 +457,7 @@ namespace lormeVan.Get.Ustawienia
 
         public List<AllegroProduct> Auctions(string symbol, int kategoria, string kategoriaString, List<string> SKUs)
         {
-            Query.WFMAG qr = new Query.WFMAG();
+            Get.Query.WFMAG qr = new Get.Query.WFMAG();
             string sq = string.Empty;
 
             if (SKUs != null && SKUs.Count > 0)
@@ -645,6 +640,140 @@ namespace lormeVan.Get.Ustawienia
         public List<Record> RWIssueMethod()
         {
             return new List<Record> { new Record { Id = 0, SKU = "0", Name = "Wybór sposobu wyliczania ceny RW" } };
+        }
+
+        /// <summary>
+        /// WF-MAG has no flag dictionary (see Flaga), so there are no entry flags to add.
+        /// </summary>
+        public bool FlagaInsert()
+        {
+            return true;
+        }
+
+        public DataTable FlagaWejscie()
+        {
+            string q = "Select flagw_Id as ID, Cast(flagw_Flaga as nvarchar(50)) as Flaga, flagw_Platnosc as [Płatność], flagw_Dostawa as [Dostawa], flagw_Status as [Status], flagw_Aktywna as [Aktywne] from emow2s.dbo.flaga_wejscie Where flagw_Sklep=@sklep";
+            List<SqlParameter> par = new List<SqlParameter>();
+            par.Add(new SqlParameter() { Value = IdUstawienia, Direction = ParameterDirection.Input, SqlDbType = SqlDbType.Int, ParameterName = "@sklep" });
+            return FillDT("flaga_wejscie", q, par);
+        }
+
+        /// <summary>
+        /// Article fields (Klasyfikator_Pole) that can hold a language version; the value is the
+        /// POLE number.
+        /// </summary>
+        public DataTable LadowanieJezykow()
+        {
+            string q = "Select '0' as wartosc, 'Brak' as nazwa Union Select REPLACE(NAZWA_POLA_MAP, 'pole' , '') as wartosc, Nazwa_Pola as nazwa From Klasyfikator_Pole where Kod_Klas_Grupy='Artykul' and Czy_Aktywne=1";
+            return FillDT("ds_wersja_pole", q);
+        }
+
+        public DataTable LadowanieJezykow2()
+        {
+            string q = string.Format("Select lang_Id as Id, lang_Nazwa as Wersja, Cast ( ISNULL(langs_Widok,'0') as bit) as Widok, IsNULL(langs_Pole, '') as Pole " +
+                                     "from dbo.language Left JOIN dbo.language_sklep on (langs_Lang=lang_Id and langs_Sklep={0})", IdUstawienia);
+            return FillDT("ds_wersja", q, null, "emow2s");
+        }
+
+        public DataTable LadowanieLokalizacja(string dataTable)
+        {
+            string q = "Select '0' as wartosc, 'Brak' as nazwa Union Select REPLACE(NAZWA_POLA_MAP, 'pole' , '') as wartosc, Nazwa_Pola as nazwa From Klasyfikator_Pole where Kod_Klas_Grupy='Artykul' and Czy_Aktywne=1";
+            return FillDT(dataTable, q);
+        }
+
+        public DataTable LadowaniePolWlasnychKontrahentow(string dataTable)
+        {
+            string q = "Select '' as wartosc, 'Brak' as nazwa Union Select Cast(NAZWA_POLA_MAP as nvarchar(50)) as wartosc, Nazwa_Pola as nazwa From Klasyfikator_Pole where Kod_Klas_Grupy='Kontrahent' and Czy_Aktywne=1";
+            return FillDT(dataTable, q);
+        }
+
+        public DataTable LadowanieUwag()
+        {
+            string q = string.Format("Select us_Id [Id], us_Nazwa [Nazwa klucza], case when u_Kolejnosc is null then Row_Number() OVER (ORDER BY us_Id) else u_Kolejnosc end [Kolejność] , u_Widok [Widok], case when u_Tekst is null then us_Tekst else u_Tekst end [Tekst], u_BezPola [Tylko wartość], [u_PoleWlasne] [Pole Własne]  From sl_uwagi Left Join uwagi on(u_Klucz=us_Id and u_Sklep={0}) Order by u_Kolejnosc", IdUstawienia);
+            return FillDT("uwagi", q, null, "emow2s");
+        }
+
+        public DataTable LadowanieSpedytorow()
+        {
+            string q = string.Format("Select * from spedytorzy Where sped_Sklep={0}", IdUstawienia);
+            return FillDT("ds_spedytor", q, null, "emow2s");
+        }
+
+        public DataTable LadowanieCzasuRealizacji()
+        {
+            List<SqlParameter> par = new List<SqlParameter>();
+            par.Add(new SqlParameter() { Value = IdUstawienia, Direction = ParameterDirection.Input, SqlDbType = SqlDbType.Int, ParameterName = "@sklep" });
+            return FillDT("ds_czasRealizacji", Query.czas_realizacji.Replace("ralrotro", "emow2s"), par);
+        }
+
+        /// <summary>
+        /// Every active article field; Atrybut is true when this shop has an atrybuty row for it.
+        /// </summary>
+        public DataTable LadowanieAtrybutow()
+        {
+            string q = string.Format("Select Id, Nazwa, Convert(bit, case when atr_Id is null then '0' else '1' end) as Atrybut, Convert(bit, '1') as [Pole Własne] from " +
+                "(Select Cast(REPLACE(NAZWA_POLA_MAP, 'pole' , '') as int) as Id, Nazwa_Pola as Nazwa From Klasyfikator_Pole where Kod_Klas_Grupy='Artykul' and Czy_Aktywne=1) A " +
+                "Left JOIN emow2s.dbo.atrybuty on (atr_SubId=A.Id and atr_Sklep={0} and atr_PoleWlasne='1') Order by 2", IdUstawienia);
+            return FillDT("atrybuty", q);
+        }
+
+        public DataTable LadowanieNazwyProducenta()
+        {
+            string q = "Select 'PRODUCENT' as wartosc , 'Producent - system' as nazwa Union Select REPLACE(NAZWA_POLA_MAP, 'pole' , '') as wartosc, Nazwa_Pola as nazwa From Klasyfikator_Pole where Kod_Klas_Grupy='Artykul' and Czy_Aktywne=1";
+            return FillDT("nazwaProducenta", q);
+        }
+
+        public DataTable LadowanieUstawien()
+        {
+            return FillDT("ds_ust", "Select s_Id [Id], s_Nazwa [Nazwa], s_Default [Domyślny], s_Webserwis [Webserwis] from sklepy", null, "emow2s");
+        }
+
+        /// <summary>
+        /// Producers and suppliers are customers marked as suppliers (filter type 1, as the product
+        /// list reads them); groups are the article category tree (type 3).
+        /// </summary>
+        public DataTable Filtr(string DataTable)
+        {
+            string q = string.Empty;
+            switch (DataTable)
+            {
+                case "producent":
+                case "dostawca":
+                    q = string.Format("Select Cast(ID_KONTRAHENTA as int) as Id, NAZWA as Nazwa, Convert(bit, case when filtr_SubiektId is null then 0 else 1 end) as [Włącz] from dbo.KONTRAHENT " +
+                        "Left JOIN emow2s.dbo.filtr on (filtr_SubiektId=ID_KONTRAHENTA and filtr_Typ=1 and filtr_Sklep={0}) Where DOSTAWCA=1 Order by NAZWA", IdUstawienia);
+                    break;
+                case "grupy":
+                    q = string.Format("Select Cast(ID_KATEGORII_TREE as int) as Id, NAZWA as Nazwa, Convert(bit, case when filtr_SubiektId is null then 0 else 1 end) as [Włącz] from dbo.KATEGORIA_ARTYKULU_TREE " +
+                        "Left JOIN emow2s.dbo.filtr on (filtr_SubiektId=ID_KATEGORII_TREE and filtr_Typ=3 and filtr_Sklep={0}) Order by NAZWA", IdUstawienia);
+                    break;
+            }
+            return FillDT(DataTable, q);
+        }
+
+        /// <summary>
+        /// Up to 5 set/component index pairs where the set has the given flag column set and a
+        /// component amount is 0.
+        /// </summary>
+        public DataTable SprawdzZestawy(string column)
+        {
+            if (string.IsNullOrEmpty(column) || !column.All(c => char.IsLetterOrDigit(c) || c == '_'))
+            {
+                throw new ArgumentException("Nieprawidłowa nazwa kolumny.", nameof(column));
+            }
+            string q = string.Format("Select TOP 5 a.INDEKS_KATALOGOWY, c.INDEKS_KATALOGOWY from ARTYKUL a Inner JOIN DEFINICJA_PRODUKTU b on (b.ID_ARTYKULU = a.ID_ARTYKULU) Inner JOIN ARTYKUL c on (b.ID_SKLADNIKA = c.ID_ARTYKULU) Where a.{0} = 1 and b.ILOSC = 0", column);
+            return FillDT("komplety", q);
+        }
+
+        public DataTable LadowanieRotacjiSubiekt()
+        {
+            string q = "SELECT [rotm_Id] as Id, [rotm_NazwaDostawa] as NazwaDostawa, [rotm_SubiektMagazynId] as SubiektMagazynId, [rotm_Typ] as Typ, [rotm_Aktywny] as Aktywny FROM [emow2s].[dbo].[rotacja_mapa] WHERE rotm_Ustawienie = " + IdUstawienia.ToString();
+            return FillDT("SubiektRotacja", q);
+        }
+
+        public DataTable LadowanieRotacjiSubiektTypy()
+        {
+            string q = "SELECT Cast(1 as tinyint) as Id, 'Rotacja wysyłkowa' as Opis UNION SELECT ALL Cast(2 as tinyint) as Id, 'Parowanie pod magazyn odbioru' as Opis";
+            return FillDT("SubiektRotacjaTypy", q);
         }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
-using calbetro.SharedCode.webAPI;
+using emo.SharedCode.webAPI;
 
 namespace lormeVan.Set.Connection
 {

@@ -1,9 +1,7 @@
 using valroDex.Connection.Configuration;
 using valroDex.Connection.Helpers;
-using valroDex.Connection.Models;
 using emo.Context;
 using InsERT;
-using InsERT.Moria.ObiektyWspolne.API;
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;

@@ -3,7 +3,6 @@ using valroDex.Connection.Helpers;
 using bralaVik.Helpers;
 using InsERT;
 using InsERT.Mox.Product;
-using InsERT.Moria.ObiektyWspolne.API;
 using System;
 using System.Linq;
 

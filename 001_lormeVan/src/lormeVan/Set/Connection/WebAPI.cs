@@ -4,8 +4,8 @@ using System.Security.Cryptography;
 using valroDex.Connection.Configuration;
 using valroDex.Connection.Helpers;
 using bralaVik.Helpers.New;
-using calbetro.SharedCode.Interfaces;
-using calbetro.SharedCode.webAPI;
+using emo.SharedCode.Interfaces;
+using emo.SharedCode.webAPI;
 
 namespace lormeVan.Set.Connection
 {
@@ -149,7 +149,7 @@ namespace lormeVan.Set.Connection
 				string error = string.Empty;
 				// Without a database name the helper connection goes to ralrotro.
 				dbName = ((dbName != null) ? dbName.ToString() : "ralrotro");
-				Dane.CalbetroDB = "ralrotro";
+				Dane.EmoDB = "ralrotro";
 				Dane.ErpDB = dbConnectionConfiguration.DatabaseName;
 				if (Dane.ErrorLogCmd && Dane.evLog != null)
 				{

@@ -2,7 +2,6 @@ using bralaVik.Helpers;
 using System.Data.SqlClient;
 using InsERT.Moria.Sfera;
 using InsERT.Moria.Dokumenty;
-using InsERT.Moria.Konfiguracja;
 using valroDex.Connection.Configuration;
 
 namespace lormeVan.Set.Connection

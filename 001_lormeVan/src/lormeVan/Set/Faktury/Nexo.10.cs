@@ -21,13 +21,8 @@ using System.Threading;
 
 namespace lormeVan.Set.Faktury
 {
-    internal class Nexo : IFaktura
+    internal partial class Nexo : IFaktura
     {
-        public ConnectionInfo ConnectionInfo { get; set; }
-
-        public object Conn { get; set; }
-
-        public Wejcie Dane { get; set; }
         List<EndFiscal> isFiscal = new List<EndFiscal>();
         public Message PrintReceipt(ReceiptPrintInput input)
         {
@@ -443,8 +438,9 @@ namespace lormeVan.Set.Faktury
             return result;
         }
         /// <summary>
-        /// Runs the external document tool and collects the messages it writes to
-        /// output-&lt;FileID&gt;.json in pathToFile.
+        /// Runs the external document tool on the batch in output-&lt;FileID&gt;.json (a file name
+        /// in the tool's log folder, which pathToFile names) and collects the messages it writes
+        /// back over that file.
         /// </summary>
         public List<Message> ProcessAll(string guid, string pathToFile, string typeDoc)
         {
@@ -453,7 +449,7 @@ namespace lormeVan.Set.Faktury
             {
                 ProcessStartInfo start = new ProcessStartInfo();
                 start.FileName = string.Format("{0}\\emo.Nexo.Documents.exe", ConnectionInfo.PathDeploy);
-                start.Arguments = string.Format("-sqlNT=\"{0}\" -sqlServer=\"{1}\" -sqlSchema=\"{2}\" -sqlUser=\"{3}\" -sqlPwd=\"{4}\" -AppUser=\"{5}\" -AppPwd=\"{6}\" -ID=\"{7}\" -typeDoc=\"{8}\""
+                start.Arguments = string.Format("-IsWindowsAuthentication=\"{0}\" -Server=\"{1}\" -DatabaseName=\"{2}\" -UserName=\"{3}\" -Password=\"{4}\" -AppUserName=\"{5}\" -AppPassword=\"{6}\" -inputFilePath=\"{7}\" -TypeDoc=\"{8}\""
                     , EscapeArgument(ConnectionInfo.IsWindowsAuthentication)
                     , EscapeArgument(ConnectionInfo.Server)
                     , EscapeArgument(ConnectionInfo.DatabaseName)
@@ -461,7 +457,7 @@ namespace lormeVan.Set.Faktury
                     , EscapeArgument(ConnectionInfo.Password)
                     , EscapeArgument(ConnectionInfo.AppUserName)
                     , EscapeArgument(ConnectionInfo.AppPassword)
-                    , EscapeArgument(ConnectionInfo.FileID.ToString())
+                    , EscapeArgument(string.Format("output-{0}.json", ConnectionInfo.FileID))
                     , EscapeArgument(typeDoc));
                 start.UseShellExecute = false;
                 start.RedirectStandardOutput = true;

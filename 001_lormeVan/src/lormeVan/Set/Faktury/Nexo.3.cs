@@ -7,7 +7,6 @@ using InsERT.Mox.Validation;
 using InsERT.Moria.Dokumenty.Logistyka;
 using InsERT.Moria.ModelDanych;
 using static lormeVan.Set.Zamowienia.Rozszerzenia;
-using GenExpImp.Doc;
 
 namespace lormeVan.Set.Faktury
 {

@@ -1,6 +1,4 @@
 using bralaVik;
-using emo.Log;
-using lormeVan.Set.Products;
 using lormeVan.Set.Connection;
 using InsERT.Moria.CennikiICeny;
 using InsERT.Moria.Dokumenty.Logistyka;
@@ -10,7 +8,7 @@ using InsERT.Moria.ModelOrganizacyjny;
 using InsERT.Moria.PolaWlasne2;
 using InsERT.Mox.DataAccess.EntityFramework;
 using InsERT.Mox.ObiektyBiznesowe;
-using InsERT.Mox.Sfera;
+using InsERT.Moria.Sfera;
 using System;
 using System.Collections.Generic;
 using System.Linq;

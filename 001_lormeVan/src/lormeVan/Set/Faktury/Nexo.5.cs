@@ -14,13 +14,8 @@ namespace lormeVan.Set.Faktury
     /// Corrects the warehouse release note (WZ) tied to a corrected invoice; Conn must hold a
     /// Sfera.Uchwyt, or every call below throws and is reported through the catch.
     /// </summary>
-    internal class Nexo : IFaktura
+    internal partial class Nexo : IFaktura
     {
-        public string ErrMsg { get; set; }
-        public object Conn { get; set; }
-
-        public Connection.Wejcie Dane { get; set; }
-
         /// <summary>
         /// Deletes the WZ when every invoice line matches a WZ line by symbol and quantity;
         /// otherwise edits quantities and removes lines absent from the invoice. Result is true

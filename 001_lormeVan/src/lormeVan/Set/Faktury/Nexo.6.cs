@@ -4,7 +4,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using Newtonsoft.Json;
-using lormeVan.Set.Responses;
 
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Klienci;
@@ -21,7 +20,7 @@ namespace lormeVan.Set.Faktury
         /// lines; otherwise it is built from doc.Lines. Every outcome is returned in the Message;
         /// exceptions are caught and turned into a failed Message rather than thrown.
         /// </summary>
-        public Message AddWZ(lormeVan.Set.Zamowienia.Invoice doc)
+        public Message AddWZ(Invoice doc)
         {
             // Starts as a failure with an empty message, so any path that returns without setting
             // Result reports failure.
@@ -55,7 +54,7 @@ namespace lormeVan.Set.Faktury
                 if (mag != null)
                 {
                     //dodanie/modyfikacja klienta
-                    Set.Responses.Message xCustomer = AddCustomer(doc.Customer);
+                    Message xCustomer = AddCustomer(doc.Customer);
                     // A positive Id means the customer was found or added; any other value aborts
                     // with the customer call's own message and stack trace.
                     if (xCustomer.Id > 0)
@@ -255,7 +254,7 @@ namespace lormeVan.Set.Faktury
                                 // Starts true and is only ever cleared, so one short line is
                                 // enough to defer the whole note under effect 4.
                                 res = true;
-                                foreach (lormeVan.Set.Zamowienia.Lines itd in doc.Lines)
+                                foreach (Lines itd in doc.Lines)
                                 {
                                     InsERT.Moria.ModelDanych.PozycjaDokumentu pd = null;
 
@@ -274,7 +273,7 @@ namespace lormeVan.Set.Faktury
                                     // missing product is refused instead of added. A non-positive
                                     // Id leaves pd null and fails the call with that call's
                                     // message.
-                                    Set.Responses.Message xProdukt = AddProduct(itd, doc.BlockDocumentsiIfProductNotExist);
+                                    Message xProdukt = AddProduct(itd, doc.BlockDocumentsiIfProductNotExist);
                                     if (xProdukt.Id > 0)
                                     {
                                         var asortyment = (from a in ((InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>)iai.Dane).Wszystkie()

@@ -65,8 +65,8 @@ namespace lormeVan.Set.Faktury
 
             try
             {
-                statusy = Conn.PodajObiektTypu<IStatusyDokumentow>();
-                dokSpr = Conn.PodajObiektTypu<IDokumentySprzedazy>();
+                statusy = ((Uchwyt)Conn).PodajObiektTypu<IStatusyDokumentow>();
+                dokSpr = ((Uchwyt)Conn).PodajObiektTypu<IDokumentySprzedazy>();
                 Konfiguracja konfiguracja;
                 // IsAdditionalType chooses the configuration, and so the document kind. Codes 5,
                 // 6, 9, 10 and 12 hand the whole job to other methods and return at once. Code 0
@@ -77,27 +77,27 @@ namespace lormeVan.Set.Faktury
                     {
                         case 1:
                             AddLogMessage("Wybór dokumentu: Paragon Imienny", Dane.evLog, Dane.ErrorLogCmd);
-                            konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.ParagonImienny;
+                            konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.ParagonImienny;
                             break;
                         case 2:
                             AddLogMessage("Wybór dokumentu: Paragon", Dane.evLog, Dane.ErrorLogCmd);
-                            konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.Paragon;
+                            konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.Paragon;
                             break;
                         case 3:
                             if (doc.IsRetailInvoice)
                             {
                                 AddLogMessage("Wybór dokumentu: Faktura Detaliczna", Dane.evLog, Dane.ErrorLogCmd);
-                                konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaDetaliczna;
+                                konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaDetaliczna;
                             }
                             else
                             {
                                 AddLogMessage("Wybór dokumentu: Faktura VAT", Dane.evLog, Dane.ErrorLogCmd);
-                                konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVAT;
+                                konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVAT;
                             }
                             break;
                         case 4:
                             AddLogMessage("Wybór dokumentu: Faktura VAT Zaliczkowa", Dane.evLog, Dane.ErrorLogCmd);
-                            konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVATZaliczkowa;
+                            konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVATZaliczkowa;
                             break;
                         case 5:
                             AddLogMessage("Wybór dokumentu: WZ - 5", Dane.evLog, Dane.ErrorLogCmd);
@@ -113,11 +113,11 @@ namespace lormeVan.Set.Faktury
                         // against an earlier advance.
                         case 7:
                             AddLogMessage("Wybór dokumentu: Faktura VAT Zaliczkowa", Dane.evLog, Dane.ErrorLogCmd);
-                            konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVATZaliczkowa;
+                            konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVATZaliczkowa;
                             break;
                         case 8:
                             AddLogMessage("Wybór dokumentu: Faktura Detaliczna", Dane.evLog, Dane.ErrorLogCmd);
-                            konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaDetaliczna;
+                            konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaDetaliczna;
                             break;
                         case 9:
                             AddLogMessage("Wybór dokumentu: WZ - 9", Dane.evLog, Dane.ErrorLogCmd);
@@ -127,7 +127,7 @@ namespace lormeVan.Set.Faktury
                             return AddCorrecting(doc);
                         case 11:
                             AddLogMessage("Wybór dokumentu: Faktura VAT Marża", Dane.evLog, Dane.ErrorLogCmd);
-                            konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVATMarza;
+                            konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVATMarza;
                             break;
                         case 12:
                             AddLogMessage("Wybór dokumentu: Wydanie Międzymagazynowe", Dane.evLog, Dane.ErrorLogCmd);
@@ -136,7 +136,7 @@ namespace lormeVan.Set.Faktury
                         // and does not fail.
                         default:
                             AddLogMessage("Wybór dokumentu: Faktura VAT", Dane.evLog, Dane.ErrorLogCmd);
-                            konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVAT;
+                            konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVAT;
                             break;
                     }
                 }
@@ -145,20 +145,20 @@ namespace lormeVan.Set.Faktury
                     if (doc.IsRetailInvoice)
                     {
                         AddLogMessage("Wybór dokumentu: Faktura Detaliczna", Dane.evLog, Dane.ErrorLogCmd);
-                        konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaDetaliczna;
+                        konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaDetaliczna;
                     }
                     else
                     {
                         AddLogMessage("Wybór dokumentu: Faktura VAT", Dane.evLog, Dane.ErrorLogCmd);
-                        konfiguracja = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVAT;
+                        konfiguracja = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.FakturaVAT;
                     }
                 }
                 // Loads every warehouse and filters in memory by doc.Magazyn. No match leaves
                 // RewriteMag null, and the method then replies "Brak magazynu" without creating
                 // anything.
-                RewriteMag = ((InsERT.Mox.ObiektyBiznesowe.IDane<Magazyn>)((InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<Magazyn, InsERT.Moria.ModelOrganizacyjny.IMagazynyDane>)Conn.PodajObiektTypu<InsERT.Moria.ModelOrganizacyjny.IMagazyny>()).Dane).Wszystkie()
+                RewriteMag = ((InsERT.Mox.ObiektyBiznesowe.IDane<Magazyn>)((InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<Magazyn, InsERT.Moria.ModelOrganizacyjny.IMagazynyDane>)((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.ModelOrganizacyjny.IMagazyny>()).Dane).Wszystkie()
                 .Where(m => m.Id == doc.Magazyn).FirstOrDefault();
-                podmioty = Conn.PodajObiektTypu<InsERT.Moria.Klienci.IPodmioty>();
+                podmioty = ((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.Klienci.IPodmioty>();
 
                 bool IsRealizacja = false;
                 bool IsNewConfiguration = false;
@@ -178,7 +178,7 @@ namespace lormeVan.Set.Faktury
                     {
                         // This throws if UserTypeName is null, and the catch block turns that into
                         // an error reply.
-                        InsERT.Moria.ModelDanych.Konfiguracja KonfBylaPodmieniana = ((InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<Konfiguracja, InsERT.Moria.Dokumenty.Logistyka.IKonfiguracjeDane>)Conn.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IKonfiguracje>()).Dane.Wszystkie().Where(a => a.Nazwa.ToLower().Trim() == doc.UserTypeName.ToLower().Trim()).FirstOrDefault();
+                        InsERT.Moria.ModelDanych.Konfiguracja KonfBylaPodmieniana = ((InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<Konfiguracja, InsERT.Moria.Dokumenty.Logistyka.IKonfiguracjeDane>)((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IKonfiguracje>()).Dane.Wszystkie().Where(a => a.Nazwa.ToLower().Trim() == doc.UserTypeName.ToLower().Trim()).FirstOrDefault();
                         if (KonfBylaPodmieniana != null)
                         {
                             IsNewConfiguration = true;
@@ -239,9 +239,9 @@ namespace lormeVan.Set.Faktury
                             if (doc.ErpId != null)
                                 if (doc.ErpId > 0)
                                 {
-                                    var stato = Conn.PodajObiektTypu<IStatusyDokumentow>();
-                                    IZamowieniaOdKlientow docZam = Conn.PodajObiektTypu<IZamowieniaOdKlientow>();
-                                    var doksp = Conn.PodajObiektTypu<IDokumentySprzedazy>();
+                                    var stato = ((Uchwyt)Conn).PodajObiektTypu<IStatusyDokumentow>();
+                                    IZamowieniaOdKlientow docZam = ((Uchwyt)Conn).PodajObiektTypu<IZamowieniaOdKlientow>();
+                                    var doksp = ((Uchwyt)Conn).PodajObiektTypu<IDokumentySprzedazy>();
                                     // For a retail invoice the order is looked up by OrderID, but
                                     // the sales document is looked up by ErpId. The two ids refer
                                     // to different tables.
@@ -336,7 +336,7 @@ namespace lormeVan.Set.Faktury
                                         // below with docZK still set.
                                         if (!docsp.Zapisz())
                                         {
-                                            ErrMsg = Zamowienia.Nexo.GetDocumentError(Conn, docsp);
+                                            ErrMsg = Zamowienia.Nexo.GetDocumentError((Uchwyt)Conn, docsp);
                                             msg.Result = false;
                                             if (ErrMsg == String.Empty)
                                             {
@@ -595,7 +595,7 @@ namespace lormeVan.Set.Faktury
 
                                 if (doc.PriceId > 0)
                                 {
-                                    var pozCen = ((InsERT.Mox.ObiektyBiznesowe.IDane<PoziomCen>)((InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<PoziomCen, InsERT.Moria.CennikiICeny.IPoziomyCenDane>)Conn.PodajObiektTypu<InsERT.Moria.CennikiICeny.IPoziomyCen>()).Dane).Wszystkie();
+                                    var pozCen = ((InsERT.Mox.ObiektyBiznesowe.IDane<PoziomCen>)((InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<PoziomCen, InsERT.Moria.CennikiICeny.IPoziomyCenDane>)((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.CennikiICeny.IPoziomyCen>()).Dane).Wszystkie();
                                     if (pozCen != null)
                                     {
                                         var cena = pozCen.Where(a => a.Id == doc.PriceId).FirstOrDefault();
@@ -618,7 +618,7 @@ namespace lormeVan.Set.Faktury
                                 // next line throws.
                                 if (doc.Oddzial > 0)
                                 {
-                                    docsp.Dane.MiejsceSprzedazy = ((InsERT.Mox.ObiektyBiznesowe.IDane<MiejsceSprzedazy>)((InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<MiejsceSprzedazy, InsERT.Moria.ModelOrganizacyjny.IMiejscaSprzedazyDane>)Conn.PodajObiektTypu<InsERT.Moria.ModelOrganizacyjny.IMiejscaSprzedazy>()).Dane).Wszystkie()
+                                    docsp.Dane.MiejsceSprzedazy = ((InsERT.Mox.ObiektyBiznesowe.IDane<MiejsceSprzedazy>)((InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<MiejsceSprzedazy, InsERT.Moria.ModelOrganizacyjny.IMiejscaSprzedazyDane>)((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.ModelOrganizacyjny.IMiejscaSprzedazy>()).Dane).Wszystkie()
                                                         .Where(a => a.Id == doc.Oddzial).FirstOrDefault();
                                     docsp.Dane.MiejsceWprowadzenia = docsp.Dane.MiejsceSprzedazy.JednostkaOrganizacyjna;
                                     AddLogMessage(string.Format("Dodawanie oddziału dla dokumentu: {0}", doc.Oddzial), Dane.evLog, Dane.ErrorLogCmd);
@@ -639,7 +639,7 @@ namespace lormeVan.Set.Faktury
                                     docsp.Dane.OperacjePrzeliczaniaPozycji = InsERT.Moria.Dokumenty.Logistyka.OperacjePrzeliczaniaPozycji.Brutto_ID;
                                 }
 
-                                var asorts = Conn.PodajObiektTypu<InsERT.Moria.Asortymenty.IAsortymenty>();
+                                var asorts = ((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.Asortymenty.IAsortymenty>();
                                 decimal NEXOTotal = 0;
                                 // IsRealizacja starts out true and is cleared by the stock check
                                 // of any line, as in the order path.
@@ -690,7 +690,7 @@ namespace lormeVan.Set.Faktury
                                         // VAT may come as a percent or as a fraction. A value
                                         // above 1 is divided by 100. Example: 23 becomes 0.23, and
                                         // 0.08 stays 0.08.
-                                        StawkaVat swatvta = Zamowienia.Nexo.getVAT(ln.VAT > 1 ? ln.VAT / 100 : ln.VAT, Conn, false);
+                                        StawkaVat swatvta = Zamowienia.Nexo.getVAT(ln.VAT > 1 ? ln.VAT / 100 : ln.VAT, (Uchwyt)Conn, false);
                                         akp.StawkaVat = swatvta;
                                     }
 
@@ -764,7 +764,7 @@ namespace lormeVan.Set.Faktury
                                 // the totals include every line.
                                 docsp.Przelicz();
                             }
-                            var forms = Conn.PodajObiektTypu<InsERT.Moria.Kasa.IFormyPlatnosci>();
+                            var forms = ((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.Kasa.IFormyPlatnosci>();
                             // The payment form is searched in this order: by PaymentId, then by
                             // exact name doc.Payment, then by DefaultPayment. The first one found
                             // is used.
@@ -817,14 +817,14 @@ namespace lormeVan.Set.Faktury
                                 // Custom fields are written only when the platform provides them
                                 // for DokumentDS. Each shop entry is matched by its exact field
                                 // name, and names with no match are skipped.
-                                if (doc.PolaWlasne != null && doc.PolaWlasne.Count > 0 && Conn.PodajObiektTypu<InsERT.Moria.PolaWlasne2.IZaawansowanePolaWlasne>().SprobujPobracZaawansowanePolaWlasne<DokumentDS>(out avPola))
+                                if (doc.PolaWlasne != null && doc.PolaWlasne.Count > 0 && ((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.PolaWlasne2.IZaawansowanePolaWlasne>().SprobujPobracZaawansowanePolaWlasne<DokumentDS>(out avPola))
                                 {
                                     foreach (var data in doc.PolaWlasne)
                                     {
                                         var nazwa = avPola.Where(a => a.Nazwa == data.Pole).FirstOrDefault();
                                         if (nazwa != null)
                                         {
-                                            var akW = Conn.UtworzPolaWlasneAdv2Accessor(docsp.Dane, true);
+                                            var akW = ((Uchwyt)Conn).UtworzPolaWlasneAdv2Accessor(docsp.Dane, true);
                                             switch (nazwa.Typ)
                                             {
                                                 case InsERT.Moria.PolaWlasne2.TypSkalarnyZaawansowanegoPolaWlasnego.Tekst:
@@ -876,7 +876,7 @@ namespace lormeVan.Set.Faktury
 
                                 if (!docsp.Zapisz())
                                 {
-                                    ErrMsg = Zamowienia.Nexo.GetDocumentError(Conn, docsp);
+                                    ErrMsg = Zamowienia.Nexo.GetDocumentError((Uchwyt)Conn, docsp);
                                     msg.Result = false;
                                     if (ErrMsg == String.Empty)
                                     {
@@ -898,8 +898,8 @@ namespace lormeVan.Set.Faktury
                                         {
                                             if (platnosci.FormaPlatnosci != null && platnosci.FormaPlatnosci.PodmiotCesyjny != null)
                                             {
-                                                var ioperacje = Conn.PodajObiektTypu<InsERT.Moria.Kasa.IOperacjeKasowe>();
-                                                var operacja = ((InsERT.Mox.ObiektyBiznesowe.IDane<OperacjaKasowa>)((InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<OperacjaKasowa, InsERT.Moria.Kasa.IOperacjeKasoweDane>)ioperacje).Dane).Wszystkie(a => a.PlatnoscDokumentu.Id == platnosci.Id).FirstOrDefault();
+                                                var ioperacje = ((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.Kasa.IOperacjeKasowe>();
+                                                var operacja = ((InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<OperacjaKasowa, InsERT.Moria.Kasa.IOperacjeKasoweDane>)ioperacje).Dane.Wszystkie(a => a.PlatnoscDokumentu.Id == platnosci.Id).FirstOrDefault();
                                                 if (operacja != null)
                                                 {
                                                     using (var fioper = ioperacje.Znajdz(operacja))

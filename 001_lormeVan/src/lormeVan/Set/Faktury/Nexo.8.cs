@@ -1,14 +1,11 @@
 #region Includes
-using InsERT.Moria.API;
 using InsERT.Moria.Asortymenty;
 using InsERT.Moria.CennikiICeny;
 using InsERT.Moria.Dokumenty.Logistyka;
-using InsERT.Moria.Dokumenty.Sprzedaz;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.ModelOrganizacyjny;
 using InsERT.Moria.Sfera;
-using InsERT.Moria.UslugiDlaSystemu;
 using InsERT.Mox.ObiektyBiznesowe;
 using lormeVan.Set.Connection;
 using System;

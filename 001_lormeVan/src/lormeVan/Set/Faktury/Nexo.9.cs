@@ -8,7 +8,7 @@ using InsERT.Moria.Kasa;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.ModelOrganizacyjny;
 using InsERT.Moria.Narzedzia;
-using InsERT.Moria.Numeracja;
+using InsERT.Moria.Sfera;
 using InsERT.Mox.ObiektyBiznesowe;
 
 namespace lormeVan.Set.Faktury
@@ -53,9 +53,9 @@ namespace lormeVan.Set.Faktury
 
             try
             {
-                xStatus = Conn.PodajObiektTypu<IStatusyDokumentow>();
+                xStatus = ((Uchwyt)Conn).PodajObiektTypu<IStatusyDokumentow>();
 
-                xSubiekt = Conn.PodajObiektTypu<IDokumentySprzedazy>();
+                xSubiekt = ((Uchwyt)Conn).PodajObiektTypu<IDokumentySprzedazy>();
 
                 //sprawdza typ dokumentu WZ lub RW
                 if (doc.IsAdditionalType > 0)
@@ -86,17 +86,17 @@ namespace lormeVan.Set.Faktury
                 if (doc.ReceiptType == 1)
                 {
                     AddLogMessage("Wybór dokumentu: Paragon Imienny", Dane.evLog, Dane.ErrorLogCmd);
-                    xTyp = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.ParagonImienny;
+                    xTyp = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.ParagonImienny;
                 }
                 else
                 {
                     AddLogMessage("Wybór dokumentu: Paragon", Dane.evLog, Dane.ErrorLogCmd);
-                    xTyp = Conn.PodajObiektTypu<IKonfiguracje>().DaneDomyslne.Paragon;
+                    xTyp = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.Paragon;
                 }
                 // An unknown warehouse Id leaves xWarehouse null, and the call then ends with
                 // "Brak magazynu" before any document is created.
-                xWarehouse = Conn.PodajObiektTypu<IMagazyny>().Dane.Wszystkie().Where(m => m.Id == doc.Magazyn).FirstOrDefault();
-                xCustomers = Conn.PodajObiektTypu<IPodmioty>();
+                xWarehouse = ((Uchwyt)Conn).PodajObiektTypu<IMagazyny>().Dane.Wszystkie().Where(m => m.Id == doc.Magazyn).FirstOrDefault();
+                xCustomers = ((Uchwyt)Conn).PodajObiektTypu<IPodmioty>();
                 int xInvoiceID = 0;
                 if(!string.IsNullOrEmpty(doc.Numer))
                 {
@@ -154,9 +154,9 @@ namespace lormeVan.Set.Faktury
                                 // receipt is built from the shop lines below.
                                 if (doc.ErpId != null && doc.ErpId > 0)
                                 {
-                                    Conn.PodajObiektTypu<IStatusyDokumentow>();
+                                    ((Uchwyt)Conn).PodajObiektTypu<IStatusyDokumentow>();
 
-                                    xPKlient = Conn.PodajObiektTypu<IZamowieniaOdKlientow>().Dane.Wszystkie().Where(p => p.Id == doc.ErpId).FirstOrDefault();
+                                    xPKlient = ((Uchwyt)Conn).PodajObiektTypu<IZamowieniaOdKlientow>().Dane.Wszystkie().Where(p => p.Id == doc.ErpId).FirstOrDefault();
 
                                     if (xPKlient != null)
                                     {
@@ -231,7 +231,7 @@ namespace lormeVan.Set.Faktury
                                     if (doc.Oddzial > 0)
                                     {
                                         AddLogMessage(string.Format("Dodawanie oddziału dla dokumentu: {0}", doc.Oddzial), Dane.evLog, Dane.ErrorLogCmd);
-                                        xInvoice.Dane.MiejsceSprzedazy = Conn.PodajObiektTypu<IMiejscaSprzedazy>().Dane.Wszystkie().Where(a => a.Id == doc.Oddzial).FirstOrDefault();
+                                        xInvoice.Dane.MiejsceSprzedazy = ((Uchwyt)Conn).PodajObiektTypu<IMiejscaSprzedazy>().Dane.Wszystkie().Where(a => a.Id == doc.Oddzial).FirstOrDefault();
                                         xInvoice.Dane.MiejsceWprowadzenia = xInvoice.Dane.MiejsceSprzedazy.JednostkaOrganizacyjna;
                                     }
 
@@ -336,7 +336,7 @@ namespace lormeVan.Set.Faktury
 
                                     if (doc.PriceId > 0)
                                     {
-                                        var xPrices = Conn.PodajObiektTypu<IPoziomyCen>().Dane.Wszystkie();
+                                        var xPrices = ((Uchwyt)Conn).PodajObiektTypu<IPoziomyCen>().Dane.Wszystkie();
                                         if (xPrices != null)
                                         {
                                             PoziomCen xPrice = xPrices.Where(a => a.Id == doc.PriceId).FirstOrDefault();
@@ -356,7 +356,7 @@ namespace lormeVan.Set.Faktury
                                     if (xInvoiceID > 0)
                                     {
                                         xInvoice.Dane.NumerWewnetrzny.Numer = xInvoiceID;
-                                        xInvoice.ZarezerwujNumer(xInvoiceID);
+                                        xInvoice.ZarezerwujNumer();
                                         AddLogMessage(string.Format("Rezerwacja numeru do dokumentu: {0}", xInvoiceID), Dane.evLog, Dane.ErrorLogCmd);
                                     }
 
@@ -367,7 +367,7 @@ namespace lormeVan.Set.Faktury
 
                                     if (doc.Oddzial > 0)
                                     {
-                                        xInvoice.Dane.MiejsceSprzedazy = Conn.PodajObiektTypu<IMiejscaSprzedazy>().Dane.Wszystkie().Where(a => a.Id == doc.Oddzial).FirstOrDefault();
+                                        xInvoice.Dane.MiejsceSprzedazy = ((Uchwyt)Conn).PodajObiektTypu<IMiejscaSprzedazy>().Dane.Wszystkie().Where(a => a.Id == doc.Oddzial).FirstOrDefault();
                                         xInvoice.Dane.MiejsceWprowadzenia = xInvoice.Dane.MiejsceSprzedazy.JednostkaOrganizacyjna;
                                         AddLogMessage(string.Format("Dodawanie oddziału dla dokumentu: {0}", doc.Oddzial), Dane.evLog, Dane.ErrorLogCmd);
                                     }
@@ -389,7 +389,7 @@ namespace lormeVan.Set.Faktury
                                     // per line are kept as given.
                                     xInvoice.Dane.OperacjePrzeliczaniaPozycji = OperacjePrzeliczaniaPozycji.Brutto_ID;
 
-                                    IAsortymenty xProducts = Conn.PodajObiektTypu<IAsortymenty>();
+                                    IAsortymenty xProducts = ((Uchwyt)Conn).PodajObiektTypu<IAsortymenty>();
                                     decimal xTotal = 0;
                                     // The flag is reset to true here, so this path judges stock
                                     // only from the shop lines added below. Any one non-service
@@ -513,7 +513,7 @@ namespace lormeVan.Set.Faktury
                                     // set, and before the payment is applied.
                                     xInvoice.Przelicz();
 
-                                    var xPayments = Conn.PodajObiektTypu<IFormyPlatnosci>();
+                                    var xPayments = ((Uchwyt)Conn).PodajObiektTypu<IFormyPlatnosci>();
                                     // The payment method is looked up in order: by PaymentId, then
                                     // by the shop's payment name matched exactly, then by
                                     // DefaultPayment. Each step runs only if the one before found
@@ -567,7 +567,7 @@ namespace lormeVan.Set.Faktury
                                     if (!xInvoice.Zapisz())
                                     {
                                         msgResult.Result = false;
-                                        ErrMsg = Zamowienia.Nexo.GetDocumentError(Conn, xInvoice);
+                                        ErrMsg = Zamowienia.Nexo.GetDocumentError((Uchwyt)Conn, xInvoice);
                                         if (ErrMsg == string.Empty)
                                         {
                                             msgResult.Msg = "API Nexo nie pozwoliło zapisać paragonu jednak nie podało komunikatu o błędzie.";

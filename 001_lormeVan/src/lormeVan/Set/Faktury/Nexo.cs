@@ -1,15 +1,12 @@
-using bralaVik.Extensions;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
 using lormeVan.Set.Connection;
-using lormeVan.Set.Dokumenty;
 using lormeVan.Set.Zamowienia;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Narzedzia;
 using InsERT.Moria.Sfera;
 using InsERT.Mox.Formatting;
 using InsERT.Mox.ObiektyBiznesowe;
-using InsERT.Mox.Serialization;
 using InsERT.Mox.Validation;
 using System;
 using System.Data;

@@ -1,4 +1,3 @@
-using lormeVan.Core.Models;
 using lormeVan.Set.Zamowienia;
 using erp_api;
 using System;

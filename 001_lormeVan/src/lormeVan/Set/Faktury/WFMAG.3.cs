@@ -1,13 +1,6 @@
-using valroDex.API;
-using bralaVik.Connection;
 using bralaVik.Helpers;
 using erp_api;
-using erp_api.mg;
 using erp_api.wapro;
-using erp_api.Sprzedaz;
-using erp_api.web.Sprzedaz;
-using erp_api.web.Sprzedaz.DokumentyHandlowe;
-using InsERT.Moria.API;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
 using Newtonsoft.Json;
@@ -25,11 +18,8 @@ using System.Transactions;
 using DbType = System.Data.DbType;
 using Transaction = System.Data.SqlClient.SqlTransaction;
 using System.Windows.Forms;
-using erp_api.web.Sprzedaz.Odbiorcy;
-using Z.EntityFramework.Extensions;
 using emo.Context;
 using InsERT.Moria.Sfera;
-using InsERT.Mox.Core;
 using InsERT.Moria.Narzedzia;
 
 namespace lormeVan.Set.Faktury
@@ -364,12 +354,12 @@ namespace lormeVan.Set.Faktury
         }
 
         /// <summary>
-        /// Writes an error entry only when saveLog is set and a log helper is given; otherwise
+        /// Writes an error entry only when consolelog is set and a log helper is given; otherwise
         /// nothing happens.
         /// </summary>
-        private void AddLogMessage(string description, EventLogHelper evLog, bool saveLog)
+        private void AddLogMessage(string description, EventLogHelper evLog, bool consolelog)
         {
-            if (saveLog && evLog != null)
+            if (consolelog && evLog != null)
                 evLog.WriteEntry(description, bralaVik.Helpers.New.EventType.Error);
         }
     }

@@ -1,5 +1,3 @@
-using lormeVan.Helpers.Faktury.InvoicesHelpers;
-using lormeVan.Helpers.Zamowienia.PaymentHelpers;
 using lormeVan.Set.Zamowienia;
 using erp_api;
 using System;

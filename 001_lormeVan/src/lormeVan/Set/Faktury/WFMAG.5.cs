@@ -3,7 +3,7 @@ using erp_api;
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using static lormeVan.Set.Connection;
+using lormeVan.Set.Connection;
 
 namespace lormeVan.Set.Faktury
 {

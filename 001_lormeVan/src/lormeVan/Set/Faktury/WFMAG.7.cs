@@ -396,18 +396,18 @@ SELECT	'Return Value' = @return_value ", doc.FirmaId, doc.Magazyn, id_dok_handl,
                             var item = items.FirstOrDefault();
                             IKasa kasa = lormeVan.Fiscalization.Interface.Fabryka.MakeReceipt(input.BrandDevice);
                             var portCOM = "COM" + item.COM.ToString();
-                            Connection typ = Connection.RS232;
+                            Fiscalization.Interface.Connection typ = Fiscalization.Interface.Connection.RS232;
 
 
                             if (!string.IsNullOrWhiteSpace(item.DYN_IP_HOST)) {
-                                typ = Connection.NETWORK;
+                                typ = Fiscalization.Interface.Connection.NETWORK;
                                 portCOM = item.DYN_IP_HOST;
                                 if (item.Channel > 0) {
                                     portCOM = string.Format("{0}:{1}", item.DYN_IP_HOST, item.Channel);
                                 }
                             }
                             else if (item.COM < 0) {
-                                typ = Connection.NETWORK;
+                                typ = Fiscalization.Interface.Connection.NETWORK;
                                 portCOM = FiscalDevice.getIP(item.COM);
                                 if (item.Channel > 0) {
                                     portCOM = string.Format("{0}:{1}", FiscalDevice.getIP(item.COM), item.Channel);

@@ -1,4 +1,3 @@
-using lormeVan.Set.Common;
 using erp_api;
 using System;
 using System.Collections.Generic;
@@ -411,10 +410,10 @@ namespace lormeVan.Set.Faktury
                         // KSeF ID pod QR code
                         if (!string.IsNullOrEmpty(dane.KsefId))
                         {
-                            var fontSmall = iTextSharp.text.FontFactory.GetFont("Helvetica", 6, iTextSharp.text.BaseColor.DARK_GRAY);
+                            var fontSmall = iTextSharp.text.FontFactory.GetFont("Helvetica", 6, iTextSharp.text.BaseColor.DarkGray);
                             cb.BeginText();
                             cb.SetFontAndSize(fontSmall.BaseFont, 6);
-                            cb.SetColorFill(iTextSharp.text.BaseColor.DARK_GRAY);
+                            cb.SetColorFill(iTextSharp.text.BaseColor.DarkGray);
                             // The ID under the QR is drawn 10 pt below the QR's lower edge, at y =
                             // 26, and only when an image exists.
                             cb.SetTextMatrix(marginLewy, marginDol - 10f);
@@ -424,9 +423,9 @@ namespace lormeVan.Set.Faktury
                     }
 
                     // KSeF text block
-                    var fontKsef = iTextSharp.text.FontFactory.GetFont("Helvetica", 8, iTextSharp.text.BaseColor.BLACK);
-                    var fontHeader = iTextSharp.text.FontFactory.GetFont("Helvetica-Bold", 8, iTextSharp.text.BaseColor.BLACK);
-                    var fontLarge = iTextSharp.text.FontFactory.GetFont("Helvetica-Bold", 10, iTextSharp.text.BaseColor.BLACK);
+                    var fontKsef = iTextSharp.text.FontFactory.GetFont("Helvetica", 8, iTextSharp.text.BaseColor.Black);
+                    var fontHeader = iTextSharp.text.FontFactory.GetFont("Helvetica-Bold", 8, iTextSharp.text.BaseColor.Black);
+                    var fontLarge = iTextSharp.text.FontFactory.GetFont("Helvetica-Bold", 10, iTextSharp.text.BaseColor.Black);
 
                     float lineHeight = 12f;
                     // The text starts at the QR's top edge (36 + 80 = 116 pt) and each line moves
@@ -435,7 +434,7 @@ namespace lormeVan.Set.Faktury
 
                     cb.BeginText();
                     cb.SetFontAndSize(fontHeader.BaseFont, 8);
-                    cb.SetColorFill(iTextSharp.text.BaseColor.BLACK);
+                    cb.SetColorFill(iTextSharp.text.BaseColor.Black);
                     cb.SetTextMatrix(posY, startY);
                     cb.ShowText("Link weryfikacyjny faktury w KSeF.");
                     cb.EndText();
@@ -445,7 +444,7 @@ namespace lormeVan.Set.Faktury
                     {
                         cb.BeginText();
                         cb.SetFontAndSize(fontKsef.BaseFont, 8);
-                        cb.SetColorFill(iTextSharp.text.BaseColor.BLACK);
+                        cb.SetColorFill(iTextSharp.text.BaseColor.Black);
                         cb.SetTextMatrix(posY, startY);
                         string link = dane.Link;
                         // Links longer than 55 characters are split into exactly two lines, and
@@ -473,7 +472,7 @@ namespace lormeVan.Set.Faktury
                     {
                         cb.BeginText();
                         cb.SetFontAndSize(fontLarge.BaseFont, 10);
-                        cb.SetColorFill(iTextSharp.text.BaseColor.BLACK);
+                        cb.SetColorFill(iTextSharp.text.BaseColor.Black);
                         // The ID is dropped 2 pt below the current line to make room for the 10 pt
                         // bold font.
                         cb.SetTextMatrix(posY, startY - 2f);

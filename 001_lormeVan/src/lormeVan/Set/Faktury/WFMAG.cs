@@ -415,7 +415,7 @@ namespace lormeVan.Set.Faktury
             return count;
         }
 
-        public static bool checkServices(erp_api.WaproDataContext db, List<Set.Lines> lines,int magazyn)
+        public static bool checkServices(erp_api.WaproDataContext db, List<Lines> lines,int magazyn)
         {
             var obj = new { magazyn = magazyn };
             bool IsShipping = false;

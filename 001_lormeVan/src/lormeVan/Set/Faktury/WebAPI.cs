@@ -1,4 +1,3 @@
-using emo.XMLConfigurator;
 using lormeVan.Set.Connection;
 using lormeVan.Set.Zamowienia;
 using Newtonsoft.Json;
@@ -174,9 +173,9 @@ namespace lormeVan.Set.Faktury
                     PrinterName = doc.PrinterName,
                     PriceId = doc.PriceId,
                     DeliveryName = doc.DeliveryName,
-                    EmoShopGUID = doc.EmoShopGUID,
-                    EmoShopID = doc.EmoShopID,
-                    EmoShopNumer = doc.EmoShopNumer,
+                    ObveRelGUID = doc.EmoShopGUID,
+                    ObveRelID = doc.EmoShopID,
+                    ObveRelNumer = doc.EmoShopNumer,
                     EndState = doc.EndState,
                     ErpId = doc.ErpId,
                     ErrorLogCmd = doc.ErrorLogCmd,
@@ -367,9 +366,9 @@ namespace lormeVan.Set.Faktury
                     PrinterName = doc.PrinterName,
                     PriceId = doc.PriceId,
                     DeliveryName = doc.DeliveryName,
-                    EmoShopGUID = doc.EmoShopGUID,
-                    EmoShopID = doc.EmoShopID,
-                    EmoShopNumer = doc.EmoShopNumer,
+                    ObveRelGUID = doc.EmoShopGUID,
+                    ObveRelID = doc.EmoShopID,
+                    ObveRelNumer = doc.EmoShopNumer,
                     EndState = doc.EndState,
                     ErpId = doc.ErpId,
                     ErrorLogCmd = doc.ErrorLogCmd,

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using lormeVan.Get.Query;
-using lormeVan.Model.Class.Transakcja.SfPDetal;
 
 namespace lormeVan.Set.Faktury
 {

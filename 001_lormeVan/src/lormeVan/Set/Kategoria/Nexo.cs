@@ -1,8 +1,5 @@
 using lormeVan.Get.Query;
-using lormeVan.Save;
-using lormeVan.Set.SQL;
 using InsERT.Mox.ObiektyBiznesowe;
-using InsERT.Mox.Products;
 using InsERT.Mox.Validation;
 using InsERT.Moria.Asortymenty;
 using InsERT.Moria.Dokumenty;

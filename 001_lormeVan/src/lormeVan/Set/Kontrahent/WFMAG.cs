@@ -1,8 +1,4 @@
 using bralaVik.Helpers;
-using bralaVik.KSeF;
-using erp.emo.FirmaDanych;
-using lormeVan.Set.Hurtownia;
-using erp_api.wapro.firma;
 using erp_api.wapro.kontrahenci;
 using sys = erp_api.wapro.sys;
 using subiekt_api.kontr;

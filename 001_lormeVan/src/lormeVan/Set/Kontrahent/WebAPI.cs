@@ -825,6 +825,44 @@ namespace lormeVan.Set.Kontrahent
             }
             return ret;
         }
+
+        /// <summary>
+        /// Customer id for the symbol (api/Customer/find); 0 when not found.
+        /// </summary>
+        public int GetKontrahent(string symbol, int FirmaId = 0)
+        {
+            return GetKontrahent(new CustomerInput { Symbol = symbol, FirmaId = FirmaId }).Id;
+        }
+
+        /// <summary>
+        /// As in the nexo writer behind the service: the customer with the symbol is used, otherwise
+        /// the one-time customer is added with the given address.
+        /// </summary>
+        public int GetJednorazowy(string symbol, Dane dane, Adres adres, int FirmaId = 0)
+        {
+            int id = GetKontrahent(symbol, FirmaId);
+            if (id == 0 && Dodaj(dane, adres, adres))
+            {
+                id = dane.Id;
+            }
+            return id;
+        }
+
+        /// <summary>
+        /// The service has no customer groups to look up.
+        /// </summary>
+        public int GetIdGrupy(string NazwaGrupy)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// The service does not return a customer's contacts, so both stay empty.
+        /// </summary>
+        public MailTelefon GetMailTelefon(int kontrahent, int adresHistoria)
+        {
+            return new MailTelefon { Mail = string.Empty, Telefon = string.Empty };
+        }
     }
 
 }

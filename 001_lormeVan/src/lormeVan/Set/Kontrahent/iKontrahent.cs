@@ -10,7 +10,9 @@ namespace lormeVan.Set.Kontrahent
         glowny = 1,
         dostawy = 11,
         korepondencyjny = 2,
-        jednorazowy = 0
+        jednorazowy = 0,
+        General = glowny,
+        Delivery = dostawy
     }
 
     /// <summary>
@@ -21,7 +23,10 @@ namespace lormeVan.Set.Kontrahent
         Brak = 0,
         czyNIPEmail = 1,
         czyNIPName = 2,
-        czyTelefon = 3
+        czyTelefon = 3,
+        Symbol = Brak,
+        NIPchkMail = czyNIPEmail,
+        TelefonWsubiekt = czyTelefon
     }
     /// <summary>
     /// Contract for finding and updating customers. The flag properties change how a lookup or save

@@ -2,14 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Transactions;
-using lormeVan.Set.Model.listy;
-using lormeVan.Set.Model.daneERP;
-using lormeVan.Set.JSON.factory;
-using lormeVan.Set.JSON.controler;
-using lormeVan.Set.JSON.Model;
-using lormeVan.Set.Bazy;
-using lormeVanSA.log;
-using lormeVan.Set.Core.parametr;
 
 namespace lormeVan.Set.Narzedzia
 {

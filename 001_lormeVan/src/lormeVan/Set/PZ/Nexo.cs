@@ -1,14 +1,12 @@
 using lormeVan.Set.Connection;
 using lormeVan.Set.Zamowienia;
 using InsERT.Moria.Asortymenty;
-using InsERT.Moria.BibliotekaDokumentow;
 using InsERT.Moria.CennikiICeny;
 using InsERT.Moria.Dokumenty;
 using InsERT.Moria.Dokumenty.Logistyka;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.ModelOrganizacyjny;
-using InsERT.Moria.Nieprzeliczalne;
 using InsERT.Moria.Sfera;
 using InsERT.Moria.Waluty;
 using InsERT.Mox.ObiektyBiznesowe;

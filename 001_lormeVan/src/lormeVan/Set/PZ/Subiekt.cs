@@ -1,6 +1,6 @@
 using lormeVan.Set.Connection;
 using lormeVan.Set.Zamowienia;
-using lormeVan.Set.Zamowienia.SubiektGT;
+using static lormeVan.Set.Zamowienia.SubiektGT;
 using InsERT;
 using System;
 using System.Collections.Generic;
@@ -379,9 +379,9 @@ namespace lormeVan.Set.PZ
         /// <summary>
         /// Returns null both when no supplier has this tax ID and when the lookup throws.
         /// </summary>
-        private Kontrahent GetCustomer(string nip, InsERT.Subiekt oSub)
+        private InsERT.Kontrahent GetCustomer(string nip, InsERT.Subiekt oSub)
         {
-            Kontrahent kontrahent = null;
+            InsERT.Kontrahent kontrahent = null;
             try
             {
                 kontrahent = oSub.KontrahenciManager.WczytajKontrahentaWg(nip, KontrahentParamWyszukEnum.gtaKontrahentWgNip);
@@ -396,9 +396,9 @@ namespace lormeVan.Set.PZ
         /// <summary>
         /// Same lookup as GetCustomer but by supplier symbol. Null on no match or on error.
         /// </summary>
-        private Kontrahent GetCustomerSKU(string sku, InsERT.Subiekt oSub)
+        private InsERT.Kontrahent GetCustomerSKU(string sku, InsERT.Subiekt oSub)
         {
-            Kontrahent kontrahent = null;
+            InsERT.Kontrahent kontrahent = null;
             try
             {
                 kontrahent = oSub.KontrahenciManager.WczytajKontrahentaWg(sku, KontrahentParamWyszukEnum.gtaKontrahentWgSymbolu);

@@ -1,13 +1,10 @@
 using InsERT.Moria.Sfera;
-using InsERT.Mox.Core;
 using lormeVan.Set.Parametry;
 using subiekt_api.pro;
 using subiekt_api;
-using subiekt_api.asor;
 using System.Data.SqlClient;
 using bralaVik.web;
 using bralaVik.model;
-using bralaVik.SKU;
 using bralaVik;
 using System.Net.Http;
 using Newtonsoft.Json;

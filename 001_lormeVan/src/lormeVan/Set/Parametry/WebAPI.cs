@@ -7,7 +7,6 @@ using bralaVik.model;
 using System.Net.Http;
 using Newtonsoft.Json;
 using bralaVik;
-using bralaVik.SKU;
 using System.Data.Common;
 using System.Xml.Serialization;
 

@@ -1,13 +1,8 @@
 using InsERT.Moria.Asortymenty;
-using InsERT.Moria.CRM;
-using InsERT.Moria.Dostawy;
-using InsERT.Moria.Faktury;
 using InsERT.Moria.Flagi;
-using InsERT.Moria.FormatyWydrukow;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Narzedzia.PolaWlasne2;
-using InsERT.Moria.PolaWlasne;
 using InsERT.Moria.PolaWlasne2;
 using InsERT.Moria.Sfera;
 using InsERT.Mox.ObiektyBiznesowe;
@@ -817,7 +812,7 @@ namespace lormeVan.Set.Produkty
                                 // When the supplier step is skipped or succeeds, the article is
                                 // saved. A failed supplier step leaves result false and skips this
                                 // save.
-                                if ((isNew || this.Konfiguracja.CzyAktualizowacProdukty) && produkt.Dostawca != string.Empty && !this.DodajDostawce((Uchwyt)this.Conn, produktSubiekt, produkt.Dostawca, produkt.SymbolDostawcy, produkt.SymbolDostawcywERP, produkt.Ceny.Zakupu, waluta, ref errorMsg))
+                                if ((isNew || this.Konfiguracja.CzyAktualizowacProdukty) && produkt.Dostawca != string.Empty && !DodajDostawce((Uchwyt)this.Conn, produktSubiekt, produkt.Dostawca, produkt.SymbolDostawcy, produkt.SymbolDostawcywERP, produkt.Ceny.Zakupu, waluta, ref errorMsg))
                                 {
                                     result = false;
                                 }
@@ -876,7 +871,7 @@ namespace lormeVan.Set.Produkty
                                 // CheckPole.
                                 if (produkt.PriceListField != "0")
                                 {
-                                    if (this.CheckPole(produkt.PriceListField, produktSubiekt, (Uchwyt)this.Conn))
+                                    if (CheckPole(produkt.PriceListField, produktSubiekt, (Uchwyt)this.Conn))
                                     {
                                         sparowany = true;
                                     }
@@ -922,7 +917,7 @@ namespace lormeVan.Set.Produkty
                                 bool? sparowany = null;
                                 if (produkt.PriceListField != "0")
                                 {
-                                    if (this.CheckPole(produkt.PriceListField, produktSubiekt, (Uchwyt)this.Conn))
+                                    if (CheckPole(produkt.PriceListField, produktSubiekt, (Uchwyt)this.Conn))
                                     {
                                         sparowany = true;
                                     }
@@ -957,7 +952,7 @@ namespace lormeVan.Set.Produkty
                                     bool? sparowany = null;
                                     if (produkt.PriceListField != "0")
                                     {
-                                        if (this.CheckPole(produkt.PriceListField, produktSubiekt, (Uchwyt)this.Conn))
+                                        if (CheckPole(produkt.PriceListField, produktSubiekt, (Uchwyt)this.Conn))
                                         {
                                             sparowany = true;
                                         }
@@ -1729,7 +1724,7 @@ namespace lormeVan.Set.Produkty
                                             // Variant suppliers are recorded without a supplier
                                             // symbol. Only the symbol kept in the ERP is passed
                                             // on.
-                                            if (produkt.Dostawca != string.Empty && !this.DodajDostawce((Uchwyt)this.Conn, asortymenty, produkt.Dostawca, string.Empty, produkt.SymbolDostawcywERP, produkt.Ceny.Zakupu, waluta, ref errorMsg))
+                                            if (produkt.Dostawca != string.Empty && !DodajDostawce((Uchwyt)this.Conn, asortymenty, produkt.Dostawca, string.Empty, produkt.SymbolDostawcywERP, produkt.Ceny.Zakupu, waluta, ref errorMsg))
                                             {
                                                 result = false;
                                             }
@@ -1747,7 +1742,7 @@ namespace lormeVan.Set.Produkty
                                         errorMsg = string.Empty;
                                         // Size handling runs only for attribute variants, not for
                                         // model variants.
-                                        if (result && asortymenty != null && !bool_CheckModel && !this.DodajRozmiar(asortymenty, variant, this.Konfiguracja.IdUstawienia, (Uchwyt)this.Conn, this.Konfiguracja.ConnString, ref errorMsg))
+                                        if (result && asortymenty != null && !bool_CheckModel && !DodajRozmiar(asortymenty, variant, this.Konfiguracja.IdUstawienia, (Uchwyt)this.Conn, this.Konfiguracja.ConnString, ref errorMsg))
                                         {
                                             result = false;
                                             this.ErrMsg = errorMsg;
@@ -1841,7 +1836,7 @@ namespace lormeVan.Set.Produkty
                                         bool? sparowany = null;
                                         if (produkt.PriceListField != "0")
                                         {
-                                            if (this.CheckPole(produkt.PriceListField, asortymenty, (Uchwyt)this.Conn))
+                                            if (CheckPole(produkt.PriceListField, asortymenty, (Uchwyt)this.Conn))
                                             {
                                                 sparowany = true;
                                             }

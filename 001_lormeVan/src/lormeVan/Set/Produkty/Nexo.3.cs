@@ -34,17 +34,15 @@ namespace lormeVan.Set.Produkty
                 if (Conn.PodajObiektTypu<IZaawansowanePolaWlasne>().SprobujPobracZaawansowanePolaWlasne<Asortyment>(out pola))
                 {
                     // The configured name may carry a "pa." prefix. It is stripped so that
-                    // "pa.Outlet" matches a definition whose Id is "Outlet".
+                    // "pa.Outlet" matches a definition named "Outlet".
                     string idField = poleWlasne.Replace("pa.", string.Empty);
-                    IZaawansowanePoleWlasne poleDef = pola.Where(a => a.Id == idField).FirstOrDefault();
+                    IZaawansowanePoleWlasne poleDef = pola.Where(a => a.Nazwa == idField).FirstOrDefault();
 
                     if (poleDef != null)
                     {
                         IPolaWlasneAdv2Accessor polaWlasneAdv2Accessor = Conn.UtworzPolaWlasneAdv2Accessor(jestTowar.Dane, true);
                         if (poleDef.Typ == TypSkalarnyZaawansowanegoPolaWlasnego.TypLogiczny)
                         {
-                            // The value is looked up by the definition's Nazwa, not by the Id used
-                            // to find it.
                             bool? wartoscTypuLogicznego = polaWlasneAdv2Accessor.PobierzWartoscTypuLogicznego(poleDef.Nazwa);
                             if (wartoscTypuLogicznego != null)
                             {

@@ -2,20 +2,13 @@ using System;
 using CDN = InsERT;
 using System.Linq;
 using System.Transactions;
-using lormeVan.ObslugaBledow;
 using valroDex;
-using emo.Model.Produkty;
 using System.Data;
-using lormeVan.Model;
 using Newtonsoft.Json;
 using InsERT.Moria.Sfera;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Klienci;
-using InsERT.Moria.Producenci;
-using InsERT.Moria.StawkiPodatku;
 using InsERT.Moria.Asortymenty;
-using emo.Framework.RestClient;
-using InsERT.Moria.DaneDomyslne;
 
 namespace lormeVan.Set.Produkty
 {

@@ -1,6 +1,5 @@
 using lormeVan.Get;
 using lormeVan.Get.Query;
-using lormeVan.Set.Groups;
 using bralaVik.web;
 using bralaVik.web.ProduktyPomoc;
 using InsERT.Mox.Validation;
@@ -8,9 +7,6 @@ using InsERT.Moria.Asortymenty;
 using InsERT.Moria.Dokumenty.Logistyka;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
-using lormeVan.Set.Country;
-using lormeVan.Set.Formy_Platnosci;
-using lormeVan.Set.Tax;
 using InsERT.Moria.Sfera;
 using InsERT.Moria.Waluty;
 using System;
@@ -247,7 +243,7 @@ namespace lormeVan.Set.Produkty
             var JM = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Asortymenty.IJednostkiMiar>();
             var P = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Klienci.IPodmioty>();
             var SDyST = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IStatusyDokumentow>();
-            InsERT.Moria.ModelDanych.StatusDokumentu stD = SDyST.DaneDomyslne;
+            InsERT.Moria.ModelDanych.StatusDokumentu stD = SDyST.DaneDomyslne.Przychod_PrzyjetyTowar;
             var MY = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.ModelOrganizacyjny.IMagazyny>();
             // If no warehouse matches the configured id, Magazyn is null and the document is
             // created without one; saving then reports the failure.

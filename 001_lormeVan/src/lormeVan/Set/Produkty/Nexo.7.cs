@@ -1,16 +1,12 @@
-using InsERT.Mox.Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using erp_api;
 using InsERT.Moria.Sfera;
-using InsERT.Moria.BibliotekaDokumentow;
 using InsERT.Mox.BibliotekaDokumentow.ObiektyBiznesowe;
 using InsERT.Moria.ModelDanych;
 using InsERT.Mox.DataAccess;
 
-using InsERT.Moria.API;
-using InsERT.Moria.DaneDomyslne;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.PolaWlasne2;
 using InsERT.Moria.Narzedzia.PolaWlasne2;
@@ -20,9 +16,6 @@ namespace lormeVan.Set.Produkty
     public partial class Nexo : iProdukty
     {
 
-        public string ErrMsg { get; set; }
-        public object Conn { get; set; }
-        public int TowarId { get; set; }
         
        
         public static List<State> UpdatePrice(object Conn, UpdProductPrice updPrice)

@@ -1,5 +1,3 @@
-using lormeVan.src.Connection;
-using lormeVan.src.ERPConnection.Entities;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -15,8 +13,6 @@ using InsERT.Mox.ObiektyBiznesowe;
 using System.Security.Policy;
 using static lormeVan.Set.Produkty.Nexo;
 using bralaVik.web.ProduktyPomoc;
-using lormeVan.src.Kontrolery.Settings;
-using bralaVik.TaskLib;
 using System.Collections.Concurrent;
 using InsERT.Mox.Validation;
 

@@ -2,8 +2,6 @@ using lormeVan.Set.Zamowienia;
 using InsERT.Moria.Asortymenty;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Sfera;
-using InsERT.Moria.Sprzedaz;
-using InsERT.Mox.Core;
 using InsERT.Mox.ObiektyBiznesowe;
 using Newtonsoft.Json;
 using System;

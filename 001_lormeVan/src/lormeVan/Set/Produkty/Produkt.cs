@@ -142,6 +142,7 @@ namespace lormeVan.Set.Produkty
         /// </summary>
         public string PriceListField { get; set; } = "0";
         public string Lokalizacja { get; set; } = string.Empty;
+        public string NumerAukcji { get; set; }
         public bool IsBundle { get; set; }
         #endregion  
         #region Konstruktor

@@ -11,7 +11,6 @@ using bralaVik.model.GT;
 using bralaVik.web;
 using bralaVik.web.ProduktyPomoc;
 using lormeVan.Get.Query;
-using erp_api.sql;
 using subiekt_api.kat;
 using subiekt_api.pro;
 using Z.BulkOperations;
@@ -807,7 +806,7 @@ namespace lormeVan.Set.Produkty
 
             int cecha2Id = 0;
 
-            Kategoria kat = new Kategoria();
+            subiekt_api.kat.Kategoria kat = new subiekt_api.kat.Kategoria();
 
             kat.Conn = (SqlConnection)Conn;
             kat.Trans = (SqlTransaction)Trans;

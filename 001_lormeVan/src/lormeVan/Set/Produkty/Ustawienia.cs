@@ -180,6 +180,13 @@ namespace lormeVan.Set.Produkty
         /// Left null by default, unlike Produkt.Lokalizacja, which starts as an empty string.
         /// </summary>
         public string Lokalizacja { get; set; }
+        public string PoleIdProduktu { get; set; }
+        public string PoleNumerAukcji { get; set; }
+        public string ProductIdField { get; set; }
+        public string IloscField { get; set; }
+        public string DostawcaField { get; set; }
+        public string SumaIloscField { get; set; }
+        public string RoznicaCenyField { get; set; }
         #region atrybutyUstawienia
         /// <summary>
         /// Parametr przechowuje informację o używaniu symbolu na stronie WWW jako wartści atrybutu produktu w ERP'ze wartość flagi równe true oznacza, iż symbol z sync'a nie będzie wykorzystywany.

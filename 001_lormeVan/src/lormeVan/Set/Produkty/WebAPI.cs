@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using emo.SharedCode.webAPI.Product;
-using RESTHttpClient = emo.SharedCode.webAPI.Product.RESTHttpClient;
 
 namespace lormeVan.Set.Produkty
 {
@@ -251,7 +250,7 @@ namespace lormeVan.Set.Produkty
                         DimensionUnit = Produkt.DimensionUnit,
                         IsBundle = Produkt.IsBundle,
                         Bundles = Produkt.Bundles.Select(
-                        b => new emo.SharedCode.webAPI.Product.Bundle()
+                        b => new bralaVik.web.ProduktyPomoc.Bundle()
                         {
                             product_id = b.product_id,
                             component_id = b.component_id,
@@ -866,7 +865,7 @@ namespace lormeVan.Set.Produkty
                     ds = new emo.SharedCode.webAPI.Product.Contener()
                     {
                         Products = ds.Products.Select(
-                                    a => new emo.SharedCode.webAPI.Product.Produkty()
+                                    a => new bralaVik.web.ProduktyPomoc.Produkty()
                                     {
                                         Aktywny = a.Aktywny,
                                         CenaBrutto = a.CenaBrutto,
@@ -915,7 +914,7 @@ namespace lormeVan.Set.Produkty
 
                                     }).ToList(),
                         Variants = ds.Warranty.Select(
-                                   b => new emo.SharedCode.webAPI.Product.Wariant()
+                                   b => new bralaVik.web.ProduktyPomoc.Wariant()
                                    {
                                        Purchase = b.Purchase,
                                        Symbol = b.Symbol,

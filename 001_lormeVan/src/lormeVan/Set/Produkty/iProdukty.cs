@@ -19,7 +19,24 @@ namespace lormeVan.Set.Produkty
         TylkoEAN = 8,
         TylkoCena = 9,
         TylkoModel = 10,
-        TylkoURL = 11
+        TylkoURL = 11,
+        // names the callers use (003 sklep_produkty2/s_opis, the GT and nexo writers)
+        All = Wszystko,
+        DodajAktualizuj = Wszystko,
+        Opis = TylkoOpis,
+        OpisProduktu = TylkoOpis,
+        Kategoria = TylkoKategorie,
+        Waga = TylkoWaga,
+        Zdjecia = TylkoZdjecia,
+        Nazwa = TylkoNazwa,
+        KrotkiOpis = TylkoOpisSkrocony,
+        EAN = TylkoEAN,
+        Cena = TylkoCena,
+        Model = TylkoModel,
+        URL = TylkoURL,
+        Lokalizacja = 12,
+        PoleIdProduktu = 13,
+        PoleNumerAukcji = 14
     }
 
     /// <summary>
@@ -52,7 +69,7 @@ namespace lormeVan.Set.Produkty
         /// <summary>
         /// Returns the product id. wyszukajproduktEAN also enables lookup by EAN.
         /// </summary>
-        int Szukaj(string symbol, string EAN, string poCzymSzkac, bool wyszukajproduktEAN);
+        int Szukaj(string symbol, string EAN, string poCzymSzkac, bool wyszukajproduktEAN = false);
 
         bool DodajZdjecie(int TowarId, DaneZdjecia dane);
 

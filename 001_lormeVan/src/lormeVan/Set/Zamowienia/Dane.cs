@@ -1,4 +1,4 @@
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using bralaVik.Helpers;
 using bralaVik.web;
 using System;

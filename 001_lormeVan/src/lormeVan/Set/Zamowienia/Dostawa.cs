@@ -107,6 +107,12 @@ namespace lormeVan.Set.Zamowienia
         public bool OneToOne { get; set; }
 
         /// <summary>
+        /// Lines of the transfer and the settings it was planned with, for Navireo.obslugaRW.
+        /// </summary>
+        public List<emo.SharedCode.webAPI.Order.Dokumenty.LiniaMM> Linije { get; set; } = new List<emo.SharedCode.webAPI.Order.Dokumenty.LiniaMM>();
+        public Opcje.MM Opcje { get; set; }
+
+        /// <summary>
         /// The dodaj.
         /// </summary>
         /// <param name="orderID">

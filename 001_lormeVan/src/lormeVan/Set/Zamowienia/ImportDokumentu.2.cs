@@ -1,18 +1,9 @@
-using bralaVik.ERP.Kontrahenci;
-using bralaVik.ERP.Ustawienia;
 using bralaVik.Helpers;
-using bralaVik.Logging;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.Helpers.ApiZewnetrzne;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using bralaVik.Helpers.New;
-using bralaVik.Serializer;
-using bralaVik.utils.NIP;
 using bralaVik.web;
 using lormeVan.Set.Connection;
 using lormeVan.Set.Faktury;
-using lormeVan.Set.Kontrahenci;
-using lormeVan_Connection.Produkty;
-using lormeVan_Connection.Set;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -329,15 +320,15 @@ namespace lormeVan.Set.Zamowienia
                                     dodatkowa.Cechy.Add(c);
                                 }
                             }
-                            List<bralaVik.web.Zestaw> Psety = new List<bralaVik.web.Zestaw>();
+                            List<emo.SharedCode.webAPI.Order.Zestaw> Psety = new List<emo.SharedCode.webAPI.Order.Zestaw>();
                             if (produktOdjac.Zestawy != null && produktOdjac.Zestawy.Count > 0)
                             {
                                 // Only the first entry of Zestawy is copied to the new line.
-                                bralaVik.web.Zestaw temp = (bralaVik.web.Zestaw)produktOdjac.Zestawy[0];
+                                emo.SharedCode.webAPI.Order.Zestaw temp = (emo.SharedCode.webAPI.Order.Zestaw)produktOdjac.Zestawy[0];
                                 
                                     Psety.Add(temp);
 
-                                foreach (bralaVik.web.Zestaw item in Psety)
+                                foreach (emo.SharedCode.webAPI.Order.Zestaw item in Psety)
                                 {
                                     dodatkowa.Zestawy.Add(item);
                                 }
@@ -616,7 +607,7 @@ namespace lormeVan.Set.Zamowienia
             var uwagiWlasne = new Uwagi(Conn.GetSQLConnORG(), (SqlTransaction)Conn.Dane.Trans, d.IdUstawienia, Conn.Dane.EmoDB);
             uwagiWlasne.DodajElement("Zapłacono", d.Platnosc.ToString());
             uwagiWlasne.DodajElement("Transakcja płatności", d.PlatnoscTransakcja);
-            uwagiWlasne.Stworz(d.IdUstawienia);
+            uwagiWlasne.Stworz(d.IdUstawienia, false);
             if (uwagiWlasne.UwagiPoleWlasne.Count > 0)
             {
                 if (zamowienia.ZmienPlatnosc(d.DokId, uwagiWlasne.UwagiPoleWlasne, out numer))
@@ -644,16 +635,16 @@ namespace lormeVan.Set.Zamowienia
         }
         /// <summary>
         /// Returns the maximum length of the field used for product lookup for each program. For
-        /// Comarch it is read from the column definition of tw__Towar. If the query fails or the
+        /// Subiekt GT and Navireo it is read from the column definition of tw__Towar. If the query fails or the
         /// column is missing, the default is 20.
         /// </summary>
         private int GetSymbolLength(int program, string poczymSzukac, object _conn, object _trans)
         {
-            if (program == (int)bralaVik.Enums.ERP.enum_Programy.Sfera || program == (int)bralaVik.Enums.ERP.enum_Programy.Sfera304)
+            if (program == bralaVik.Programy.ERP.Nexo)
             {
                 return 64;
             }
-            if (program == (int)bralaVik.Enums.ERP.enum_Programy.Comarch || program == (int)bralaVik.Enums.ERP.enum_Programy.Comarch304)
+            if (program == bralaVik.Programy.ERP.SubiektGT || program == bralaVik.Programy.ERP.Navireo)
             {
                 try
                 {
@@ -685,7 +676,7 @@ namespace lormeVan.Set.Zamowienia
                 {
                 }
             }
-            if (program == (int)bralaVik.Enums.ERP.enum_Programy.SubiektGT && poczymSzukac== "ARTYKUL.INDEKS_PRODUCENTA")
+            if (program == bralaVik.Programy.ERP.WFMAG && poczymSzukac== "ARTYKUL.INDEKS_PRODUCENTA")
             {
                 return 230;
             }
@@ -695,7 +686,7 @@ namespace lormeVan.Set.Zamowienia
 
         public bool IsCompleted(bralaVik.web.dok zDok, iConnection Conn, DaneInput d)
         {
-            int idOrder = zDok.KluczObcy.ParseString();
+            int idOrder = IntHelper.ParseString(zDok.KluczObcy);
             if (idOrder  > 0)
             {
                 IZamowienia zamowienia = Fabryka.GetZamowienia(d.IdProgramu);

@@ -2,28 +2,15 @@ namespace lormeVan.Set.Zamowienia
 {
 using lormeVan.Set.Connection;
 using lormeVan.Set.Kontrahent;
+using Kontrahent = lormeVan.Set.Kontrahent;
+using TypAdresu = lormeVan.Set.Kontrahent.TypAdresu;
 using lormeVan.Set.Magazyny;
 using lormeVan.Set.Produkty;
-using lormeVan.Set.Subiekt.Service;
-using lormeVan.Set.Zamowienia.Document;
-using lormeVan.Set.Zamowienia.GiftCard;
-using lormeVan.Set.Zamowienia.ShoperERP;
 using bralaVik;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using bralaVik.Helpers;
-using bralaVik.Helpers.Interfaces;
 using bralaVik.Helpers.New;
-using bralaVik.lic;
-using bralaVik.Loader.ERP.Opcje;
-using bralaVik.Loader.ERP.Optima;
-using bralaVik.Loader.ERP.Subiekt;
-using bralaVik.Loader.ERP.Subiekt.SetData.Finanse;
-using bralaVik.Logs.Blocks;
-using bralaVik.Logs.ERP;
-using bralaVik.res;
 using bralaVik.web;
-using emo.Infrastructure;
-using emo.SYS;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
@@ -138,10 +125,10 @@ public partial class ImportDokumentu : IDisposable
                     if (string.IsNullOrEmpty(zDok.F_NIP) && d.AlwaysAddPerson)
                     {
                         //Utwórz klucz na podstawie nr zamówienia i adresu email.
-                        nipKey = this.MakeKey(zDok.Id, zDok.F_Mail);
+                        nipKey = MakeKey(zDok.Id, zDok.F_Mail);
                     }
 
-                    sKontrah = this.GetNewSKU(zDok.F_Nazwa, nipKey, zDok.F_Mail, d.CzyNIPemail, Conn.GetSQLConnORG(), (SqlTransaction)Conn.Dane.Trans, d.IdUstawienia, d.EmoBaza, out string msg);
+                    sKontrah = GetNewSKU(zDok.F_Nazwa, nipKey, zDok.F_Mail, d.CzyNIPemail, Conn.GetSQLConnORG(), (SqlTransaction)Conn.Dane.Trans, d.IdUstawienia, d.EmoBaza, out string msg);
           if (!string.IsNullOrEmpty(msg))
           {
            this.ErrMsg = msg;
@@ -228,11 +215,11 @@ public partial class ImportDokumentu : IDisposable
         // gets its own mapped form under a fixed name.
         if (zDok.PlatnoscTekst != string.Empty)
         {
-          FormaPlatnosciId = this.GetMapaPlatnosci(Conn.GetSQLConnORG(), (SqlTransaction)Conn.Dane.Trans, d.IdUstawienia, d.EmoBaza, zDok.PlatnoscTekst, zDok.Waluta, zDok.Dok_DostawaTekst, 1);
+          FormaPlatnosciId = GetMapaPlatnosci(Conn.GetSQLConnORG(), (SqlTransaction)Conn.Dane.Trans, d.IdUstawienia, d.EmoBaza, zDok.PlatnoscTekst, zDok.Waluta, zDok.Dok_DostawaTekst, 1);
 
                     if (zDok.PayGiftCard > 0)
                     {
-                        FormaPlatnosciSklepId = this.GetMapaPlatnosci(Conn.GetSQLConnORG(), (SqlTransaction)Conn.Dane.Trans, d.IdUstawienia, d.EmoBaza, "Karta podarunkowa", zDok.Waluta, zDok.Dok_DostawaTekst, 1);
+                        FormaPlatnosciSklepId = GetMapaPlatnosci(Conn.GetSQLConnORG(), (SqlTransaction)Conn.Dane.Trans, d.IdUstawienia, d.EmoBaza, "Karta podarunkowa", zDok.Waluta, zDok.Dok_DostawaTekst, 1);
                     }
         }
                 /// Dodawanie kontrahenta
@@ -1014,7 +1001,7 @@ public partial class ImportDokumentu : IDisposable
         // Custom fields are remapped only for program 1.
         if (d.IdProgramu == 1)
         {
-          polaWlasne = this.ReplaceFields(Conn.ConnStr, polaWlasne, -8);
+          polaWlasne = ReplaceFields(Conn.ConnStr, polaWlasne, -8);
         }
 
         IZamowienia subiektZ;
@@ -1030,7 +1017,7 @@ public partial class ImportDokumentu : IDisposable
                 if (d.IsMultiplicationWarehouse)
         {
           List<int> listAdd = new List<int>();
-          foreach (var item in zDok.Linie)
+          foreach (dok_line item in zDok.Linie)
           {
             if (item.Symbol.Contains(".MAG."))
             {
@@ -1249,7 +1236,7 @@ public partial class ImportDokumentu : IDisposable
           decimal _rabat = DecimalHelper.ParseString(item.Rabat);
           Atrybuty zatr = null;
           SearchSKU Prd = null;
-          List<Zestaw> _zestawy = new List<Zestaw>();
+          List<emo.SharedCode.webAPI.Order.Zestaw> _zestawy = new List<emo.SharedCode.webAPI.Order.Zestaw>();
 
           //ATRYBUT
           if (item.Cechy.Count > 0)
@@ -1289,10 +1276,10 @@ public partial class ImportDokumentu : IDisposable
                         }
 
                         // ZESTAW
-                        _zestawy = new List<Zestaw>();
+                        _zestawy = new List<emo.SharedCode.webAPI.Order.Zestaw>();
                         if (item.Zestawy != null && item.Zestawy.Count > 0)
           {
-            Zestaw zz = (Zestaw)item.Zestawy[0];
+            emo.SharedCode.webAPI.Order.Zestaw zz = (emo.SharedCode.webAPI.Order.Zestaw)item.Zestawy[0];
             _zestawy.Add(zz);
           }
 
@@ -1736,7 +1723,7 @@ public partial class ImportDokumentu : IDisposable
                 danezam.PersonelId = (d.Pracownik == 0 ? 1 : d.Pracownik); // ustawiony id pracownika domyślnego
                 danezam.CenyPoziom = (d.PoziomCeny > 0 ? d.PoziomCeny : 1);
                 danezam.CenyPoziomText = d.PoziomCenyText;
-                danezam.CenyTyp = !d.CzyBrutto ? TypCen.Netto : TypCen.Brutto;
+                danezam.CenyTyp = !d.CzyBrutto ? TypCen.netto : TypCen.brutto;
                 danezam.Waluta = zDok.Waluta != string.Empty ? zDok.Waluta : "PLN";
                 danezam.JestVatAuto = true;
                 danezam.WalutaKurs = zDok.Kurs;
@@ -1875,7 +1862,7 @@ public partial class ImportDokumentu : IDisposable
                         dane.Magazyn = _warehouseToChange;
 
                         operationDescription = "Do tego zamówienia nie został wygenerowany dokument MM";
-                        foreach (bralaVik.ERP.Dokumenty.Linia _liniaUsugi in liniaUsugi)
+                        foreach (emo.SharedCode.webAPI.Order.Dokumenty.Linia _liniaUsugi in liniaUsugi)
                         {
                             // An MM transfer is queued only for lines that have no rotation entry
                             // for the pickup warehouse. The source is the warehouse with the worst
@@ -1915,7 +1902,7 @@ public partial class ImportDokumentu : IDisposable
           {
                         operationDescription = "To zamówienie nie zostało rozbite na poszczególne magazyny, brak rotacji.";
 
-            foreach (bralaVik.ERP.Dokumenty.Linia _liniaUsugi in liniaUsugi)
+            foreach (emo.SharedCode.webAPI.Order.Dokumenty.Linia _liniaUsugi in liniaUsugi)
             {
               var cmOdbior = this.ZwrocNajgorszaRotacje(_liniaUsugi.WspolczynnikRotacji);
 
@@ -1953,13 +1940,13 @@ public partial class ImportDokumentu : IDisposable
                 // name) triples. Each triple becomes one separate order in the loop below. The
                 // grouping runs on the rebuilt keys, so lines with equal values fall into one
                 // group.
-                List<y<int, int, string>> prepareContinuation = liniaUsugi.Where(a => a.CzyUsluga == false).Select(a => new y<int, int, string>(a.Warehouse, a.Company, a.DbName)).ToList().GroupBy(a => new y<int, int, string>(a.Warehouse, a.Company, a.DbName)).Select(b => new y<int, int, string>(b.Key.Warehouse, b.Key.Company, b.Key.DbName)).ToList();
+                var prepareContinuation = liniaUsugi.Where(a => a.CzyUsluga == false).Select(a => new { a.Warehouse, a.Company, a.DbName }).ToList().GroupBy(a => new { a.Warehouse, a.Company, a.DbName }).Select(b => new { b.Key.Warehouse, b.Key.Company, b.Key.DbName }).ToList();
                 if (prepareContinuation == null || prepareContinuation.Count == 0)
                 {
                     // When every line is a service, there is no product to decide the warehouse.
                     // The services are then grouped by their own warehouse, so at least one order
                     // is still built.
-                    prepareContinuation = liniaUsugi.Select(a => new y<int, int, string>(a.Warehouse, a.Company, a.DbName)).ToList().GroupBy(a => new y<int, int, string>(a.Warehouse, a.Company, a.DbName)).Select(b => new y<int, int, string>(b.Key.Warehouse, b.Key.Company, b.Key.DbName)).ToList();
+                    prepareContinuation = liniaUsugi.Select(a => new { a.Warehouse, a.Company, a.DbName }).ToList().GroupBy(a => new { a.Warehouse, a.Company, a.DbName }).Select(b => new { b.Key.Warehouse, b.Key.Company, b.Key.DbName }).ToList();
                 }
         
                 //Przy kontynuacji dokumenty jednorazowe nie przypisują magazynu, więc je na pierwszy magazyn
@@ -1988,7 +1975,7 @@ public partial class ImportDokumentu : IDisposable
 
                 int firmaGlowna = d.DaneW2S == null ? 0 : d.DaneW2S.FirmaId;
 
-                foreach (y<int, int, string> _dane in prepareContinuation)
+                foreach (var _dane in prepareContinuation)
                 {
                     // One settings object is reused for every group. Only the fields set below are
                     // changed on each pass; everything else carries over from the previous order.

@@ -47,7 +47,7 @@ namespace lormeVan.Set.Zamowienia
                 // Validation sees the number with dashes and spaces stripped, but F_NIP itself
                 // keeps its spaces. An invalid number is dropped and the document is switched to
                 // "Paragon", so the order is imported as a private customer's sale.
-                if (d.ValidateTAXNumber && !string.IsNullOrEmpty(zDok.F_NIP) && !this.IsValidNIP(zDok.F_NIP.Replace("-", string.Empty).Replace(" ", string.Empty).Trim()))
+                if (d.ValidateTAXNumber && !string.IsNullOrEmpty(zDok.F_NIP) && !IsValidNIP(zDok.F_NIP.Replace("-", string.Empty).Replace(" ", string.Empty).Trim()))
                 {
                     zDok.F_NIP = string.Empty;
                     zDok.Dok_Dokument = "Paragon";

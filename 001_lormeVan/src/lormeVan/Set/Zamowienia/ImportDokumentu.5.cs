@@ -1,31 +1,9 @@
 using emo.Context;
 using bralaVik;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.ERP.Dokumenty.Base.POCO;
-using bralaVik.ERP.Dokumenty.POCO;
-using bralaVik.ERP.Dokumenty.Serializable;
-using bralaVik.POCO;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using bralaVik.web;
-using lormeVan.Set.Dokumenty;
-using lormeVan.Set.Dokumenty.Step;
-using lormeVan.Set.Dokumenty.Step.ComError;
-using lormeVan.Set.Dokumenty.Step.Const;
-using lormeVan.Set.Dokumenty.Step.MagazynBezRezerwacji.Exception;
-using lormeVan.Set.Dokumenty.Step.MagazynBezRezerwacji.ZeroMagazyn;
-using lormeVan.Set.Dokumenty.Step.RepeatableException;
-using lormeVan.Set.Dokumenty.Step.RepeatableException.Base;
-using lormeVan.Set.Dokumenty.Step.RepeatableException.Status;
-using lormeVan.Set.Dokumenty.Step.SprzedawcaZakupu;
-using lormeVan.Set.Dokumenty.Step.ZlyMagazynPotwierdzenia;
-using lormeVan.Set.Emo;
 using lormeVan.Set.Faktury;
-using lormeVan.Set.Kontrahent.Kontrahenci;
 using lormeVan.Set.Magazyny;
-using lormeVan.Set.Opcje;
-using lormeVan.Set.Plugin.Erp;
-using lormeVan.Set.POCO;
-using lormeVan.Set.Zamowienia.Pola_dodatkowe;
-using emoIntegracja.App.Erp;
 using InsERT;
 using Newtonsoft.Json;
 using System.Linq;
@@ -102,6 +80,21 @@ namespace lormeVan.Set.Zamowienia
             public int Magazyn { get; set; }
             public int Order { get; set; }
             public bool AlwaysMM { get; set; }
+            }
+
+        /// <summary>
+        /// dok_Typ and dok_Status of the order the import builds (Subiekt GT codes): 16 is an
+        /// order from a customer, 7 an order with reservation, 6 one without.
+        /// </summary>
+        private enum TypDokumentu
+            {
+            erpZamKli = 16
+            }
+
+        private enum StatusDokumentu
+            {
+            wstepny = 6,
+            wydany = 7
             }
 
         private class WynikKontrahenta

@@ -8,21 +8,13 @@ using lormeVan.Get;
 using lormeVan.Get.Query;
 using emo.Context;
 using InsERT;
-using erp;
 using bralaVik.web;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using erp_api;
-using bralaVik.Localization;
 using System.Transactions;
-using emo.Src.utils;
 using lormeVan.Set.Kontrahent;
 using valroDex;
-using InsERT.Moria.Modele;
-using bralaVik.EmoPlusy;
 using System.Data.Linq;
-using InsERT.Moria.API;
-using lormeVan.Set.Czynnosci;
-using bralaVik.ERP.Handlers;
 
 namespace lormeVan.Set.Zamowienia
 {

@@ -10,28 +10,20 @@ using System.Runtime.InteropServices;
 using System.Runtime.Remoting;
 using System.Threading;
 using System.Threading.Tasks;
-using ImportDokumentu;
 using System.Windows.Forms;
-using bralaVik.ERP.Produkty;
 
-using bralaVik.ERP;
 using System.Dynamic;
 using SuDokument = InsERT.SuDokument;
 using System.Collections;
-using lormeVan.SuperClass;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using System.Security.AccessControl;
 using lormeVan.Set.Produkty;
 using System.Data.Linq.SqlClient;
 using bralaVik;
-using bralaVik.ERP.Slowniki;
-using bralaVik.ERP.Klienci;
-using Opcje;
 using static lormeVan.Set.Zamowienia.Navireo;
-using static lormeVan.Set.Zamowienia.subiekt;
 
 
 namespace lormeVan.Set.Zamowienia
@@ -41,7 +33,7 @@ namespace lormeVan.Set.Zamowienia
 
         private static Queue<TowarDoRW> TowaryDoRW = new Queue<TowarDoRW>();
         private static Queue<TowarDoPW> TowaryDoPW = new Queue<TowarDoPW>();
-        private static Queue<bralaVik.ERP.Dokumenty.WspolczynnikRotacji> RotacjaMM = new Queue<bralaVik.ERP.Dokumenty.WspolczynnikRotacji>();
+        private static Queue<emo.SharedCode.webAPI.Order.Dokumenty.WspolczynnikRotacji> RotacjaMM = new Queue<emo.SharedCode.webAPI.Order.Dokumenty.WspolczynnikRotacji>();
 
         //klasa pomocnicza do pobierania danych do tabeli kurs walut
         private class DaneDoKursu
@@ -72,7 +64,7 @@ namespace lormeVan.Set.Zamowienia
         /// able to cover the full quantity, a rotation factor and the date of the last receipt.
         /// Returns false when no MM warehouses are configured or a query fails.
         /// </summary>
-        public bool ObliczRotacjeWeryfikacja(List<bralaVik.ERP.Dokumenty.Linia> linie, Opcje.Linia ustawienia, Opcje.Dokument ustawieniaDokument)
+        public bool ObliczRotacjeWeryfikacja(List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> linie, Opcje.Linia ustawienia, Opcje.Dokument ustawieniaDokument)
         {
             bool _ret = true;
 
@@ -87,7 +79,7 @@ namespace lormeVan.Set.Zamowienia
             {
                 // The list is rebuilt on every call, so stock from a previous check is never
                 // carried into this one.
-                pozycja.AktualnyStanMagazynowy = new List<bralaVik.ERP.Dokumenty.AktualnyStanMagazyn>();
+                pozycja.AktualnyStanMagazynowy = new List<emo.SharedCode.webAPI.Order.Dokumenty.AktualnyStanMagazyn>();
                 try
                 {
                     var _enable = false;
@@ -111,7 +103,7 @@ namespace lormeVan.Set.Zamowienia
                             // are never considered as transfer sources.
                             if (CheckMagazyn(ustawieniaDokument.KolejnoscMagazynowMM.Select(a => a.Magazyn).ToList(), item.Magazyn.ToString()))
                             {
-                                var myStanMagazynu = new bralaVik.ERP.Dokumenty.AktualnyStanMagazyn();
+                                var myStanMagazynu = new emo.SharedCode.webAPI.Order.Dokumenty.AktualnyStanMagazyn();
                                 myStanMagazynu.Magazyn = item.Magazyn;
                                 // A negative free stock (reservations above what remains) is
                                 // clamped to 0, so a warehouse never lends a negative amount to
@@ -225,7 +217,7 @@ namespace lormeVan.Set.Zamowienia
                                         // Existing rotation entries are kept and new ones are
                                         // appended, so repeated calls add more entries for the
                                         // same line.
-                                        pozycja.WspolczynnikRotacji = pozycja.WspolczynnikRotacji ?? new List<bralaVik.ERP.Dokumenty.WspolczynnikRotacji>();
+                                        pozycja.WspolczynnikRotacji = pozycja.WspolczynnikRotacji ?? new List<emo.SharedCode.webAPI.Order.Dokumenty.WspolczynnikRotacji>();
 
                                         //pobierz aktualny wspolczynnik rotacji
                                         decimal tmp_wsp = Math.Round(decimal.MaxValue, 0);
@@ -258,7 +250,7 @@ namespace lormeVan.Set.Zamowienia
                                         if (rotationData != null)
                                             tmp_data = rotationData.mr_data;
 
-                                        bralaVik.ERP.Dokumenty.WspolczynnikRotacji rotacja = new bralaVik.ERP.Dokumenty.WspolczynnikRotacji();
+                                        emo.SharedCode.webAPI.Order.Dokumenty.WspolczynnikRotacji rotacja = new emo.SharedCode.webAPI.Order.Dokumenty.WspolczynnikRotacji();
                                         rotacja.Magazyn = magazyn;
                                         rotacja.Wspolczynnik = tmp_wsp;
                                         rotacja.TowarId = _productId;
@@ -285,14 +277,14 @@ namespace lormeVan.Set.Zamowienia
         /// Entries queue up in a static queue shared by all instances, until WykonajMMPoRotacji
         /// drains it.
         /// </summary>
-        public void DodajMMDoKolejki(bralaVik.ERP.Dokumenty.WspolczynnikRotacji rotacja)
+        public void DodajMMDoKolejki(emo.SharedCode.webAPI.Order.Dokumenty.WspolczynnikRotacji rotacja)
         {
             RotacjaMM.Enqueue(rotacja);
 
         }
 
         [STAThread]
-        public bool WykonajMMPoRotacji(MM Ustawienia, string numerZamowienia)
+        public bool WykonajMMPoRotacji(Opcje.MM Ustawienia, string numerZamowienia)
         {
             if (!ConnectionInfo.Przekazano)
                 return false;
@@ -305,9 +297,9 @@ namespace lormeVan.Set.Zamowienia
 
             bool _check = true;
 
-            List<bralaVik.ERP.Dokumenty.LiniaMM> tmp_linie = new List<bralaVik.ERP.Dokumenty.LiniaMM>();
+            List<emo.SharedCode.webAPI.Order.Dokumenty.LiniaMM> tmp_linie = new List<emo.SharedCode.webAPI.Order.Dokumenty.LiniaMM>();
 
-            Dictionary<int, List<bralaVik.ERP.Dokumenty.WspolczynnikRotacji>> _magazyny = new Dictionary<int, List<bralaVik.ERP.Dokumenty.WspolczynnikRotacji>>();
+            Dictionary<int, List<emo.SharedCode.webAPI.Order.Dokumenty.WspolczynnikRotacji>> _magazyny = new Dictionary<int, List<emo.SharedCode.webAPI.Order.Dokumenty.WspolczynnikRotacji>>();
             List<WspolczynnikRotacji> RMM = new List<WspolczynnikRotacji>();
             // The static queue is emptied at the start, even when document creation later fails,
             // so a failed run does not repeat the same entries.
@@ -517,6 +509,7 @@ namespace lormeVan.Set.Zamowienia
             public string tw_Symbol { get; set; }
             public decimal? tc_CenaNetto0 { get; set; }
             public decimal? vat_Stawka { get; set; }
+            public int mag_Typ { get; set; }
         }
 
 

@@ -6,30 +6,11 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 using System.Threading.Tasks;
-using valroDexInfo;
-using emo.ERP;
-using emo.ERP.Konrahenci;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.ERP.Konrahenci;
-using bralaVik.ERP.OdczytWartosci;
-using bralaVik.ERP.Ustawienia;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using bralaVik.web;
-using lormeVan.DivSrv.emoSerCli;
-using lormeVan.forms;
-using lormeVan.Set.ERP;
-using erp.API.dok;
-using erp.API.dok.dokument;
-using erp.API.kon;
-using erp.API.sys;
-using ImportDokumentu;
 using InsERT;
-using InsERT.Moria.DaneDomyslne;
 using InsERT.Moria.Klienci;
-using InsERT.Mox.Core;
 using InsERT.Mox.DatabaseAccess;
-using Magazyn = bralaVik.ERP.Dokumenty.Magazyn;
-using mmItem = HelperSQL.mmItem;
-using ZestawProd = emo.ERP.ZestawProd;
 
 
 

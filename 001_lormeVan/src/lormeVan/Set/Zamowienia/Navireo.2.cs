@@ -4,15 +4,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
-using bralaVik.ERP.Dokumenty;
-using lormeVan.AdresyWysylki;
-using lormeVan.IRechStatus;
-using lormeVan.ITowary;
-using lormeVan.PlatnosciRecord;
-using lormeVan.Set.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using lormeVan.Set.Kontrahent;
-using lormeVan.Set.ProductSet;
-using lormeVan.Set.Walutowanie;
 using subiekt_api.dok;
 using InsERT;
 
@@ -182,7 +175,7 @@ namespace lormeVan.Set.Zamowienia
 
             // 1 marks net prices and 0 marks gross. Later line pricing reads the document from
             // this flag.
-            sql.Dok_CenyTyp = dane.CenyTyp == CenyTyp.Netto ? 1 : 0;
+            sql.Dok_CenyTyp = dane.CenyTyp == TypCen.netto ? 1 : 0;
 
             sql.Dok_Uwagi = dane.Uwaga;
 
@@ -292,7 +285,7 @@ namespace lormeVan.Set.Zamowienia
             // its history id were resolved.
             if (adrDostawy != null)
             {
-                subiekt_api.kontr.Adres.CheckAdres(ref adrDostawyAdreshId, (SqlConnection)Conn, (SqlTransaction)Trans, new subiekt_api.kontr.Adres.AdresCheck()
+                subiekt_api.kontr.Adres.CheckAdres(out adrDostawyAdreshId, (SqlConnection)Conn, (SqlTransaction)Trans, new subiekt_api.kontr.Adres.AdresCheck()
                 {
                     IdObiektu = dane.PlatnikId,
                     TypAdresu = 11,

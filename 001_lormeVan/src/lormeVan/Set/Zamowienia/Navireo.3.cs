@@ -1,8 +1,5 @@
-using bralaVik.ERP.Dokumenty;
-using bralaVik.metody;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using lormeVan.Set.Zamowienia.Zestaw;
-using lormeVan.Set.Zamowienia.Zestaw.Service;
-using InsERT.Moria.BibliotekaDokumentow;
 using subiekt_api;
 using subiekt_api.kontr;
 using System;
@@ -10,7 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using Atrybuty = bralaVik.ERP.Dokumenty.Atrybuty;
+using Atrybuty = emo.SharedCode.webAPI.Order.Dokumenty.Atrybuty;
 
 namespace lormeVan.Set.Zamowienia
 {
@@ -22,7 +19,7 @@ namespace lormeVan.Set.Zamowienia
         /// <param name="Linie">tylko podstawowe linie docelowe ( nie pod zestawy !! ) </param>
         /// <param name="Ustawienia"></param>
         /// <returns></returns>
-        private List<bralaVik.ERP.Dokumenty.Linia> RozbijKomplety(List<bralaVik.ERP.Dokumenty.Linia> Linie, Opcje.Linia Ustawienia
+        private List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> RozbijKomplety(List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> Linie, Opcje.Linia Ustawienia
             , DaneDoKursu jakiKursSubiekt
             , string waluta
             )
@@ -30,11 +27,11 @@ namespace lormeVan.Set.Zamowienia
             // Result list: kit lines are replaced by their component lines, every other line is
             // passed through unchanged with CzyKomplet = false. An empty list is returned (not a
             // partial one) as soon as one kit yields no components, with ErrMsg and EventID set.
-            List<bralaVik.ERP.Dokumenty.Linia> reslt = new List<Linia>();
+            List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> reslt = new List<Linia>();
             // Comma-separated names that must never be split; an empty setting gives one empty
             // entry.
             string[] wyjatki = Ustawienia.wykluczeniaRozbijania.Split(',');
-            foreach (bralaVik.ERP.Dokumenty.Linia l in Linie)
+            foreach (emo.SharedCode.webAPI.Order.Dokumenty.Linia l in Linie)
             {
 
                 // Services and one-off services are never treated as kits, whatever their product
@@ -95,7 +92,7 @@ namespace lormeVan.Set.Zamowienia
 
                         // Component prices come back in the base currency; they are converted
                         // below when the order currency is not PLN.
-                        List<bralaVik.web.ZestawProdukt> Produkty = zestaw.GetComponent(Ustawienia.poCzymSzykacProduktu, subIdProdukt);//"tw_Symbol" "tw_SWW"
+                        List<emo.SharedCode.webAPI.Order.ZestawProdukt> Produkty = zestaw.GetComponent(Ustawienia.poCzymSzykacProduktu, subIdProdukt);//"tw_Symbol" "tw_SWW"
                         if (Produkty.Count == 0)
                         {
                             // Aborts the whole conversion, not just this line, so no half-split
@@ -141,7 +138,7 @@ namespace lormeVan.Set.Zamowienia
                         // First pass: subtracts each component's own gross value (price × per-kit
                         // quantity × kit quantity) from the kit total, leaving the difference that
                         // must be spread over the components.
-                        foreach (bralaVik.web.ZestawProdukt p in Produkty)
+                        foreach (emo.SharedCode.webAPI.Order.ZestawProdukt p in Produkty)
                         {
                             decimal ilosc = p.Ilosc * l.Ilosc;
                             decimal producentCeneNett = p.CenaNetto;
@@ -176,7 +173,7 @@ namespace lormeVan.Set.Zamowienia
 
                         // Second pass: works out how much extra gross per unit each component
                         // receives, stored by position in razemBrutto.
-                        foreach (bralaVik.web.ZestawProdukt p in Produkty)
+                        foreach (emo.SharedCode.webAPI.Order.ZestawProdukt p in Produkty)
                         {
                             decimal ilosc = p.Ilosc * l.Ilosc;
                             decimal percentPrice = 1;
@@ -218,7 +215,7 @@ namespace lormeVan.Set.Zamowienia
                         //wyliczenie istniejacych komponentow ktore trzeba zwiekszyc
                         i = 1;
                         decimal sumaSprawdz = 0;
-                        foreach (bralaVik.web.ZestawProdukt komponent in Produkty)
+                        foreach (emo.SharedCode.webAPI.Order.ZestawProdukt komponent in Produkty)
                         {
                             decimal ceneNettoZKomponentu = 0;
                             decimal cenaBruttoZKomponentu = 0;
@@ -589,7 +586,7 @@ namespace lormeVan.Set.Zamowienia
         /// duplicate or failed insert, -1 on an attribute failure. New products are added to
         /// remember.
         /// </summary>
-        private bool DodajProdukt(int LP, int VAT, bool czyCecha, string cechaSymbol, bralaVik.ERP.Dokumenty.Linia itm, Opcje.Linia Ustawienia, out int towar, List<RememberItem> remember)
+        private bool DodajProdukt(int LP, int VAT, bool czyCecha, string cechaSymbol, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm, Opcje.Linia Ustawienia, out int towar, List<RememberItem> remember)
         {
             this.ErrMsg = string.Empty;
             // The prefix is applied to itm.Symbol itself, so the caller's line keeps the prefixed

@@ -1,15 +1,12 @@
-using lormeVan.Opcje;
-using lormeVan.Ustawienia;
 using System;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using ERPIntegratorAPI.Modele;
 
 namespace lormeVan.Set.Zamowienia
 {
-    public partial class Navireo : lormeVan.IZamowienia, System.IDisposable
+    public partial class Navireo : IZamowienia, System.IDisposable
     {
         #region IZamowienia Members
 
@@ -62,7 +59,7 @@ namespace lormeVan.Set.Zamowienia
         /// reports that the line carried attributes, and cechaSymbol the variant symbol found for
         /// it.
         /// </summary>
-        private int SzukajSymbolu(int LP, bralaVik.ERP.Dokumenty.Linia itm,Opcje.Linia Ustawienia,out bool czyCecha,out string cechaSymbol)
+        private int SzukajSymbolu(int LP, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm,Opcje.Linia Ustawienia,out bool czyCecha,out string cechaSymbol)
         {
             int towar = 0;
             czyCecha = false;
@@ -94,7 +91,7 @@ namespace lormeVan.Set.Zamowienia
             {
                 if (itm.Atrybut != null)
                 {
-                    bralaVik.ERP.Dokumenty.Atrybuty Atr = itm.Atrybut;
+                    emo.SharedCode.webAPI.Order.Dokumenty.Atrybuty Atr = itm.Atrybut;
                     czyCecha = true;
                     if (Atr.Symbol != string.Empty)
                     {
@@ -139,7 +136,7 @@ namespace lormeVan.Set.Zamowienia
             {
                 if (itm.Atrybut != null)
                 {
-                    bralaVik.ERP.Dokumenty.Atrybuty Atr = itm.Atrybut;
+                    emo.SharedCode.webAPI.Order.Dokumenty.Atrybuty Atr = itm.Atrybut;
                     czyCecha = true;
                     if (Atr.Symbol != string.Empty)
                     {

@@ -4,34 +4,30 @@ using System.Data;
 using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Linq;
-using bralaVik.ERP.Dokumenty;
-using lormeVan.Set.Interfaces;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using lormeVan.Set;
 using Newtonsoft.Json.Linq;
 using subiekt_api;
 using subiekt_api.dok;
-using lormeVan.Models;
+using pro = subiekt_api.pro;
+using kontr = subiekt_api.kontr;
 using bralaVik;
 using InsERT;
 using InsERT.Moria.Klienci;
 using InsERT.Mox.DatabaseAccess;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using bralaVik.ERP.Statusy;
 using emo.Context;
 using Newtonsoft.Json;
 using System.IO.Compression;
 using static subiekt_api.dok.dokument;
-using System.Windows.Threading;
 using Microsoft.Win32;
-using DatabaseAccess = InsERT.Mox.DatabaseAccess.DatabaseAccess;
-using ComponentAccess = InsERT.Mox.DatabaseAccess.ComponentAccess;
 
 namespace lormeVan.Set.Zamowienia
 {
 	public partial class Navireo : IZamowienia, IDisposable
 	{
-        private bool DodajLinie(dokument Dokument, int poziomCenowy, List<bralaVik.ERP.Dokumenty.Linia> Linie, Opcje.Linia Ustawienia, out Wartosci wyjscie, List<VatMap> VatMaps, int kraj, bool orderPurchisePrice, DaneDoKursu jakiKursSubiekt, long dokumentSklepId = 0, decimal totalWithRabat = 0, bool kompensata = true, bool isUpdated = false, List<RemoveItem> removeItems = null)
+        private bool DodajLinie(dokument Dokument, int poziomCenowy, List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> Linie, Opcje.Linia Ustawienia, out Wartosci wyjscie, List<VatMap> VatMaps, int kraj, bool orderPurchisePrice, DaneDoKursu jakiKursSubiekt, long dokumentSklepId = 0, decimal totalWithRabat = 0, bool kompensata = true, bool isUpdated = false, List<RemoveItem> removeItems = null)
 		{
             wyjscie = new Wartosci();
 			ErrMsg = string.Empty;
@@ -40,7 +36,7 @@ namespace lormeVan.Set.Zamowienia
 
 			int iLp = 1;
 
-			NoweLinie = new List<bralaVik.ERP.Dokumenty.Linia>();
+			NoweLinie = new List<emo.SharedCode.webAPI.Order.Dokumenty.Linia>();
 
             // Sets are split into components before pricing, and can optionally be merged by
             // symbol. An error from splitting stops the whole import with event 24.
@@ -159,7 +155,7 @@ namespace lormeVan.Set.Zamowienia
 					// not found, or the shop rate is non-zero and the ERP VAT is not forced.
 					if (!vatUstalony)
 					{
-						if (Ustawienia.RodzajOperacjiVat == (int)RodzajOperacjiVat.Wewnątrzwspólnotowa_lokalne_zakupy)
+						if (Ustawienia.RodzajOperacjiVat == 2)
 						{
 							VAT = sys.znajdzVATSymbol("ue",(SqlConnection)Conn, (SqlTransaction)Trans);
 							VatSWartosc = 0;
@@ -564,13 +560,13 @@ namespace lormeVan.Set.Zamowienia
 		/// This builds the transfer input from every non-service line whose product is found. Lines
 		/// whose product symbol cannot be resolved are dropped without an error.
 		/// </summary>
-		private void ZebranieDanych(List<bralaVik.ERP.Dokumenty.Dokument> zam, Opcje.MM Ustawienia, MM przedmioty)
+		private void ZebranieDanych(List<emo.SharedCode.webAPI.Order.Dokumenty.Dokument> zam, Opcje.MM Ustawienia, MM przedmioty)
 		{
 			ErrMsg = string.Empty;
 
-			foreach (bralaVik.ERP.Dokumenty.Dokument dok in zam)
+			foreach (emo.SharedCode.webAPI.Order.Dokumenty.Dokument dok in zam)
 			{
-				foreach (bralaVik.ERP.Dokumenty.Linia itm in dok.Linie)
+				foreach (emo.SharedCode.webAPI.Order.Dokumenty.Linia itm in dok.Linie)
 				{
 					if (!CzyUsluga(itm.Symbol.ToLower()))
 					{
@@ -611,20 +607,20 @@ namespace lormeVan.Set.Zamowienia
 
         }
 
-		public ResultMM DodajZD(List<bralaVik.ERP.Dokumenty.Dokument> zam, Opcje.MM Ustawienia)
+		public ResultMM DodajZD(List<emo.SharedCode.webAPI.Order.Dokumenty.Dokument> zam, Opcje.MM Ustawienia)
 		{
 			ErrMsg = "Niezaimplementowano";
-			return new ResultMM() { Linias = new List<bralaVik.ERP.Dokumenty.LiniaMM>(), Result = false };
+			return new ResultMM() { Linias = new List<emo.SharedCode.webAPI.Order.Dokumenty.LiniaMM>(), Result = false };
 		}
 
-		public ResultMM DodajMM(List<bralaVik.ERP.Dokumenty.Dokument> zam, Opcje.MM Ustawienia)
+		public ResultMM DodajMM(List<emo.SharedCode.webAPI.Order.Dokumenty.Dokument> zam, Opcje.MM Ustawienia)
 		{
             // At least one warehouse must be chosen in the order list before a transfer is
             // attempted.
             if (Ustawienia.KolejnoscMagazynow.Count == 0)
             {
                 ErrMsg = "Nie zaznaczono magazynów dla MM w zakładce s2s->Subiekt->Magazyny";
-                return new ResultMM() { Linias = new List<bralaVik.ERP.Dokumenty.LiniaMM>(), Result = false };
+                return new ResultMM() { Linias = new List<emo.SharedCode.webAPI.Order.Dokumenty.LiniaMM>(), Result = false };
             }
 
             if (Ustawienia.WykonajMMPrzezSfere)
@@ -633,7 +629,7 @@ namespace lormeVan.Set.Zamowienia
 			} else
             {
 				ErrMsg = "Brak implementacji, należy wybrać opcję przez sferę.";
-				return new ResultMM() { Linias = new List<bralaVik.ERP.Dokumenty.LiniaMM>(), Result = false };
+				return new ResultMM() { Linias = new List<emo.SharedCode.webAPI.Order.Dokumenty.LiniaMM>(), Result = false };
 			}
 		}
 

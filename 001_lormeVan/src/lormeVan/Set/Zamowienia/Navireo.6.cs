@@ -1,12 +1,12 @@
 using System;
+using static lormeVan.Set.Zamowienia.ImportDokumentu;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Threading.Tasks;
-using ImportDokumentu;
 using InsERT.Moria.Sfera;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 
 namespace lormeVan.Set.Zamowienia
 {
@@ -39,7 +39,7 @@ namespace lormeVan.Set.Zamowienia
                 // st_MagId and warehouse numbers.
                 int.TryParse(magazynGlownyS, out magazynGlowny);
 
-                foreach (mmItem item in _przedmioty.Pobierz().Where(a => a.magazynGlowny == magazynGlownyS).ToList())
+                foreach (mmItem item in _przedmioty.Pobierz().Where(a => a.Magazyn == magazynGlownyS).ToList())
                 {
                     //pobranie stanów towaru na magazynach
                     List<MagazynyStan> magazynyStany = CheckStan(item.symbol, magazynGlowny, item.ilosc, (SqlConnection)Conn, (SqlTransaction)Trans, Ustawienia.poCzymSzykacProduktu);
@@ -48,7 +48,7 @@ namespace lormeVan.Set.Zamowienia
 
                     // Null when the main warehouse is not in the priority list; its exclusions are
                     // then ignored.
-                    WarehouseOrder KolejnoscMagazynowObiekt = Ustawienia.KolejnoscMagazynow.Where(a => a.Number == magazynGlowny).FirstOrDefault();
+                    WarehouseOrder KolejnoscMagazynowObiekt = Ustawienia.KolejnoscMagazynow.Where(a => a.Magazyn == magazynGlowny).FirstOrDefault();
 
                     // With AlwaysMM a transfer is raised even if the main warehouse has enough;
                     // pozostalo is left as it came from ZebranieDanych.
@@ -111,7 +111,7 @@ namespace lormeVan.Set.Zamowienia
                             {
                                 foreach(var z in wyk)
                                 {
-                                    WarehouseOrder obiektDoUsuniecia = magazyny.Where(a => a.Name == z).FirstOrDefault();
+                                    WarehouseOrder obiektDoUsuniecia = magazyny.Where(a => a.Nazwa == z).FirstOrDefault();
                                     magazyny.Remove(obiektDoUsuniecia);
                                 }
                             }
@@ -123,8 +123,8 @@ namespace lormeVan.Set.Zamowienia
                         foreach (var o in magazynyStany.Where(a => a.st_MagId != magazynGlowny).Join(
                             magazyny,
                             STAN => STAN.st_MagId,
-                            MAGAZYN => MAGAZYN.Number,
-                            (STAN, MAGAZYN) => new { erp = STAN, kolejnosc = MAGAZYN }).Where(a => a.erp.mag_Typ != 2).OrderBy(a => a.kolejnosc.Number).ToList())
+                            MAGAZYN => MAGAZYN.Magazyn,
+                            (STAN, MAGAZYN) => new { erp = STAN, kolejnosc = MAGAZYN }).Where(a => a.erp.mag_Typ != 2).OrderBy(a => a.kolejnosc.Magazyn).ToList())
                         {
                             int magazynId = o.erp.st_MagId;
                             int towarId = o.erp.tw_Id;
@@ -199,23 +199,11 @@ namespace lormeVan.Set.Zamowienia
             //jeżeli obiekt nie jest 0 - ilość linii w obiekcie przedmioty, to odpalamy zamówienie wewnętrzne
             if (result.Linias.Count > 0)
             {
-                TaskCompletionSource<ResultMM> source = new TaskCompletionSource<ResultMM>();
-
-                // Sfera is created and called on its own thread with a single-threaded apartment;
-                // Join blocks the caller until AddZamowienieWew returns.
-                System.Threading.Thread STAThread = new System.Threading.Thread(delegate ()
-                {
-                    Sfera s = new Sfera();
-                    s.AddZamowienieWew(result.Linias);
-                });
-                STAThread.SetApartmentState(System.Threading.ApartmentState.STA);
-                STAThread.IsBackground = false;
-                STAThread.Start();
-                STAThread.Join();
-
-                // Only the thread started above runs here and it never sets this source, so
-                // reading Result waits on a task that nothing completes.
-                return source.Task.Result;
+                // The planned lines are written as MM documents through the Navireo object
+                // (obslugaRW), which returns when every document is saved or one has failed.
+                _przedmioty.Linije = result.Linias;
+                _przedmioty.Opcje = Ustawienia;
+                return obslugaRW(_przedmioty);
             }
 
             return new ResultMM()

@@ -1,4 +1,4 @@
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using lormeVan.Set.Connection;
 using lormeVan.Set.Faktury;
 using InsERT;

@@ -11,7 +11,7 @@ namespace lormeVan.Set.Zamowienia
     public partial class Navireo : IZamowienia, System.IDisposable
     {
         [System.STAThread]
-        public Message ZmontujKomplety(List<lormeVan.Core.ORD.Order> zamDodane, int magazyn, string issueMethod)
+        public Message ZmontujKomplety(List<Order> zamDodane, int magazyn, string issueMethod)
         {
             if (!ConnectionInfo.Przekazano)
             {

@@ -6,10 +6,9 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Threading.Tasks;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using lormeVan.Set.Connection;
 using lormeVan.Set.Faktury;
-using lormeVan.Set.Opcje;
 using InsERT;
 
 namespace lormeVan.Set.Zamowienia
@@ -211,7 +210,7 @@ namespace lormeVan.Set.Zamowienia
         /// <param name="ustawienia"></param>
         /// <param name="ustawieniaDokument"></param>
         /// <returns></returns>
-        public bool ObliczRotacje(List<bralaVik.ERP.Dokumenty.Linia> linie, Opcje.Linia ustawienia, Opcje.Dokument ustawieniaDokument)
+        public bool ObliczRotacje(List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> linie, Opcje.Linia ustawienia, Opcje.Dokument ustawieniaDokument)
         {
             // Delegates to ObliczRotacjeWeryfikacja and returns its result unchanged.
             return ObliczRotacjeWeryfikacja(linie, ustawienia, ustawieniaDokument);

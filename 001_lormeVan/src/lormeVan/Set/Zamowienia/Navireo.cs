@@ -11,7 +11,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 
 namespace lormeVan.Set.Zamowienia
 {
@@ -178,7 +178,7 @@ namespace lormeVan.Set.Zamowienia
 			// The Sfera COM objects are used from a dedicated STA thread that is joined at once,
 			// so the caller blocks until the document is saved or the error is recorded; the task
 			// source only carries the message back.
-			Thread thread = new Thread(delegate
+			Thread thread = new Thread(delegate ()
 			{
 				lormeVan.Set.Faktury.Message message = new lormeVan.Set.Faktury.Message
 				{

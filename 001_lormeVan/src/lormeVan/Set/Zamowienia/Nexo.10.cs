@@ -1,4 +1,3 @@
-using lormeVan.Objects;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Sfera;

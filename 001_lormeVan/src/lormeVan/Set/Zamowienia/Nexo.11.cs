@@ -9,15 +9,11 @@ using InsERT.Moria.Dokumenty.Logistyka;
 using System.Data.SqlClient;
 using System.Data;
 using System.Linq;
-using InsERT.Moria.Kontrahenci;
-using InsERT.Moria.CRM;
 using Newtonsoft.Json.Linq;
 using InsERT.Moria.Klienci;
 using System.Security.Cryptography;
-using ImportDokumentu;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using Newtonsoft.Json;
-using ImportDokumentu.Opcje;
 
 namespace lormeVan.Set.Zamowienia
 {

@@ -7,21 +7,15 @@ using System.Linq;
 using System.Net.Http;
 using System.Transactions;
 using System.Windows.Forms;
-using Z.EntityFramework.Extensions;
 using emo;
 using valroDex;
 using emo.Context;
 using bralaVik;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using InsERT;
-using InsERT.Mox.Core;
 using InsERT.Mox.Devices;
-using InsERT.Mox.EntityFrameworkSupport;
 using InsERT.Mox.ObiektyBiznesowe;
-using InsERT.Moria.API;
 using InsERT.Moria.Asortymenty;
-using InsERT.Moria.BibliotekaDokumentow;
-using InsERT.Moria.DaneDomyslne;
 using InsERT.Moria.Dokumenty;
 using InsERT.Moria.Dokumenty.Logistyka;
 using InsERT.Moria.Klienci;
@@ -30,23 +24,38 @@ using InsERT.Moria.Narzedzia;
 using InsERT.Moria.Sfera;
 using Newtonsoft.Json;
 using lormeVan;
-using lormeVan.Functions;
-using lormeVan.API;
-using lormeVan.Features;
-using lormeVan.Model;
-using lormeVan.Nexo;
 using lormeVan.Set;
-using lormeVan.Set.API;
-using lormeVan.Set.Klienci;
 using lormeVan.Set.Produkty;
 using lormeVan.Set.Zamowienia;
 using erp_api;
-using erp_api.Model;
 
 namespace lormeVan.Set.Zamowienia
 {
     public partial class Nexo : IZamowienia, IDisposable
     {
+        /// <summary>Set when a shop line names a product that is inactive in nexo.</summary>
+        private bool BlokujNowyProdukt;
+
+        /// <summary>Position part of a full component id ("document/position"); 0 when it is not a number.</summary>
+        private long PelnyIDSkladnikaSplit(string pelnyId)
+        {
+            long id = 0;
+            long.TryParse((pelnyId ?? string.Empty).Split('/').Last(), out id);
+            return id;
+        }
+
+        /// <summary>A symbol with the given ending (e.g. "_H") may repeat the symbol of an inactive product.</summary>
+        private bool Symbol(string symbol, string koncowka)
+        {
+            return symbol != null && symbol.EndsWith(koncowka, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>A discount read from a text field as a price cut (e.g. -10) is the discount 10.</summary>
+        private decimal Obnizka(decimal rabat)
+        {
+            return Math.Abs(rabat);
+        }
+
         /// <summary>
         /// Adds the order lines to the sales document and accumulates their net, VAT and gross
         /// totals in wyjscie. It returns false when it stops early, and ErrMsg and sometimes
@@ -55,6 +64,7 @@ namespace lormeVan.Set.Zamowienia
         /// </summary>
         private bool DodajLinie(IOferta dok, List<Linia> Linie, Opcje.Linia Ustawienia, long dokumentSklepId, out Wartosci wyjscie, decimal totalWithRabat, bool kompensata, List<VatMap> VatMaps, int kraj, bool isUpdated, bool withoutRemoveLines, bool? veriefiedVIES, bool? deliveryToPoland, bool isCompany, bool orderMultiWarehouse, AspektWariantu aspekt)
         {
+            Uchwyt Conn = (Uchwyt)this.Conn;
             wyjscie = new Wartosci();
             ErrMsg = string.Empty;
             bool flag1 = true;
@@ -123,7 +133,7 @@ namespace lormeVan.Set.Zamowienia
                                 }
                                 if (Ustawienia.RabatUst)
                                 {
-                                    item1.Rabat = GetRabatKontrahenata(Ustawienia.Kontrahent, Ustawienia.UstawPoleWlasneDaty, Ustawienia.CzyBrutto, Ustawienia.CzyPoleTresc);
+                                    item1.Rabat = GetRabatKontrahenata(Ustawienia.Kontrahent);
                                     if (Ustawienia.CzyPoleTresc)
                                         item1.Rabat = Obnizka(item1.Rabat);
                                 }
@@ -210,9 +220,7 @@ namespace lormeVan.Set.Zamowienia
                         try
                         {
                             var itemSymbol = SzukajSymbolu(num1, itm, objectOfType3, Ustawienia, out bool zpum, out string skorygowanySymbol);
-                            // The "NIEODDAWAC" corrected symbol makes the product go through
-                            // concatSymbole before use.
-                            item = skorygowanySymbol == "NIEODDAWAC" ? concatSymbole(itemSymbol) : itemSymbol;
+                            item = itemSymbol;
                             StawkaVat iStawkaVat = null;
                             bool flag3 = false;
                             // This is a company buyer whose VIES check explicitly failed, with
@@ -223,7 +231,7 @@ namespace lormeVan.Set.Zamowienia
                             {
                                 if (iStawkaVat == null)
                                     iStawkaVat = item.StawkaVatSprzedaz;
-                                var vatMap = VatMaps.Where(a => a.OldVAT.ToLower() == item.StawkaVatSprzedaz.Symbol.ToLower() && a.KodKrajuBiura == Ustawienia.KodKraju).FirstOrDefault();
+                                var vatMap = VatMaps.Where(a => a.VAT.ToLower() == item.StawkaVatSprzedaz.Symbol.ToLower() && a.CountryISO == Ustawienia.KodKraju).FirstOrDefault();
                                 if (vatMap != null)
                                     iStawkaVat = getVAT(new Guid(vatMap.NewVAT), Conn, Ustawienia.IsInactiveVAT);
                                 flag3 = true;
@@ -296,7 +304,7 @@ namespace lormeVan.Set.Zamowienia
                             // branches did not already handle it.
                             if (!flag3 && VatMaps != null && VatMaps.Count > 0)
                             {
-                                var vatMap = VatMaps.Where(a => a.OldVAT.ToLower() == itm.VatS.ToLower() && a.KodKrajuBiura == Ustawienia.KodKraju).FirstOrDefault();
+                                var vatMap = VatMaps.Where(a => a.VAT.ToLower() == itm.VatS.ToLower() && a.CountryISO == Ustawienia.KodKraju).FirstOrDefault();
                                 if (vatMap != null)
                                     iStawkaVat = getVAT(new Guid(vatMap.NewVAT), Conn, Ustawienia.IsInactiveVAT);
                             }
@@ -398,7 +406,7 @@ namespace lormeVan.Set.Zamowienia
                                 }
                                 if (Ustawienia.RabatUst)
                                 {
-                                    itm.Rabat = GetRabatKontrahenata(Ustawienia.Kontrahent, Ustawienia.UstawPoleWlasneDaty, Ustawienia.CzyBrutto, Ustawienia.CzyPoleTresc);
+                                    itm.Rabat = GetRabatKontrahenata(Ustawienia.Kontrahent);
                                     if (Ustawienia.CzyPoleTresc)
                                         itm.Rabat = Obnizka(itm.Rabat);
                                 }
@@ -436,9 +444,6 @@ namespace lormeVan.Set.Zamowienia
                                 }
                                 else
                                 {
-                                    // Once any line needs a fiscal receipt, the flag stays true
-                                    // for the rest of the document.
-                                    ParagonFiskalny = (!ParagonFiskalny) ? (CzyAnyParagonFisklany(item, Ustawienia)) : true;
                                     if (!RodzajeAsortymentowExtensions.CzyUsluga(item.Rodzaj))
                                     {
                                         wyjscie.SumaIlosci += itm.Ilosc;

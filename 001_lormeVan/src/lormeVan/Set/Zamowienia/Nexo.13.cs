@@ -1,16 +1,13 @@
-using valroDex.Additions;
-using emo.Context.Models;
 using bralaVik;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.Enum.EventEnum;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
+using Dokument = emo.SharedCode.webAPI.Order.Dokumenty.Dokument;
 using bralaVik.Helpers.New;
-using InsERT.Moria.API;
 using InsERT.Moria.Asortymenty;
-using InsERT.Moria.BibliotekaDokumentow;
 using InsERT.Moria.Dokumenty.Logistyka;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.ModelOrganizacyjny;
+using InsERT.Moria.Sfera;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -24,7 +21,7 @@ namespace lormeVan.Set.Zamowienia
     /// is covered only when its free stock in its main warehouse is short and a substitute with
     /// free stock exists there.
     /// </summary>
-    public class Nexo : IZamowienia, IDisposable
+    public partial class Nexo : IZamowienia, IDisposable
     {
         #region Zamowienia dla dostawcow
 

@@ -1,29 +1,13 @@
 using valroDex;
 using emo.Context;
-using bralaVik.ERP;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.Help;
-using lormeVan.Set.ImportDokumentu;
-using InsERT.Mox.Core;
-using InsERT.Mox.DatabaseAccess.Enums;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using InsERT.Mox.ObiektyBiznesowe;
-using InsERT.Mox.Zarzadzanie;
 using InsERT.Moria.ModelDanych;
-using InsERT.Moria.Producenci;
 using InsERT.Moria.Sfera;
-using KK;
 using Newtonsoft.Json;
 using subiekt_api;
-using subiekt_api.Dokumenty;
-using subiekt_api.nuvo;
-using subiekt_api.nuvo.Towary;
-using subiekt_api.part;
-using subiekt_api.towar;
-using subiekt_api.Towary;
-using subiekt_api.Towary.Kategorie;
-using subiekt_api.trn;
-using subiekt_api.zam;
 using System;
+using static lormeVan.Set.Zamowienia.ImportDokumentu;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
@@ -33,9 +17,6 @@ using System.Net.Http.Headers;
 using System.Windows;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using static lormeVan.lormeVan;
-using DataSet = subiekt_api.nuvo.DataStructure.DataSet;
-using Document = subiekt_api.nuvo.DataStructure.Document;
 using Path = System.IO.Path;
 using StanMagazynowy = InsERT.Moria.ModelDanych.StanMagazynowy;
 
@@ -48,7 +29,7 @@ namespace lormeVan.Set.Zamowienia
         /// warehouse. Source warehouses are tried in KolejnoscMagazynow order, skipping that
         /// entry's exclusions. ErrMsg is reset on entry and holds the reason when Result is false.
         /// </summary>
-        public ResultMM DodajMM(List<bralaVik.ERP.Dokumenty.Dokument> zam, Opcje.MM Ustawienia)
+        public ResultMM DodajMM(List<emo.SharedCode.webAPI.Order.Dokumenty.Dokument> zam, Opcje.MM Ustawienia)
         {
             ErrMsg = String.Empty;
             ResultMM result = new ResultMM() { Linias = new List<LiniaMM>(), Result = false };

@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using lormeVan.Set.Faktury;
 using InsERT.Mox.ObiektyBiznesowe;
-using InsERT.Moria.BibliotekaDokumentow;
 using InsERT.Moria.CennikiICeny;
 using InsERT.Moria.Dokumenty.Logistyka;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.ModelOrganizacyjny;
 using InsERT.Moria.Narzedzia;
-using InsERT.Moria.Numeracja;
 using InsERT.Moria.Sfera;
-using Towar = InsERT.Moria.ModelDanych.Towar;
 
 namespace lormeVan.Set.Zamowienia
 {

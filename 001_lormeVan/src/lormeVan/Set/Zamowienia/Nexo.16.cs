@@ -8,7 +8,7 @@ using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Asortymenty;
 using InsERT.Moria.PolaWlasne2;
 using InsERT.Moria.Dokumenty.Logistyka;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using System.Data.SqlClient;
 using System.Linq;
 
@@ -72,7 +72,7 @@ namespace lormeVan.Set.Zamowienia
         /// issued and the kit itself goes to TowaryDoPW to be received. This only happens when
         /// Ustawienia.MontazKompletow is set.
         /// </summary>
-        private void MontazKompletow(List<bralaVik.ERP.Dokumenty.Linia> Linie, Opcje.Linia Ustawienia, long dokumentSklepId, string guid)
+        private void MontazKompletow(List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> Linie, Opcje.Linia Ustawienia, long dokumentSklepId, string guid)
         {
 
             if (Ustawienia.MontazKompletow)

@@ -1,5 +1,4 @@
-using bralaVik.ERP.Dokumenty;
-using bralaVik.ERP.Towary;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using lormeVan.Set.Kontrahent;
 using InsERT.Moria.Asortymenty;
 using InsERT.Moria.Dokumenty;
@@ -8,18 +7,14 @@ using InsERT.Moria.Kasa;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.ModelOrganizacyjny;
-using InsERT.Moria.Platnosci;
 using InsERT.Moria.Sfera;
 using InsERT.Moria.Waluty;
-using InsERT.Mox.Narzedzia;
 using InsERT.Mox.ObiektyBiznesowe;
 using InsERT.Mox.Validation;
-using subiekt_api.sys;
-using Opcje = bralaVik.ERP.Dokumenty.Opcje;
+using static subiekt_api.sys;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using InsERT.Mox.DescriptiveAttributes;
 using System.Data;
 using System.Data.SqlClient;
 
@@ -147,7 +142,7 @@ namespace lormeVan.Set.Zamowienia
             return lProdStan;
         }
 
-        private int PodmienMagazyn(int Magazyn, List<bralaVik.ERP.Dokumenty.Linia> linie, string JakieMagazyny, Opcje.Linia Ustawienia)
+        private int PodmienMagazyn(int Magazyn, List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> linie, string JakieMagazyny, Opcje.Linia Ustawienia)
         {
             int akMagazyn = Magazyn;
             IAsortymenty iAsortymenty = ((Uchwyt)Conn).PodajObiektTypu<IAsortymenty>();

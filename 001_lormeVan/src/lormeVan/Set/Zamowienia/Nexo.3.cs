@@ -1,19 +1,7 @@
-using lormeVan.Models;
-using lormeVan.Models.Config;
-using lormeVan.Models.Exceptions;
-using lormeVan.Models.SzablonyDokumentow;
-using lormeVan.Models.Zamowienia;
 using InsERT;
-using InsERT.Mox.BibliotekaProceduralna;
 using InsERT.Mox.ObiektyBiznesowe;
-using InsERT.Mox.Sfera.Sprzedaz;
-using InsERT.Moria.API.SfObslugaWydrukow;
 using InsERT.Moria.Dokumenty;
 using InsERT.Moria.Dokumenty.Logistyka;
-using InsERT.Moria.Dokumenty.Sprzedaz;
-using InsERT.Moria.DrukiOgolnegoPrzeznaczenia;
-using InsERT.Moria.EwidencjeWymiarow;
-using InsERT.Moria.KartotekaParametryczne;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Sfera;
@@ -33,7 +21,7 @@ namespace lormeVan.Set.Zamowienia
         public ResultDocument SetPayment(Waluta wal, decimal kwota, string opis, Podmiot kontrahent, FormaPlatnosci forma,
             InsERT.Moria.Dokumenty.Logistyka.IZamowienieOdKlienta dok, string numerPlatnosci, bool bezPrzedplaty)
         {
-            ResultDocument result = new ResultDocument() { ID = 0, Numer = string.Empty, TypeID = lormeVan.Models.Zamowienia.TypeDocument.KP, Error = false };
+            ResultDocument result = new ResultDocument() { ID = 0, Numer = string.Empty, TypeID = TypeDocument.KP, Error = false };
             try
             {
                 var operacjaKasowa = ((InsERT.Moria.Sfera.Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.Kasa.IOperacjeKasowe>();
@@ -75,7 +63,7 @@ namespace lormeVan.Set.Zamowienia
                         {
                             if (bezPrzedplaty)
                             {
-                                result = new ResultDocument() { ID = operacja.Dane.Id, Numer = operacja.Dane.Numer, Error = false, TypeID = lormeVan.Models.Zamowienia.TypeDocument.KP };
+                                result = new ResultDocument() { ID = operacja.Dane.Id, Numer = operacja.Dane.Numer, Error = false, TypeID = TypeDocument.KP };
                             }
                             else
                             {
@@ -96,7 +84,7 @@ namespace lormeVan.Set.Zamowienia
                                     }
                                     else
                                     {
-                                        result = new ResultDocument() { ID = operacja.Dane.Id, Numer = operacja.Dane.Numer, Error = false, TypeID = lormeVan.Models.Zamowienia.TypeDocument.KP };
+                                        result = new ResultDocument() { ID = operacja.Dane.Id, Numer = operacja.Dane.Numer, Error = false, TypeID = TypeDocument.KP };
                                     }
                                 }
                                 // Prepayment path only: ID is still 0 when no settlement was found
@@ -115,7 +103,7 @@ namespace lormeVan.Set.Zamowienia
             catch (Exception ex)
             {
                 // Any exception yields ID 0 with Error set and the exception message appended.
-                result = new ResultDocument() { ID = 0, Numer = string.Empty, Error = true, TypeID = lormeVan.Models.Zamowienia.TypeDocument.KP, ErrorMsg = "Błąd podczas tworzenia płatności. Opis: " + ex.Message };
+                result = new ResultDocument() { ID = 0, Numer = string.Empty, Error = true, TypeID = TypeDocument.KP, ErrorMsg = "Błąd podczas tworzenia płatności. Opis: " + ex.Message };
             }
             return result;
         }

@@ -1,31 +1,21 @@
-using bralaVik.ERP.Dokumenty;
-using lormeVan.SQL;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using bralaVik.web;
-using bralaVik.web.Clients;
-using bralaVik.web.dok;
-using bralaVik.web.doc;
-using InsERT.Moria.API;
+using static bralaVik.web.dok;
 using InsERT.Moria.Narzedzia;
 using InsERT.Moria.ModelDanych;
-using InsERT.Moria.ModelDanych.NCC;
-using InsERT.Moria.ModelDanych.Rabaty;
 using InsERT.Moria.Sfera;
 using InsERT.Mox.ObiektyBiznesowe;
-using InsERT.Mox.ObiektyBiznesowe.Generic;
 using InsERT.Moria.Dokumenty;
 using InsERT.Moria.Dokumenty.Logistyka;
-using InsERT.Moria.Narzedzia.Rabaty;
 using InsERT.Moria.PolaWlasne2;
 using InsERT.Moria.Waluty;
 using InsERT.Moria;
-using InsERT.Moria.Abstrakcje;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Net.Http;
 using System.Windows.Forms;
-using InsERT.Moria.DaneDomyslne;
 using Newtonsoft.Json;
 
 
@@ -50,6 +40,7 @@ namespace lormeVan.Set.Zamowienia
             // as the result.
             ErrMsg = string.Empty;
             bool Success = true;
+            Uchwyt Conn = (Uchwyt)this.Conn;
 
             Konfiguracja konfiguracja;
             Magazyn magazyn = null;

@@ -17,7 +17,8 @@ using InsERT.Moria.ModelOrganizacyjny;
 using InsERT.Moria.PolaWlasne2;
 using InsERT.Moria.Narzedzia.PolaWlasne2;
 using System.Diagnostics;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
+using Dokument = InsERT.Moria.ModelDanych.Dokument;
 
 namespace lormeVan.Set.Zamowienia
 {
@@ -120,9 +121,9 @@ namespace lormeVan.Set.Zamowienia
                     else if (((Dokument)docOE).DokumentyRealizujace.Count() > 0)
                     {
                         string ni = string.Empty;
-                        foreach (Dokument doc in ((Dokument)docOE).DokumentyRealizujace)
+                        foreach (Dokument test in ((Dokument)docOE).DokumentyRealizujace)
                         {
-                            ni += string.Format("{0} ", doc.NumerWewnetrzny.PelnaSygnatura);
+                            ni += string.Format("{0} ", test.NumerWewnetrzny.PelnaSygnatura);
                         }
                         ErrMsg = string.Format("Dokument o numerze *{0}* nie może zostać zaimportowany. Zamówienie *{1}* zostało zrealizowane na dokumencie {2}.", dane.NrPelnyOryg, docOE.NumerWewnetrzny.PelnaSygnatura, ni);
                         EventID = 13;
@@ -718,7 +719,7 @@ namespace lormeVan.Set.Zamowienia
                                         // The shortage text looks up the source line by symbol and
                                         // quantity. It prefers the line's EAN, then the first
                                         // barcode of the position's unit, then the symbol.
-                                        bralaVik.ERP.Dokumenty.Linia linjja = dane.Linie.Where(a => a.Symbol == poz.AsortymentAktualny.Symbol && a.Ilosc == poz.Ilosc).FirstOrDefault();
+                                        emo.SharedCode.webAPI.Order.Dokumenty.Linia linjja = dane.Linie.Where(a => a.Symbol == poz.AsortymentAktualny.Symbol && a.Ilosc == poz.Ilosc).FirstOrDefault();
                                         if (linjja != null && !string.IsNullOrEmpty(linjja.EAN))
                                         {
                                             brakiZwrot += string.Format("Brak:{0}", (!string.IsNullOrEmpty(linjja.EAN) ? linjja.EAN : linjja.Symbol));

@@ -2,22 +2,14 @@
 
 using InsERT;
 using InsERT.Moria.Asortymenty;
-using InsERT.Moria.Autoryzacja;
 using InsERT.Moria.CennikiICeny;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
-using InsERT.Moria.Rozszerzanie;
 using InsERT.Moria.Sfera;
 using InsERT.Moria.Slowniki;
 using InsERT.Moria.Waluty;
-using InsERT.Mox.DeclarativeSettings;
-using InsERT.Mox.EntityFrameworkSupport;
 using InsERT.Mox.ObiektyBiznesowe;
-using InsERT.Mox.ProceduryMagazynowe;
-using InsERT.Mox.Settings;
-using InsERT.Mox.SettingsStore;
 using InsERT.Mox.Validation;
-using InsERT.Mox.Xml;
 
 using System;
 using System.Collections.Generic;
@@ -26,7 +18,7 @@ using System.Data.SqlClient;
 using System.Linq.Expressions;
 using Ustawienia = lormeVan.Set.Zamowienia.Opcje.Linia;
 
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using bralaVik.web;
 using emo.Context;
 using subiekt_api.dok;
@@ -36,10 +28,7 @@ using bralaVik;
 using lormeVan.Set.Zamowienia.Zestaw;
 
 using System.Linq;
-using InsERT.Moria.Produkty;
-using InsERT.Moria.Finanse;
 
-using lormeVan.Set.Zamowienia.Zestaw.NEXO;
 using ZestawKarta = lormeVan.Set.Zamowienia.Zestaw.NEXO.Zestaw;
 
 #endregion using
@@ -186,7 +175,7 @@ namespace lormeVan.Set.Zamowienia
                                         // When splitting by percentage, the kit's net value for
                                         // its full quantity is passed so components can be priced
                                         // as shares of it.
-                                        List<ZestawProdukt> symbole = Zestaw.GetComponent(Ustawienia.poCzymSzykacProduktu, KompletId, Ustawienia.BreakTheKitByPercentage ? parentValueNetto : (decimal?)null);
+                                        List<emo.SharedCode.webAPI.Order.ZestawProdukt> symbole = Zestaw.GetComponent(Ustawienia.poCzymSzykacProduktu, KompletId, Ustawienia.BreakTheKitByPercentage ? parentValueNetto : (decimal?)null);
 
                                         int cntSymbole = symbole.Count;
 

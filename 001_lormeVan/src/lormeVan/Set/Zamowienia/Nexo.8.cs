@@ -1,11 +1,5 @@
 using valroDex;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.ERP.Faktury;
-using bralaVik.ERP.RaportiFiskalne;
-using bralaVik.ERP.Zamowienie;
-using bralaVik.OP.Projekt;
-using bralaVik.Ustawienia;
-using lormeVan.Set.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using lormeVan.Set.Produkty;
 using InsERT.Moria.Asortymenty;
 using InsERT.Moria.ModelDanych;
@@ -14,15 +8,9 @@ using InsERT.Moria.Sfera;
 using InsERT.Mox;
 using InsERT.Mox.ObiektyBiznesowe;
 using InsERT.Mox.Validation;
-using InsERT.Moria.BibliotekaDokumentow;
 using InsERT.Moria.Kasa;
 using InsERT.Moria.Klienci;
-using InsERT.Moria.Magazyny;
-using InsERT.Moria.Produkcja;
 using InsERT.Moria.Rozrachunki;
-using InsERT.Moria.SrodkiTrwale;
-using InsERT.Mox.EntityFrameworkSupport;
-using InsERT.Mox.FormatkaRaportu;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -41,7 +29,7 @@ namespace lormeVan.Set.Zamowienia
 		/// variant properties, depending on Ustawienia.CzyAtrybutyModel. towar is null unless the
 		/// first save succeeds and no exception is thrown.
 		/// </summary>
-		private bool DodajProdukt(int LP, StawkaVat VAT, bool czyCecha, string cechaSymbol, bralaVik.ERP.Dokumenty.Linia itm, bralaVik.Ustawienia.Opcje.Linia Ustawienia, out Asortyment towar)
+		private bool DodajProdukt(int LP, StawkaVat VAT, bool czyCecha, string cechaSymbol, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm, Opcje.Linia Ustawienia, out Asortyment towar)
 		{
 			towar = null;
 			ErrMsg = string.Empty;
@@ -93,7 +81,7 @@ namespace lormeVan.Set.Zamowienia
 			try
 			{
 				IAsortymenty asortymenty = ((Uchwyt)Conn).PodajObiektTypu<IAsortymenty>();
-				JednostkaMiary jM = Produkty.Nexo.GetJM(itm.JMs, (Uchwyt)Conn);
+				JednostkaMiary jM = Set.Produkty.Nexo.GetJM(itm.JMs, (Uchwyt)Conn);
 				using (IAsortyment asortyment = asortymenty.Utworz())
 				{
 					// When czyCecha is set with model mode on, text is the plain item symbol, so
@@ -226,7 +214,7 @@ namespace lormeVan.Set.Zamowienia
 					{
 						if (!Ustawienia.CzyAtrybutyModel)
 						{
-							Produkty.Atrybut obj3 = new Produkty.Atrybut
+							Set.Produkty.Atrybut obj3 = new Set.Produkty.Atrybut
 							{
 								Cecha = itm.Atrybut.Nazwa,
 								Cecha2 = itm.Atrybut.Nazwa2,
@@ -237,7 +225,7 @@ namespace lormeVan.Set.Zamowienia
 							};
 							// Size mode attaches the attribute pair to the product that was just
 							// saved.
-							if (!Produkty.Nexo.DodajRozmiar(asortyment, obj3, Ustawienia.IdUstawienia, (Uchwyt)Conn, Ustawienia.ConnStr, ref errMsg))
+							if (!Set.Produkty.Nexo.DodajRozmiar(asortyment, obj3, Ustawienia.IdUstawienia, (Uchwyt)Conn, Ustawienia.ConnStr, ref errMsg))
 							{
 								ErrMsg = errMsg;
 								result = false;
@@ -310,7 +298,7 @@ namespace lormeVan.Set.Zamowienia
 							if (result2)
 							{
 								string text4 = string.Empty;
-								List<Produkty.Nexo.AddWlasciwosc> list = new List<Produkty.Nexo.AddWlasciwosc>();
+								List<Set.Produkty.Nexo.AddWlasciwosc> list = new List<Set.Produkty.Nexo.AddWlasciwosc>();
 								// Feature values are matched by name without regard to case.
 								// Missing ones are created, then read back by exact name to get
 								// the stored entity.
@@ -328,9 +316,9 @@ namespace lormeVan.Set.Zamowienia
 								// suffix. The first pair gets "-00", the second "-002", and extra
 								// attributes get "-003", "-004" and so on, in list order.
 								text4 = $"{symbolRodzica}-00{string.Empty}";
-								if (list.Where((Produkty.Nexo.AddWlasciwosc a) => a.Name == itm.Atrybut.Nazwa && a.SKU == text4).FirstOrDefault() == null)
+								if (list.Where((Set.Produkty.Nexo.AddWlasciwosc a) => a.Name == itm.Atrybut.Nazwa && a.SKU == text4).FirstOrDefault() == null)
 								{
-									list.Add(new Produkty.Nexo.AddWlasciwosc
+									list.Add(new Set.Produkty.Nexo.AddWlasciwosc
 									{
 										Name = itm.Atrybut.Nazwa,
 										SKU = text4,
@@ -353,9 +341,9 @@ namespace lormeVan.Set.Zamowienia
 									    cechaAsortymenty2 = cechyAsortymentu.Dane.Wszystkie().Where(a => a.Nazwa == itm.Atrybut.Wartosc2).FirstOrDefault();
 									}
 									text4 = $"{symbolRodzica}-00{"2"}";
-									if (list.Where((Produkty.Nexo.AddWlasciwosc a) => a.Name == itm.Atrybut.Nazwa2 && a.SKU == text4).FirstOrDefault() == null)
+									if (list.Where((Set.Produkty.Nexo.AddWlasciwosc a) => a.Name == itm.Atrybut.Nazwa2 && a.SKU == text4).FirstOrDefault() == null)
 									{
-										list.Add(new Produkty.Nexo.AddWlasciwosc
+										list.Add(new Set.Produkty.Nexo.AddWlasciwosc
 										{
 											Name = itm.Atrybut.Nazwa2,
 											SKU = text4,
@@ -372,7 +360,7 @@ namespace lormeVan.Set.Zamowienia
 									// num2 goes up for every extra attribute, including ones
 									// skipped as duplicates, so the suffixes match the attribute
 									// positions.
-									foreach (bralaVik.ERP.Dokumenty.Atrybuty xAdditionalAttribute in itm.Atrybut.AdditionalAttribute)
+									foreach (emo.SharedCode.webAPI.Order.Dokumenty.Atrybuty xAdditionalAttribute in itm.Atrybut.AdditionalAttribute)
 									{
 										CechaAsortymentu cechaAsortymenty3 = cechyAsortymentu.Dane.Wszystkie().Where(a => a.Nazwa.ToLower() == xAdditionalAttribute.Wartosc.ToLower()).FirstOrDefault();
 										if (cechaAsortymenty3 == null)
@@ -385,9 +373,9 @@ namespace lormeVan.Set.Zamowienia
 											cechaAsortymenty3 = cechyAsortymentu.Dane.Wszystkie().Where(a => a.Nazwa == xAdditionalAttribute.Wartosc).FirstOrDefault();
 										}
 										text4 = $"{symbolRodzica}-00{num2}";
-										if (list.Where((Produkty.Nexo.AddWlasciwosc a) => a.Name == xAdditionalAttribute.Nazwa && a.SKU == text4).FirstOrDefault() == null)
+										if (list.Where((Set.Produkty.Nexo.AddWlasciwosc a) => a.Name == xAdditionalAttribute.Nazwa && a.SKU == text4).FirstOrDefault() == null)
 										{
-											list.Add(new Produkty.Nexo.AddWlasciwosc
+											list.Add(new Set.Produkty.Nexo.AddWlasciwosc
 											{
 												Name = xAdditionalAttribute.Nazwa,
 												SKU = text4,
@@ -401,7 +389,7 @@ namespace lormeVan.Set.Zamowienia
 									}
 								}
 								int num3 = 1;
-								foreach (Produkty.Nexo.AddWlasciwosc item in list)
+								foreach (Set.Produkty.Nexo.AddWlasciwosc item in list)
 								{
 									// Properties are reused by symbol and created only if missing.
 									// Each feature value is then linked to its property once.
@@ -449,7 +437,7 @@ namespace lormeVan.Set.Zamowienia
 								imodel.Zapisz();
 								model = modele.Dane.Wszystkie().Where((Model a) => a.Sygnatura.PelnaSygnatura == symbolRodzica).FirstOrDefault();
 								asortyment.Dane.Model = model;
-								foreach (Produkty.Nexo.AddWlasciwosc currentProp in list)
+								foreach (Set.Produkty.Nexo.AddWlasciwosc currentProp in list)
 								{
 									Wlasciwosc prop4 = wlasciwosci.Dane.Wszystkie().Where(a => a.Nazwa == currentProp.Name).FirstOrDefault();
 									WlasciwoscAsortymentu wlasciwoscAsortymentu = asortyment.Dane.WlasciwosciAsortymentu.Where((WlasciwoscAsortymentu a) => a.Wlasciwosc.Id == prop4.Id).FirstOrDefault();

@@ -1,9 +1,6 @@
-using bralaVik.ERP;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using erp_api;
-using InsERT.Moria.API;
 using InsERT.Moria.ModelDanych;
-using InsERT.Moria.Sfera.Konfigurator.Typ;
 using subiekt_api;
 using System;
 using System.Data;
@@ -12,15 +9,13 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Net.Http;
 using System.Security.AccessControl;
-using zamowieniaSet;
-using static zamowieniaSet.Kontrahent;
 
 namespace lormeVan.Set.Zamowienia
 {
     /// <summary>
     /// Nexo obiektowa implementacja Subiekt4
     /// </summary>
-    public partial class Nexo : zamowieniaSet.IZamowienia, IDisposable
+    public partial class Nexo : IZamowienia, IDisposable
     {
         /// <summary>
         /// Jednostka miary
@@ -252,7 +247,7 @@ namespace lormeVan.Set.Zamowienia
         /// plus attribute values, and finally a configured custom field or the plain symbol.
         /// czyCecha and cechaSymbol tell the caller whether attribute data was present.
         /// </summary>
-        private Asortyment SzukajSymbolu(int LP, bralaVik.ERP.Dokumenty.Linia itm, InsERT.Moria.Asortymenty.IAsortymenty menedzerAsortymentow, zamowieniaSet.Opcje.Linia Ustawienia, out bool czyCecha, out string cechaSymbol)
+        private Asortyment SzukajSymbolu(int LP, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm, InsERT.Moria.Asortymenty.IAsortymenty menedzerAsortymentow, Opcje.Linia Ustawienia, out bool czyCecha, out string cechaSymbol)
         {
             cechaSymbol = string.Empty;
             czyCecha = false;

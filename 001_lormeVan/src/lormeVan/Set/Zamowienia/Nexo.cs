@@ -1,20 +1,11 @@
-using valroDex.SubiektGT;
 using bralaVik;
-using bralaVik.ERP;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.Kontrahenci;
-using bralaVik.Towary;
-using emo.DbContext.Engines.GT.Connections;
-using emo.DbContext.Engines.GT.Entities;
-using ImportDokumentu;
-using InsERT.Moria.DaneDomyslne;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using InsERT.Moria.Dokumenty.Logistyka;
 using InsERT.Moria.Klienci;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Narzedzia.PolaWlasne2;
 using InsERT.Moria.PolaWlasne2;
 using InsERT.Moria.Sfera;
-using InsERT.Moria.Sklep;
 using InsERT.Mox.DatabaseAccess;
 using InsERT.Mox.ObiektyBiznesowe;
 using InsERT.Mox.Validation;
@@ -39,7 +30,7 @@ namespace lormeVan.Set.Zamowienia
 
         public int EventID { get; set; }
 
-        public List<bralaVik.ERP.Dokumenty.Linia> NoweLinie { get; set; }
+        public List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> NoweLinie { get; set; }
 
 
 
@@ -51,7 +42,7 @@ namespace lormeVan.Set.Zamowienia
 
 
         public string ErrMsg { get; set; }
-        public List<WarehouseOrder> KolejnoscMagazynow { get; set; }
+        public List<ImportDokumentu.WarehouseOrder> KolejnoscMagazynow { get; set; }
 
         /// <summary>
         /// changes the shipment number

@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using bralaVik.Helpers;
-using bralaVik.ERP.Zamowienia.Nexo;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
+using Dokument = emo.SharedCode.webAPI.Order.Dokumenty.Dokument;
 using InsERT.Moria.Sfera;
-using bralaVik.ERP.Magazyn;
-using bralaVik.ERP.Magazyn.Subiekt;
 using System.Diagnostics.Eventing.Reader;
 using InsERT.Moria.ModelDanych;
-using valroDex.ERP;
-using InsERT.Moria.Faktury;
 
 namespace lormeVan.Set.Zamowienia
 {

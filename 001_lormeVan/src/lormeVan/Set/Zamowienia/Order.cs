@@ -1,75 +1,17 @@
-using bralaVik.Base.MathHelpers;
-using emoPMP.NEXO;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
-using valroDex.SQL;
-using bralaVik.Address.Class;
-using bralaVik.TxT;
-using bralaVik.ERP.Eksport;
-using bralaVik.ERP;
-using bralaVik.ERP.Kontrahenci;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.KurierService;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.Produkty;
-using emo.Logs;
 using lormeVan.Set.Produkty;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.Dokumenty;
-using emo_.Set.Zamowienia;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.Common;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.KodyKreskowe;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.Dokumenty.Przyjmowanie;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.Dokumenty.ZamówieniaOdbiorca;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.Dokumenty.ZamówieniaOdbiorca.Nowe;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.Dokumenty.PaczkiMagazynowe;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.Dokumenty.ZamówieniaOdbiorca.Edytuj;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.Rozliczenia;
-using bralaVik.ERPMS;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using System.Linq;
 using System.Management.Instrumentation;
-using bralaVik.Exceptions;
-using bralaVik.Exceptions.Zamowienia;
-using bralaVik.Enums;
-using bralaVik.Module.Dokumenty.Requests.Zamowienia;
-using bralaVik.Module.Dokumenty.Requests.Zamowienia.Rozliczenia;
-using bralaVik.Module.Dokumenty.Requests.Zamowienia.RaportyWymiany;
-using bralaVik.Connection;
-using emo.Set;
 using lormeVan.Set;
-using bralaVik.Module.Klienci.Requests.Kontrahenci;
-using bralaVik.Module.Klienci.Responses.ResultContrahenci;
-using bralaVik.Records;
-using bralaVik.Enums.Settings;
-using static bralaVik.HTTP.RESTHttpClient;
-using bralaVik.Exceptions.Moria;
-using bralaVik.Module.Dokumenty.Responses.Zamowienia;
-using emo.Moria.Sfera;
-using emo.Module.Dokumenty.Zamowienia;
-using emo.Frame.Raports.Files;
-using bralaVik.ERP.ERPIndygo.Moria.Sfera.Dokumenty.Services;
-using emo.Moria.Sfera.Magazyn.Klasy;
-using bralaVik.Module.Dokumenty.Requests.Zamowienia.Zapisz;
 using Newtonsoft.Json;
-using EntityFramework.Extensions;
 using System.Data.Entity;
 using System.Net.Sockets;
-using emo.Conn;
-using bralaVik.Api.Responses.Dokumenty.Zamowienia;
-using bralaVik.Api.Requests.Dokumenty.Zamowienia;
-using bralaVik.Databases.Exceptions;
-using bralaVik.Exceptions.Dokumenty.ZruszZamowienie;
-using emo_.Properties;
-using bralaVik.web.dok;
-using bralaVik.HTTP;
-using bralaVik.Client;
-using static bralaVik.Client.AppSettings;
-using emo_.SerializeService;
-using bralaVik.Webhook.Envelope;
-using emo_.Core.Connection;
 using valroDex.Connection.Configuration;
-using bralaVik.Webhook;
 
 namespace lormeVan.Set.Zamowienia
 {
@@ -80,7 +22,7 @@ namespace lormeVan.Set.Zamowienia
     public class ResultMM
     {
         public bool Result { get; set; }
-        public List<bralaVik.ERP.Dokumenty.LiniaMM> Linias { get; set; } = new List<bralaVik.ERP.Dokumenty.LiniaMM>();
+        public List<emo.SharedCode.webAPI.Order.Dokumenty.LiniaMM> Linias { get; set; } = new List<emo.SharedCode.webAPI.Order.Dokumenty.LiniaMM>();
     }
 
     /// <summary>Klasa przechowuje podstawowe informacje na temat zamówienia
@@ -259,7 +201,7 @@ namespace lormeVan.Set.Zamowienia
         public List<UwagiPolaWlasne> PolaWlasne { get; set; } = new List<UwagiPolaWlasne> { };
         public List<bralaVik.web.dok.Payment> Payments { get; set; } = new List<bralaVik.web.dok.Payment>();
         public List<DistributorSearch> Distributors { get; set; } = new List<DistributorSearch>();
-        public List<bralaVik.ERP.Dokumenty.Linia> Linie { get; set; } = new List<bralaVik.ERP.Dokumenty.Linia> { };
+        public List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> Linie { get; set; } = new List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> { };
         public List<DropShippingOrder> PZ { get; set; } = new List<DropShippingOrder>();
         public List<VatMap> VatMaps { get; set; } = new List<VatMap>();
         public Stale Konfiguracja { get; set; } = new Stale();

@@ -1,8 +1,3 @@
-using bralaVik.ERP.Kontrahenci;
-using bralaVik.ERP.Szablony;
-using bralaVik.ERP.Transakcja;
-using bralaVik.Interfaces;
-using emo.Erp.Narzedzia.Zamowienia;
 using lormeVan.Set.Connection;
 using InsERT;
 using System;
@@ -157,7 +152,7 @@ namespace lormeVan.Set.Zamowienia {
       return (Faktury.Message)result.Task.Result;
     }
 
-    public bool ObliczRotacje(List<bralaVik.ERP.Dokumenty.Linia> linie, Opcje.Linia ustawienia, Opcje.Dokument ustawieniaDokument) {
+    public bool ObliczRotacje(List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> linie, Opcje.Linia ustawienia, Opcje.Dokument ustawieniaDokument) {
       return ObliczRotacjeWeryfikacja(linie, ustawienia, ustawieniaDokument);
     }
   }

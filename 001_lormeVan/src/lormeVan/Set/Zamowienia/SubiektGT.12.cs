@@ -1,7 +1,5 @@
-using valroDex.Security.Encryption;
 using emo.Context;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.Logger;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using InsERT;
 using Newtonsoft.Json;
 using subiekt_api;

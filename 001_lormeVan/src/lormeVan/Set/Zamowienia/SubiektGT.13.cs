@@ -3,12 +3,10 @@ using System;
 
 namespace lormeVan.Set.Zamowienia
 {
-    using bralaVik.ERP.Dokumenty;
+    using static emo.SharedCode.webAPI.Order.Dokumenty;
     using subiekt_api.kontr;
-    using subiekt_api.sys;
     using bralaVik;
     using bralaVik.web;
-    using bralaVik.web.dok;
     using subiekt_api.dok;
     using System.Data.SqlClient;
     using System.Linq.Expressions;
@@ -20,7 +18,7 @@ namespace lormeVan.Set.Zamowienia
         /// <summary>
         /// Towar do aktualizacji stanu (przyjęcia lub wydania)
         /// </summary>
-        public class TowarDoRW
+        public partial class TowarDoRW
         {
             /// <summary>
             /// Id zestawu z LinieZestaw

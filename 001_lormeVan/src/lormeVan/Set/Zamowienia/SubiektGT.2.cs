@@ -1,4 +1,3 @@
-using ImportDokumentu;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;

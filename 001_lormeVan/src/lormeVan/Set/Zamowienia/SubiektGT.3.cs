@@ -1,18 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using valroDex.MSSQL;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.ERP.Dokumenty.Linie;
-using bralaVik.Orders;
-using bralaVik.ProductCategories.Category;
-using bralaVik.Products;
-using bralaVik.web.dok;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using lormeVan.Set.Kontrahent;
-using lormeVan.Set.Logs;
-using InsERT.Mox.Dokumenty;
 using Newtonsoft.Json;
-using subiekt_api.other;
 using System.Transactions;
 
 namespace lormeVan.Set.Zamowienia
@@ -79,7 +70,7 @@ namespace lormeVan.Set.Zamowienia
         dokument.Dok_PersonelId = dane.PersonelId;
       }
       dokument.Dok_Odebral = dane.Odebral;
-      dokument.Dok_CenyTyp = dane.CenyTyp == SubiektGT.CenyTyp.Netto ? 1 : 0;
+      dokument.Dok_CenyTyp = dane.CenyTyp == TypCen.netto ? 1 : 0;
       dokument.Dok_Uwagi = dane.Uwaga;
       if (dane.BankAccount > 0)
         dokument.Dok_NrRachunkuBankowegoPdm = dane.BankAccount;
@@ -169,8 +160,8 @@ namespace lormeVan.Set.Zamowienia
       if (adrDostawy != null)
       {
         // Address type 11 is the payer's delivery address. CheckAdres fills deliveryAdresHistoryId
-        // through ref, and that value is used below together with the current address id.
-        subiekt_api.kontr.Adres.CheckAdres(ref deliveryAdresHistoryId, (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans, new subiekt_api.kontr.Adres.AdresCheck()
+        // through out, and that value is used below together with the current address id.
+        subiekt_api.kontr.Adres.CheckAdres(out deliveryAdresHistoryId, (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans, new subiekt_api.kontr.Adres.AdresCheck()
         {
           IdObiektu = dane.PlatnikId,
           TypAdresu = (short) 11,
@@ -546,7 +537,7 @@ namespace lormeVan.Set.Zamowienia
         // Stock completion runs only after the header and lines have succeeded. Its warehouse
         // receipts are added to dane.PZ, and its completion flag decides which input flag is used
         // below.
-        SubiektGT.CompleteOrder completeOrder = this.KompletacjaZamowienia(dokument.Dok_Id, dane.Status == 7, dane.PZOne2One, dane.PZWarehouse, dane.NrPelnyOryg, dokument.Dok_MagId, new List<SubiektGT.CheckTowar>(), (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans, dane.Waluta, dane.Linie, dane.Distributors, new long?(dane.SklepId));
+        SubiektGT.CompleteOrder completeOrder = KompletacjaZamowienia(dokument.Dok_Id, dane.Status == 7, dane.PZOne2One, dane.PZWarehouse, dane.NrPelnyOryg, dokument.Dok_MagId, new List<SubiektGT.CheckTowar>(), (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans, dane.Waluta, dane.Linie, dane.Distributors, new long?(dane.SklepId));
         dane.Kompletacja = completeOrder.Complete;
         dane.PZ.AddRange((IEnumerable<DropShippingOrder>) completeOrder.WarehouseReceipt);
         if (dane.Ustawienia.polePlatnosci != string.Empty)

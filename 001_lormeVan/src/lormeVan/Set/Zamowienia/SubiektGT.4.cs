@@ -9,15 +9,9 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using valroDex;
 using Newtonsoft.Json;
-using valroDex.lormeVanSyncDataSetTableAdapters;
-using EmoProvider;
 using subiekt_api;
-using subiekt_api._enum;
 using subiekt_api.dok;
-using subiekt_api.kh;
-using subiekt_api.pl;
-using ERP = bralaVik.ERP;
-using HelperLormeVan = bralaVik.HelperLormeVan;
+using ERP = emo.SharedCode.webAPI.Order;
 using SubiektObiekty = subiekt_api;
 using bralaVik;
 #pragma warning disable 168
@@ -401,7 +395,7 @@ namespace lormeVan.Set.Zamowienia
                         // After this loop, wartoscskladnikow is the kit total minus the
                         // components' own gross values. Example: kit 100, components 30 and 50 →
                         // 20 left to spread. A negative remainder lowers the component prices.
-                        foreach (bralaVik.web.ZestawProdukt skladnikZestawu in skladnikiZestawu)
+                        foreach (emo.SharedCode.webAPI.Order.ZestawProdukt skladnikZestawu in skladnikiZestawu)
                         {
                             decimal iloscskl = (decimal)skladnikZestawu.Ilosc * linia.Ilosc;
                             decimal netto = (decimal)skladnikZestawu.CenaNetto;
@@ -442,7 +436,7 @@ namespace lormeVan.Set.Zamowienia
                         // used without currency conversion.
                         if(Ustawienia.KompletPlus){
                             czymzstaniejrealizacja = false;
-                            foreach (bralaVik.web.ZestawProdukt skladnikZestawu in skladnikiZestawu)
+                            foreach (emo.SharedCode.webAPI.Order.ZestawProdukt skladnikZestawu in skladnikiZestawu)
                             {
                                 doWarosciSkladnikowBrutto[poczeski] = 0;
                                 poczeski++;
@@ -450,7 +444,7 @@ namespace lormeVan.Set.Zamowienia
                         }
                         else
                         {
-                            foreach (bralaVik.web.ZestawProdukt skladnikZestawu in skladnikiZestawu)
+                            foreach (emo.SharedCode.webAPI.Order.ZestawProdukt skladnikZestawu in skladnikiZestawu)
                             {
                                 decimal iloscskl = (decimal)skladnikZestawu.Ilosc * linia.Ilosc;
                                 decimal proporcja = 1;
@@ -487,7 +481,7 @@ namespace lormeVan.Set.Zamowienia
                         decimal sumaSkladnikow = 0;
                         List<ERP.Dokumenty.Linia> newLinieDokumentuTemp = new List<ERP.Dokumenty.Linia>();
 
-                        foreach (bralaVik.web.ZestawProdukt skladnikZestawu in skladnikiZestawu)
+                        foreach (emo.SharedCode.webAPI.Order.ZestawProdukt skladnikZestawu in skladnikiZestawu)
                         {
                             decimal discount = 0;
                             decimal round = 0;

@@ -11,13 +11,13 @@ namespace lormeVan.Set.Zamowienia
 		/// and non-kits pass through unchanged. Returns an empty list, with ErrMsg and EventID set,
 		/// as soon as one kit yields no components, dropping lines already processed.
 		/// </summary>
-		private List<bralaVik.ERP.Dokumenty.Linia> RozbijKompletyNew(List<bralaVik.ERP.Dokumenty.Linia> Linie, Opcje.Linia Ustawienia, SubiektGT.DaneDoKursu jakiKursSubiekt, string waluta)
+		private List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> RozbijKompletyNew(List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> Linie, Opcje.Linia Ustawienia, SubiektGT.DaneDoKursu jakiKursSubiekt, string waluta)
 		{
-			List<bralaVik.ERP.Dokumenty.Linia> list = new List<bralaVik.ERP.Dokumenty.Linia>();
+			List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> list = new List<emo.SharedCode.webAPI.Order.Dokumenty.Linia>();
 			// Comma-separated exclusion list; only consulted for products found as kit type 8
 			// without a shop-supplied set.
 			string[] wyjatki = Ustawienia.wykluczeniaRozbijania.Split(new char[] { ',' });
-			foreach (bralaVik.ERP.Dokumenty.Linia linia in Linie)
+			foreach (emo.SharedCode.webAPI.Order.Dokumenty.Linia linia in Linie)
 			{
 				if (linia.CzyUslugaJednorazowa || linia.CzyUsluga)
 				{
@@ -67,7 +67,7 @@ namespace lormeVan.Set.Zamowienia
 						bool flag3 = linia.Zestaw != null && linia.Zestaw.Count > 0;
 						if (flag3)
 						{
-							zestaw.WithXML = linia.Zestaw.First<bralaVik.web.Zestaw>();
+							zestaw.WithXML = linia.Zestaw.First<emo.SharedCode.webAPI.Order.Zestaw>();
 						}
 						int num3 = 0;
 						// A non-numeric PoziomCen leaves the price level at 0.
@@ -80,19 +80,19 @@ namespace lormeVan.Set.Zamowienia
 						zestaw.BreakTheKitByPrice = Ustawienia.BreakTheKitByPrice;
 						zestaw.Cennik = num3;
 						decimal num4 = Math.Round(linia.CenaBrutto * linia.Ilosc, 2);
-						List<bralaVik.web.ZestawProdukt> component = zestaw.GetComponent(Ustawienia.poCzymSzykacProduktu, num, default(decimal?));
+						List<emo.SharedCode.webAPI.Order.ZestawProdukt> component = zestaw.GetComponent(Ustawienia.poCzymSzykacProduktu, num, default(decimal?));
 						bool flag4 = component.Count == 0;
 						if (flag4)
 						{
 							this.ErrMsg = "Zapytanie dotyczące rozbijania składników nie zwróciło rekordów. Prosimy sprawdzić czy zestaw " + linia.Symbol + " jest dobrze zrobiony.";
 							this.EventID = 20;
-							return new List<bralaVik.ERP.Dokumenty.Linia>();
+							return new List<emo.SharedCode.webAPI.Order.Dokumenty.Linia>();
 						}
-						List<bralaVik.ERP.Dokumenty.Linia> list2 = new List<bralaVik.ERP.Dokumenty.Linia>();
+						List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> list2 = new List<emo.SharedCode.webAPI.Order.Dokumenty.Linia>();
 						decimal num5 = 0m;
 						for (int i = 0; i < component.Count; i++)
 						{
-							bralaVik.web.ZestawProdukt zestawProdukt = component[i];
+							emo.SharedCode.webAPI.Order.ZestawProdukt zestawProdukt = component[i];
 							// Component quantity per kit times kits ordered, e.g. 2 per kit x 3
 							// kits = 6.
 							decimal num6 = zestawProdukt.Ilosc * linia.Ilosc;
@@ -128,7 +128,7 @@ namespace lormeVan.Set.Zamowienia
 							decimal num9 = Math.Round(num7 * num6, 2);
 							decimal d2 = Math.Round(d * num6, 4);
 							num5 += num9;
-							list2.Add(new bralaVik.ERP.Dokumenty.Linia
+							list2.Add(new emo.SharedCode.webAPI.Order.Dokumenty.Linia
 							{
 								Id = linia.Id,
 								VatW = Ustawienia.VATzZestawu ? linia.VatW : (zestawProdukt.VAT / 100m),
@@ -159,7 +159,7 @@ namespace lormeVan.Set.Zamowienia
 							// document total matches the shop order; the unit price is recomputed
 							// from the corrected line value and rounded to four places, so a tiny
 							// residue can remain when Ilosc does not divide it evenly.
-							bralaVik.ERP.Dokumenty.Linia linia2 = list2.Last<bralaVik.ERP.Dokumenty.Linia>();
+							emo.SharedCode.webAPI.Order.Dokumenty.Linia linia2 = list2.Last<emo.SharedCode.webAPI.Order.Dokumenty.Linia>();
 							decimal num11 = Math.Round(Math.Round(linia2.CenaBrutto * linia2.Ilosc + num10, 2) / linia2.Ilosc, 4);
 							linia2.CenaBrutto = num11;
 							// Net is rederived from the corrected gross with the line's own VatW,
@@ -340,7 +340,7 @@ namespace lormeVan.Set.Zamowienia
 		/// symbol, then its attributes, prices and stock rows. Returns false with towar 0 or -1 on
 		/// failure; a created product is recorded in remember even if later steps fail.
 		/// </summary>
-		private bool DodajProdukt(int LP, int VAT, bool czyCecha, string cechaSymbol, bralaVik.ERP.Dokumenty.Linia itm, Opcje.Linia Ustawienia, out int towar, List<SubiektGT.RememberItem> remember)
+		private bool DodajProdukt(int LP, int VAT, bool czyCecha, string cechaSymbol, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm, Opcje.Linia Ustawienia, out int towar, List<SubiektGT.RememberItem> remember)
 		{
 			this.ErrMsg = string.Empty;
 			// The prefix changes itm.Symbol itself, so the caller sees the prefixed symbol
@@ -618,7 +618,7 @@ namespace lormeVan.Set.Zamowienia
 		/// as ERP attributes. Results of the initial Dodaj calls are not checked, so a failed
 		/// registration leaves the id at 0.
 		/// </summary>
-		private bool InsertRozmiary(int LP, bool czyCecha, int towar, bralaVik.ERP.Dokumenty.Atrybuty atr, Opcje.Linia Ustawienia, bralaVik.ERP.Dokumenty.Linia itm)
+		private bool InsertRozmiary(int LP, bool czyCecha, int towar, emo.SharedCode.webAPI.Order.Dokumenty.Atrybuty atr, Opcje.Linia Ustawienia, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm)
 		{
 			this.ErrMsg = string.Empty;
 			bool flag = true;

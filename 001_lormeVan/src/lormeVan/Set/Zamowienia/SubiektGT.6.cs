@@ -4,15 +4,9 @@ using System;
 using System.Data.SqlClient;
 using InsERT;
 using subiekt_api;
-using emo.Commons;
-using lormeVan.Customs;
-using bralaVik.ERP.Common;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.ERP.Enums;
-using bralaVik.ERP.Kontahent;
-using bralaVik.ERP.Responses;
+using pro = subiekt_api.pro;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using InsERT.Moria.Klienci;
-using bralaVik.Services.Log;
 
 #endregion
 

@@ -3,31 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using subiekt_api;
 using System.Transactions;
-using InsERT.Moria.API.Controls;
 using System.Data.SqlClient;
 using System.Drawing.Printing;
-using InsERT.Moria.BibliotekaDokumentow;
 using System.Data;
 using System.Windows.Forms;
-using emo.Printer;
-using Telerik.Windows.Controls;
-using lormeVan.Languages;
-using InsERT.Mox.Core;
-using InsERT.Moria.DaneDomyslne;
-using lormeVan.Ustawienia.ImportDokumentu;
 using InsERT.Moria.Narzedzia;
-using bralaVik.Settings.ProductPrices;
-using bralaVik.Settings.ImportDocument.Sales;
-using bralaVik.Settings.ImportDocument;
-using InsERT.Moria.Dostawcy;
-using InsERT.Moria.Narzedzia.Uzytkownicy;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using Positions = bralaVik.ERP.Dokumenty.Linia;
+using Positions = emo.SharedCode.webAPI.Order.Dokumenty.Linia;
 using Newtonsoft.Json.Bson;
-using lormeVan.Helpers.API.Garrolor.Objects;
-using lormeVan.Helpers;
 using System.Xml.Linq;
 
 namespace lormeVan.Set.Zamowienia
@@ -39,7 +24,7 @@ namespace lormeVan.Set.Zamowienia
         /// into wyjscie; returns false with ErrMsg (and usually EventID) set on the first failure,
         /// leaving positions already saved on the open transaction.
         /// </summary>
-        private bool DodajLinie(subiekt_api.dok.dokument Dokument, int poziomCenowy, List<bralaVik.ERP.Dokumenty.Linia> Linie, Opcje.Linia Ustawienia, out Wartosci wyjscie, List<VatMap> VatMaps, int kraj, bool orderPurchisePrice, DaneDoKursu jakiKursSubiekt, bool? veriefiedVIES, bool? DeliverytoPoland, bool isCompany, string guid, long dokumentSklepId = 0, decimal totalWithRabat = 0, bool kompensata = true, bool isUpdated = false, int transakcja = 0, List<subiekt_api.dok.dokument.RemoveItem> removeItems = null)
+        private bool DodajLinie(subiekt_api.dok.dokument Dokument, int poziomCenowy, List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> Linie, Opcje.Linia Ustawienia, out Wartosci wyjscie, List<VatMap> VatMaps, int kraj, bool orderPurchisePrice, DaneDoKursu jakiKursSubiekt, bool? veriefiedVIES, bool? DeliverytoPoland, bool isCompany, string guid, long dokumentSklepId = 0, decimal totalWithRabat = 0, bool kompensata = true, bool isUpdated = false, int transakcja = 0, List<subiekt_api.dok.dokument.RemoveItem> removeItems = null)
         {
             wyjscie = new Wartosci();
             ErrMsg = string.Empty;
@@ -48,7 +33,7 @@ namespace lormeVan.Set.Zamowienia
 
             #region Widelki
 
-            NoweLinie = new List<bralaVik.ERP.Dokumenty.Linia>();
+            NoweLinie = new List<emo.SharedCode.webAPI.Order.Dokumenty.Linia>();
             if (Ustawienia.rozbijKomplet)
             {
                 if (Ustawienia.rozbijKompletNew)

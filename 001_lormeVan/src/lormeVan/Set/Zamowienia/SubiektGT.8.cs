@@ -1,20 +1,14 @@
 using bralaVik;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
+using Dokument = emo.SharedCode.webAPI.Order.Dokumenty.Dokument;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
-using lormeVan.Set.Zamowienia.Logging;
-using lormeVan.Set.Zamowienia.Opcje;
-using ImportDokumentu;
-using ImportDokumentu.Models;
-using InsERT.Moria.BibliotekaSlownikow.Narzedzia;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Sfera;
-using InsERT.Moria.Sfera.Zaawansowane.Narzedzia;
-using InsERT.Moria.Sfera.Zaawansowane.Zadania;
 using subiekt_api;
 using subiekt_api.dok;
-using subiekt_api.waluta;
 using System;
+using static lormeVan.Set.Zamowienia.ImportDokumentu;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
@@ -22,9 +16,6 @@ using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Transactions;
-using Zamowienia.src.MagazynyFifo;
-using Zamowienia.src.MagazynyLifo;
-using tw = subiekt_api.tw;
 
 namespace lormeVan.Set.Zamowienia
 {
@@ -81,6 +72,14 @@ namespace lormeVan.Set.Zamowienia
                 }
             }
             return flag;
+        }
+
+        /// <summary>
+        /// In AlwaysMM mode every warehouse on the priority list may be a source.
+        /// </summary>
+        private bool CheckMagazynAlways(List<WarehouseOrder> _kolejnosc, int _magazyn)
+        {
+            return _kolejnosc.Any(a => a.Magazyn == _magazyn);
         }
 
         public ResultMM DodajZD(List<Dokument> zam, Opcje.MM Ustawienia)
@@ -215,7 +214,7 @@ vat_Stawka from tw__Towar Inner JOIN tw_Stan on (st_TowId=tw_Id) Inner JOIN sl_M
                 // priority entry.
                 int.TryParse(magazynGlowny, out glownyMagId);
 
-                foreach (mmItem _przedmiot in _przedmioty.Pobierz().Where(_pr => _pr.magazynGlowny == magazynGlowny).ToList())
+                foreach (mmItem _przedmiot in _przedmioty.Pobierz().Where(_pr => _pr.Magazyn == magazynGlowny).ToList())
                 {
                     var strLog = string.Empty;
                     strLog = $"Dodawanie MM dla produktu: {_przedmiot.symbol}, wymagana ilość: {_przedmiot.ilosc}, Magazyn: {magazynGlowny}, numer zamówienia: {_przedmiot.NumerZam}, id zamówienia: {_przedmiot.OrderId}{Environment.NewLine}";
@@ -298,7 +297,7 @@ vat_Stawka from tw__Towar Inner JOIN tw_Stan on (st_TowId=tw_Id) Inner JOIN sl_M
                     {
                         strLog += $"MM została potwierdzona.{Environment.NewLine}";
                         List<WarehouseOrder> withExcluded = new List<WarehouseOrder>();
-                        strLog += $"Kolejność magazynów.{string.Join(",", Ustawienia.KolejnoscMagazynow.OrderBy(ar => ar.Order).Select(ar => ar.Name))}{Environment.NewLine}";
+                        strLog += $"Kolejność magazynów.{string.Join(",", Ustawienia.KolejnoscMagazynow.OrderBy(ar => ar.Order).Select(ar => ar.Nazwa))}{Environment.NewLine}";
                         foreach (var customs in Ustawienia.KolejnoscMagazynow.OrderBy(ar => ar.Order))
                         {
                             withExcluded.Add(customs);
@@ -403,7 +402,7 @@ vat_Stawka from tw__Towar Inner JOIN tw_Stan on (st_TowId=tw_Id) Inner JOIN sl_M
 
                 Thread thr = new Thread(() =>
                 {
-                    PodgladMMForm syf = new PodgladMMForm(result, Ustawienia.OpoznienieMM, _przedmioty, this, isExtendedField, Ustawienia.PoleOrderId, Ustawienia.KolejnoscMagazynow.OrderBy(ar => ar.Order).Select(ar => ar.Name).ToList());
+                    PodgladMMForm syf = new PodgladMMForm(result, Ustawienia.OpoznienieMM, _przedmioty, this, isExtendedField, Ustawienia.PoleOrderId, Ustawienia.KolejnoscMagazynow.OrderBy(ar => ar.Order).Select(ar => ar.Nazwa).ToList());
                     syf.ShowDialog();
                     source.TrySetResult(result);
                 });

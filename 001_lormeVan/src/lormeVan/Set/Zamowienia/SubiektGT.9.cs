@@ -51,7 +51,7 @@ namespace lormeVan.Set.Zamowienia
         }
 
         [STAThread]
-        private Message MontazKompletow(List<bralaVik.ERP.Dokumenty.Linia> linie, Opcje.Linia Ustawienia, long dokumentSklepId, string guid)
+        private Message MontazKompletow(List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> linie, Opcje.Linia Ustawienia, long dokumentSklepId, string guid)
         {
             // With assembly switched off, every line is accepted with an OK result and nothing is
             // queued.
@@ -151,7 +151,7 @@ namespace lormeVan.Set.Zamowienia
                                                     Guid = guid
                                                 };
 
-                                                decimal s = this.CheckStan(skladnik.TowarId, Ustawienia.Magazyn, (SqlConnection)Conn, (SqlTransaction)Trans);
+                                                decimal s = CheckStan(skladnik.TowarId, Ustawienia.Magazyn, (SqlConnection)Conn, (SqlTransaction)Trans);
                                                 // Quantity of this component already queued for
                                                 // issue, from earlier lines or documents. It counts
                                                 // against the stock just read, so the same units

@@ -1,37 +1,11 @@
-using lormeVan.Connection;
 using lormeVan.Get.Query;
 using lormeVan.Set.Connection;
 using lormeVan.Set.Faktury;
-using lormeVan.Set.PTU;
-using lormeVan.Set.Zamowienia.Models.Towar;
 using emo.Context;
-using bralaVik.API.DAO;
-using bralaVik.API.Model;
-using bralaVik.API.ParseJson;
-using bralaVik.API.ParseJson.Data;
-using bralaVik.Constants.Maps;
-using bralaVik.Constants.Source;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.Extensions.Text;
-using emo.Mox.Dokumenty;
-using emo.Mox.Dokumenty.Model;
-using emo.Mox.Kalkulacje;
-using emo.Mox.Kalkulacje.Model;
-using emo.Mox.Schowek;
-using emo.Mox.Schowek.Model;
-using emo.Mox.WEB;
-using ERP.Defaults;
-using erp_api.Utils;
-using Erp.Model.Dictionaries;
-using ImportDokumentu;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using InsERT;
-using InsERT.Moria.API;
 using InsERT.Moria.Sfera;
-using Lokalizacje;
-using Moria_Dane_Domyslne;
-using Moria_Narzedzia;
 using Newtonsoft.Json;
-using Schowek_Resources.Model;
 using subiekt_api;
 using subiekt_api.dok;
 using System;
@@ -62,7 +36,7 @@ namespace lormeVan.Set.Zamowienia
         public object Conn { get; set; }
         public object Trans { get; set; }
         public string ErrMsg { get; set; }
-        public List<WarehouseOrder> KolejnoscMagazynow { get; set; }
+        public List<ImportDokumentu.WarehouseOrder> KolejnoscMagazynow { get; set; }
 
         public void Dispose()
         {
@@ -129,7 +103,7 @@ namespace lormeVan.Set.Zamowienia
                 });
             }
 
-            return DaneW.DodajPola(dane.DokId, (int)EnumTypObiektu.toZamowienieOdbiorcy, true);
+            return DaneW.DodajPola(dane.DokId, -8, true);
         }
 
         /// <summary>
@@ -234,7 +208,7 @@ namespace lormeVan.Set.Zamowienia
                 DaneWe.Conn = (SqlConnection)Conn;
                 DaneWe.Trans = (SqlTransaction)Trans;
 
-                DaneWe.TypObiektu = ((int)EnumTypObiektu.toZamowienieOdbiorcy);
+                DaneWe.TypObiektu = -8;
                 DaneWe.IdObiektu = dokId;
 
                 DaneWe.Wartosc = platnoscTekst;
@@ -608,7 +582,7 @@ namespace lormeVan.Set.Zamowienia
                             cmd.CommandType = CommandType.StoredProcedure;
                             cmd.Transaction = (SqlTransaction)Trans;
 
-                            cmd.Parameters.Add("@IdGrupyFlag", SqlDbType.Int).Value = (int)lormeVan.Set.Flaga.GrupaFlag.GRUPA_FLAG_ZAMOWIENIE;
+                            cmd.Parameters.Add("@IdGrupyFlag", SqlDbType.Int).Value = 8;
                             cmd.Parameters.Add("@IdUzytkownika", SqlDbType.Int).Value = personelId;
                             cmd.Parameters.Add("@IdObiektu", SqlDbType.Int).Value = dokId;
                             cmd.Parameters.Add("@IdFlagi", SqlDbType.Int).Value = flaga;
@@ -689,7 +663,7 @@ namespace lormeVan.Set.Zamowienia
             var Ids = new List<int>();
             foreach (var linia in linieZamowienia)
             {
-                var id = SzukajSymbolu((int)SearchIn.All, linia, ustawienia, out bool isBarcode, out string barcode);
+                var id = SzukajSymbolu(1, linia, ustawienia, out bool isBarcode, out string barcode);
                 if (id > 0)
                 {
                     var symbol = subiekt_api.sys.znajdzSymbolTowarupoId(ustawienia.poCzymSzykacProduktu, id, (SqlConnection)Conn, (SqlTransaction)Trans);

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using emo.SharedCode.webAPI;
 using emo.SharedCode.webAPI.Order;
 using lormeVan.Set.Kontrahent;
@@ -124,7 +124,7 @@ namespace lormeVan.Set.Zamowienia
                         CenyPoziom = dane.CenyPoziom,
                         CenyPoziomText = dane.CenyPoziomText,
                         CenyRodzajKursu = dane.CenyRodzajKursu,
-                        CenyTyp = (emo.SharedCode.webAPI.Order.TypCen)(dane.CenyTyp == Set.TypCen.Brutto ? 0 : 1),
+                        CenyTyp = (emo.SharedCode.webAPI.Order.TypCen)(dane.CenyTyp == TypCen.brutto ? 0 : 1),
                         CzyAktualizowac = dane.CzyAktualizowac,
                         CzyDodacMM = dane.CzyDodacMM,
                         CzyKodKreskowy = dane.CzyKodKreskowy,
@@ -710,11 +710,11 @@ namespace lormeVan.Set.Zamowienia
                             // Unlike the outgoing direction, a null Zestaw from the service is
                             // accepted and becomes an empty list. ParentSymbol is read on the way
                             // back but is not sent on the way out.
-                            _ret.Zestaw = a.Zestaw == null ? new List<bralaVik.web.Zestaw>() : a.Zestaw.Select(b => new bralaVik.web.Zestaw
+                            _ret.Zestaw = a.Zestaw == null ? new List<emo.SharedCode.webAPI.Order.Zestaw>() : a.Zestaw.Select(b => new emo.SharedCode.webAPI.Order.Zestaw
                             {
                                 CenaNetto = b.CenaNetto,
                                 Ilosc = b.Ilosc,
-                                Produkty = b.Produkty.Select(c => new bralaVik.web.ZestawProdukt { Symbol = c.Symbol, Nazwa = c.Nazwa, EAN = c.EAN, CenaNetto = c.CenaNetto, Ilosc = c.Ilosc, AllowPriceZero = c.AllowPriceZero, Lokalizacja = c.Lokalizacja, CenaBrutto = c.CenaBrutto, JM = c.JM, VAT = c.VAT, VATNazwa = c.VATNazwa, ParentSymbol = c.ParentSymbol }).ToArray()
+                                Produkty = b.Produkty.Select(c => new emo.SharedCode.webAPI.Order.ZestawProdukt { Symbol = c.Symbol, Nazwa = c.Nazwa, EAN = c.EAN, CenaNetto = c.CenaNetto, Ilosc = c.Ilosc, AllowPriceZero = c.AllowPriceZero, Lokalizacja = c.Lokalizacja, CenaBrutto = c.CenaBrutto, JM = c.JM, VAT = c.VAT, VATNazwa = c.VATNazwa, ParentSymbol = c.ParentSymbol }).ToArray()
                             }).ToList();
                             return _ret;
                         }).ToList();

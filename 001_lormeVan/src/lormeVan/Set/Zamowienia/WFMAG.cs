@@ -6,14 +6,13 @@ using System.Data.SqlClient;
 using System.Data;
 using lormeVan.Set.Faktury;
 using valroDex;
-using beldeLor;
 using bralaVik;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using bralaVik.model;
 using lormeVan.Set.Kontrahent;
 using erp_api;
+using emo.Context;
 using IDbConnection = System.Data.IDbConnection;
-using lormeVan.Set.Zamowienia.Enum;
 
 namespace lormeVan.Set.Zamowienia
 {

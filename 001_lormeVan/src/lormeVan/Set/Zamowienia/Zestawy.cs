@@ -1,4 +1,4 @@
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -157,11 +157,11 @@ namespace lormeVan.Set.Zamowienia
                         // otherwise implementation 3 is used.
                         if (linia.Zestaw != null && linia.Zestaw.Count>0)
                         {
-                            zestawAPI = Zestaw.Fabryka.GetZestaw(0);
+                            zestawAPI = Fabryka.GetZestaw(0);
                             zestawAPI.WithXML = linia.Zestaw.FirstOrDefault();
                         }
                         else
-                            zestawAPI = Zestaw.Fabryka.GetZestaw(3);
+                            zestawAPI = Fabryka.GetZestaw(3);
 
                         zestawAPI.Conn = Conn;
                         zestawAPI.Trans = Trans;

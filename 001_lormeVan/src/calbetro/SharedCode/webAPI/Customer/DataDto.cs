@@ -1,6 +1,5 @@
-using calbetro.SharedCode.API;
 
-namespace calbetro.SharedCode.webAPI.Customer
+namespace emo.SharedCode.webAPI.Customer
 {
     /// <summary>
     /// Customer data used for searching or adding a customer.

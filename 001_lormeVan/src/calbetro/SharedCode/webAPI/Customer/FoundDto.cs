@@ -1,4 +1,4 @@
-namespace calbetro.SharedCode.webAPI.Customer
+namespace emo.SharedCode.webAPI.Customer
 {
 	/// <summary>
 	/// Search hit or error; when IsError is set, Msg holds the reason.

@@ -1,4 +1,4 @@
-namespace calbetro.SharedCode.webAPI.Customer
+namespace emo.SharedCode.webAPI.Customer
 {
     /// <summary>
     /// Result of adding or finding a customer, carrying its ids and symbol.

@@ -1,4 +1,4 @@
-namespace calbetro.SharedCode.webAPI.Customer
+namespace emo.SharedCode.webAPI.Customer
 {
     /// <summary>
     /// Customer search criteria; Szukaj chooses the search type.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace calbetro.SharedCode.webAPI.Invoice
+namespace emo.SharedCode.webAPI.Invoice
 {
     /// <summary>
     /// Invoice request settings; PolaWlasne, CurrentPaymens, Customer and Lines start null, so

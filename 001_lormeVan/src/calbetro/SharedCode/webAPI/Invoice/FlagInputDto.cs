@@ -1,4 +1,4 @@
-namespace calbetro.SharedCode.webAPI.Invoice
+namespace emo.SharedCode.webAPI.Invoice
 {
     /// <summary>
     /// Request to set a flag on one document, identified by its type and id.

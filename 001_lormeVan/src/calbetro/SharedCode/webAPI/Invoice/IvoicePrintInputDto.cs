@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace calbetro.SharedCode.webAPI.Invoice
+namespace emo.SharedCode.webAPI.Invoice
 {
     /// <summary>
     /// Request to render an invoice, and optionally its WZ document, to PDF.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace calbetro.SharedCode.webAPI.Invoice
+namespace emo.SharedCode.webAPI.Invoice
 {
     /// <summary>
     /// Request to print a fiscal receipt; PrintName has no default and may be null, while the other

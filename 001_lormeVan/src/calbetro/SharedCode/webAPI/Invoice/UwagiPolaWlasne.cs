@@ -1,4 +1,4 @@
-namespace calbetro.SharedCode.webAPI.Invoice
+namespace emo.SharedCode.webAPI.Invoice
 {
     public class UwagiPolaWlasne
     {

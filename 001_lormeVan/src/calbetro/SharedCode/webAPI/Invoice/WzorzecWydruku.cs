@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace calbetro.SharedCode.webAPI.Invoice
+namespace emo.SharedCode.webAPI.Invoice
 {
     /// <summary>
     /// Print template selection; every key is nullable, so null reads as "not specified".

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
-using calbetro.SharedCode.API;
-using calbetro.SharedCode.webAPI.Invoice;
+using emo.SharedCode.webAPI.Invoice;
 
-namespace calbetro.SharedCode.webAPI.Order
+namespace emo.SharedCode.webAPI.Order
 {
     /// <summary>
     /// Order payload exchanged between the shop and the accounting system; every list starts

@@ -1,4 +1,4 @@
-namespace calbetro.SharedCode.webAPI.Order
+namespace emo.SharedCode.webAPI.Order
 {
     /// <summary>
     /// Request that links an order to a delivery within a session.

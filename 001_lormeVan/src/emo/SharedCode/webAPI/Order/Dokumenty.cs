@@ -658,6 +658,7 @@ namespace emo.SharedCode.webAPI.Order
       public int UserId { get; set; }
       public string PoleSpedytor { get; set; } = string.Empty;
       public string PolePaczki { get; set; } = string.Empty;
+      public string EmoUser { get; set; } = string.Empty;
     }
 
     /// <summary>
@@ -778,6 +779,26 @@ namespace emo.SharedCode.webAPI.Order
       public long? Origin { get; set; }
 
       public bool IsDelivery { get; set; } = false;
+
+      /// <summary>Id of the line of the source document (0 = none).</summary>
+      public long LiniaDokumentuZrodlowegoId { get; set; }
+      /// <summary>Line id and full component id ("document/line") of the ERP line it came from.</summary>
+      public long ID { get; set; }
+      public string ID_Dokumentu { get; set; } = string.Empty;
+      public Decimal Cena { get; set; }
+      public Decimal CenaOryginalna { get; set; }
+      public Decimal CenaOryginalnaNetto { get; set; }
+      public Decimal CenaOryginalnaBrutto { get; set; }
+      public Decimal IloscOryginalna { get; set; }
+      public Decimal IlePozostalo { get; set; }
+
+      /// <summary>
+      /// Copy of the line; lists are shared with the original.
+      /// </summary>
+      public static Linia Clone(Linia linia)
+      {
+        return (Linia)linia.MemberwiseClone();
+      }
 
 
     }

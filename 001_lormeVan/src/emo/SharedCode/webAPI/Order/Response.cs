@@ -1,4 +1,3 @@
-using emo.SharedCode.webAPI.Dokumenty;
 using System;
 
 namespace emo.SharedCode.webAPI.Order

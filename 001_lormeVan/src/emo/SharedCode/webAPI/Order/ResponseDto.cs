@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using emo.SharedCode.webAPI.Customer;
-using emo.SharedCode.webAPI.Dostawca;
-using emo.SharedCode.webAPI.Dokumenty;
-using emo.SharedCode.webAPI.Opcje;
 
 namespace emo.SharedCode.webAPI.Order
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using bralaVik.web.ProduktyPomoc;
 
 namespace emo.SharedCode.webAPI.Product
 {

@@ -1,5 +1,5 @@
-using emo.SharedCode.webAPI.Dokumenty;
 using System.Collections.Generic;
+using bralaVik.web.ProduktyPomoc;
 
 namespace emo.SharedCode.webAPI.Product
 {

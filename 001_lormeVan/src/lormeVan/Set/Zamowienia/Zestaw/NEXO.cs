@@ -4,10 +4,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
     using System.Collections.Generic;
     using System.Data;
     using System.Data.SqlClient;
-    using bralaVik.web;
-    using lormeVan.usage.zamowienie;
-    using lormeVan.usage.Zestaw;
-    using lormeVan.usage.Zestaw.zamowienie;
+    using emo.SharedCode.webAPI.Order;
     using subiekt_api;
 
     /// <summary>
@@ -34,7 +31,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
         public string PoleLokalizacja { get; set; } = string.Empty;
         public string ErrMsg { get; set; } = string.Empty;
 
-        public Zestaw WithXML { get; set; }
+        public emo.SharedCode.webAPI.Order.Zestaw WithXML { get; set; }
 
         public NEXO()
         {
@@ -298,10 +295,19 @@ namespace lormeVan.Set.Zamowienia.Zestaw
             return dt;
         }
 
-        public int SzukajSymbolu(int LP, bralaVik.ERP.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol)
+        public int SzukajSymbolu(int LP, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol)
         {
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// Program codes for Fabryka.GetZestaw: ZestawK splits a kit from the components the order
+        /// brings (Sklep), ZestawN from the kit card in nexo (NEXO).
+        /// </summary>
+        public static class Zestaw
+        {
+            public const int ZestawK = 0;
+            public const int ZestawN = 2;
+        }
     }
 }

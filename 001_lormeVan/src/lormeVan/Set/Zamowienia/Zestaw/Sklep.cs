@@ -4,10 +4,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
     using System.Collections.Generic;
     using System.Data;
     using System.Data.SqlClient;
-    using bralaVik.web;
-    using lormeVan.usage.zamowienie;
-    using lormeVan.usage.Zestaw;
-    using lormeVan.usage.Zestaw.zamowienie;
+    using emo.SharedCode.webAPI.Order;
     using subiekt_api;
 
     /// <summary>
@@ -33,7 +30,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
 
         public object Trans { get; set; }
         public string ErrMsg { get; set; } = string.Empty;
-        public Zestaw WithXML { get; set; }
+        public emo.SharedCode.webAPI.Order.Zestaw WithXML { get; set; }
 
         public List<ZestawProdukt> GetComponent(string poCzymSzukacProduktu, int zestaw, decimal? cenaKompletu = null)
         {
@@ -110,7 +107,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
             return result;
         }
 
-        public int SzukajSymbolu(int LP, bralaVik.ERP.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol)
+        public int SzukajSymbolu(int LP, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol)
         {
             throw new NotSupportedException();
         }

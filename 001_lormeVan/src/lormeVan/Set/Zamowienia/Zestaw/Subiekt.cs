@@ -4,10 +4,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
     using System.Collections.Generic;
     using System.Data;
     using System.Data.SqlClient;
-    using bralaVik.web;
-    using lormeVan.usage.zamowienie;
-    using lormeVan.usage.Zestaw;
-    using lormeVan.usage.Zestaw.zamowienie;
+    using emo.SharedCode.webAPI.Order;
     using subiekt_api;
 
     /// <summary>
@@ -32,7 +29,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
 
         public string PoleLokalizacja { get; set; } = string.Empty;
         public string ErrMsg { get; set; } = string.Empty;
-        public Zestaw WithXML { get; set; }
+        public emo.SharedCode.webAPI.Order.Zestaw WithXML { get; set; }
 
         public Subiekt()
         {
@@ -136,7 +133,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
         /// returns 0 when nothing is found. ErrMsg is set when a custom field name cannot be
         /// resolved.
         /// </summary>
-        public int SzukajSymbolu(int LP, bralaVik.ERP.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol)
+        public int SzukajSymbolu(int LP, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol)
         {
             int idTow = 0;
             czyCecha = false;

@@ -4,10 +4,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
     using System.Collections.Generic;
     using System.Data;
     using System.Data.SqlClient;
-    using bralaVik.web;
-    using lormeVan.usage.zamowienie;
-    using lormeVan.usage.Zestaw;
-    using lormeVan.usage.Zestaw.zamowienie;
+    using emo.SharedCode.webAPI.Order;
 
     /// <summary>
     /// Kit splitter for the WF-MAG database. It reads the components of the default variant
@@ -26,7 +23,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
         public object Conn { get; set; }
         public object Trans { get; set; }
         public object CennikText { get; set; }
-        public Zestaw WithXML { get; set; }
+        public emo.SharedCode.webAPI.Order.Zestaw WithXML { get; set; }
 
         public List<ZestawProdukt> GetComponent(string poCzymSzukacProduktu, int zestaw, decimal? cenaKompletu = null)
         {
@@ -97,7 +94,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
             return result;
         }
 
-        public int SzukajSymbolu(int LP, bralaVik.ERP.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol)
+        public int SzukajSymbolu(int LP, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol)
         {
             throw new NotSupportedException();
         }

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using bralaVik.ERP.Dokumenty;
-using bralaVik.web;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
+using emo.SharedCode.webAPI.Order;
 
 namespace lormeVan.Set.Zamowienia.Zestaw
 {
@@ -31,7 +31,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
         public decimal Brutto { get; set; }
         public object CennikText { get; set; }
         public bool BreakTheKitByPrice { get; set; }
-        public bralaVik.web.Zestaw WithXML { get; set; }
+        public emo.SharedCode.webAPI.Order.Zestaw WithXML { get; set; }
         public WebAPI()
         {
             BreakTheKitByPrice = false;
@@ -273,6 +273,11 @@ namespace lormeVan.Set.Zamowienia.Zestaw
             {
             }
             return dt;
+        }
+
+        public int SzukajSymbolu(int LP, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol)
+        {
+            throw new NotSupportedException();
         }
     }
 

@@ -21,16 +21,16 @@ namespace lormeVan.Set.Zamowienia.Zestaw
         /// When set, the kit is split by price.
         /// </summary>
         bool BreakTheKitByPrice { get; set; }
-        bralaVik.web.Zestaw WithXML { get; set; }
+        emo.SharedCode.webAPI.Order.Zestaw WithXML { get; set; }
         /// <summary>
         /// Finds the symbol of a line item. czyCecha reports whether it was found through an
         /// attribute, and cechaSymbol returns that attribute's symbol.
         /// </summary>
-        int SzukajSymbolu(int LP, bralaVik.ERP.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol);
+        int SzukajSymbolu(int LP, emo.SharedCode.webAPI.Order.Dokumenty.Linia itm, Konfiguracja Ustawienia, out bool czyCecha, out string cechaSymbol);
 
         /// <summary>
         /// cenaKompletu is optional; null leaves the kit price unset.
         /// </summary>
-        List<bralaVik.web.ZestawProdukt> GetComponent(string poCzymSzukacProduktu, int zestaw, decimal? cenaKompletu = null);
+        List<emo.SharedCode.webAPI.Order.ZestawProdukt> GetComponent(string poCzymSzukacProduktu, int zestaw, decimal? cenaKompletu = null);
     }
 }
