@@ -212,6 +212,7 @@ namespace emo.Nexo.Documents
                                         IFaktura faktura = lormeVan.Set.Fabryka.GetInvoice(2);
                                         faktura.Conn = conn.Conn;
                                         faktura.Trans = null;
+                                        faktura.Dane = new lormeVan.Set.Connection.Wejcie();
 
                                         //Sprawdzenie czy dokument to paragon, jak tak to wykonywana jest najpierw jego procedura a następnie procedura faktury.
                                         if (invoice.IsDetal == true && String.IsNullOrEmpty(invoice.TAXID))
@@ -297,6 +298,7 @@ namespace emo.Nexo.Documents
 
                                         faktura.Conn = conn.Conn;
                                         faktura.Trans = null;
+                                        faktura.Dane = new lormeVan.Set.Connection.Wejcie();
 
                                         // Receipt branch: unlike the FV branch, printing is
                                         // attempted even when FiscalDevice is zero, and

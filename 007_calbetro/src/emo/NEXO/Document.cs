@@ -2,6 +2,7 @@ using InsERT.Moria.ModelDanych;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using lormeVan.Set.Zamowienia;
 
 namespace emo.NEXO
 {
