@@ -1,0 +1,72 @@
+using System.Linq;
+using InsERT.Moria.ModelDanych;
+using InsERT.Moria.Sfera;
+using InsERT.Mox.Product;
+using lormeVan.Set;
+using lormeVan.Set.Kategoria;
+using lormeVan.Set.Produkty;
+using Xunit;
+using Cena = lormeVan.Set.Produkty.Cena;
+
+namespace Tests
+{
+    public class LormeVanProductsTests
+    {
+        private static Uchwyt Zaloguj(string nazwaBazy)
+        {
+            BazaDanych.Podaj("localhost", nazwaBazy).DodajOperatora("Szef", "");
+            var uchwyt = new MenedzerPolaczen().Polacz(DanePolaczenia.Jawne("localhost", nazwaBazy, true), ProductId.Subiekt);
+            Assert.True(uchwyt.ZalogujOperatora("Szef", ""));
+            return uchwyt;
+        }
+
+        // The nexo product writer (ERP code 2) creates a new product through the Sfera stand-in with
+        // the shop's symbol, name and configured suffix, the VAT rate of the given percentage, the
+        // unit and the purchase price, marked for the web shop.
+        [Fact]
+        public void NexoProductWriterSavesNewProduct()
+        {
+            var baza = BazaDanych.Podaj("localhost", "nexo_produkty");
+            var vat = baza.Dodaj(new StawkaVat { Symbol = "23", Stawka = 0.23M });
+            baza.Dodaj(new Waluta { Symbol = "PLN" });
+
+            iProdukty produkty = Fabryka.GetProdukt(2);
+            produkty.Conn = Zaloguj("nexo_produkty");
+            produkty.Konfiguracja = new Ustawienia { Typ = TypAktualizacji.Wszystko, ProductPrefix = "X1" };
+            bool wynik = produkty.Dodaj(new Produkt
+            {
+                Symbol = "KUB-1", Nazwa = "Kubek", KrotkiOpis = "Kubek 300 ml", Opis = "Kubek", JM = "szt", StawkaVAT = 23,
+                Dostawca = string.Empty, Producent = string.Empty, EAN = string.Empty, Ceny = new Cena { Zakupu = 12.5M, Detal = 20M }
+            });
+
+            Assert.True(wynik, produkty.ErrMsg);
+            var zapisany = baza.Wszystkie<Asortyment>().Single(a => a.Symbol == "KUB-1");
+            Assert.Equal(produkty.TowarId, zapisany.Id);
+            Assert.Equal("Kubek X1", zapisany.Nazwa);
+            Assert.Equal("Kubek 300 ml", zapisany.Opis);
+            Assert.Same(vat, zapisany.StawkaVatSprzedaz);
+            Assert.Equal(12.5M, zapisany.CenaEwidencyjna);
+            Assert.Equal("szt", zapisany.PodstawowaJednostkaMiaryAsortymentu.JednostkaMiary.Symbol);
+            Assert.True(zapisany.SklepInternetowy);
+        }
+
+        // The nexo category writer keeps a shop category as the feature "kat:<id>:<name>" cut to 50
+        // characters from the front of the name, and finds it again instead of adding it twice.
+        [Fact]
+        public void NexoCategoryWriterKeepsOneFeaturePerCategory()
+        {
+            iKategoria kategorie = Fabryka.GetKategoria(2);
+            kategorie.Conn = Zaloguj("nexo_kategorie");
+            var dane = new Dane { Id = 1234, Nazwa = "Akcesoria kuchenne i naczynia do parzenia kawy oraz herbaty" };
+
+            int id = kategorie.SprawdzDodajZmien(dane);
+
+            Assert.True(id > 0, kategorie.ErrMsg);
+            Assert.Equal(id, kategorie.SprawdzDodajZmien(dane));
+            var cecha = BazaDanych.Podaj("localhost", "nexo_kategorie").Wszystkie<CechaAsortymentu>().Single();
+            Assert.Equal(id, cecha.Id);
+            Assert.Equal("kat:1234: i naczynia do parzenia kawy oraz herbaty", cecha.Nazwa);
+            Assert.Equal(50, cecha.Nazwa.Length);
+        }
+    }
+}
