@@ -78,6 +78,8 @@ namespace lormeVan.Get.Produkty
 		public int ap_Time { get; set; }
 		public string Wyroznik { get; set; }
 		public string CalvatoLokalizacja { get; set; }
+		/// <summary>The readers' SQL names the column TomiLokalizacja; it fills CalvatoLokalizacja.</summary>
+		public string TomiLokalizacja { get { return CalvatoLokalizacja; } set { CalvatoLokalizacja = value; } }
 		public string AdditionalField { get; set; }
 		public string CalculatePrice { get; set; }
 		public Nullable<bool> ap_Resume { get; set; }

@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using lormeVan.Get.Query;
+using lormeVan.Set.Kontrahent;
+using Xunit;
+
+namespace Tests
+{
+    public class LormeVanCoreTests
+    {
+        // ERP codes: 1 Subiekt GT, 2 nexo, 3 WF-MAG, 4 A2C, 6 Navireo, 7 web API (nexo); unknown codes read as GT.
+        [Theory]
+        [InlineData(1, "SubiektGT", "SubiektGT", "SubiektGT")]
+        [InlineData(2, "Nexo", "Nexo", "Nexo")]
+        [InlineData(3, "WFMAG", "WFMAG", "WFMAG")]
+        [InlineData(4, "A2C", "A2C", "A2C")]
+        [InlineData(6, "SubiektGT", "SubiektGT", "SubiektGT")]
+        [InlineData(7, "Nexo", "Nexo", "Nexo")]
+        public void Get_Fabryka_picks_the_query_set_product_list_and_settings_reader_of_the_erp(int program, string query, string produkty, string ustawienia)
+        {
+            Assert.Equal(query, lormeVan.Get.Fabryka.GetQuery(program).GetType().Name);
+            Assert.Equal(produkty, lormeVan.Get.Fabryka.GetProdukt(program).GetType().Name);
+            Assert.Equal(ustawienia, lormeVan.Get.Fabryka.GetUstawienia(program, "Data Source=.;Initial Catalog=erp", "Data Source=.;Initial Catalog=ralrotro").GetType().Name);
+        }
+
+        [Fact]
+        public void Get_Fabryka_GetProgram_falls_back_to_Subiekt_GT_when_the_database_cannot_be_reached()
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            int wolny = ((IPEndPoint)port.LocalEndpoint).Port;
+            port.Stop();
+            Assert.Equal(1, lormeVan.Get.Fabryka.GetProgram($"Data Source=localhost,{wolny};Initial Catalog=erp;Connect Timeout=2;User ID=u;Password=p"));
+        }
+
+        // The program reads its SQL texts by query name (ConfigurationManager runs every IQuery member of the ERP).
+        [Theory]
+        [InlineData(1, "dok__Dokument")]
+        [InlineData(2, "ModelDanychContainer")]
+        [InlineData(3, "ZAMOWIENIE")]
+        public void Packing_and_invoice_queries_are_read_in_the_erps_own_tables(int program, string tabela)
+        {
+            Assert.Contains(tabela, ConfigurationManager.GetWartosc(program, "Pakowanie"));
+            Assert.Contains("eksport_faktur", ConfigurationManager.GetWartosc(program, "faktury_zamowienia"));
+            Assert.Equal(string.Empty, ConfigurationManager.GetWartosc(program, "brak-takiego-zapytania"));
+        }
+
+        [Theory]
+        [InlineData(1, "Connection.SubiektGT Faktury.SubiektGT Zamowienia.SubiektGT Kontrahent.SubiektGT Narzedzia.SubiektGT Label.Subiekt")]
+        [InlineData(2, "Connection.Nexo Faktury.Nexo Zamowienia.Nexo Kontrahent.Nexo Narzedzia.Nexo Label.Nexo")]
+        [InlineData(3, "Connection.WFMAG Faktury.WFMAG Zamowienia.WFMAG Kontrahent.WFMAG Narzedzia.WFMAG Label.WFMAG")]
+        [InlineData(5, "Connection.SferaGT Faktury.SubiektGT Zamowienia.SubiektGT Kontrahent.SubiektGT Narzedzia.SubiektGT Label.Nexo")]
+        [InlineData(6, "Connection.Navireo Faktury.Navireo Zamowienia.Navireo Kontrahent.SubiektGT Narzedzia.SubiektGT Label.Nexo")]
+        [InlineData(7, "Connection.WebAPI Faktury.WebAPI Zamowienia.WebAPI Kontrahent.WebAPI Narzedzia.WebAPI Label.Nexo")]
+        public void Set_Fabryka_creates_the_writers_each_erp_code_names(int program, string pisarze)
+        {
+            object[] utworzone =
+            {
+                lormeVan.Set.Fabryka.GetConn(program), lormeVan.Set.Fabryka.GetInvoice(program), lormeVan.Set.Fabryka.GetZamowienia(program),
+                lormeVan.Set.Fabryka.GetKlient(program), lormeVan.Set.Fabryka.GetNarzedzia(program), lormeVan.Set.Fabryka.GetLabel(program)
+            };
+            Assert.Equal(pisarze, string.Join(" ", utworzone.Select(o => o.GetType().FullName.Replace("lormeVan.Set.", string.Empty))));
+        }
+
+        // A one-time customer through the web API (code 7): looked up by symbol, added when not found.
+        [Fact]
+        public void Web_api_one_time_customer_is_looked_up_by_symbol_and_added_when_missing()
+        {
+            var port = new TcpListener(IPAddress.Loopback, 0);
+            port.Start();
+            string url = $"http://127.0.0.1:{((IPEndPoint)port.LocalEndpoint).Port}/";
+            port.Stop();
+            var zapytania = new List<string>();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(url);
+                listener.Start();
+                Task serwer = Task.Run(() =>
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        HttpListenerContext ctx = listener.GetContext();
+                        using (var reader = new StreamReader(ctx.Request.InputStream))
+                            zapytania.Add(ctx.Request.Url.AbsolutePath + " " + reader.ReadToEnd());
+                        byte[] odp = Encoding.UTF8.GetBytes(ctx.Request.Url.AbsolutePath.EndsWith("find") ? "{\"Id\":0,\"Symbol\":\"\"}" : "{\"Result\":true,\"Id\":55,\"AddressId\":3}");
+                        ctx.Response.ContentType = "application/json";
+                        ctx.Response.OutputStream.Write(odp, 0, odp.Length);
+                        ctx.Response.Close();
+                    }
+                });
+
+                iKontrahent klient = lormeVan.Set.Fabryka.GetKlient(7);
+                klient.Conn = "sesja-1";
+                klient.UrlAPI = url.TrimEnd('/');
+                var dane = new Dane { Symbol = "JEDNO-1", Imie = "Jan", Nazwisko = "Nowak", Ustawienia = new Opcja() };
+                int id = klient.GetJednorazowy("JEDNO-1", dane, new Adres { Ulica = "Polna 1", Miasto = "Lublin" });
+
+                Assert.True(serwer.Wait(10000), klient.ErrMsg);
+                Assert.Equal(55, id);
+                Assert.StartsWith("/api/Customer/find ", zapytania[0]);
+                Assert.Contains("\"Symbol\":\"JEDNO-1\"", zapytania[0]);
+                Assert.StartsWith("/api/Customer/add ", zapytania[1]);
+                Assert.Contains("\"Miasto\":\"Lublin\"", zapytania[1]);
+            }
+        }
+    }
+}
