@@ -1,17 +1,12 @@
 using valroDex;
-using bralaVik.Logi.Helpers;
 using emoToolKit;
 using emoToolKit.Eksport.Interface.Login;
 using emoToolKit.ExtensionMethods;
 using emoToolKit.objekty;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json.Linq;
-using subiekt2sklep.Constants;
 using subiekt2sklep.Formatki;
-using subiekt2sklep.Formatki.belsara;
 using subiekt2sklep.Formatki.Subiekt;
-using subiekt2sklep.Nexo;
-using subiekt2sklep.Objects;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -40,7 +35,7 @@ namespace subiekt2sklep
             if (this.IsLicense && connection)
             {
                 // Opens as an MDI child of this window, so each menu click creates a new instance.
-                s_wersje forms = new s_wersje() { IdUstawienia = SklepId, uWebserwis = uWebserwis, uProdukty = uProdukty, IdProgramu = this.GetProgram() };
+                s_wersje forms = new s_wersje() { IdUstawienia = SklepId, uWebserwis = uWebserwis, uProdukty = uProdukty, IdProgramu = GetProgram() };
                 forms.MdiParent = this;
                 forms.Show();
             }
@@ -59,7 +54,7 @@ namespace subiekt2sklep
             bool connection = checkWebConnection();
             if (this.IsLicense && connection)
             {
-                s_gradacja forms = new s_gradacja(uProdukty.SklepSymbolProduktu) { IdUstawienia = SklepId, IdProgramu = this.GetProgram(), uProdukty = uProdukty, uWebserwis = uWebserwis, evLog = evLog() };
+                s_gradacja forms = new s_gradacja(uProdukty.SklepSymbolProduktu) { IdUstawienia = SklepId, IdProgramu = GetProgram(), uProdukty = uProdukty, uWebserwis = uWebserwis, evLog = evLog() };
                 forms.MdiParent = this;
                 forms.Show();
             }
@@ -76,7 +71,7 @@ namespace subiekt2sklep
             bool connection = checkWebConnection();
             if (this.IsLicense && connection)
             {
-                s_cechy forms = new s_cechy() { IdUstawienia = SklepId, uProdukty = uProdukty, uWebserwis = uWebserwis, evLog = evLog(), IdProgramu = this.GetProgram() };
+                s_cechy forms = new s_cechy() { IdUstawienia = SklepId, uProdukty = uProdukty, uWebserwis = uWebserwis, evLog = evLog(), IdProgramu = GetProgram() };
                 forms.MdiParent = this;
                 forms.Show();
             }
@@ -96,7 +91,7 @@ namespace subiekt2sklep
             Version version = Assembly.GetExecutingAssembly().GetName().Version;
             s_error forms = new s_error();
             forms.IdUstawienia = SklepId;
-            forms.IdProgramu = this.GetProgram();
+            forms.IdProgramu = GetProgram();
             forms.ConnStrEmo = GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_conn.toString(), 10);
             // Program ids 7 and 2 are reported as 64bit and every other id as 32bit. The label is
             // prefixed to the ERP version string.
@@ -138,10 +133,10 @@ namespace subiekt2sklep
                 // The document window in days takes PackageLastDays only when it is positive and
                 // larger than InvoicesFromBefore. Otherwise it takes InvoicesFromBefore. For
                 // example, 30 and 14 give 30, while 0 and 14 give 14.
-                s_faktury forms = new s_faktury(GetConnStr(10), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10), this.GetProgram(), uProdukty.UsunFaktury, uProdukty.BlokujFaktZamBezPDF, uProdukty.UsunWygenerowanePDFDok, uProdukty.WylaczRaportDokumentowFaktur, uProdukty.FormOnlyInvoice, uProdukty.FormOnlyInvoiceEmail, uProdukty.PackageLastDays > 0 && uProdukty.PackageLastDays > uProdukty.InvoicesFromBefore ? uProdukty.PackageLastDays : uProdukty.InvoicesFromBefore, uProdukty.FormOnlyReceipt, uProdukty.FormOnlyReceiptEmail, uProdukty.NotSentOrders);
+                s_faktury forms = new s_faktury(GetConnStr(10), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10), GetProgram(), uProdukty.UsunFaktury, uProdukty.BlokujFaktZamBezPDF, uProdukty.UsunWygenerowanePDFDok, uProdukty.WylaczRaportDokumentowFaktur, uProdukty.FormOnlyInvoice, uProdukty.FormOnlyInvoiceEmail, uProdukty.PackageLastDays > 0 && uProdukty.PackageLastDays > uProdukty.InvoicesFromBefore ? uProdukty.PackageLastDays : uProdukty.InvoicesFromBefore, uProdukty.FormOnlyReceipt, uProdukty.FormOnlyReceiptEmail, uProdukty.NotSentOrders);
                 forms.evLog = evLog();
 
-                var programId = this.GetProgram();
+                var programId = GetProgram();
                 var nexoVersion = string.Empty;
                 // The Nexo version is prepared only for program id 7. Every other program passes
                 // an empty string to GetURL.
@@ -149,7 +144,7 @@ namespace subiekt2sklep
                 {
                     nexoVersion = PrzygotujProgramPodWersjeNexo(evLog());
                 }
-                forms.UrlAPI = this.GetURL(this.GetERPDatabase(), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoVersion);
+                forms.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoVersion);
 				// Save runs after GetURL, which receives uProdukty. The stored settings therefore
 				// reflect the state after that call.
 				uProdukty.Save();
@@ -171,7 +166,7 @@ namespace subiekt2sklep
                 forms.uProdukty = uProdukty;
                 forms.uWebserwis = uWebserwis;
                 forms.uFTP = uFTP;
-                forms.IdProgramu = this.GetProgram();
+                forms.IdProgramu = GetProgram();
                 forms.MdiParent = this;
                 forms.Numbers = parametryLiniiPolecen.Numbers;
                 forms.EOrder = parametryLiniiPolecen.EOrder;
@@ -179,7 +174,7 @@ namespace subiekt2sklep
                 forms.OnlyMM = parametryLiniiPolecen.OnlyMM;
                 // The invoice module flag is derived from the licence's web service entry, not
                 // from the shop settings.
-                forms.EnableModuleInvoice = this.IsModuleInvoice(uLicencja.Webserwis);
+                forms.EnableModuleInvoice = IsModuleInvoice(uLicencja.Webserwis);
                 forms.Show();
             }
             else
@@ -207,7 +202,7 @@ namespace subiekt2sklep
                     flagsBeforeDays = 7;
                 }
 
-                var programId = this.GetProgram();
+                var programId = GetProgram();
                 var nexoVersion = string.Empty;
                 if (programId == 7)
                 {
@@ -221,12 +216,12 @@ namespace subiekt2sklep
                 forms.uProdukty = uProdukty;
                 // As on the invoice screen, settings are saved after GetURL has been given
                 // uProdukty.
-                forms.UrlAPI = this.GetURL(this.GetERPDatabase(), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoVersion);
+                forms.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoVersion);
 				uProdukty.Save();
                 forms.uWebserwis = uWebserwis;
                 forms.uSMTP = uSMTP;
                 forms.uSMS = uSMS;
-                forms.IdProgramu = this.GetProgram();
+                forms.IdProgramu = GetProgram();
                 forms.evLog = evLog();
                 forms.MdiParent = this;
                 forms.Show();
@@ -244,7 +239,7 @@ namespace subiekt2sklep
             if (this.IsLicense && connection)
             {
                 // The command-line Numbers value is reused here as the NIP check switch.
-                s_kontrahenci forms = new s_kontrahenci(GetConnStr(10)) { IdUstawienia = SklepId, uProdukty = uProdukty, uWebserwis = uWebserwis, CheckNIP = parametryLiniiPolecen.Numbers, IdProgramu = this.GetProgram(), evLog= evLog() };
+                s_kontrahenci forms = new s_kontrahenci(GetConnStr(10)) { IdUstawienia = SklepId, uProdukty = uProdukty, uWebserwis = uWebserwis, CheckNIP = parametryLiniiPolecen.Numbers, IdProgramu = GetProgram(), evLog= evLog() };
                 forms.MdiParent = this;
                 forms.Show();
             }
@@ -260,7 +255,7 @@ namespace subiekt2sklep
             bool connection = checkWebConnection();
             if (this.IsLicense && connection)
             {
-                var programId = this.GetProgram();
+                var programId = GetProgram();
                 var nexoVersion = string.Empty;
                 if (programId == 7)
                 {
@@ -268,12 +263,12 @@ namespace subiekt2sklep
                 }
                 // GetURL is evaluated inside the object initializer, before the Save on the next
                 // line.
-                s_paczki forms = new s_paczki() { IdUstawienia = SklepId, UrlAPI = this.GetURL(this.GetERPDatabase(), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoVersion) };
+                s_paczki forms = new s_paczki() { IdUstawienia = SklepId, UrlAPI = GetURL(GetERPDatabase(), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoVersion) };
                 uProdukty.Save();
                 forms.uWebserwis = uWebserwis;
                 forms.Webserwis = uWebserwis.typWebserwisu;
                 forms.evLog = evLog();
-                forms.IdProgramu = this.GetProgram();
+                forms.IdProgramu = GetProgram();
                 forms.uProdukty = uProdukty;
                 forms.MdiParent = this;
                 forms.Show();
@@ -353,7 +348,7 @@ namespace subiekt2sklep
                 }
 
 
-                var forms = new sklep_mag(GetConnStr(10), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10)) { IdUstawienia = SklepId, evLog = evLog(), IdProgramu = this.GetProgram() };
+                var forms = new sklep_mag(GetConnStr(10), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10)) { IdUstawienia = SklepId, evLog = evLog(), IdProgramu = GetProgram() };
                 forms.MdiParent = this;
                 // Only the warehouse Id is carried over, as ShopStatusID. The name and type are
                 // not passed to the screen.
@@ -375,7 +370,7 @@ namespace subiekt2sklep
             bool connection = checkWebConnection();
             if (this.IsLicense && connection)
             {
-                s_grupa forms = new s_grupa(GetConnStr(10), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10)) { IdUstawienia = SklepId, IdProgramu = this.GetProgram(), evLog = evLog(), uProdukty = uProdukty, uWebserwis = uWebserwis };
+                s_grupa forms = new s_grupa(GetConnStr(10), GetConnStr(valroDex.teConnSettings.MsSQLConn2Database.emo_InsERT.toString(), 10)) { IdUstawienia = SklepId, IdProgramu = GetProgram(), evLog = evLog(), uProdukty = uProdukty, uWebserwis = uWebserwis };
                 forms.MdiParent = this;
                 forms.Show();
             }

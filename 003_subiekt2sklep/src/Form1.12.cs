@@ -1,37 +1,15 @@
 using valroDex.Connection.Configuration;
 using valroDex.Connection.Helpers;
-using bralaVik.Auth;
-using bralaVik.EntityFramework;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
-using bralaVik.Locations;
-using bralaVik.Logging.File;
 using bralaVik.Rejestry.Helpers;
-using emo.EntityFramework;
-using emo.License.args;
-using emo.License.License;
-using emo.License.RSA;
-using emo.LicenseActivityLog;
-using emo.LicenseActivityLog.Client;
-using emo.Subiekt2Sklep.License.Models;
-using emo.WCFHelpers;
-using lormeVan.Formatka;
-using emoToolKit.Enums;
 using emoToolKit.Helpers;
-using emoToolKit.Model;
 using emoToolKit.objekty;
-using hay.xml;
 using Microsoft.Win32.TaskScheduler;
-using Subiekt2Sklep.Model;
-using subiekt2sklep.Basic;
-using subiekt2sklep.Exceptions;
 using subiekt2sklep.Formatki;
-using subiekt2sklep.Formatki.Ebay;
 using subiekt2sklep.Formatki.Subiekt;
 using subiekt2sklep.Helpers;
-using subiekt2sklep.license;
-using subiekt2sklep.licence.sklep;
-using subiekt2sklep.Model;
+using EventLogHelper = bralaVik.Helpers.EventLogHelper;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -472,7 +450,7 @@ namespace subiekt2sklep
             }
             // GetURL runs before the dialog opens, so any lease wait or service restart happens
             // first.
-            var f = new lormeVan.Formatka.dbConfig(dbConfig, appParameters, dbConfigParameters, uProdukty, dbMultiple: m_dbMultiple, addDBName: true)
+            var f = new valroDex.Formatka.dbConfig(dbConfig, appParameters, dbConfigParameters, uProdukty, dbMultiple: m_dbMultiple, addDBName: true)
             {
                 UrlAPI = Form1.GetURL(dbConfig.DatabaseName, GetConnStr((int)iTypSql.Emo), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, wersjaNexoObecna)
             };

@@ -1,33 +1,7 @@
 using valroDex;
-using bralaVik.Curl;
-using bralaVik.Extension;
-using bralaVik.Logowanie.Wiadomosci;
-using bralaVik.Products;
 using bralaVik.Rejestry.Helpers;
-using bralaVik.Rejestry.Subiekt;
-using bralaVik.Rejestry.Subiekt.Obcy;
-using bralaVik.SMS;
-using bralaVik.SMTP;
-using bralaVik.Suite;
-using bralaVik.Version;
 using lormeVan;
-using lormeVan.Kartoteki;
-using lormeVan.Parameters;
-using emoMap.Classes.emoParameters.Exceptions;
-using emoMap.Classes.emoParameters.PathToFiles;
-using emoMap.Connection;
-using emoToolKit.formatki.doSklepu;
-using emoToolKit.formatki.do_Subiekta.SymboleHandlowe;
-using emoToolKit.Models;
-using emoToolKit.Models.emoSklep;
-using none;
-using subiektGT;
-using subiektPlus;
-using subiekt2sklep.Api;
-using subiekt2sklep.Formatki.Offer;
-using subiekt2sklep.Formatki.Produkty;
 using subiekt2sklep.Formatki.Sklep;
-using subiekt2sklep.Platnosci;
 using subiekt2sklep.Properties;
 using System;
 using System.Collections.Generic;
@@ -103,7 +77,7 @@ namespace subiekt2sklep
         {
             // The marker is resolved before the licence and connection checks, so it runs even
             // when the window is then refused.
-            string znacznik = lormeVan.Get.Fabryka.GetProdukt(this.GetProgram()).getZnacznik(uProdukty.WyborZnacznika.ToString());
+            string znacznik = lormeVan.Get.Fabryka.GetProdukt(GetProgram()).getZnacznik(uProdukty.WyborZnacznika.ToString());
 
             bool bo = checkWebConnection();
             if (IsLicense & bo)
@@ -122,7 +96,7 @@ namespace subiekt2sklep
                     evLog = this.evLog(),
                     Znacznik = znacznik,
                     QueryZdjecia = lormeVan.Get.Query.ConfigurationManager.GetWartosc(
-                        this.GetProgram(), (int)emoMap.Classes.emoParameters.Enums.ConfigurationManagerItem.QueryProductImages)
+                        GetProgram(), (int)emoMap.Classes.emoParameters.Enums.ConfigurationManagerItem.QueryProductImages)
                 };
 
                 frm.Show();
@@ -448,7 +422,7 @@ namespace subiekt2sklep
                    GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu), GetConnStr((int)emeKonfiguracja.Connection.BazaWspolna)
                    , SklepId)
             {
-                IdProgramu = this.GetProgram(),
+                IdProgramu = GetProgram(),
                 AllegroEnabled = AllegroEnabled,
                 evLog = this.evLog(),
                 uLicencja = this.uLicencja,

@@ -1,12 +1,9 @@
-using valroDex.Configuration;
-using bralaVik.Hepers;
 using bralaVik.Rejestry;
 using bralaVik.Rejestry.Helpers;
 using emoToolKit;
 using emoToolKit.Eksport.Interface;
 using emoToolKit.ERP;
 using emoToolKit.formatki;
-using emoToolKit.pomoc;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -22,7 +19,6 @@ using System.Windows.Forms;
 using subiekt2sklep.Formatki.Sklep;
 using Telerik.WinControls.UI;
 using subiekt2sklep.model;
-using Parametry = subiekt2sklep.ParametryDB.Model.Parametry;
 
 namespace subiekt2sklep
 {

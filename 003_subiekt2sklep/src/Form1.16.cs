@@ -4,19 +4,13 @@ using System.Diagnostics;
 using System.Security.Cryptography;
 using System.Web;
 using System.Windows.Forms;
-using valroDex.ADO;
-using emoToolKit.Web;
 using allegro_api;
-using emoToolKit.Web.Components;
 using bralaVik.Rejestry;
 using Telerik.WinControls;
 using subiekt2sklep.Formatki;
 using System.Net.Http;
-using subiekt2sklep.Formatki.Helpers;
-using subiekt2nexo.Formatki;
 using subiekt2sklep.Helpers;
 using bralaVik.Rejestry.Helpers;
-using bralaVik.License.Spec;
 using bralaVik.Helpers;
 
 namespace subiekt2sklep

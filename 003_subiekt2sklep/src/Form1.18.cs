@@ -1,29 +1,7 @@
-using ADGV;
 using allegro_api;
 using AllegroDescriptionEditor;
-using ClosedXML.Excel;
 using bralaVik;
-using bralaVik.Kolumny;
-using bralaVik.wyglad;
-using emo.Telerik.Core;
-using emoConnector.API.DBS;
-using emoConnector.API.GIBCash;
-using emoConnector.API.GMconfig;
-using emoConnector.API.Responses;
-using emoConnector.API.Sklep;
-using emoConnector.API.Sklep.Stock;
-using emoConnector.API.Sklep.Tables;
-using emoConnector.GMformatki;
-using emoConnector.GMformatki.pomocnicze;
-using emoConnector.GMformatki.pomocnicze.proxySOO;
-using emoConnector.GMformatki.pomocnicze.proxySOO.Pomocnicze.Obrazy;
-using emoConnector.GMformatki.ReportBases;
-using emoConnector.GMobjekty.Misc;
-using emoConnector.GMobjekty.Misc.VATstrings;
 using lormeVan;
-using eTinyERP;
-using GridPager;
-using GridPager.UserControls.ControlPagerItem;
 using Microsoft.Win32;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;
@@ -40,7 +18,6 @@ using System.Net.Mail;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Windows.Forms;
-using Tau.Soo;
 using Telerik.WinControls;
 using Telerik.WinControls.Export;
 using Telerik.WinControls.UI;
@@ -49,7 +26,6 @@ using Telerik.WinControls.UI.SpreadsheetUIFileExchange.Xlsx.XlsxFormat;
 using Telerik.WinControls.UI.Tooltips;
 using Telerik.WinControls.UI.Tooltips.CustomTooltipPopup;
 
-using WinFormHtmlEditor;
 using Control = System.Windows.Forms.Control;
 
 using TimeSpan = System.TimeSpan;
@@ -57,8 +33,6 @@ using TimeSpan = System.TimeSpan;
 using HtmlAgilityPack;
 using Microsoft.VisualBasic;
 using subiekt2sklep.Helpers;
-using subiekt2sklep.src.Execution.GetPay;
-using test;
 
 
 

@@ -3,37 +3,22 @@ using AllegroDescriptionEditor.Helpers;
 using allegro_api.Formatki;
 using allegro_api.Formatki.Allegro;
 using allegro_api.Helpers;
-using allegro_api.Rejestry;
-using allegro_api.Rejestry.Helpers;
 using valroDex.Connection.Configuration;
 using bralaVik;
-using bralaVik.ERP;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
 using bralaVik.Rejestry.Helpers;
-using bralaVik.Rejestry.Helpers.Administrator;
-using bralaVik.SerwerUsług;
 using bralaVik.web;
-using emo.Licencje;
-using emo.Licencje.Helpers;
 using lormeVan.Get.Query;
-using lormeVan.Rejestry.Helpers;
-using lormeVan.Tools;
 using emoToolKit;
 using emoToolKit.Eksport;
 using emoToolKit.formatki;
-using emoToolKit.formatki.doSklepu;
-using emoToolKit.formatki.FTP;
-using emoToolKit.formatki.Rejestry;
 using emoToolKit.Parcel.Formatki;
-using emoToolKit.Parcel.Formatki.UniversalControl;
-using okienkaNexo.OknaNexo;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.Sklep;
 using subiekt2sklep.Formatki.Subiekt;
 using subiekt2sklep.model;
-using subiekt2sklep.Rejestry;
-using subiekt2sklep.Tools;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -1584,7 +1569,7 @@ namespace subiekt2sklep
                                                 // ERROR_UPDATE.
                                                 if (int.TryParse(parametryLiniiPolecen.WorkerStateId, out stateId))
                                                 {
-                                                    if (!met.ZmienFlage(ids, 0, SklepId, uProdukty.UzytkownikId, string.Empty, string.Empty, stateId, "Wykonaj", ref error))
+                                                    if (!met.ZmienFlage(ids, 0, SklepId, uProdukty.UzytkownikId, string.Empty, string.Empty, stateId, "Wykonaj", out error))
                                                     {
                                                         evLog().WriteEntry(string.Format("Błąd zmiany statusu dokumentu [{0}]. Message: [{1}]", ids, met.ErrMsg), EventType.Critical);
                                                         // A failure sets the exit code but the loop goes on,
@@ -1605,7 +1590,7 @@ namespace subiekt2sklep
                                             }
                                             else if (parametryLiniiPolecen.WorkerOrderOnlyPackage)
                                             {
-                                                if (!met.ZmienNumerPrzesylki(new bralaVik.ERP.Dokumenty.SetPaczka()
+                                                if (!met.ZmienNumerPrzesylki(new emo.SharedCode.webAPI.Order.Dokumenty.SetPaczka()
                                                 {
                                                     DokId = ids,
                                                     NumerPaczki = parametryLiniiPolecen.WorkerStateId,

@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using lormeVan.Get.Query;
-using bralaVik.ERP;
 using bralaVik.Helpers.New;
 using bralaVik.Rejestry.Helpers;
 using valroDex.Connection.Configuration;
@@ -18,7 +17,6 @@ using System.Reflection;
 using bralaVik.Helpers;
 using emoToolKit.Parcel.Formatki;
 using subiekt2sklep.Formatki.Subiekt;
-using emoToolKit.Parcel.Helpers;
 
 namespace subiekt2sklep
 {
@@ -153,9 +151,9 @@ namespace subiekt2sklep
             if (CheckLicense().IsLicense)
             {
                 String _connectionString = GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(371333287 ^ 371327281), 10);
-                emoToolKit.Parcel.Formatki.szablony_cs frmNew = new emoToolKit.Parcel.Formatki.szablony_cs(this.GetConnStr(10), _connectionString);
+                emoToolKit.Parcel.Formatki.szablony_cs frmNew = new emoToolKit.Parcel.Formatki.szablony_cs(GetConnStr(10), _connectionString);
                 frmNew.MdiParent = (Form)this;
-                frmNew.EmoAppVersion = this.GetAppVersion();
+                frmNew.EmoAppVersion = GetAppVersion();
                 frmNew.IdUstawienia = SklepId;
                 frmNew.uDeliveryMain = uDelivery;
                 frmNew.Settings = uDelivery.Settings;
@@ -180,7 +178,7 @@ namespace subiekt2sklep
             {
                 String _connectionString = GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1031827399 ^ 1031829073), 10);
 
-                emoToolKit.Parcel.Formatki.config_cs frmNew = new emoToolKit.Parcel.Formatki.config_cs(_connectionString, this.GetConnStr(10), this.GetERPDatabase(), SklepId, this.GetProgram());
+                emoToolKit.Parcel.Formatki.config_cs frmNew = new emoToolKit.Parcel.Formatki.config_cs(_connectionString, GetConnStr(10), GetERPDatabase(), SklepId, GetProgram());
                 frmNew.MdiParent = (Form)this;
                 frmNew.QueryFlag = ConfigurationManager.GetWartosc(GetProgram(), SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2062675021 ^ 2062634371));
 
@@ -231,7 +229,7 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
             {
 #region Definicje
 
-                Int32 program = this.GetProgram();
+                Int32 program = GetProgram();
 
                 IDbConnectionConfigurationParameters configParams = new DbConfigParameters();
 
@@ -247,10 +245,10 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
                     _connectionString = PrzygotujProgramPodWersjeNexo(evLog());
                 }
 
-                emoToolKit.Parcel.Formatki.WayBill_cs frmNew = new emoToolKit.Parcel.Formatki.WayBill_cs(this.GetConnStr(10), this.GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1799170984 ^ 1799172670), 10), this.GetERPDatabase(), configParams, this.GetURL(GetERPDatabase(), this.GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1014335870 >> 4 ^ -63389954), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, this.uProdukty, ConNpgsql: _connectionString), uProdukty.OnlyOneConnection)
+                emoToolKit.Parcel.Formatki.WayBill_cs frmNew = new emoToolKit.Parcel.Formatki.WayBill_cs(GetConnStr(10), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1799170984 ^ 1799172670), 10), GetERPDatabase(), configParams, GetURL(GetERPDatabase(), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1014335870 >> 4 ^ -63389954), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, this.uProdukty, ConNpgsql: _connectionString), uProdukty.OnlyOneConnection)
                 {
                     MdiParent = (Form)this,
-                    EmoAppVersion = this.GetAppVersion()
+                    EmoAppVersion = GetAppVersion()
                 };
                 
                 // Without a logged-in user the user id is left at the window's default.
@@ -345,7 +343,7 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
             {
                 #region Definicje
 
-                Int32 program = this.GetProgram();
+                Int32 program = GetProgram();
 
                 IDbConnectionConfigurationParameters configParams = new DbConfigParameters();
 
@@ -359,7 +357,7 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
                     _connectionString = PrzygotujProgramPodWersjeNexo(evLog());
                 }
 
-                emoToolKit.Parcel.Formatki.Orders_cs frmNew = new emoToolKit.Parcel.Formatki.Orders_cs(this.GetConnStr(10), this.GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-964981894 ^ -964979988), 10), this.GetERPDatabase(), configParams, this.GetURL(GetERPDatabase(), this.GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2022283329 ^ 2022277591), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, this.uProdukty, ConNpgsql: _connectionString), uProdukty.OnlyOneConnection)
+                emoToolKit.Parcel.Formatki.Orders_cs frmNew = new emoToolKit.Parcel.Formatki.Orders_cs(GetConnStr(10), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-964981894 ^ -964979988), 10), GetERPDatabase(), configParams, GetURL(GetERPDatabase(), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2022283329 ^ 2022277591), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, this.uProdukty, ConNpgsql: _connectionString), uProdukty.OnlyOneConnection)
                 {
                     // OrderIDs comes from the command-line parameters, so a start with a given
                     // order id opens the window on those orders.
@@ -424,7 +422,7 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
                 // window's own checks.
                 frmNew.IsCheckFileBWS = IsCheckFileBWS;
                 frmNew.UserBSW = uLicencjaModule(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-416782171 << 4 ^ 1921431696)).User;
-                frmNew.EmoAppVersion = this.GetAppVersion();
+                frmNew.EmoAppVersion = GetAppVersion();
                 frmNew.uDeliveryMain = uDelivery;
                 frmNew.UserID = uProdukty.Pracownik;
                 frmNew.Settings = uDelivery.Settings;
@@ -442,7 +440,7 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
                 frmNew.Days = uDelivery.Days;
                 // The program id is read again here instead of reusing the local program value;
                 // both come from GetProgram.
-                frmNew.IdProgramu = this.GetProgram();
+                frmNew.IdProgramu = GetProgram();
                 frmNew.IdUstawienia = SklepId;
                 // uDeliveryMain was already assigned above; this assigns the same object again.
                 frmNew.uDeliveryMain = uDelivery;
@@ -535,7 +533,7 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
                     }
                 }
 
-                emoToolKit.formatki.erp_powiazane frmNew = new emoToolKit.formatki.erp_powiazane(this.GetConnStr(10), this.GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-84496049 ^ -84498215), 10));
+                emoToolKit.formatki.erp_powiazane frmNew = new emoToolKit.formatki.erp_powiazane(GetConnStr(10), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-84496049 ^ -84498215), 10));
                 frmNew.evLog = this.evLog();
 
                 frmNew.EmoBaza = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1110435163 >> 1 ^ 555215675);
@@ -590,7 +588,7 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
             Boolean websync = checkWebConnection();
             if (IsLicense & websync)
             {
-                s_cechy_grupuj frmNew = new s_cechy_grupuj(this.GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(328089985 ^ 328095767), 10));
+                s_cechy_grupuj frmNew = new s_cechy_grupuj(GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(328089985 ^ 328095767), 10));
                 frmNew.MdiParent = (Form)this;
 
                 frmNew.IdUstawienia = SklepId;

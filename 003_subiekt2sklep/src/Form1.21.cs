@@ -10,88 +10,35 @@ using Telerik.WinControls;
 using System;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
-using Program;
 using emoToolKit;
 using allegro_api;
-using subiekt2sklep.Models;
 using System.IO.Ports;
-using emoToolKit.control;
 using allegro_api.Formatki;
-using iLedControl;
 using System.Web;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using Allegro;
 using System.Linq;
 using System.Configuration;
 using System.Diagnostics;
-using valroDex.Base;
 using System.Data;
-using subiekt2sklep.Dokumenty;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
-using valroDex.ConfigurationManager;
 using valroDex.Connection;
 using lormeVan.Get;
-using EntityFramework;
 using Telerik.WinControls.Themes.Windows11;
 using bralaVik.Rejestry.Helpers;
 using bralaVik.Cryptography;
-using bralaVik.Windows.Forms;
 using Telerik.WinControls.UI.Localization;
-using emoToolKit.Model;
 using subiekt2sklep.Formatki.HarmonogramZadan;
 using System.Net.Http.Headers;
-using AllegroLink.Models;
-using emo.Common;
-using emo.Common.Models;
-using emo.Common.MyZip;
-using Picture = emoToolKit.control.Picture;
-using emo.Data.Models;
-using iLedControl.Commands;
 using System.Net.Http;
-using subiekt2sklep.subiekt2sklep;
-using WebApplicationAllegroLink.Model;
-using FC.SubiektLink.Integration;
-using lormeVan.Base;
-using lormeVan.Base.ConfigurationManager;
-using subiekt2sklep.APIServer.SubiektLink;
-using subiekt2sklep.APIServer;
 using System.Windows.Forms.Integration;
-using AllegroDescriptionEditorExe;
-using emo.Subiekt.Exceptions;
-using subiekt2sklep.Models.Subiekt;
-using emo.Data.Variables;
-using emo.Data.KSeF;
-using emo.Data.KSeF.QR;
-using bralaVik.Units.Serializers;
-using emo.Data.KSeF.Base;
 using subiekt2sklep.Helpers;
-using EntityFramework.Extensions;
-using subiekt2sklep.Formatki.BO;
 using Telerik.Windows.Documents.Fixed.Model;
-using allegro_api.Formatki.Allegro.AllegroMessages;
-using emo.Common.System.Diagnostics;
 using System.Data.Entity;
-using AllegroLink.Controllers;
-using subiekt2sklep.Helpers.Xml;
-using Nowoczesna.Handlers;
-using emoToolKit.InvoicePosition;
-using bralaVik.Rejestry.Services;
-using emoToolKit.Models;
-using emoToolKit.Services.Auctions;
-using emo.Common.Ksefv2.Models.InvoiceBuyer;
-using emo.Common.Ksefv2.Services;
-using emoToolKit.Configurations;
-using emoToolKit.Services.KSEF;
-using emo.Common.Ksefv2.Helpers;
-using emoToolKit.Services.KSEF.InvoicesSite;
 using System.ComponentModel.DataAnnotations;
-using subiekt2sklep.Formatki.Translations;
-using WinFormHtmlEditor;
 using subiekt2sklep.Properties;
-using emoToolKit.Subiekt;
 namespace subiekt2sklep
 {
     public partial class Form1 : Form
@@ -304,7 +251,7 @@ namespace subiekt2sklep
 		
 		private void spakujToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            int idProgramu = this.GetProgram();
+            int idProgramu = GetProgram();
             string versionProgramNexo = string.Empty;
             // Only program id 7 prepares a nexo version. For any other id, GetURL receives a
             // single empty string in its version array.
@@ -315,14 +262,14 @@ namespace subiekt2sklep
             s_spakuj_cs uLink = new s_spakuj_cs(GetConnStr(10), GetConnStr(10), uProdukty.OnlyOneConnection);
             uLink.MdiParent = this;
             // The URL is built from the current uProdukty settings and the selected shop id.
-            uLink.UrlAPI = this.GetURL(this.GetERPDatabase(), this.GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, new string[] { versionProgramNexo });
+            uLink.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, new string[] { versionProgramNexo });
             // uProdukty is saved after GetURL has been handed it, so its state at this point is
             // stored before the packing form opens.
             uProdukty.Save();
             uLink.WindowState = FormWindowState.Maximized;
             uLink.evLog = this.evLog();
             uLink.uDeliveryMain = uDelivery;
-            uLink.ERPDB = this.GetERPDatabase();
+            uLink.ERPDB = GetERPDatabase();
             uLink.Settings = uDelivery.Settings;
             uLink.Days = uDelivery.Days;
             uLink.DoNotPrintLabelWhenPacking = uDelivery.DoNotPrintLabelWhenPacking;
@@ -331,8 +278,8 @@ namespace subiekt2sklep
 
             // The delivery-address and flag queries are read from configuration for the current
             // program id. They are not fixed in code.
-            uLink.QueryDeliveryAddress = lormeVan.Get.Query.ConfigurationManager.GetWartosc(this.GetProgram(), "Query_DeliveryAddress");
-            uLink.QueryFlag = lormeVan.Get.Query.ConfigurationManager.GetWartosc(this.GetProgram(), "Query_FlagStatus");
+            uLink.QueryDeliveryAddress = lormeVan.Get.Query.ConfigurationManager.GetWartosc(GetProgram(), "Query_DeliveryAddress");
+            uLink.QueryFlag = lormeVan.Get.Query.ConfigurationManager.GetWartosc(GetProgram(), "Query_FlagStatus");
 
             uLink.UserID = uProdukty.Pracownik;
             // When no user is logged in, EmoUserID stays null rather than 0.
@@ -355,7 +302,7 @@ namespace subiekt2sklep
 		
 		private void przeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int idProgramu = this.GetProgram();
+            int idProgramu = GetProgram();
             string versionProgramNexo = string.Empty;
             if (idProgramu == 7)
             {
@@ -363,7 +310,7 @@ namespace subiekt2sklep
             }
             // The same nexo version preparation as in packing is done before the URL is built, and
             // it is passed straight into the constructor.
-            a_przesylki uLink = new a_przesylki(new DbConfigParameters(), GetConnStr(10), GetConnStr(10), "zlPrice", this.GetERPDatabase(), this.GetURL(this.GetERPDatabase(), this.GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, new string[] { versionProgramNexo }), uProdukty.OnlyOneConnection);
+            a_przesylki uLink = new a_przesylki(new DbConfigParameters(), GetConnStr(10), GetConnStr(10), "zlPrice", GetERPDatabase(), GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, new string[] { versionProgramNexo }), uProdukty.OnlyOneConnection);
             uLink.IdProgramu = GetProgram();
             if (Form1.EmoUser != null)
             {
@@ -392,7 +339,7 @@ namespace subiekt2sklep
         {
             // The queue form opens even without a licence. The licence result only switches it
             // into demo mode.
-            ResultLicense uRes = this.SprawdzLicencjeModule("subiekt2sklep", 21);
+            ResultLicense uRes = SprawdzLicencjeModule("subiekt2sklep", 21);
             Queues_cs uLink = new Queues_cs();
             uLink.IdUstawienia = SklepId;
             uLink.IsDemo = !uRes.IsLicense;
@@ -411,7 +358,7 @@ namespace subiekt2sklep
 		
 		private void statusyZamówieńToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            fSendStatus uLink = new fSendStatus(this.GetConnStr(10));
+            fSendStatus uLink = new fSendStatus(GetConnStr(10));
             uLink.IdUstawienia = SklepId;
             uLink.MdiParent = this;
             uLink.evLog = this.evLog();
@@ -421,9 +368,9 @@ namespace subiekt2sklep
 		private void autoToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
             // Both connection arguments are the same GetConnStr(10) string.
-            f_automatic_actions uLink = new f_automatic_actions(this.GetConnStr(10), this.GetConnStr(10));
+            f_automatic_actions uLink = new f_automatic_actions(GetConnStr(10), GetConnStr(10));
             uLink.IdUstawienia = SklepId;
-            uLink.IdProgramu = this.GetProgram();
+            uLink.IdProgramu = GetProgram();
             uLink.MdiParent = this;
             uLink.evLog = this.evLog();
             uLink.Show();
@@ -431,16 +378,16 @@ namespace subiekt2sklep
 		
 		private void etykietyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int idProgramu = this.GetProgram();
+            int idProgramu = GetProgram();
             string versionProgramNexo = string.Empty;
             if (idProgramu == 7)
             {
                 versionProgramNexo = this.PrzygotujProgramPodWersjeNexo(this.evLog());
             }
-            f_etykiety uLink = new f_etykiety(GetConnStr(10), this.GetConnStr(10));
+            f_etykiety uLink = new f_etykiety(GetConnStr(10), GetConnStr(10));
             uLink.IdUstawienia = SklepId;
             uLink.IdProgramu = GetProgram();
-            uLink.UrlAPI = this.GetURL(this.GetERPDatabase(), this.GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, new string[] { versionProgramNexo });
+            uLink.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, new string[] { versionProgramNexo });
             // The same as in packing: settings are saved after GetURL, before the labels form
             // opens.
             uProdukty.Save();
@@ -452,7 +399,7 @@ namespace subiekt2sklep
 		
 		private void sklepowyCacheToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShopCache uLink = new ShopCache(this.GetConnStr(10), SklepId);
+            ShopCache uLink = new ShopCache(GetConnStr(10), SklepId);
             uLink.evLog = this.evLog();
             uLink.MdiParent = this;
             uLink.Show();
@@ -460,7 +407,7 @@ namespace subiekt2sklep
 		
 		private void informacjaOProduktachWSklepirToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShopProducts uLink = new ShopProducts(this.GetConnStr(10), SklepId);
+            ShopProducts uLink = new ShopProducts(GetConnStr(10), SklepId);
             uLink.evLog = this.evLog();
             uLink.MdiParent = this;
             uLink.Show();

@@ -1,35 +1,16 @@
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
-using bralaVik.Attributes;
-using bralaVik.Enums;
-using bralaVik.Extensions;
 using bralaVik.Helpers;
-using bralaVik.Helpers.Files;
-using bralaVik.Helpers.GetPgSqlTypeToCSharpType;
 using bralaVik.Helpers.New;
-using bralaVik.Helpers.Programs;
-using bralaVik.Helpers.Validation;
-using bralaVik.Interfaces.Connection;
-using bralaVik.Interfaces.Objects;
-using bralaVik.ReadAppCfg;
-using bralaVik.Rejestry.Helpers.Subiekt;
-using emo.Main;
-using emo.caldevex.Data;
-using emo.ERP.Base;
-using lormeVan.Get.Model;
 using lormeVan.Get.Query;
-using lormeVan.Get.Register.EDokumentBus;
-using lormeVan.Nexo;
 using emoToolKit.Parcel.Formatki;
-using emoToolKit.Parcel.Helpers;
 using subiekt2sklep.model;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using Z.EntityFramework.Extensions;
 using allegro_api.Formatki;
 using allegro_api.Helpers;
-using allegro_api.Model;
 using emoToolKit.formatki;
 using subiekt2sklep.Formatki.Subiekt;
 using subiekt2sklep.Formatki.Services;
@@ -250,7 +231,7 @@ namespace subiekt2sklep
             conn_sfera: GetConnStr("connSfera"),
             sklepId: SklepId)
             {
-                IdProgramu = this.GetProgram(),
+                IdProgramu = GetProgram(),
                 MarketPlaceId = menu.RecordId,
                 MarketPlaceName = menu.Text,
                 evLog = evLog(),
@@ -278,7 +259,7 @@ namespace subiekt2sklep
                 return;
             }
 
-            var mpAcc = new allegro_api.Formatki.fMarketPlace(this.GetConnStr("connSfera"), SklepId);
+            var mpAcc = new allegro_api.Formatki.fMarketPlace(GetConnStr("connSfera"), SklepId);
             mpAcc.evLog = evLog();
             mpAcc.MdiParent = this;
             // The closed handler is attached so the main window can react when marketplace

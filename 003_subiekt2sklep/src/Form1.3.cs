@@ -4,35 +4,24 @@ using System.Data;
 using System.Windows.Forms;
 using valroDex.Connection.Helpers;
 using bralaVik.Cryptography;
-using BWS.CommandLineParameters;
-using emoGUI;
-using emoToolKit.ERP.obsluga;
 using emoToolKit.formatki;
 using System.Diagnostics.Eventing.Reader;
 using System.Web;
 using Telerik.WinControls.UI;
 using bralaVik.Helpers.New;
-using WinFormHtmlEditor;
 using System.IO;
 using emoToolKit.ERP.baza;
-using emoToolKit.objekty.SWD;
-using emoToolKit.objekty.OBS;
-using emoToolKit.ERP.obsluga.Allegro;
 using System.Linq;
 using System.Collections.Generic;
 using emo.SharedCode.Helpers;
-using emoToolKit.formatki.firma_licencja;
-using emoToolKit.objekty.licencje;
+using static emoToolKit.formatki.firma_licencja;
+using static emoToolKit.objekty.licencje;
 using System.Diagnostics;
 using Microsoft.Win32.TaskScheduler;
 using emoToolKit.objekty;
-using emoToolKit.ERP.baza.help;
-using emoToolKit.ERP.baza.science;
 using allegro_api.obiekty.Allegro;
 using Newtonsoft.Json.Linq;
 using Exception = System.Exception;
-using emoToolKit.formatki.allegro.data;
-using emoToolKit.ERP.functions;
 using System.Data.Entity.Core.EntityClient;
 using System.Threading;
 using System.Diagnostics.Eventing;
@@ -41,15 +30,8 @@ using System.Media;
 using bralaVik.Helpers;
 using System.Security.Policy;
 using Telerik.WinControls;
-using emoToolKit.formatki.produkty;
 using System.Data.SqlClient;
 using System.Xml.Linq;
-using emoToolKit.objekty.licencjeOLD;
-using ExtendedUtils.Types;
-using ExtendedUtils.Helpers;
-using emo.SharedCode.Enums;
-using emoToolKit.ERP.obsluga.magazyn;
-using emoToolKit.objekty.ZRD;
 using static subiekt2sklep.Form1;
 using subiekt2sklep.model;
 
@@ -181,15 +163,15 @@ namespace subiekt2sklep
                 {
                     DbConfigParameters.cmdIsNavireo = Convert.ToBoolean(param.Split(new char[] { '=' })[1]);
                 }
-                else if (param.Contains("--eorder"))
-                {
-                    parametryLiniiPolecen.EOrder = true;
-                    parametryLiniiPolecen.EOrderType = 1;
-                }
                 else if (param.Contains("--eorder2"))
                 {
                     parametryLiniiPolecen.EOrder = true;
                     parametryLiniiPolecen.EOrderType = 2;
+                }
+                else if (param.Contains("--eorder"))
+                {
+                    parametryLiniiPolecen.EOrder = true;
+                    parametryLiniiPolecen.EOrderType = 1;
                 }
             }
 
@@ -654,17 +636,12 @@ namespace subiekt2sklep
                     parametryLiniiPolecen.WorkerStateId = tmpUst[1].Trim('"');;
                 }
 
-                // The exact-match options are picked by length first and then by one character at
-                // a fixed position, before the full string comparison. Adding an option means
-                // putting it under the case for its own length, in the branch for that character.
-                int xyz = param.Length;
-
-
-                switch (xyz)
+                // The exact-match options below are compared with the whole argument; one block per
+                // group of options. Adding an option means adding its comparison to a group's test
+                // and its branch inside that group.
                 {
-                    case 14:
                         {
-                            if (param[1] == 'L')
+                            if (param == "--BSWLicense")
                             {
                                 if (param == "--BSWLicense")
                                 {
@@ -672,7 +649,7 @@ namespace subiekt2sklep
                                     parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[1] == 'k')
+                            else if (param == "--BSWAddToQueue")
                             {
                                 if (param == "--BSWAddToQueue")
                                 {
@@ -680,7 +657,7 @@ namespace subiekt2sklep
                                     parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[1] == 'f')
+                            else if (param == "--onlyflagwork")
                             {
                                 if (param == "--onlyflagwork")
                                 {
@@ -691,7 +668,7 @@ namespace subiekt2sklep
                                     TypeBSWDoc = 3;
                                 }
                             }
-                            else if (param[1] == 'o')
+                            else if (param == "--onlypackagework")
                             {
                                 if (param == "--onlypackagework")
                                 {
@@ -699,11 +676,9 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 11:
                         {
-                            if (param[1] == 'A')
+                            if (param == "--AllStates")
                             {
                                 if (param == "--AllStates")
                                 {
@@ -712,7 +687,7 @@ namespace subiekt2sklep
                                     parametryLiniiPolecen.Close = true;
                                 }
                             }
-                            else if (param[1] == 'z')
+                            else if (param == "--zamowienia")
                             {
                                 if (param == "--zamowienia")
                                 {
@@ -727,18 +702,16 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 9:
                         {
-                            if (param[6] == 'B')
+                            if (param == "--StanyBSWA")
                             {
                                 if (param == "--StanyBSWA")
                                 {
                                     blockBSW = true;
                                 }
                             }
-                            else if (param[6] == 'c')
+                            else if (param == "--clozeBSW")
                             {
                                 if (param == "--clozeBSW")
                                 {
@@ -746,14 +719,14 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[6] == 'i')
+                            else if (param == "--listaBSW")
                             {
                                 if (param == "--listaBSW")
                                 {
                                     parametryLiniiPolecen.ProduktyRoznica = true;
                                 }
                             }
-                            else if (param[6] == 'k')
+                            else if (param == "--stanyBSW")
                             {
                                 if (param == "--stanyBSW")
                                 {
@@ -761,7 +734,7 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[6] == 'l')
+                            else if (param == "--select1")
                             {
                                 if (param == "--select1")
                                 {
@@ -773,7 +746,7 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[6] == 'w')
+                            else if (param == "--produktyw")
                             {
                                 if (param == "--produktyw")
                                 {
@@ -781,18 +754,16 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 15:
                         {
-                            if (param[2] == 'W')
+                            if (param == "--AtrybutyWymus")
                             {
                                 if (param == "--AtrybutyWymus")
                                 {
                                     parametryLiniiPolecen.WymusAtrybuty = true;
                                 }
                             }
-                            else if (param[2] == 'a')
+                            else if (param == "--ProduktyzaMM")
                             {
                                 if (param == "--ProduktyzaMM")
                                 {
@@ -801,14 +772,14 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[2] == 'i')
+                            else if (param == "--StanyBSWaddND")
                             {
                                 if (param == "--StanyBSWaddND")
                                 {
                                     parametryLiniiPolecen.WithOutLockBSW = true;
                                 }
                             }
-                            else if (param[2] == 'l')
+                            else if (param == "--slowniklengths")
                             {
                                 if (param == "--slowniklengths")
                                 {
@@ -816,14 +787,14 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[2] == 'n')
+                            else if (param == "--ProduktyzaOstatnie")
                             {
                                 if (param == "--ProduktyzaOstatnie")
                                 {
                                     parametryLiniiPolecen.OnlyDifference = true;
                                 }
                             }
-                            else if (param[2] == 'r')
+                            else if (param == "--produkty_rzniica")
                             {
                                 if (param == "--produkty_rzniica")
                                 {
@@ -832,32 +803,30 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 10:
                         {
-                            if (param[2] == 'B')
+                            if (param == "--StanyBSW")
                             {
                                 if (param == "--StanyBSW")
                                 {
                                     Form1.parametryLiniiPolecen.BezZdjec = true;
                                 }
                             }
-                            else if (param[2] == 'D')
+                            else if (param == "--PlatnosciDP")
                             {
                                 if (param == "--PlatnosciDP")
                                 {
                                     parametryLiniiPolecen.Metoda = parametryLiniiPolecen.Metody.Dokładna;
                                 }
                             }
-                            else if (param[2] == 'P')
+                            else if (param == "--FakturyIP")
                             {
                                 if (param == "--FakturyIP")
                                 {
                                     parametryLiniiPolecen.TrybPracyAllegro = allegro_api.obiekty.Allegro.szablon.TrybPracy.Faktury;
                                 }
                             }
-                            else if (param[2] == 'c')
+                            else if (param == "--oceny")
                             {
                                 if (param == "--oceny")
                                 {
@@ -878,7 +847,7 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[2] == 'l')
+                            else if (param == "--paczki")
                             {
                                 if (param == "--paczki")
                                 {
@@ -886,7 +855,7 @@ namespace subiekt2sklep
                                     parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[2] == 'n')
+                            else if (param == "--noimage")
                             {
                                 if (param == "--noimage")
                                 {
@@ -894,11 +863,9 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 19:
                         {
-                            if (param[14] == 'B')
+                            if (param == "--StanyBSWWithLock")
                             {
                                 if (param == "--StanyBSWWithLock")
                                 {
@@ -906,7 +873,7 @@ namespace subiekt2sklep
                                     parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[14] == 'b')
+                            else if (param == "--StanyBSWWithOutLock")
                             {
                                 if (param == "--StanyBSWWithOutLock")
                                 {
@@ -914,7 +881,7 @@ namespace subiekt2sklep
                                     parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[14] == 'i')
+                            else if (param == "--StanyBSWWithOutDebug")
                             {
                                 if (param == "--StanyBSWWithOutDebug")
                                 {
@@ -923,18 +890,16 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 16:
                         {
-                            if (param[2] == 'Z')
+                            if (param == "--PlatnosciaZapis")
                             {
                                 if (param == "--PlatnosciaZapis")
                                 {
                                     parametryLiniiPolecen.TylkoAktualizacja = true;
                                 }
                             }
-                            else if (param[2] == 'a')
+                            else if (param == "--allegroparowanie")
                             {
                                 if (param == "--allegroparowanie")
                                 {
@@ -942,14 +907,14 @@ namespace subiekt2sklep
                                     parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[2] == 'e')
+                            else if (param == "--epaczkaidallegro")
                             {
                                 if (param == "--epaczkaidallegro")
                                 {
                                     Form1.parametryLiniiPolecen.SearchByOnlyEAN = true;
                                 }
                             }
-                            else if (param[2] == 'm')
+                            else if (param == "--maxondayproducts")
                             {
                                 if (param == "--maxondayproducts")
                                 {
@@ -959,7 +924,7 @@ namespace subiekt2sklep
                                     parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[2] == 'o')
+                            else if (param == "--documentsallegro")
                             {
                                 if (param == "--documentsallegro")
                                 {
@@ -968,11 +933,9 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 24:
                         {
-                            if (param[1] == 'U')
+                            if (param == "-UseTransactionBSW_ManualUpdate")
                             {
                                 if (param == "-UseTransactionBSW_ManualUpdate")
                                 {
@@ -987,7 +950,7 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.UpdateOrderOnlyPackage = true;
                                 }
                             }
-                            else if (param[1] == 'p')
+                            else if (param == "-parametryPrzeslacprodukty")
                             {
                                 if (param == "-parametryPrzeslacprodukty")
                                 {
@@ -995,11 +958,9 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 23:
                         {
-                            if (param[1] == 'U')
+                            if (param == "-UseTransactionBSW_FV_Read" || param == "-UseTransactionBSW_Payment")
                             {
                                 if (param == "-UseTransactionBSW_FV_Read")
                                 {
@@ -1020,14 +981,14 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.UpdateOrderOnlyPackage = false;
                                 }
                             }
-                            else if (param[1] == 'd')
+                            else if (param == "-doDokumentyPrzeslacklientow")
                             {
                                 if (param == "-doDokumentyPrzeslacklientow")
                                 {
                                     parametryLiniiPolecen.AddOnlyNewProduct = true;
                                 }
                             }
-                            else if (param[1] == 'W')
+                            else if (param == "-WRDaneATrybuty")
                             {
                                 if (param == "-WRDaneATrybuty")
                                 {
@@ -1035,11 +996,9 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 20:
                         {
-                            if (param[1] == 'U')
+                            if (param == "-UseTransactionBSW_Update")
                             {
                                 if (param == "-UseTransactionBSW_Update")
                                 {
@@ -1052,14 +1011,14 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.UpdateOrderOnlyPackage = false;
                                 }
                             }
-                            else if (param[1] == 'W')
+                            else if (param == "-WRObrazki")
                             {
                                 if (param == "-WRObrazki")
                                 {
                                     parametryLiniiPolecen.WorkerOrderOnlyFlag = true;
                                 }
                             }
-                            else if (param[1] == 'a')
+                            else if (param == "-adowaniezdjedocache")
                             {
                                 if (param == "-adowaniezdjedocache")
                                 {
@@ -1068,18 +1027,16 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 26:
                         {
-                            if (param[1] == 'W')
+                            if (param == "-WRParametryNieNieCzytaj")
                             {
                                 if (param == "-WRParametryNieNieCzytaj")
                                 {
                                     parametryLiniiPolecen.WithOutPaymentTransaction = true;
                                 }
                             }
-                            else if (param[1] == 'r')
+                            else if (param == "-ReadNumberProductSKUEAN")
                             {
                                 if (param == "-ReadNumberProductSKUEAN")
                                 {
@@ -1093,25 +1050,23 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 18:
                         {
-                            if (param[2] == 'U')
+                            if (param == "-UseTransactionBSW")
                             {
                                 if (param == "-UseTransactionBSW")
                                 {
                                     parametryLiniiPolecen.UkryjNiedostepne = true;
                                 }
                             }
-                            else if (param[2] == 'd')
+                            else if (param == "-onlyOrderToDelete")
                             {
                                 if (param == "-onlyOrderToDelete")
                                 {
                                     parametryLiniiPolecen.AddOnlyNewProduct = true;
                                 }
                             }
-                            else if (param[2] == 'l')
+                            else if (param == "-onlyUpdateStatus")
                             {
                                 if (param == "-onlyUpdateStatus")
                                 {
@@ -1120,25 +1075,23 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 12:
                         {
-                            if (param[5] == 'e')
+                            if (param == "--updatesate1")
                             {
                                 if (param == "--updatesate1")
                                 {
                                     parametryLiniiPolecen.ForceUpdate = true;
                                 }
                             }
-                            else if (param[5] == 'I')
+                            else if (param == "--onlyInvoice")
                             {
                                 if (param == "--onlyInvoice")
                                 {
                                     parametryLiniiPolecen.OnlyInvoice = true;
                                 }
                             }
-                            else if (param[5] == 'R')
+                            else if (param == "--onlyReceipt")
                             {
                                 if (param == "--onlyReceipt")
                                 {
@@ -1146,25 +1099,23 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 7:
                         {
-                            if (param[2] == 'S')
+                            if (param == "--onlyMM")
                             {
                                 if (param == "--onlyMM")
                                 {
                                     parametryLiniiPolecen.TrybPracyAllegro = allegro_api.obiekty.Allegro.szablon.TrybPracy.Magazyn;
                                 }
                             }
-                            else if (param[2] == 'W')
+                            else if (param == "--onlyEAN")
                             {
                                 if (param == "--onlyEAN")
                                 {
                                     parametryLiniiPolecen.TrybPracyAllegro = allegro_api.obiekty.Allegro.szablon.TrybPracy.EAN;
                                 }
                             }
-                            else if (param[2] == 'e')
+                            else if (param == "--select2")
                             {
                                 if (param == "--select2")
                                 {
@@ -1172,7 +1123,7 @@ namespace subiekt2sklep
                                     parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[2] == 'n')
+                            else if (param == "--select3")
                             {
                                 if (param == "--select3")
                                 {
@@ -1180,18 +1131,16 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 6:
                         {
-                            if (param[1] == 'a')
+                            if (param == "-awork")
                             {
                                 if (param == "-awork")
                                 {
                                     parametryLiniiPolecen.TrybPracyAllegro = allegro_api.obiekty.Allegro.szablon.TrybPracy.Praca;
                                 }
                             }
-                            else if (param[1] == 'c')
+                            else if (param == "-cache")
                             {
                                 if (param == "-cache")
                                 {
@@ -1199,7 +1148,7 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[1] == 'f')
+                            else if (param == "-fraza")
                             {
                                 if (param == "-fraza")
                                 {
@@ -1207,7 +1156,7 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[1] == 'l')
+                            else if (param == "-lista1")
                             {
                                 if (param == "-lista1")
                                 {
@@ -1215,7 +1164,7 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[1] == 's')
+                            else if (param == "-subMag")
                             {
                                 if (param == "-subMag")
                                 {
@@ -1224,18 +1173,16 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 8:
                         {
-                            if (param[1] == 'a')
+                            if (param == "-awork2")
                             {
                                 if (param == "-awork2")
                                 {
                                     parametryLiniiPolecen.TrybPracyAllegro = allegro_api.obiekty.Allegro.szablon.TrybPracy.Praca2;
                                 }
                             }
-                            else if (param[1] == 'f')
+                            else if (param == "-faktury")
                             {
                                 if (param == "-faktury")
                                 {
@@ -1243,28 +1190,28 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[1] == 'n')
+                            else if (param == "-notsent")
                             {
                                 if (param == "-notsent")
                                 {
                                     parametryLiniiPolecen.NotSent = true;
                                 }
                             }
-                            else if (param[1] == 'o')
+                            else if (param == "-oceny")
                             {
                                 if (param == "-oceny")
                                 {
                                     Form1.parametryLiniiPolecen.OnlyEAN = true;
                                 }
                             }
-                            else if (param[1] == 'p')
+                            else if (param == "-paczkip")
                             {
                                 if (param == "-paczkip")
                                 {
                                     parametryLiniiPolecen.Metoda = parametryLiniiPolecen.Metody.Szybka;
                                 }
                             }
-                            else if (param[1] == 's')
+                            else if (param == "-select4")
                             {
                                 if (param == "-select4")
                                 {
@@ -1273,18 +1220,16 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 13:
                         {
-                            if (param[1] == 'a')
+                            if (param == "-a_crosselling")
                             {
                                 if (param == "-a_crosselling")
                                 {
                                     parametryLiniiPolecen.TrybPracyAllegro = allegro_api.obiekty.Allegro.szablon.TrybPracy.CrossSelling;
                                 }
                             }
-                            else if (param[1] == 'p')
+                            else if (param == "-ppkowkmZ_os" || param == "-removeImages")
                             {
                                 if (param == "-ppkowkmZ_os")
                                 {
@@ -1295,7 +1240,7 @@ namespace subiekt2sklep
                                     parametryLiniiPolecen.UsunZdjecia = true;
                                 }
                             }
-                            else if (param[1] == 't')
+                            else if (param == "-tm_git_indytor")
                             {
                                 if (param == "-tm_git_indytor")
                                 {
@@ -1303,7 +1248,7 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[1] == 'w')
+                            else if (param == "-wait_pm_cache")
                             {
                                 if (param == "-wait_pm_cache")
                                 {
@@ -1311,25 +1256,23 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 17:
                         {
-                            if (param[5] == 'I')
+                            if (param == "--onlyinvoiceemail")
                             {
                                 if (param == "--onlyinvoiceemail")
                                 {
                                     parametryLiniiPolecen.OnlyInvoiceEmail = true;
                                 }
                             }
-                            else if (param[5] == 'R')
+                            else if (param == "--onlyreceiptemail")
                             {
                                 if (param == "--onlyreceiptemail")
                                 {
                                     parametryLiniiPolecen.OnlyReceiptEmail = true;
                                 }
                             }
-                            else if (param[5] == 'm')
+                            else if (param == "--sendDocuments")
                             {
                                 if (param == "--sendDocuments")
                                 {
@@ -1337,7 +1280,7 @@ namespace subiekt2sklep
                                     Form1.parametryLiniiPolecen.Exit = true;
                                 }
                             }
-                            else if (param[5] == 'w')
+                            else if (param == "--add_order")
                             {
                                 if (param == "--add_order")
                                 {
@@ -1349,9 +1292,7 @@ namespace subiekt2sklep
                                 }
                             }
                         }
-                        continue;
 
-                    case 22:
                         {
                             if (param == "--updateShopStatus")
                             {
@@ -1365,9 +1306,7 @@ namespace subiekt2sklep
                                 Form1.parametryLiniiPolecen.UpdateOrderOnlyPackage = false;
                             }
                         }
-                        continue;
 
-                    case 21:
                         {
                             if (param == "--shippingInfoToERP")
                             {
@@ -1375,9 +1314,7 @@ namespace subiekt2sklep
                                 parametryLiniiPolecen.Exit = true;
                             }
                         }
-                        continue;
 
-                    case 5:
                         {
                             if (param == "-help")
                             {
@@ -1385,7 +1322,6 @@ namespace subiekt2sklep
                                 parametryLiniiPolecen.Exit = true;
                             }
                         }
-                        continue;
                 }
             }
 
@@ -1864,7 +1800,7 @@ namespace subiekt2sklep
                         // list. The setting alone needs at least one id.
                         if (Form1.parametryLiniiPolecen.OneOrderIDs.Count > 0 || Form1.parametryLiniiPolecen.ReprocessIncompleteOrders)
                         {
-                            ReprocessIncompleteOrders(SklepId, this.GetConnStr(DbType.calmeRel), uProdukty.SubMagazyn);
+                            ReprocessIncompleteOrders(SklepId, GetConnStr(DbType.calmeRel), uProdukty.SubMagazyn);
                         }
 
                         if (Form1.parametryLiniiPolecen.OneOrderIDs.Count == 0)

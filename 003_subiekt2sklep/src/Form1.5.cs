@@ -1,15 +1,4 @@
 using bralaVik.Helpers.New;
-using emo.Enovations;
-using emo.Licensing.Core.Classes;
-using emo.Licensing.Telerik;
-using emo.Shared.Classes;
-using lormeVan.Enums;
-using lormeVan.FakturyZakupowe;
-using erp.manager;
-using erp.model.erpModel;
-using erp.model.licenceJSON;
-using erp.model.licenceJSON.Enums;
-using erp.services;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;
 using subiekt2sklep.model;

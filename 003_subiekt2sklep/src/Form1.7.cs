@@ -1,15 +1,7 @@
-using Allegro_API.model.Shipment;
 using valroDex;
-using emo.Helpers;
-using emoLibrary;
-using emoLibrary.Helpers;
-using emoLibrary.models;
-using emoLibrary.models.delivery.DpdPl.Models;
-using emoLibrary.properties;
-using emoToolKit.formatki.firma_licencja;
+using static emoToolKit.formatki.firma_licencja;
 using Newtonsoft.Json;
 using subiekt2sklep.model;
-using subiekt2sklep.properties;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -8,25 +8,13 @@ using System.Transactions;
 using System.Data.Entity.Validation;
 using System.Collections.Generic;
 using System.Security.Policy;
-using emoToolKit.security;
 using static emoToolKit.objekty.licencje;
 using static emoToolKit.formatki.firma_licencja;
-using bralaVik.Data;
-using bralaVik.Xml;
-using valroDex.Modules;
-using allegro_api.ApiServices;
-using allegro_api.ApiObjects;
-using bralaVik.Data.SQLScripts;
-using AllegroApiLibrary.ApiModels;
-using AllegroApiLibrary.ApiServices.Sale.OffersProcessing.ModificationCommands;
-using ExportarConfigOfWeb.Controlers;
 
 using bralaVik;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
 using valroDex;
-using valroDex.classes;
-using valroDex.classes.News;
 using subiekt2sklep.model;
 
 namespace subiekt2sklep

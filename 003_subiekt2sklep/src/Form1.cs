@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using bralaVik.Code.Debugger;
-using bralaVik.DbParameters;
 using bralaVik.Rejestry.Helpers;
-using lormeVan.Code;
 using emoToolKit.objekty;
-using subiekt2sklep.Descriptions;
 using subiekt2sklep.model;
 using subiekt2sklep.Properties;
 using Telerik.WinControls.UI;
-using static subiekt2sklep.DataGate;
 
 namespace subiekt2sklep
 {

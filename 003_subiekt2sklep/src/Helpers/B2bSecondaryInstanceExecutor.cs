@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using bralaVik.Helpers;
 using emoToolKit.Helpers;
-using emoToolKit.Model;
 using subiekt2sklep.model;
 
 namespace subiekt2sklep.Helpers
@@ -17,7 +16,7 @@ namespace subiekt2sklep.Helpers
 
         public static List<string> RunPendingInstalls(
             string connStrEmo,
-            EventLogHelper evLog,
+            bralaVik.Helpers.EventLogHelper evLog,
             bool errorLogCmd)
         {
             var results = new List<string>();

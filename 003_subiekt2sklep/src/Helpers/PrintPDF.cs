@@ -29,7 +29,7 @@ namespace subiekt2sklep.Helpers
         /// </summary>
         /// <param name="content"></param>
         /// <param name="printerName"></param>
-        public static void PrintPDFToZPL(byte[] content, string printerName, EventLogHelper evLog)
+        public static void PrintPDFToZPL(byte[] content, string printerName, bralaVik.Helpers.EventLogHelper evLog)
         {
             try
             {
@@ -107,7 +107,7 @@ namespace subiekt2sklep.Helpers
                 
             }
         }
-        public static void PrintFile(byte[] content, string printerName, EventLogHelper evLog, int typePrint = (int)RawPrinterHelper.TypeDocForPrint.PdfFile)
+        public static void PrintFile(byte[] content, string printerName, bralaVik.Helpers.EventLogHelper evLog, int typePrint = (int)RawPrinterHelper.TypeDocForPrint.PdfFile)
         {
             try
             {

@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using VersionClient;
+using static subiekt2sklep.Helpers.VersionClient;
 
 namespace subiekt2sklep.Helpers
 {
@@ -39,13 +39,13 @@ namespace subiekt2sklep.Helpers
             grid.AutoSizeRows = true;
             grid.TableElement.TextWrap = true;
 
-            grid.Columns.Add(new GridViewTextBoxColumn { Name = "InsertUser", FieldName = "InsertUser", HeaderText = "InsertUser", Width = 180 });
-            grid.Columns.Add(new GridViewTextBoxColumn { Name = "WarningLevel", FieldName = "WarningLevel", HeaderText = "Poziom", Width = 120 });
-            grid.Columns.Add(new GridViewDateTimeColumn { Name = "InsertDateTime", FieldName = "InsertDateTime", HeaderText = "Data", Format = DateTimePickerFormat.Custom, CustomFormat = "dd.MM.yyyy HH:mm:ss", Width = 200 });
-            grid.Columns.Add(new GridViewTextBoxColumn { Name = "MsgForDev", FieldName = "MsgForDev", HeaderText = "Wiadomość", Width = 480, WrapText = true });
+            grid.Columns.Add(new GridViewTextBoxColumn { Name = "InsertUser", FieldName = "SessionId", HeaderText = "InsertUser", Width = 180 });
+            grid.Columns.Add(new GridViewTextBoxColumn { Name = "WarningLevel", FieldName = "Type", HeaderText = "Poziom", Width = 120 });
+            grid.Columns.Add(new GridViewDateTimeColumn { Name = "InsertDateTime", FieldName = "AddDate", HeaderText = "Data", Format = DateTimePickerFormat.Custom, CustomFormat = "dd.MM.yyyy HH:mm:ss", Width = 200 });
+            grid.Columns.Add(new GridViewTextBoxColumn { Name = "MsgForDev", FieldName = "Message", HeaderText = "Wiadomość", Width = 480, WrapText = true });
             // The "{0:0.#}" format shows at most one decimal place, e.g. 12.34 becomes "12.3" and
             // 5 stays "5".
-            grid.Columns.Add(new GridViewDecimalColumn { Name = "Db", FieldName = "Db", HeaderText = "DB", Width = 120, FormatString = "{0:0.#}", WrapText = false, TextAlignment = ContentAlignment.MiddleRight });
+            grid.Columns.Add(new GridViewDecimalColumn { Name = "Db", FieldName = "MemoryUsageMiB", HeaderText = "DB", Width = 120, FormatString = "{0:0.#}", WrapText = false, TextAlignment = ContentAlignment.MiddleRight });
 
             var panel = new RadPanel { Dock = DockStyle.Top, Height = 36 };
             var lbl = new RadLabel { Dock = DockStyle.Left, Text = " Ostatnie 7 dni / 2000 najnowszych", Padding = new Padding(8, 8, 0, 0), AutoSize = true };

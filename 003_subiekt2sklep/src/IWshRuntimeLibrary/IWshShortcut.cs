@@ -11,6 +11,7 @@ namespace IWshRuntimeLibrary
     /// Represents the IWshShortcut COM interface.
     /// </summary>
     [ComImport, Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [System.Reflection.DefaultMember("FullName")]
     [TypeIdentifier]
     public interface IWshShortcut

@@ -22,6 +22,14 @@ namespace NetFwTypeLib
         NET_FW_ACTION_MAX = 2,
     }
 
+    [TypeIdentifier("58fbcf7c-e7a9-467c-80b3-fc65e8fcca08", "NetFwTypeLib.NET_FW_IP_PROTOCOL_")]
+    public enum NET_FW_IP_PROTOCOL_
+    {
+        NET_FW_IP_PROTOCOL_TCP = 6,
+        NET_FW_IP_PROTOCOL_UDP = 17,
+        NET_FW_IP_PROTOCOL_ANY = 256,
+    }
+
     [TypeIdentifier("58fbcf7c-e7a9-467c-80b3-fc65e8fcca08", "NetFwTypeLib.NET_FW_RULE_DIRECTION_")]
     public enum NET_FW_RULE_DIRECTION_
     {
@@ -42,6 +50,7 @@ namespace NetFwTypeLib
     /// </summary>
     [Guid("AF230D27-BABA-4E42-ACED-F524F22CFCE2")]
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeIdentifier]
     public interface INetFwRule
     {
@@ -197,6 +206,7 @@ namespace NetFwTypeLib
 
     [Guid("9C4C6277-5027-441E-AFAE-CA1F542DA009")]
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeIdentifier]
     public interface INetFwRules : IEnumerable
     {
@@ -223,6 +233,7 @@ namespace NetFwTypeLib
 
     [Guid("98325047-C671-4174-8D81-DEFCD3F03186")]
     [ComImport]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeIdentifier]
     public interface INetFwPolicy2
     {

@@ -369,5 +369,15 @@ namespace subiekt2sklep.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        /// <summary>
+        ///   The obfuscator's string helper as the code calls it (Resources._11sklep.Tt1SKd(n)):
+        ///   the stand-in of stubs/HiddenStrings gives an opaque token made from the number.
+        /// </summary>
+        internal static class _11sklep {
+            internal static string Tt1SKd(int id) {
+                return global::Protection.HiddenString.Token(id);
+            }
+        }
     }
 }

@@ -152,5 +152,17 @@ namespace subiekt2sklep.Properties {
                 this["isNavireo"] = value;
             }
         }
+        
+        /// <summary>
+        /// Name of the program's own database, as Form1.GetConnStr(database) takes it.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("ralrotro")]
+        public string conStr {
+            get {
+                return ((string)(this["conStr"]));
+            }
+        }
     }
 }

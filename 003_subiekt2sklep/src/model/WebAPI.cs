@@ -63,6 +63,9 @@ namespace subiekt2sklep.model
         /// <summary>Memory quota hard threshold (MB).</summary>
         public int? web_MemHardMb { get; set; }
 
+        /// <summary>Instancja czeka na rejestrację (instalację) usługi API.</summary>
+        public bool? web_NeedsRegistration { get; set; }
+
         /// <summary>
         /// The constructor runs whenever a new entity is created in code, so web_App starts at 1
         /// unless the caller sets it; when Entity Framework loads a row, the stored column value

@@ -27,6 +27,14 @@ namespace subiekt2sklep.model
         }
 
         /// <summary>
+        /// As above, with the command timeout in seconds (0 waits without limit).
+        /// </summary>
+        public ralrotro(string connectionString, int commandTimeout) : this(connectionString)
+        {
+            Database.CommandTimeout = commandTimeout;
+        }
+
+        /// <summary>
         /// Each DbSet property puts its entity type into the model. Removing one can drop the type
         /// from the model unless another mapped type still reaches it through navigation. The sets
         /// are virtual so a derived context or a test double can replace them.
@@ -148,7 +156,7 @@ namespace subiekt2sklep.model
         /// This entity type comes from a different namespace than the rest of the model, so that
         /// assembly has to be referenced wherever this context is built.
         /// </summary>
-        public virtual DbSet<emoToolKit.Model.WebAPI> WebAPIs { get; set; }
+        public virtual DbSet<subiekt2sklep.model.WebAPI> WebAPIs { get; set; }
         public virtual DbSet<ManyDB> ManyDBs { get; set; }
         public virtual DbSet<Printer_Label> Printer_Labels { get; set; }
         public virtual DbSet<BSW_Config> BSW_Configs { get; set; }
