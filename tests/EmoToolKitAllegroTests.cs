@@ -54,13 +54,18 @@ namespace Tests
             }
         }
 
+        // the settings class reads the database in its only constructor: the test sets the token fields itself
+        private static bralaVik.Rejestry.Helpers.Allegro Settings(string token, DateTime expires)
+        {
+            var settings = (bralaVik.Rejestry.Helpers.Allegro)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(bralaVik.Rejestry.Helpers.Allegro));
+            settings.RESTAccessToken = token;
+            settings.RESTAccessTokenExpires = expires;
+            return settings;
+        }
+
         private static AllegroREST Client(string baseUrl)
         {
-            var settings = new bralaVik.Rejestry.Helpers.Allegro
-            {
-                RESTAccessToken = "token-1",
-                RESTAccessTokenExpires = DateTime.Now.AddHours(5)
-            };
+            var settings = Settings("token-1", DateTime.Now.AddHours(5));
             return new AllegroREST(null, settings, 1, "key", "client", "secret", "http://127.0.0.1/redirect") { BaseUrl = baseUrl };
         }
 
@@ -123,7 +128,8 @@ namespace Tests
             Assert.Null(noAddress.DoRequest<string>(1, "sale/offers"));
             Assert.Contains("RESTUrl", noAddress.ErrMsg);
 
-            var settings = new bralaVik.Rejestry.Helpers.Allegro { RESTAccessToken = "old", RESTAccessTokenExpires = DateTime.Now.AddHours(-1), RESTRefreshToken = "r" };
+            var settings = Settings("old", DateTime.Now.AddHours(-1));
+            settings.RESTRefreshToken = "r";
             var expired = new AllegroREST(null, settings, 1, "key", "client", "secret", "redirect") { BaseUrl = "http://127.0.0.1:1/" };
             Assert.False(expired.CheckAutorize(1, DateTime.Now));
             Assert.Contains("RESTAuthUrl", expired.ErrMsg);

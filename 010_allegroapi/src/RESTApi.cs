@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace allegro_api
+namespace allegro_api.obiekty.Allegro
 {
     public static class RESTApi
     {

@@ -4,12 +4,11 @@ using allegro_api;
 
 using System.Data.SqlClient;
 
-using lormeVan.Models;
 
 using System.Data.Entity;
 
 using System.Xml.Serialization;
-using ixraLio.ERP;
+using emoToolKit.ERP;
 using System.Web.UI;
 using System.Web;
 

@@ -2,14 +2,12 @@ using allegro_api;
 
 using System.Data.SqlClient;
 
-using lormeVan.Models;
 
 using System.Xml.Serialization;
 using Telerik.WinControls;
 using allegro_api.obiekty.Allegro;
-using allegro_api.Pobieranie_ofert;
 
-namespace allegro_api
+namespace allegro_api.obiekty.Allegro
 {
     /// <summary>
     /// One tracking-number result row. The DisplayName attributes set the column headers shown in

@@ -33,6 +33,8 @@ namespace emoToolKit.Eksport
         public List<ShopStatus> GETTags() => Lista("slowniki/tagi");
         public List<ShopStatus> GETPrices() => Lista("slowniki/cenniki");
         public List<ShopStatus> GETczasRealizacji() => Lista("slowniki/czasy-realizacji");
+        public List<ShopStatus> GetFields() => Lista("slowniki/pola");
+        public List<ShopStatus> GetSets() => Lista("slowniki/zestawy-atrybutow");
 
         /// <summary>Zmienia stan zamówienia w sklepie z danymi zamówienia (pozycje, braki, dokument).</summary>
         public bool Wyslij() => WyslijZmiane("zamowienia/status", true);

@@ -37,7 +37,10 @@ namespace emoToolKit.Eksport
             public bool czySymbolFK { get; set; }
             public string Wyroznik { get; set; } = string.Empty;
             public bool KrajDoAmazonPodWyroznikRedCart { get; set; }
-            public DateTime? Data { get; set; }
+            /// <summary>Data, wg której sklep wybiera dokumenty (np. "D": data dokumentu).</summary>
+            public string Data { get; set; } = string.Empty;
+            /// <summary>Tylko dokumenty zmienione od tej chwili (aktualizacja zamówień).</summary>
+            public DateTime? ZmianyOd { get; set; }
             public int ZamowieniaZPrzed { get; set; } = 3;
             public string SeparatorAtrybutu { get; set; } = string.Empty;
             public bool ExpAtrybuty { get; set; }
@@ -131,6 +134,37 @@ namespace emoToolKit.Eksport
             return ok;
         }
 
+        /// <summary>Dokument przesunięcia (PZ/MM) z ERP do sklepu: magazyn źródłowy i docelowy oraz pozycje.</summary>
+        public class InputPZ
+        {
+            public string eorder { get; set; }
+            public int id { get; set; }
+            public string number { get; set; }
+            public string warehouse_from { get; set; }
+            public string warehouse_from_sku { get; set; }
+            public int warehouse_from_id { get; set; }
+            public string warehouse_to { get; set; }
+            public string warehouse_to_sku { get; set; }
+            public int warehouse_to_id { get; set; }
+            public List<PZItem> lines { get; set; } = new List<PZItem>();
+        }
+
+        /// <summary>Pozycja dokumentu przesunięcia.</summary>
+        public class PZItem
+        {
+            public long id { get; set; }
+            public decimal price { get; set; }
+            public decimal quantity { get; set; }
+            public string sku { get; set; }
+            public decimal weight { get; set; }
+        }
+
+        /// <summary>Przekazuje do sklepu dokument przesunięcia między magazynami.</summary>
+        public bool SetPZ(InputPZ input)
+        {
+            return Wykonaj("dokumenty/pz", SendHelperREST.TypeREST.Post, input);
+        }
+
         /// <summary>Przekazuje do sklepu paragon wystawiony w ERP.</summary>
         public bool SetReceipt(InputReceipt input, inputFTP ftp)
         {
@@ -146,11 +180,53 @@ namespace emoToolKit.Eksport
             });
         }
 
+        /// <summary>
+        /// Zamówienia sklepu do przyjęcia w ERP wg warunków dane (stany, dni wstecz, data zmian, wybrane
+        /// id albo numery). Webserwis oddaje je w XML jak bralaVik.web.zamowienia; zamówienia z
+        /// dane.Downloaded są pomijane. Przy błędzie pusta lista i ErrMsg.
+        /// </summary>
+        public List<dok> GetOrders(Dane dane)
+        {
+            string xml = Wyslij<string>("zamowienia/lista", SendHelperREST.TypeREST.Post, dane);
+            if (string.IsNullOrWhiteSpace(xml))
+                return new List<dok>();
+            bralaVik.web.zamowienia odp;
+            try
+            {
+                using (var reader = new StringReader(xml))
+                    odp = (bralaVik.web.zamowienia)new System.Xml.Serialization.XmlSerializer(typeof(bralaVik.web.zamowienia)).Deserialize(reader);
+            }
+            catch (Exception ex)
+            {
+                ErrMsg = "Nieprawidłowa lista zamówień ze sklepu: " + ex.Message;
+                return new List<dok>();
+            }
+            var pobrane = new HashSet<long>(dane?.Downloaded ?? new List<long>());
+            return odp.Dokumenty.Cast<dok>().Where(z => !pobrane.Contains(z.Id)).ToList();
+        }
+
         /// <summary>Przekazuje do sklepu zamówienie (dokument ERP); id nadane przez sklep w ExportOrderId.</summary>
         public bool Export(BackgroundWorker worker, dok dokument, Dane dane)
         {
             ExportOrderId = null;
             var odp = Wyslij<WynikPozycji>("zamowienia", SendHelperREST.TypeREST.Post, new { Dokument = dokument, Opcje = dane });
+            if (odp == null || !odp.Odebrano)
+            {
+                if (odp != null && string.IsNullOrEmpty(ErrMsg))
+                    ErrMsg = odp.Msg;
+                return false;
+            }
+            if (long.TryParse(odp.IdSklep, out long id))
+                ExportOrderId = id;
+            Postoj();
+            return true;
+        }
+
+        /// <summary>Przekazuje do sklepu zamówienie zbudowane z dokumentu ERP (nagłówek i linie); id nadane przez sklep w ExportOrderId.</summary>
+        public bool Export(bralaVik.zam.Eksport.zamowienie zamowienie, dok dokument, Dane dane)
+        {
+            ExportOrderId = null;
+            var odp = Wyslij<WynikPozycji>("zamowienia", SendHelperREST.TypeREST.Post, new { Zamowienie = zamowienie, Dokument = dokument, Opcje = dane });
             if (odp == null || !odp.Odebrano)
             {
                 if (odp != null && string.IsNullOrEmpty(ErrMsg))

@@ -29,3 +29,45 @@ public static class StringTable
         return HiddenString.Token(id);
     }
 }
+
+/// <summary>
+/// Called as <c>new EventMessage(table, key).GetEventMessage(n)</c> / <c>GetMessage(n)</c> /
+/// <c>GetMessageShort()</c> (003 sklep_zam): the obfuscator's table of event-log and dialog texts.
+/// Each returns an opaque token made from the table name and the number; nothing is decoded.
+/// </summary>
+public class EventMessage
+{
+    private readonly string tabela;
+
+    public EventMessage(string tabela, string klucz)
+    {
+        this.tabela = tabela ?? string.Empty;
+    }
+
+    public string GetEventMessage(int id)
+    {
+        return HiddenString.Token(tabela) + "." + HiddenString.Token(id);
+    }
+
+    public string GetMessage(int id)
+    {
+        return HiddenString.Token(tabela) + "." + HiddenString.Token(id);
+    }
+
+    public string GetMessageShort()
+    {
+        return HiddenString.Token(tabela);
+    }
+}
+
+/// <summary>
+/// Called as <c>Access.DecryptText("encoded" + suffix)</c> (003 Form1.9): the obfuscator's decryptor of
+/// encoded texts. Returns the encoded text itself as its token; nothing is decrypted.
+/// </summary>
+public static class Access
+{
+    public static string DecryptText(string encoded)
+    {
+        return HiddenString.Token(encoded);
+    }
+}

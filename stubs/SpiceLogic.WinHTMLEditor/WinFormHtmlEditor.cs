@@ -23,6 +23,29 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
         }
     }
 
+    /// <summary>Font name drop-down of the toolbar; AddSystemFonts fills it with the fonts installed here.</summary>
+    public class FontNameComboBox : ToolStripComboBox
+    {
+        private bool addSystemFonts;
+
+        public bool AddSystemFonts
+        {
+            get { return addSystemFonts; }
+            set
+            {
+                addSystemFonts = value;
+                Items.Clear();
+                if (value)
+                {
+                    foreach (System.Drawing.FontFamily family in System.Drawing.FontFamily.Families)
+                    {
+                        Items.Add(family.Name);
+                    }
+                }
+            }
+        }
+    }
+
     public class WinFormHtmlEditor : UserControl
     {
         private static readonly Regex Body = new Regex(@"^(?<head>.*?<body[^>]*>)(?<body>.*)(?<tail></body>.*)$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
@@ -66,7 +89,7 @@ namespace SpiceLogic.WinHTMLEditor.WinForm
         public ToolStripButton BtnTable { get; } = new ToolStripButton { Name = "BtnTable", DisplayStyle = ToolStripItemDisplayStyle.Image };
         public ToolStripButton BtnUnOrderedList { get; } = new ToolStripButton { Name = "BtnUnOrderedList", DisplayStyle = ToolStripItemDisplayStyle.Image };
         public ToolStripButton BtnUnderline { get; } = new ToolStripButton { Name = "BtnUnderline", DisplayStyle = ToolStripItemDisplayStyle.Image };
-        public ToolStripComboBox CmbFontName { get; } = new ToolStripComboBox { Name = "CmbFontName" };
+        public FontNameComboBox CmbFontName { get; } = new FontNameComboBox { Name = "CmbFontName" };
         public ToolStripComboBox CmbFontSize { get; } = new ToolStripComboBox { Name = "CmbFontSize" };
         public ToolStripComboBox CmbTitleInsert { get; } = new ToolStripComboBox { Name = "CmbTitleInsert" };
         public ToolStripSeparator TlstrpSeparator1 { get; } = new ToolStripSeparator { Name = "TlstrpSeparator1" };

@@ -375,6 +375,8 @@ namespace Telerik.WinControls.UI
         public object OldValue { get; private set; }
     }
 
+    public delegate void ValueChangingEventHandler(object sender, ValueChangingEventArgs e);
+
     /// <summary>Element a toggle switch reports its value changes from.</summary>
     public class RadToggleSwitchElement : VisualElement
     {
@@ -393,6 +395,24 @@ namespace Telerik.WinControls.UI
         public string ThemeName { get; set; }
 
         public event EventHandler ValueChanged;
+
+        /// <summary>Raised from the switch's element before a click changes the value; Cancel keeps the old value.</summary>
+        public event ValueChangingEventHandler ValueChanging;
+
+        public RadToggleSwitchElement ToggleSwitchElement { get; } = new RadToggleSwitchElement();
+
+        protected override void OnClick(EventArgs e)
+        {
+            ValueChangingEventHandler handler = ValueChanging;
+            if (handler != null)
+            {
+                ValueChangingEventArgs args = new ValueChangingEventArgs(!Checked, Checked);
+                handler(ToggleSwitchElement, args);
+                if (args.Cancel)
+                    return;
+            }
+            base.OnClick(e);
+        }
 
         public bool Value
         {

@@ -110,7 +110,13 @@ namespace Telerik.WinControls.UI
         public bool IsPinned
         {
             get { return column.Frozen; }
-            set { column.Frozen = value; }
+            set
+            {
+                // a frozen grid column cannot take part in the grid's Fill sizing: it keeps its own width
+                if (value && column.AutoSizeMode == DataGridViewAutoSizeColumnMode.NotSet)
+                    column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                column.Frozen = value;
+            }
         }
 
         public PinnedColumnPosition PinPosition { get; set; }

@@ -444,6 +444,9 @@ namespace Telerik.WinControls.UI
 
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
 
+        /// <summary>Raised when the selected rows change.</summary>
+        public event EventHandler SelectionChanged;
+
         /// <summary>Raised when the user expands or collapses a group; the stand-in shows no group rows, so it is not raised.</summary>
         public event GroupExpandedEventHandler GroupExpanded;
 
@@ -1109,6 +1112,7 @@ namespace Telerik.WinControls.UI
                 if (shownChild != null)
                     ShowChildRows();
             };
+            grid.SelectionChanged += (s, e) => { if (SelectionChanged != null) SelectionChanged(this, EventArgs.Empty); };
             grid.CellClick += (s, e) =>
             {
                 if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && CellClick != null)

@@ -7,8 +7,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
-using emoToolKit.Parcel.Shipping;
-using emoToolKit.Parcel.Formatki.UniversalControl;
+using static emoToolKit.Parcel.Shipping;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
 using Telerik.WinControls.UI.Data;
 
 namespace allegro_api.Formatki

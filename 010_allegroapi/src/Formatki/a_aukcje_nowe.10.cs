@@ -15,22 +15,18 @@ using allegro_api.Models;
 using valroDex;
 using bralaVik;
 using bralaVik.Rejestry.Helpers;
-using ixraLio.ERP;
-using ixraLio.ExtensionMethods;
+using emoToolKit.ERP;
+using emoToolKit.ExtensionMethods;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.GridView;
 using Telerik.WinControls.Styles;
 using Telerik.WinControls.Tooltips;
 using AllegroDescriptionEditor;
-using ixraLio.Controls.Filter;
-using ixraLio.Models.Filter;
-using ixraLio.System;
-using allegro_api.Models.View;
-using lormeVan.Add;
 using lormeVan.Get;
 using lormeVan.Get.Produkty;
 using Drawing = System.Drawing;
 using Telerik.WinControls.Enumerations;
+using allegro_api.Formatki.Allegro;
 
 namespace allegro_api.Formatki
 {
@@ -38,7 +34,7 @@ namespace allegro_api.Formatki
     {
         void WyslijRaport(List<RapProdukt> xList, bool wyslijRaport, string metoda)
         {
-            using (var dc = new AllegroContext(ConnStrCalbetro))
+            using (var dc = new AllegroContext(ConnStrEmo))
             {
                 // Pobierz nazwę sklepu
                 var sklepNazwa = dc.sklepies
@@ -86,13 +82,13 @@ namespace allegro_api.Formatki
                             (rap, prodGroup) =>
                             {
                                 // When several offers share a symbol, the newest au_AktData wins.
-                                // With no match, the name falls back to rap.Name and the date
+                                // With no match, the name falls back to rap.Nazwa and the date
                                 // falls back to the current time.
                                 allegro_aukcje wpis = prodGroup.OrderByDescending(p => p.au_AktData).FirstOrDefault();
                                 return new
                                 {
                                     Symbol = string.IsNullOrEmpty(rap.Symbol) ? rap.Numer : rap.Symbol,
-                                    NazwaProduktu = wpis?.au_Nazwa ?? rap.Name,
+                                    NazwaProduktu = wpis?.au_Nazwa ?? rap.Nazwa,
                                     DataAktualizacji = (wpis?.au_AktData ?? DateTime.Now).ToString("yyyy-MM-dd HH:mm")
                                 };
                             }
@@ -396,7 +392,7 @@ namespace allegro_api.Formatki
         {
             try
             {
-                using (var dc = new AllegroContext(ConnStrCalbetro))
+                using (var dc = new AllegroContext(ConnStrEmo))
                 {
                     var rekord = dc.allegro_aukcje.Where(x => x.au_Aukcja == idoferty && x.au_Sklep == IdUstawienia).FirstOrDefault();
                     if (rekord != null)
@@ -424,7 +420,7 @@ namespace allegro_api.Formatki
         {
             try
             {
-                using (var dc = new AllegroContext(ConnStrCalbetro))
+                using (var dc = new AllegroContext(ConnStrEmo))
                 {
                     var rekord = dc.allegro_aukcje.Where(x => x.au_Aukcja == idoferty && x.au_Sklep == IdUstawienia).FirstOrDefault();
                     if (rekord != null)
@@ -529,7 +525,7 @@ namespace allegro_api.Formatki
                 // are fetched once.
                 var queryGroup = dGProdukty.Rows.Cast<GridViewRowInfo>().GroupBy(a => a.Cells["Kategoria"].Value.ToString()).Select(a => a.Key).ToList();
 
-                Kategorie tempKat = new Kategorie(ConnStrCalbetro, AppName, IdUstawienia);
+                Kategorie tempKat = new Kategorie(ConnStrEmo, AppName, IdUstawienia);
                 tempKat.uAllegro = uAllegro;
 
                 List<string> lista = new List<string>();

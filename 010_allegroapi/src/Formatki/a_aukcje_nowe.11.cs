@@ -9,11 +9,7 @@ using System.IO;
 using lormeVan.Get.Produkty;
 using allegro_api.Models;
 using valroDex;
-using lormeVan.Helpers;
-using lormeVan.Windows.Formatki;
 using bralaVik.Helpers.New;
-using valroDex.Allegro;
-using lormeVan.Models;
 using AllegroDescriptionEditor.Views;
 using System.Windows.Forms.Integration;
 

@@ -8,19 +8,13 @@ using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI.Export;
-using allegro_api.packages;
-using Allegro_ClassLibrary_Api.Commands;
 using allegro_api.Models;
-using lormeVan.Get.Tables;
 using allegro_api.Models.Helpers;
 using bralaVik.Helpers;
 using System.Data.Entity;
 using allegro_api.Properties;
 using System.Web;
-using attribute = allegro_api.Models.attribute;
 using bralaVik.Rejestry;
-using lormeVan.Get.Tables.Produkty.Charakterystyka;
-using allegro_api.Enums;
 using lormeVan.Get.Produkty;
 
 namespace allegro_api.Formatki
@@ -148,7 +142,7 @@ namespace allegro_api.Formatki
                             // record has a location string, with program stock 0 or virtual-only
                             // set. Quantity is forced to 10 and virtual stock to the fixed program
                             // value.
-                            if (AppName == "Wapro2sklep" && uAllegro.CalvatoLokalizacja && CurrentRecord.ap_VirtualStock == true && !string.IsNullOrEmpty(CurrentRecord.CalvatoLokalizacja) &&
+                            if (AppName == "Wapro2sklep" && uAllegro.TomiLokalizacja && CurrentRecord.ap_VirtualStock == true && !string.IsNullOrEmpty(CurrentRecord.CalvatoLokalizacja) &&
                                 (CurrentRecord.StanProgram == 0 || (CurrentRecord.ap_OnlyVirtualStock.HasValue && CurrentRecord.ap_OnlyVirtualStock.Value == true)))
                             {
                                 CurrentRecord.ap_Ilosc = 10;
@@ -185,7 +179,7 @@ namespace allegro_api.Formatki
                                     }
                                 }
                             }
-                            else if (AppName == "Wapro2sklep" && uAllegro.CalvatoLokalizacja && CurrentRecord.ap_VirtualStock == true && !string.IsNullOrEmpty(CurrentRecord.CalvatoLokalizacja))
+                            else if (AppName == "Wapro2sklep" && uAllegro.TomiLokalizacja && CurrentRecord.ap_VirtualStock == true && !string.IsNullOrEmpty(CurrentRecord.CalvatoLokalizacja))
                             {
                                 CurrentRecord.ap_Ilosc = CurrentRecord.ap_Ilosc + 10;
                                 CurrentRecord.StanProgram = CurrentRecord.StanProgram + virtualStockProgram;

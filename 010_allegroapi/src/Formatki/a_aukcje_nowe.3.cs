@@ -1,15 +1,10 @@
-using allegro_api.ApiMethods;
 using allegro_api.Models;
-using allegro_api.Models.AplikacjaAukcje;
-using allegro_api.Models.AplikacjaPorownania;
 using allegro_api.Models.Helpers;
 using allegro_api.obiekty.Allegro;
 using bralaVik;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
-using bralaVik.Rejestry.Dao;
 using bralaVik.Rejestry.Helpers;
-using lormeVan.Get.Procedury;
 using lormeVan.Get.Produkty;
 using lormeVan.Get.Query;
 using System;
@@ -20,35 +15,23 @@ using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
 using Telerik.WinControls.UI;
 using Z.EntityFramework.Extensions;
-using emo.Win32.Products;
-using emo.Win32.Features;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI.Export;
 using Telerik.WinControls;
 using Telerik.WinControls.Primitives;
 using System.Windows.Forms;
-using lormeVan.Get.Helpers;
-using lormeVan.Get.NBP;
-using lormeVan.Get.Magazyn;
 using lormeVan.Get;
-using allegro_api.Models.Helpers.Produkty;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics;
-using bralaVik.Faktury;
-using bralaVik.Kontrahenci;
-using bralaVik.Produkty;
 using System.Data;
 using System.Globalization;
 using System.Linq;
-using Telerik.Licensing;
 using MessageBox = System.Windows.Forms.MessageBox;
-using emo.Win32.Helpers;
 
 namespace allegro_api.Formatki
 {
     public partial class a_aukcje_nowe : RadForm
     {
-        private int currentRowIndex;
 
         private void dGProdukty_CellClick(object sender, GridViewCellEventArgs e)
         {

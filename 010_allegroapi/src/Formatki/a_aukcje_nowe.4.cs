@@ -1,8 +1,8 @@
 using allegro_api.Models;
 using bralaVik.Helpers.New;
 using lormeVan.Get.Produkty;
-using calbetroToolKit.Data.A2C;
-using calbetroToolKit.ExtensionMethods;
+using emoToolKit.Data.A2C;
+using emoToolKit.ExtensionMethods;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -162,7 +162,7 @@ namespace allegro_api.Formatki {
 
                     // TIM - ilosci dostepnosci wykluczenia
                     string grupa = @"Przyklad Soft Jan Nowak\Action2sklep\Logowanie";
-                    List<string> xTIMDostepnosci = calbetroToolKit.objekty.rejestry.GetRejestry(IdUstawienia, grupa, "TimDostepnosc", true, ConnStr).Split(',').ToList();
+                    List<string> xTIMDostepnosci = emoToolKit.objekty.rejestry.GetRejestry(IdUstawienia, grupa, "TimDostepnosc", true, ConnStr).Split(',').ToList();
 
                     if (xTIMDostepnosci.Count > 0)
                     {

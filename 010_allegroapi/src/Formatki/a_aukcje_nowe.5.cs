@@ -1,18 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using sqlLib;
 using Telerik.WinControls.UI;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using allegro_api.Classes;
 using allegro_api.Models;
 using Telerik.WinControls.Data;
 using Telerik.WinControls;
 using lormeVan.Get.Produkty;
 using bralaVik.Helpers.New;
 using Telerik.WinControls.Enumerations;
-using ModelLib.Tasks.BusinessLayer;
+using allegro_api.obiekty.Allegro;
 
 namespace allegro_api.Formatki
 {
@@ -148,7 +146,7 @@ namespace allegro_api.Formatki
                             }
                             // These modes never register new products, even when all defaults are
                             // set.
-                            if (TrybPracy == (int)AllegroEnumerator.TrybPracy.Korekta || TrybPracy == (int)AllegroEnumerator.TrybPracy.Resume || TrybPracy == (int)AllegroEnumerator.TrybPracy.KorektaKonkurencja || TrybPracy == (int)AllegroEnumerator.TrybPracy.Cenniki)
+                            if (TrybPracy == (int)szablon.TrybPracy.AktualizacjaCalejOferty || TrybPracy == (int)szablon.TrybPracy.Wznawianie || TrybPracy == (int)szablon.TrybPracy.Porownywanie || TrybPracy == (int)szablon.TrybPracy.AktualizacjaCen)
                             {
                                 IsAdding = false;
                             }
@@ -269,7 +267,7 @@ namespace allegro_api.Formatki
                     // Resume mode looks at auctions ended within the last 60 days, newest first.
                     // Only the first match for each product pair is restored. Auctions is then
                     // replaced by the restored rows alone.
-                    if (TrybPracy == (int)AllegroEnumerator.TrybPracy.Resume)
+                    if (TrybPracy == (int)szablon.TrybPracy.Wznawianie)
                     {
                         DateTime endDate = DateTime.Now;
                         DateTime dateEnd = endDate.AddDays(-60);
@@ -300,14 +298,14 @@ namespace allegro_api.Formatki
                         }
                         this.Auctions = mod;
                     }
-                    else if (TrybPracy == (int)AllegroEnumerator.TrybPracy.Normal || TrybPracy == (int)AllegroEnumerator.TrybPracy.Wystaw || TrybPracy == (int)AllegroEnumerator.TrybPracy.SkasujAukcje || TrybPracy == (int)AllegroEnumerator.TrybPracy.Korekta || TrybPracy == (int)AllegroEnumerator.TrybPracy.KorektaSkasowanie)
+                    else if (TrybPracy == (int)szablon.TrybPracy.AktualizacjaPrzyrostowa || TrybPracy == (int)szablon.TrybPracy.AktualizacjaStanow || TrybPracy == (int)szablon.TrybPracy.AktualizacjaPrzyrostowaBatch || TrybPracy == (int)szablon.TrybPracy.AktualizacjaCalejOferty || TrybPracy == (int)szablon.TrybPracy.ZakonczPrzedCzasem)
                     {
                         // Only rows marked for listing with a current auction are kept. In
                         // SkasujAukcje mode, rows without an auction are kept as well.
-                        List<AllegroViewModel> grouped = Auctions.Where(a => a.ap_Wystaw == true && (a.au_Aukcja > 0 || TrybPracy == (int)AllegroEnumerator.TrybPracy.SkasujAukcje)).ToList();
+                        List<AllegroViewModel> grouped = Auctions.Where(a => a.ap_Wystaw == true && (a.au_Aukcja > 0 || TrybPracy == (int)szablon.TrybPracy.AktualizacjaPrzyrostowaBatch)).ToList();
 
-                        if (TrybPracy == (int)AllegroEnumerator.TrybPracy.Wystaw || 
-                            TrybPracy == (int)AllegroEnumerator.TrybPracy.SkasujAukcje)
+                        if (TrybPracy == (int)szablon.TrybPracy.AktualizacjaStanow || 
+                            TrybPracy == (int)szablon.TrybPracy.AktualizacjaPrzyrostowaBatch)
                         {
                             // Resume candidates are rows marked both for listing and for resuming
                             // that have no auction, and that either use virtual stock or have ERP

@@ -2,13 +2,9 @@ using allegro_api.Models;
 using allegro_api.Models.Helpers;
 using AllegroDescriptionEditor;
 using valroDex;
-using valroDex.Models;
 using bralaVik.Helpers;
-using bralaVik.Models;
 using bralaVik.Rejestry.Helpers;
-using lormeVan.Connection;
 using lormeVan.Get.Produkty;
-using emoToolKit.Fun;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -421,7 +417,7 @@ namespace allegro_api.Formatki
             {
                 auction.ap_Ilosc = (int?)Decimal.ToInt32(Math.Round((decimal)auction.StanProgram * (int)auction.ap_IloscProcent / 100, 0));
             }
-            if (AppName == "Wapro2sklep" && uAllegro.CalvatoLokalizacja && !string.IsNullOrEmpty(auction.CalvatoLokalizacja))
+            if (AppName == "Wapro2sklep" && uAllegro.TomiLokalizacja && !string.IsNullOrEmpty(auction.CalvatoLokalizacja))
             {
                 // With no stock of its own, or when only virtual stock is allowed, the quantity is
                 // set to a flat 10 and shipping comes from the location. The early return skips

@@ -1,6 +1,4 @@
-using allegro_api.Formatki.AllegroCategories;
 using allegro_api.Models;
-using bralaVik.Extensions;
 using bralaVik.Helpers;
 using emoToolKit.Eksport.Shops;
 using emoToolKit.Eksport.Shops.Definitions.AllegroREST.IdNameScheme;

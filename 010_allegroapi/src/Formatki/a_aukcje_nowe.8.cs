@@ -1,30 +1,12 @@
-using allegro_api.get;
 using allegro_api.Helpers;
-using allegro_api.Helpers.Interfejs;
-using allegro_api.Helpers.Interfejs.Rest;
-using allegro_api.Helpers.Service;
-using allegro_api.Helpers.string2SQL;
 using allegro_api.Models;
 using allegro_api.obiekty.Allegro;
 using AllegroDescriptionEditor;
 using bralaVik.Helpers.New;
-using lormeVan.Get.Klienci;
 using lormeVan.Get.Produkty;
-using lormeVan.Szablony;
-using emoTelerik;
 using emoToolKit;
 using emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale;
 using emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.Parameters;
-using emoToolKit.Interface;
-using emoToolKit.Shops.Definitions.AllegroREST.Category;
-using emoToolKit.Shops.Definitions.AllegroREST.Category.CategoryParameters;
-using emoToolKit.Shops.Definitions.AllegroREST.Category.CategoryParameters.Parameter;
-using emoToolKit.Shops.Definitions.AllegroREST.Category.CategoryParameters.Parameter.Options;
-using emoToolKit.Shops.Definitions.AllegroREST.Category.CategoryParameters.Parameter.Restrictions;
-using emoToolKit.Shops.Definitions.AllegroREST.Category.CategoryParameters.Parameter.Restrictions.AllowedNumberOfValues;
-using emoToolKit.Shops.Definitions.AllegroREST.Category.CategoryParameters.Parameter.Restrictions.Range;
-using emoToolKit.Shops.Definitions.AllegroREST.Category.Product;
-using emoToolKit.Shops.Definitions.AllegroREST.PostRequest.Errors;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -155,7 +137,7 @@ namespace allegro_api.Formatki
 							lof = new List<AdditionalField>();
 							if (aux == null)
 							{
-								lof = wystaw.PobierzPolaKat(new List<string> { getCategory.Id });
+								lof = wystaw.PobierzPolaKat(new List<string> { getCategory.Id }, null);
 								aux = new NewParameters
 								{
 									Kategoria = getCategory.Id,

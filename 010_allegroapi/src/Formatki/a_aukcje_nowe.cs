@@ -6,7 +6,6 @@ namespace allegro_api.Formatki
 	using System.Linq;
 	using System.Collections.Generic;
 	using allegro_api.Models;
-	using allegro_api.libs;
 	using Telerik.WinControls.UI;
 	using lormeVan.Get.Produkty;
     using Telerik.WinControls.Themes;
@@ -15,17 +14,9 @@ namespace allegro_api.Formatki
     using emoToolKit.Eksport.Shops.Definitions.AllegroREST.ReturnPolicies;
     using System.Data.Entity;
     using allegro_api.obiekty.Allegro;
-    using allegro_api.Repository;
-    using static allegro_api.Formatki.a_general_settings;
-    using allegro_api.Helpers.Allegro;
-    using allegro_api.Repository.Allegro_Rest;
 	using bralaVik.Helpers.New;
 	using bralaVik.Helpers;
-	using allegro_Api.Classes.API.Allegro.Rest;
-    using emoTools;
 	using System.CodeDom;
-	using allegro_api.Services;
-    using allegro_api.libs.offer_publishing;
     using valroDex.Connection.Configuration;
 
     public partial class a_aukcje_nowe : Telerik.WinControls.UI.RadForm

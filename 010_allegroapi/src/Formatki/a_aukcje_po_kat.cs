@@ -1,7 +1,6 @@
 using allegro_api.Models;
 using lormeVan.Get.Produkty;
 using emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale;
-using emoToolKit.Eksport.Shops.Definitions.DataModels;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -17,9 +16,7 @@ using allegro_api.obiekty.Allegro;
 using allegro_api.obiekty.Interfejs;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
-using bralaVik.Tools.New;
 using System.Globalization;
-using bralaVik.Tools;
 using Telerik.WinControls.Data;
 using Z.EntityFramework.Extensions;
 using emoToolKit.objekty;

@@ -1,5 +1,4 @@
 using allegro_api.Formatki.Allegro;
-using allegro_api.Interface;
 using allegro_api.Models;
 using allegro_api.Models.Helpers;
 using allegro_api.obiekty.Allegro;
@@ -765,7 +764,7 @@ namespace allegro_api.Formatki
                             usunKategorie = false;
                         }
 
-                        Kategorie xAkcja = new Kategorie(ConnStrEmo, AppName, IdUstawienia);
+                        allegro_api.obiekty.Allegro.Kategorie xAkcja = new allegro_api.obiekty.Allegro.Kategorie(ConnStrEmo, AppName, IdUstawienia);
                         xAkcja.uAllegro = uAllegro;
                         List<allegro_api.Models.allegro_category> kat = xAkcja.PobierzKategorie();
 

@@ -16,12 +16,14 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using s = emoToolKit.Eksport.Shops.Definitions.AllegroREST;
-using Helpers = allegro_api.Models.Helpers;
 using EventType = bralaVik.Helpers.New.EventType;
 using ConfigurationManager = lormeVan.Get.Query.ConfigurationManager;
+using Printer = allegro_api.Models.Printer;
 
 namespace allegro_api.Formatki
 {
+    using Helpers = allegro_api.Models.Helpers;
+
     public partial class a_konfiguracja : Telerik.WinControls.UI.RadForm
     {
         private HelpProvider helpProvider;
@@ -557,7 +559,7 @@ namespace allegro_api.Formatki
                 this.chkPromo.Value = this.uAllegro.CzyPromocje;
                 this.chkZakonczAukcje.Value = this.uAllegro.CzyZakonczyc;
                 this.chkDownlowadDescription.Value = this.uAllegro.DownloadDescription;
-                this.chkCalvatoLokalizacja.Value = this.uAllegro.CalvatoLokalizacja;
+                this.chkCalvatoLokalizacja.Value = this.uAllegro.TomiLokalizacja;
                 // The option is disabled for this program, but its stored value is still loaded
                 // and saved.
                 if (this.IdProgramu == 4)
@@ -1189,7 +1191,7 @@ namespace allegro_api.Formatki
                 this.uAllegro.ImagesAllegroOnlyDescription = this.chkImagesAllegroOnlyDescription.Value;
                 this.uAllegro.DownloadImages = this.chkDownloadImages.Value;
                 this.uAllegro.DownloadDescription = this.chkDownlowadDescription.Value;
-                this.uAllegro.CalvatoLokalizacja = this.chkCalvatoLokalizacja.Value;
+                this.uAllegro.TomiLokalizacja = this.chkCalvatoLokalizacja.Value;
                 this.uAllegro.CzyPromocje = this.chkPromo.Value;
                 this.uAllegro.CzyZakonczyc = this.chkZakonczAukcje.Value;
 

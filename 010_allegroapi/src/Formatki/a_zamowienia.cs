@@ -1,5 +1,6 @@
 using allegro_api.Models;
 using allegro_api.obiekty.Allegro;
+using allegro_api.Formatki.Allegro;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
 using bralaVik.Rejestry.Helpers;
@@ -8,7 +9,8 @@ using lormeVan.Set.Zamowienia;
 using emoToolKit.Helpers;
 using emoToolKit.objekty;
 using emoToolKit.objekty.ERP;
-using emoToolKit.Parcel.Formatki.UniversalControl;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
+using OrderViewModel = emoToolKit.Parcel.Formatki.UniversalControl.OrderViewModel;
 using emoToolKit.formatki;
 using System;
 using System.Collections.Generic;
@@ -1030,7 +1032,7 @@ namespace allegro_api.Formatki
                                             }
                                         }
                                     }
-                                    else if (importDokumentu.Make(zDok, dbsb, dane, ref dane3))
+                                    else if (importDokumentu.Make(zDok, dbsb, dane, out dane3))
                                     {
                                         string GroupNumber = string.Empty;
                                         MakeOrderMsg MOM = new MakeOrderMsg()
@@ -1182,19 +1184,19 @@ namespace allegro_api.Formatki
                             {
                                 dbo.ConnectionInfo = new lormeVan.Set.Zamowienia.ConnectionInfo()
                                 {
-                                    AppPassword = CryptoDES.Decrypt(AppConfig.AppPassword, "DES_KEY_PLACEHOLDER")
+                                    AppPassword = CryptoDES.Decrypt(AppConfig.AppPassword)
                                     ,
-                                    AppUserName = CryptoDES.Decrypt(AppConfig.AppUserName, "DES_KEY_PLACEHOLDER")
+                                    AppUserName = CryptoDES.Decrypt(AppConfig.AppUserName)
                                     ,
                                     DatabaseName = AppConfig.DatabaseName
                                     ,
                                     IsWindowsAuthentication = AppConfig.IsWindowsAuthentication
                                     ,
-                                    Password = CryptoDES.Decrypt(AppConfig.Password, "DES_KEY_PLACEHOLDER")
+                                    Password = CryptoDES.Decrypt(AppConfig.Password)
                                     ,
                                     Server = AppConfig.Server
                                     ,
-                                    UserName = CryptoDES.Decrypt(AppConfig.UserName, "DES_KEY_PLACEHOLDER")
+                                    UserName = CryptoDES.Decrypt(AppConfig.UserName)
                                     ,
                                     Przekazano = true
                                 };

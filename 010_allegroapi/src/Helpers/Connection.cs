@@ -21,7 +21,7 @@ public class Connection
             {
                 // Login is built from the app name, the connection string and the program, then
                 // given the user, settings id and account.
-                Logowanie Log = new Logowanie(input.AppName, input.ConnStrEmo, input.uAllegro.Program)
+                allegro_api.obiekty.Allegro.Logowanie Log = new allegro_api.obiekty.Allegro.Logowanie(input.AppName, input.ConnStrEmo, input.uAllegro.Program)
                 {
                     Auth_user = input.uAllegro.User,
                     IdUstawienia = input.IdUstawienia,

@@ -14,6 +14,10 @@ namespace allegro_api.obiekty
             public string SKU { get; set; }
 
             public int id { get; set; }
+            /// <summary>Statuses synced into the shop's status table (Form1, Allegro orders); every listed one is.</summary>
+            public bool enabled { get; set; } = true;
+            /// <summary>"ARCHIVE" marks a status the settings window no longer syncs; none in the list is.</summary>
+            public string type { get; set; } = string.Empty;
         }
 
         /// <summary>

@@ -113,6 +113,23 @@ namespace bralaVik.Rejestry.Helpers
         };
 
         /// <summary>
+        /// Reads the "Allegro" section for the given settings id.
+        /// </summary>
+        public Allegro(string connStr, string programName, int idUstawienia)
+        {
+            Rejestry = HelpersRejestry.GetRegistry(programName, "Allegro");
+            IdUstawienia = idUstawienia;
+            ConnStr = connStr;
+            Helpers.HelperBase.Open(new Helpers.HelperBase.Input()
+            {
+                ConnStr = ConnStr,
+                IdUstawienia = IdUstawienia,
+                Maps = Maps,
+                Rejestry = Rejestry
+            }, this);
+        }
+
+        /// <summary>
         /// Loads only the token and sandbox values. All other properties stay as they are, so this
         /// can refresh the connection state without reloading other settings.
         /// </summary>

@@ -132,6 +132,8 @@ namespace bralaVik.Rejestry.Helpers
         public bool tylkoOpisSkrocony { get; set; }
         public bool tylkoEAN { get; set; }
         public bool tylkoURL { get; set; }
+        public bool TylkoStanSprzedazy { get; set; }
+        public int CenaArtykulu { get; set; }
         public bool SymbolToId { get; set; }
         public bool PustyNipDetal { get; set; }
         public bool NieZaznaczajJakoDetalJesliNIPPusty { get; set; }
@@ -940,5 +942,16 @@ namespace bralaVik.Rejestry.Helpers
         public bool WieleBazStanUwagi { get; set; }
         public bool IsAnonymizer { get; set; }
         public int RodzajZamowieniaKsef { get; set; }
+        public bool ProduktEANFallbackSymbol { get; set; }
+        public bool tylkoLokalizacja { get; set; }
+        public bool tylkoIdProduktu { get; set; }
+        public bool tylkoNumerAukcji { get; set; }
+        public int MaxRequestsPerMinute { get; set; }
+        public string ProduktyPoleIdProduktu { get; set; }
+        public string ProduktyPoleNumerAukcji { get; set; }
+        public string UseDefaultNotifyQtyField { get; set; }
+        public bool PrzeliczMaseNaKg { get; set; }
+        public int FullPayFlagExcludeDeliveries { get; set; }
+        public int FullPayExcludedFlagChange { get; set; }
     }
 }

@@ -345,5 +345,10 @@ namespace bralaVik.web.ProduktyPomoc
             CenaBrutto = default(decimal);
             Ilosc = default(decimal);
         }
+
+        /// <summary>Identyfikator produktu w sklepie.</summary>
+        public string PublicID { get; set; }
+        /// <summary>Produkt główny kombinacji PrestaShop (nie jest eksportowany jako osobny produkt).</summary>
+        public bool PrestaShopRootProd { get; set; }
     }
 }

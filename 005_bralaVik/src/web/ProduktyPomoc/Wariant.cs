@@ -243,5 +243,12 @@ namespace bralaVik.web.ProduktyPomoc
 
 
         public string DimensionUnit { get; set; } = "m";
+
+        /// <summary>Wiersz wariantu jest atrybutem produktu.</summary>
+        public bool CzyAtrybut { get; set; }
+        /// <summary>Id produktu (Produkty.Id), do którego należy wariant.</summary>
+        public long IdRekordu { get; set; }
+        /// <summary>Identyfikator produktu w sklepie (Produkty.PublicID).</summary>
+        public string product_id { get; set; }
     }
 }

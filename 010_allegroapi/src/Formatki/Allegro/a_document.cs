@@ -1,8 +1,6 @@
 using allegro_api.obiekty;
 using allegro_api.obiekty.Interfejs;
-using allegro_api.obiekty.Zamowienia;
 using valroDex.Connection.Configuration;
-using bralaVik.Base.Helpers;
 using bralaVik.Cryptography;
 using bralaVik.Helpers.New;
 using bralaVik.web;
@@ -22,6 +20,8 @@ using lormeVan.Set;
 using lormeVan.Set.Zamowienia;
 using lormeVan.Set.Connection;
 using lormeVan.Get.Query;
+using Fabryka = lormeVan.Set.Fabryka;
+using Produkty = bralaVik.Rejestry.Helpers.Produkty;
 
 namespace allegro_api.Formatki.Allegro
 {
@@ -339,13 +339,13 @@ namespace allegro_api.Formatki.Allegro
                                 };
                                 iFaktura.ConnectionInfo = new ConnectionInfo
                                 {
-                                    AppPassword = CryptoDES.Decrypt(AppConfig.AppPassword, "<DES_KEY>"),
-                                    AppUserName = CryptoDES.Decrypt(AppConfig.AppUserName, "<DES_KEY>"),
+                                    AppPassword = CryptoDES.Decrypt(AppConfig.AppPassword),
+                                    AppUserName = CryptoDES.Decrypt(AppConfig.AppUserName),
                                     DatabaseName = !string.IsNullOrEmpty(AppConfig.SecondDatabaseName) ? AppConfig.SecondDatabaseName : AppConfig.DatabaseName,
                                     IsWindowsAuthentication = AppConfig.IsWindowsAuthentication,
-                                    Password = CryptoDES.Decrypt(AppConfig.Password, "<DES_KEY>"),
+                                    Password = CryptoDES.Decrypt(AppConfig.Password),
                                     Server = AppConfig.Server,
-                                    UserName = CryptoDES.Decrypt(AppConfig.UserName, "<DES_KEY>"),
+                                    UserName = CryptoDES.Decrypt(AppConfig.UserName),
                                     Przekazano = true
                                 };
 

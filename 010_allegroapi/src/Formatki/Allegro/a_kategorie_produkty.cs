@@ -14,11 +14,11 @@ using bralaVik.Helpers.New;
 using bralaVik.Rejestry.Helpers;
 using lormeVan.Get;
 using lormeVan.Get.Query;
-using ixraLio.Data.A2C;
+using emoToolKit.Data.A2C;
 using Z.BulkOperations;
 using Z.EntityFramework.Extensions;
 using lormeVan.Get.Produkty;
-using ixraLio.objekty;
+using emoToolKit.objekty;
 
 namespace allegro_api.Formatki.Allegro
 {

@@ -1,12 +1,12 @@
 using valroDex;
 using bralaVik.Rejestry.Helpers;
-using ixraLio.ExtensionMethods;
+using emoToolKit.ExtensionMethods;
 using Telerik.WinControls.UI;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using ixraLio.objekty.Allegro.JSON;
+using emoToolKit.objekty.Allegro.JSON;
 using System.Net;
 using allegro_api.obiekty.Allegro;
 
@@ -92,9 +92,9 @@ namespace allegro_api.Formatki.Allegro
         }
 
 
-        public static ixraLio.objekty.Allegro.JSON.Authorization RefreshToken(String BaseUrl, String Code, String Hash)
+        public static emoToolKit.objekty.Allegro.JSON.Authorization RefreshToken(String BaseUrl, String Code, String Hash)
         {
-            return ixraLio.Eksport.SendHelper.DoRequest<ixraLio.objekty.Allegro.JSON.Authorization>(String.Format("{0}/ReConnect/?code={1}&hash={2}", BaseUrl, Code, Hash), false, true);
+            return emoToolKit.Eksport.SendHelper.DoRequest<emoToolKit.objekty.Allegro.JSON.Authorization>(String.Format("{0}/ReConnect/?code={1}&hash={2}", BaseUrl, Code, Hash), false, true);
         }
 
         /// <summary>
@@ -119,11 +119,11 @@ namespace allegro_api.Formatki.Allegro
             {
                 System.Threading.Thread.Sleep(1500);
 
-                ixraLio.objekty.Allegro.JSON.Authorization result = ixraLio.Eksport.SendHelper.DoRequest<ixraLio.objekty.Allegro.JSON.Authorization>(url, false, true);
+                emoToolKit.objekty.Allegro.JSON.Authorization result = emoToolKit.Eksport.SendHelper.DoRequest<emoToolKit.objekty.Allegro.JSON.Authorization>(url, false, true);
 
                 // A 200 response with no Data keeps isDone false and the loop goes on polling, so
                 // an empty body counts as still waiting.
-                if (ixraLio.Eksport.SendHelper.LastStatusCode == 200 && result != null)
+                if (emoToolKit.Eksport.SendHelper.LastStatusCode == 200 && result != null)
                 {
                     isDone = true;
                     if (result.Data != null)
@@ -163,13 +163,13 @@ namespace allegro_api.Formatki.Allegro
                     // Every non-200 status, or a 200 with a null result, ends the loop with an
                     // error text, and isClose makes the completion handler close the form after
                     // showing it.
-                    if (ixraLio.Eksport.SendHelper.LastStatusCode == 403)
+                    if (emoToolKit.Eksport.SendHelper.LastStatusCode == 403)
                     {
                         errorMsg = "Wykryto nieobsługiwaną wersję oprogramowania! Prosimy o jego zaktualizowanie.";
                         isClose = true;
                         isDone = true;
                     }
-                    else if (ixraLio.Eksport.SendHelper.LastStatusCode == 401)
+                    else if (emoToolKit.Eksport.SendHelper.LastStatusCode == 401)
                     {
                         errorMsg = "Prosimy spróbować ponownie. Przekazane dane się nie zgadzają i nie można kontynuowć procesu.";
                         isClose = true;
@@ -303,7 +303,7 @@ namespace allegro_api.Formatki.Allegro
             // Przekazanie sandboxa
             RESTApi.Sandbox = uAllegro.RESTSandbox;
 
-            if (new ixraLio.Eksport.Shops.AllegroREST(ConnStrEmo, uAllegro, IdUstawienia, RESTApi.ApiKey, RESTApi.ClientID, RESTApi.ClientSecret, RESTApi.RedirectUri).CheckAutorize(IdUstawienia, DateTime.Now.AddDays(-1)))
+            if (new emoToolKit.Eksport.Shops.AllegroREST(ConnStrEmo, uAllegro, IdUstawienia, RESTApi.ApiKey, RESTApi.ClientID, RESTApi.ClientSecret, RESTApi.RedirectUri).CheckAutorize(IdUstawienia, DateTime.Now.AddDays(-1)))
             {
                 label_StatusIntegracji.ForeColor = Color.Green;
                 label_WaznoscOdnawialnegoTokenu.ForeColor = Color.Green;

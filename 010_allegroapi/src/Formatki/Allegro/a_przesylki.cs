@@ -5,7 +5,7 @@ using allegro_api.obiekty.Interfejs;
 using valroDex.Connection.Configuration;
 using bralaVik.Cryptography;
 using bralaVik.Helpers;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using bralaVik.Rejestry.Helpers;
 using bralaVik.web;
 using lormeVan.Get.Query;
@@ -16,7 +16,7 @@ using emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms;
 using emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Delivery;
 using emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Request;
 using emoToolKit.Helpers;
-using emoToolKit.Parcel.Shipping;
+using static emoToolKit.Parcel.Shipping;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -31,6 +31,10 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 using static emoToolKit.Parcel.Formatki.UniversalControl;
+using SetPaczka = emo.SharedCode.webAPI.Order.Dokumenty.SetPaczka;
+using OrderViewModel = emoToolKit.Parcel.Formatki.UniversalControl.OrderViewModel;
+using Produkty = bralaVik.Rejestry.Helpers.Produkty;
+using Printer = allegro_api.Models.Printer;
 
 namespace allegro_api.Formatki.Allegro
 {
@@ -329,18 +333,18 @@ namespace allegro_api.Formatki.Allegro
                         zam.Conn = con.Dane.Conn;
                         zam.Trans = con.Dane.Trans;
                         zam.UrlAPI = con.Dane.UrlAPI;
-                        // The stored credentials are encrypted with CryptKey and are decrypted
+                        // The stored credentials are encrypted with the default DES key and are decrypted
                         // just before being handed to the ERP orders component; the second
                         // database, when set, takes priority.
                         zam.ConnectionInfo = new lormeVan.Set.Zamowienia.ConnectionInfo()
                         {
-                            AppPassword = bralaVik.Cryptography.CryptoDES.Decrypt(AppConfig.AppPassword, CryptKey),
-                            AppUserName = bralaVik.Cryptography.CryptoDES.Decrypt(AppConfig.AppUserName, CryptKey),
+                            AppPassword = bralaVik.Cryptography.CryptoDES.Decrypt(AppConfig.AppPassword),
+                            AppUserName = bralaVik.Cryptography.CryptoDES.Decrypt(AppConfig.AppUserName),
                             DatabaseName = !string.IsNullOrEmpty(AppConfig.SecondDatabaseName) ? AppConfig.SecondDatabaseName : AppConfig.DatabaseName,
                             IsWindowsAuthentication = AppConfig.IsWindowsAuthentication,
-                            Password = bralaVik.Cryptography.CryptoDES.Decrypt(AppConfig.Password, CryptKey),
+                            Password = bralaVik.Cryptography.CryptoDES.Decrypt(AppConfig.Password),
                             Server = AppConfig.Server,
-                            UserName = bralaVik.Cryptography.CryptoDES.Decrypt(AppConfig.UserName, CryptKey),
+                            UserName = bralaVik.Cryptography.CryptoDES.Decrypt(AppConfig.UserName),
                             Przekazano = true
                         };
 
@@ -532,7 +536,7 @@ namespace allegro_api.Formatki.Allegro
                                         // A failure is only logged; the waybill is still recorded.
                                         if (uAllegro.FlagParcel > 0)
                                         {
-                                            bool isOKFlag = zam.ZmienFlage(p.ErpID.Value, 0, IdUstawienia, UserID, string.Empty, string.Empty, uAllegro.FlagParcel, "Dodanie listu przewozowego (allegro)", ref Msg);
+                                            bool isOKFlag = zam.ZmienFlage(p.ErpID.Value, 0, IdUstawienia, UserID, string.Empty, string.Empty, uAllegro.FlagParcel, "Dodanie listu przewozowego (allegro)", out Msg);
                                             if (!isOKFlag)
                                             {
                                                 if (evLog != null)
@@ -553,7 +557,7 @@ namespace allegro_api.Formatki.Allegro
                                                                 NumerPaczki = pckg.Number,
                                                                 IdProgramu = IdProgramu,
                                                                 Dostawca = delivery.name
-                                                            }, ref Msg);
+                                                            }, out Msg);
 
                                         if (!isOKNumer)
                                         {

@@ -14,10 +14,8 @@ using emoToolKit.Data;
 using bralaVik.Helpers;
 using AllegroDescriptionEditor;
 using Z.EntityFramework.Extensions;
-using bralaVik.Extensions;
 using bralaVik.Helpers.New;
 using valroDex;
-using allegro_api.Modules;
 
 namespace allegro_api.Formatki.Allegro
 {

@@ -7,7 +7,6 @@ using allegro_api.Models;
 using allegro_api.Models.Helpers;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
-using lormeVan.App.Models;
 using lormeVan.Get.Query;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;

@@ -137,7 +137,7 @@ namespace allegro_api.obiekty.Allegro
                                 case "Action2osCommerce":
                                     // For this stock system the image is read from a file on disk,
                                     // which fills zd_Zdjecie before the hash is taken.
-                                    string plik = a2c_zdjecia.GetProduktFile((zdjecie.zd_Id).ToString(), zdjecie.pz_Plik, _stockistId, _symbol, AppSetting, _partNo, emoToolKit.bazy.emoa2c, ERPConnectionString, "Action2osCommerce", "norvivex Lanridor Rennedor\\Action2sklep\\Produkty", "norvivex Lanridor Rennedor\\Action2sklep\\Ustawienia", "norvivex Lanridor Rennedor\\Action2sklep\\Logowanie");
+                                    string plik = a2c_zdjecia.GetProduktFile((zdjecie.zd_Id).ToString(), zdjecie.pz_Plik, _stockistId, _symbol, AppSetting, _partNo, bralaVik.Programy.bazy.emoa2c, ERPConnectionString, "Action2osCommerce", "norvivex Lanridor Rennedor\\Action2sklep\\Produkty", "norvivex Lanridor Rennedor\\Action2sklep\\Ustawienia", "norvivex Lanridor Rennedor\\Action2sklep\\Logowanie");
                                     zdjecie.zd_Zdjecie = System.IO.File.ReadAllBytes(plik);
                                     break;
                             }

@@ -350,7 +350,7 @@ namespace allegro_api.obiekty.Allegro
                     string newFileName2 = System.IO.Path.GetTempFileName();
                     imgLogo.Save(newFileName2);
 
-                    ixraLio.ERP.pushImg.makeMiniatura2(newFileName2, newFileName1, newLogoSize, false);
+                    emoToolKit.ERP.pushImg.makeMiniatura2(newFileName2, newFileName1, newLogoSize, false);
 
                     Image image = Image.FromFile(newFileName1);
 

@@ -1,5 +1,4 @@
 using allegro_api.obiekty.Interfejs;
-using bralaVik.Interfaces.Rejestry;
 using bralaVik.Rejestry.Helpers;
 using bralaVik.web;
 using System;

@@ -1,7 +1,5 @@
 using allegro_api.Models;
 using bralaVik.Rejestry.Helpers;
-using lormeVan.Class;
-using lormeVan.Class.Connection;
 using emoToolKit.Eksport.Shops;
 using emoToolKit.Eksport.Shops.Definitions.AllegroREST.ChangePriceCommand;
 using emoToolKit.Eksport.Shops.Definitions.AllegroREST.ChangeQtyCommand;
@@ -27,8 +25,6 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Web;
-using static lormeVan.Class.PortalDodatkowy;
-using static lormeVan.Classes.Logging;
 
 namespace allegro_api.obiekty.Allegro
 {
@@ -203,7 +199,22 @@ namespace allegro_api.obiekty.Allegro
             /// Aktualizacja przyrostowa za pomoca bulk PATCH /sale/offer-bulk-modification-commands.
             /// Inkrementuje pola stock Changetype=INCREASE.
             /// </summary>
-            AktualizacjaPrzyrostowaBatch=10
+            AktualizacjaPrzyrostowaBatch=10,
+            /// <summary>
+            /// Domyślny tryb z linii poleceń: praca w tle zamienia 0 na pełną aktualizację (3)
+            /// </summary>
+            Importuj=0,
+            /// <summary>
+            /// Tryby ustawiane przełącznikami linii poleceń (--produktyw, --FakturyIP, --onlyMM,
+            /// --onlyEAN, -awork, -awork2, -a_crosselling); okno aukcji nie ma dla nich osobnej pracy
+            /// </summary>
+            Produkty=11,
+            Faktury=12,
+            Magazyn=13,
+            EAN=14,
+            Praca=15,
+            Praca2=16,
+            CrossSelling=17
         
         };
 
@@ -965,7 +976,7 @@ namespace allegro_api.obiekty.Allegro
                 };
             }
 
-            requestOffer.delivery = new Delivery()
+            requestOffer.delivery = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale2022.Delivery()
             {
                 shippingRates = new ShippingRates()
                 {
@@ -1696,7 +1707,7 @@ namespace allegro_api.obiekty.Allegro
 
 
             data.publication = new PublicationUpdate() { status = "ACTIVE" };
-            data.delivery = new Delivery() { handlingTime = GetWysylka(this.WysylkaWCiagu) };
+            data.delivery = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale2022.Delivery() { handlingTime = GetWysylka(this.WysylkaWCiagu) };
             // The quantity is truncated to an integer, so 2.9 becomes 2.
             data.stock = new Stock() { available = (int)qty };
             // Renewal is attempted only for a positive offer id.

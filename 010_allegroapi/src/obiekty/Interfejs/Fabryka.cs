@@ -10,7 +10,7 @@ namespace allegro_api.obiekty.Interfejs
             return new Kategorie.AllegroREST();
         }
 
-        public static IAukcjeZamowienia WybierzZamowienia(int program)
+        public static IAukcjeZamowienia WybierzZamowienia(int program = 0)
         {
             return new Zamowienia.AllegroREST();
         }

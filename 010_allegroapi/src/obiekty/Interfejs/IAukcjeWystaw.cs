@@ -11,6 +11,6 @@ namespace allegro_api.obiekty.Interfejs
         /// <summary>
         /// The parameter id has a default of 0, so callers may omit it and still pass null.
         /// </summary>
-        bool AktualizacjaCen(PriceItem.Price item, int? id = 0);
+        bool AktualizacjaCen(Aukcje.PriceItem.Price item, int? id = 0);
     }
 }

@@ -1,4 +1,3 @@
-using bralaVik.Models;
 
 namespace allegro_api.obiekty.Interfejs
 {

@@ -162,13 +162,25 @@ namespace emoToolKit.Eksport.Interface.Documents
         public int date_add { get; set; }
         public List<Product> products { get; set; } = new List<Product>();
         public dok OrderEmo { get; set; }
+        /// <summary>Flaga dokumentu ERP (paragony z dokumentów ERP).</summary>
+        public int FlagID { get; set; }
+        /// <summary>Nabywca z paragonu.</summary>
+        public string invoice_fullname { get; set; } = string.Empty;
+        public string invoice_company { get; set; } = string.Empty;
+        public string invoice_nip { get; set; } = string.Empty;
+        public string invoice_address { get; set; } = string.Empty;
+        public string invoice_postcode { get; set; } = string.Empty;
+        public string invoice_city { get; set; } = string.Empty;
+        public string invoice_country { get; set; } = string.Empty;
     }
 
     /// <summary>Pozycja paragonu.</summary>
     public class Product
     {
         public string sku { get; set; } = string.Empty;
+        public string ean { get; set; } = string.Empty;
         public string name { get; set; } = string.Empty;
+        public string unit { get; set; } = string.Empty;
         public decimal quantity { get; set; }
         public decimal price_brutto { get; set; }
         public decimal? tax_rate { get; set; }

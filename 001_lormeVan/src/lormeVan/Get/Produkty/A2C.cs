@@ -452,6 +452,36 @@ namespace lormeVan.Get.Produkty
         public bool WRobocie { get; set; }
         public DateTime? DataWygenerowania { get; set; }
 
+        // Pola czytane przez formatkę produktów (003 s_produkty).
+        public string SKU { get => Symbol; set => Symbol = value; }
+        public string EAN { get => KodKreskowy; set => KodKreskowy = value; }
+        public int ProductId { get => ProduktId; set => ProduktId = value; }
+        public string Magazyn { get; set; }
+        public bool CzyProdukt { get; set; } = true;
+        public bool JednoznacznySymbol { get; set; }
+        public bool IsUsluga { get; set; }
+        public bool UsunietyTowar { get; set; }
+        public bool IsObligoTowar { get; set; }
+        public bool IsKit { get; set; }
+        public bool IsUslugaKolejowa { get; set; }
+        public bool NadrzednaAktualizacja { get; set; }
+        public string IDwAPI { get; set; }
+        public int Produkt_IDAtrybut { get; set; }
+        public int Produkt_StanPublikacji { get; set; }
+        public decimal QtyMultiplication { get; set; }
+        public decimal StanMagazynowy { get; set; }
+        public int? ValueCzasDostepny { get; set; }
+        public int? ValueCzasNiedostepny { get; set; }
+        public bool pomijajParametry { get; set; }
+        public bool IsSelected { get; set; }
+        public int ProductStoreId { get; set; }
+        public string Name { get => Nazwa; set => Nazwa = value; }
+        public string Unit { get => JM; set => JM = value; }
+        public string VatClass { get => SymbolVAT; set => SymbolVAT = value; }
+        public decimal? VatValue { get => StawkaVAT; set => StawkaVAT = value; }
+        public decimal? Weight { get => Waga; set => Waga = value; }
+        public int? VatId { get; set; }
+
         /// <summary>
         /// Copy of another row with every property taken over.
         /// </summary>

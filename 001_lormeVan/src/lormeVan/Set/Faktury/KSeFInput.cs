@@ -330,6 +330,12 @@ namespace lormeVan.Set.Faktury
     public class WzorzecWydruku
     {
         /// <summary>
+        /// Kod typu dokumentu i nazwa formy płatności, dla których wzorzec jest wybierany (003 s_faktury).
+        /// </summary>
+        public string c_Kod { get; set; }
+        public string c_Nazwa { get; set; }
+
+        /// <summary>
         /// Typ wydruku
         /// </summary>
         public int? TypDokumentu { get; set; }

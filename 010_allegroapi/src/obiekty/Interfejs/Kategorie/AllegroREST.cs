@@ -1,6 +1,6 @@
 using allegro_api.Models;
 using allegro_api.obiekty.Allegro;
-using allegro_api.obiekty.Allegro.Kategorie;
+using static allegro_api.obiekty.Allegro.Kategorie;
 using bralaVik.Rejestry.Helpers;
 using emoToolKit.Eksport.Shops;
 using System;

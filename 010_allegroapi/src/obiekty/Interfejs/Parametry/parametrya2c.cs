@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Net;
-using allegro_api.obiekty.Magazyny;
 using bralaVik.Rejestry.Helpers;
 
 namespace allegro_api.obiekty.Interfejs.Parametry

@@ -18,7 +18,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
     {
         public bralaVik.Helpers.EventLogHelper evLog { get; set; }
 
-        public String ConnStrCalbetro { get; set; }
+        public String ConnStrEmo { get; set; }
 
         public String AppName { get; set; }
 
@@ -63,18 +63,18 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
         public bool ChangeStatus(string id, string status)
         {
             bool result = false;
-            calbetroToolKit.Eksport.Shops.AllegroREST sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+            emoToolKit.Eksport.Shops.AllegroREST sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                obiekty.Allegro.RESTApi.ApiKey,
                obiekty.Allegro.RESTApi.ClientID,
                obiekty.Allegro.RESTApi.ClientSecret,
                obiekty.Allegro.RESTApi.RedirectUri);
 
-            var changeStatus = new calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.UpdateStatus()
+            var changeStatus = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.UpdateStatus()
             {
                 status = status
             };
 
-            sendHelper.DoRequest<string>(IdUstawienia, string.Format("order/checkout-forms/{0}/fulfillment", id), calbetroToolKit.Eksport.SendHelperREST.TypeREST.PUT,
+            sendHelper.DoRequest<string>(IdUstawienia, string.Format("order/checkout-forms/{0}/fulfillment", id), emoToolKit.Eksport.SendHelperREST.TypeREST.PUT,
                 changeStatus, true);
 
             if (sendHelper.LastStatusCode == 204)
@@ -95,13 +95,13 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
             try
             {
-                calbetroToolKit.Eksport.Shops.AllegroREST sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+                emoToolKit.Eksport.Shops.AllegroREST sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                    obiekty.Allegro.RESTApi.ApiKey,
                    obiekty.Allegro.RESTApi.ClientID,
                    obiekty.Allegro.RESTApi.ClientSecret,
                    obiekty.Allegro.RESTApi.RedirectUri);
 
-                var currentInvoices = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Invoices>(IdUstawienia, string.Format("order/checkout-forms/{0}/invoices", inv.GUID), calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET,
+                var currentInvoices = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Invoices>(IdUstawienia, string.Format("order/checkout-forms/{0}/invoices", inv.GUID), emoToolKit.Eksport.SendHelperREST.TypeREST.GET,
                     false, true);
 
                 if (currentInvoices != null && currentInvoices.invoices != null)
@@ -122,16 +122,16 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
                     if (!isPresent)
                     {
-                        var currentInvoice = new calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.CreateInvoice()
+                        var currentInvoice = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.CreateInvoice()
                         {
-                            file = new calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.CreateInvoice.File()
+                            file = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.CreateInvoice.File()
                             {
                                 name = inv.FileName
                             },
                             invoiceNumber = inv.Number
                         };
 
-                        var responseInvoice = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.ResponseInvoice>(IdUstawienia, string.Format("order/checkout-forms/{0}/invoices", inv.GUID), calbetroToolKit.Eksport.SendHelperREST.TypeREST.POST,
+                        var responseInvoice = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.ResponseInvoice>(IdUstawienia, string.Format("order/checkout-forms/{0}/invoices", inv.GUID), emoToolKit.Eksport.SendHelperREST.TypeREST.POST,
                     currentInvoice, false);
 
                         if (responseInvoice != null && !string.IsNullOrEmpty(responseInvoice.id))
@@ -143,8 +143,8 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
                     if (!string.IsNullOrEmpty(invoiceId))
                     {
-                        sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Invoice>(IdUstawienia, string.Format("order/checkout-forms/{0}/invoices/{1}/file", inv.GUID, invoiceId),
-                        calbetroToolKit.Eksport.SendHelperREST.TypeREST.PUT, inv.Content, true, inv.Content, "application/pdf");
+                        sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Invoice>(IdUstawienia, string.Format("order/checkout-forms/{0}/invoices/{1}/file", inv.GUID, invoiceId),
+                        emoToolKit.Eksport.SendHelperREST.TypeREST.PUT, inv.Content, true, inv.Content, "application/pdf");
 
 
                         if (sendHelper.LastStatusCode == 200)
@@ -200,17 +200,17 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
         /// <summary>
         /// Lists the available delivery services. Any failure yields an empty list.
         /// </summary>
-        public List<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Delivery.Service> GetDeliveries()
+        public List<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Delivery.Service> GetDeliveries()
         {
-            var result = new List<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Delivery.Service>();
+            var result = new List<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Delivery.Service>();
 
-            var sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+            var sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                   obiekty.Allegro.RESTApi.ApiKey,
                   obiekty.Allegro.RESTApi.ClientID,
                   obiekty.Allegro.RESTApi.ClientSecret,
                   obiekty.Allegro.RESTApi.RedirectUri);
 
-            var result_services = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Delivery.DeliveryServices>(IdUstawienia, "shipment-management/delivery-services", calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET,
+            var result_services = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Delivery.DeliveryServices>(IdUstawienia, "shipment-management/delivery-services", emoToolKit.Eksport.SendHelperREST.TypeREST.GET,
                 false, true);
 
             if (result_services != null && result_services.services != null)
@@ -226,13 +226,13 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
         /// payment.id filter rather than a direct fetch, so the result is a list. Only the first
         /// match is returned, and the result is null when nothing matches.
         /// </summary>
-        public calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform Download(Guid id)
+        public emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform Download(Guid id)
         {
             // This switches the shared RESTApi settings to production for every later caller in
             // the process, not only for this request.
             allegro_api.obiekty.Allegro.RESTApi.Sandbox = false;
 
-            var sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+            var sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                 obiekty.Allegro.RESTApi.ApiKey,
                 obiekty.Allegro.RESTApi.ClientID,
                 obiekty.Allegro.RESTApi.ClientSecret,
@@ -242,9 +242,9 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
             parameters.Add("payment.id", id.ToString());
 
-            var result = sendHelper.DoListRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.CheckoutForms,
-                calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>(IdUstawienia, "order/checkout-forms", "checkoutForms",
-                calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET, parameters);
+            var result = sendHelper.DoListRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.CheckoutForms,
+                emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>(IdUstawienia, "order/checkout-forms", "checkoutForms",
+                emoToolKit.Eksport.SendHelperREST.TypeREST.GET, parameters);
 
             return result.FirstOrDefault();
         }
@@ -254,11 +254,11 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
         /// days. An empty status list, or one holding only zeros, returns every form. Otherwise
         /// only forms whose mapped fulfillment status is in the list are returned.
         /// </summary>
-        public List<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform> DownloadAllegro(int days, List<int> status)
+        public List<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform> DownloadAllegro(int days, List<int> status)
         {
-            List<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform> result = new List<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>();
+            List<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform> result = new List<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>();
 
-            var sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+            var sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                    obiekty.Allegro.RESTApi.ApiKey,
                    obiekty.Allegro.RESTApi.ClientID,
                    obiekty.Allegro.RESTApi.ClientSecret,
@@ -275,9 +275,9 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
             parameters.Add("lineItems.boughtAt.gte", date.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss.000'Z'"));
 
-            var result_checkoutForms = sendHelper.DoListRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.CheckoutForms,
-                calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>(IdUstawienia, "order/checkout-forms", "checkoutForms",
-                calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET, parameters);
+            var result_checkoutForms = sendHelper.DoListRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.CheckoutForms,
+                emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>(IdUstawienia, "order/checkout-forms", "checkoutForms",
+                emoToolKit.Eksport.SendHelperREST.TypeREST.GET, parameters);
 
             // A zero in the status list means "no status filter", the same rule that Download()
             // applies through uAllegro.StatusPobrania.
@@ -355,7 +355,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
         {
             allegro_api.obiekty.Allegro.RESTApi.Sandbox = false;
 
-            var sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+            var sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                     obiekty.Allegro.RESTApi.ApiKey,
                     obiekty.Allegro.RESTApi.ClientID,
                     obiekty.Allegro.RESTApi.ClientSecret,
@@ -379,7 +379,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
             // lineItems.boughtAt.
             parameters.Add("updatedAt.gte", DataZakonczenia.ToString("yyyy-MM-dd'T'HH:mm:ss.000'Z'"));
 
-            List<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform> result_checkoutForms = new List<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>();
+            List<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform> result_checkoutForms = new List<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>();
 
             // When specific ids are chosen, each is fetched directly. Neither the status nor the
             // date parameter applies, and an id that returns null is silently dropped.
@@ -387,16 +387,16 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
             {
                 foreach (string id in WybraneAukcje)
                 {
-                    var orderAllegro = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>(IdUstawienia, string.Format("order/checkout-forms/{0}", id), calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET,
+                    var orderAllegro = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>(IdUstawienia, string.Format("order/checkout-forms/{0}", id), emoToolKit.Eksport.SendHelperREST.TypeREST.GET,
                  false, true);
                     if (orderAllegro != null) { result_checkoutForms.Add(orderAllegro); }
                 }
             }
             else
             {
-                result_checkoutForms = sendHelper.DoListRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.CheckoutForms,
-                calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>(IdUstawienia, "order/checkout-forms", "checkoutForms",
-                calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET, parameters);
+                result_checkoutForms = sendHelper.DoListRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.CheckoutForms,
+                emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform>(IdUstawienia, "order/checkout-forms", "checkoutForms",
+                emoToolKit.Eksport.SendHelperREST.TypeREST.GET, parameters);
             }
 
             // A helper error is logged only when nothing at all came back. A partial list returned
@@ -413,7 +413,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
             try
             {
-                using (AllegroContext _allegroContext = new AllegroContext(this.ConnStrCalbetro))
+                using (AllegroContext _allegroContext = new AllegroContext(this.ConnStrEmo))
                 {
                     List<int> status = uAllegro.StatusPobrania;
 
@@ -528,7 +528,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                                 // that fills the parcel number.
                                 if (dok.Status == -13)
                                 {
-                                    var shipment = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.Shipments>(IdUstawienia, string.Concat("order/checkout-forms/", _zam.id, "/shipments"), calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET, null, true);
+                                    var shipment = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.Shipments>(IdUstawienia, string.Concat("order/checkout-forms/", _zam.id, "/shipments"), emoToolKit.Eksport.SendHelperREST.TypeREST.GET, null, true);
 
                                     if (shipment != null && shipment.shipments != null)
                                     {
@@ -864,7 +864,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
                                 decimal sumaNetto = 0;
 
-                                var _prod = new calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.ProductsNew.Products();
+                                var _prod = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.ProductsNew.Products();
 
                                 // Each line item is resolved to an ERP symbol in this order. First
                                 // the mapped auction's symbol (skipped when GetExternalId is set),
@@ -941,7 +941,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                                             // last one wins.
                                             if (PobierzEAN)
                                             {
-                                                _prod = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.ProductsNew.Products>(IdUstawienia, "sale/product-offers/" + _item.offer.id, calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET,
+                                                _prod = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.ProductsNew.Products>(IdUstawienia, "sale/product-offers/" + _item.offer.id, emoToolKit.Eksport.SendHelperREST.TypeREST.GET,
                                                     null, true);
 
                                                 if (_prod.productSet != null && _prod.productSet[0].product.parameters.Count() > 0)
@@ -952,7 +952,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                                                         {
                                                             var tmpEAN = param.values[0];
 
-                                                            if (calbetroToolKit.objekty.ean.IsValidEan(tmpEAN))
+                                                            if (emoToolKit.objekty.ean.IsValidEan(tmpEAN))
                                                             {
                                                                 EAN = tmpEAN;
                                                             }
@@ -1010,7 +1010,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                                         // resolve the item.
                                         if (PobierzEAN || GetExternalId)
                                         {
-                                            _prod = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.ProductsNew.Products>(IdUstawienia, "sale/product-offers/" + _item.offer.id, calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET,
+                                            _prod = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.ProductsNew.Products>(IdUstawienia, "sale/product-offers/" + _item.offer.id, emoToolKit.Eksport.SendHelperREST.TypeREST.GET,
                                                         null, true);
 
                                             if (_prod.productSet != null && _prod.productSet[0].product.parameters.Count() > 0)
@@ -1021,7 +1021,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                                                     {
                                                         var tmpEAN = param.values[0];
 
-                                                        if (calbetroToolKit.objekty.ean.IsValidEan(tmpEAN))
+                                                        if (emoToolKit.objekty.ean.IsValidEan(tmpEAN))
                                                         {
                                                             EAN = tmpEAN;
                                                         }
@@ -1291,7 +1291,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
         /// id or reports an error. The result starts as an error and is cleared only once the
         /// command is accepted with status 200.
         /// </summary>
-        public Package CreatePackage(calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Request.NewParcel package)
+        public Package CreatePackage(emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Request.NewParcel package)
         {
             var result = new Package()
             {
@@ -1299,7 +1299,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                 IsError = true
             };
 
-            var sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+            var sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                 obiekty.Allegro.RESTApi.ApiKey,
                 obiekty.Allegro.RESTApi.ClientID,
                 obiekty.Allegro.RESTApi.ClientSecret,
@@ -1307,7 +1307,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
             // The command id must be set by the caller. It is reused below to poll the command's
             // state.
-            sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Response.NewParcel>(IdUstawienia, string.Format("shipment-management/shipments/create-commands", string.Empty), calbetroToolKit.Eksport.SendHelperREST.TypeREST.POST, package,
+            sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Response.NewParcel>(IdUstawienia, string.Format("shipment-management/shipments/create-commands", string.Empty), emoToolKit.Eksport.SendHelperREST.TypeREST.POST, package,
                    true);
 
             if (sendHelper.LastStatusCode == 200)
@@ -1318,7 +1318,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                 // without an id, or a non-200 poll, goes round again immediately.
                 do
                 {
-                    var respone = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Response.CheckNewParcel>(IdUstawienia, string.Format("shipment-management/shipments/create-commands/{0}", package.commandId), calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET);
+                    var respone = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Response.CheckNewParcel>(IdUstawienia, string.Format("shipment-management/shipments/create-commands/{0}", package.commandId), emoToolKit.Eksport.SendHelperREST.TypeREST.GET);
 
                     if (sendHelper.LastStatusCode == 200)
                     {
@@ -1364,7 +1364,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
             {
                 // The rejected command's body is read as the API error list. If it cannot be read
                 // as such, the raw body is returned as the message.
-                var error = sendHelper.Serialize<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Sale2022.ResponseError.ResponseError>(sendHelper.LastResponseBody);
+                var error = sendHelper.Serialize<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale2022.ResponseError.ResponseError>(sendHelper.LastResponseBody);
 
                 if (error != null)
                 {
@@ -1386,19 +1386,19 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
         /// Lists carriers. Any failure is logged and returns an empty list, so callers cannot tell
         /// "no carriers" from an error.
         /// </summary>
-        public List<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.Curriers.Carrier> GetCurriers()
+        public List<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.Curriers.Carrier> GetCurriers()
         {
-            var result = new List<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.Curriers.Carrier>();
+            var result = new List<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.Curriers.Carrier>();
 
             try
             {
-                var sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+                var sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                     obiekty.Allegro.RESTApi.ApiKey,
                     obiekty.Allegro.RESTApi.ClientID,
                     obiekty.Allegro.RESTApi.ClientSecret,
                     obiekty.Allegro.RESTApi.RedirectUri);
 
-                var carriers = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.Order.Curriers.Body>(IdUstawienia, "order/carriers", calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET);
+                var carriers = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.Curriers.Body>(IdUstawienia, "order/carriers", emoToolKit.Eksport.SendHelperREST.TypeREST.GET);
 
                 if (sendHelper.LastStatusCode == 200)
                 {
@@ -1434,7 +1434,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
             try
             {
-                var sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+                var sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                     obiekty.Allegro.RESTApi.ApiKey,
                     obiekty.Allegro.RESTApi.ClientID,
                     obiekty.Allegro.RESTApi.ClientSecret,
@@ -1442,14 +1442,14 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
                 var guid = Guid.NewGuid().ToString();
 
-                var cancelLabel = new calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.CancelLabel();
+                var cancelLabel = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.CancelLabel();
 
                 cancelLabel.commandId = guid;
-                cancelLabel.input = new calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.Input();
+                cancelLabel.input = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.Input();
 
                 cancelLabel.input.shipmentId = shipmentId;
 
-                sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.CancelLabel>(IdUstawienia, "shipment-management/shipments/cancel-commands", calbetroToolKit.Eksport.SendHelperREST.TypeREST.POST, cancelLabel);
+                sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.CancelLabel>(IdUstawienia, "shipment-management/shipments/cancel-commands", emoToolKit.Eksport.SendHelperREST.TypeREST.POST, cancelLabel);
 
                 if (sendHelper.LastStatusCode == 200)
                 {
@@ -1460,7 +1460,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
                     result.IsError = false;
 
-                    if (null == sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.CancelLabel>(IdUstawienia, "shipment-management/shipments/cancel-commands/" + guid, calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET))
+                    if (null == sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.CancelLabel>(IdUstawienia, "shipment-management/shipments/cancel-commands/" + guid, emoToolKit.Eksport.SendHelperREST.TypeREST.GET))
                     {
                         result.IsError = true;
                         result.Msg = "Nie udało się sprawdzić stanu anulowania labeli";
@@ -1496,18 +1496,18 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
             try
             {
-                var sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+                var sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                     obiekty.Allegro.RESTApi.ApiKey,
                     obiekty.Allegro.RESTApi.ClientID,
                     obiekty.Allegro.RESTApi.ClientSecret,
                     obiekty.Allegro.RESTApi.RedirectUri);
 
-                var label = new calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.GetLabel();
+                var label = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.GetLabel();
 
                 label.shipmentIds = shipmentIds;
                 label.pageSize = pageSize;
                 label.cutLine = cutLine;
-                var getLabel = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.Label>(IdUstawienia, "shipment-management/label", calbetroToolKit.Eksport.SendHelperREST.TypeREST.POST, label, false, null, null, true);
+                var getLabel = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.Label>(IdUstawienia, "shipment-management/label", emoToolKit.Eksport.SendHelperREST.TypeREST.POST, label, false, null, null, true);
 
                 if (sendHelper.LastStatusCode == 200)
                 {
@@ -1546,13 +1546,13 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
             try
             {
-                var sendHelper = new calbetroToolKit.Eksport.Shops.AllegroREST(this.ConnStrCalbetro, uAllegro, IdUstawienia,
+                var sendHelper = new emoToolKit.Eksport.Shops.AllegroREST(this.ConnStrEmo, uAllegro, IdUstawienia,
                     obiekty.Allegro.RESTApi.ApiKey,
                     obiekty.Allegro.RESTApi.ClientID,
                     obiekty.Allegro.RESTApi.ClientSecret,
                     obiekty.Allegro.RESTApi.RedirectUri);
 
-                var labelStatuses = sendHelper.DoRequest<calbetroToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.LabelStatuses>(IdUstawienia, string.Format("order/carriers/{0}/tracking?waybill={1}", currierId, shipmentId), calbetroToolKit.Eksport.SendHelperREST.TypeREST.GET);
+                var labelStatuses = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.ShipmentManagment.LabelStatuses>(IdUstawienia, string.Format("order/carriers/{0}/tracking?waybill={1}", currierId, shipmentId), emoToolKit.Eksport.SendHelperREST.TypeREST.GET);
 
                 if (sendHelper.LastStatusCode == 200)
                 {

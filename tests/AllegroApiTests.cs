@@ -1,0 +1,79 @@
+using System.Collections.Generic;
+using allegro_api.Formatki.Allegro;
+using allegro_api.obiekty;
+using allegro_api.obiekty.Allegro;
+using lormeVan.Get.Ustawienia;
+using Xunit;
+using Offer = emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.Seller.Offer;
+
+namespace Tests
+{
+    public class AllegroApiTests
+    {
+        // Orders come in with Allegro's state names; the import stores the number GetStatus gives
+        // and shows the name GetStatusId finds for it, so every listed state must go there and back.
+        [Fact]
+        public void OrderStatesMapToTheCodesOfTheStatusList()
+        {
+            foreach (var s in Statusy.AllegroStatus())
+            {
+                if (s.id == 0 || s.id == -15)
+                    continue;
+                Assert.Equal(s.id, Statusy.GetStatus(s.code));
+                Assert.Equal(s.code, Statusy.GetStatusRevers(s.id));
+                Assert.Equal(s.name, Statusy.GetStatusId(Statusy.GetStatus(s.code)));
+            }
+            Assert.Equal("Allegro - Nierozpoznany", Statusy.GetStatusId(Statusy.GetStatus("RETURNED")));
+            Assert.Equal("Allegro - Nierozpoznany", Statusy.GetStatusId(Statusy.GetStatus(null)));
+            Assert.Equal("-", Statusy.GetStatusId(1));
+        }
+
+        // The main window opens the Allegro screens only after Connection.Check: an account without
+        // a token, or no settings at all, is refused.
+        [Fact]
+        public void ConnectionCheckRefusesAnAccountWithoutAToken()
+        {
+            // the settings of an account that has a user name but no token (no database here to read them from)
+            var uAllegro = (bralaVik.Rejestry.Helpers.Allegro)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(bralaVik.Rejestry.Helpers.Allegro));
+            uAllegro.User = "sprzedawca";
+            Assert.False(allegro_api.Helpers.Connection.Check(new allegro_api.Helpers.Wejscie { uAllegro = uAllegro, ConnStrEmo = string.Empty, IdUstawienia = 1, AppName = "s2s" }));
+            Assert.False(allegro_api.Helpers.Connection.Check(new allegro_api.Helpers.Wejscie { uAllegro = null, ConnStrEmo = string.Empty }));
+        }
+
+        // The offer sent to Allegro gives the stock unit from the product's unit of measure.
+        [Theory]
+        [InlineData("szt.", "UNIT")]
+        [InlineData("Para", "PAIR")]
+        [InlineData("komplet", "SET")]
+        [InlineData("kg", "UNIT")]
+        [InlineData(null, "UNIT")]
+        public void OfferStockUnitComesFromTheUnitOfMeasure(string unit, string expected)
+        {
+            Assert.Equal(expected, new szablon(string.Empty).GetJM(unit));
+        }
+
+        // Pairing takes the product whose symbol is the offer's external id, else the one with the
+        // offer's EAN; an offer matching neither is listed but not ticked for saving.
+        [Fact]
+        public void PairingMatchesExternalIdFirstThenEan()
+        {
+            var products = new List<AllegroProduct>
+            {
+                new AllegroProduct { Id = 1, Symbol = "KUB-1", EAN = "5900000000001" },
+                new AllegroProduct { Id = 2, Symbol = "KUB-2", EAN = "5900000000002" },
+            };
+            var offers = new List<Offer>
+            {
+                new Offer { id = "101", SKU = "kub-2 ", ean = "5900000000001" },
+                new Offer { id = "102", SKU = "INNY", ean = "5900000000001" },
+                new Offer { id = "103", SKU = "", ean = "" },
+            };
+
+            var pary = a_parowanie.Dopasuj(offers, products, true);
+            Assert.Equal(new int?[] { 2, 1, null }, pary.ConvertAll(p => p.ProduktId).ToArray());
+            Assert.Equal(new[] { true, true, false }, pary.ConvertAll(p => p.Paruj).ToArray());
+
+            Assert.Equal(1, a_parowanie.Dopasuj(offers, products, false)[0].ProduktId);
+        }
+    }
+}
