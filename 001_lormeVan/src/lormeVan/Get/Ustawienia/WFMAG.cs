@@ -766,8 +766,8 @@ namespace lormeVan.Get.Ustawienia
 
         public DataTable LadowanieRotacjiSubiekt()
         {
-            string q = "SELECT [rotm_Id] as Id, [rotm_NazwaDostawa] as NazwaDostawa, [rotm_SubiektMagazynId] as SubiektMagazynId, [rotm_Typ] as Typ, [rotm_Aktywny] as Aktywny FROM [emow2s].[dbo].[rotacja_mapa] WHERE rotm_Ustawienie = " + IdUstawienia.ToString();
-            return FillDT("SubiektRotacja", q);
+            string q = "SELECT [rotm_Id] as Id, [rotm_NazwaDostawa] as NazwaDostawa, [rotm_SubiektMagazynId] as SubiektMagazynId, [rotm_Typ] as Typ, [rotm_Aktywny] as Aktywny FROM [emow2s].[dbo].[rotacja_mapa] WHERE rotm_Ustawienie = @IdUstawienia";
+            return FillDT("SubiektRotacja", q, new List<SqlParameter> { new SqlParameter("@IdUstawienia", IdUstawienia) });
         }
 
         public DataTable LadowanieRotacjiSubiektTypy()
