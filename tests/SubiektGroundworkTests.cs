@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Linq;
 using System.Resources;
 using System.Text.RegularExpressions;
+using subiekt2sklep.Helpers;
 using subiekt2sklep.model;
 using Xunit;
 
@@ -47,7 +48,7 @@ namespace Tests
         public void Model_maps_the_entities_to_the_tables_the_code_s_SQL_names()
         {
             var tables = Tables();
-            Assert.Equal(119, tables.Count);
+            Assert.Equal(120, tables.Count);
             // Tables the forms and lower parts name in raw SQL (e.g. "ralrotro.dbo.[documents]", "FROM Shippings").
             var fromSql = new Dictionary<string, string>
             {
@@ -77,7 +78,8 @@ namespace Tests
             {
                 var m = Regex.Match(command, @"^\s*create table \[dbo\]\.\[(\w+)\] \((.*)\)\s*$", RegexOptions.Singleline);
                 Assert.True(m.Success, command);
-                created.Add(m.Groups[1].Value, new HashSet<string>(Regex.Matches(m.Groups[2].Value, @"^\s*\[(\w+)\]", RegexOptions.Multiline)
+                // A column is "[name] [type]"; the program's build may write the script on one line (.exe.config).
+                created.Add(m.Groups[1].Value, new HashSet<string>(Regex.Matches(m.Groups[2].Value, @"\[(\w+)\]\s+\[\w+\]")
                     .Cast<Match>().Select(c => c.Groups[1].Value), StringComparer.OrdinalIgnoreCase));
             }
 
@@ -88,6 +90,33 @@ namespace Tests
                 Assert.True(created.ContainsKey(set.Table), set.Table);
                 Assert.Equal(set.ElementType.Properties.Select(p => p.Name).OrderBy(n => n), created[set.Table].OrderBy(n => n));
             }
+        }
+
+        private class Store : IWebApiStore
+        {
+            public List<WebAPI> Rows = new List<WebAPI>();
+            public int Insert(WebAPI row) { Rows.Add(row); return row.web_Id = Rows.Count; }
+            public void Update(WebAPI row) { }
+            public WebAPI FindById(int id) { return Rows.FirstOrDefault(r => r.web_Id == id); }
+            public WebAPI FindByApp(int app) { return Rows.FirstOrDefault(r => r.web_App == app); }
+        }
+
+        [Fact]
+        public void Web_API_install_stops_at_the_licence_and_a_secondary_instance_needs_its_primary()
+        {
+            var store = new Store();
+            // No licence service answers: the installer gets no package and writes no webAPI row.
+            ErrorService install = WebAPIInstaller.InstallWebAPI(null, null, store, v => "", v => "", (db, conn, program) => "",
+                1, false, "erp", 8080, 0, null, null, false, "");
+            Assert.True(install.IsError);
+            Assert.Equal("Licencja", install.Section);
+            Assert.Empty(store.Rows);
+
+            var secondary = new WebAPI { web_App = 2, web_Setting = 3, web_URL = "http://localhost:8081/", web_NeedsRegistration = true };
+            store.Insert(secondary);
+            ErrorService e = WebAPIInstaller.InstallSecondaryInstance(store, secondary, null, false);
+            Assert.True(e.IsError);
+            Assert.True(secondary.web_NeedsRegistration);
         }
 
         [Fact]

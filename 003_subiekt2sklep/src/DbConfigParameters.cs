@@ -99,7 +99,7 @@ namespace subiekt2sklep
             // returned as stored. Both paths therefore return the same stored form, which callers
             // are expected to decrypt.
             get => 
-                (String.IsNullOrEmpty(cmdUser)) ? Properties.Settings.Default.sqlUser : CryptoDES.Encrypt(cmdUser, "ca1f6f4d");
+                (String.IsNullOrEmpty(cmdUser)) ? Properties.Settings.Default.sqlUser : CryptoDES.Encrypt(cmdUser);
             set => 
                 Properties.Settings.Default.sqlUser = value;
         }
@@ -109,10 +109,10 @@ namespace subiekt2sklep
         /// </summary>
         public string AppUserName
         {
-            // The same rule as UserName applies: the command-line value is encrypted with its own
-            // key so it matches the form of the saved setting.
+            // The same rule as UserName applies: the command-line value is encrypted so it matches
+            // the form of the saved setting.
             get => 
-                (String.IsNullOrEmpty(cmdAppUser)) ? Properties.Settings.Default.NexoUID : CryptoDES.Encrypt(cmdAppUser, "f4a29dbc");
+                (String.IsNullOrEmpty(cmdAppUser)) ? Properties.Settings.Default.NexoUID : CryptoDES.Encrypt(cmdAppUser);
             set => 
                 Properties.Settings.Default.NexoUID = value;
         }
@@ -125,7 +125,7 @@ namespace subiekt2sklep
             // An override of the SQL password is returned encrypted, the same as the stored
             // sqlPwd.
             get => 
-                (String.IsNullOrEmpty(cmdPwd))  ? Properties.Settings.Default.sqlPwd : CryptoDES.Encrypt(cmdPwd, "0685acb6");
+                (String.IsNullOrEmpty(cmdPwd))  ? Properties.Settings.Default.sqlPwd : CryptoDES.Encrypt(cmdPwd);
             set => 
                 Properties.Settings.Default.sqlPwd = value;
         }
@@ -135,10 +135,9 @@ namespace subiekt2sklep
         /// </summary>
         public string AppPassword
         {
-            // The same rule applies to the application password override, which is encrypted with
-            // its own key.
+            // The same rule applies to the application password override.
             get => 
-                (String.IsNullOrEmpty(cmdAppPwd)) ? Properties.Settings.Default.NexoPwd : CryptoDES.Encrypt(cmdAppPwd, "ca1f55e0");
+                (String.IsNullOrEmpty(cmdAppPwd)) ? Properties.Settings.Default.NexoPwd : CryptoDES.Encrypt(cmdAppPwd);
             set => 
                 Properties.Settings.Default.NexoPwd = value;
         }

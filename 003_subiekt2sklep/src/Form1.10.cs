@@ -43,7 +43,7 @@ namespace subiekt2sklep
                                                         typeDoc, state, ex.Message), EventType.Warning);
             }
             
-            var subiekt_konf = emoToolKit.formatki.firma_licencja.GetConfig(uLicencjaModule("MODULE_NAME").User, ustawienieId, GetConnStr("ralrotro", 10));
+            var subiekt_konf = emoToolKit.formatki.firma_licencja.GetConfig(uLicencjaModule(LicencjaModule).User, ustawienieId, GetConnStr("ralrotro", 10));
 
             if(subiekt_konf != null)
             {

@@ -7,6 +7,7 @@ using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json.Linq;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.Subiekt;
+using subiekt2sklep.Constants;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -427,7 +427,7 @@ namespace subiekt2sklep
             {
                 AppName = "subiekt2sklep",
                 DB = Application.ProductName,
-                dbMultiple = lormeVan.Helpers.Config.ConfigFile.dbMultiple,
+                dbMultiple = "dbMultiple",
                 IdUstawienia = SklepId,
                 BazaEmo = "emoDefaultSettings",
                 DBName = "emoDefaultSettings"
@@ -436,7 +436,7 @@ namespace subiekt2sklep
             valroDex.Connection.Configuration.IDbConnectionConfigurationParameters dbConfigParametersDef = new DbConfigParametersDefault();
             valroDex.Connection.Configuration.IDbConnectionConfiguration dbConfig = new valroDex.Connection.Configuration.DbConnectionConfiguration(dbConfigParameters, dbConfigParametersDef, appParameters);
             valroDex.Connection.Helpers.ConnectionStringHelper.GetDataBaseName(dbConfig, appParameters, (int)iTypSql.Emo);
-            string connStr = GetConnStr((int)iTypSql.Emo);
+            string connStr = GetConnStr(iTypSql.Emo);
 
             bool m_dbMultiple = uDB.dbMultiple;
             if (string.IsNullOrEmpty(uDB.dbName))
@@ -452,13 +452,13 @@ namespace subiekt2sklep
             // first.
             var f = new valroDex.Formatka.dbConfig(dbConfig, appParameters, dbConfigParameters, uProdukty, dbMultiple: m_dbMultiple, addDBName: true)
             {
-                UrlAPI = Form1.GetURL(dbConfig.DatabaseName, GetConnStr((int)iTypSql.Emo), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, wersjaNexoObecna)
+                UrlAPI = Form1.GetURL(dbConfig.DatabaseName, GetConnStr(iTypSql.Emo), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, wersjaNexoObecna)
             };
             uProdukty.Save();
 
             f.OnlyOneConnection = uProdukty.OnlyOneConnection;
             f.ShowDialog();
-            string connStrAfterDialog = GetConnStr((int)iTypSql.Emo);
+            string connStrAfterDialog = GetConnStr(iTypSql.Emo);
             // Any change to the Emo connection string, even to a working database, takes the
             // closing path.
             if (connStrAfterDialog != connStr)
@@ -514,10 +514,10 @@ namespace subiekt2sklep
                 }
                 // The first connection string is the ERP database (type 0); the second is the Emo
                 // settings database.
-                var f = new subiekt2sklep.Formatki.s_produkty(GetConnStr(0), GetConnStr((int)valroDex.Connection.Helpers.iTypSql.Emo))
+                var f = new subiekt2sklep.Formatki.s_produkty(GetConnStr(0), GetConnStr(valroDex.Connection.Helpers.iTypSql.Emo))
                 {
                     IdUstawienia = SklepId,
-                    UrlAPI = Form1.GetURL(GetERPDatabase(), GetConnStr((int)iTypSql.Emo), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, wersjaNexoObecna)
+                    UrlAPI = Form1.GetURL(GetERPDatabase(), GetConnStr(iTypSql.Emo), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, wersjaNexoObecna)
                 };
                 uProdukty.Save();
                 f.SKUs = parametryLiniiPolecen.SKUs;
@@ -595,7 +595,6 @@ namespace subiekt2sklep
                 && WebConnection
                 )
             {
-                // ConnStr and ConnStrEmo are both given the Emo connection string.
                 var f = new subiekt2sklep.Formatki.Subiekt.s_platnosci
                 {
                     IdUstawienia = SklepId,
@@ -603,8 +602,8 @@ namespace subiekt2sklep
                     NotSent = uProdukty.SklepPlatnosciPobierzTylkoNiewyslane,
                     Days = uProdukty.SklepPlatnosciPobierzDniWstecz,
                     uWebserwis = uWebserwis,
-                    ConnStrEmo = GetConnStr((int)iTypSql.Emo),
-                    ConnStr = GetConnStr((int)iTypSql.Emo),
+                    ConnStrEmo = GetConnStr(iTypSql.Emo),
+                    ConnStr = GetConnStr(iTypSql.ERP),
                     evLog = evLog(),
                     IdProgramu = GetProgram()
                 };

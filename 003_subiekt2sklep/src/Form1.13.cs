@@ -2,6 +2,7 @@ using valroDex;
 using bralaVik.Rejestry.Helpers;
 using lormeVan;
 using subiekt2sklep.Formatki.Sklep;
+using subiekt2sklep.Formatki.Subiekt;
 using subiekt2sklep.Properties;
 using System;
 using System.Collections.Generic;
@@ -41,11 +42,11 @@ namespace subiekt2sklep
                 }
 
                 subiekt2sklep.Formatki.sklep_status frm = new subiekt2sklep.Formatki.sklep_status(
-                    GetConnStr((int)emeKonfiguracja.Connection.BazaWspolna),
-                    GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu), Days,
+                    GetConnStr(emeKonfiguracja.Connection.BazaWspolna),
+                    GetConnStr(emeKonfiguracja.Connection.BazaSklepu), Days,
                     GetURL(
                         GetERPDatabase()
-                        , GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu)
+                        , GetConnStr(emeKonfiguracja.Connection.BazaWspolna)
                         , uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoInfo))
                 {
                     // GetProgram() and evLog() are called again here rather than reusing
@@ -82,7 +83,7 @@ namespace subiekt2sklep
             bool bo = checkWebConnection();
             if (IsLicense & bo)
             {
-                s_zdjecia frm = new s_zdjecia(GetConnStr(), GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu))
+                s_zdjecia frm = new s_zdjecia(GetConnStr(), GetConnStr(emeKonfiguracja.Connection.BazaWspolna))
                 {
                     IdUstawienia = SklepId,
                     IdProgramu = GetProgram(),
@@ -91,12 +92,12 @@ namespace subiekt2sklep
                     uObrazki = uObrazki,
                     uLicencja = uLicencja,
                     uProdukty = uProdukty,
-                    App = PeltatraTools.PeltatraTools.GetCurrentMethod(),
+                    App = appBD,
                     MdiParent = this,
                     evLog = this.evLog(),
                     Znacznik = znacznik,
                     QueryZdjecia = lormeVan.Get.Query.ConfigurationManager.GetWartosc(
-                        GetProgram(), (int)emoMap.Classes.emoParameters.Enums.ConfigurationManagerItem.QueryProductImages)
+                        GetProgram(), "zdjecia")
                 };
 
                 frm.Show();
@@ -126,13 +127,13 @@ namespace subiekt2sklep
                     nexoInfo = PrzygotujProgramPodWersjeNexo(evLog());
                 }
 
-                subiekt2sklep.Formatki.Sklep.sklep_cechy frm = new subiekt2sklep.Formatki.Sklep.sklep_cechy(GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu),
-                     GetConnStr((int)emeKonfiguracja.Connection.BazaWspolna), uProdukty.SklepSymbolProduktu)
+                subiekt2sklep.Formatki.Sklep.sklep_cechy frm = new subiekt2sklep.Formatki.Sklep.sklep_cechy(GetConnStr(emeKonfiguracja.Connection.BazaSklepu),
+                     GetConnStr(emeKonfiguracja.Connection.BazaWspolna), uProdukty.SklepSymbolProduktu)
                 {
                     IdUstawienia = SklepId,
                     UrlAPI = GetURL(
                         GetERPDatabase()
-                        , GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu)
+                        , GetConnStr(emeKonfiguracja.Connection.BazaWspolna)
                         , uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoInfo)
                 };
 
@@ -182,10 +183,10 @@ namespace subiekt2sklep
                     nexoInfo = PrzygotujProgramPodWersjeNexo(evLog());
                 }
 
-                subiekt2sklep.Formatki.sklep_kategoria frm = new subiekt2sklep.Formatki.sklep_kategoria(GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu), GetConnStr((int)emeKonfiguracja.Connection.BazaWspolna))
+                subiekt2sklep.Formatki.sklep_kategoria frm = new subiekt2sklep.Formatki.sklep_kategoria(GetConnStr(emeKonfiguracja.Connection.BazaSklepu), GetConnStr(emeKonfiguracja.Connection.BazaWspolna))
                 {
                     IdUstawienia = SklepId,
-                    UrlAPI = GetURL(GetERPDatabase(), GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu)
+                    UrlAPI = GetURL(GetERPDatabase(), GetConnStr(emeKonfiguracja.Connection.BazaWspolna)
                         , uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoInfo)
                 };
                 // Same order as the features window: save the settings first, then hand over the
@@ -225,12 +226,12 @@ namespace subiekt2sklep
                     nexoInfo = PrzygotujProgramPodWersjeNexo(evLog());
                 }
 
-                subiekt2sklep.Formatki.Sklep.sklep_klient frm = new subiekt2sklep.Formatki.Sklep.sklep_klient(GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu), GetConnStr((int)emeKonfiguracja.Connection.BazaWspolna))
+                subiekt2sklep.Formatki.Sklep.sklep_klient frm = new subiekt2sklep.Formatki.Sklep.sklep_klient(GetConnStr(emeKonfiguracja.Connection.BazaSklepu), GetConnStr(emeKonfiguracja.Connection.BazaWspolna))
                 {
                     IdUstawienia = SklepId,
                     UrlAPI = GetURL(
                         GetERPDatabase()
-                        , GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu)
+                        , GetConnStr(emeKonfiguracja.Connection.BazaWspolna)
                         , uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoInfo)
                 };
                 uProdukty.Save();
@@ -263,7 +264,7 @@ namespace subiekt2sklep
 
             // The connection window is not gated by licence or connectivity, so the connection can
             // be set up even while offline.
-            var frm = new emoToolKit.formatki.sklep_http(SklepId, GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu), uProdukty.ErrorLogCmd)
+            var frm = new emoToolKit.formatki.sklep_http(SklepId, GetConnStr(emeKonfiguracja.Connection.BazaSklepu), uProdukty.ErrorLogCmd)
             {
                 IdSoftu = (int)emoMap.Classes.Connection.Enums.WebsiteTasksFinishedSoftId.subiekt2sklep, // id programu
                 WersjaSoftu = sVerzja,
@@ -292,7 +293,7 @@ namespace subiekt2sklep
 
                 if (IsLicense & bo)
                 {
-                    subiekt2sklep.Formatki.sklep_produkty2 frm = new subiekt2sklep.Formatki.sklep_produkty2(GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu), GetConnStr((int)emeKonfiguracja.Connection.BazaWspolna));
+                    subiekt2sklep.Formatki.sklep_produkty2 frm = new subiekt2sklep.Formatki.sklep_produkty2(GetConnStr(emeKonfiguracja.Connection.BazaSklepu), GetConnStr(emeKonfiguracja.Connection.BazaWspolna));
                     frm.IdUstawienia = SklepId;
                     frm.EnableModule2sklep = Is2sklep(this.uLicencja.Webserwis);
                     frm.IdProgramu = GetProgram();
@@ -321,7 +322,7 @@ namespace subiekt2sklep
                     frm.uProdukty = uProdukty;
                     frm.UrlAPI = GetURL(
                         GetERPDatabase()
-                        , GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu)
+                        , GetConnStr(emeKonfiguracja.Connection.BazaWspolna)
                         , uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, nexoInfo);
                     // Settings are saved after the URL is built and before the command-line ids
                     // are handed to the window.
@@ -350,7 +351,7 @@ namespace subiekt2sklep
         private void WirtualneStripMenuItem_Click(object sender, EventArgs e)
         {
             // The virtual offers window is opened without licence or connection checks.
-            allegro_api.Formatki.Allegro.a_wirtualne frm = new allegro_api.Formatki.Allegro.a_wirtualne(GetConnStr((int)emeKonfiguracja.Connection.BazaWspolna), GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu), "wirtualny_wirt")
+            allegro_api.Formatki.Allegro.a_wirtualne frm = new allegro_api.Formatki.Allegro.a_wirtualne(GetConnStr(emeKonfiguracja.Connection.BazaWspolna), GetConnStr(emeKonfiguracja.Connection.BazaSklepu), "wirtualny_wirt")
             {
                 IdProgramu = GetProgram(),
                 IdUstawienia = SklepId,
@@ -419,7 +420,7 @@ namespace subiekt2sklep
             bool AllegroEnabled = checkAllegroConnection();
 
             subiekt2sklep.Formatki.sklep_ustawienia Frm = new subiekt2sklep.Formatki.sklep_ustawienia(
-                   GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu), GetConnStr((int)emeKonfiguracja.Connection.BazaWspolna)
+                   GetConnStr(emeKonfiguracja.Connection.BazaSklepu), GetConnStr(emeKonfiguracja.Connection.BazaWspolna)
                    , SklepId)
             {
                 IdProgramu = GetProgram(),
@@ -490,7 +491,7 @@ namespace subiekt2sklep
             if (czyIsLicense & RL.IsLicense & czyUstawienieWebserwisBWS & onLine
                 && waraehouseID > 0 && priceId > 0)
             {
-                subiekt2sklep.Formatki.Sklep.sklep_receipt frm = new subiekt2sklep.Formatki.Sklep.sklep_receipt(GetConnStr((int)emeKonfiguracja.Connection.BazaSklepu), GetConnStr((int)emeKonfiguracja.Connection.BazaWspolna));
+                subiekt2sklep.Formatki.Sklep.sklep_receipt frm = new subiekt2sklep.Formatki.Sklep.sklep_receipt(GetConnStr(emeKonfiguracja.Connection.BazaSklepu), GetConnStr(emeKonfiguracja.Connection.BazaWspolna));
                 frm.IdUstawienia = SklepId;
                 frm.uSMTP = uSMTP;
 

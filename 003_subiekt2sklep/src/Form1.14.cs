@@ -136,7 +136,7 @@ namespace subiekt2sklep
             bool flaga = true;
             try
             {
-                using (var dbs = new ralrotro(GetConnStr()))
+                using (var dbs = new ralrotro(GetConnStr(ralrotroBD)))
                 {
                     var t = dbs.Deliveries.Where(m => m.delivery_Setting == Form1.SklepId && m.delivery_SKU != null && m.delivery_SKU != string.Empty && (m.delivery_TAX == null || m.delivery_TAX == string.Empty) && (m.delivery_TAXType == null)).Count();
                     if(t>0)

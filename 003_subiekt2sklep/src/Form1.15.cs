@@ -44,7 +44,7 @@ namespace subiekt2sklep
                     }
                     uAllegro.Save();
                 }
-                allegro_api.Formatki.Allegro.a_parowanie a = new allegro_api.Formatki.Allegro.a_parowanie(GetConnStr(10), GetConnStr(2, 10), 10, GetERPDatabase(), 3)
+                allegro_api.Formatki.Allegro.a_parowanie a = new allegro_api.Formatki.Allegro.a_parowanie(GetConnStr(10), GetConnStr(ralrotroBD, 10), ralrotroBD, GetERPDatabase(), appBD)
                 {
                     IdUstawienia = SklepId
                     ,
@@ -61,8 +61,6 @@ namespace subiekt2sklep
                     FirmaId = 0
                     ,
                     MagazynId = 0
-                    ,
-                    uAllegro = uAllegro
                 };
                 a.MdiParent = this;
                 a.Show();
@@ -89,7 +87,7 @@ namespace subiekt2sklep
             bool isAllegro = checkAllegroConnection();
             if (IsLicense & (isAllegro))
             {
-                allegro_api.Formatki.a_kategorie a = new allegro_api.Formatki.a_kategorie(GetConnStr(10), "Allegro Mapowanie kategorii", "Allegro_Kategorie", GetERPDatabase()) { uAllegro = uAllegro, evLog = evLog(), IdProgramu = GetProgram(), IdUstawienia = SklepId, MagazynId = 0, FirmaId = 0, MdiParent = this, ConnStrEmo = GetConnStr(0, 10) };
+                allegro_api.Formatki.a_kategorie a = new allegro_api.Formatki.a_kategorie(GetConnStr(10), appBD, ralrotroBD, GetERPDatabase()) { uAllegro = uAllegro, evLog = evLog(), IdProgramu = GetProgram(), IdUstawienia = SklepId, MagazynId = 0, FirmaId = 0, MdiParent = this, ConnStrEmo = GetConnStr(ralrotroBD, 10) };
                 a.Show();
             }
             else
@@ -121,12 +119,12 @@ namespace subiekt2sklep
                 {
                     x = PrzygotujProgramPodWersjeNexo(evLog());
                 }
-                allegro_api.Formatki.Allegro.a_document a = new allegro_api.Formatki.Allegro.a_document(new DbConfigParameters(), GetConnStr(), GetConnStr(10, 0), "Allegro Dokumenty", 5);
+                allegro_api.Formatki.Allegro.a_document a = new allegro_api.Formatki.Allegro.a_document(new DbConfigParameters(), GetConnStr(), GetConnStr(ralrotroBD, 0), appBD, 5);
                 a.IdProgramu = GetProgram();
                 // GetURL receives uProdukty, and uProdukty is saved straight after it returns.
                 // That order means any settings GetURL changes on uProdukty are persisted before
                 // the window gets the same instance.
-                a.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(3, 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, x);
+                a.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(ralrotroBD, 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, x);
                 uProdukty.Save();
                 a.IdUstawienia = SklepId;
                 a.IdFirmy = 0;
@@ -158,7 +156,7 @@ namespace subiekt2sklep
             bool isAllegro = checkAllegroConnection();
             if (IsLicense & (isAllegro))
             {
-                using (model.ralrotro xModel = new model.ralrotro(GetConnStr(3, 0)))
+                using (model.ralrotro xModel = new model.ralrotro(GetConnStr(ralrotroBD, 0)))
                 {
                     // Only statuses with enabled set are synced. Rows for disabled statuses are
                     // neither removed nor changed.
@@ -226,7 +224,7 @@ namespace subiekt2sklep
                 }
                 // xLoad is used only to build VatMaps, and it is disposed after Show. Because Show
                 // does not block, VatMaps must already be fully built by then.
-                Formatki.sklep_zam.LoadConfiguration xLoad = new Formatki.sklep_zam.LoadConfiguration(SklepId, GetConnStr(), GetConnStr(3, 0));
+                Formatki.sklep_zam.LoadConfiguration xLoad = new Formatki.sklep_zam.LoadConfiguration(SklepId, GetConnStr(), GetConnStr(ralrotroBD, 0));
                 xLoad.evLog = evLog();
                 DbConfigParameters prms = new DbConfigParameters();
                 int prog_id = GetProgram();
@@ -237,11 +235,11 @@ namespace subiekt2sklep
                 }
                 // This window uses connection variant (3, 0), while GetURL below is given (10,
                 // 10).
-                allegro_api.Formatki.a_zamowienia a = new allegro_api.Formatki.a_zamowienia(prms, GetConnStr(), GetConnStr(3, 0), "Allegro Zamówienia", GetERPDatabase(), 4);
+                allegro_api.Formatki.a_zamowienia a = new allegro_api.Formatki.a_zamowienia(prms, GetConnStr(), GetConnStr(ralrotroBD, 0), ralrotroBD, GetERPDatabase(), appBD);
                 a.IdProgramu = GetProgram();
                 a.EmoAppVersion = GetAppVersion();
                 a.HostName = HostName();
-                a.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(10, 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, x);
+                a.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(ralrotroBD, 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, x);
                 uProdukty.Save();
                 a.IdUstawienia = SklepId;
                 a.IdFirmy = 0;
@@ -292,7 +290,7 @@ namespace subiekt2sklep
                 {
                     hLicencji = uLicencja.Pwd.SHA1();
                 }
-                allegro_api.Formatki.a_konfiguracja a = new allegro_api.Formatki.a_konfiguracja(GetConnStr(10), GetConnStr(3, 10), "Allegro Konfiguracja", "Allegro_Konfiguracja")
+                allegro_api.Formatki.a_konfiguracja a = new allegro_api.Formatki.a_konfiguracja(GetConnStr(10), GetConnStr(ralrotroBD, 10), ralrotroBD, appBD)
                     { uAllegro = uAllegro
                     , IdProgramu = GetProgram()
                     , IdUstawienia = SklepId
@@ -315,7 +313,7 @@ namespace subiekt2sklep
             bool isAllegro = checkAllegroConnection();
             if (IsLicense & (isAllegro))
             {
-                allegro_api.Formatki.Allegro.a_kategorie_produkty a = new allegro_api.Formatki.Allegro.a_kategorie_produkty(GetConnStr(10), GetConnStr(3, 10), "Allegro Produkty w Kategoriach", "Allegro_Produkty") { uAllegro = uAllegro, evLog = evLog(), FirmaId = 0, MagazynId = 0, IdProgramu = GetProgram(), IdUstawienia = SklepId, MdiParent = this};
+                allegro_api.Formatki.Allegro.a_kategorie_produkty a = new allegro_api.Formatki.Allegro.a_kategorie_produkty(GetConnStr(10), GetConnStr(ralrotroBD, 10), ralrotroBD, appBD) { uAllegro = uAllegro, evLog = evLog(), FirmaId = 0, MagazynId = 0, IdProgramu = GetProgram(), IdUstawienia = SklepId, MdiParent = this};
                 a.Show();
             }
             else
@@ -339,7 +337,7 @@ namespace subiekt2sklep
         {
             if (IsLicense)
             {
-                allegro_api.Formatki.Allegro.a_wirtualne a = new allegro_api.Formatki.Allegro.a_wirtualne(GetConnStr(10, 10), GetConnStr(10), "Symbole Wirtualne")
+                allegro_api.Formatki.Allegro.a_wirtualne a = new allegro_api.Formatki.Allegro.a_wirtualne(GetConnStr(ralrotroBD, 10), GetConnStr(10), appBD)
                 {
                     IdProgramu = GetProgram(),
                      IdUstawienia = SklepId,
@@ -369,7 +367,7 @@ namespace subiekt2sklep
             bool isAllegro = checkAllegroConnection();
             if (IsLicense & (isAllegro))
             {
-                allegro_api.Formatki.Allegro.a_zmapowane a = new allegro_api.Formatki.Allegro.a_zmapowane(GetConnStr(10, 10)) { SklepId = SklepId, MagazynId = string.Empty, MdiParent = this, KolumnaNazwa = uProdukty.SklepNazwaProduktu };
+                allegro_api.Formatki.Allegro.a_zmapowane a = new allegro_api.Formatki.Allegro.a_zmapowane(GetConnStr(ralrotroBD, 10)) { SklepId = SklepId, MagazynId = string.Empty, MdiParent = this, KolumnaNazwa = uProdukty.SklepNazwaProduktu };
                 int prog_id = GetProgram();
                 string x = string.Empty;
                 if (prog_id == 7)
@@ -378,7 +376,7 @@ namespace subiekt2sklep
                 }
                 a.IdProgramu = prog_id;
                 a.IdUstawienia = SklepId;
-                a.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(3, 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, x);
+                a.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(ralrotroBD, 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, x);
                 a.uProdukty = uProdukty;
                 a.AppConfig = new DbConfigParameters();
                 a.evLog = evLog();
@@ -406,7 +404,7 @@ namespace subiekt2sklep
             bool isAllegro = checkAllegroConnection();
             if (IsLicense & (isAllegro))
             {
-                allegro_api.Formatki.Allegro.a_zamowienia_pobrane a = new allegro_api.Formatki.Allegro.a_zamowienia_pobrane(GetConnStr(10), GetConnStr(3, 10), "Allegro Pobrane") { IdUstawienia = SklepId, IdProgramu = GetProgram(), MagazynId = string.Empty, evLog = evLog(), MdiParent = this };
+                allegro_api.Formatki.Allegro.a_zamowienia_pobrane a = new allegro_api.Formatki.Allegro.a_zamowienia_pobrane(GetConnStr(10), GetConnStr(ralrotroBD, 10), ralrotroBD) { IdUstawienia = SklepId, IdProgramu = GetProgram(), MagazynId = string.Empty, evLog = evLog(), MdiParent = this };
                 a.Show();
             }
             else

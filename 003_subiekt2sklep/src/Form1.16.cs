@@ -41,13 +41,13 @@ namespace subiekt2sklep
                 }
                 allegro_api.Formatki.a_aukcje_nowe f = new allegro_api.Formatki.a_aukcje_nowe(new DbConfigParameters(),
                                                                 GetConnStr(0),
-                                                                GetConnStr(DBSTRING.Allegro, 0),
-                                                                ModuleGenerator.DatabaseType,
+                                                                GetConnStr(ralrotroBD, 0),
+                                                                ralrotroBD,
                                                                 GetERPDatabase(),
-                                                                Helpers.Settings.AppSettings.API.PublicApi)
+                                                                appBD)
                 {
                     IdProgramu = GetProgram(),
-                    UrlAPI = GetURL(GetERPDatabase(), GetConnStr(DBSTRING.erpXT, 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, PodWersja)
+                    UrlAPI = GetURL(GetERPDatabase(), GetConnStr(ralrotroBD, 10), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, PodWersja)
                 };
                 // Settings are saved here, after the form is constructed but before it is shown.
                 uProdukty.Save();

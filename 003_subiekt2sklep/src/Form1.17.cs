@@ -14,6 +14,8 @@ using lormeVan.Set.Connection;
 using lormeVan.Set.Zamowienia;
 using emoToolKit.Helpers;
 using static emoToolKit.Parcel.Formatki.UniversalControl;
+using UniversalControl = subiekt2sklep.Formatki.Przesylki.UniversalControl;
+using Orders_cs = subiekt2sklep.Formatki.Przesylki.Orders_cs;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Styles;
@@ -44,7 +46,7 @@ namespace subiekt2sklep
                 Stopwatch sw = new Stopwatch();
                 sw.Start();
 
-                List<UniversalControl.Flag> lFlags = new List<UniversalControl.Flag>();
+                List<emoToolKit.Parcel.Formatki.UniversalControl.Flag> lFlags = new List<emoToolKit.Parcel.Formatki.UniversalControl.Flag>();
                 // One context serves the whole run, and every status change is saved at the end in
                 // a single BulkUpdate. If anything throws before that point, none of the task
                 // flags are saved and every task stays scheduled for the next run.
@@ -161,10 +163,10 @@ namespace subiekt2sklep
                                             AppConfig = new DbConfigParameters(),
                                             DefaultConfig = new DbConfigParametersDefault(),
                                             IdUstawienia = input.IdUstawienia,
-                                            EmoDB = "EMO",
+                                            EmoDB = ralrotroBD,
                                             TrzymajPolaczenie = true,
                                             ErrorLogCmd = input.ErrorCmd,
-                                            UrlAPI = GetURL(GetERPDatabase(), GetConnStr("EMO", 10), input.uProdukty.ErrorLogCmd, input.evLog, SklepId, input.uProdukty, WersjaNexo),
+                                            UrlAPI = GetURL(GetERPDatabase(), GetConnStr(ralrotroBD, 10), input.uProdukty.ErrorLogCmd, input.evLog, SklepId, input.uProdukty, WersjaNexo),
                                             GUID = (input.uProdukty.OnlyOneConnection ? Guid.NewGuid().ToString() : string.Empty),
                                         };
                                         doc.Dane = dok;
@@ -201,13 +203,13 @@ namespace subiekt2sklep
                                                         var cb = new DbConfigParameters();
                                                         d.ConnectionInfo = new ConnectionInfo()
                                                         {
-                                                            AppPassword = CryptoDES.Decrypt(cb.AppPassword, "DES_KEY_PLACEHOLDER"),
-                                                            AppUserName = CryptoDES.Decrypt(cb.AppUserName, "DES_KEY_PLACEHOLDER"),
+                                                            AppPassword = CryptoDES.Decrypt(cb.AppPassword),
+                                                            AppUserName = CryptoDES.Decrypt(cb.AppUserName),
                                                             DatabaseName = string.IsNullOrEmpty(cb.SecondDatabaseName) ? cb.DatabaseName : cb.SecondDatabaseName,
                                                             IsWindowsAuthentication = cb.IsWindowsAuthentication,
-                                                            Password = CryptoDES.Decrypt(cb.Password, "DES_KEY_PLACEHOLDER"),
+                                                            Password = CryptoDES.Decrypt(cb.Password),
                                                             Server = cb.Server,
-                                                            UserName = CryptoDES.Decrypt(cb.UserName, "DES_KEY_PLACEHOLDER"),
+                                                            UserName = CryptoDES.Decrypt(cb.UserName),
                                                             Przekazano = true
                                                         };
 
@@ -346,7 +348,7 @@ namespace subiekt2sklep
                                     if (checkExists.Where(el => el.khc_PlatnikVAT == 0).Count() > 0)
                                     {
                                         //Faktury bez NIP
-                                        var si = new sklep_invoice(GetConnStr(10), GetConnStr("EMO", 10));
+                                        var si = new sklep_invoice(GetConnStr(10), GetConnStr(ralrotroBD, 10));
                                         // The sklep_invoice instance runs in background mode
                                         // (wTle) and handles only the IDs listed in OneOrderIDs.
                                         // Its setup has to be complete before Zaladuj and export
@@ -376,9 +378,9 @@ namespace subiekt2sklep
                                         else
                                         {
                                             string faktury = string.Empty;
-                                            if (si.xReport.Where(el => el.Status == ClassDiff.Status.Added).Count() > 0)
+                                            if (si.xReport.Where(el => el.SendShop && !el.Error).Count() > 0)
                                             {
-                                                foreach (var raport in si.xReport.Where(el => el.Status == ClassDiff.Status.Added))
+                                                foreach (var raport in si.xReport.Where(el => el.SendShop && !el.Error))
                                                 {
                                                     var ordersShop = emoToolKit.Helpers.ConversionHelper.JsonSerializator.DeserializeObject<emoToolKit.Eksport.Interface.Documents.Invoice>(raport.Shop);
                                                     if (ordersShop != null)
@@ -388,7 +390,7 @@ namespace subiekt2sklep
                                                         // raw log_JSON text. The first task that contains it
                                                         // wins, so a number that is a substring of another
                                                         // number can match the wrong task.
-                                                        var check = Action.Scheduler.Where(el => el.log_JSON.Contains(ordersShop.Erp.BuyerData.ExternalNumber)).FirstOrDefault();
+                                                        var check = Action.Scheduler.Where(el => el.log_JSON.Contains(ordersShop.number)).FirstOrDefault();
                                                         if (check != null)
                                                         {
                                                             var item = wyslaneNew.Where(el => el.log_Dokument == check.log_Dokument).FirstOrDefault();
@@ -399,7 +401,7 @@ namespace subiekt2sklep
                                                         }
                                                     }
                                                 }
-                                                faktury = string.Join(", ", si.xReport.Where(el => el.Status == ClassDiff.Status.Added).Select(el => el.Number));
+                                                faktury = string.Join(", ", si.xReport.Where(el => el.SendShop && !el.Error).Select(el => el.Faktura));
                                             }
 
                                             input.evLog.WriteEntry(string.Format("Eksport faktur: {0}", faktury), EventLogEntryType.Information);
@@ -408,7 +410,7 @@ namespace subiekt2sklep
                                         // The processing marker of the exported invoices is
                                         // removed on both paths, whether the export failed or
                                         // succeeded.
-                                        sklep_invoice.RemoveCurrentProcessing(SklepId, 2, si.xInvoice, GetConnStr("EMO", 10));
+                                        sklep_invoice.RemoveCurrentProcessing(SklepId, 2, si.xInvoice, GetConnStr(ralrotroBD, 10));
                                     }
                                     else if (checkExists.Where(el => el.khc_PlatnikVAT == 1).Count() > 0)
                                     {
@@ -420,7 +422,7 @@ namespace subiekt2sklep
                                         List<int> Documents = new List<int>();
                                         Documents = checkExists.Where(el => el.khc_PlatnikVAT == 1).Select(el => el.Id).ToList();
 
-                                        var result = sklep_receipt.ZaladujZamowienia(input.bw, GetConnStr("EMO", 10), GetConnStr(10),
+                                        var result = sklep_receipt.ZaladujZamowienia(input.bw, GetConnStr(ralrotroBD, 10), GetConnStr(10),
                                                 input.evLog, input.IdUstawienia, GetProgram(), input.uProdukty, input.uWebserwis,
                                                 //znacznik opcji testowej
                                                 parametryLiniiPolecen.Days > 0 ? parametryLiniiPolecen.Days : input.uProdukty.ReceiptDownload, Documents, parametryLiniiPolecen.Numbers, ReportResult, true, lastID, input.IsCheckFileBWS);
@@ -430,11 +432,10 @@ namespace subiekt2sklep
                                             foreach(var shopTemp in checkExists)
                                             {
                                                 // A task is marked done here only when no loaded
-                                                // invoice has a TaxNumber different from the
-                                                // document's khc_PlatnikVAT. This happens before the
+                                                // document carries the buyer's tax number. This happens before the
                                                 // export below, so these tasks are closed even if
                                                 // that export later reports an error.
-                                                var invoice = result.Invoices.Where(el => el.Shop.BuyerData.TaxNumber != shopTemp.khc_PlatnikVAT).FirstOrDefault();
+                                                var invoice = result.Invoices.Where(el => !string.IsNullOrEmpty(el.invoice_nip)).FirstOrDefault();
                                                 if (invoice == null)
                                                 {
                                                     var check = Action.Scheduler.Where(el => el.log_JSON.Contains(shopTemp.Symbol)).FirstOrDefault();
@@ -451,7 +452,7 @@ namespace subiekt2sklep
 
                                             var resultExport = sklep_receipt.export(input.bw, input.evLog, input.IdUstawienia, input.IdProgramu,
                                                 input.uProdukty, input.uSMTP, result.Invoices, result.Viewers, input.uFTP, input.uWebserwis, ReportResult,
-                                                GetConnStr(10), GetConnStr("EMO", 10), input.IsCheckFileBWS, WersjaNexo);
+                                                GetConnStr(10), GetConnStr(ralrotroBD, 10), input.IsCheckFileBWS, WersjaNexo);
 
                                             if (!string.IsNullOrEmpty(resultExport.errMsg))
                                             {
@@ -460,18 +461,18 @@ namespace subiekt2sklep
                                             else
                                             {
                                                 string faktury = string.Empty;
-                                                if (resultExport.Report.Where(el => el.Type == emoComponent.Helpers.ViewCreatorTypeSendTaskDispatcher.INVOICE && el.Status == sklep_receipt.DocSchedulerStatus.Add).Count() > 0)
+                                                if (resultExport.Report.Where(el => el.SendShop && !el.Error).Count() > 0)
                                                 {
-                                                    foreach (var r in resultExport.Report.Where(el => el.Type == emoComponent.Helpers.ViewCreatorTypeSendTaskDispatcher.INVOICE && el.Status == sklep_receipt.DocSchedulerStatus.Add))
+                                                    foreach (var r in resultExport.Report.Where(el => el.SendShop && !el.Error))
                                                     {
-                                                        // Tasks named by log_Id in the export report are
+                                                        // Tasks of the documents in the export report are
                                                         // closed only if they belong to this group. Tasks
                                                         // already closed above are simply set done a second
                                                         // time.
-                                                        var check = Action.Scheduler.Where(el => el.log_Id == r.log_Id).FirstOrDefault();
+                                                        var check = Action.Scheduler.Where(el => el.log_Dokument == r.OrderId).FirstOrDefault();
                                                         if (check != null)
                                                         {
-                                                            var item = wyslaneNew.Where(el => el.log_Id == r.log_Id).FirstOrDefault();
+                                                            var item = wyslaneNew.Where(el => el.log_Id == check.log_Id).FirstOrDefault();
                                                             item.log_ExecutionDate = DateTime.Now;
                                                             item.log_IsScheduled = false;
 
@@ -479,7 +480,7 @@ namespace subiekt2sklep
                                                         }
                                                     }
 
-                                                    faktury = string.Join(", ", resultExport.Report.Where(el => el.Type == emoComponent.Helpers.ViewCreatorTypeSendTaskDispatcher.INVOICE && el.Status == sklep_receipt.DocSchedulerStatus.Add).Select(el => el.Number));
+                                                    faktury = string.Join(", ", resultExport.Report.Where(el => el.SendShop && !el.Error).Select(el => el.Faktura));
                                                 }
 
                                                 input.evLog.WriteEntry(string.Format("Eksport faktur sprzedaży: {0}", faktury), EventLogEntryType.Information);
@@ -493,7 +494,7 @@ namespace subiekt2sklep
                                     List<UniversalControl.Order> lorder = new List<UniversalControl.Order>();
                                     // The flag list is read with the formatted QueryFlag, and it
                                     // is read again for every action 3 group.
-                                    lFlags = model.Database.SqlQuery<UniversalControl.Flag>(sql).ToList();
+                                    lFlags = model.Database.SqlQuery<emoToolKit.Parcel.Formatki.UniversalControl.Flag>(sql).ToList();
 
                                     foreach (var log in Action.Scheduler)
                                     {

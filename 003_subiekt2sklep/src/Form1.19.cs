@@ -15,6 +15,10 @@ using emoToolKit.Eksport;
 using emoToolKit.formatki;
 using emoToolKit.Parcel.Formatki;
 using static emoToolKit.Parcel.Formatki.UniversalControl;
+using Flag = emoToolKit.Parcel.Formatki.UniversalControl.Flag;
+using Order = subiekt2sklep.Formatki.Przesylki.UniversalControl.Order;
+using InuputMakeShipping = subiekt2sklep.Formatki.Przesylki.UniversalControl.InuputMakeShipping;
+using Orders_cs = subiekt2sklep.Formatki.Przesylki.Orders_cs;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.Sklep;
 using subiekt2sklep.Formatki.Subiekt;
@@ -100,8 +104,8 @@ namespace subiekt2sklep
                             EmoProgramName = App.ConnectionEmo.User,
                             PolePaczki = uProdukty.PolePaczki,
                             PoleSpedytor = uProdukty.PoleSpedytor,
-                            UserBSW = uLicencjaModule(uProdukty.UserBSW).User,
-                            QueryFlag = ConfigurationManager.GetWartosc(prog, Errors.BazaPytanieWartosc1),
+                            UserBSW = uLicencjaModule(LicencjaModule).User,
+                            QueryFlag = ConfigurationManager.GetWartosc(prog, "FlagaParcel"),
                             ErpDB = GetERPDatabase(),
                             connStrEmo = connStrEmo,
                             appConf = configParam,
@@ -121,7 +125,7 @@ namespace subiekt2sklep
                         break;
                     case parametryLiniiPolecen.Polecenia.SendShipingInfoToERP:
                         var orders = new List<Order>();
-                        var sql_waybill = string.Format(global::lormeVan.Get.Query.ConfigurationManager.GetWartosc(prog, Errors.BazaPytanieWartosc), GetERPDatabase());
+                        var sql_waybill = string.Format(global::lormeVan.Get.Query.ConfigurationManager.GetWartosc(prog, "FlagaParcel"), GetERPDatabase());
                         var flaga = new List<Flag>();
                         using (ralrotro db = new ralrotro(connStrEmo))
                         {
@@ -288,9 +292,9 @@ namespace subiekt2sklep
                                 {
                                     s_pro.SetStartParametr();
                                     s_pro.Zaladuj(s_pro.bWload);
-                                    // Export runs only when some product changed its features or
-                                    // is new to the shop.
-                                    if (s_pro.lProdukty.Where(z => z.ZmienionoCzyCechy || z.CzyDodacNowyProdukt).Count() > 0)
+                                    // Export runs only when some loaded product is marked for
+                                    // export.
+                                    if (s_pro.lProdukty.Where(z => z.Eksport).Count() > 0)
                                         s_pro.Eksportuj(s_pro.bWexport);
                                 }
                                 else
@@ -527,7 +531,7 @@ namespace subiekt2sklep
                                     var loadRes = new sklep_zam.LoadResult();
                                     loadRes.lOrders = new List<bralaVik.web.dok>();
                                     loadRes.lPrzydzial = new List<sklep_zam.Przydzial>();
-                                    loadRes.showOrder = new List<OrderViewModel>();
+                                    loadRes.showOrder = new List<bralaVik.web.OrderViewModel>();
                                     // In marketplace mode the same loadInput is reused for each
                                     // marketplace. MarketPlace, uProdukty, Days and uWebserwis are
                                     // overwritten each time, so every field that depends on the
@@ -613,7 +617,7 @@ namespace subiekt2sklep
                                         // orders and views, but the full lPrzydzial list.
                                         foreach (var marketPlaceId in loadRes.showOrder.GroupBy(z => z.MarketPlaceId).Select(z => z.Key).ToList())
                                         {
-                                            var ordersExport = loadRes.lOrders.Where(m => m.IdMarketPlace == marketPlaceId).ToList();
+                                            var ordersExport = loadRes.lOrders.Where(m => m.MarketPlace == marketPlaceId).ToList();
                                             var ordersViewer = loadRes.showOrder.Where(m => m.MarketPlaceId == marketPlaceId).ToList();
 
                                             bralaVik.Rejestry.Helpers.Produkty uPro = null;
@@ -1469,7 +1473,7 @@ namespace subiekt2sklep
                                     faktury.export(faktury.bWexport);
                                     // Processing marks are cleared with the exported invoices
                                     // before the count check.
-                                    Formatki.Sklep.sklep_invoice.RemoveCurrentProcessing(SklepId, (int)Formatki.sklep_zam.DocumentType.Invoice,
+                                    Formatki.Sklep.sklep_invoice.RemoveCurrentProcessing(SklepId, (int)Formatki.ProcessingType.Invoice,
                                         faktury.xInvoice, GetConnStr(App.ConnectionEmo.Baza));
                                     // A mismatch between requested ids and exported invoices gives
                                     // PARTIAL_EXPORT. With no ids, no comparison is made.
@@ -1545,13 +1549,13 @@ namespace subiekt2sklep
                                         // second database name takes precedence when it is set.
                                         met.ConnectionInfo = new lormeVan.Set.Zamowienia.ConnectionInfo()
                                         {
-                                            AppPassword = global::bralaVik.Cryptography.CryptoDES.Decrypt(config.AppPassword, Errors.MessagesMessagesAppPassword),
-                                            AppUserName = global::bralaVik.Cryptography.CryptoDES.Decrypt(config.AppUserName, Errors.MessagesMessagesAppUserName),
+                                            AppPassword = global::bralaVik.Cryptography.CryptoDES.Decrypt(config.AppPassword),
+                                            AppUserName = global::bralaVik.Cryptography.CryptoDES.Decrypt(config.AppUserName),
                                             DatabaseName = !string.IsNullOrEmpty(config.SecondDatabaseName) ? config.SecondDatabaseName : config.DatabaseName,
                                             IsWindowsAuthentication = config.IsWindowsAuthentication,
-                                            Password = global::bralaVik.Cryptography.CryptoDES.Decrypt(config.Password, Errors.MessagesMessagesPassword),
+                                            Password = global::bralaVik.Cryptography.CryptoDES.Decrypt(config.Password),
                                             Server = config.Server,
-                                            UserName = global::bralaVik.Cryptography.CryptoDES.Decrypt(config.UserName, Errors.MessagesMessagesUserName),
+                                            UserName = global::bralaVik.Cryptography.CryptoDES.Decrypt(config.UserName),
                                             Przekazano = true
                                         };
 
@@ -1600,7 +1604,7 @@ namespace subiekt2sklep
                                                     PolePaczki = uProdukty?.PolePaczki ?? string.Empty,
                                                     PoleSpedytor = uProdukty?.PoleSpedytor ?? string.Empty,
                                                     FlagId = 0
-                                                }, ref error))
+                                                }, out error))
                                                 {
                                                     evLog().WriteEntry(string.Format("Błąd wstawiania numeru paczki dla [{0}]. Message: [{1}]", ids, met.ErrMsg), EventType.Critical);
                                                     parametryLiniiPolecen.ExitCode = (int)EXIT_CODE.ERROR_PACKAGE;
@@ -1634,7 +1638,7 @@ namespace subiekt2sklep
                                 baza = string.Concat(baza, "_kopia_do_", DateTime.Now.ToShortDateString(), "_");
                                 using (ralrotro db = new ralrotro(connectionString))
                                 {
-                                    db.Database.ExecuteNonQuery(string.Format("RESTORE DATABASE [{0}] FROM DISK = ''", baza.Replace("]", "]]")));
+                                    db.Database.ExecuteSqlCommand(string.Format("RESTORE DATABASE [{0}] FROM DISK = ''", baza.Replace("]", "]]")));
                                 }
                             }
                             catch (Exception ex)

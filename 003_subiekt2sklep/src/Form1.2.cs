@@ -52,14 +52,14 @@ namespace subiekt2sklep
 					{
 						string sK = emoToolKit.objekty.AB.plik.HashString(item2.Name);
 						AppAccess appAccess = (from x in item
-											   where x.Key == sK
+											   where x.MenuId == sK
 											   select x).FirstOrDefault();
 						item2.Enabled = appAccess != null ? appAccess.IsEnable : appUser.IsAdmin;
 						foreach (ToolStripItem dropDownItem in ((ToolStripMenuItem)item2).DropDownItems)
 						{
 							string sK2 = emoToolKit.objekty.AB.plik.HashString(dropDownItem.Name);
 							AppAccess appAccess2 = (from x in item
-													where x.Key == sK2
+													where x.MenuId == sK2
 													select x).FirstOrDefault();
 							dropDownItem.Enabled = appAccess2 != null ? appAccess2.IsEnable : appUser.IsAdmin;
 						}
@@ -217,7 +217,7 @@ namespace subiekt2sklep
 						}
 						if (IsConnection && !SprawdzanieBazy())
 						{
-							valroDex.Formatka.FirstRun f = new valroDex.Formatka.FirstRun(GetConnStr(10), ConfigurationManager.AppSettings[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-901068634 ^ -901065982)].ToString());
+							valroDex.Formatka.FirstRun f = new valroDex.Formatka.FirstRun(GetConnStr(ralrotroBD, 10), ConfigurationManager.AppSettings[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-901068634 ^ -901065982)].ToString());
 							f.ShowDialog();
 							FirstRun = !SprawdzanieBazy();
 							try
@@ -379,7 +379,7 @@ namespace subiekt2sklep
 			bool result = false;
 			try
 			{
-				using ralrotro ralrotro = new ralrotro(GetConnStr(10));
+				using ralrotro ralrotro = new ralrotro(GetConnStr(ralrotroBD, 10));
 				if (ralrotro.Database.SqlQuery<int>(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-290642341 ^ -290637587), SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-514442405 ^ -1983219735 ^ 1755075876)).FirstOrDefault() > 0)
 				{
 					result = true;

@@ -71,9 +71,9 @@ namespace subiekt2sklep
             {
                 EmoShippingTSMI tsmi = (EmoShippingTSMI)sender;
 
-                emoToolKit.Parcel.Formatki.spedytorzy_cs frmNew = new emoToolKit.Parcel.Formatki.spedytorzy_cs(GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1014335870 >> 4 ^ -63389954), 10));
+                subiekt2sklep.Formatki.Przesylki.spedytorzy_cs frmNew = new subiekt2sklep.Formatki.Przesylki.spedytorzy_cs(GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1014335870 >> 4 ^ -63389954), 10));
                 frmNew.MdiParent = (Form)this;
-                frmNew.Key = tsmi.Key;
+                frmNew.Key = tsmi.Key.ToString();
                 // The window gets its own Delivery object for the chosen record, separate from
                 // this form's uDelivery.
                 frmNew.uDelivery = new bralaVik.Rejestry.Helpers.Delivery(GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(667917889 ^ 667912151), 10), SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1965716915 ^ -1965714453), SklepId, tsmi.RecordId);
@@ -151,7 +151,7 @@ namespace subiekt2sklep
             if (CheckLicense().IsLicense)
             {
                 String _connectionString = GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(371333287 ^ 371327281), 10);
-                emoToolKit.Parcel.Formatki.szablony_cs frmNew = new emoToolKit.Parcel.Formatki.szablony_cs(GetConnStr(10), _connectionString);
+                subiekt2sklep.Formatki.Przesylki.szablony_cs frmNew = new subiekt2sklep.Formatki.Przesylki.szablony_cs(GetConnStr(10), _connectionString);
                 frmNew.MdiParent = (Form)this;
                 frmNew.EmoAppVersion = GetAppVersion();
                 frmNew.IdUstawienia = SklepId;
@@ -178,7 +178,7 @@ namespace subiekt2sklep
             {
                 String _connectionString = GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1031827399 ^ 1031829073), 10);
 
-                emoToolKit.Parcel.Formatki.config_cs frmNew = new emoToolKit.Parcel.Formatki.config_cs(_connectionString, GetConnStr(10), GetERPDatabase(), SklepId, GetProgram());
+                subiekt2sklep.Formatki.Przesylki.config_cs frmNew = new subiekt2sklep.Formatki.Przesylki.config_cs(_connectionString, GetConnStr(10), GetERPDatabase(), SklepId, GetProgram());
                 frmNew.MdiParent = (Form)this;
                 frmNew.QueryFlag = ConfigurationManager.GetWartosc(GetProgram(), SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2062675021 ^ 2062634371));
 
@@ -245,7 +245,7 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
                     _connectionString = PrzygotujProgramPodWersjeNexo(evLog());
                 }
 
-                emoToolKit.Parcel.Formatki.WayBill_cs frmNew = new emoToolKit.Parcel.Formatki.WayBill_cs(GetConnStr(10), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1799170984 ^ 1799172670), 10), GetERPDatabase(), configParams, GetURL(GetERPDatabase(), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1014335870 >> 4 ^ -63389954), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, this.uProdukty, ConNpgsql: _connectionString), uProdukty.OnlyOneConnection)
+                emoToolKit.Parcel.Formatki.WayBill_cs frmNew = new emoToolKit.Parcel.Formatki.WayBill_cs(GetConnStr(10), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1799170984 ^ 1799172670), 10), GetERPDatabase(), configParams, GetURL(GetERPDatabase(), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1014335870 >> 4 ^ -63389954), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, this.uProdukty, wersjaNexoObecna: _connectionString), uProdukty.OnlyOneConnection)
                 {
                     MdiParent = (Form)this,
                     EmoAppVersion = GetAppVersion()
@@ -313,14 +313,14 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
                 
                 frmNew.PolePaczki = uProdukty.PolePaczki;                
                 frmNew.PoleSpedytor = uProdukty.PoleSpedytor;
-                frmNew.QueryFlag = ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2062675021 ^ 2062634371));
-                frmNew.QueryPakowanieItem = ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-128517176 - 580827904) ^ -709328058));
+                frmNew.QueryFlag = ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2062675021 ^ 2062634371));
+                frmNew.QueryPakowanieItem = ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-128517176 - 580827904) ^ -709328058));
 
                 // The image join and image field are read only when images are shown. Without
                 // images the join is empty and the field falls back to a fixed expression, so the
                 // query never refers to the image join.
-                frmNew.QueryPakowanieItemJoin = (uDelivery.ShowImage) ? ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~987773777 ^ -987822334)) : string.Empty;
-                frmNew.QueryPakowanieItemField = (uDelivery.ShowImage) ? ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1008662170 ^ -1008612680)) : SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2022283329 ^ 2022267795);
+                frmNew.QueryPakowanieItemJoin = (uDelivery.ShowImage) ? ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~987773777 ^ -987822334)) : string.Empty;
+                frmNew.QueryPakowanieItemField = (uDelivery.ShowImage) ? ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1008662170 ^ -1008612680)) : SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2022283329 ^ 2022267795);
                 frmNew.QueryPakowanieLocation = QueryLocation;
                 frmNew.QueryPakowanieLocationJoin = QueryLocating;
                 frmNew.evLog = this.evLog();
@@ -357,13 +357,15 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
                     _connectionString = PrzygotujProgramPodWersjeNexo(evLog());
                 }
 
-                emoToolKit.Parcel.Formatki.Orders_cs frmNew = new emoToolKit.Parcel.Formatki.Orders_cs(GetConnStr(10), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-964981894 ^ -964979988), 10), GetERPDatabase(), configParams, GetURL(GetERPDatabase(), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2022283329 ^ 2022277591), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, this.uProdukty, ConNpgsql: _connectionString), uProdukty.OnlyOneConnection)
+                subiekt2sklep.Formatki.Przesylki.Orders_cs frmNew = new subiekt2sklep.Formatki.Przesylki.Orders_cs(GetConnStr(10), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-964981894 ^ -964979988), 10), GetERPDatabase(), configParams, GetURL(GetERPDatabase(), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2022283329 ^ 2022277591), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, this.uProdukty, wersjaNexoObecna: _connectionString), uProdukty.OnlyOneConnection)
                 {
                     // OrderIDs comes from the command-line parameters, so a start with a given
                     // order id opens the window on those orders.
                     MdiParent = (Form)this,
                     OrderIDs = parametryLiniiPolecen.OneOrderIDs,
-                    AdresDostawyzKontrahenta = this.uProdukty.AdresDostawyzKontrahenta
+                    AdresDostawyzKontrahenta = this.uProdukty.AdresDostawyzKontrahenta,
+                    // Without the module licence the window works in demo mode (its daily shipment limit).
+                    IsDemo = this.IsDemo(LicencjaModule, 21)
                 };
 
                 // A logged-in user supplies id, flag, printer settings and the address-edit
@@ -427,16 +429,16 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
                 frmNew.UserID = uProdukty.Pracownik;
                 frmNew.Settings = uDelivery.Settings;
                 frmNew.EmoProgramName = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(786017094 + 1356311119) ^ 2142325811);
-                frmNew.QueryCreatingParcel = ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(479273570)) ^ -479323752));
-                frmNew.QueryPakowanieItem = ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2022283329 ^ 2022267855));
+                frmNew.QueryCreatingParcel = ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(479273570)) ^ -479323752));
+                frmNew.QueryPakowanieItem = ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(2022283329 ^ 2022267855));
                 // As for waybills, the image join and field depend on ShowImage; without images
                 // the join is empty and a fixed field expression is used.
-                frmNew.QueryPakowanieItemJoin = (uDelivery.ShowImage) ? ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(1454006757 - 391462375) ^ 1062592594)) : string.Empty;
-                frmNew.QueryPakowanieItemField = (uDelivery.ShowImage) ? ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-89649965 << 2 ^ -358551406)) : SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(974508747 ^ 974459161);
+                frmNew.QueryPakowanieItemJoin = (uDelivery.ShowImage) ? ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(1454006757 - 391462375) ^ 1062592594)) : string.Empty;
+                frmNew.QueryPakowanieItemField = (uDelivery.ShowImage) ? ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-89649965 << 2 ^ -358551406)) : SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(974508747 ^ 974459161);
                 frmNew.QueryPakowanieLocation = QueryLocation;
                 frmNew.QueryPakowanieLocationJoin = QueryLocating;
-                frmNew.QueryDeliveryAddress = ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(494219764 + 174255927) ^ 668525837));
-                frmNew.QueryFlag = ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-157748136 << 3 ^ -1262025970));
+                frmNew.QueryDeliveryAddress = ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(494219764 + 174255927) ^ 668525837));
+                frmNew.QueryFlag = ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-157748136 << 3 ^ -1262025970));
                 frmNew.Days = uDelivery.Days;
                 // The program id is read again here instead of reusing the local program value;
                 // both come from GetProgram.
@@ -555,10 +557,10 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
 
                 frmNew.MagazynId = MagazynId;
 
-                frmNew.QueryEksport = ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1841174954 + -2054088020) ^ 399754750));
-                frmNew.QuerySymbol = ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1110435163 >> 1 ^ 555169719));
-                frmNew.QueryShow = ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(-267271448)) ^ 267319332));
-                frmNew.QueryInsert = ConfigurationManager.GetWartosc(IdProgramu: program, fieldName: SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(371107984 ^ 371092938));
+                frmNew.QueryEksport = ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1841174954 + -2054088020) ^ 399754750));
+                frmNew.QuerySymbol = ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1110435163 >> 1 ^ 555169719));
+                frmNew.QueryShow = ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(-267271448)) ^ 267319332));
+                frmNew.QueryInsert = ConfigurationManager.GetWartosc(program, SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(371107984 ^ 371092938));
 
                 frmNew.Show();
 

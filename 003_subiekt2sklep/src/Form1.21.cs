@@ -106,7 +106,7 @@ namespace subiekt2sklep
                 // GetProgram() and the eighth is "Sklep". The twelfth is "zIdListProdukt" and the
                 // thirteenth is uProdukty.MagDoSklepu, because the format indices are swapped in
                 // those two pairs.
-                uExe.StartInfo.Arguments = String.Format("{0},{1},{2},{3},{4},{5},{6},{8},{7},{9},{10},{12},{11}", uConfig.Server, uConfig.DatabaseName, uConfig.IsWindowsAuthentication, CryptoDES.Decrypt(uConfig.UserName, "CRYPTO_KEY_PLACEHOLDER"), CryptoDES.Decrypt(uConfig.Password, "CRYPTO_KEY_PLACEHOLDER"), "ProduktyWarehouse", SklepId, "Sklep", GetProgram(), "tb_Index", "ZDiscount", uProdukty.MagDoSklepu, "zIdListProdukt");
+                uExe.StartInfo.Arguments = String.Format("{0},{1},{2},{3},{4},{5},{6},{8},{7},{9},{10},{12},{11}", uConfig.Server, uConfig.DatabaseName, uConfig.IsWindowsAuthentication, CryptoDES.Decrypt(uConfig.UserName), CryptoDES.Decrypt(uConfig.Password), "ProduktyWarehouse", SklepId, "Sklep", GetProgram(), "tb_Index", "ZDiscount", uProdukty.MagDoSklepu, "zIdListProdukt");
                 // Allegro.exe is expected next to this program's executable.
                 uExe.StartInfo.FileName = String.Format("{0}\\Allegro.exe", Application.StartupPath);
                 uExe.Start();
@@ -200,13 +200,13 @@ namespace subiekt2sklep
             firma_licencja uLink = new firma_licencja(GetConnStr(10))
             {
                 MdiParent = this,
-                CmdUser = CryptoDES.Decrypt(uConfig.UserName, "CRYPTO_KEY_PLACEHOLDER"),
-                CmdPwd = CryptoDES.Decrypt(uConfig.Password, "CRYPTO_KEY_PLACEHOLDER"),
+                CmdUser = CryptoDES.Decrypt(uConfig.UserName),
+                CmdPwd = CryptoDES.Decrypt(uConfig.Password),
                 CmdDatabase = !string.IsNullOrWhiteSpace(uConfig.SecondDatabaseName) ? uConfig.SecondDatabaseName : uConfig.DatabaseName,
                 CmdServer = uConfig.Server,
                 CmdIsAuth = uConfig.IsWindowsAuthentication,
-                CmdAppUser = CryptoDES.Decrypt(uConfig.AppUserName, "CRYPTO_KEY_PLACEHOLDER"),
-                CmdAppPwd = CryptoDES.Decrypt(uConfig.AppPassword, "CRYPTO_KEY_PLACEHOLDER"),
+                CmdAppUser = CryptoDES.Decrypt(uConfig.AppUserName),
+                CmdAppPwd = CryptoDES.Decrypt(uConfig.AppPassword),
                 UpdateOrders = uProdukty.ZamUpdateBSW,
                 DebugBSW = uProdukty.DebugBSW,
                 HelpSubiekt = true,
@@ -257,12 +257,12 @@ namespace subiekt2sklep
             // single empty string in its version array.
             if (idProgramu == 7)
             {
-                versionProgramNexo = this.PrzygotujProgramPodWersjeNexo(this.evLog());
+                versionProgramNexo = PrzygotujProgramPodWersjeNexo(this.evLog());
             }
             s_spakuj_cs uLink = new s_spakuj_cs(GetConnStr(10), GetConnStr(10), uProdukty.OnlyOneConnection);
             uLink.MdiParent = this;
             // The URL is built from the current uProdukty settings and the selected shop id.
-            uLink.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, new string[] { versionProgramNexo });
+            uLink.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, versionProgramNexo);
             // uProdukty is saved after GetURL has been handed it, so its state at this point is
             // stored before the packing form opens.
             uProdukty.Save();
@@ -278,8 +278,8 @@ namespace subiekt2sklep
 
             // The delivery-address and flag queries are read from configuration for the current
             // program id. They are not fixed in code.
-            uLink.QueryDeliveryAddress = lormeVan.Get.Query.ConfigurationManager.GetWartosc(GetProgram(), "Query_DeliveryAddress");
-            uLink.QueryFlag = lormeVan.Get.Query.ConfigurationManager.GetWartosc(GetProgram(), "Query_FlagStatus");
+            uLink.QueryDeliveryAddress = lormeVan.Get.Query.ConfigurationManager.GetWartosc(GetProgram(), "DeliveryAddress");
+            uLink.QueryFlag = lormeVan.Get.Query.ConfigurationManager.GetWartosc(GetProgram(), "FlagaParcel");
 
             uLink.UserID = uProdukty.Pracownik;
             // When no user is logged in, EmoUserID stays null rather than 0.
@@ -306,11 +306,11 @@ namespace subiekt2sklep
             string versionProgramNexo = string.Empty;
             if (idProgramu == 7)
             {
-                versionProgramNexo = this.PrzygotujProgramPodWersjeNexo(this.evLog());
+                versionProgramNexo = PrzygotujProgramPodWersjeNexo(this.evLog());
             }
             // The same nexo version preparation as in packing is done before the URL is built, and
             // it is passed straight into the constructor.
-            a_przesylki uLink = new a_przesylki(new DbConfigParameters(), GetConnStr(10), GetConnStr(10), "zlPrice", GetERPDatabase(), GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, new string[] { versionProgramNexo }), uProdukty.OnlyOneConnection);
+            a_przesylki uLink = new a_przesylki(new DbConfigParameters(), GetConnStr(10), GetConnStr(10), "zlPrice", GetERPDatabase(), GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, versionProgramNexo), uProdukty.OnlyOneConnection);
             uLink.IdProgramu = GetProgram();
             if (Form1.EmoUser != null)
             {
@@ -320,7 +320,7 @@ namespace subiekt2sklep
             {
                 uLink.EmoUserID = null;
             }
-            uLink.QueryItem = lormeVan.Get.Query.ConfigurationManager.GetWartosc(uLink.IdProgramu, "Query_ProductItem");
+            uLink.QueryItem = lormeVan.Get.Query.ConfigurationManager.GetWartosc(uLink.IdProgramu, "PakowanieItem");
             uLink.EmoProgramName = "emoSubiekt2Sklep";
 
             uLink.UserID = uProdukty.Pracownik;
@@ -382,12 +382,12 @@ namespace subiekt2sklep
             string versionProgramNexo = string.Empty;
             if (idProgramu == 7)
             {
-                versionProgramNexo = this.PrzygotujProgramPodWersjeNexo(this.evLog());
+                versionProgramNexo = PrzygotujProgramPodWersjeNexo(this.evLog());
             }
             f_etykiety uLink = new f_etykiety(GetConnStr(10), GetConnStr(10));
             uLink.IdUstawienia = SklepId;
             uLink.IdProgramu = GetProgram();
-            uLink.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, new string[] { versionProgramNexo });
+            uLink.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, versionProgramNexo);
             // The same as in packing: settings are saved after GetURL, before the labels form
             // opens.
             uProdukty.Save();
@@ -420,8 +420,8 @@ namespace subiekt2sklep
             firma_licencja uLink = new firma_licencja(GetConnStr(10))
             {
                 MdiParent = this,
-                CmdUser = CryptoDES.Decrypt(uConfig.UserName, "CRYPTO_KEY_PLACEHOLDER"),
-                CmdPwd = CryptoDES.Decrypt(uConfig.Password, "CRYPTO_KEY_PLACEHOLDER"),
+                CmdUser = CryptoDES.Decrypt(uConfig.UserName),
+                CmdPwd = CryptoDES.Decrypt(uConfig.Password),
                 CmdDatabase = !string.IsNullOrWhiteSpace(uConfig.SecondDatabaseName) ? uConfig.SecondDatabaseName : uConfig.DatabaseName,
                 CmdServer = uConfig.Server,
                 CmdIsAuth = uConfig.IsWindowsAuthentication,
@@ -457,7 +457,7 @@ namespace subiekt2sklep
                     break;
                 case 3:
                     // The empik resource is converted through ImageConverter instead of ToBitmap.
-                    outputImage = (Bitmap)(new ImageConverter().ConvertFrom(Resources.empik));
+                    outputImage = (Bitmap)(new ImageConverter().ConvertFrom(Properties.Resources.empik));
                     break;
                 case 4:
                     outputImage = Properties.Resources.BRW.ToBitmap();

@@ -54,7 +54,7 @@ namespace subiekt2sklep
                 string cc = "";
                 // A place whose IdRodzaj matches no known marketplace type gets no menu entry at
                 // all; FirstOrDefault returns null for it and the guard below skips it.
-                var market = allegro_api.Formatki.fMarketPlace.TypesMarketPlace.Where(a => a.Id == m.IdRodzaj).FirstOrDefault();
+                var market = allegro_api.Formatki.fMarketPlace.TypesMarketPlace.Where(a => a.Id == m.TypeMarketPlace).FirstOrDefault();
                 var tsmi = items.Where(a => a.RecordId == m.Id).FirstOrDefault();
 
                 if (market != null && tsmi == null)
@@ -125,10 +125,10 @@ namespace subiekt2sklep
 
             var ConcretePublisherForm = new subiekt2sklep.Formatki.s_produkty(
             GetConnStr(database: 0),
-            GetConnStr("connSfera"))
+            GetConnStr(ralrotroBD))
             {
                 IdUstawienia = SklepId,
-                UrlAPI = GetURL(GetERPDatabase(), GetConnStr("connSfera"), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, paramOld)
+                UrlAPI = GetURL(GetERPDatabase(), GetConnStr(ralrotroBD), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, paramOld)
             };
             uProdukty.Save();
 
@@ -174,7 +174,7 @@ namespace subiekt2sklep
             foreach (var m in MyPlaces)
             {
                 string cc = "";
-                var market = allegro_api.Formatki.fMarketPlace.TypesMarketPlace.Where(a => a.Id == m.IdRodzaj).FirstOrDefault();
+                var market = allegro_api.Formatki.fMarketPlace.TypesMarketPlace.Where(a => a.Id == m.TypeMarketPlace).FirstOrDefault();
                 var tsmi = items.Where(a => a.RecordId == m.Id).FirstOrDefault();
                 if (market != null && tsmi == null)
                 {
@@ -227,8 +227,8 @@ namespace subiekt2sklep
             }
 
             var okno = new subiekt2sklep.Formatki.sklep_ustawienia(
-            conn: GetConnStr(),
-            conn_sfera: GetConnStr("connSfera"),
+            connStr: GetConnStr(),
+            connStrEmo: GetConnStr(ralrotroBD),
             sklepId: SklepId)
             {
                 IdProgramu = GetProgram(),
@@ -259,7 +259,7 @@ namespace subiekt2sklep
                 return;
             }
 
-            var mpAcc = new allegro_api.Formatki.fMarketPlace(GetConnStr("connSfera"), SklepId);
+            var mpAcc = new allegro_api.Formatki.fMarketPlace(GetConnStr(ralrotroBD), SklepId);
             mpAcc.evLog = evLog();
             mpAcc.MdiParent = this;
             // The closed handler is attached so the main window can react when marketplace
@@ -288,7 +288,7 @@ namespace subiekt2sklep
             var pp = new subiekt2sklep.Formatki.Subiekt.s_paczki
             {
                 IdUstawienia = SklepId,
-                UrlAPI = GetURL(GetERPDatabase(), GetConnStr("connSfera"), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, paramOld),
+                UrlAPI = GetURL(GetERPDatabase(), GetConnStr(ralrotroBD), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, paramOld),
             };
             uProdukty.Save();
 
@@ -313,7 +313,7 @@ namespace subiekt2sklep
                 return;
             }
 
-            var pp = new emoToolKit.Parcel.Formatki.WayBillStates(GetConnStr(), GetConnStr("connSfera"), "quChangeFlag")
+            var pp = new emoToolKit.Parcel.Formatki.WayBillStates(GetConnStr(), GetConnStr(ralrotroBD), "quChangeFlag")
             {
                 MdiParent = this,
                 NoSaveGrid = uDelivery.NoSaveGrid,
@@ -333,12 +333,12 @@ namespace subiekt2sklep
                 return;
             }
 
-            var pp = new emoToolKit.Parcel.Formatki.WayBillFlags(GetConnStr(), GetConnStr("connSfera"), "quChangeFlag")
+            var pp = new emoToolKit.Parcel.Formatki.WayBillFlags(GetConnStr(), GetConnStr(ralrotroBD), "quChangeFlag")
             {
                 MdiParent = this,
                 ERPDB = GetERPDatabase(),
                 IdUstawienia = SklepId,
-                QueryFlag = lormeVan.Get.Query.ConfigurationManager.GetWartosc(GetProgram(), "quListFlag"),
+                QueryFlag = lormeVan.Get.Query.ConfigurationManager.GetWartosc(GetProgram(), "FlagaParcel"),
                 evLog = evLog(),
                 NoSaveGrid = uDelivery.NoSaveGrid
             };
@@ -357,8 +357,8 @@ namespace subiekt2sklep
         AppUser GetUser(Guid id)
         {
             AppUser users = null;
-            // Users are read from the database chosen by GetConnStr(9).
-            using (var db = new subiekt2sklep.model.ralrotro(GetConnStr(9)))
+            // Users are read from the program's own database.
+            using (var db = new subiekt2sklep.model.ralrotro(GetConnStr(ralrotroBD)))
             {
                 try
                 {
@@ -379,11 +379,11 @@ namespace subiekt2sklep
 
         private void tmsiMyUser_Click(object sender, EventArgs e)
         {
-            var okno = new emoToolKit.formatki.MyUser(GetConnStr("connSfera"), GetConnStr())
+            var okno = new emoToolKit.formatki.MyUser(GetConnStr(ralrotroBD), GetConnStr())
             {
                 MdiParent = this,
                 UserID = EmoUser.Id,
-                QueryFlag = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(GetProgram(), "quListFlag"), GetERPDatabase()),
+                QueryFlag = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(GetProgram(), "FlagaParcel"), GetERPDatabase()),
                 evLog = evLog()
             };
             okno.Show();
@@ -417,7 +417,7 @@ namespace subiekt2sklep
 
         private void zapytaniaDoStronySklepuToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var okno = new emoToolKit.formatki.fRequest(GetConnStr("connSfera"))
+            var okno = new emoToolKit.formatki.fRequest(GetConnStr(ralrotroBD))
             {
                 MdiParent = this,
                 IdUstawienia = SklepId,
@@ -439,7 +439,7 @@ namespace subiekt2sklep
 
             var program = GetProgram();
             var pp = new subiekt2sklep.Formatki.Subiekt.s_faktury(GetConnStr(),
-            GetConnStr("connSfera"), program,
+            GetConnStr(ralrotroBD), program,
             uProdukty.UsunFaktury,
             uProdukty.BlokujFaktZamBezPDF,
             uProdukty.UsunWygenerowanePDFDok,
@@ -484,7 +484,7 @@ namespace subiekt2sklep
             {
                 // Identity values of customer records are raised by an offset of 10000; the
                 // success message states that running it again changes nothing further.
-                if (subiekt2sklep.Helpers.KontrahenciIdentityHelper.BumpIdentityByOffset(GetConnStr("connSfera"), evLog(), 10000))
+                if (subiekt2sklep.Helpers.KontrahenciIdentityHelper.BumpIdentityByOffset(GetConnStr(ralrotroBD), evLog(), 10000))
                     MessageBox.Show("Dostosowano ID pól kontrahentów\r\nPonowne wykonanie procedury naprawy ID pól nie ma znaczenia - taki korzystny stan został ustalony", "Poprawa kontrahentów", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else
                     MessageBox.Show("Wystąpił problem związany z próbą dostosowania ID pól kontrahentów\r\nPonownie wykonaj procedurę naprawy ID pól", "Poprawa kontrahentów", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -515,7 +515,7 @@ namespace subiekt2sklep
 
         private void wieleBazToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var okno = new ManyDBGridControl(GetConnStr("connSfera"))
+            var okno = new ManyDBGridControl(GetConnStr(ralrotroBD))
             {
                 MdiParent = this,
             };
@@ -524,7 +524,7 @@ namespace subiekt2sklep
 
         private void zamówieniaUsunięteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var okno = new DocumentRemoveGridControl(GetConnStr("connSfera"), SklepId)
+            var okno = new DocumentRemoveGridControl(GetConnStr(ralrotroBD), SklepId)
             {
                 MdiParent = this,
             };

@@ -161,6 +161,10 @@ namespace subiekt2sklep
             public static bool WorkerOrderOnlyFlag = false;
             public static bool WorkerOrderOnlyPackage = false;
             public static String WorkerStateId = String.Empty;
+            /// <summary>
+            /// Baza, w której proces zapisuje swój identyfikator (tabela processes): własna baza programu.
+            /// </summary>
+            public static String XLModeDB = bralaVik.Programy.bazy.ralrotro;
 
             /// <summary>
             /// The numeric values are explicit and not contiguous with declaration order elsewhere.
@@ -268,6 +272,10 @@ namespace subiekt2sklep
             /// DocType is nullable so that "no type" differs from type 0.
             /// </summary>
             public int? DocType  { get; set; }
+            /// <summary>
+            /// Znacznik płatnika VAT nabywcy dokumentu (kolumna khc_PlatnikVAT).
+            /// </summary>
+            public int khc_PlatnikVAT { get; set; }
         }
         public class GroupAction
         {
@@ -310,7 +318,7 @@ namespace subiekt2sklep
             // timeout is ten seconds. A slow or unreachable database fails quickly instead of
             // holding up startup; errors go to the event log helper and ErrorLogCmd.
             var results = B2bSecondaryInstanceExecutor.RunPendingInstalls(
-                GetConnStr(ApplicationName.GenerateString(), commandTimeoutSeconds: 10),
+                GetConnStr(ralrotroBD, 10),
                 evLog(),
                 uProdukty.ErrorLogCmd);
 
@@ -324,7 +332,7 @@ namespace subiekt2sklep
                     // Any failure is swallowed, including when the form handle does not exist yet
                     // or the form is already closing, so a failed alert never stops the installs
                     // that already ran.
-                    this.Invoke((MethodInvoker)(() => jvs.AlertDialog(results, "B2B", "")));
+                    this.Invoke((MethodInvoker)(() => MessageBox.Show(this, string.Join(System.Environment.NewLine, results), "B2B")));
                 }
                 catch { }
             }
@@ -339,7 +347,7 @@ namespace subiekt2sklep
         void letsGoChecked()
         {
             // Table-order column settings are removed for the key returned by Products.sz8kb().
-            emoToolKit.formatki.FormVisibilityColumns.RemoveTableOrders(Products.sz8kb(), evLog());
+            emoToolKit.formatki.FormVisibilityColumns.RemoveTableOrders(nameof(Formatki.s_produkty), evLog());
         }
     }
 }

@@ -180,12 +180,12 @@ namespace subiekt2sklep
             // on the command line.
             if (wersjaSzyfrowa)
             {
-                DbConfigParameters.cmdUser = CryptoDES.Decrypt(DbConfigParameters.cmdUser, "DES_KEY_PLACEHOLDER");
-                DbConfigParameters.cmdPwd = CryptoDES.Decrypt(DbConfigParameters.cmdPwd, "DES_KEY_PLACEHOLDER");
-                DbConfigParameters.cmdDatabase = CryptoDES.Decrypt(DbConfigParameters.cmdDatabase, "DES_KEY_PLACEHOLDER");
-                DbConfigParameters.cmdServer = CryptoDES.Decrypt(DbConfigParameters.cmdServer, "DES_KEY_PLACEHOLDER");
-                DbConfigParameters.cmdAppUser = CryptoDES.Decrypt(DbConfigParameters.cmdAppUser, "DES_KEY_PLACEHOLDER");
-                DbConfigParameters.cmdAppPwd = CryptoDES.Decrypt(DbConfigParameters.cmdAppPwd, "DES_KEY_PLACEHOLDER");
+                DbConfigParameters.cmdUser = CryptoDES.Decrypt(DbConfigParameters.cmdUser);
+                DbConfigParameters.cmdPwd = CryptoDES.Decrypt(DbConfigParameters.cmdPwd);
+                DbConfigParameters.cmdDatabase = CryptoDES.Decrypt(DbConfigParameters.cmdDatabase);
+                DbConfigParameters.cmdServer = CryptoDES.Decrypt(DbConfigParameters.cmdServer);
+                DbConfigParameters.cmdAppUser = CryptoDES.Decrypt(DbConfigParameters.cmdAppUser);
+                DbConfigParameters.cmdAppPwd = CryptoDES.Decrypt(DbConfigParameters.cmdAppPwd);
             }
 
             if (ab)
@@ -223,7 +223,7 @@ namespace subiekt2sklep
                 // A missing option and a failed connection test take the same path. The log text
                 // lists only the missing names, so a failed connection with all five options given
                 // logs an empty list.
-                if (strbrakopcji != string.Empty || !ConnectionHelper.CheckConnection(GetConnStr(Form1.DbType.calmeRel), ref errMsg))
+                if (strbrakopcji != string.Empty || !ConnectionHelper.CheckConnection(GetConnStr(Form1.DbType.calmeRel), out errMsg))
                 {
                     IsConnection = false;
 
@@ -248,7 +248,7 @@ namespace subiekt2sklep
             {
                 // No login options were given, so the connection comes from the saved
                 // configuration. If that fails, nothing after this point runs.
-                IsConnection = ConnectionHelper.CheckConnection(GetConnStr(Form1.DbType.calmeRel), ref errMsg);
+                IsConnection = ConnectionHelper.CheckConnection(GetConnStr(Form1.DbType.calmeRel), out errMsg);
 
                 if (!IsConnection)
                 {
@@ -1455,7 +1455,7 @@ namespace subiekt2sklep
             // entirely.
             if (Form1.parametryLiniiPolecen.Polecenie != Form1.parametryLiniiPolecen.Polecenia.ZamowieniaImport)
             {
-                ResultLicense res1 = SprawdzLicencjeModule("BSWModul", 21);
+                ResultLicense res1 = SprawdzLicencjeModule(LicencjaModule, 21);
                 try
                 {                    
                     // Checked before the license result is used, so it is set whether or not the

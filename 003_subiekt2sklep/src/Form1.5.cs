@@ -43,7 +43,7 @@ namespace subiekt2sklep
 
 
                 List<int> query = new List<int>();
-                using (var db = new ralrotro(GetConnStr(exh.emo2erp, 10)))
+                using (var db = new ralrotro(GetConnStr(ralrotroBD, 10)))
                 {
                     // Zero removes the command timeout, so long bulk updates are not cut off.
                     db.Database.CommandTimeout = 0;

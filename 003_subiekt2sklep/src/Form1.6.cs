@@ -41,7 +41,7 @@ namespace subiekt2sklep
             List<int> blockedOrders = new List<int>();
             try
             {
-                using (var conn = new model.ralrotro(GetConnStr(X.s(Xs.c.s2s_AppName), 10)))
+                using (var conn = new model.ralrotro(GetConnStr(ralrotroBD, 10)))
                 {
                     // A value of 0 removes the command timeout, so large queue tables are not cut
                     // off mid-query.
@@ -85,7 +85,7 @@ namespace subiekt2sklep
             List<int> blockedOrders = new List<int>();
             try
             {
-                using (var conn = new model.ralrotro(GetConnStr(X.s(Xs.c.s2s_AppName), 10)))
+                using (var conn = new model.ralrotro(GetConnStr(ralrotroBD, 10)))
                 {
                     conn.Database.CommandTimeout = 0;
                     DateTime rDate = DateTime.Now.AddDays(-1);
@@ -102,7 +102,7 @@ namespace subiekt2sklep
                     List<queue> Results = new List<queue>();
 
                     var transientEvents = lormeVan.Set.Zamowienia.ImportDokumentu.Events.Where(xEvents =>
-                    xEvents.Type == Event.no_obhylam || xEvents.Type == Event.no_obhylam_na_ftu).Select(xEvents => (int)xEvents.Type).ToList();
+                    !xEvents.RemoveQueue).Select(xEvents => xEvents.Id).ToList();
 
                     foreach (var o in ordersId)
                     {

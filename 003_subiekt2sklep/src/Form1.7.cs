@@ -36,7 +36,7 @@ namespace subiekt2sklep
 					Directory.CreateDirectory(folderPath);
 				}
 
-				using (var s2s = new ralrotro(FirmaService.GetConnStr()))
+				using (var s2s = new ralrotro(GetConnStr(ralrotroBD)))
 				{
 					var filePath = string.Concat(folderPath, @"/bwsconfigs.ralrotro");
 

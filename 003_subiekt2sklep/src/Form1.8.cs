@@ -44,7 +44,7 @@ namespace subiekt2sklep
                     Directory.CreateDirectory(pathInBwsTemp);
                 }
 
-                using (var db = new subiekt2sklep.model.ralrotro(GetConnStr(EnsGlo.ms_dbBWS_Temp, 10)))
+                using (var db = new subiekt2sklep.model.ralrotro(GetConnStr(ralrotroBD, 10)))
                 {
                     string filepath = $@"{pathInBwsTemp}\BSWconfig.BSW";
 

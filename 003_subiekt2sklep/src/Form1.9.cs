@@ -58,7 +58,7 @@ namespace subiekt2sklep
                         result_docs_os = input.
                                             Join(context.zamowienia.Where(d => d.lz_Sklep == (int?)IdUst && d.lz_Data > (DateTime?)rDate),
                                                 x => x.documentID,
-                                                y => y.externalID,
+                                                y => y.lz_Zamowienie.ToString(),
                                                 (x, y) => new { bsw = x, zam = y }).
                                                 Select(
                                                     v => v.bsw
@@ -71,7 +71,7 @@ namespace subiekt2sklep
                         result_docs_os = input.
                                         Join(context.Documents.Where(d => d.doc_SklepId == (int?)IdUst && d.dok_Date > rDate),
                                             x => x.documentID,
-                                            y => y.doc_dokID,
+                                            y => y.dok_SubiektId.ToString(),
                                             (x, y) => new { bsw = x, zam = y }).
                                             Select(
                                                 v => v.bsw

@@ -1256,6 +1256,7 @@ namespace subiekt2sklep
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.Load += new System.EventHandler(this.Form1_Load);
+            this.Shown += new System.EventHandler(this.Form1_Shown);
             this.mSmain.ResumeLayout(false);
             this.mSmain.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.rWaitingBar)).EndInit();

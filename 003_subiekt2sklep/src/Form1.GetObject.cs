@@ -63,7 +63,7 @@ namespace subiekt2sklep
                         // record whose MarketPlaceId has no match is skipped, so it gets no menu
                         // entry under any of the four menus.
                         var curMarketPlace = MarketPlace.
-                                                Where(f => f.Id == item.MarketPlaceId)
+                                                Where(f => f.Id == item.TypeMarketPlace)
                                                     .FirstOrDefault();
                         if (curMarketPlace != null)
                         {
@@ -266,7 +266,7 @@ namespace subiekt2sklep
         {
             // After the marketplace window closes, the menus and the MyPlaces list are rebuilt so
             // that records added or changed there appear at once.
-            MyPlaces = SetMyPlaces(GetConnStr("Platnosci", 10), SklepId);
+            MyPlaces = SetMyPlaces(GetConnStr(ralrotroBD, 10), SklepId);
         }
         /// <summary>
         /// Tops up the dropdown when it is clicked. Only MyPlaces records without an entry of the
@@ -289,7 +289,7 @@ namespace subiekt2sklep
                     var MarketPlaceName = string.Empty;
                     var MarketPlace = TypesMarketPlace;
                     var curMarketPlace = MarketPlace.
-                                            Where(f => f.Id == item.MarketPlaceId)
+                                            Where(f => f.Id == item.TypeMarketPlace)
                                                 .FirstOrDefault();
                     var currentMarketPlaceInList = myPlacesList.
                                                 Where(f => f.RecordId == item.Id).FirstOrDefault();
@@ -365,12 +365,12 @@ namespace subiekt2sklep
             var ver = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
             var versionString = string.Format("(Wer: {0}.{1}.{2})", ver.Major.ToString(), ver.Minor.ToString(), ver.Build.ToString());
             new emoToolKit.formatki.sklep_http(SklepId,
-                GetConnStr("Platnosci", 10),
+                GetConnStr(ralrotroBD, 10),
                 uProdukty.ErrorLogCmd)
             {
                 IdSoftu = 2,
                 WersjaSoftu = versionString,
-                uWebserwis = new Webserwis(GetConnStr("Platnosci", 10), SklepowyWeb, SklepId, tsmi.RecordId),
+                uWebserwis = new Webserwis(GetConnStr(ralrotroBD, 10), appBD, SklepId, tsmi.RecordId),
                 MarketPlace = tsmi.MarketPlace,
                 MarketPlaceId = tsmi.MarketPlaceId,
                 MarketPlaceUrl = tsmi.MarketPlaceUrl,
@@ -412,7 +412,7 @@ namespace subiekt2sklep
                     var MarketPlaceName = string.Empty;
                     var MarketPlace = TypesMarketPlace;
                     var curMarketPlace = MarketPlace.
-                                            Where(f => f.Id == item.MarketPlaceId)
+                                            Where(f => f.Id == item.TypeMarketPlace)
                                                 .FirstOrDefault();
                     var currentMarketPlaceInList = myPlacesList.
                                                 Where(f => f.RecordId == item.Id).FirstOrDefault();
@@ -486,21 +486,21 @@ namespace subiekt2sklep
             {
                 // These objects are built for the clicked RecordId. For the general entry the
                 // RecordId is 0, so they are built for record 0.
-                var uProdukty = new Produkty(GetConnStr("Platnosci", 10), SklepowyProdukt,
+                var uProdukty = new Produkty(GetConnStr(ralrotroBD, 10), appBD,
                                                      SklepId,
                                                      tsmi.RecordId);
-                var uWebserwis = new Webserwis(GetConnStr("Platnosci", 10), SklepowyWeb,
+                var uWebserwis = new Webserwis(GetConnStr(ralrotroBD, 10), appBD,
                                                                   SklepId,
                                                                   tsmi.RecordId);
                 var iProgram = GetProgram();
                 // When this program mode is set, PrzygotujProgramPodWersjeNexo is called here and
                 // called again for WersjaNexo below, so it runs twice per click.
-                if (iProgram == ((int)eProgram.StandardWithNexoDoc))
+                if (iProgram == bralaVik.nProgram.Program.NexoSQL)
                 {
                     PrzygotujProgramPodWersjeNexo(evLog());
                 }
                 var oknoZamowien = new subiekt2sklep.Formatki.sklep_zam(GetConnStr(10),
-                    GetConnStr("Platnosci", 10),
+                    GetConnStr(ralrotroBD, 10),
                     uLicencja.User, uLicencja.Pwd)
                 {
                     //Ogólne

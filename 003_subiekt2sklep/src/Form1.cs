@@ -385,7 +385,7 @@ namespace subiekt2sklep
 
 		internal static Licencja uLicencjaModule(string rejestry)
             {
-			return new Licencja(Form1.GetConnStr("DATABASE_NAME", 10), "LMMQMHKUHVSVONZZ", Form1.SklepId, rejestry);
+			return new Licencja(Form1.GetConnStr(ralrotroBD, 10), "LMMQMHKUHVSVONZZ", Form1.SklepId, rejestry);
             }
 
 		/// <summary>
@@ -396,14 +396,14 @@ namespace subiekt2sklep
         {
 			if(uProdukty != null)
                 {
-				return new bralaVik.Helpers.EventLogHelper(Form1.GetConnStr("DATABASE_NAME", 10), Form1.SklepId, "LMMQMHKUHVSVONZZ", uProdukty.errSystem, uProdukty.errDB);
+				return new bralaVik.Helpers.EventLogHelper(Form1.GetConnStr(ralrotroBD, 10), Form1.SklepId, "LMMQMHKUHVSVONZZ", uProdukty.errSystem, uProdukty.errDB);
             }
-			return new bralaVik.Helpers.EventLogHelper(Form1.GetConnStr("DATABASE_NAME", 10), Form1.SklepId, "LMMQMHKUHVSVONZZ", true, true);
+			return new bralaVik.Helpers.EventLogHelper(Form1.GetConnStr(ralrotroBD, 10), Form1.SklepId, "LMMQMHKUHVSVONZZ", true, true);
         }
 
 		internal static bralaVik.Helpers.EventLogHelper evLogStatic()
         {
-			return new bralaVik.Helpers.EventLogHelper(Form1.GetConnStr("DATABASE_NAME", 10), Form1.SklepId, "LMMQMHKUHVSVONZZ", true, true);
+			return new bralaVik.Helpers.EventLogHelper(Form1.GetConnStr(ralrotroBD, 10), Form1.SklepId, "LMMQMHKUHVSVONZZ", true, true);
         }
 
 		/// <summary>
@@ -455,7 +455,7 @@ namespace subiekt2sklep
 			if(flag)
 			{
 				emoToolKit.objekty.EventLog.IdUstawienia = _sklepID;
-				this.SklepKonfiguracja = emoToolKit.ERP.baza.sklepy.GetName(Form1.SklepId, Form1.GetConnStr("DATABASE_NAME", 10));
+				this.SklepKonfiguracja = emoToolKit.ERP.baza.sklepy.GetName(Form1.SklepId, Form1.GetConnStr(ralrotroBD, 10));
 				Form1.parametryLiniiPolecen.Ustawienie = this.SklepKonfiguracja;
             }
 			this.OdpalUstawienia();
@@ -497,7 +497,7 @@ namespace subiekt2sklep
 
 		public bool checkWebConnection()
 		{
-			return emoToolKit.objekty.checkPol2Web.Sprawdz(this.uWebserwis, this.uLicencja, Form1.SklepId, 2, true, "LMMQMHKUHVSVONZZ", this.uProdukty.CzasPostoju, this.evLog(), Form1.GetConnStr("DATABASE_NAME", 10), this.uProdukty.ErrorLogCmd);
+			return emoToolKit.objekty.checkPol2Web.Sprawdz(this.uWebserwis, this.uLicencja, Form1.SklepId, 2, true, "LMMQMHKUHVSVONZZ", this.uProdukty.CzasPostoju, this.evLog(), Form1.GetConnStr(ralrotroBD, 10), this.uProdukty.ErrorLogCmd);
 		}
 
 		public bool checkAllegroConnection()
@@ -505,7 +505,7 @@ namespace subiekt2sklep
 			return allegro_api.Helpers.Connection.Check(new allegro_api.Helpers.Wejscie
 			{
 				AppName = "LMMQMHKUHVSVONZZ",
-				ConnStrEmo = Form1.GetConnStr("DATABASE_NAME", 10),
+				ConnStrEmo = Form1.GetConnStr(ralrotroBD, 10),
 				uAllegro = this.uAllegro,
 				IdUstawienia = Form1.SklepId
 			});
@@ -559,8 +559,8 @@ namespace subiekt2sklep
 				sqlConnectionStringBuilder.IntegratedSecurity = false;
 				// The stored user name and password are DES-encrypted and are decrypted here.
 				// Under Windows authentication they are not read.
-				sqlConnectionStringBuilder.UserID = bralaVik.Cryptography.CryptoDES.Decrypt(dbConfigParameters.UserName, "DES_KEY_PLACEHOLDER");
-				sqlConnectionStringBuilder.Password = bralaVik.Cryptography.CryptoDES.Decrypt(dbConfigParameters.Password, "DES_KEY_PLACEHOLDER");
+				sqlConnectionStringBuilder.UserID = bralaVik.Cryptography.CryptoDES.Decrypt(dbConfigParameters.UserName);
+				sqlConnectionStringBuilder.Password = bralaVik.Cryptography.CryptoDES.Decrypt(dbConfigParameters.Password);
             }
 			return sqlConnectionStringBuilder.ToString();
 		}
@@ -584,7 +584,7 @@ namespace subiekt2sklep
 		/// </summary>
 		public void OdpalUstawienia()
         {
-			string connStr = Form1.GetConnStr("DATABASE_NAME", 5);
+			string connStr = Form1.GetConnStr(ralrotroBD, 5);
 			this.MyPlaces = this.SetMyPlaces(connStr, Form1.SklepId);
 			this.MyShippings = this.SetMyShipping(connStr, Form1.SklepId);
 			this.uWebserwis = new bralaVik.Rejestry.Helpers.Webserwis(connStr, "LMMQMHKUHVSVONZZ", Form1.SklepId);
@@ -750,7 +750,7 @@ namespace subiekt2sklep
 			Form1.ResultLicense result = new Form1.ResultLicense();
 			try
 			{
-				Licencja licencja = new Licencja(Form1.GetConnStr("DATABASE_NAME", 10), "LMMQMHKUHVSVONZZ", Form1.SklepId, rejestry);
+				Licencja licencja = new Licencja(Form1.GetConnStr(ralrotroBD, 10), "LMMQMHKUHVSVONZZ", Form1.SklepId, rejestry);
 				bool flag = string.IsNullOrEmpty(licencja.User) || string.IsNullOrEmpty(licencja.Pwd);
 				if(flag)
 				{

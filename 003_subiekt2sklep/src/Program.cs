@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.Localization;
 using Telerik.WinControls.UI.Localization;
+using EventLog = System.Diagnostics.EventLog;
 
 namespace subiekt2sklep
 {

@@ -119,6 +119,8 @@ namespace emoToolKit.Eksport
                     using (Stream s = request.GetRequestStream())
                         s.Write(payload, 0, payload.Length);
                 }
+                else if (request.Method != "GET")
+                    request.ContentLength = 0;
                 HttpWebResponse response;
                 try
                 {

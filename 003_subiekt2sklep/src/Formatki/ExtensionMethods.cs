@@ -6,6 +6,25 @@ namespace subiekt2sklep.Formatki
 	public static class ExtensionMethods
 	{
 		/// <summary>
+		/// Tekst bez polskich znaków diakrytycznych (ą -> a, Ł -> L ...), do porównań nazw.
+		/// </summary>
+		public static string Utf8Engl(this string value)
+		{
+			if (string.IsNullOrEmpty(value))
+				return value;
+			const string pl = "ąćęłńóśźżĄĆĘŁŃÓŚŹŻ";
+			const string en = "acelnoszzACELNOSZZ";
+			char[] znaki = value.ToCharArray();
+			for (int i = 0; i < znaki.Length; i++)
+			{
+				int idx = pl.IndexOf(znaki[i]);
+				if (idx >= 0)
+					znaki[i] = en[idx];
+			}
+			return new string(znaki);
+		}
+
+		/// <summary>
 		/// Quantity to publish; Disabled gives 0 and the result is never negative. Example: qty 10,
 		/// qtyPole 2, Przelicznik 5, rezerwaProduktu 1 gives floor(12 / 5) - 1 = 1.
 		/// </summary>

@@ -1,4 +1,3 @@
-using bralaVik.Functions;
 using bralaVik.Helpers;
 using bralaVik.Rejestry.Helpers;
 using subiekt2sklep.model;

@@ -4,21 +4,11 @@ namespace subiekt2sklep.Formatki
     using bralaVik.Helpers;
     using bralaVik.Helpers.New;
     using bralaVik.Rejestry.Helpers;
-    using lormeVan.Models;
     using emoToolKit;
-    using emoToolKit.Allegro.Models;
-    using emoToolKit.Amazon;
     using emoToolKit.Data.S2S;
     using emoToolKit.ERP;
     using emoToolKit.ExtensionMethods;
-    using emoToolKit.Ortograf;
-    using emoToolKit.S2S2;
-    using emoToolKit.yourFTP;
     using Microsoft.Win32;
-    using netDimension.Weibo;
-    using ObjectDump;
-    using subiekt2sklep.allegro_api;
-    using subiekt2sklep.Formatki.New2;
     using subiekt2sklep.model;
     using System;
     using System.Collections.Generic;
@@ -86,12 +76,12 @@ namespace subiekt2sklep.Formatki
                 {
                     var pdDate =
                         (from q1 in prodystedyB
-                         join q2 in xProdukty.Where(x => x != null) on q1.psk_kod equals q2.ProductCode into q2g
+                         join q2 in xProdukty.Where(x => x != null) on q1.psk_Kod equals q2.ProductCode into q2g
                          select new
                          {
-                             Symbol = q1.psk_kod,
-                             NazwaProduktu = q2g.Select(p => p.ProductName).FirstOrDefault(),
-                             DataAktualizacji = q2g.Select(p => Convert.ToString(p.DateAdd)).FirstOrDefault()
+                             Symbol = q1.psk_Kod,
+                             NazwaProduktu = q2g.Select(p => p.Name).FirstOrDefault(),
+                             DataAktualizacji = Convert.ToString(q1.psk_Modyfikacja)
                          }).ToList();
 
                     // An empty match list sends nothing and writes nothing to the log, even when a

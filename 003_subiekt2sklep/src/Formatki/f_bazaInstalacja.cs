@@ -4,6 +4,7 @@ using bralaVik.Rejestry.Helpers;
 using System.Data.SqlClient;
 using emoToolKit.ERP.baza;
 using System.Threading;
+using System.Linq;
 
 namespace subiekt2sklep.Formatki
 {
@@ -40,7 +41,7 @@ namespace subiekt2sklep.Formatki
 
             //przydatne przy wejsciu pierwszy raz gdy nowa baza
             ConnEmo = new SqlConnection();
-            ConnValroDexString = connStr;
+            ConnEmo.ConnectionString = connStr;
             ConnEmo.Open();
         }
 
@@ -53,7 +54,7 @@ namespace subiekt2sklep.Formatki
                     sConn.Open();
                     if (sConn.State == System.Data.ConnectionState.Open)
                     {
-                        data sInstall = new data(sConn, @"otllt_dat\Kf_Win001.dat", @"otllt_dat\Kf_Win002.dat");
+                        Helpers.data sInstall = new Helpers.data(ConnStr, @"otllt_dat\Kf_Win001.dat", @"otllt_dat\Kf_Win002.dat");
                         bWinstall.ReportProgress(1, "Rozpoczynam instalację");
 
                         System.Threading.Thread.Sleep(3000);
@@ -66,12 +67,9 @@ namespace subiekt2sklep.Formatki
                             return;
                         }
 
-                        uProdukty = new Produkty(ConnStr, System.Windows.Forms.Application.ProductName, 
-                                System.Windows.Forms.Application.ProductVersion, IdUstawienia);
-                        uInstall = new Install(ConnStr, System.Windows.Forms.Application.ProductName,
-                                System.Windows.Forms.Application.ProductVersion, IdUstawienia);
-                        uLicencja = new Licencja(ConnStr, System.Windows.Forms.Application.ProductName,
-                                System.Windows.Forms.Application.ProductVersion, IdUstawienia);
+                        uProdukty = new Produkty(ConnStr, System.Windows.Forms.Application.ProductName, IdUstawienia);
+                        uInstall = new Install(ConnStr, System.Windows.Forms.Application.ProductName, IdUstawienia);
+                        uLicencja = new Licencja(ConnStr, System.Windows.Forms.Application.ProductName, IdUstawienia);
 
                         if (sInstall.NowaInstalacja)
                         {
@@ -120,7 +118,7 @@ namespace subiekt2sklep.Formatki
                         clicencje.GetWebserwis2((int)emoToolKit.objekty.tLicencje.Web, 10);
                         if (clicencje.SQL.Length > 0)
                         {
-                            using (SqlConnection ConnEMO2 = new SqlConnection(Formatki.Form1.GetConnStr("emoBase", 10)))
+                            using (SqlConnection ConnEMO2 = new SqlConnection(Form1.GetConnStr("emoBase", 10)))
                             {
                                 ConnEMO2.Open();
                                 if (ConnEMO2.State == System.Data.ConnectionState.Open)
@@ -139,7 +137,7 @@ namespace subiekt2sklep.Formatki
                                         {
                                             transaction.Rollback();
                                             using (emoToolKit.objekty.EventLog el =
-                                                    new emoToolKit.objekty.EventLog(ConnEMO2) { Source = "emo.Launcher" })
+                                                    new emoToolKit.objekty.EventLog(ConnEMO2.ConnectionString) { Source = "emo.Launcher" })
                                             {
                                                 el.WriteEntry(String.Format("SQL{0}{1}", Environment.NewLine,
                                                         ex.Message), System.Diagnostics.EventLogEntryType.Error);
@@ -194,7 +192,7 @@ namespace subiekt2sklep.Formatki
                     }
                     catch (Exception ex)
                     {
-                        new emoToolKit.objekty.EventLog(ConnEmo) { Source = "emo.Launcher" }
+                        new emoToolKit.objekty.EventLog(ConnStr) { Source = "emo.Launcher" }
                             .WriteEntry("NowaWersja: " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
                     }
                     finally
@@ -208,9 +206,9 @@ namespace subiekt2sklep.Formatki
 
         private void ZaladujUstawieniaDomyslne()
         {
-            int idUstawienie = sklepy.GetDefault(ConnEmo, null);
+            int idUstawienie = sklepy.GetDefault(ConnStr, null);
             if (idUstawienie > 0)
-                Form1.SetUstawienieId(idUstawienie);
+                Application.OpenForms.OfType<Form1>().FirstOrDefault()?.SetUstawienieId(idUstawienie);
         }
 
         private void bWinstall_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -238,12 +236,9 @@ namespace subiekt2sklep.Formatki
         {
             if (!firstRun)
             {
-                uProdukty = new Produkty(ConnStr, System.Windows.Forms.Application.ProductName,
-                        System.Windows.Forms.Application.ProductVersion, IdUstawienia);
-                uInstall = new Install(ConnStr, System.Windows.Forms.Application.ProductName,
-                        System.Windows.Forms.Application.ProductVersion, IdUstawienia);
-                uLicencja = new Licencja(ConnStr, System.Windows.Forms.Application.ProductName,
-                        System.Windows.Forms.Application.ProductVersion, IdUstawienia);
+                uProdukty = new Produkty(ConnStr, System.Windows.Forms.Application.ProductName, IdUstawienia);
+                uInstall = new Install(ConnStr, System.Windows.Forms.Application.ProductName, IdUstawienia);
+                uLicencja = new Licencja(ConnStr, System.Windows.Forms.Application.ProductName, IdUstawienia);
             }
             label.Left = (this.Width / 2) - (label.Width / 2);
             progressBar.Left = (this.Width / 2) - (progressBar.Width / 2);

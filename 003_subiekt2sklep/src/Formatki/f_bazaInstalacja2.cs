@@ -9,7 +9,6 @@ using System.Net.NetworkInformation;
 using System.Text;
 using System.Windows.Forms;
 using emoToolKit.objekty;
-using lormeVan.Helpers;
 using subiekt2sklep.model;
 using subiekt2sklep.Helpers;
 

@@ -354,7 +354,7 @@ namespace subiekt2sklep.Formatki
                 // The connection opens on the database being altered.
                 using (var ctx = new ralrotro(Form1.GetConnStr(databaseName, 10)))
                 {
-                    ctx.Database.ExecuteNonQuery(query);
+                    ctx.Database.ExecuteSqlCommand(query);
                     result = true;
                 }
             }

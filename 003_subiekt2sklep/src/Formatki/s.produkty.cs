@@ -1,6 +1,6 @@
 using bralaVik.Helpers.New;
 using lormeVan.Get.Produkty;
-using ixraLio.Eksport.Interface.Produkt;
+using emoToolKit.Eksport.Interface.Produkt;
 using subiekt2sklep.model;
 using Telerik.WinControls.UI;
 using System;
@@ -69,7 +69,7 @@ namespace subiekt2sklep.Formatki
 			}
 			catch (Exception ez2)
 			{
-				ixraLio.objekty.EventLog eventLog = new ixraLio.objekty.EventLog(ConnStrEmo);
+				emoToolKit.objekty.EventLog eventLog = new emoToolKit.objekty.EventLog(ConnStrEmo);
 				eventLog.Source = tE1kD1vbB(295008399 ^ 295002409);
 				eventLog.WriteEntry(tE1kD1vbB(unchecked(1967875567 + 721322830) ^ -1605468155) + ez2.Message, EventLogEntryType.Error);
 			}

@@ -1,6 +1,6 @@
 using bralaVik.Rejestry.Helpers;
 using lormeVan.Get.Produkty;
-using emoToolKit.Eksport.produkt;
+using static emoToolKit.Eksport.produkt;
 using emoToolKit.objekty;
 using subiekt2sklep.Formatki.Subiekt;
 using subiekt2sklep.model;
@@ -102,12 +102,11 @@ namespace subiekt2sklep.Formatki
 				emoToolKit.ERP.wyslij.stany.produkty xml = new emoToolKit.ERP.wyslij.stany.produkty();
 				int index = 1;
 				int count = stany.Count;
-				// Reservations are summed per symbol across all products. For example, "2" and "3"
-				// give 5. Parsing uses the invariant culture, so "1,5" throws, and the whole
-				// export ends in the catch below.
+				// Reservations are summed per symbol across all products. For example, 2 and 3
+				// give 5.
 				Dictionary<string, decimal> dictionary = (from w in produkty
-				where !string.IsNullOrWhiteSpace(w.Stan.Rezerwacja.StanRezerwacji)
-				group w by w.Symbol).ToDictionary((IGrouping<string, ProductViewModel> g) => g.Key, (IGrouping<string, ProductViewModel> g) => g.Sum((ProductViewModel v) => decimal.Parse(v.Stan.Rezerwacja.StanRezerwacji, CultureInfo.InvariantCulture)));
+				where w.Rezerwacja != null
+				group w by w.Symbol).ToDictionary((IGrouping<string, ProductViewModel> g) => g.Key, (IGrouping<string, ProductViewModel> g) => g.Sum((ProductViewModel v) => v.Rezerwacja.Value));
 				// Only stock rows whose symbol matches a product are kept. A symbol shared by two
 				// products yields each stock row twice.
 				List<sub_stany.ExportStany> list = (from w in stany
@@ -226,9 +225,9 @@ namespace subiekt2sklep.Formatki
 			{
 				using (ralrotro o = new ralrotro(ConnStrEmo))
 				{
-					(from x in o.Database.SqlQuery<Stan>("select * from Subiekt2Shop.stan_magazynu").DefaultIfEmpty<Stan>()
+					(from x in o.Database.SqlQuery<StanyN>("select * from Subiekt2Shop.stan_magazynu").DefaultIfEmpty<StanyN>()
 					where x != null
-					select x).ToList<Stan>();
+					select x).ToList<StanyN>();
 				}
 			});
 			task.Start();

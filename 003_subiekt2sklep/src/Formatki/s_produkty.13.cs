@@ -14,26 +14,17 @@ using subiekt2sklep.model;
 using emoToolKit.Eksport.Interface.Produkt;
 using emoToolKit.objekty.ERP.wyslij;
 using emoToolKit.objekty.AB;
-using lormeVan.Get.Core;
 using Tools = bralaVik.Helpers.Tools;
 using emoToolKit.Data.S2S;
 using emoToolKit.Data;
-using Decimal = subiekt2sklep.model.Decimal;
 using EntityState = System.Data.Entity.EntityState;
 using Helpers = bralaVik.Helpers;
 using System.Net.Http;
-using Formatki.Sklepy.Woocommerce;
-using Formatki.allegro;
-using Formatki.Sklepy.Magento2.Product;
-using Formatki.Sklepy.Magento2;
 using Newtonsoft.Json;
-using Formatki.Sklepy.OSIM;
 using System.Threading;
-using Formatki.Sklepy.Shopify;
 using System.Transactions;
 using Telerik.Windows.Data;
 using static subiekt2sklep.model.ralrotro;
-using dorzut;
 using System.Collections.Concurrent;
 
 namespace subiekt2sklep.Formatki
@@ -141,7 +132,7 @@ namespace subiekt2sklep.Formatki
 					lMagazyny = db.magazyny_kolejnosc.Where(a => a.mag_SklepId == IdUstawienia && a.mag_Eskport == true && a.mag_ShopWarehouse != null && a.mag_ShopWarehouse > 0).ToList();
 				}
 
-				var lKategoria = new List<kategorie>();
+				var lKategoria = new List<model.kategorie>();
 				using (var db = new ralrotro(ConnStrEmo))
 				{
 					lKategoria = db.kategorie.Where(c => c.kat_Sklep == IdUstawienia).ToList();
@@ -346,7 +337,7 @@ namespace subiekt2sklep.Formatki
                     pm.Operation = emoToolKit.Data.S2S.ProductModelView.OperationType.U;
                     pm.ProductId = pmv?.ProductId ?? 0;
                     pm.Unit = pmv.Unit;
-                    pm.IdCzasJest = pmv.IdCzasJest;
+                    pm.IdCzasJest = pmv.IdCzasJest?.ToString();
                     pm.EAN = pmv.EAN;
                     pm.VatClass = pmv.VatClass;
                     pm.VatId = pmv.VatId;
@@ -470,7 +461,7 @@ namespace subiekt2sklep.Formatki
 							// Feature names are replaced by their grouped name when a mapping
 							// exists; otherwise the original name is kept.
 							if(db.cechy_grupowanies.Where(a=>a.cg_IdUstawienia == IdUstawienia).Count() > 0)
-                                Products = Products.GroupJoin(db.cechy_grupowanies.Where(a => a.cg_IdUstawienia == IdUstawienia), a => a.Nazwa, c => c.cg_Grupa, (a, cg) => new { p = a, cg = cg }).Select(a => new Subiekt.s_cechy.Product { SourceId = a.p.SourceId, Nazwa = a.cg.Select(b => b.cg_NowyNazwa).FirstOrDefault() ?? a.p.Nazwa, Wartosc = a.p.Wartosc }).ToList();
+                                Products = Products.GroupJoin(db.cechy_grupowanies.Where(a => a.cg_IdUstawienia == IdUstawienia), a => a.Nazwa, c => c.cg_NazwaCechy, (a, cg) => new { p = a, cg = cg }).Select(a => new Subiekt.s_cechy.Product { SourceId = a.p.SourceId, Nazwa = a.cg.Select(b => b.cg_NazwaGrupy).FirstOrDefault() ?? a.p.Nazwa, Wartosc = a.p.Wartosc }).ToList();
                         }
 					}
 					catch (Exception ex)
@@ -494,7 +485,7 @@ namespace subiekt2sklep.Formatki
 						if (uProdukty.RemoveNotExistsProducts && metodaAktualizacji == 2 && outCache.Where(a => a.Symbol == prod.Symbol).FirstOrDefault() != null)
 						{
 							if (evLog != null)
-								evLog.WriteEntry("Produkt " + prod.Symbol + " nie został zmodyfikowany", prod.Symbol, Helpers.New.EventType.Warning);
+								evLog.WriteEntry("Produkt " + prod.Symbol + " nie został zmodyfikowany", prod.Symbol, bralaVik.Helpers.New.EventType.Warning);
 							continue;
 						}
 
@@ -511,7 +502,7 @@ namespace subiekt2sklep.Formatki
                                 // If the ID cannot be parsed, availId stays 0 and is looked up as
                                 // 0.
                                 int.TryParse(prod.IdCzasJest, out availId);
-                                var availAtrt = lCzasRealizacji.Where(a => a.sclr_Avail == availId).FirstOrDefault();
+                                var availAtrt = lCzasRealizacji.Where(a => a.scr_SklepId == availId).FirstOrDefault();
                                 if (availAtrt != null)
                                 {
                                     int hour = availAtrt.scr_Hour;
@@ -519,7 +510,7 @@ namespace subiekt2sklep.Formatki
                                     {
                                         int availAttrId = 0;
                                         int.TryParse(atr.IdCzasJest, out availAttrId);
-                                        var availAttrt = lCzasRealizacji.Where(a => a.sclr_Avail == availAttrId).FirstOrDefault();
+                                        var availAttrt = lCzasRealizacji.Where(a => a.scr_SklepId == availAttrId).FirstOrDefault();
                                         if(availAttrt != null && availAttrt.scr_Hour < hour)
                                         {
                                             prod.IdCzasJest = atr.IdCzasJest;
@@ -533,7 +524,7 @@ namespace subiekt2sklep.Formatki
                         }
 
                         var output = EksportProduktPrzetworz(prod, ConnStr, lKategoria, listaElementow, evLog, out emoToolKit.Eksport.produkt.TypAktualizacji output3, SendStanyProduktow, lProdukty, changeProductTax, nStany.Where(a => a.symbol == prod.Symbol).ToList(), uWebserwis.typWebserwisu, lMagazyny,
-                            lUomOptions.Where(a=>a.Symbol == prod.Symbol).ToList(), lAdditionalProductFields);
+                            lUomOptions.Where(a=>a.ProductId == prod.Id).ToList(), lAdditionalProductFields);
 
                         if (isAttribute)
                         {
@@ -570,7 +561,7 @@ namespace subiekt2sklep.Formatki
 									// the Dodaj calls and the batch check below use the type of
 									// the last variant processed.
 									ProduktInput atrybutInput = EksportProduktPrzetworz(pAtrybut, ConnStr, lKategoria, listaElementow, evLog, out output3, SendStanyProduktow, lProdukty, changeProductTax, nStany.Where(a => a.symbol == pAtrybut.Symbol).ToList(), uWebserwis.typWebserwisu, lMagazyny,
-                                        lUomOptions.Where(a=>a.Symbol == prod.Symbol).ToList(), lAdditionalProductFields);
+                                        lUomOptions.Where(a=>a.ProductId == prod.Id).ToList(), lAdditionalProductFields);
 									atrybutInput.RodzicAtrybutu = output;
 									tmpListPi.Add(atrybutInput);
 								}
@@ -610,7 +601,7 @@ namespace subiekt2sklep.Formatki
                             {
                                 if (output.Typ != ProduktInput.TypProduktu.Parent && output3 == emoToolKit.Eksport.produkt.TypAktualizacji.Dodaj)
                                 {
-                                    parametry parametry = new parametry("dodatkowe_opcji_produktu", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo);
+                                    emoToolKit.Eksport.parametry parametry = new emoToolKit.Eksport.parametry("dodatkowe_opcji_produktu", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo);
                                     bool NowaMetodaEksportu = uProdukty.NowaMetodaEksportuParametrow ? true : false;
                                     var lOpcjeProduktowDodatkowe2 = Products.Where(a => a.SourceId == prod.Symbol && !string.IsNullOrWhiteSpace(a.Nazwa)).Select(a => new emoToolKit.ERP.web.ParametrHelper { group_symbol = a.Nazwa, param_value_symbol = a.Wartosc, param_value = a.Wartosc }).ToList();
                                     parametry.Wyslij(lOpcjeProduktowDodatkowe2, NowaMetodaEksportu);
@@ -622,7 +613,7 @@ namespace subiekt2sklep.Formatki
                     catch (Exception ex)
                     {
                         if (evLog != null)
-                            evLog.WriteEntry("Eksport produktu " + prod.Symbol + " nie udany: " + ex.Message, prod.Symbol, Helpers.New.EventType.Error);
+                            evLog.WriteEntry("Eksport produktu " + prod.Symbol + " nie udany: " + ex.Message, prod.Symbol, bralaVik.Helpers.New.EventType.Error);
                     }
 
 					// The counter goes up even when a product is skipped by an exception. A skip
@@ -633,7 +624,7 @@ namespace subiekt2sklep.Formatki
                 foreach (emoToolKit.Data.S2S.ProductModelView p in xProdukty.Where(a=>a.VatClass == null))
                 {
                     // evLog is used here without a null check, unlike the logging inside the loop.
-                    evLog.WriteEntry(String.Format("Produkt symbol: {0} nie posiada przypisanej stawki VAT i nie zostanie zaktualizowany.",p.Symbol), p.Symbol, Helpers.New.EventType.Error);
+                    evLog.WriteEntry(String.Format("Produkt symbol: {0} nie posiada przypisanej stawki VAT i nie zostanie zaktualizowany.",p.Symbol), p.Symbol, bralaVik.Helpers.New.EventType.Error);
                 }
 
                             
@@ -666,7 +657,7 @@ namespace subiekt2sklep.Formatki
 			}
 			catch (Exception ex2)
 			{
-				evLog.WriteEntry("Eksport nie udany:" + ex2.Message, Helpers.New.EventType.Critical);
+				evLog.WriteEntry("Eksport nie udany:" + ex2.Message, bralaVik.Helpers.New.EventType.Critical);
 			}
 		}
 	}

@@ -298,9 +298,9 @@ namespace subiekt2sklep.Formatki
                     FlagaWartosc = dr.FlagaWartosc,
                     Gabaryt = dr.Gabaryt,
                     KategoriaId = "0",
-                    p_AtrybutId = atrybutId,
-                    p_DataPromocji = dr.DataPromocji,
-                    p_DataPromocjiHurt = dr.DataPromocjiHurt,
+                    p_AtrybutId = atrybutId.ToString(),
+                    p_DataPromocji = DataZTekstu(dr.DataPromocji),
+                    p_DataPromocjiHurt = DataZTekstu(dr.DataPromocjiHurt),
                     p_Id = produktIdP,
                     Produkt = produktIdP,
                     p_KluczObcy = produktIdP.ToString(),
@@ -311,9 +311,9 @@ namespace subiekt2sklep.Formatki
                     p_PN = produkt.Typ == emoToolKit.Eksport.Interface.Produkt.ProduktInput.TypProduktu.Wariant_kombinacja ? dr.SymbolRodzica : dr.Symbol,
                     p_PNcecha = produkt.Typ == emoToolKit.Eksport.Interface.Produkt.ProduktInput.TypProduktu.Wariant_kombinacja ? dr.Symbol : string.Empty,
                     p_Waga = produktWaga,
-                    p_Wirtualny = wirtualnyProdukt,
+                    p_Wirtualny = wirtualnyProdukt != 0,
                     pro_KluczObcy = dr.ProducentId,
-                    SklepId = skId,
+                    SklepId = skId.ToString(),
                     symbolRodzica = dr.SymbolRodzica,
                     p_URL = dr.Url,
                     p_Wysokosc = produktWysokosc,
@@ -468,8 +468,8 @@ namespace subiekt2sklep.Formatki
                     MetaTitle = input.SEOERP ? dr.Skrot : string.Empty,
                     p_Dystrybutor = dr.Dostawca,
                     p_Grupa = dr.NazwaGrupy,
-                    p_GrupaId = grupaId,
-                    p_MapSetId = dr.MapSetId,
+                    p_GrupaId = grupaId.ToString(),
+                    p_MapSetId = dr.MapSetId.ToString(),
                     p_JM = dr.JM,
                     CenaJednostkowa = dr.CenaJednostkowa,
                     MiaraCenyJednostkowej = dr.MiaraCenyJednostkowej,
@@ -562,7 +562,7 @@ namespace subiekt2sklep.Formatki
                         // A warehouse with no shop mapping keeps the default ShopWarehouseId.
                         if (shopWarehouse != null && shopWarehouse.Count > 0)
                         {
-                            var warehouse = shopWarehouse.Where(x => x.mag_ERPWarehouseId == stan.IdMagazynu).FirstOrDefault();
+                            var warehouse = shopWarehouse.Where(x => x.mag_MagazynId == stan.IdMagazynu).FirstOrDefault();
 
                             if (warehouse != null)
                             {
@@ -923,7 +923,7 @@ namespace subiekt2sklep.Formatki
                                 if (kategoriaIDSklep > 0)
                                 {
                                     addProductCategory.Kategoria = kategoriaIDSklep;
-                                    addProductCategory.Nazwa = GetCategoryShopName(kategoriaIDSklep.ToString());
+                                    addProductCategory.Nazwa = GetCategoryShopName(kategoriaIDSklep.ToString(), lKatSklepowe);
                                     addProductCategory.Tree = GetTree(kategoriaIDSklep, lKatSklepowe);
                                     addProductCategory.KluczObcy = row.cht_Id.ToString();
                                     addProductCategory.Symbol = produkt.Wlasciwosci.p_PN;
@@ -953,7 +953,7 @@ namespace subiekt2sklep.Formatki
                                         addProductCategory.Kategoria = kat_sklep;
                                         addProductCategory.KluczObcy = string.Format("Grupa:{0}", k.grt_Id);
                                         addProductCategory.Symbol = produkt.Wlasciwosci.p_PN;
-                                        addProductCategory.Nazwa = GetCategoryShopName(kat_sklep.ToString());
+                                        addProductCategory.Nazwa = GetCategoryShopName(kat_sklep.ToString(), lKatSklepowe);
                                         produkt.ProduktyWKategorii.Add(addProductCategory);
                                     }
                                 }
@@ -973,7 +973,7 @@ namespace subiekt2sklep.Formatki
                                     addProductCategory.Kategoria = kat_sklep;
                                     addProductCategory.KluczObcy = string.Format("Cecha:{0}", kc.km_Cecha);
                                     addProductCategory.Symbol = produkt.Wlasciwosci.p_PN;
-                                    addProductCategory.Nazwa = GetCategoryShopName(kat_sklep.ToString());
+                                    addProductCategory.Nazwa = GetCategoryShopName(kat_sklep.ToString(), lKatSklepowe);
                                     produkt.ProduktyWKategorii.Add(addProductCategory);
                                 }
                             }
@@ -990,7 +990,7 @@ namespace subiekt2sklep.Formatki
                                     Kategoria = input.KategoriaDomyslna,
                                     KluczObcy = string.Empty,
                                     Symbol = produkt.Wlasciwosci.p_PN,
-                                    Nazwa = GetCategoryShopName(input.KategoriaDomyslna.ToString())
+                                    Nazwa = GetCategoryShopName(input.KategoriaDomyslna.ToString(), lKatSklepowe)
                                 });
                             }
                         }

@@ -21,7 +21,7 @@ namespace subiekt2sklep.Formatki
 		private static string GetTree(long id, List<kategorie> lkat)
 		{
 			string text = string.Empty;
-			foreach (kategorie item in lkat.Where((kategorie p) => p.kat_Rodzic_Id.GetValueOrDefault() == id))
+			foreach (kategorie item in lkat.Where((kategorie p) => p.kat_Rodzic.GetValueOrDefault() == id))
 			{
 				text += "\\";
 				text += GetTree(item.kat_Rodzic.GetValueOrDefault(), lkat);

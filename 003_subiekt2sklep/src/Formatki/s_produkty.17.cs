@@ -33,7 +33,7 @@ namespace subiekt2sklep.Formatki
 				{
 					RadGridView dg = this.dGProdukty;
 					GridViewDataColumn column = dg.Columns[e.ColumnIndex];
-					if (column.Name == uncertainlyExpr_2145() || column.Name == uncertainlyExpr_2172() || column.Name == uncertainlyExpr_2294() || column.Name == uncertainlyExpr_2313())
+					if (column.Name == StringTable.Get(2145) || column.Name == StringTable.Get(2172) || column.Name == StringTable.Get(2294) || column.Name == StringTable.Get(2313))
 					{
 						bool eksport = true;
 						int produktId = 0;
@@ -48,26 +48,26 @@ namespace subiekt2sklep.Formatki
 						// Each cell value goes through ToString, so a null cell throws. The outer
 						// catch shows that as a message box. A failed parse leaves 0, or false for
 						// the flag.
-						int.TryParse(dg.Rows[e.RowIndex].Cells[uncertainlyExpr_2623()].Value.ToString(), out produktId);
-						bool.TryParse(dg.Rows[e.RowIndex].Cells[uncertainlyExpr_2664()].Value.ToString(), out eksport);
-						long.TryParse(dg.Rows[e.RowIndex].Cells[uncertainlyExpr_2760()].Value.ToString(), out sklepId);
-						long.TryParse(dg.Rows[e.RowIndex].Cells[uncertainlyExpr_2811()].Value.ToString(), out pskId);
-						int.TryParse(dg.Rows[e.RowIndex].Cells[uncertainlyExpr_2902()].Value.ToString(), out atrybutId);
-						int.TryParse(dg.Rows[e.RowIndex].Cells[uncertainlyExpr_2941()].Value.ToString(), out wirtualny);
-						int.TryParse(dg.Rows[e.RowIndex].Cells[uncertainlyExpr_2994()].Value.ToString(), out programId);
-						decimal.TryParse(dg.Rows[e.RowIndex].Cells[uncertainlyExpr_3054()].Value.ToString(), out cena);
-						decimal.TryParse(dg.Rows[e.RowIndex].Cells[uncertainlyExpr_3107()].Value.ToString(), out innaCena);
-						decimal.TryParse(dg.Rows[e.RowIndex].Cells[uncertainlyExpr_3144()].Value.ToString(), out ilosc);
+						int.TryParse(dg.Rows[e.RowIndex].Cells[StringTable.Get(2623)].Value.ToString(), out produktId);
+						bool.TryParse(dg.Rows[e.RowIndex].Cells[StringTable.Get(2664)].Value.ToString(), out eksport);
+						long.TryParse(dg.Rows[e.RowIndex].Cells[StringTable.Get(2760)].Value.ToString(), out sklepId);
+						long.TryParse(dg.Rows[e.RowIndex].Cells[StringTable.Get(2811)].Value.ToString(), out pskId);
+						int.TryParse(dg.Rows[e.RowIndex].Cells[StringTable.Get(2902)].Value.ToString(), out atrybutId);
+						int.TryParse(dg.Rows[e.RowIndex].Cells[StringTable.Get(2941)].Value.ToString(), out wirtualny);
+						int.TryParse(dg.Rows[e.RowIndex].Cells[StringTable.Get(2994)].Value.ToString(), out programId);
+						decimal.TryParse(dg.Rows[e.RowIndex].Cells[StringTable.Get(3054)].Value.ToString(), out cena);
+						decimal.TryParse(dg.Rows[e.RowIndex].Cells[StringTable.Get(3107)].Value.ToString(), out innaCena);
+						decimal.TryParse(dg.Rows[e.RowIndex].Cells[StringTable.Get(3144)].Value.ToString(), out ilosc);
 						lormeVan.Get.Produkty.ProductViewModel productViewModel = null;
 						string name = column.Name;
-						if (name == uncertainlyExpr_4016())
+						if (name == StringTable.Get(4016))
 						{
 							// For the export flag only the in-memory model changes. Nothing is
 							// written to the database here.
-							productViewModel = this.lProdukty.Where((lormeVan.Get.Produkty.ProductViewModel w) => w.Kod == dg.Rows[e.RowIndex].Cells[uncertainlyExpr_3188()].Value.ToString() && w.ProduktId == programId).FirstOrDefault<lormeVan.Get.Produkty.ProductViewModel>();
+							productViewModel = this.lProdukty.Where((lormeVan.Get.Produkty.ProductViewModel w) => w.Kod == dg.Rows[e.RowIndex].Cells[StringTable.Get(3188)].Value.ToString() && w.ProduktId == programId).FirstOrDefault<lormeVan.Get.Produkty.ProductViewModel>();
 							productViewModel.Eksport = eksport;
 						}
-						else if (name == uncertainlyExpr_4181())
+						else if (name == StringTable.Get(4181))
 						{
 							try
 							{
@@ -86,9 +86,9 @@ namespace subiekt2sklep.Formatki
 											psk_Dystrybutor = new int?(0),
 											psk_IdSklepu = new long?((long)(int)sklepId),
 											psk_Ilosc = new decimal?(ilosc),
-											psk_Kod = dg.Rows[e.RowIndex].Cells[uncertainlyExpr_4622()].Value.ToString(),
+											psk_Kod = dg.Rows[e.RowIndex].Cells[StringTable.Get(4622)].Value.ToString(),
 											psk_Modyfikacja = new DateTime?(DateTime.Now),
-											psk_Nazwa = dg.Rows[e.RowIndex].Cells[uncertainlyExpr_4753()].Value.ToString(),
+											psk_Nazwa = dg.Rows[e.RowIndex].Cells[StringTable.Get(4753)].Value.ToString(),
 											psk_Paczka = string.Empty,
 											psk_Produkt = new long?((long)produktId),
 											psk_Sklep = new int?(this.IdUstawienia),
@@ -128,14 +128,14 @@ namespace subiekt2sklep.Formatki
 								// shown to the user, and the view-model update still runs.
 								new emoToolKit.objekty.EventLog(this.ConnStrEmo)
 								{
-									Source = uncertainlyExpr_4605()
-								}.WriteEntry(string.Format(uncertainlyExpr_4840(), Environment.NewLine, ex.Message, dg.Rows[e.RowIndex].Cells[uncertainlyExpr_4921()].Value.ToString()), EventLogEntryType.Error);
+									Source = StringTable.Get(4605)
+								}.WriteEntry(string.Format(StringTable.Get(4840), Environment.NewLine, ex.Message, dg.Rows[e.RowIndex].Cells[StringTable.Get(4921)].Value.ToString()), EventLogEntryType.Error);
 							}
 							// The in-memory product list is updated after the database write, even
 							// if that write failed and was only logged. FirstOrDefault returns
 							// null when no product matches code and program id, and the next line
 							// then throws.
-							productViewModel = this.lProdukty.Where((lormeVan.Get.Produkty.ProductViewModel w) => w.Kod == dg.Rows[e.RowIndex].Cells[uncertainlyExpr_5120()].Value.ToString() && w.ProduktId == programId).FirstOrDefault<lormeVan.Get.Produkty.ProductViewModel>();
+							productViewModel = this.lProdukty.Where((lormeVan.Get.Produkty.ProductViewModel w) => w.Kod == dg.Rows[e.RowIndex].Cells[StringTable.Get(5120)].Value.ToString() && w.ProduktId == programId).FirstOrDefault<lormeVan.Get.Produkty.ProductViewModel>();
 							productViewModel.SklepId = new long?((long)(int)sklepId);
 							// Unlinking also resets the cached shop state: no attribute, not in
 							// the shop, the 2001-01-01 update date and no price or quantity of the
@@ -150,7 +150,7 @@ namespace subiekt2sklep.Formatki
 								productViewModel.IloscAktualizacji = default(decimal?);
 							}
 						}
-						else if (name == uncertainlyExpr_4289())
+						else if (name == StringTable.Get(4289))
 						{
 							try
 							{
@@ -166,9 +166,9 @@ namespace subiekt2sklep.Formatki
 											psk_Dystrybutor = new int?(0),
 											psk_IdSklepu = new long?((long)(int)sklepId),
 											psk_Ilosc = new decimal?(ilosc),
-											psk_Kod = dg.Rows[e.RowIndex].Cells[uncertainlyExpr_3192()].Value.ToString(),
+											psk_Kod = dg.Rows[e.RowIndex].Cells[StringTable.Get(3192)].Value.ToString(),
 											psk_Modyfikacja = new DateTime?(DateTime.Now),
-											psk_Nazwa = dg.Rows[e.RowIndex].Cells[uncertainlyExpr_3322()].Value.ToString(),
+											psk_Nazwa = dg.Rows[e.RowIndex].Cells[StringTable.Get(3322)].Value.ToString(),
 											psk_Paczka = string.Empty,
 											psk_Produkt = new long?((long)produktId),
 											psk_Sklep = new int?(this.IdUstawienia),
@@ -196,23 +196,23 @@ namespace subiekt2sklep.Formatki
 							{
 								new emoToolKit.objekty.EventLog(this.ConnStrEmo)
 								{
-									Source = uncertainlyExpr_3421()
-								}.WriteEntry(string.Format(uncertainlyExpr_3788(), Environment.NewLine, ex.Message, dg.Rows[e.RowIndex].Cells[uncertainlyExpr_4081()].Value.ToString()), EventLogEntryType.Error);
+									Source = StringTable.Get(3421)
+								}.WriteEntry(string.Format(StringTable.Get(3788), Environment.NewLine, ex.Message, dg.Rows[e.RowIndex].Cells[StringTable.Get(4081)].Value.ToString()), EventLogEntryType.Error);
 							}
-							productViewModel = this.lProdukty.Where((lormeVan.Get.Produkty.ProductViewModel w) => w.Kod == dg.Rows[e.RowIndex].Cells[uncertainlyExpr_3097()].Value.ToString() && w.ProduktId == programId).FirstOrDefault<lormeVan.Get.Produkty.ProductViewModel>();
+							productViewModel = this.lProdukty.Where((lormeVan.Get.Produkty.ProductViewModel w) => w.Kod == dg.Rows[e.RowIndex].Cells[StringTable.Get(3097)].Value.ToString() && w.ProduktId == programId).FirstOrDefault<lormeVan.Get.Produkty.ProductViewModel>();
 							productViewModel.AtrybutId = new long?((long)atrybutId);
 						}
 					}
-					else if (column.Name == uncertainlyExpr_2415() && !this.Loading)
+					else if (column.Name == StringTable.Get(2415) && !this.Loading)
 					{
 						int productId = 0;
 						int typ = 0;
-						GridViewCellInfo typCell = this.dGProdukty.Rows[e.RowIndex].Cells[uncertainlyExpr_2478()];
-						GridViewCellInfo productCell = this.dGProdukty.Rows[e.RowIndex].Cells[uncertainlyExpr_3362()];
-						GridViewCellInfo targetCell = this.dGProdukty.Rows[e.RowIndex].Cells[uncertainlyExpr_3460()];
-						GridViewCellInfo sourceCell0 = this.dGProdukty.Rows[e.RowIndex].Cells[uncertainlyExpr_3560()];
-						GridViewCellInfo sourceCell1 = this.dGProdukty.Rows[e.RowIndex].Cells[uncertainlyExpr_3635()];
-						GridViewCellInfo sourceCell2 = this.dGProdukty.Rows[e.RowIndex].Cells[uncertainlyExpr_3733()];
+						GridViewCellInfo typCell = this.dGProdukty.Rows[e.RowIndex].Cells[StringTable.Get(2478)];
+						GridViewCellInfo productCell = this.dGProdukty.Rows[e.RowIndex].Cells[StringTable.Get(3362)];
+						GridViewCellInfo targetCell = this.dGProdukty.Rows[e.RowIndex].Cells[StringTable.Get(3460)];
+						GridViewCellInfo sourceCell0 = this.dGProdukty.Rows[e.RowIndex].Cells[StringTable.Get(3560)];
+						GridViewCellInfo sourceCell1 = this.dGProdukty.Rows[e.RowIndex].Cells[StringTable.Get(3635)];
+						GridViewCellInfo sourceCell2 = this.dGProdukty.Rows[e.RowIndex].Cells[StringTable.Get(3733)];
 						if (productCell != null)
 						{
 							int.TryParse(productCell.Value.ToString(), out productId);
@@ -269,7 +269,7 @@ namespace subiekt2sklep.Formatki
 				}
 				catch (Exception ex)
 				{
-					MessageBox.Show(this, ex.Message, uncertainlyExpr_2311(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					MessageBox.Show(this, ex.Message, StringTable.Get(2311), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
 		}
@@ -301,7 +301,7 @@ namespace subiekt2sklep.Formatki
 
 		private void dGProdukty_CellFormatting(object sender, CellFormattingEventArgs e)
 		{
-			if (e.CellElement.ColumnInfo != null && e.CellElement.ColumnInfo.Name == uncertainlyExpr_891())
+			if (e.CellElement.ColumnInfo != null && e.CellElement.ColumnInfo.Name == StringTable.Get(891))
 			{
 				string text = e.CellElement.Value as string;
 				// Only leading or trailing whitespace is flagged. Inner spaces and null or empty
@@ -328,7 +328,7 @@ namespace subiekt2sklep.Formatki
 		private void dGProdukty_CellValidating(object sender, CellValidatingEventArgs e)
 		{
 			// The check starts at column index 1, so column 0 is never validated here.
-			if (e.ColumnIndex > 0 && this.dGProdukty.Columns[e.ColumnIndex].Name == uncertainlyExpr_1003())
+			if (e.ColumnIndex > 0 && this.dGProdukty.Columns[e.ColumnIndex].Name == StringTable.Get(1003))
 			{
 				// The casts assume the column holds ints. A null or other type throws here.
 				int oldValue = (int)e.OldValue;
@@ -339,7 +339,7 @@ namespace subiekt2sklep.Formatki
 				if (flag2)
 				{
 					e.Cancel = true;
-					MessageBox.Show(uncertainlyExpr_1049(), uncertainlyExpr_1151(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBox.Show(StringTable.Get(1049), StringTable.Get(1151), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
 		}

@@ -1,8 +1,6 @@
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
-using bralaVik.Rejestry.Data;
 using bralaVik.Rejestry.Helpers;
-using lormeVan.Get.Kategori;
 using lormeVan.Get.Produkty;
 using HtmlAgilityPack;
 using Microsoft.Win32;
@@ -26,8 +24,6 @@ using Telerik.WinControls.Layouts;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Data;
-using AllegroData = subiekt2sklep.Allegro.Public.auction.AllegroData;
-using productDB = subiekt2sklep.model.product;
 
 namespace subiekt2sklep.Formatki
 {
@@ -259,18 +255,11 @@ namespace subiekt2sklep.Formatki
                 IdUstawienia = this.IdUstawienia,
                 Raports = lProdukty.Select(_ => new subiekt2sklep.Formatki.Subiekt.f_raport.Raport
                 {
-                    SKU = _.Symbol,
-                    NazwaWSklepie = _.NameWWW,
-                    NazwaSubiekt = _.NameErp,
-                    IdSklep = _.ProductStoreId,
-                    IdSubiekt = _.ProductErpId,
-                    StanSKlep = _.QuantityWWW.ToString("N3"),
-                    StanSubiekt = _.QuantityErp.ToString("N3"),
-                    Opublikowano = _.IsPublished,
-                    RRPClear = _.dRRP,
-                    Cena = _.PriceBrutto.ToString("N3"),
-                    WysylkaDo = _.ShippingA is null ? string.Empty : _.ShippingA,
-                    AktywnoscZgodna = null
+                    Id = _.Id,
+                    Symbol = _.Symbol,
+                    EAN = _.KodKreskowy,
+                    Nazwa = _.Nazwa,
+                    Qty = _.Stan ?? 0m
                 }).ToList<subiekt2sklep.Formatki.Subiekt.f_raport.Raport>()
             }.ShowDialog();
         }

@@ -5,12 +5,9 @@ using System.Windows.Forms;
 using subiekt2sklep.model;
 using valroDex;
 using Telerik.WinControls.UI;
-using LicenseContext = bralaVik.Loj;
 using System.Web.Script.Serialization;
 using System.Data.SqlClient;
 using subiekt2sklep.Formatki.Subiekt;
-using Su = subiekt2sklep.Faktura;
-using Loj = bralaVik.Loj;
 using System.Security;
 
 namespace subiekt2sklep.Formatki
@@ -22,7 +19,7 @@ namespace subiekt2sklep.Formatki
         /// Subiekt, attribute and value fields come straight from c.lista, and nothing here checks
         /// for duplicates.
         /// </summary>
-        private atrybuty_produkty UtworzAtrybut(AtrybutLista<s_produkty.xAtrybut, atrybuty_produkty> c)
+        private atrybuty_produkty UtworzAtrybut((s_produkty.xAtrybut lista, atrybuty_produkty atrybut) c)
         {
             // The row is only built here, not added to any context or saved; that is up to the
             // caller.
@@ -40,7 +37,7 @@ namespace subiekt2sklep.Formatki
         /// was found; the product fields are always copied from a.prod. The result is a new object,
         /// so the source record is left unchanged.
         /// </summary>
-        private lormeVan.Get.Produkty.ProductViewModel PolaczZCzasem(ProduktCzas<lormeVan.Get.Produkty.ProductViewModel, CzasRealizacjiViewModel> a)
+        private lormeVan.Get.Produkty.ProductViewModel PolaczZCzasem((lormeVan.Get.Produkty.ProductViewModel prod, CzasRealizacjiViewModel czas) a)
         {
             var new_prod = new lormeVan.Get.Produkty.ProductViewModel
             {
@@ -202,7 +199,7 @@ namespace subiekt2sklep.Formatki
         /// supplies the HourQty and HourNoQty hours. a.stan may be null; then the texts are empty,
         /// the ids are 0 and the hours are 0.
         /// </summary>
-        private lormeVan.Get.Produkty.ProductViewModel PolaczZeStanem(ProduktStan<lormeVan.Get.Produkty.ProductViewModel, ExportCzasRealizacji> a)
+        private lormeVan.Get.Produkty.ProductViewModel PolaczZeStanem((lormeVan.Get.Produkty.ProductViewModel prod, ExportCzasRealizacji stan) a)
         {
             var new_prod = new lormeVan.Get.Produkty.ProductViewModel
             {
@@ -576,16 +573,6 @@ namespace subiekt2sklep.Formatki
 
         public partial class ExportCzasRealizacji : subiekt2sklep.Formatki.Subiekt.sub_stany.ExportStany
         {
-            /// <summary>
-            /// Delivery-time name used when the product is in stock. PolaczZeStanem copies it into
-            /// CzasDostepny.
-            /// </summary>
-            public String CzasDostepny { get; set; }
-            /// <summary>
-            /// Id of the in-stock delivery time. PolaczZeStanem copies it into IdCzasJest, with 0
-            /// when there is no row.
-            /// </summary>
-            public Int32 IdCzasJest { get; set; }
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using lormeVan.Get.Produkty;
+using subiekt2sklep.model;
 using emoToolKit.Data.S2S;
 using emoToolKit.DataNew;
 using emoToolKit.Eksport;
@@ -14,7 +15,7 @@ namespace subiekt2sklep.Formatki
     {
         private sealed partial class qz
         {
-            internal ProductViewModel ftl(ch<ProductViewModel, model.produkty_sklep> a)
+            internal ProductViewModel ftl((ProductViewModel multi, model.produkty_sklep shop) a)
             {
                 ProductViewModel obj = new ProductViewModel
                 {
@@ -187,12 +188,12 @@ namespace subiekt2sklep.Formatki
                 return t.pz_Symbol;
             }
 
-            internal ci<produkty_sklep, model.produkty_zmiana> ftr(produkty_sklep s, model.produkty_zmiana t)
+            internal (produkty_sklep, model.produkty_zmiana erp) ftr(produkty_sklep s, model.produkty_zmiana t)
             {
-                return new ci<produkty_sklep, model.produkty_zmiana>(s, t);
+                return (s, t);
             }
 
-            internal model.produkty_zmiana fts(ci<produkty_sklep, model.produkty_zmiana> a)
+            internal model.produkty_zmiana fts((produkty_sklep, model.produkty_zmiana erp) a)
             {
                 return a.erp;
             }
@@ -207,12 +208,12 @@ namespace subiekt2sklep.Formatki
                 return t.pz_Symbol;
             }
 
-            internal ci<produkty_sklep, model.produkty_zmiana> ftv(produkty_sklep s, model.produkty_zmiana t)
+            internal (produkty_sklep, model.produkty_zmiana erp) ftv(produkty_sklep s, model.produkty_zmiana t)
             {
-                return new ci<produkty_sklep, model.produkty_zmiana>(s, t);
+                return (s, t);
             }
 
-            internal model.produkty_zmiana ftw(ci<produkty_sklep, model.produkty_zmiana> a)
+            internal model.produkty_zmiana ftw((produkty_sklep, model.produkty_zmiana erp) a)
             {
                 return a.erp;
             }
@@ -227,12 +228,12 @@ namespace subiekt2sklep.Formatki
                 return t.pz_Symbol;
             }
 
-            internal ci<produkty_sklep, model.produkty_zmiana> ftz(produkty_sklep s, model.produkty_zmiana t)
+            internal (produkty_sklep, model.produkty_zmiana erp) ftz(produkty_sklep s, model.produkty_zmiana t)
             {
-                return new ci<produkty_sklep, model.produkty_zmiana>(s, t);
+                return (s, t);
             }
 
-            internal model.produkty_zmiana fua(ci<produkty_sklep, model.produkty_zmiana> a)
+            internal model.produkty_zmiana fua((produkty_sklep, model.produkty_zmiana erp) a)
             {
                 return a.erp;
             }
@@ -292,12 +293,12 @@ namespace subiekt2sklep.Formatki
                 return t.Symbol;
             }
 
-            internal cj<Subiekt.sub_stany.ExportStany, ProductViewModel> fum(Subiekt.sub_stany.ExportStany s, ProductViewModel t)
+            internal (Subiekt.sub_stany.ExportStany stany, ProductViewModel) fum(Subiekt.sub_stany.ExportStany s, ProductViewModel t)
             {
-                return new cj<Subiekt.sub_stany.ExportStany, ProductViewModel>(s, t);
+                return (s, t);
             }
 
-            internal Subiekt.sub_stany.ExportStany fun(cj<Subiekt.sub_stany.ExportStany, ProductViewModel> a)
+            internal Subiekt.sub_stany.ExportStany fun((Subiekt.sub_stany.ExportStany stany, ProductViewModel) a)
             {
                 return a.stany;
             }
@@ -317,7 +318,7 @@ namespace subiekt2sklep.Formatki
                 return p.Symbol;
             }
 
-            internal string fur(ck<string, string, long?, DateTime?> z)
+            internal string fur((string psk_Kod, string, long?, DateTime?) z)
             {
                 return z.psk_Kod;
             }
@@ -352,22 +353,22 @@ namespace subiekt2sklep.Formatki
                 return !a.Remove && a.Typ == TypDictionary.Dostawca;
             }
 
-            internal cl<int?, int, long?> fuy(model.CacheShop s)
+            internal (int? Settings, int Typ, long? ShopId) fuy(model.CacheShop s)
             {
-                return new cl<int?, int, long?>(s.Settings, s.Typ, s.ShopId);
+                return (s.Settings, s.Typ, s.ShopId);
             }
 
-            internal cl<int?, int, long?> fuz(model.CacheShop t)
+            internal (int? Settings, int Typ, long? ShopId) fuz(model.CacheShop t)
             {
-                return new cl<int?, int, long?>(t.Settings, t.Typ, t.ShopId);
+                return (t.Settings, t.Typ, t.ShopId);
             }
 
-            internal cm<model.CacheShop, model.CacheShop> fva(model.CacheShop s, model.CacheShop t)
+            internal (model.CacheShop shop, model.CacheShop db) fva(model.CacheShop s, model.CacheShop t)
             {
-                return new cm<model.CacheShop, model.CacheShop>(s, t);
+                return (s, t);
             }
 
-            internal model.CacheShop fvb(cm<model.CacheShop, model.CacheShop> a2)
+            internal model.CacheShop fvb((model.CacheShop shop, model.CacheShop db) a2)
             {
                 model.CacheShop cacheShop = new model.CacheShop();
                 cacheShop.Id = a2.db.Id;
@@ -425,22 +426,22 @@ namespace subiekt2sklep.Formatki
                 options.BatchSize = 1000;
             }
 
-            internal cn<int?, int, string> fvd(model.CacheShop s)
+            internal (int? Settings, int Typ, string SKU) fvd(model.CacheShop s)
             {
-                return new cn<int?, int, string>(s.Settings, s.Typ, s.SKU);
+                return (s.Settings, s.Typ, s.SKU);
             }
 
-            internal cn<int?, int, string> fve(model.CacheShop t)
+            internal (int? Settings, int Typ, string SKU) fve(model.CacheShop t)
             {
-                return new cn<int?, int, string>(t.Settings, t.Typ, t.SKU);
+                return (t.Settings, t.Typ, t.SKU);
             }
 
-            internal cm<model.CacheShop, model.CacheShop> fvf(model.CacheShop s, model.CacheShop t)
+            internal (model.CacheShop shop, model.CacheShop db) fvf(model.CacheShop s, model.CacheShop t)
             {
-                return new cm<model.CacheShop, model.CacheShop>(s, t);
+                return (s, t);
             }
 
-            internal model.CacheShop fvg(cm<model.CacheShop, model.CacheShop> a2)
+            internal model.CacheShop fvg((model.CacheShop shop, model.CacheShop db) a2)
             {
                 model.CacheShop cacheShop = new model.CacheShop();
                 cacheShop.Id = a2.db.Id;
@@ -498,22 +499,22 @@ namespace subiekt2sklep.Formatki
                 options.BatchSize = 1000;
             }
 
-            internal cl<int?, int, long?> fvi(model.CacheShop s)
+            internal (int? Settings, int Typ, long? ShopId) fvi(model.CacheShop s)
             {
-                return new cl<int?, int, long?>(s.Settings, s.Typ, s.ShopId);
+                return (s.Settings, s.Typ, s.ShopId);
             }
 
-            internal cl<int?, int, long?> fvj(model.CacheShop t)
+            internal (int? Settings, int Typ, long? ShopId) fvj(model.CacheShop t)
             {
-                return new cl<int?, int, long?>(t.Settings, t.Typ, t.ShopId);
+                return (t.Settings, t.Typ, t.ShopId);
             }
 
-            internal cm<model.CacheShop, model.CacheShop> fvk(model.CacheShop s, model.CacheShop t)
+            internal (model.CacheShop shop, model.CacheShop db) fvk(model.CacheShop s, model.CacheShop t)
             {
-                return new cm<model.CacheShop, model.CacheShop>(s, t);
+                return (s, t);
             }
 
-            internal model.CacheShop fvl(cm<model.CacheShop, model.CacheShop> a2)
+            internal model.CacheShop fvl((model.CacheShop shop, model.CacheShop db) a2)
             {
                 model.CacheShop cacheShop = new model.CacheShop();
                 cacheShop.Id = a2.db.Id;
@@ -534,32 +535,32 @@ namespace subiekt2sklep.Formatki
                 options.BatchSize = 1000;
             }
 
-            internal cl<int?, int, long?> fvn(model.CacheShop s)
+            internal (int? Settings, int Typ, long? ShopId) fvn(model.CacheShop s)
             {
-                return new cl<int?, int, long?>(s.Settings, s.Typ, s.ShopId);
+                return (s.Settings, s.Typ, s.ShopId);
             }
 
-            internal cl<int?, int, long?> fvo(model.CacheShop t)
+            internal (int? Settings, int Typ, long? ShopId) fvo(model.CacheShop t)
             {
-                return new cl<int?, int, long?>(t.Settings, t.Typ, t.ShopId);
+                return (t.Settings, t.Typ, t.ShopId);
             }
 
-            internal cm<model.CacheShop, model.CacheShop> fvp(model.CacheShop s, IEnumerable<model.CacheShop> t)
+            internal (model.CacheShop shop, model.CacheShop db) fvp(model.CacheShop s, IEnumerable<model.CacheShop> t)
             {
-                return new cm<model.CacheShop, model.CacheShop>(s, t.FirstOrDefault<model.CacheShop>());
+                return (s, t.FirstOrDefault<model.CacheShop>());
             }
 
-            internal bool fvq(cm<model.CacheShop, model.CacheShop> a)
+            internal bool fvq((model.CacheShop shop, model.CacheShop db) a)
             {
                 return a.db == null;
             }
 
-            internal co<int, long?, int?> fvr(model.CacheShop a)
+            internal (int Typ, long? ShopId, int? Settings) fvr(model.CacheShop a)
             {
-                return new co<int, long?, int?>(a.Typ, a.ShopId, a.Settings);
+                return (a.Typ, a.ShopId, a.Settings);
             }
 
-            internal bool fvs(IGrouping<co<int, long?, int?>, model.CacheShop> a)
+            internal bool fvs(IGrouping<(int Typ, long? ShopId, int? Settings), model.CacheShop> a)
             {
                 return a.Count<model.CacheShop>() > 1;
             }
@@ -570,32 +571,32 @@ namespace subiekt2sklep.Formatki
                 options.ColumnPrimaryKeyExpression = s => new { s.Settings, s.Typ, s.ShopId };
             }
 
-            internal cn<int?, int, string> fvu(model.CacheShop s)
+            internal (int? Settings, int Typ, string SKU) fvu(model.CacheShop s)
             {
-                return new cn<int?, int, string>(s.Settings, s.Typ, s.SKU);
+                return (s.Settings, s.Typ, s.SKU);
             }
 
-            internal cn<int?, int, string> fvv(model.CacheShop t)
+            internal (int? Settings, int Typ, string SKU) fvv(model.CacheShop t)
             {
-                return new cn<int?, int, string>(t.Settings, t.Typ, t.SKU);
+                return (t.Settings, t.Typ, t.SKU);
             }
 
-            internal cm<model.CacheShop, model.CacheShop> fvw(model.CacheShop s, IEnumerable<model.CacheShop> t)
+            internal (model.CacheShop shop, model.CacheShop db) fvw(model.CacheShop s, IEnumerable<model.CacheShop> t)
             {
-                return new cm<model.CacheShop, model.CacheShop>(s, t.FirstOrDefault<model.CacheShop>());
+                return (s, t.FirstOrDefault<model.CacheShop>());
             }
 
-            internal bool fvx(cm<model.CacheShop, model.CacheShop> a)
+            internal bool fvx((model.CacheShop shop, model.CacheShop db) a)
             {
                 return a.db == null;
             }
 
-            internal cp<int, string, int?> fvy(model.CacheShop a)
+            internal (int Typ, string SKU, int? Settings) fvy(model.CacheShop a)
             {
-                return new cp<int, string, int?>(a.Typ, a.SKU, a.Settings);
+                return (a.Typ, a.SKU, a.Settings);
             }
 
-            internal bool fvz(IGrouping<cp<int, string, int?>, model.CacheShop> a)
+            internal bool fvz(IGrouping<(int Typ, string SKU, int? Settings), model.CacheShop> a)
             {
                 return a.Count<model.CacheShop>() > 1;
             }

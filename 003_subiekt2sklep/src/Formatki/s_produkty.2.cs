@@ -27,13 +27,13 @@ namespace subiekt2sklep.Formatki
                 bool czyStanWieleBaz = uProdukty.CzyStanWieleBaz;
                 string stanWieleBaz = uProdukty.StanWieleBaz;
                 nStany = new List<StanyN>();
-                List<model.ProductGroupReservation> lReservationGroups = new List<model.ProductGroupReservation>();
+                lReservationGroups = new List<model.ProductGroupReservation>();
                 using (model.ralrotro dbRez = new model.ralrotro(ConnStrEmo))
                 {
                     lReservationGroups = dbRez.ProductGroupReservations.Where(p => p.Settings == IdUstawienia).ToList();
                     lMapsSet = dbRez.attribute_set_maps.Where(p => p.asm_Sklep == IdUstawienia).ToList();
                 }
-                List<KompletN> nKomplety = new List<KompletN>();
+                nKomplety = new List<KompletN>();
                 string masterDB = Form1.GetERPDatabase();
 
                 ///magazyny jako czas dostępności
@@ -334,13 +334,13 @@ namespace subiekt2sklep.Formatki
 
                     ///end czas realizacji do stanów
                     ///rezerwacje
-                    var withOutRez = uProdukty.StanBezRezerwacji;
-                    var isStanMin = uProdukty.ProduktStanMinimalny;
-                    var rezerwaProduktu = uProdukty.ProductReserve;
-                    var rezewaSkladnikow = uProdukty.ProductReserveForComponents;
-                    var maxQty = uProdukty.MaxQty;
-                    var replaceMaxQty = uProdukty.ReplaceMaxQty;
-                    var isStanLiczbaCalkowita = uProdukty.StanProduktuJakoLiczbaCalkowita;
+                    withOutRez = uProdukty.StanBezRezerwacji;
+                    isStanMin = uProdukty.ProduktStanMinimalny;
+                    rezerwaProduktu = uProdukty.ProductReserve;
+                    rezewaSkladnikow = uProdukty.ProductReserveForComponents;
+                    maxQty = uProdukty.MaxQty;
+                    replaceMaxQty = uProdukty.ReplaceMaxQty;
+                    isStanLiczbaCalkowita = uProdukty.StanProduktuJakoLiczbaCalkowita;
 
 
 
@@ -353,7 +353,7 @@ namespace subiekt2sklep.Formatki
                     }).ToList();
                     ///koniec rezerwacji
                     ///wirtualne zestawy
-                    List<AllegroWirtualneZestawyViewModel> xWirtualneZestawy = new List<AllegroWirtualneZestawyViewModel>();
+                    xWirtualneZestawy = new List<AllegroWirtualneZestawyViewModel>();
                     var virtuals = lProdukty.Where(p => p.Stan == 0).ToList();
                     if (virtuals.Count > 0)
                     {
@@ -385,13 +385,14 @@ namespace subiekt2sklep.Formatki
 
 
                     ///end wirtualne zestawy
-                    string sposobLiczenia;
                     sposobLiczenia = uProdukty.SposobLiczeniaKompletow;
                     var list = new System.Collections.Concurrent.BlockingCollection<lormeVan.Get.Produkty.ProductViewModel>();
                     var listaTowaryExport = lProdukty.Where(p => p.CzyProdukt == true).ToList();
                     System.Threading.Tasks.Parallel.ForEach(listaTowaryExport, towary =>
                     {
-                        bool pomin = uAsortymenty.DodajCechyProduktuZKategorii(towary,lProdukty,nStany, evLog, IdUstawienia, withOutRez, isStanMin, rezerwaProduktu, rezewaSkladnikow, maxQty, replaceMaxQty, isStanLiczbaCalkowita, sposobLiczenia,  nKomplety, xWirtualneZestawy, masterDB);
+                        // Stan kompletu liczony ze składników (countKomp) tylko dla produktów, które mają składniki.
+                        if (nKomplety.Any(k => k.KompletId == towary.IdP))
+                            countKomp(towary);
                     });
                 }
                 /// end towary i stany

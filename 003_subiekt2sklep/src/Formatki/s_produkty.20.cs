@@ -1,8 +1,7 @@
-using Allegro;
 using valroDex;
 using lormeVan.Get.Produkty;
 using subiekt2sklep;
-using subiekt2sklep.Formatki.Subiekt.sub_stany;
+using static subiekt2sklep.Formatki.Subiekt.sub_stany;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -17,140 +16,26 @@ namespace subiekt2sklep.Formatki
 	{
 		public partial class ExportCzasRealizacji : ExportStany
 		{
-			public string CzasNiedostepny
-			{
-				get
-				{
-					return exr;
-				}
-				set
-				{
-					exr = value;
-				}
-			}
-
-			public int IdCzasNieMa
-			{
-				get
-				{
-					return exs;
-				}
-				set
-				{
-					exs = value;
-				}
-			}
-
-			public int Kolejnosc
-			{
-				get
-				{
-					return ext;
-				}
-				set
-				{
-					ext = value;
-				}
-			}
-
-			public string WartoscJest
-			{
-				get
-				{
-					return exu;
-				}
-				set
-				{
-					exu = value;
-				}
-			}
-
-			public string WartoscNiema
-			{
-				get
-				{
-					return exv;
-				}
-				set
-				{
-					exv = value;
-				}
-			}
-
-			public string OpisDostepnosciJest
-			{
-				get
-				{
-					return exw;
-				}
-				set
-				{
-					exw = value;
-				}
-			}
-
-			public string OpisDostepnosciNieMa
-			{
-				get
-				{
-					return exx;
-				}
-				set
-				{
-					exx = value;
-				}
-			}
-
-			/// <summary>
-			/// Nullable: null is a separate state from 0 and must be checked before doing any
-			/// arithmetic with it.
-			/// </summary>
-			public int? HourQty
-			{
-				get
-				{
-					return exy;
-				}
-				set
-				{
-					exy = value;
-				}
-			}
-
-			/// <summary>
-			/// Nullable like HourQty; null and 0 are different values here too.
-			/// </summary>
-			public int? HourNoQty
-			{
-				get
-				{
-					return exz;
-				}
-				set
-				{
-					exz = value;
-				}
-			}
-
 			/// <summary>
 			/// Only the string fields are set here, so none of them reads as null on a new
 			/// instance; the int and nullable int fields keep their defaults of 0 and null.
 			/// </summary>
 			public ExportCzasRealizacji()
 			{
-				// This field has no property in this class, but it is cleared here along with the
-				// rest so the object starts with no null strings.
-				exp = string.Empty;
-				exr = string.Empty;
-				exu = string.Empty;
-				exv = string.Empty;
-				exw = string.Empty;
-				exx = string.Empty;
+				CzasDostepny = string.Empty;
+				CzasNiedostepny = string.Empty;
+				WartoscJest = string.Empty;
+				WartoscNiema = string.Empty;
+				OpisDostepnosciJest = string.Empty;
+				OpisDostepnosciNieMa = string.Empty;
 			}
 		}
 
 		public class SearchParametr
 		{
+			public int SerParam_ProduktId { get => Id; set => Id = value; }
+			public string ParNazwa { get => Cecha; set => Cecha = value; }
+
 			private int _id;
 
 			private string _cecha;
@@ -186,6 +71,15 @@ namespace subiekt2sklep.Formatki
 		/// </summary>
 		public class StanyN
 		{
+			public string SKU { get => Symbol; set => Symbol = value; }
+			public string symbol { get => Symbol; set => Symbol = value; }
+			public string Tw_Symbol { get => Symbol; set => Symbol = value; }
+			public decimal Qty { get => Stan; set => Stan = value; }
+			public decimal QtyRez { get => Rezerwacja; set => Rezerwacja = value; }
+			public int IdMagazynu { get => Magazyn; set => Magazyn = value; }
+			public decimal Wirtualny { get; set; }
+			public decimal? Pole { get => StanPole; set => StanPole = value; }
+
 			private int _id;
 
 			private int _magazyn;
@@ -326,6 +220,12 @@ namespace subiekt2sklep.Formatki
 		/// </summary>
 		public class KompletN
 		{
+			public int KompletId { get => Komplet_Id; set => Komplet_Id = value; }
+			public string SymbolProduktu { get => SKU; set => SKU = value; }
+			public decimal qty { get => Ilosc; set => Ilosc = value; }
+			public string NazwaProduktu { get; set; }
+			public int SposobLiczeniaKompletow { get; set; }
+
 			private int _kompletId;
 
 			private int _skladnikId;
@@ -422,6 +322,9 @@ namespace subiekt2sklep.Formatki
 
 		public class CenaZakupu
 		{
+			public int ProduktId { get => Id; set => Id = value; }
+			public int AtrybutId { get; set; }
+
 			private int _id;
 
 			private string _symbol;
@@ -495,6 +398,8 @@ namespace subiekt2sklep.Formatki
 
 		public class NowaPromocja
 		{
+			public string Symbol { get; set; }
+
 			private int _id;
 
 			private int _towar;
@@ -540,6 +445,9 @@ namespace subiekt2sklep.Formatki
 
 		public class SredniaCena
 		{
+			public int ProduktId { get => Id; set => Id = value; }
+			public int AtrybutId { get; set; }
+
 			private int _id;
 
 			private decimal _cena;
@@ -585,6 +493,9 @@ namespace subiekt2sklep.Formatki
 
 		public class Sprzedano
 		{
+			public int ProduktId { get => Id; set => Id = value; }
+			public int AtrybutId { get; set; }
+
 			private int _id;
 
 			private string _symbol;
@@ -630,6 +541,12 @@ namespace subiekt2sklep.Formatki
 
 		public class xAtrybut
 		{
+			public int Aktywny { get; set; }
+			public decimal Ilosc { get; set; }
+			public int IdWarehouse { get; set; }
+			public int Typ { get; set; }
+			public int Widmagazyn { get; set; }
+
 			private int _subiekt;
 
 			private string _atrybut;
@@ -679,6 +596,10 @@ namespace subiekt2sklep.Formatki
 		/// </summary>
 		public class WarratyWarehouse
 		{
+			public int STOCId { get; set; }
+			public string Symbol { get; set; }
+			public decimal Ilosc { get; set; }
+
 			private int _towarId;
 
 			private string _magazynNazwa;
@@ -777,6 +698,8 @@ namespace subiekt2sklep.Formatki
 		/// </summary>
 		public class SubiektZamiennik
 		{
+			public string Symbol { get => SKU; set => SKU = value; }
+
 			private decimal _stan;
 
 			private string _sku;
@@ -992,6 +915,8 @@ namespace subiekt2sklep.Formatki
 		/// </summary>
 		public class NewUnit
 		{
+			public string Symbol { get => SKU; set => SKU = value; }
+
 			private int _id;
 
 			private string _sku;

@@ -118,6 +118,7 @@ namespace subiekt2sklep.Formatki
             /// imgZdjeciaAtrybut or any other flag.
             /// </summary>
             public bool imgZdjeciaAtrybutTylkoJednoZdjecie { get => fbx; set => fbx = value; }
+            public bool dzieleniePomiedzyPoleZdjecia { get; set; }
 
             /// <summary>
             /// The constructor creates the two Sprzedano lists up front, so an instance never
@@ -127,8 +128,8 @@ namespace subiekt2sklep.Formatki
             {
                 // These are two separate list instances. Sharing one list here would make
                 // additions to one field show up in the other.
-                fao = new List<Sprzedano>();
-                fap = new List<Sprzedano>();
+                _lSprzedano = new List<Sprzedano>();
+                _lSprzedano60days = new List<Sprzedano>();
             }
         }
 
@@ -142,6 +143,7 @@ namespace subiekt2sklep.Formatki
             private decimal kplLiczba;
             public string tw_Symbol { get => twSymbol; set => twSymbol = value; }
             public decimal kpl_Liczba { get => kplLiczba; set => kplLiczba = value; }
+            public int kpl_IdProduktKpl { get; set; }
 
             public MakeSet()
             {
@@ -183,6 +185,7 @@ namespace subiekt2sklep.Formatki
             public int cht_IdTowar { get => chtIdTowar; set => chtIdTowar = value; }
             public string ctw_Nazwa { get => ctwNazwa; set => ctwNazwa = value; }
             public int ctw_Id { get => ctwId; set => ctwId = value; }
+            public int cht_Nadkat { get; set; }
 
             public KategorieERP()
             {
@@ -203,6 +206,7 @@ namespace subiekt2sklep.Formatki
             public long kat_SklepId { get => katSklepId; set => katSklepId = value; }
             public string kc_Nazwa { get => kcNazwa; set => kcNazwa = value; }
             public int kc_Cecha { get => kcCecha; set => kcCecha = value; }
+            public string kc_K { get; set; }
 
             public KategorieERPNowa()
             {

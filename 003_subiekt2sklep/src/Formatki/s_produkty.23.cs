@@ -3,28 +3,17 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Collections.Generic;
 using lormeVan;
-using lormeVan.Get.Atrybuty;
-using lormeVan.Get.Cechy;
-using lormeVan.Get.Grupy;
 using lormeVan.Get.Produkty;
-using allegro_api;
 using System.Data;
-using lormeVan.Get.Filtry;
-using lormeVan.Get.Magazyny;
 using System.Diagnostics;
 using Telerik.WinControls.UI;
-using subiekt2sklep.model.Get;
 using Force.DeepCloner;
-using allegro_api.Model;
-using lormeVan.Get.Suppliers;
-using ExtensionMethods;
 using Telerik.WinControls;
 using System.Windows.Forms;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Primitives;
 using Newtonsoft.Json;
 using subiekt2sklep.model;
-using subiekt2sklep.Groups;
 using lormeVan.Get;
 
 namespace subiekt2sklep.Formatki
@@ -148,7 +137,7 @@ namespace subiekt2sklep.Formatki
             {
                 // Only components that also have an active row in xWirtualneZestawy, matched on
                 // symbol and set id, take part in the "Z" calculation.
-                var temp5 = nKomplety.Where(x => x.KompletId == komp.IdP).Where(p => p.SposobLiczeniaKompletow >= 0).Join(xWirtualneZestawy.Where(p => p.IsActive), p => new { p.SymbolProduktu, p.KompletId }, p => new { SymbolProduktu = p.ProductSymbol, KompletId = p.id_produktu_czesc }, (separate, filled) => new { Distinct = filled, X = separate }).Select(p => p.X).DeepClone().ToList();
+                var temp5 = nKomplety.Where(x => x.KompletId == komp.IdP).Where(p => p.SposobLiczeniaKompletow >= 0).Join(xWirtualneZestawy.Where(p => p.Stan == true), p => new { p.SymbolProduktu, p.KompletId }, p => new { SymbolProduktu = p.Symbol, KompletId = p.Produkt ?? 0 }, (separate, filled) => new { Distinct = filled, X = separate }).Select(p => p.X).DeepClone().ToList();
                 // For each component, sets that can be built from it = floor(stock / qty per set),
                 // e.g. stock 7 with 2 per set gives 3. A component with no stock row drops out of
                 // the join instead of counting as zero.

@@ -1,25 +1,13 @@
-using emo.emoDEFO;
-using emo.Interfaces;
-using emo.Interfaces.Subiekt;
 using emoCommon;
-using emoCommon.Client;
-using emoControl.Collections;
-using lormeVan.Get.Products;
 using lormeVan.Get.Produkty;
-using lormeVan.Update;
-using lormeVan.Update.Products;
-using lormeVan.Update.Products.BaseLinker;
-using lormeVan.Update.Products.Prestashop;
-using lormeVan.Update.Products.Shoper.TranslateModels;
 using emoToolKit;
+using emoToolKit.ExtensionMethods;
 using emoToolKit.Eksport.Interface;
 using emoToolKit.Eksport.Interface.Produkt;
 using HtmlAgilityPack;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json;
-using subiekt2sklep.Formatki.Subiekt.sub_stany;
-using subiekt2sklep.Formatki.Subiekt.sub_towar;
-using subiekt2sklep.Formatki.Subiekt.sub_towar.TranslateClass;
+using static subiekt2sklep.Formatki.Subiekt.sub_stany;
 using subiekt2sklep.model;
 using System;
 using System.Collections.Generic;
@@ -43,16 +31,21 @@ namespace subiekt2sklep.Formatki
 {
 	public partial class s_produkty : RadForm
 	{
-		private static void ExportStany(BackgroundWorker sender, List<ProductViewModel> products, List<ExportStany> lStany, int idUstawienia, u_produkty uProdukty, u_webservice uWebserwis, string ConnStrEmo)
+		private static void ExportStanyCzasy(BackgroundWorker sender, List<ProductViewModel> products, List<ExportStany> lStany, int idUstawienia, bralaVik.Rejestry.Helpers.Produkty uProdukty, bralaVik.Rejestry.Helpers.Webserwis uWebserwis, string ConnStrEmo)
 		{
 			sender.ReportProgress(0, "");
 			// A null or empty list only reports progress 0 and changes nothing.
 			bool flag = products == null || products.Count == 0;
 			if (!flag)
 			{
-				List<czas_realizacji> lCzasDostepnosc = czas_realizacji.SelectCzasRealizacji();
-				List<sl_czas_realizacji> lCzasRealizacji = sl_czas_realizacji.SelectCzasRealizacji();
-				List<ExportCzasRealizacji> lStanyCzas = ExportCzasRealizacji.SelectExport();
+				List<czas_realizacji> lCzasDostepnosc;
+				List<sl_czas_realizacji> lCzasRealizacji;
+				using (ralrotro dbemo = new ralrotro(ConnStrEmo))
+				{
+					lCzasDostepnosc = dbemo.Database.SqlQuery<czas_realizacji>("SELECT * FROM czas_realizacji WHERE czasr_Sklep = @p0 ORDER BY czasr_Kolejnosc", idUstawienia).ToList();
+					lCzasRealizacji = dbemo.Database.SqlQuery<sl_czas_realizacji>("SELECT * FROM sl_czas_realizacji WHERE scr_SklepId = @p0", idUstawienia).ToList();
+				}
+				List<ExportCzasRealizacji> lStanyCzas = lStany.OfType<ExportCzasRealizacji>().ToList();
 				HashSet<int?> typeDostepnosc = new HashSet<int?>();
 				foreach (czas_realizacji item in lCzasDostepnosc)
 				{
@@ -62,7 +55,7 @@ namespace subiekt2sklep.Formatki
 				// Products are processed in chunks of 4000. For example, 9000 products give chunks
 				// of 4000, 4000 and 1000.
 				List<List<ProductViewModel>> chunkedProducts = (from products1 in products
-				select (ProductViewModel)products1).SplitList(4000);
+				select (ProductViewModel)products1).ToList().ChunkBy(4000);
 				for (int z = 0; z < chunkedProducts.Count; z++)
 				{
 					// The loop index is copied so the delegate reads this iteration's value.
@@ -164,15 +157,14 @@ namespace subiekt2sklep.Formatki
 												// same warehouse name. A warehouse listed in two
 												// rules therefore yields two entries, and these are
 												// ordered by rule type.
-												List<cd<ExportStany, czas_realizacji>> mag_stan = (from s in eList
+												List<(ExportStany first, czas_realizacji czas)> mag_stan = (from s in eList
 												join d in lCzasDostepnosc on s.NazwaMagazynu equals d.czasr_Dostepnosc
-												select new cd<ExportStany, czas_realizacji>
-												{
-													first = s,
-													czas = d
-												} into sc
+												select (
+													first: s,
+													czas: d
+												) into sc
 												orderby sc.czas.czasr_Typ
-												select sc).ToList<cd<ExportStany, czas_realizacji>>();
+												select sc).ToList<(ExportStany first, czas_realizacji czas)>();
 												// IdCzasIsSettings is set only on this branch, when
 												// the typed join found rows. It stays false when the
 												// fallback ordered by row Id is used.
@@ -181,13 +173,12 @@ namespace subiekt2sklep.Formatki
 												{
 													mag_stan = (from s in eList
 													join d in lCzasDostepnosc on s.NazwaMagazynu equals d.czasr_Dostepnosc
-													select new cd<ExportStany, czas_realizacji>
-													{
-														first = s,
-														czas = d
-													} into sc
+													select (
+														first: s,
+														czas: d
+													) into sc
 													orderby sc.first.Id
-													select sc).ToList<cd<ExportStany, czas_realizacji>>();
+													select sc).ToList<(ExportStany first, czas_realizacji czas)>();
 												}
 												else
 												{
@@ -199,7 +190,7 @@ namespace subiekt2sklep.Formatki
 													// Only the first entry is applied because of the
 													// break below. With the ordering above, that is the
 													// lowest rule type for the best-stocked row.
-													foreach (cd<ExportStany, czas_realizacji> mag in mag_stan)
+													foreach ((ExportStany first, czas_realizacji czas) mag in mag_stan)
 													{
 														sl_czas_realizacji czasNiema2 = (from x in lCzasRealizacji
 														where x.scr_Id == mag.czas.czasr_Niema
@@ -536,7 +527,7 @@ namespace subiekt2sklep.Formatki
 			if (sendStanyProduktow)
 			{
 				BackgroundWorker _sender = (BackgroundWorker)sender;
-				s_produkty.ExportStany(_sender, this.lProdukty, this.lStany, this.IdUstawienia, this.uProdukty, this.uWebserwis, this.ConnStrEmo);
+				s_produkty.ExportStanyCzasy(_sender, this.lProdukty, this.lStany, this.IdUstawienia, this.uProdukty, this.uWebserwis, this.ConnStrEmo);
 			}
 		}
 

@@ -37,7 +37,7 @@ namespace subiekt2sklep.Formatki
             /// always reset to the current local time, and a null Settings falls back to
             /// idUstawienia.
             /// </summary>
-            internal CacheShop TrimmedCopy(cm<CacheShop, CacheShop> entry) => new CacheShop() {
+            internal CacheShop TrimmedCopy((CacheShop shop, CacheShop db) entry) => new CacheShop() {
 				ParentId = entry.shop.ParentId,
 				AdditionalInformation = (string.IsNullOrEmpty(entry.shop.AdditionalInformation) || entry.shop.AdditionalInformation.Length <= 255) ? entry.shop.AdditionalInformation : entry.shop.AdditionalInformation.Substring(0, 254),
 				Name = (string.IsNullOrEmpty(entry.shop.Name) || entry.shop.Name.Length <= 255) ? entry.shop.Name : entry.shop.Name.Substring(0, 254),
@@ -55,7 +55,7 @@ namespace subiekt2sklep.Formatki
             /// unchanged. A value of exactly 255 characters is kept whole, and only 256 or more is
             /// cut to 254.
             /// </summary>
-            internal CacheShop TrimmedCopyNullSafe(cm<CacheShop, CacheShop> entry) => new CacheShop() {
+            internal CacheShop TrimmedCopyNullSafe((CacheShop shop, CacheShop db) entry) => new CacheShop() {
 				ParentId = entry.shop.ParentId,
 				AdditionalInformation = ((entry.shop.AdditionalInformation ?? string.Empty).Length <= 255) ? entry.shop.AdditionalInformation : entry.shop.AdditionalInformation.Substring(0, 254),
 				Name = ((entry.shop.Name ?? string.Empty).Length <= 255) ? entry.shop.Name : entry.shop.Name.Substring(0, 254),
@@ -75,7 +75,7 @@ namespace subiekt2sklep.Formatki
             /// The grouping key is Settings, ShopId and Typ; Matches compares an item against all
             /// three parts of this group's key.
             /// </summary>
-            public IGrouping<co<int, long?, int?>, CacheShop> group;
+            public IGrouping<(int Typ, long? ShopId, int? Settings), CacheShop> group;
 
             internal bool Matches(CacheShop item) => item.Settings == group.Key.Settings && item.ShopId == group.Key.ShopId && item.Typ == group.Key.Typ;
         }
@@ -86,7 +86,7 @@ namespace subiekt2sklep.Formatki
             /// The grouping key is Settings, SKU and Typ. The SKU comparison is an ordinal,
             /// case-sensitive string equality.
             /// </summary>
-            public IGrouping<cp<int, string, int?>, CacheShop> group;
+            public IGrouping<(int Typ, string SKU, int? Settings), CacheShop> group;
 
             internal bool Matches(CacheShop item) => item.Settings == group.Key.Settings && item.SKU == group.Key.SKU && item.Typ == group.Key.Typ;
         }

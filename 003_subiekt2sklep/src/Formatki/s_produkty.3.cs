@@ -9,8 +9,6 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.UI.Docking;
 using HtmlAgilityPack;
 using System.Linq;
-using bralaVik.Engines.MarketImportEngine;
-using WinFormHtmlEditor;
 using System.Data.Entity.SqlServer;
 using System.Data;
 using System.Transactions;
@@ -18,20 +16,13 @@ using lormeVan.Get;
 using lormeVan.Get.Query;
 using System.Data.Entity.Migrations;
 using subiekt2sklep.model;
-using TelerikExport;
-using bralaVik.Helpers.Export;
 using bralaVik.Helpers;
 using lormeVan.Get.Produkty;
 using lormeVan.Get.Ustawienia;
-using emoToolKit.MessageBoxEx;
 using emoToolKit.objekty;
-using bralaVik.Rejestry.ImportExport;
 using bralaVik.Rejestry;
-using lormeVan.Get.Ustawienia.Produkty;
-using lormeVan.Get.Ustawienia.Subiekt;
 using Z.EntityFramework.Extensions;
 using emoToolKit;
-using bralaVik.Rejestry.Entities;
 
 namespace subiekt2sklep.Formatki
 {
@@ -95,7 +86,7 @@ namespace subiekt2sklep.Formatki
                     // ERP, at the cost of possibly seeing uncommitted rows.
                     using (var transactionScope = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions() { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted }))
                     {
-                        string query = ConfigurationManager.GetWartosc(IdProgramu, "ZaladujNowePromocje");
+                        string query = ConfigurationManager.GetWartosc(IdProgramu, "NowePromo");
                         // The stored query receives 1 as its single positional parameter.
                         lNowePromo = db.Database.SqlQuery<NowaPromocja>(query, 1).ToList();
                     }
@@ -122,7 +113,7 @@ namespace subiekt2sklep.Formatki
                     {
                         using (var transactionScope = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions() { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted }))
                         {
-                            string query = ConfigurationManager.GetWartosc(this.IdProgramu, "ZaladujCenyZakupu");
+                            string query = ConfigurationManager.GetWartosc(this.IdProgramu, "CenaZakupu");
                             lCenaZakupu = db.Database.SqlQuery<CenaZakupu>(query, 1).ToList();
 
                             // Batch cost from stock rows overrides the purchase price only when
@@ -176,7 +167,7 @@ namespace subiekt2sklep.Formatki
                             // The stored query text carries a format slot filled with the stock
                             // setting, so it must contain exactly the placeholders string.Format
                             // expects.
-                            string query = string.Format(ConfigurationManager.GetWartosc(this.IdProgramu, "ZaladujSzreniaCeneZakupu"), uProdukty.Stan);
+                            string query = string.Format(ConfigurationManager.GetWartosc(this.IdProgramu, "UsrednionaCenaZakupu"), uProdukty.Stan);
                             lSredniaCena = db.Database.SqlQuery<SredniaCena>(query, 1).ToList();
                         }
                     }
@@ -202,7 +193,7 @@ namespace subiekt2sklep.Formatki
                 {
                     using (var transactionScope = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions() { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted }))
                     {
-                        string query = ConfigurationManager.GetWartosc(this.IdProgramu, "ZaladujSprzedano");
+                        string query = ConfigurationManager.GetWartosc(this.IdProgramu, "Sprzedano");
                         // The stored query names the product column "Symbol"; every occurrence of
                         // that word is swapped for the column currently chosen as the product
                         // symbol, so the query text must not use "Symbol" anywhere else.

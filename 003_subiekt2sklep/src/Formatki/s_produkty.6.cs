@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Telerik.Licensing.Runtime;
 using Telerik.WinControls.UI;
 using System.Windows.Forms;
 using bralaVik;
@@ -297,8 +296,8 @@ namespace subiekt2sklep.Formatki
             // foreground; background runs keep the existing uWebserwis and uProdukty.
             if (MarketPlaceId > 0 && wTle == false)
             {
-                this.uWebserwis = new bralaVik.Rejestry.Helpers.Webserwis(Formatki.Form1.GetConnStr("emo-s2s", 10), Singleton.wHelper, IdUstawienia, MarketPlaceId);
-                this.uProdukty = new bralaVik.Rejestry.Helpers.Produkty(Formatki.Form1.GetConnStr("emo-s2s", 10), Singleton.wHelper, IdUstawienia, MarketPlaceId);
+                this.uWebserwis = new bralaVik.Rejestry.Helpers.Webserwis(Form1.GetConnStr("emo-s2s", 10), Application.ProductName, IdUstawienia, MarketPlaceId);
+                this.uProdukty = new bralaVik.Rejestry.Helpers.Produkty(Form1.GetConnStr("emo-s2s", 10), Application.ProductName, IdUstawienia, MarketPlaceId);
                 AddOnlyNewProduct = this.uProdukty.AddOnlyNewProduct;
                 SendStanyProduktow = this.uProdukty.StanyProdukty;
             }

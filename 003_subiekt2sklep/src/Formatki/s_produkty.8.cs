@@ -151,7 +151,7 @@ namespace subiekt2sklep.Formatki
                                     // lCzasDostepnosc is not yet generated.
                                     if (lCzasDostepnosc.Where(w => w.wygenerowany == false).Count() > 0)
                                     {
-                                        List<int?> typeDostepnosc = lCzasDostepnosc.GroupBy(gb => gb.typ_dostepnosci).Select(s => s.Key).ToList();
+                                        List<int?> typeDostepnosc = lCzasDostepnosc.GroupBy(gb => gb.czasr_Typ).Select(s => s.Key).ToList();
 
                                         // Several availability types: each product gets its type-1
                                         // time (in stock) and type-0 time (out of stock) from
@@ -336,7 +336,7 @@ namespace subiekt2sklep.Formatki
                                         // Products are multiplied only across warehouses marked
                                         // for sync. With none marked, an error is logged and the
                                         // list stays as it is.
-                                        List<subiekt2sklep.model.magazyny_kolejnosc> lMag = lMagazyny.Where(w => w.synchronizuj == true).ToList();
+                                        List<subiekt2sklep.model.magazyny_kolejnosc> lMag = lMagazyny.Where(w => w.mag_MultiWarehouse == true).ToList();
                                         if (lMag.Count == 0)
                                         {
                                             evLog?.WriteEntry("Uwaga - mnożenie produktów jest włączone, ale nie znaleziono zdefiniowanych magazynów do synchronizacji", EventLogEntryType.Error);

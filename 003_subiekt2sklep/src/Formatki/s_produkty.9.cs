@@ -8,11 +8,8 @@ using lormeVan.Get.Produkty;
 using lormeVan.Set;
 using lormeVan.Set.Connection;
 using lormeVan.Set.Produkty;
-using emoToolKit.baza;
-using emoToolKit.Klasy;
 using emoToolKit.objekty;
 using subiekt2sklep.model;
-using subiekt2sklep.Waluty;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -59,7 +56,7 @@ namespace subiekt2sklep.Formatki
                         produkt.Conn = iConnection.Dane.Conn;
                         produkt.Trans = iConnection.Dane.Trans;
                         produkt.UrlAPI = iConnection.Dane.UrlAPI;
-                        produkt.Konfiguracja = new Ustawienia
+                        produkt.Konfiguracja = new lormeVan.Set.Produkty.Ustawienia
                         {
                             PoziomCenyDetal = ((poziom == value) ? poziom : string.Empty),
                             PoziomCenyHurt = ((poziom == value2) ? poziom : string.Empty),
@@ -101,10 +98,9 @@ namespace subiekt2sklep.Formatki
                 list.AddRange(from x in lProdukty.Where((ProductViewModel p) => p.StanShared > 0m)
                               select new ProductViewModel(x)
                               {
-                                  // The "w" prefix plus the warehouse id keeps copy Ids distinct
-                                  // from source Ids and from each other. ParentId keeps the link
-                                  // back to the source row.
-                                  Id = $"w{warehouse.mag_MagazynId}-{x.Id}",
+                                  // Copies keep the source Id; WarehouseId tells them apart and
+                                  // ParentId keeps the link back to the source row.
+                                  Id = x.Id,
                                   ParentId = x.Id,
                                   Symbol = $"{x.Symbol}{addSKU}",
                                   Nazwa = $"{x.Nazwa}{addName}",
@@ -114,7 +110,7 @@ namespace subiekt2sklep.Formatki
                                   AktualizujCena = (x.StanShared > 0m && x.Stan > 0m),
                                   CenaPrzeliczniki = null,
                                   PriceLevel = null,
-                                  Przelicznik = 1.0,
+                                  Przelicznik = 1.0m,
                                   ProductUnitId = ((warehouse.mag_UnitOfMeasureId != null) ? ((string)warehouse.mag_UnitOfMeasureId) : null),
                                   MultiWarehouseCapacityLeft = warehouse.mag_CapacityLeft
                               });

@@ -1896,11 +1896,11 @@ namespace subiekt2sklep.Formatki
         private Telerik.WinControls.UI.RadGridView dGProdukty;
         private System.Windows.Forms.TableLayoutPanel tLPpro;
         private System.Windows.Forms.Button butExport;
-        private System.ComponentModel.BackgroundWorker bWload;
+        public System.ComponentModel.BackgroundWorker bWload;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem zaznaczDoEksportuToolStripMenuItem;
         private Telerik.WinControls.UI.RadWaitingBar radWaitingBar1;
-        private System.ComponentModel.BackgroundWorker bWexport;
+        public System.ComponentModel.BackgroundWorker bWexport;
         private Telerik.WinControls.UI.DotsSpinnerWaitingBarIndicatorElement dotsSpinnerWaitingBarIndicatorElement1;
         private System.ComponentModel.BackgroundWorker bwZaznacz;
         private System.ComponentModel.BackgroundWorker bwZaznaczRekordy;

@@ -293,7 +293,7 @@ namespace subiekt2sklep.Formatki
                             {
                                 using (var scope = new System.Transactions.TransactionScope(System.Transactions.TransactionScopeOption.Required, new System.Transactions.TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted }))
                                 {
-                                    query = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "emosearchParametrProdukty"), QProdukty.getZnacznik(uProdukty.WyborZnacznika.ToString()));
+                                    query = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "SearchParameters"), QProdukty.getZnacznik(uProdukty.WyborZnacznika.ToString()));
                                     var parametrs = dc.Database.SqlQuery<SearchParametr>(query, 1).ToList();
                                     foreach (var p in lProdukty.Where(w=>!w.pomijajParametry))
                                     {
@@ -345,7 +345,7 @@ namespace subiekt2sklep.Formatki
         /// </summary>
         private model.sl_czas_realizacji PrzeliczCzas(int? availbility, int shippingHour, String name, List<model.sl_czas_realizacji> czasy)
         {
-            var cr = czasy.Where(w => w.scr_SB == availbility).FirstOrDefault();
+            var cr = czasy.Where(w => w.scr_SklepId == availbility).FirstOrDefault();
             if (cr != null)
             {
                 if (shippingHour > 0)

@@ -9,7 +9,6 @@ using bralaVik.Rejestry.Helpers;
 
 using lormeVan.Get.Query;
 
-using emoToolKit.View;
 using System.Diagnostics;
 using bralaVik.Rejestry;
 using static bralaVik.Rejestry.Helpers.Obrazki;

@@ -11,13 +11,11 @@ using System.ComponentModel;
 using System.Data.Entity;
 using System.Data;
 using subiekt2sklep.model;
-using subiekt2sklep.model.ebay;
 
 using lormeVan.Get.Query;
 using emoToolKit.ExtensionMethods;
 using emoToolKit.Eksport.Interface.Status;
 
-using subiekt2sklep.LormeVan;
 using lormeVan.Magazyny;
 
 namespace subiekt2sklep.Formatki

@@ -8,82 +8,31 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using emo.Allegro.Tabs;
 using bralaVik;
-using bralaVik.Dictionary;
 using bralaVik.Helpers;
-using bralaVik.Helpers.ExtensionMethods;
-using bralaVik.Interop.Prestashop;
-using bralaVik.Logi;
-using bralaVik.Utils;
 using bralaVik.web.ProduktyPomoc;
-using bralaVik.web.RestApi;
-using emo.MultiThreadHelper;
-using emo.Rest.API.GalileoOptima;
-using emo.Rest.API.WApi;
-using emo.Rest.API.WApi.ExtensionMethods;
-using emo.Rest.API.WApi.Models;
-using emo.WebsServicesClient;
 using lormeVan;
 using lormeVan.Set;
 using lormeVan.Set.Connection;
-using lormeVan.Set.Impex;
-using lormeVan.Set.Impex.Erp;
-using lormeVan.Set.Impex.Erp.Symfonia;
 using lormeVan.Set.Produkty;
-using emoLanguage;
 using emoToolKit.Helpers;
-using emoToolKit.Helpers.ExtensionMethods;
-using emoToolKit.raport.subiekt;
-using emoToolKit.Security;
-using Entities.Allegro;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using Telerik.WinControls;
 using subiekt2sklep.model;
 using lormeVan.Set.Produkty;
-using emo.WebsServicesClient;
-using static bralaVik.Helpers.New;
+using bralaVik.Helpers.New;
 using System.Windows.Forms;
-using bralaVik.Logi;
-using RestSharp;
-using emoToolKit.Security;
-using emo.Rest.API.WApi.Models;
-using emo.Rest.API.WApi;
-using emo.Rest.API.WApi.Tools;
-using emo.Rest.API.WApi.ExtensionMethods;
 using Newtonsoft.Json;
-using emo.Rest.API.WApi.Phrases;
 using Exception = System.Exception;
-using lormeVan.Set.Impex.Erp.RR_RealSoft;
 using emoToolKit.Helpers;
 using Telerik.WinControls.UI;
 using bralaVik;
 using Products = bralaVik.web.ProduktyPomoc.Produkty;
 using System.Net.Http;
-using emo.MultiThreadHelper;
 using lormeVan.Set.Connection;
-using lormeVan.Set.Impex;
-using lormeVan.Set.Impex.Erp.Symfonia;
-using bralaVik.web.RestApi;
-using subiekt.Modele;
-using lormeVan.Set.Impex.Erp;
-using emoLanguage;
 using bralaVik.web;
-using emo.Rest.API.GalileoOptima;
-using bralaVik.Helpers.ExtensionMethods;
-using bralaVik.Dictionary;
-using bralaVik.Interop.Prestashop;
-using emo.WebsServicesClient.Berg;
-using UpdatePlatform.Products;
 using HtmlAgilityPack;
-using subiekt2sklep.Formatki.Allegro;
-using subiekt2sklep.Formatki.Allegro.Main;
-using subiekt2sklep.Formatki.Allegro.ParametryProdukty;
-using bralaVik.ParsingHtmlPrice;
-using emo.InteropClient1C.Client;
-using lormeVan.Set.Impex.Erp.Merlin;
-using subiekt2sklep.Formatki.GalileoOptima;
 
 namespace subiekt2sklep.Formatki
 {
@@ -95,7 +44,6 @@ namespace subiekt2sklep.Formatki
             {
                 var lista_produktow = new Dictionary<int, int>();
                 int i = 1;
-                Raport raport = new Raport();
                 var parujAtrybuty = this.uProdukty.SubParujAtrybuty;
                 this.expAtrybuty = uProdukty.ExpAtrybut;
                 this.separatorAtrybutu = uProdukty.SeparatorAtrybutu;
@@ -609,7 +557,7 @@ namespace subiekt2sklep.Formatki
                                                 .Where(x => x.au_Sklep == IdUstawienia && x.au_Symbol != null && x.au_Symbol != "" && (x.au_Zakonczona == null || x.au_Zakonczona == false))
                                                 .ToList()
                                                 .GroupBy(x => x.au_Symbol)
-                                                .ToDictionary(x => x.Key, x => (string)x.First().allegro_item_id);
+                                                .ToDictionary(x => x.Key, x => x.First().au_Aukcja.ToString());
                                         }
                                     }
 
@@ -674,7 +622,7 @@ namespace subiekt2sklep.Formatki
                                                 int tempInt = 0;
                                                 // A non-numeric category parses to 0.
                                                 int.TryParse(dr.Kategoria, out tempInt);
-                                                var bundles = ds.Bundles.Where(x => x.ProductId == dr.Id).ToList();
+                                                var bundles = ds.Bundles.Where(x => x.product_id == dr.Id).ToList();
                                                 var odpowiedzProdukty = new Produkt
                                                 {
                                                     Ceny = new Cena
@@ -925,7 +873,7 @@ namespace subiekt2sklep.Formatki
                             // Here UrlAPI is replaced with the address resolved from the ERP
                             // database and file connection string. This differs from the value set
                             // in Wejcie just above.
-                            conn.Dane.UrlAPI = Form1.GetURL(Form1.GetERPDatabase(), Form1.GetConnStr(Ustawienia_sklepu.IdProgramu, TypConnStr.File), uProdukty.ErrorLogCmd,
+                            conn.Dane.UrlAPI = Form1.GetURL(Form1.GetERPDatabase(), ConnStrEmo, uProdukty.ErrorLogCmd,
                                     evLog, IdUstawienia);
 
                             if (conn.Open())

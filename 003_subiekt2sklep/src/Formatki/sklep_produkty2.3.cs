@@ -3,10 +3,9 @@ using bralaVik.Helpers.New;
 using bralaVik.web;
 using bralaVik.web.ProduktyPomoc;
 using emoToolKit.Data.S2S;
-using emoToolKit.Eksport.zdjecia;
+using static emoToolKit.Eksport.zdjecia;
 using emoToolKit.objekty;
 using subiekt2sklep.Helpers;
-using subiekt2sklep.Helpers.New;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,9 +14,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
-using subiekt2sklep.Helpers.All;
 using subiekt2sklep.Formatki.Sklep;
-using static subiekt2sklep.Formatki.DisplayProduktFormatka;
 using Telerik.WinControls.UI;
 
 namespace subiekt2sklep.Formatki
@@ -66,7 +63,7 @@ namespace subiekt2sklep.Formatki
                     pm.Szerokosc = szerokosc;
                     pm.Glebokosc = dlugosc;
                     // An EAN that fails IsValidEan is sent as an empty barcode.
-                    pm.KodKreskowy = item.EAN.IsValidEan() ? item.EAN : string.Empty;
+                    pm.KodKreskowy = emoToolKit.objekty.ean.IsValidEan(item.EAN) ? item.EAN : string.Empty;
                     pm.ProducerName = item.Producent;
                     pm.Symbol = item.Symbol;
                     pm.Url = !string.IsNullOrEmpty(item.ProductUrl) ? item.ProductUrl : string.Empty;
@@ -450,9 +447,9 @@ namespace subiekt2sklep.Formatki
             _btnDupSymbol = new Button { Text = "Duplikaty symbol", AutoSize = true, Margin = new Padding(0, 0, 6, 0), Enabled = false };
             _btnDupEAN = new Button { Text = "Duplikaty EAN", AutoSize = true, Margin = new Padding(0, 0, 6, 0), Enabled = false };
 
-            _btnPokazWszystko.Click += (s, e) => ResetFiltr();
-            _btnDupSymbol.Click += (s, e) => FiltrujDupSymbol();
-            _btnDupEAN.Click += (s, e) => FiltrujDupEAN();
+            _btnPokazWszystko.Click += (s, e) => ClearDuplicateFilter();
+            _btnDupSymbol.Click += (s, e) => FilterByDuplicates(true);
+            _btnDupEAN.Click += (s, e) => FilterByDuplicates(false);
 
             legenda.Controls.Add(_btnPokazWszystko);
             legenda.Controls.Add(_btnDupSymbol);
@@ -570,7 +567,7 @@ namespace subiekt2sklep.Formatki
 
                     // Bundles are matched on produkt_id as a string against the ProductId cell
                     // text.
-                    List<Bundle> bundles = ds.Bundles.Where(x => x.produkt_id == produktId).ToList();
+                    List<Bundle> bundles = ds.Bundles.Where(x => x.product_id.ToString() == produktId).ToList();
 
                     sklep_zestawy form = new sklep_zestawy(bundles, symbol);
                     form.ShowDialog();

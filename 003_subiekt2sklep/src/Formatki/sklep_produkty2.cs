@@ -195,7 +195,6 @@ namespace subiekt2sklep.Formatki
 		private static readonly Color _colorDupEAN = Color.FromArgb(unchecked((int)0xFFFFDDD0));
 		private Button _btnPokazWszystko, _btnDupSymbol, _btnDupEAN;
 
-		private IContainer components;
 		private BackgroundWorker bWload;
 		private ContextMenuStrip cMS;
 		private ToolStripMenuItem zaznaczToolStripMenuItem;
@@ -248,7 +247,7 @@ namespace subiekt2sklep.Formatki
 				// the total, plus one for each of its pictures in dtImg. For example, 10 products
 				// with 3 pictures each give zlicz_wszystko = 40.
 				List<Produkty> list = (from x in ds.Products
-									   where x.symbol == x.PublicID
+									   where x.Symbol == x.PublicID
 									   select x).ToList();
 				int num = list.Count();
 				if (dtImg != null && dtImg.Images != null)
@@ -340,7 +339,7 @@ namespace subiekt2sklep.Formatki
 			bool zamienWariantyJakoProduktyProste = uProdukty.ZamienWariantyJakoProduktyProste;
 			List<emoToolKit.Eksport.Interface.Produkt.DictionaryShop> cacheFromERP = s_produkty.CacheFromERP(IdUstawienia);
 			_ = new List<Produkty>();
-			_ = new List<Wariant>();
+			_ = new List<bralaVik.web.ProduktyPomoc.Wariant>();
 			produkt produkty = new produkt("BlaBlaBla", IdUstawienia, cacheFromERP, null,
 				new Options
 				{
@@ -350,7 +349,7 @@ namespace subiekt2sklep.Formatki
 					SymbolFK = uProdukty.SklepSymbolFK,
 					ReplaceSKU = uProdukty.ReplaceSKU,
 					AddQuantityToAdditionalFields = uProdukty.AddQuantityToAdditionalFields,
-					ProductIDs = ProductIDs,
+					ProductIDs = ProductIDs.Select(id => (long)id).ToList(),
 					SKUs = SKUs,
 					BezEksportuZdjec = uObrazki.SubiektAktualizuj,
 					OnlyEAN = OnlyEAN
@@ -370,12 +369,16 @@ namespace subiekt2sklep.Formatki
 		{
 			s_produkty.UpdateCache(ds.CacheObject.Select((bralaVik.web.ProduktyPomoc.DictionaryShop x) => new emoToolKit.Eksport.Interface.Produkt.DictionaryShop
 			{
-				product_id = x.product_id,
-				product_sku = x.product_sku,
-				product_symbol = x.product_symbol,
-				image_shop_id = x.image_shop_id,
-				image_symbol = x.image_symbol,
-				product_stock_placement = x.product_stock_placement
+				Id = x.Id,
+				Name = x.Name,
+				SKU = x.SKU,
+				ParentId = x.ParentId,
+				ParentSKU = x.ParentSKU,
+				Typ = (emoToolKit.Eksport.Interface.Produkt.TypDictionary)(int)x.Typ,
+				AdditionalInformation = x.AdditionalInformation,
+				Updated = x.Updated,
+				IsUpdated = x.IsUpdated,
+				Remove = x.Remove
 			}).ToList(), IdUstawienia, evLog);
 		}
 		// Pictures are skipped only when bezObrazkow and SubiektAktualizuj are both set. In that
@@ -409,8 +412,8 @@ namespace subiekt2sklep.Formatki
 			return;
 		}
 
-		List<Produkty> produktyProste = ds.Products.Where(dkh).ToList();
-		List<Produkty> produktyWarianty = ds.Products.Where(dki).ToList();
+		List<Produkty> produktyProste = ds.Products.Where(p => !ds.Warranty.Any(w => w.product_id == p.PublicID)).ToList();
+		List<Produkty> produktyWarianty = ds.Products.Where(p => ds.Warranty.Any(w => w.product_id == p.PublicID)).ToList();
 		// The join returns the product p once for every variant row whose product_id matches its
 		// PublicID. A product with several variants is therefore added several times, and products
 		// with no variant row are dropped.
@@ -584,38 +587,6 @@ namespace subiekt2sklep.Formatki
 
 		#endregion
 
-	// ─────────────────────────────────────────────────────────────────────
-	// Duplikaty — przebudowa zestawów symboli i EAN z danych ds.Products
-	// ─────────────────────────────────────────────────────────────────────
-	private void BuildDuplicateSets()
-	{
-		_dupSymbole.Clear();
-		_dupEANy.Clear();
-		if (ds?.Products == null) return;
-
-		// Symbole: puste pomijamy.
-		var symGroups = ds.Products
-			.Where(x => !string.IsNullOrWhiteSpace(x.symbol) && string.Empty != x.symbol)
-			.GroupBy(x => x.symbol, StringComparer.OrdinalIgnoreCase);
-
-		// A value goes into the set only when at least two products share it.
-		foreach (var g in symGroups)
-			if (g.Count() > 1)
-				_dupSymbole.Add(g.Key);
-
-		// EAN: puste pomijamy.
-		var eanGroups = ds.Products
-			.Where(x => !string.IsNullOrWhiteSpace(x.ean) && string.Empty != x.ean)
-			.GroupBy(x => x.ean, StringComparer.OrdinalIgnoreCase);
-
-		foreach (var g in eanGroups)
-			if (g.Count() > 1)
-				_dupEANy.Add(g.Key);
-
-		UpdateDupButtons();
-		MarkDuplicateRows();
-	}
-
 	/// <summary>
 	/// A button is hidden when its set is empty. When visible, its text shows the number of
 	/// distinct duplicated values, not the number of rows.
@@ -636,111 +607,6 @@ namespace subiekt2sklep.Formatki
 		}
 	}
 
-	// ─────────────────────────────────────────────────────────────────────
-	// Zaznaczanie komórek konkretnych kolumn (symbol / ean) kolorem
-	// zamiast zaznaczania całego wiersza.
-	// ─────────────────────────────────────────────────────────────────────
-	private void dgProdukty_RowFormatting(object sender, RowFormattingEventArgs e)
-	{
-		// Nothing is coloured when there are no duplicates.
-		if (_dupSymbole.Count == 0 && _dupEANy.Count == 0)
-			return;
-		if (!(e.RowElement.RowInfo is GridViewDataRowInfo dataRow))
-			return;
-
-		// Values are looked up in the sets as shown in the grid. A null cell value is never
-		// matched.
-		string sym = dataRow.Cells["symbol"]?.Value?.ToString();
-		string ean = dataRow.Cells["ean"]?.Value?.ToString();
-
-		foreach (var cell in e.RowElement.CellElements)
-		{
-			if (cell.ColumnInfo is GridViewDataColumn col)
-			{
-				string fn = col.FieldName;
-
-				if (string.Equals(fn, "symbol", StringComparison.OrdinalIgnoreCase) && sym != null && _dupSymbole.Contains(sym))
-				{
-					cell.BackColor = _colorDupSymbol;
-					cell.DrawFill = true;
-				}
-				else if (string.Equals(fn, "ean", StringComparison.OrdinalIgnoreCase) && ean != null && _dupEANy.Contains(ean))
-				{
-					cell.BackColor = _colorDupEAN;
-					cell.DrawFill = true;
-				}
-				else
-				{
-					cell.ResetValue(LightVisualElement.BackColorProperty, ValueResetFlags.Local);
-					cell.ResetValue(LightVisualElement.DrawFillProperty, ValueResetFlags.Local);
-				}
-			}
-		}
-	}
-
-	private void AutoSizeColumns()
-	{
-		dgProdukty.BestFitColumns(BestFitColumnMode.AllCells);
-	}
-
-
-	// ─────────────────────────────────────────────────────────────────────
-	// Filtrowanie siatki — przycisk „Pokaż wszystko" + przyciski
-	// „Duplikaty sym." / „Duplikaty EAN"
-	// ─────────────────────────────────────────────────────────────────────
-	private void InitLegend()
-	{
-		_btnPokazWszystko = new Button
-		{
-			Text = "Pokaż wszystko",
-			Width = 120,
-			Height = 28,
-			Margin = new Padding(5, 3, 5, 3),
-			Visible = false
-		};
-		// Pokaż wszystko starts hidden and appears only after a duplicate filter has been applied.
-		_btnPokazWszystko.Click += (s, e) => ClearDuplicateFilter();
-		tLPkategoria.Controls.Add(_btnPokazWszystko);
-
-		_btnDupSymbol = new Button
-		{
-			Text = "Duplikaty sym.",
-			Width = 110,
-			Height = 28,
-			Margin = new Padding(5, 3, 5, 3),
-			Visible = false,
-			BackColor = Color.FromArgb(unchecked((int)0xFFFFF9E6))
-		};
-
-		_btnDupEAN = new Button
-		{
-			Text = "Duplikaty EAN",
-			Width = 100,
-			Height = 28,
-			Margin = new Padding(5, 3, 5, 3),
-			Visible = false,
-			BackColor = Color.FromArgb(unchecked((int)0xFFFFFAE6))
-		};
-
-		_btnDupSymbol.Click += (s, e) =>
-		{
-			// The click does nothing when no product matches the set, so no message appears.
-			if (!ds.Products.Any(x => !string.IsNullOrWhiteSpace(x.symbol) && _dupSymbole.Contains(x.symbol)))
-				return;
-			FilterByDuplicates(isSymbol: true);
-		};
-
-		_btnDupEAN.Click += (s, e) =>
-		{
-			if (!ds.Products.Any(x => !string.IsNullOrWhiteSpace(x.ean) && _dupEANy.Contains(x.ean)))
-				return;
-			FilterByDuplicates(isSymbol: false);
-		};
-
-		tLPkategoria.Controls.Add(_btnDupSymbol);
-		tLPkategoria.Controls.Add(_btnDupEAN);
-	}
-
 	/// <summary>
 	/// Binds the grid to the products whose symbol (or EAN) is in the matching duplicate set.
 	/// ds.Products itself is not changed. ClearDuplicateFilter rebinds the full list.
@@ -751,8 +617,8 @@ namespace subiekt2sklep.Formatki
 			return;
 
 		bool anyFound = isSymbol
-			? ds.Products.Any(x => !string.IsNullOrWhiteSpace(x.symbol) && _dupSymbole.Contains(x.symbol))
-			: ds.Products.Any(x => !string.IsNullOrWhiteSpace(x.ean) && _dupEANy.Contains(x.ean));
+			? ds.Products.Any(x => !string.IsNullOrWhiteSpace(x.Symbol) && _dupSymbole.Contains(x.Symbol))
+			: ds.Products.Any(x => !string.IsNullOrWhiteSpace(x.EAN) && _dupEANy.Contains(x.EAN));
 
 		if (!anyFound)
 		{
@@ -765,8 +631,8 @@ namespace subiekt2sklep.Formatki
 		// The grid is given a lazy LINQ query over ds.Products, so the rows reflect the list and
 		// sets at the time the grid reads them.
 		dgProdukty.DataSource = isSymbol
-			? ds.Products.Where(x => !string.IsNullOrWhiteSpace(x.symbol) && _dupSymbole.Contains(x.symbol))
-			: ds.Products.Where(x => !string.IsNullOrWhiteSpace(x.ean) && _dupEANy.Contains(x.ean));
+			? ds.Products.Where(x => !string.IsNullOrWhiteSpace(x.Symbol) && _dupSymbole.Contains(x.Symbol))
+			: ds.Products.Where(x => !string.IsNullOrWhiteSpace(x.EAN) && _dupEANy.Contains(x.EAN));
 
 		_btnPokazWszystko.Visible = true;
 	}
@@ -781,7 +647,7 @@ namespace subiekt2sklep.Formatki
 			dgProdukty.DataSource = ds.Products;
 		_btnPokazWszystko.Visible = false;
 		AutoSizeColumns();
-		MarkDuplicateRows();
+		dgProdukty.Refresh();
 	}
 }
 }

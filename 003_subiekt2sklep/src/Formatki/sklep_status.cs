@@ -11,9 +11,6 @@ using System.Web;
 using System.Web.Services;
 using System.Windows.Forms;
 using emoToolKit.Eksport;
-using valroDex.Connection.Dane;
-using bralaVik.SMS.DataModel.BulkGate;
-using bralaVik.SMS.DataModel.SMSAPI;
 using lormeVan;
 using lormeVan.Set;
 using bralaVik.Rejestry.Helpers;
@@ -21,9 +18,6 @@ using bralaVik.Helpers;
 using lormeVan.Get;
 using valroDex.Connection;
 using Telerik.WinControls.UI;
-using emoToolKit.Eksport.Interface.Pozycje.GetDane.Integracja;
-using lormeVan.Forms;
-using subiekt2sklep.Eksport;
 using emoToolKit.ERP.raporty;
 using subiekt2sklep.Formatki.Sklep;
 
@@ -265,13 +259,13 @@ namespace subiekt2sklep.Formatki
                             // An order in the Unified state is sent with the invalidation status
                             // and tag. Every other state is sent with the completion status and
                             // tag. The tag is chosen the same way below.
-                            statusID = dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified ? StatusUnii : tmpStatus;
+                            statusID = dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified.ToString() ? StatusUnii : tmpStatus;
                             rSt.Status_zam = statusID;
                             rSt.Numer = dr.Numer;
 
                             try
                             {
-                                int tmpTag2 = dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified ? TagUnii : tmpTag;
+                                int tmpTag2 = dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified.ToString() ? TagUnii : tmpTag;
                                 int idZrodlo = dr.Id;
                                 bool czySend = false;
                                 var HandlowiecId = 0;
@@ -348,7 +342,7 @@ namespace subiekt2sklep.Formatki
                                 if (exportstatus.Wyslij2() == true)
                                 {
                                     string log = string.Format("Status z PRZYJĘTO zmieniony na \"{0}\"", item.st_Nazwa);
-                                    if (dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified)
+                                    if (dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified.ToString())
                                     {
                                         log = string.Format("Status z UNIEWAŻNIONO zmieniony na \"{0}\"", item.st_Nazwa);
                                     }
@@ -364,7 +358,7 @@ namespace subiekt2sklep.Formatki
                                         // The two flags are kept mutually exclusive. An
                                         // invalidated order is marked deleted and not realized,
                                         // and any other order is marked realized and not deleted.
-                                        if (dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified)
+                                        if (dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified.ToString())
                                         {
                                             row.lz_Zrealizowano = false;
                                             row.lz_Usunieto = true;

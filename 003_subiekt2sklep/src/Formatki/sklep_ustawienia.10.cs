@@ -1,13 +1,7 @@
-using bralaVik.Dialogs;
 using bralaVik.Helpers;
 using bralaVik.Rejestry.Helpers;
-using bralaVik.Rejestry.Model;
-using lormeVan.Dialogs;
 using lormeVan.Get;
-using lormeVan.Settings;
 using emoToolKit.Eksport.Interface.Status;
-using emoToolKit.Statics;
-using subiekt2sklep.DataSetAppTableAdapters;
 using subiekt2sklep.model;
 using System;
 using System.Collections.Generic;
@@ -114,7 +108,7 @@ namespace subiekt2sklep.Formatki
                 colAvailabilityG3.DisplayMember = "name";
                 colAvailabilityG3.ValueMember = "id";
                 // AvailType picks which delivery-time rows are shown: 0 gives an empty list, 1
-                // keeps rows with flag_elektronika, 2 keeps rows with flag_wszystkie_inne, and any
+                // and 2 keep the same fixed subsets by id as cbTypeAvailibility's handler, and any
                 // other value shows every row. The filtered cases bind a lazy Where sequence, so
                 // the filter runs when the grid reads it.
                 switch (uProdukty.AvailType)
@@ -123,10 +117,10 @@ namespace subiekt2sklep.Formatki
                         dgvCzasDostepnosc.DataSource = new List<czas_realizacji>();
                         break;
                     case 1://elektronika
-                        dgvCzasDostepnosc.DataSource = lCzasRealizacji.Where(x => x.flag_elektronika == true);
+                        dgvCzasDostepnosc.DataSource = lCzasRealizacji.Where(x => x.czasr_Id == 1993118043 || x.czasr_Id == 1993118048 || x.czasr_Id == 1051220571 || x.czasr_Id == 995596898);
                         break;
                     case 2://wszystkie_inne
-                        dgvCzasDostepnosc.DataSource = lCzasRealizacji.Where(x => x.flag_wszystkie_inne == true);
+                        dgvCzasDostepnosc.DataSource = lCzasRealizacji.Where(x => x.czasr_Id == 260621770 || x.czasr_Id == 1620977096);
                         break;
                     default:
                         dgvCzasDostepnosc.DataSource = lCzasRealizacji;

@@ -2,16 +2,10 @@ using System.CodeDom.Compiler;
 using System.Resources;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
-using emo.Presentation.Controls;
 using subiekt2sklep.Formatki;
-using subiekt2sklep.Baselinker;
-using subiekt2sklep.Baselinker.Method;
-using subiekt2sklep.Webapi.Method;
-using subiekt2sklep.Webapi;
 using Telerik.WinControls.UI.Export;
 using Telerik.WinControls;
 using System.ServiceProcess;
-using subiekt2sklep.TelerikExport;
 
 namespace subiekt2sklep.Formatki
 {

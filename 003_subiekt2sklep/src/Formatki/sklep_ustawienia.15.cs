@@ -8,7 +8,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Telerik.WinControls.UI;
-using emoToolKit.Model;
 using Telerik.WinControls.UI.Data;
 using Telerik.WinControls.UI.Localization;
 using lormeVan.Get;
@@ -118,7 +117,7 @@ namespace subiekt2sklep.Formatki
                     {
                         using (ralrotro ralrotro = new ralrotro(this.ConnStrEmo))
                         {
-                            this.lAPIs = ralrotro.WebAPIs.ToList<emoToolKit.Model.WebAPI>();
+                            this.lAPIs = ralrotro.WebAPIs.ToList<subiekt2sklep.model.WebAPI>();
                             // list2 collects every parameter row that should survive: rows that
                             // already existed and matched, plus rows inserted here. Any row of
                             // this shop that is not in list2 is deleted afterwards.

@@ -7,7 +7,6 @@ using lormeVan.Get.Ustawienia;
 using emoToolKit.Eksport;
 using emoToolKit.Eksport.Interface.Documents;
 using emoToolKit.Eksport.Interface.Status;
-using emoToolKit.Eksport.Objects.Categories;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,7 +14,6 @@ using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Linq;
 using subiekt2sklep.model;
-using subiekt2sklep.stale;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 
@@ -28,7 +26,7 @@ namespace subiekt2sklep.Formatki
             GridViewComboBoxColumn gridViewComboBoxColumn = (GridViewComboBoxColumn)RGVDeliveryMap.Columns["gridViewComboBoxColumn_PayType"];
             // For shop type 3 the column gets its own copy of the list rather than the shared
             // lShopDeliveries instance.
-            if (uWebserwis.typWebserwisu == 3)
+            if (uWebserwis.typWebserwisu == "3")
             {
                 gridViewComboBoxColumn.DataSource = lShopDeliveries.Select((ShopStatus x) => x).ToList();
             }
@@ -61,7 +59,7 @@ namespace subiekt2sklep.Formatki
         {
             try
             {
-                statusy statusy = new statusy("emoProgram", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo);
+                emoToolKit.Eksport.statusy statusy = new emoToolKit.Eksport.statusy("emoProgram", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo);
                 lShopPays = statusy.GetPayments();
                 lShopDeliveries = statusy.GetDeliveries();
                 lShopChannels = statusy.GetChannels();
@@ -73,7 +71,7 @@ namespace subiekt2sklep.Formatki
                     {
                         List<Payment> list = new List<Payment>();
                         List<Payment> list2 = new List<Payment>();
-                        List<Delivery> list3 = new List<Delivery>();
+                        List<subiekt2sklep.model.Delivery> list3 = new List<subiekt2sklep.model.Delivery>();
                         List<subiekt2sklep.model.Source> list5 = new List<subiekt2sklep.model.Source>();
                         List<subiekt2sklep.model.Source> list6 = new List<subiekt2sklep.model.Source>();
                         using (ralrotro ralrotro = new ralrotro(ConnStrEmo))
@@ -137,9 +135,9 @@ namespace subiekt2sklep.Formatki
                                     // with one query per shop delivery. Unlike payments, existing
                                     // rows are never updated, and a name repeated in the shop list
                                     // is queued more than once.
-                                    if (ralrotro.Deliveries.Where((Delivery x) => x.delivery_Setting == IdUstawienia && x.delivery_Name == d.Name).FirstOrDefault() == null)
+                                    if (ralrotro.Deliveries.Where((subiekt2sklep.model.Delivery x) => x.delivery_Setting == IdUstawienia && x.delivery_Name == d.Name).FirstOrDefault() == null)
                                     {
-                                        list3.Add(new Delivery
+                                        list3.Add(new subiekt2sklep.model.Delivery
                                         {
                                             delivery_Name = d.Name,
                                             delivery_Setting = IdUstawienia
@@ -245,7 +243,7 @@ namespace subiekt2sklep.Formatki
         {
             // The settings id and connection are the same as the ones ZaladujPlatnosci uses for
             // statusy.
-            zamowienia zamowienia = new zamowienia("emoProgram", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo);
+            emoToolKit.Eksport.zamowienia zamowienia = new emoToolKit.Eksport.zamowienia("emoProgram", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo);
             lSeries = zamowienia.GetSeries();
             zamowienia = null;
         }
@@ -281,14 +279,14 @@ namespace subiekt2sklep.Formatki
         /// slave, e.g. root "A" (id 1), child "B" (id 5, parent 1) gives "A&gt;B" for slave 5.
         /// Returns an empty string when no category matches.
         /// </summary>
-        private string RekurencjaPath(long slave, List<kategorie> nodKategorie)
+        private string RekurencjaPath(long slave, List<subiekt2sklep.model.kategorie> nodKategorie)
         {
             string result = string.Empty;
             try
             {
                 // When several categories share the same shop id, each one overwrites result, so
                 // the last match in list order wins.
-                foreach (kategorie item in nodKategorie.Where((kategorie x) => x.kat_SklepId == slave))
+                foreach (subiekt2sklep.model.kategorie item in nodKategorie.Where((subiekt2sklep.model.kategorie x) => x.kat_SklepId == slave))
                 {
                     long? num = item.kat_SklepId;
                     long? num2 = item.kat_Rodzic;

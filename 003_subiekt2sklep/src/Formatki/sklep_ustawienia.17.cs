@@ -20,33 +20,6 @@ namespace subiekt2sklep.Formatki
 
     public partial class sklep_ustawienia : RadForm
     {
-        public int MarketPlaceId { get; set; }
-        #region Zmienne ogolne
-        private readonly int IdUstawienia;
-        private string TypWebserwisu;
-        private readonly string ConnStrEmo;
-
-        /// <summary>
-        /// Static, so the category list is shared by every instance of the window. Once filled, it
-        /// is not read again from the database or the shop for the rest of the process.
-        /// </summary>
-        public static List<Category> lDefaultCategory = null;
-
-        // Zmienne z Rejestru
-        public Produkty uProdukty { get; set; }
-        public Webserwis uWebserwis { get; set; }
-
-        private string errMsg;
-        public EventLogHelper evLog { get; set; }
-        #endregion
-
-        #region Zmienne Sklep Professional
-
-        private ColumnHeader Nazwa;
-
-        private Panel panelInne;
-        #endregion
-
         private DataTable KategoriaDomyslna(SqlConnection Conn)
         {
             DataTable datatable = new DataTable("Category");

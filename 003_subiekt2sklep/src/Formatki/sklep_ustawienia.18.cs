@@ -1,6 +1,7 @@
 using bralaVik.Helpers;
 using emoToolKit.ExtensionMethods;
 using Newtonsoft.Json;
+using static Protection.HiddenString;
 using subiekt2sklep.model;
 using System;
 using System.Collections.Generic;
@@ -89,7 +90,7 @@ namespace subiekt2sklep.Formatki
                     Kontrolka = cbFullPayExcludeDeliveries,
                     DataTable = string.Empty,
                     lRecord = lDeliveries.Select(xx => new lormeVan.Get.Ustawienia.Record()
-                    { Id = xx.Id, Name = xx.Name }).ToList(),
+                    { Id = xx.delivery_Id, Name = xx.delivery_Name }).ToList(),
                     DisplayMember = "Name",
                     ValueMember = "Id",
                     SelectedValue = uProdukty.FullPayFlagExcludeDeliveries
@@ -912,7 +913,7 @@ namespace subiekt2sklep.Formatki
                 });
                 // The projection leaves out the record with Id 5, so it can never be picked in any
                 // of the status drop-downs below. All of them share this one filtered list.
-                var cbL = lConfigureShop.Where(xx => xx.Id != 5).Select(xx => new lormeVan.Get.Ustawienia.Record() { Id = xx.Id, Name = xx.Name }).ToList();
+                var cbL = lConfigureShop.Where(xx => xx.Id != 5).Select(xx => new lormeVan.Get.Ustawienia.Record() { Id = xx.Id, Name = xx.Nazwa }).ToList();
                 cbData.Add(new ListaDanych
                 {
                     Kontrolka = cbInvoiceCorrectingStatus,
@@ -1517,11 +1518,11 @@ namespace subiekt2sklep.Formatki
                 dGVustawienia.DataSource = lAllShops;
                 // Both shop combos get their own sorted copy of the list, so neither one depends
                 // on the other's binding.
-                cb2SklepSource.DataSource = lShops.OrderBy(ss => ss.Name).ToList();
+                cb2SklepSource.DataSource = lShops.OrderBy(ss => ss.s_Nazwa).ToList();
                 cb2SklepSource.DisplayMember = Tu("idw7");
                 cb2SklepSource.ValueMember = Tu("icD0");
                 cb2SklepSource.SelectedValue = uProdukty.Sklep_Source;
-                cbForeignKey.DataSource = lShops.OrderBy(ss => ss.Name).ToList();
+                cbForeignKey.DataSource = lShops.OrderBy(ss => ss.s_Nazwa).ToList();
                 cbForeignKey.DisplayMember = Tu("ibl9");
                 cbForeignKey.ValueMember = Tu("icb7");
                 foreach (RadCheckedListDataItem items in cbForeignKey.Items)

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
-using bralaVik.Data;
 using valroDex;
 using bralaVik;
 using lormeVan.Get;

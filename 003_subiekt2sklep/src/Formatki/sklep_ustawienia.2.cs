@@ -4,7 +4,6 @@ using bralaVik.Rejestry.Helpers;
 using lormeVan.Get.Ustawienia;
 using emoToolKit.Eksport.Interface.Status;
 using emoToolKit.Helpers;
-using emoToolKit.Model;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using Protection;
@@ -210,7 +209,7 @@ namespace subiekt2sklep.Formatki
       RuntimeGuard.Initialize();
       // The two caches are keyed by an int id, one holding a status text and one a decimal value;
       // they start empty for each window.
-      this.serviceCheck = new ErrorService();
+      this.serviceCheck = new Helpers.ErrorService();
       this._serviceStatusCache = new Dictionary<int, string>();
       this._serviceMemoryCache = new Dictionary<int, decimal>();
       // The window starts in Check mode; the service action is only switched away from Check by
@@ -506,7 +505,7 @@ namespace subiekt2sklep.Formatki
       this.lWarehouseEffect = new List<ShopStatus>();
       this.lMaps = new List<PaymentMap>();
       this.lPayments = new List<Payment>();
-      this.lDeliveries = new List<Delivery>();
+      this.lDeliveries = new List<subiekt2sklep.model.Delivery>();
       this.lDeliveryMaps = new List<DeliveryMap>();
       this.lPaymentType = new List<PaymentType>();
       this.lLogin = new List<LoginAllegro>();

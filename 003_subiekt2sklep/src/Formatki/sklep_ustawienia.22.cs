@@ -1,13 +1,6 @@
-using bralaVik.Core.Enums;
 using bralaVik.Rejestry.Helpers;
-using bralaVik.Rejestry.Helpers.EmailInformacje;
-using emoToolKit.Eksport.enkodowanie;
 using emoToolKit.Eksport.Interface;
 using emoToolKit.Eksport.Interface.Status;
-using emoToolKit.Eksport.Interface.SystemInfo;
-using emoToolKit.Eksport.Utilites;
-using ESKLEP2_APC_ERPSuite;
-using subiekt2sklep.Eksport.Allegro_API;
 using subiekt2sklep.model;
 using System;
 using System.ComponentModel;
@@ -70,10 +63,10 @@ namespace subiekt2sklep.Formatki
         {
             // The lists hold entries for every shop; only those of the shop being edited
             // (IdUstawienia) are shown.
-            dgvFlagi.DataSource = lStatusyFlaga.Where(x => x.stf_IdSklep == IdUstawienia).ToList();
-            dgFlagaWejscie.DataSource = lFlagaWejscie.Where(x => x.flw_IdSklepu == IdUstawienia).ToList();
-            radGVMapaStatusow.DataSource = lStatusy.Where(x => x.sts_IdSklep == IdUstawienia).ToList();
-            rGVEvents.DataSource = lEvents.Where(x => x.msg_IdSklep == IdUstawienia).ToList();
+            dgvFlagi.DataSource = lStatusyFlaga.Where(x => x.sf_UstawieniaId == IdUstawienia).ToList();
+            dgFlagaWejscie.DataSource = lFlagaWejscie.Where(x => x.flagw_Sklep == IdUstawienia).ToList();
+            radGVMapaStatusow.DataSource = lStatusy.Where(x => x.st_Sklep == IdUstawienia).ToList();
+            rGVEvents.DataSource = lEvents.Where(x => x.msgs_Sklep == IdUstawienia).ToList();
             butZaladujStatusy.Enabled = true;
             // The single-choice status boxes also get separate BindingSources so their selections
             // stay independent.

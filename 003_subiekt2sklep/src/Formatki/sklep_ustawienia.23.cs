@@ -39,7 +39,7 @@ namespace subiekt2sklep.Formatki
         }
         else
         {
-          statusy statusy = new statusy(Teksty.Pobierz(473096285 ^ -2070245686 ^ -1733789903), this.IdUstawienia, this.uWebserwis, this.uProdukty, this.ConnStrEmo, (IGetDane)null);
+          emoToolKit.Eksport.statusy statusy = new emoToolKit.Eksport.statusy(Teksty.Pobierz(473096285 ^ -2070245686 ^ -1733789903), this.IdUstawienia, this.uWebserwis, this.uProdukty, this.ConnStrEmo, (IGetDane)null);
           this.TypWebserwisu = statusy.Webserwis;
           List<ShopStatus> lista = statusy.GETczasRealizacji();
           using (ralrotro ralrotro = new ralrotro(this.ConnStrEmo))

@@ -1,8 +1,6 @@
 using emoToolKit.Eksport.Interface.GetDane;
 using emoToolKit.Eksport.Interface.Status;
-using emoToolKit.Json;
 using subiekt2sklep.model;
-using subiekt2sklep.UstawieniaSklepu;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using emoToolKit.Eksport;
@@ -18,22 +16,14 @@ using System.Web.Services;
 using System.Windows.Forms;
 using Telerik.WinControls.Themes;
 using valroDex;
-using lormeVan.Get.Konfiguracja;
-using static emoToolKit.Eksport.sendData;
-using emoToolKit.Eksport.Base;
 using Newtonsoft.Json;
 using lormeVan.Get.Ustawienia;
-using emo.Oauth;
 using bralaVik.Helpers;
-using bralaVik.StatusRepository;
-using emoToolKit.Eksport.Status;
 using System.Configuration.Provider;
 using bralaVik.Rejestry.Helpers;
-using lormeVan.DataBase;
 using System.Data.Common;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 using Telerik.WinControls.UI.Interfaces;
-using lormeVan.Sql;
 
 namespace subiekt2sklep.Formatki
 {
@@ -51,32 +41,32 @@ namespace subiekt2sklep.Formatki
                     // The same value decides the source of the status column below.
                     int typeId = this.uProdukty.InvoiceInERPOrder == true ? 2 : 1;
 
-                    GridViewComboBoxColumn cmbBForTable = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns[TranslateType.ColumnNameDocMapFromType];
+                    GridViewComboBoxColumn cmbBForTable = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns["docm_TypeDoc"];
                     cmbBForTable.DataSource = TranslateType.ERPTyp.OrderBy(c => c.Name);
                     cmbBForTable.DisplayMember = "Name";
                     cmbBForTable.ValueMember = "SKU";
 
-                    GridViewComboBoxColumn cmbBForTable1 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns[TranslateType.ColumnNameDocMapToType];
+                    GridViewComboBoxColumn cmbBForTable1 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns["docm_Type"];
                     cmbBForTable1.DataSource = this.lTypeMaps.OrderBy(c => c.Name);
                     cmbBForTable1.DisplayMember = "Name";
                     cmbBForTable1.ValueMember = "SKU";
 
-                    GridViewComboBoxColumn cmbBForTable2 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns[TranslateType.ColumnNameDocMapType];
+                    GridViewComboBoxColumn cmbBForTable2 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns["docm_Input"];
                     cmbBForTable2.DataSource = this.lInput.OrderBy(c => c.Name);
                     cmbBForTable2.DisplayMember = "Name";
                     cmbBForTable2.ValueMember = "SKU";
 
-                    GridViewComboBoxColumn cmbBForTable3 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns[TranslateType.ColumnNameDocMapWarehouseEffect];
+                    GridViewComboBoxColumn cmbBForTable3 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns["docm_InventoryEffect"];
                     cmbBForTable3.DataSource = this.lWarehouseEffect;
                     cmbBForTable3.DisplayMember = "Name";
                     cmbBForTable3.ValueMember = "SKU";
 
-                    GridViewComboBoxColumn cmbBForTableKSEF = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns[TranslateType.ColumnNameDocMapKSEF];
+                    GridViewComboBoxColumn cmbBForTableKSEF = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns["docm_KSEF"];
                     cmbBForTableKSEF.DataSource = this.lKSEF;
                     cmbBForTableKSEF.DisplayMember = "Name";
                     cmbBForTableKSEF.ValueMember = "Id";
 
-                    GridViewComboBoxColumn cmbBForTable4 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns[TranslateType.ColumnNameDocMapWarehouse];
+                    GridViewComboBoxColumn cmbBForTable4 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns["docm_WarehouseDestination"];
                     cmbBForTable4.DataSource = this.lWarehouses;
                     cmbBForTable4.DisplayMember = "Name";
                     cmbBForTable4.ValueMember = "Id";
@@ -86,7 +76,7 @@ namespace subiekt2sklep.Formatki
                     List<Record> pom = new List<Record>();
                     pom.Add(new Record() { Id = -1, Name = "[Brak]" });
                     pom.AddRange(this.lWarehouses);
-                    GridViewComboBoxColumn cmbBForTable5 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns[TranslateType.ColumnNameDocMapSecondWarehouse];
+                    GridViewComboBoxColumn cmbBForTable5 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns["docm_WarehouseSource"];
                     cmbBForTable5.DataSource = pom;
                     cmbBForTable5.DisplayMember = "Name";
                     cmbBForTable5.ValueMember = "Id";
@@ -94,12 +84,12 @@ namespace subiekt2sklep.Formatki
                     List<Record> pom_1 = new List<Record>();
                     pom_1.Add(new Record() { Id = -1, Name = "[Brak]" });
                     pom_1.AddRange(this.lCategoryDoc);
-                    GridViewComboBoxColumn cmbBForTable6 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns[TranslateType.ColumnNameDocMapCategory];
+                    GridViewComboBoxColumn cmbBForTable6 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns["docm_Category"];
                     cmbBForTable6.DataSource = pom_1;
                     cmbBForTable6.DisplayMember = "Name";
                     cmbBForTable6.ValueMember = "Id";
 
-                    GridViewComboBoxColumn cmbBForTable7 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns[TranslateType.ColumnNameDocMapConfigurateStatus];
+                    GridViewComboBoxColumn cmbBForTable7 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns["docm_Status"];
                     // With type 2, the status column lists lFlaga by Id. Otherwise it lists the
                     // shop's configured statuses by StatusId. A saved value only matches the list
                     // for its own type.
@@ -119,7 +109,7 @@ namespace subiekt2sklep.Formatki
                     }
 
 
-                    GridViewComboBoxColumn cmbBForTable8 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns[TranslateType.ColumnNameDocMapConfigurateForSecondStatus];
+                    GridViewComboBoxColumn cmbBForTable8 = (GridViewComboBoxColumn)this.rGVMapsDocs.Columns["docm_State"];
                     cmbBForTable8.DataSource = new BindingSource(this.lConfigureShop, null);
                     cmbBForTable8.DisplayMember = "StatusName";
                     cmbBForTable8.ValueMember = "StatusId";
@@ -158,7 +148,7 @@ namespace subiekt2sklep.Formatki
         {
             try
             {
-                statusy ls = new statusy(TranslateType.Product, IdUstawienia, uWebserwis, uProdukty, ConnStrEmo, null);
+                emoToolKit.Eksport.statusy ls = new emoToolKit.Eksport.statusy("Product", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo, null);
                 List<ShopStatus> fields = ls.GetFields();
 
                 //czyszczenie
@@ -223,7 +213,7 @@ namespace subiekt2sklep.Formatki
         {
             try
             {
-                statusy ls = new statusy(TranslateType.Product, IdUstawienia, uWebserwis, uProdukty, ConnStrEmo, null);
+                emoToolKit.Eksport.statusy ls = new emoToolKit.Eksport.statusy("Product", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo, null);
                 List<ShopStatus> sets = ls.GetSets();
 
                 DbSet<attribute_set_map> result_setA = dc.attribute_set_maps;

@@ -1,11 +1,5 @@
 using AllegroDescriptionEditor;
-using AllegroDescriptionEditor.ReactEditor;
-using AllegroDescriptionEditor.ReactEditor.JS;
 using allegro_api;
-using allegro_api.Models.Categories;
-using allegro_api.modul;
-using allegro_api.Token;
-using emo.Data;
 using lormeVan.Get.Ustawienia;
 using emoToolKit;
 using System;
@@ -22,8 +16,6 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Localization;
-using TelerikExport;
-using static subiekt2sklep.Dodatkowe.AttributeAPIHelper;
 
 namespace subiekt2sklep.Formatki
 {
@@ -128,7 +120,7 @@ namespace subiekt2sklep.Formatki
 
                 var statusColumn = rGVDocsExport.Columns["status"] as GridViewComboBoxColumn;
 
-                statusColumn.DataSource = new BindingSource(lStatusy.Where(x => x.CategoryName == "STATUS_DOC"), null);
+                statusColumn.DataSource = new BindingSource(lStatusy, null);
                 statusColumn.DisplayMember = "Name";
                 statusColumn.ValueMember = "Id";
 

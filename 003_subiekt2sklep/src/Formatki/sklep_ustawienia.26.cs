@@ -1,7 +1,5 @@
 using Microsoft.Win32.TaskScheduler;
-using subiekt2sklep.Code;
 using subiekt2sklep.model;
-using subiekt2sklep.Repository;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -13,10 +13,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Transactions;
 using System.Windows.Forms;
-using subiekt2sklep.allegro;
 using subiekt2sklep.model;
-using subiekt2sklep.Walidacja;
-using subiekt2sklep.Wydruki;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 
@@ -51,7 +48,7 @@ namespace subiekt2sklep.Formatki
                     gv_cbo_Waluta.ValueMember = "Id";
 
                     var gv_cbo_DocType = (dgvWzorceWydukow.Columns["doc_type"] as GridViewComboBoxColumn);
-                    gv_cbo_DocType.DataSource = SubiektGT.DokumentyEksport.OrderBy(x2 => x2.Opis);
+                    gv_cbo_DocType.DataSource = SubiektGT.DokumentyEksport.OrderBy(x2 => x2.Name);
                     gv_cbo_DocType.DisplayMember = "Opis";
                     gv_cbo_DocType.ValueMember = "Wartosc";
 

@@ -9,7 +9,6 @@ using Telerik;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.Data;
 
-using sputnikPrint;
 
 using System.Diagnostics;
 using HtmlAgilityPack;
@@ -19,7 +18,6 @@ using System.Net.Mail;
 using System.Data.Entity;
 using bralaVik.Helpers;
 using Telerik.WinControls;
-using SpiceLogic.WinHTMLEditor.Core;
 using Telerik.WinControls.UI.UI_Theme_Designer;
 
 using Telerik.WinControls.Primitives;

@@ -178,7 +178,7 @@ public partial class sklep_ustawienia : RadForm
 				if (e.NewItems[0] is GridViewDataRowInfo gridViewDataRowInfo)
 				{
 					using ralrotro ralrotro = new ralrotro(ConnStrEmo);
-					int id = (int)gridViewDataRowInfo.Cells[Class1.info_s_id].Value;
+					int id = (int)gridViewDataRowInfo.Cells["SubiektId"].Value;
 					// A ticked row means a type 2 filter entry exists for this shop and this
 					// supplier. Unticking deletes the entry and ticking creates it, and if the
 					// state already matches, nothing happens.

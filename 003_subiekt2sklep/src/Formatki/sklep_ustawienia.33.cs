@@ -1,4 +1,3 @@
-using emo.Repository.Model;
 using Microsoft.Win32;
 using subiekt2sklep.model;
 using System;

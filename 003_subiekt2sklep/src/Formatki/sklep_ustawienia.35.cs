@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using lormeVan.Set.Fabryka;
+using static lormeVan.Set.Fabryka;
 using Telerik.WinControls;
 using subiekt2sklep.model;
 using System.Data.SqlClient;

@@ -1,13 +1,10 @@
 using emoToolKit;
 using emoToolKit.Eksport;
-using emoToolKit.Exceptions;
-using emoToolKit.Eksport.Synchronizacja;
 using valroDex;
 using bralaVik;
 using lormeVan;
 using subiekt2sklep;
 using subiekt2sklep.Helpers;
-using subiekt2sklep.Tools;
 using System.Collections.Generic;
 using System.Web.Services;
 using Telerik.WinControls;
@@ -19,10 +16,6 @@ using Telerik.WinControls.UI.Docking;
 using Telerik.WinControls.Keyboard;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI.Localization;
-using static emoToolKit.Common;
-using static emoToolKit.Eksport.emotikon_Main;
-using static emoToolKit.kom;
-using static emoToolKit.Nadruk;
 
 namespace subiekt2sklep.Formatki
 {   
@@ -105,7 +98,7 @@ namespace subiekt2sklep.Formatki
 
             // Only these channel types keep the availability sub-tab. When adding a channel that
             // supports availability mapping, extend this list or the tab disappears.
-            if (!((uWebserwis.typWebserwisu == (int)TypeWebService.LinkItApi) || (uWebserwis.typWebserwisu == (int)TypeWebService.OneBox) || (uWebserwis.typWebserwisu == (int)TypeWebService.MultiSell) || (uWebserwis.typWebserwisu == (int)TypeWebService.BSSeller) || (uWebserwis.typWebserwisu == (int)TypeWebService.NokautApi) || (uWebserwis.typWebserwisu == (int)TypeWebService.iZiTommaApi) || (uWebserwis.typWebserwisu == (int)TypeWebService.SmartyApi)))
+            if (!((uWebserwis.typWebserwisu == TypeWebService.LinkItApi) || (uWebserwis.typWebserwisu == TypeWebService.OneBox) || (uWebserwis.typWebserwisu == TypeWebService.MultiSell) || (uWebserwis.typWebserwisu == TypeWebService.BSSeller) || (uWebserwis.typWebserwisu == TypeWebService.NokautApi) || (uWebserwis.typWebserwisu == TypeWebService.iZiTommaApi) || (uWebserwis.typWebserwisu == TypeWebService.SmartyApi)))
             {
                 tabSubSubiekt.Controls.Remove(tabAvailbility);
             }
@@ -116,7 +109,7 @@ namespace subiekt2sklep.Formatki
             // user can change or see the option. Every branch falls through to uProdukty.Save(),
             // so changes made here are persisted as soon as the window loads, even if the user
             // then cancels.
-            if (uWebserwis.typWebserwisu == (int)TypeWebService.AmazonMWS)
+            if (uWebserwis.typWebserwisu == TypeWebService.AmazonMWS)
             {
                 uProdukty.CzyWymiary = false;
                 uProdukty.CzyStatusSzybka = false;
@@ -139,7 +132,7 @@ namespace subiekt2sklep.Formatki
                 chkCzyDodatkoweOpcjeProduktu.Enabled = false;
             }
             #region LinkItAPI
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.LinkItApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.LinkItApi)
             {
                 // This branch only sets Enabled. The stored uProdukty choices stay as they were,
                 // including for options the user can no longer change here.
@@ -174,7 +167,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion LinkItAPI
             #region Nokaut
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.NokautApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.NokautApi)
             {
                 // The stored flags are forced first. CzyStatusSzybka and CzyDostepnosc are
                 // assigned twice with the same value, so the order makes no difference.
@@ -227,7 +220,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion Nokaut
             #region iZiTommaApi
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.iZiTommaApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.iZiTommaApi)
             {
                 uProdukty.CzyVATSzybka = false;
                 uProdukty.CzyCenaSRP = false;
@@ -288,7 +281,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion iZiTommaApi
             #region SmartyApi
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.SmartyApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.SmartyApi)
             {
                 uProdukty.CzyVATSzybka = false;
                 uProdukty.CzyCenaSRP = false;
@@ -330,7 +323,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion SmartyApi
             #region Aleo
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.AleoApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.AleoApi)
             {
                 // For this channel the unsupported options are hidden rather than disabled. Their
                 // stored uProdukty values are neither read nor changed here.
@@ -343,7 +336,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion Aleo
             #region KaupApi
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.KaupApi)   
+            else if (uWebserwis.typWebserwisu == TypeWebService.KaupApi)   
             {
                 // Disabling the group box disables every control inside it, whatever their own
                 // Enabled values are.
@@ -358,7 +351,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion KaupApi
             #region CDiscount
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.CDiscount)
+            else if (uWebserwis.typWebserwisu == TypeWebService.CDiscount)
             {
                 chkCzyCenaSRP.Enabled = false;
                 chkCzyCzasDostepnosci.Enabled = false;
@@ -378,7 +371,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion CDiscount
             #region Fnac
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.FNAC)
+            else if (uWebserwis.typWebserwisu == TypeWebService.FNAC)
             {
                 // Unsupported options are unticked as well as disabled, so the display does not
                 // suggest they are sent. Only five of them are also forced to false in uProdukty
@@ -428,7 +421,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion Fnac
             #region Aukcyjny
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.RedcartApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.RedcartApi)
             {
                 // Unsupported options are unticked and locked, but no uProdukty flag is written in
                 // this branch. Only the checkboxes change.
@@ -464,7 +457,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion Aukcyjny
             #region Gieda
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.GIEDAHURT || uWebserwis.typWebserwisu == (int)TypeWebService.GIEDAHURTDETAL || uWebserwis.typWebserwisu == (int)TypeWebService.MartimexApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.GIEDAHURT || uWebserwis.typWebserwisu == TypeWebService.GIEDAHURTDETAL || uWebserwis.typWebserwisu == TypeWebService.MartimexApi)
             {
                 // Three channel types share these settings. Only the suggested retail price,
                 // recommended, extra product options and priorities are locked and unticked.
@@ -508,7 +501,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion Gieda
             #region Eveo
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.EveoApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.EveoApi)
             {
                 // For this channel the gross-export checkbox is reused with a delivery-time
                 // caption, so its stored meaning differs from other channels.
@@ -534,7 +527,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion Eveo
             #region ePaka
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.HewlettPackardRetailerApi || uWebserwis.typWebserwisu == (int)TypeWebService.SiemensApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.HewlettPackardRetailerApi || uWebserwis.typWebserwisu == TypeWebService.SiemensApi)
             {
                 // Price, stock, VAT, visibility, SEO, manufacturer and dimensions are ticked and
                 // locked on, so the user cannot stop them being sent for these two channel types.
@@ -593,7 +586,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion ePaka
             #region Piixel
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.PiixelExportApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.PiixelExportApi)
             {
                 // Quick SRP is enabled here, unlike most channels. Status and delivery-time quick
                 // updates stay locked off.
@@ -635,7 +628,7 @@ namespace subiekt2sklep.Formatki
             }
             #endregion Piixel
             #region Drukomat PL
-            else if (uWebserwis.typWebserwisu == (int)TypeWebService.DrukomatPLApi)
+            else if (uWebserwis.typWebserwisu == TypeWebService.DrukomatPLApi)
             {
                 // Short description is locked off for this channel, while the quick
                 // price-with-attributes option stays available.
@@ -731,18 +724,18 @@ namespace subiekt2sklep.Formatki
 
             // Unit translation can be turned on only for these five channel types. For others it
             // stays disabled but keeps its current tick.
-            if (uWebserwis.typWebserwisu != (int)TypeWebService.CustomerWebApi &&
-                uWebserwis.typWebserwisu != (int)TypeWebService.BaseLinker && 
-                uWebserwis.typWebserwisu != (int)TypeWebService.BSSeller &&
-                uWebserwis.typWebserwisu != (int)TypeWebService.HewlettPackardRetailerApi && 
-                uWebserwis.typWebserwisu != (int)TypeWebService.MultiSell)
+            if (uWebserwis.typWebserwisu != TypeWebService.CustomerWebApi &&
+                uWebserwis.typWebserwisu != TypeWebService.BaseLinker && 
+                uWebserwis.typWebserwisu != TypeWebService.BSSeller &&
+                uWebserwis.typWebserwisu != TypeWebService.HewlettPackardRetailerApi && 
+                uWebserwis.typWebserwisu != TypeWebService.MultiSell)
             {
                 chkTranslacjaJednostek.Enabled = false;
             }
 
             // Tag selectors are visible only for this channel type and are hidden for every other
             // one.
-            if (uWebserwis.typWebserwisu == (int)TypeWebService.AmazonMWS)
+            if (uWebserwis.typWebserwisu == TypeWebService.AmazonMWS)
             {
                 cBTagPoczatkowy.Visible = true;
                 cbTagUniewaznienia.Visible = true;

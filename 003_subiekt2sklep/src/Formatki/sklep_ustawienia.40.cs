@@ -3,22 +3,16 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Linq;
-using Allegro.Api.Helpers;
 using bralaVik.Helpers;
-using subiekt2sklep.EmosSyncA;
 using subiekt2sklep.model;
 using subiekt2sklep.Properties;
 using System.Data.Entity;
 using System.Windows.Forms;
-using lormeVan.Class.Presta;
-using subiekt2sklep.ConnectionDb;
 using emoToolKit.Eksport.Interface.Status;
-using emoToolKit.Interface;
 using Microsoft.Win32.TaskScheduler;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using Z.EntityFramework.Extensions;
-using emoToolKit.DataComposition;
 
 namespace subiekt2sklep.Formatki
 {
@@ -273,10 +267,10 @@ namespace subiekt2sklep.Formatki
             switch (stockId)
             {
                 case 1:
-                    dgvCzasDostepnosc.DataSource = lCzasRealizacji.Where(p => p.Id == 1993118043 || p.Id == 1993118048 || p.Id == 1051220571 || p.Id == 995596898 );
+                    dgvCzasDostepnosc.DataSource = lCzasRealizacji.Where(p => p.czasr_Id == 1993118043 || p.czasr_Id == 1993118048 || p.czasr_Id == 1051220571 || p.czasr_Id == 995596898 );
                     break;
                 case 2:
-                    dgvCzasDostepnosc.DataSource = lCzasRealizacji.Where(p => p.Id == 260621770 || p.Id == 1620977096 );
+                    dgvCzasDostepnosc.DataSource = lCzasRealizacji.Where(p => p.czasr_Id == 260621770 || p.czasr_Id == 1620977096 );
                     break;
                 case 3:
                     dgvCzasDostepnosc.DataSource = lCzasRealizacji;

@@ -19,7 +19,6 @@ using bralaVik.Rejestry;
 using bralaVik;
 using Telerik.WinControls.UI.Localization;
 using System.ServiceProcess;
-using Srv;
 
 namespace subiekt2sklep.Formatki
 {

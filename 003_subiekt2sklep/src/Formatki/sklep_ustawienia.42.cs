@@ -1,19 +1,6 @@
-using amazon_api_base;
 using allegro_api;
-using emo.Model;
-using emoAPI.Model;
 using lormeVan;
-using lormeVan.Model.Klasy;
-using lormeVan.Model.Kontrolki;
-using lormeVan.Model.RadTelerikControls;
-using lormeVan.Model.TelerikGrids;
 using emoToolKit.objekty;
-using emoToolKit.objekty.ali;
-using emoToolKit.objekty.CDN;
-using emoToolKit.objekty.EMOR;
-using emoToolKit.objekty.kaufland;
-using emoToolKit.objekty.OlxMabax;
-using emoToolKit.objekty.storyampl;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -25,7 +12,6 @@ using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
-using elocalPlatforms = emoToolKit.objekty.objPlatform.elocalPlatforms;
 using Microsoft.Win32.TaskScheduler;
 
 namespace subiekt2sklep.Formatki

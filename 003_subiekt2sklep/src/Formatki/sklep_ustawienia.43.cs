@@ -2,7 +2,6 @@ using valroDex;
 using valroDex.Formatka;
 using bralaVik.Helpers;
 using emoToolKit.Helpers;
-using emoToolKit.Model;
 using subiekt2sklep.Helpers;
 using subiekt2sklep.model;
 using System;

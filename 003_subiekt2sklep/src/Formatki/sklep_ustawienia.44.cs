@@ -181,7 +181,7 @@ namespace subiekt2sklep.Formatki
                         }
                         catch (Exception mex)
                         {
-                            evLog.WriteEntry("AppWorkingSetProbe(" + capturedUrl + ") exception: " + mex.Message);
+                            evLog.WriteEntry("AppWorkingSetProbe(" + capturedUrl + ") exception: " + mex.Message, System.Diagnostics.EventLogEntryType.Error);
                             probe = null;
                         }
                         // A failed or null probe counts as 0 MB, which lets the process-wide
@@ -193,7 +193,7 @@ namespace subiekt2sklep.Formatki
                         // nothing but the process figure is positive.
                         if (managed <= 0m && proc > 0m)
                         {
-                            evLog.WriteEntry("CieServisu(" + capturedUrl + "): probe failed (" + (probe != null ? probe.Detail : "null") + "), fallback=SKP.exe=" + proc + "MB");
+                            evLog.WriteEntry("CieServisu(" + capturedUrl + "): probe failed (" + (probe != null ? probe.Detail : "null") + "), fallback=SKP.exe=" + proc + "MB", System.Diagnostics.EventLogEntryType.Warning);
                         }
                         // Checked before marshalling to the UI thread so a result from a
                         // superseded refresh never queues UI work.
@@ -218,7 +218,7 @@ namespace subiekt2sklep.Formatki
                     }
                     catch (Exception ex)
                     {
-                        evLog.WriteEntry("SKP.exe working set probe outer catch: " + ex.Message);
+                        evLog.WriteEntry("SKP.exe working set probe outer catch: " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
                     }
                 });
             }

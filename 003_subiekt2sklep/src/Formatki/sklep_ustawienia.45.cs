@@ -12,8 +12,6 @@ using bralaVik;
 using bralaVik.Helpers;
 using lormeVan;
 using emoToolKit.Helpers;
-using emoToolKit.Management;
-using static emoToolKit.Management.RabbitMQManagement;
 using subiekt2sklep.Helpers;
 
 namespace subiekt2sklep.Formatki
@@ -247,7 +245,7 @@ namespace subiekt2sklep.Formatki
                             // The direct cast assumes the web_Id cell holds a boxed int. Any other
                             // type throws, and the error goes to the event log.
                             int id = (int)row.Cells["web_Id"].Value;
-                            emoToolKit.Model.WebAPI api = db.WebAPIs.Where(w => w.web_Id == id).FirstOrDefault();
+                            subiekt2sklep.model.WebAPI api = db.WebAPIs.Where(w => w.web_Id == id).FirstOrDefault();
                             if (api != null)
                             {
                                 api.web_URL = row.Cells["web_URL"].Value == null ? null : row.Cells["web_URL"].Value.ToString();
@@ -303,9 +301,9 @@ namespace subiekt2sklep.Formatki
                     webID = Convert.ToInt32(row.Cells["web_Id"].Value);
                     using (ralrotro db = new ralrotro(ConnStrEmo))
                     {
-                        emoToolKit.Model.WebAPI webAPI = db.WebAPIs.Where(x => x.web_Id == webID).FirstOrDefault();
+                        subiekt2sklep.model.WebAPI webAPI = db.WebAPIs.Where(x => x.web_Id == webID).FirstOrDefault();
                         port = new Uri(webAPI.web_URL).Port;
-                        var app = emoToolKit.Helpers.WebAPIInstaller.GetAppName(webAPI.web_App);
+                        var app = subiekt2sklep.Helpers.WebAPIInstaller.GetAppName(webAPI.web_App);
                         var string_path = WindowsServiceInstaller.GetArgsBinPath($"emoNamedPipeNotifications.exe --i {webID} --t {app.Name} --at {app.Exe}", $"{port} {webID} {app.Name}");
 
                         // The service name is SWA plus the id, the app name and "I", and it must

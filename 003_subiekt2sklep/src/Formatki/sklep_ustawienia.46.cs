@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
 using subiekt2sklep.model;
+using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using System.Diagnostics;
 using System.ServiceModel;
@@ -68,7 +69,7 @@ namespace subiekt2sklep.Formatki
                     {
                         // The id comes from the grid, but the record is read again from the
                         // database so the current URL is used.
-                        emoToolKit.Model.WebAPI web = ctx.WebAPIs.Where(s => s.web_Id == this.webID).FirstOrDefault();
+                        subiekt2sklep.model.WebAPI web = ctx.WebAPIs.Where(s => s.web_Id == this.webID).FirstOrDefault();
 
                         if (web == null)
                         {
@@ -273,14 +274,14 @@ namespace subiekt2sklep.Formatki
                 RadMenuItem menuSklepy = new RadMenuItem(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(128183543 + 1318671241) ^ 1446543168));
                 // The settings record being edited is left out, so the list shows only other shops
                 // as copy targets, sorted by name.
-                foreach (sklepy s in lShops.Where(w => w.s_ID != IdUstawienia).OrderBy(r => r.s_Nazwa))
+                foreach (sklepy s in lShops.Where(w => w.s_Id != IdUstawienia).OrderBy(r => r.s_Nazwa))
                 {
                     sklepy capturedSklep = s;
 
                     RadMenuItem msub = new RadMenuItem(s.s_Nazwa);
                     msub.Click += delegate (object msender, EventArgs ex)
                     {
-                        DannePodstawowe(capturedRowRef, capturedSklep.s_ID);
+                        DannePodstawowe(capturedRowRef, capturedSklep.s_Id);
                     };
 
                     menuSklepy.Items.Add(msub);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using subiekt2sklep.model;
-using subiekt2sklep.utils;
 using Telerik.WinControls.UI;
 namespace subiekt2sklep.Formatki
 {

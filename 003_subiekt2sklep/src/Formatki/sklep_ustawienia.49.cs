@@ -195,9 +195,9 @@ namespace subiekt2sklep.Formatki
                         .OrderBy(x => x.st_Nazwa)
                         .ToList();
                 }
-                // Only mappings with a non-zero st_StatusIn are shown in the grid. lStatusy itself
+                // Only mappings with a non-zero st_SklepId are shown in the grid. lStatusy itself
                 // keeps every mapping for this shop.
-                radGVMapaStatusow.DataSource = lStatusy.Where(x => x.st_StatusIn != 0).ToList();
+                radGVMapaStatusow.DataSource = lStatusy.Where(x => x.st_SklepId != 0).ToList();
 
                 // The localized format string receives the number of rows changed as {0}.
                 MessageBox.Show(this, string.Format(sklep_invoices.grvCopyChange, updated),

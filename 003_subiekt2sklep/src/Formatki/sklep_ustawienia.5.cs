@@ -1,21 +1,13 @@
 using SG9KiyIbtdgGDf12qr;
 using emo;
-using emo.Pomocnicze;
 using System;
 using System.ComponentModel;
 using System.IO.Ports;
 using System.Windows.Forms;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
-using bralaVik.Model.ERP;
-using bralaVik.Model.Helpers;
-using bralaVik.Model;
-using emo.WebApi;
-using emo.ERP;
 using System.Net.Mail;
 using emoToolKit;
-using static bralaVik.AllegroManager;
-using static bralaVik.DatabaseManager;
 
 namespace subiekt2sklep.Formatki
 {

@@ -280,7 +280,7 @@ namespace subiekt2sklep.Formatki
     /// <summary>
     /// A delivery map counts only if it has a shop SKU matching a delivery loaded from the shop.
     /// </summary>
-    private bool CzyDostawaWSklepie(DeliveryMap sd) => sd.dm_ShopSKU != null && lShopDeliveries.Any(d => d.Id == sd.dm_ShopSKU);
+    private bool CzyDostawaWSklepie(DeliveryMap sd) => sd.dm_ShopSKU != null && lShopDeliveries.Any(d => d.Id.ToString() == sd.dm_ShopSKU);
 
     private void UruchomOczekujaceInstalacjeB2B()
     {

@@ -1,6 +1,6 @@
 using valroDex.Formatka;
 using emoToolKit.ERP;
-using emoToolKit.Eksport.kategorie;
+using static emoToolKit.Eksport.kategorie;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

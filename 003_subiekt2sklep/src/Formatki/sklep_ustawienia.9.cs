@@ -101,54 +101,54 @@ namespace subiekt2sklep.Formatki
                             string allJson = File.ReadAllText(textBox1.Text);
                             List<ZaznaczoneOpcje> allMojList = JsonConvert.DeserializeObject<List<ZaznaczoneOpcje>>(allJson);
                             // bfSettings entries are always included, without asking.
-                            List<ZaznaczoneOpcje> lista1fs = allMojList.Where(x => x.Kategoria == "bfSettings").ToList();
+                            List<ZaznaczoneOpcje> lista1fs = allMojList.Where(x => x.Sciezka == "bfSettings").ToList();
                             items.AddRange(lista1fs);
 
                             if (MessageBox.Show("Aktualizujemy ustawienia dla ogolnych", "Title", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
-                                List<ZaznaczoneOpcje> lista2 = allMojList.Where(x => x.Kategoria == "Ustawienia").ToList();
+                                List<ZaznaczoneOpcje> lista2 = allMojList.Where(x => x.Sciezka == "Ustawienia").ToList();
                                 items.AddRange(lista2);
                             }
 
                             if (MessageBox.Show("Aktualizujemy ustawienia dla PrestaShop", "Title", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
-                                List<ZaznaczoneOpcje> lista5 = allMojList.Where(x => x.Kategoria == "Prestashop15Settings").ToList();
+                                List<ZaznaczoneOpcje> lista5 = allMojList.Where(x => x.Sciezka == "Prestashop15Settings").ToList();
                                 items.AddRange(lista5);
                             }
 
                             if (MessageBox.Show("Aktualizujemy ustawienia dla Allegro SOAP", "Title", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
-                                List<ZaznaczoneOpcje> lista7 = allMojList.Where(x => x.Kategoria == "allegroSoap").ToList();
+                                List<ZaznaczoneOpcje> lista7 = allMojList.Where(x => x.Sciezka == "allegroSoap").ToList();
                                 items.AddRange(lista7);
                             }
 
                             if (MessageBox.Show("Aktualizujemy ustawienia dla Allegro REST", "Title", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
-                                List<ZaznaczoneOpcje> lista6 = allMojList.Where(x => x.Kategoria == "allegroRest").ToList();
+                                List<ZaznaczoneOpcje> lista6 = allMojList.Where(x => x.Sciezka == "allegroRest").ToList();
                                 items.AddRange(lista6);
                             }
 
                             if (MessageBox.Show("Aktualizujemy ustawienia dla Amazonsów", "Title", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
-                                List<ZaznaczoneOpcje> lista12 = allMojList.Where(x => x.Kategoria == "Amazon").ToList();
+                                List<ZaznaczoneOpcje> lista12 = allMojList.Where(x => x.Sciezka == "Amazon").ToList();
                                 items.AddRange(lista12);
                             }
 
                             if (MessageBox.Show("Aktualizujemy ustawienia dla PlatnoscOstatnieKwoty", "Title", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
-                                List<ZaznaczoneOpcje> lista13 = allMojList.Where(x => x.Kategoria == "PlatnoscOstatnieKwoty").ToList();
+                                List<ZaznaczoneOpcje> lista13 = allMojList.Where(x => x.Sciezka == "PlatnoscOstatnieKwoty").ToList();
                                 items.AddRange(lista13);
                             }
 
                             if (MessageBox.Show("Aktualizujemy ustawienia dla Magazynow", "Title", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
-                                List<ZaznaczoneOpcje> lista14 = allMojList.Where(x => x.Kategoria == "Magazyny").ToList();
+                                List<ZaznaczoneOpcje> lista14 = allMojList.Where(x => x.Sciezka == "Magazyny").ToList();
                                 items.AddRange(lista14);
                             }
 
                             if (MessageBox.Show("Aktualizujemy ustawienia dla Dokumentow", "Title", MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {
-                                List<ZaznaczoneOpcje> lista15 = allMojList.Where(x => x.Kategoria == "Dokumenty").ToList();
+                                List<ZaznaczoneOpcje> lista15 = allMojList.Where(x => x.Sciezka == "Dokumenty").ToList();
                                 items.AddRange(lista15);
                             }
 
@@ -163,7 +163,7 @@ namespace subiekt2sklep.Formatki
                                     // PrzewoznicyTemplate07, and Id 123 gives
                                     // PrzewoznicyTemplate123.
                                     string xSciezka1 = string.Format("PrzewoznicyTemplate{0:00}", item.Id);
-                                    List<ZaznaczoneOpcje> lista111 = allMojList.Where(x => x.Kategoria == xSciezka1).ToList();
+                                    List<ZaznaczoneOpcje> lista111 = allMojList.Where(x => x.Sciezka == xSciezka1).ToList();
                                     items.AddRange(lista111);
                                 }
                             }
@@ -176,25 +176,21 @@ namespace subiekt2sklep.Formatki
                                 foreach (MarketPlace item in listitems)
                                 {
                                     string xSciezka1 = string.Format("marketPlaces{0:00}", item.Id);
-                                    List<ZaznaczoneOpcje> lista1 = allMojList.Where(x => x.Kategoria == xSciezka1).ToList();
+                                    List<ZaznaczoneOpcje> lista1 = allMojList.Where(x => x.Sciezka == xSciezka1).ToList();
                                     items.AddRange(lista1);
                                 }
                             }
 
                             // Every collected item produces one row for the selected shop, whether
-                            // or not a matching key already exists. The user, series, vector and
-                            // account columns are always overwritten with these values.
+                            // or not a matching key (path and name) already exists.
                             var innerJoinQuery = from a in items
-                                                 join b in (from c in entity.sklepy_ustawienia where c.su_Sklep == mojShopId select c) on a.Key equals b.su_Klucz into t2
+                                                 join b in (from c in entity.sklepy_ustawienia where c.su_Sklep == mojShopId select c) on new { a.Sciezka, a.Nazwa } equals new { Sciezka = b.su_Path, Nazwa = b.su_Name } into t2
                                                  select new sklepy_ustawienia
                                                  {
-                                                     su_Klucz = a.Key,
+                                                     su_Path = a.Sciezka,
+                                                     su_Name = a.Nazwa,
                                                      su_Sklep = mojShopId,
-                                                     su_Uzytkownik = Environment.UserName,
-                                                     su_seria = 0,
-                                                     su_Wektor = 0,
-                                                     su_Account = 0,
-                                                     su_Wartosc = a.Value
+                                                     su_Value = a.Wartosc
                                                  };
 
                             // Rows are matched on shop and key. A match is updated and a new key
@@ -203,7 +199,7 @@ namespace subiekt2sklep.Formatki
                             entity.BulkMerge(innerJoinQuery, options =>
                             {
                                 //Specify properties that are used to match data. By default, the Primary Key(s) are used
-                                options.ColumnPrimaryKeyExpression = storename => new { storename.su_Sklep, storename.su_Klucz };
+                                options.ColumnPrimaryKeyExpression = storename => new { storename.su_Sklep, storename.su_Path, storename.su_Name };
                             });
                         }
                         MessageBox.Show(this, "Ustawienia zostały zaktualizowane", "No problem", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

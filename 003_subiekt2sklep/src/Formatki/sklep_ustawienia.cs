@@ -1,7 +1,6 @@
 using lormeVan.Get.Ustawienia;
 using emoToolKit.Eksport.Interface.Documents;
 using emoToolKit.Eksport.Interface.Status;
-using emoToolKit.Model;
 using subiekt2sklep.model;
 using System.Collections.Generic;
 using System.Data;
@@ -10,29 +9,7 @@ namespace subiekt2sklep.Formatki
 {
     public partial class sklep_ustawienia : Telerik.WinControls.UI.RadForm
     {
-        /// <summary>
-        /// This holds one option as a name and value pair. Both are kept as text, so callers
-        /// convert the value themselves.
-        /// </summary>
-        public class ZaznaczoneOpcje
-        {
-            public string Nazwa { get; set; }
-            public string Wartosc { get; set; }
-        }
-
-        /// <summary>
-        /// The members take the implicit values Stop = 0, Pause = 1 and Start = 2. Reordering or
-        /// inserting a member changes those numbers wherever the value is stored or compared as an
-        /// int.
-        /// </summary>
-        private enum ServiceAction
-        {
-            Stop,
-            Pause,
-            Start
-        }
-
-        private emoToolKit.Helpers.ErrorService serviceCheck;
+        private subiekt2sklep.Helpers.ErrorService serviceCheck;
         /// <summary>
         /// These two caches start as null rather than empty. Code that reads them must tell "not
         /// yet filled" apart from "filled with nothing".
@@ -69,10 +46,10 @@ namespace subiekt2sklep.Formatki
         
         private string ServicePass = "";
 
-        private bool elz = true;
-        private int ema = 0;
+        private bool allegroEnabled = true;
+        private int marketPlaceId = 0;
 
-        private string emb = "";
+        private string marketPlaceName = "";
 
         private List<ShopStatus> lShopPays { get; set; }
 
@@ -289,20 +266,6 @@ namespace subiekt2sklep.Formatki
 
         private List<sl_uwagi> lDicUwagi { get; set; }
 
-        /// <summary>
-        /// A nested class with no modifier is private to this form. The roles and ids it holds are
-        /// plain ints with no range enforced here.
-        /// </summary>
-        class Przydzial
-        {
-            public int Id { get; set; }
-            public int IdPracownika { get; set; }
-            public string Nazwa { get; set; }
-            public int IdMagazynu { get; set; }
-            public int Rola { get; set; }
-
-        }
-        
         private List<Przydzial> lPrzydzial { get; set; }
 
 
@@ -312,22 +275,22 @@ namespace subiekt2sklep.Formatki
         private List<ZaznaczoneOpcje> checkedOptions { get; set; }
         private string TypWebserwisu { get; set; }
 
-        private bralaVik.Rejestry.Helpers.Licencja emc;
-        private bralaVik.Rejestry.Helpers.SMTP emd;
-        private bralaVik.Rejestry.Helpers.Produkty eme;
-        private bralaVik.Rejestry.Helpers.SMS emf;
-        private bralaVik.Rejestry.Helpers.Webserwis emg;
-        private bralaVik.Rejestry.Helpers.DB emh;
-        private bralaVik.Helpers.EventLogHelper emi;
-        private bool emj;
-        private bool emk;
-        private bool eml;
+        private bralaVik.Rejestry.Helpers.Licencja licencja;
+        private bralaVik.Rejestry.Helpers.SMTP smtp;
+        private bralaVik.Rejestry.Helpers.Produkty produkty;
+        private bralaVik.Rejestry.Helpers.SMS sms;
+        private bralaVik.Rejestry.Helpers.Webserwis webserwis;
+        private bralaVik.Rejestry.Helpers.DB db;
+        private bralaVik.Helpers.EventLogHelper eventLog;
+        private bool enableB2B;
+        private bool enableModuleInvoice;
+        private bool enableBSW;
         /// <summary>
         /// Both connection strings are readonly and are fixed once the constructor finishes.
         /// </summary>
         private readonly string ConnStr;
         private readonly string ConnStrEmo;
-        private int emm;
+        private int changeSklepId;
         private System.Windows.Forms.TreeNode pro;
         private string errMsg;
         private int kategoriaId;

@@ -7,7 +7,6 @@ namespace subiekt2sklep.Formatki
 
     using bralaVik.Helpers.New;
     using emoToolKit.Helpers;
-    using emoToolKit.Model;
     using emoToolKit.objekty;
     using subiekt2sklep.Helpers;
     using subiekt2sklep.model;

@@ -8,24 +8,9 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 using bralaVik.Helpers;
-using bralaVik.Params;
 using lormeVan.Set.Zamowienia;
-using bralaVik.Health;
-using subiekt2sklep.Functions;
 using subiekt2sklep.model;
-using lormeVan.SerwerWS;
-using emoToolKit.Timer;
-using emoToolKit.Send;
-using emoToolKit.ProgramModules.ModuleSubiekt;
 using emoToolKit.Parcel.Formatki;
-using emoToolKit.Logs;
-using subiekt2sklep.Messenger;
-using subiekt2sklep.Integracja;
-using subiekt2sklep.Allegro;
-using allegro_api.Modules.posts;
-using allegro_api.Objects;
-using subiekt2sklep.Commons.Layer;
-using subiekt2sklep.Auctions;
 
 namespace subiekt2sklep.Formatki
 {
@@ -240,7 +225,7 @@ namespace subiekt2sklep.Formatki
                             }).ToList<VatMap>();
                     list.ForEach(delegate (VatMap x)
                     {
-                        x.CountryCode = sklep_zam.LoadConfiguration.GetCountryISO(xPanstwa, x.Country);
+                        x.CountryISO = sklep_zam.LoadConfiguration.GetCountryISO(xPanstwa, x.Country);
                     });
                 }
                 catch (Exception ex)

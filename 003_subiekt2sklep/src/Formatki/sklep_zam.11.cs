@@ -6,21 +6,14 @@ using System.Data.Entity;
 using System.Windows.Forms;
 using System.Data.Entity.Infrastructure;
 
-using lormeVan.Connection;
 using lormeVan.Set;
-using emoToolKit.Drukowanie;
 
 using lormeVan.Set.Zamowienia;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Localization;
 using Telerik.WinControls.Primitives;
-using emoDatabase.model;
-using subiekt2sklep.userControls;
-using lormeVan.Set.Bazy.Klienci;
-using lormeVan.Set.Bazy.Towary;
 using subiekt2sklep.model;
-using emoDatabase.model.DB;
 
 namespace subiekt2sklep.Formatki
 {
@@ -126,7 +119,7 @@ namespace subiekt2sklep.Formatki
                     // returning null.
                     if (r.Count > 0)
                     {
-                        list = r.Select(s => s.mag_magazynId).ToList();
+                        list = r.Select(s => s.mag_MagazynId).ToList();
                     }
                 }
                 catch (Exception ex)

@@ -4,14 +4,10 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 
-using subiekt2sklep.Set;
-using emo.SharedCode.Net;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using subiekt2sklep.model;
-using lormeVan.EmoExt;
 using Newtonsoft.Json;
-using emo.SharedCode.Sprawdzarka;
 using bralaVik.web;
 
 namespace subiekt2sklep.Formatki
@@ -161,7 +157,7 @@ namespace subiekt2sklep.Formatki
 
             public class Panstwa
             {
-                public int Id { get; set; }
+                public int IdPanstwa { get; set; }
                 public string Nazwa { get; set; }
                 public string KodISO { get; set; }
             }

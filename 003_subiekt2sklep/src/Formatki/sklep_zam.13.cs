@@ -1,21 +1,13 @@
 using valroDex;
-using valroDex.allegro;
-using valroDex.emoRejestry;
-using valroDex.emoRejestry.schemas.allegro;
-using valroDex.ERP;
-using valroDex.SubiektGT;
 using bralaVik;
-using bralaVik.ERP;
 using bralaVik.Helpers;
 using bralaVik.Rejestry.Helpers;
 using bralaVik.web;
 using lormeVan;
-using lormeVan.Klienci;
 using lormeVan.Magazyny;
 using lormeVan.Set;
 using lormeVan.Set.PZ;
 using lormeVan.Set.Zamowienia;
-using emoTelerik;
 using emoToolKit.AutomaticAction;
 using emoToolKit.objekty.ERP;
 using HtmlAgilityPack;
@@ -30,7 +22,6 @@ using System.Net.Http.Headers;
 using System.Windows.Forms;
 using subiekt2sklep.model;
 using subiekt2sklep.Properties;
-using lormeVan.Sprzedaz;
 using emoToolKit;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Localization;
@@ -42,6 +33,19 @@ namespace subiekt2sklep.Formatki {
     {
         public partial class ExportInput
         {
+            private EventLogHelper duo;
+            private SMS dup;
+            private List<sklep_zam.Przydzial> duq;
+            private string dur;
+            private string dus;
+            private bool dut;
+            private int? duu;
+            private bool duv;
+            private string duw;
+            private string dux;
+            private DateTime duy;
+            private DateTime duz;
+
             public EventLogHelper evLog
             {
                 get
@@ -209,9 +213,9 @@ namespace subiekt2sklep.Formatki {
             /// </summary>
             public ExportInput()
             {
-                dtw = string.Empty;
-                dtx = string.Empty;
-                showOrder = new List<OrderViewModel>();
+                WersjaNexo = string.Empty;
+                ErpDB = string.Empty;
+                showOrder = new List<bralaVik.web.OrderViewModel>();
                 lOrders = new List<dok>();
             }
         }
@@ -473,11 +477,11 @@ namespace subiekt2sklep.Formatki {
             private bool isOrderEvent;
             private MakeOrderMsg msgValue;
             private string connStrEmo;
-            private List<bralaVik.ERP.Dokumenty.Linia> linesValue;
+            private List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> linesValue;
             private int statusValue;
             private decimal sumaValue;
             private int idUstawienia;
-            private Produkty uProduktyValue;
+            private bralaVik.Rejestry.Helpers.Produkty uProduktyValue;
             private Webserwis uWebserwisValue;
             private SMS uSMSValue;
             private SMTP uSMTPValue;
@@ -551,7 +555,7 @@ namespace subiekt2sklep.Formatki {
             /// The setter keeps the caller's list reference, so later changes to that list are
             /// visible through this property.
             /// </summary>
-            public List<bralaVik.ERP.Dokumenty.Linia> lines
+            public List<emo.SharedCode.webAPI.Order.Dokumenty.Linia> lines
             {
                 get
                 {
@@ -606,7 +610,7 @@ namespace subiekt2sklep.Formatki {
                 }
             }
 
-            public Produkty uProdukty
+            public bralaVik.Rejestry.Helpers.Produkty uProdukty
             {
                 get
                 {

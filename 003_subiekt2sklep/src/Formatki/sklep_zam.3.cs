@@ -387,7 +387,7 @@ namespace subiekt2sklep.Formatki
                         ZamUpdate = zamUpdate,
                         worker = (System.ComponentModel.BackgroundWorker)sender,
                         evLog = evLog,
-                        lOrders = lOrders.Where(k => k.myPlace != null && k.myPlace.Name == it.Name).ToList(),
+                        lOrders = lOrders.Where(k => k.MarketPlace == it.Id).ToList(),
                         License_User = License_User,
                         License_Pwd = License_Pwd,
                         IdUstawienia = IdUstawienia,

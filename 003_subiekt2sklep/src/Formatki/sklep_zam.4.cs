@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Collections.Generic;
 using subiekt2sklep.model;
-using emoToolKit.Parcel.Formatki.UniversalControl;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
 
 namespace subiekt2sklep.Formatki
 {
@@ -122,7 +122,7 @@ namespace subiekt2sklep.Formatki
         /// flag 2 named "Red" gives "Sent (5); Red (2)"; ids missing from the lists are logged
         /// bare, e.g. "5; 2".
         /// </summary>
-        public static bool SetStatus(int flag, int status, long dok_Id, int OrderERP, int IdUstawienia, string ConnStrEmo, List<Flag> flags, List<statusy> states)
+        public static bool SetStatus(int flag, int status, long dok_Id, int OrderERP, int IdUstawienia, string ConnStrEmo, List<emoToolKit.Parcel.Formatki.UniversalControl.Flag> flags, List<statusy> states)
         {
             bool wynik = true;
             try
@@ -139,7 +139,7 @@ namespace subiekt2sklep.Formatki
                     else
                         msg += string.Format("{0}; ", status);
 
-                    Flag flaga = flags.Where(f => f.Id == flag).FirstOrDefault();
+                    emoToolKit.Parcel.Formatki.UniversalControl.Flag flaga = flags.Where(f => f.Id == flag).FirstOrDefault();
                     if (flaga != null)
                         msg += string.Format("{0} ({1})", flaga.Name, flag);
                     else
@@ -168,7 +168,7 @@ namespace subiekt2sklep.Formatki
         /// <summary>
         /// Only writes a log entry of type 34; no order row is changed, so dok_Id is not used.
         /// </summary>
-        public static bool SetFlaga(int flag, long dok_Id, int OrderERP, int IdUstawienia, string ConnStrEmo, List<Flag> flags)
+        public static bool SetFlaga(int flag, long dok_Id, int OrderERP, int IdUstawienia, string ConnStrEmo, List<emoToolKit.Parcel.Formatki.UniversalControl.Flag> flags)
         {
             bool wynik = true;
             try
@@ -177,7 +177,7 @@ namespace subiekt2sklep.Formatki
                 {
                     string msg = string.Empty;
 
-                    Flag flaga = flags.Where(f => f.Id == flag).FirstOrDefault();
+                    emoToolKit.Parcel.Formatki.UniversalControl.Flag flaga = flags.Where(f => f.Id == flag).FirstOrDefault();
                     if (flaga != null)
                         msg += string.Format("{0} ({1})", flaga.Name, flag);
                     else
@@ -204,7 +204,7 @@ namespace subiekt2sklep.Formatki
         /// Saves the paid amount and logs it with the flag. Format indexes put the name after the
         /// amount: 12.50 with flag 3 "Paid" gives "12.50; Paid (3)".
         /// </summary>
-        public static bool SetZaplacono(int flag, decimal zaplacono, long dok_Id, int OrderERP, int IdUstawienia, string ConnStrEmo, List<Flag> flags)
+        public static bool SetZaplacono(int flag, decimal zaplacono, long dok_Id, int OrderERP, int IdUstawienia, string ConnStrEmo, List<emoToolKit.Parcel.Formatki.UniversalControl.Flag> flags)
         {
             bool wynik = true;
             try
@@ -213,7 +213,7 @@ namespace subiekt2sklep.Formatki
                 {
                     string msg = string.Empty;
 
-                    Flag flaga = flags.Where(f => f.Id == flag).FirstOrDefault();
+                    emoToolKit.Parcel.Formatki.UniversalControl.Flag flaga = flags.Where(f => f.Id == flag).FirstOrDefault();
                     if (flaga != null)
                         msg += string.Format("{0}; {2} ({1})", zaplacono, flag, flaga.Name);
                     else

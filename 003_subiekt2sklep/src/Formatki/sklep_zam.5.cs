@@ -1,8 +1,6 @@
 using bralaVik.Helpers;
 using lormeVan.Set.Faktury;
-using emoToolKit.Parcel.Formatki.UniversalControl;
-using subiekt2sklep.Classes;
-using subiekt2sklep.Custom;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
@@ -119,13 +117,12 @@ namespace subiekt2sklep.Formatki
 
             if (input.MapDelivery.Count() > 0  && !String.IsNullOrEmpty(input.DeliveryName))
             {
-                mapWarehouseViewModel = input.MapDelivery.Where(delivery => delivery.DeliveryName.ToLower().Trim() == input.DeliveryName.ToLower().Trim()).FirstOrDefault();
+                mapWarehouseViewModel = input.MapDelivery.Where(delivery => delivery.Delivery.ToLower().Trim() == input.DeliveryName.ToLower().Trim()).FirstOrDefault();
             }
             if (input.MapStatus.Count() > 0 && input.State > 0)
             {
-                // Status ids are compared as strings, so the state must match st_ExId exactly,
-                // with no trimming or case folding.
-                mapStatusViewModel = input.MapStatus.Where(status => status.st_ExId == input.State.ToString()).FirstOrDefault();
+                // The state is matched against the shop-side status id (st_SklepId).
+                mapStatusViewModel = input.MapStatus.Where(status => status.st_SklepId == input.State).FirstOrDefault();
             }
 
             if (!String.IsNullOrEmpty(input.Source) && input.MapSource.Count() > 0)
@@ -134,11 +131,11 @@ namespace subiekt2sklep.Formatki
                 // without an index never matches then.
                 if (!String.IsNullOrWhiteSpace(input.SourceId))
                 {
-                    mapSourceViewModel = input.MapSource.Where(source => source.source_SourceName.Trim().ToLower() == input.Source.Trim().ToLower() && !String.IsNullOrEmpty(source.source_SourceIndex) && source.source_SourceIndex.Trim().ToLower() == input.SourceId.Trim().ToLower()).FirstOrDefault();
+                    mapSourceViewModel = input.MapSource.Where(source => source.source_Name.Trim().ToLower() == input.Source.Trim().ToLower() && !String.IsNullOrEmpty(source.source_ShopId) && source.source_ShopId.Trim().ToLower() == input.SourceId.Trim().ToLower()).FirstOrDefault();
                 }
                 else
                 {
-                    mapSourceViewModel = input.MapSource.Where(source => source.source_SourceName.Trim().ToLower() == input.Source.Trim().ToLower()).FirstOrDefault();
+                    mapSourceViewModel = input.MapSource.Where(source => source.source_Name.Trim().ToLower() == input.Source.Trim().ToLower()).FirstOrDefault();
                 }
             }
 
@@ -178,11 +175,26 @@ namespace subiekt2sklep.Formatki
             return excluded.Any(x => string.Equals(x, dostawaTekst, StringComparison.OrdinalIgnoreCase));
         }
 
-        public static string GetFlagName(List<Flag> xFlags, int flagID)
+        /// <summary>
+        /// A line of the imported ERP document as the order line kept with the order: product id,
+        /// SKU, quantity and gross price (the price ChangeOfLines compares).
+        /// </summary>
+        private static zamowienia_lines ToSubiektLineModel(emo.SharedCode.webAPI.Order.Dokumenty.Linia linia)
+        {
+            return new zamowienia_lines
+            {
+                lzl_Product = linia.Produkt,
+                lzl_SKU = linia.Symbol,
+                lzl_Qty = linia.Ilosc,
+                lzl_Price = linia.CenaBrutto
+            };
+        }
+
+        public static string GetFlagName(List<emoToolKit.Parcel.Formatki.UniversalControl.Flag> xFlags, int flagID)
         {
             // Falls back to the bare id when no flag matches; a match gives "Name (id)".
             string result = flagID.ToString();
-            var flag = xFlags.Where(x => x.Value == flagID.ToString()).FirstOrDefault();
+            var flag = xFlags.Where(x => x.Id == flagID).FirstOrDefault();
             if (flag != null)
             {
                 result = $"{flag.Name} ({flagID})";

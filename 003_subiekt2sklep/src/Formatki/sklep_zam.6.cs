@@ -10,13 +10,10 @@ using System.Windows.Forms;
 using Telerik.WinControls.UI;
 using bralaVik;
 using bralaVik.Rejestry;
-using bralaVik.Web.Helpers;
-using bralaVik.Web.Old;
 using emoToolKit.Eksport.Interface;
 using System.Linq;
-using bralaVik.Web;
 using bralaVik.web;
-using bralaVik.web.dok;
+using static bralaVik.web.dok;
 using subiekt2sklep.model;
 using System.Data.Entity;
 using Z.EntityFramework.Extensions;
@@ -41,7 +38,7 @@ namespace subiekt2sklep.Formatki
             switch (input.Webserwis)
             {
                 case "prestashop":
-                case nameof(eSOTWebservice.Prestashop):
+                case "Prestashop":
                     getId = input.OrderNumber;
                     break;
                 case "GM_Zamowienia":
@@ -206,7 +203,7 @@ namespace subiekt2sklep.Formatki
             string sciezka = string.Empty;
             // Only the Nexo programs have a deployment folder. Any other program value returns an
             // empty string.
-            if (((int)ePrograms.Nexo == Program) || ((int)ePrograms.NexoPremium == Program))
+            if ((bralaVik.Programy.ERP.Nexo == Program) || (bralaVik.Programy.ERP.WebAPI == Program))
             {
                 string NexoPath = string.Empty;
                 if (GetNexoPath(out NexoPath, dbName, ConnStr))
@@ -445,8 +442,7 @@ namespace subiekt2sklep.Formatki
                         }
                         // The save runs after any SMS or e-mail has gone out. A save error still
                         // returns Result false, even though customers were already notified.
-                        Msg result1 = AddOrderToDB(input.uProdukty.BezStatusu, input.msg, input.lines.Select(
-                            Convert.ToSubiektLineModel<bralaVik.ERP.Dokumenty.Linia>).ToList<zamowienia_lines>(),
+                        Msg result1 = AddOrderToDB(input.uProdukty.BezStatusu, input.msg, input.lines.Select(ToSubiektLineModel).ToList<zamowienia_lines>(),
                                 input.suma, input.status, input.IdUstawienia, input.ConnStrEmo, input.uProdukty,
                                 input.msg.ManyOrders, input.MarketPlace, input.COD, input.msg.AutomatActions
                             );

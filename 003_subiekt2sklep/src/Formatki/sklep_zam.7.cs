@@ -1,17 +1,10 @@
 #define TRACE
 
 using emoToolKit.objekty.ERP;
-using bralaVik.ext;
-using bralaVik.rep;
 using bralaVik.web;
-using bralaVik.web.dok;
-using emo.eSklep.BaseLinker;
-using emoToolKit.EmoLinker;
+using static bralaVik.web.dok;
 using emoToolKit.Helpers;
 using emoToolKit.objekty;
-using emoToolKit.objekty.RaportModel;
-using emoToolKit.objekty.WYMAGANIA.Przydzielanie;
-using emoToolKit.zadania;
 using subiekt2sklep.model;
 using System;
 using System.Collections.Generic;
@@ -23,6 +16,8 @@ using System.Net.Http;
 using System.Xml.Serialization;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
+using zamowienia = subiekt2sklep.model.zamowienia;
+using GroupNumber = emoToolKit.objekty.ERP.GroupNumber;
 
 namespace subiekt2sklep.Formatki
 {

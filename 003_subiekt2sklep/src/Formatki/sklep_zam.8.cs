@@ -11,36 +11,19 @@ using System.Transactions;
 using System.Windows.Forms;
 using Telerik.WinControls.Data;
 using valroDex;
-using bralaVik.Cenniki;
 using bralaVik.Helpers;
-using bralaVik.Linq;
-using bralaVik.Magazyn;
 using bralaVik.Rejestry.Helpers;
-using bralaVik.Vat;
 using bralaVik.web;
-using emo.lormeVanLib.Korekta;
-using emo.Settings;
-using emo.Web.Base.Sklep;
-using emo.Web.Base.Sklep.live;
-using emo.Web.Base.Sklep.solar;
-using lormeVan.HtmlEditor;
-using lormeVan.HtmlEditor.extendedProperty;
-using emoToolKit.Sql;
 using Newtonsoft.Json;
 using subiekt2sklep.Helpers;
-using subiekt2sklep.TaskScheduler;
-using subiekt2sklep.emoWebRest;
+using EventLogHelper = bralaVik.Helpers.EventLogHelper;
 using subiekt2sklep.model;
-using subiekt2sklep.WebSerwis.live;
-using subiekt2sklep.WebSerwis.solar;
 using HtmlAgilityPack;
 using Telerik.WinControls;
-using lormeVan.HtmlEditor.config;
 using System.Web.UI;
-using lormeVan.HtmlEditor.fun;
-using lormeVan.HtmlEditor.Images;
 using System.Web.UI.WebControls;
 using System.Security.Policy;
+using zamowienia = subiekt2sklep.model.zamowienia;
 
 namespace subiekt2sklep.Formatki
 {
@@ -341,7 +324,7 @@ namespace subiekt2sklep.Formatki
 
                                 //usuwanie dokumentów z tabel przetwarzania webserwisów i zadań priorytetowych
                                 //tabele związane z autorestem i zadaniami priorytetowymi
-                                string OrderID = this.getOrderID(new WhatNumber
+                                string OrderID = getOrderID(new WhatNumber
                                 {
                                     OrderId = xRemove.lz_IdSklepu.GetValueOrDefault(),
                                     OrderNumber = xRemove.lz_NumerSklepu,

@@ -1,5 +1,3 @@
-using emo.Api.Allegro.Model.Pages;
-using emo.Allegro.Helpers;
 using valroDex;
 using bralaVik;
 using bralaVik.Helpers;
@@ -9,9 +7,6 @@ using bralaVik.web;
 using emoToolKit;
 using emoToolKit.formatki;
 using emoToolKit.Helpers;
-using emoToolKit.Helpers.New;
-using emoToolKit.Interface;
-using emoToolKit.Transam;
 using Microsoft.Win32.TaskScheduler;
 using System;
 using System.Collections.Generic;
@@ -52,11 +47,11 @@ namespace subiekt2sklep.Formatki
 						// The cast assumes the Import cell always holds a bool; a null or other
 						// value throws and lands in the catch below.
 						bool importanter = (bool)gridViewDataRowInfo.Cells["Import"].Value;
-						IEnumerable<OrderViewModel> source = showOrder;
-						Func<OrderViewModel, bool> predicate = (OrderViewModel o) => o.id == id;
+						IEnumerable<bralaVik.web.OrderViewModel> source = showOrder;
+						Func<bralaVik.web.OrderViewModel, bool> predicate = (bralaVik.web.OrderViewModel o) => o.Id == id;
 						// Every view model with this id is updated, so duplicate ids all receive
 						// the same Import value.
-						foreach (OrderViewModel item in source.Where(predicate))
+						foreach (bralaVik.web.OrderViewModel item in source.Where(predicate))
 						{
 							item.Import = importanter;
 						}
@@ -109,7 +104,7 @@ namespace subiekt2sklep.Formatki
                     // FirstOrDefault gives null when no order matches; the products dialog then
                     // receives a null Order.
                     dok Order = (from l in lOrders
-                                 where l.id == id
+                                 where l.Id == id
                                  select l).FirstOrDefault();
                     if (MessageBox.Show("Czy na pewno chcesz sprawdzić produkty w zamówieniu o ID:" + id + " ?", "System Integrator", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                     {
@@ -142,7 +137,7 @@ namespace subiekt2sklep.Formatki
 					{
 						long.TryParse(dGVzam.CurrentRow.Cells["id2"].Value.ToString(), out id);
 						dok Order = (from l in lOrders
-									 where l.id == id
+									 where l.Id == id
 									 select l).FirstOrDefault();
 						new sklep_zamowienia_produkty
 						{
@@ -173,7 +168,7 @@ namespace subiekt2sklep.Formatki
 					long id = 0L;
 					long.TryParse(dGVzam.CurrentRow.Cells["id2"].Value.ToString(), out id);
 					dok Order = (from l in lOrders
-								 where l.id == id
+								 where l.Id == id
 								 select l).FirstOrDefault();
 					sklep_zamowienia_adresy sklep_zamowienia_Adresy = new sklep_zamowienia_adresy();
                     // Only addresses whose street reads "paczkomat" in any letter case are kept;
@@ -216,7 +211,7 @@ namespace subiekt2sklep.Formatki
 					long id = 0L;
 					long.TryParse(dGVzam.CurrentRow.Cells["id2"].Value.ToString(), out id);
 					dok Order = (from l in lOrders
-                                 where l.id == id
+                                 where l.Id == id
                                  select l).FirstOrDefault();
                     new sklep_zamowienia
                     {
@@ -256,7 +251,7 @@ namespace subiekt2sklep.Formatki
 					long id = 0L;
 					long.TryParse(dGVzam.CurrentRow.Cells["id"].Value.ToString(), out id);
 					dok dok = (from l in lOrders
-							   where l.id == id
+							   where l.Id == id
 							   select l).FirstOrDefault();
 					// A missing order makes dok null, and this throws; the exception is logged
 					// instead of showing the no-actions message.

@@ -14,15 +14,12 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using bralaVik;
 using bralaVik.Helpers;
-using bralaVik.Integracje.BasePelne;
 using bralaVik.Rejestry;
 using bralaVik.Rejestry.Helpers;
 using bralaVik.web;
-using bralaVik.Zamowienia;
 using emoToolKit;
-using emoToolKit.Common;
 using emoToolKit.Eksport.Interface.Zamowienia;
-using emoToolKit.Parcel.Formatki.UniversalControl;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
 using HtmlAgilityPack;
 using Newtonsoft.Json;
 using subiekt2sklep.model;
@@ -624,7 +621,7 @@ namespace subiekt2sklep.Formatki
         {
             private int _iloscZamowien;
 
-            private List<OrderViewModel> _showOrder;
+            private List<bralaVik.web.OrderViewModel> _showOrder;
 
             private List<emoToolKit.Parcel.Formatki.UniversalControl.Flag> _lERPFlags;
 
@@ -648,7 +645,7 @@ namespace subiekt2sklep.Formatki
                 }
             }
 
-            public List<OrderViewModel> showOrder
+            public List<bralaVik.web.OrderViewModel> showOrder
             {
                 get
                 {

@@ -6,26 +6,13 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using bralaVik;
-using bralaVik.extension;
-using bralaVik.pdf.Document;
 using bralaVik.web;
-using bralaVik.web.model;
-using emo.Helpers;
 using lormeVan.Get.Query;
-using lormeVan.Helpers;
 using lormeVan.Set.Zamowienia;
-using emoToolKit.Eksport.Zamowienia;
-using emoToolKit.ERPDocuments;
-using emoToolKit.Parcel.Formatki.UniversalControl;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
 using bralaVik.Helpers;
-using bralaVik.Helpers.Excel;
 using bralaVik.Helpers.New;
-using bralaVik.Models;
-using bralaVik.pdf;
 using bralaVik.Rejestry.Helpers;
-using emo.Helpers.SQLHelper;
-using subiekt2sklep.helper;
-using hm.Exceptions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using subiekt2sklep.model;
@@ -35,7 +22,6 @@ using Telerik.WinControls.Themes;
 using emoToolKit.Eksport.Interface.Documents;
 using Microsoft.Win32.TaskScheduler;
 using System.Linq.Expressions;
-using bralaVik.Serwis;
 using emoToolKit.Eksport.Interface.Zamowienia;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Primitives;
@@ -131,7 +117,7 @@ public partial class sklep_zam : RadForm
 		set;
 	}
 
-	private List<Flag> lERPFlags = new List<Flag>();
+	private List<emoToolKit.Parcel.Formatki.UniversalControl.Flag> lERPFlags = new List<emoToolKit.Parcel.Formatki.UniversalControl.Flag>();
 
 	public int IdProgramu;
 
@@ -143,7 +129,7 @@ public partial class sklep_zam : RadForm
 
 	public bool wTle;
 
-	public Produkty uProdukty
+	public bralaVik.Rejestry.Helpers.Produkty uProdukty
 	{
 		get;
 		set;
@@ -185,7 +171,7 @@ public partial class sklep_zam : RadForm
 
 	private readonly string ConnStr;
 
-	public List<OrderViewModel> showOrder = new List<OrderViewModel>();
+	public List<bralaVik.web.OrderViewModel> showOrder = new List<bralaVik.web.OrderViewModel>();
 
 	public List<ReportViewModel> showReport = new List<ReportViewModel>();
 
@@ -426,7 +412,7 @@ public partial class sklep_zam : RadForm
 			checkFlag = false;
 			iloscZamowien = 0;
 			lOrders = new List<dok>();
-			showOrder = new List<OrderViewModel>();
+			showOrder = new List<bralaVik.web.OrderViewModel>();
 			lPrzydzial = new List<Przydzial>();
 			foreach (MarketPlace myPlace in MyPlaces)
 			{
@@ -455,7 +441,7 @@ public partial class sklep_zam : RadForm
 					OneOrderID = OneOrderID,
 					OneOrderIDs = OneOrderIDs,
 					OrderNumbers = OrderNumbers,
-					uProdukty = new Produkty(Form1.GetConnStr("sql2014", 10), "Produkty", IdUstawienia, myPlace.Id),
+					uProdukty = new bralaVik.Rejestry.Helpers.Produkty(Form1.GetConnStr("sql2014", 10), "Produkty", IdUstawienia, myPlace.Id),
 					uWebserwis = new Webserwis(Form1.GetConnStr("sql2014", 10), "Webserwis", IdUstawienia, myPlace.Id),
 					ZamUpdate = ZamUpdate,
 					ZamUpdateData = ZamUpdateData,
@@ -543,23 +529,23 @@ public partial class sklep_zam : RadForm
 		return list;
 	}
 
-	public static bool ChangeOfLines(long id, ArrayList line, List<zamowienia_lines> docLines, string dostawa, List<Delivery> SKUDostawa)
+	public static bool ChangeOfLines(long id, ArrayList line, List<zamowienia_lines> docLines, string dostawa, List<subiekt2sklep.model.Delivery> SKUDostawa, string symbolDostawy = null)
 	{
 		bool result = false;
 		foreach (dok_line item in line)
 		{
-			zamowienia_lines zamowienia_lines = docLines.Where((zamowienia_lines x) => x.Symbol == item.Symbol).FirstOrDefault();
+			zamowienia_lines zamowienia_lines = docLines.Where((zamowienia_lines x) => x.lzl_SKU == item.Symbol).FirstOrDefault();
 			// A delivery line may be stored under a different SKU than the shop sends. When it has
 			// no direct match and is a service whose symbol contains the delivery name, or equals
-			// conf.SKUDostawa, look up that delivery form's SKU and match on that instead.
-			if (zamowienia_lines == null && ((item.Symbol.Contains(dostawa) && item.CzyUsluga) || item.Symbol.ToLower() == conf.SKUDostawa))
+			// the delivery symbol from the settings (symbolDostawy), look up that delivery form's SKU and match on that instead.
+			if (zamowienia_lines == null && ((item.Symbol.Contains(dostawa) && item.CzyUsluga) || (!string.IsNullOrEmpty(symbolDostawy) && item.Symbol.ToLower() == symbolDostawy.ToLower())))
 			{
-				Delivery kosztyDostawy = SKUDostawa.Where((Delivery x) => x.delivery_FormName == dostawa).FirstOrDefault();
+				subiekt2sklep.model.Delivery kosztyDostawy = SKUDostawa.Where((subiekt2sklep.model.Delivery x) => x.delivery_Name == dostawa).FirstOrDefault();
 				// With no mapping, or a mapping with an empty SKU, the line stays unmatched and
 				// the method reports a change.
 				if (kosztyDostawy != null && !string.IsNullOrEmpty(kosztyDostawy.delivery_SKU))
 				{
-					zamowienia_lines = docLines.Where((zamowienia_lines x) => x.Symbol == kosztyDostawy.delivery_SKU).FirstOrDefault();
+					zamowienia_lines = docLines.Where((zamowienia_lines x) => x.lzl_SKU == kosztyDostawy.delivery_SKU).FirstOrDefault();
 				}
 			}
 			if (zamowienia_lines == null)

@@ -158,6 +158,13 @@ namespace subiekt2sklep.Helpers
 
         public bool HasVersionEndpoint { get; set; } = true;
 
+        /// <summary>
+        /// Wersja programu według licencji, dla której instaluje się usługę (WebAPIInstaller.GetAppNameForErp):
+        /// nazwa do komunikatów i wartość, o którą instalator pyta usługę licencji; puste, gdy nie podano.
+        /// </summary>
+        public string ErpVersionName { get; set; } = string.Empty;
+        public string ErpVersion { get; set; } = string.Empty;
+
 
         public List<AppInfo> Applications { get; set; } = new List<AppInfo>();
 

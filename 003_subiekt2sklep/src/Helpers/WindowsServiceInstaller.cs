@@ -351,7 +351,7 @@ namespace subiekt2sklep.Helpers
             return string.IsNullOrEmpty(cfg.Password) ? "" : $" password= {Quote(cfg.Password)}";
         }
 
-        private static void RunSc(string args)
+        internal static void RunSc(string args)
         {
             using (var p = Process.Start(new ProcessStartInfo { FileName = "sc.exe", Arguments = args, UseShellExecute = false, CreateNoWindow = true, RedirectStandardOutput = true, RedirectStandardError = true }))
             {

@@ -58,6 +58,8 @@ namespace subiekt2sklep.model
         public Nullable<int> mag_ShopWarehouse { get; set; }
         public Nullable<bool> mag_MultiWarehouse { get; set; }
         public string mag_MultiWarehouseSuffix { get; set; }
+        public string mag_UnitOfMeasureId { get; set; }
+        public Nullable<decimal> mag_CapacityLeft { get; set; }
     
         public virtual sklepy sklepy { get; set; }
     }

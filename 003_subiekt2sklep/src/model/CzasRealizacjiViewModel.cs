@@ -30,6 +30,10 @@ namespace subiekt2sklep.model
         public int? Kolejnosc { get; set; }
         public string OpisDostepnosci { get; set; }
         public string OpisDostepnosciNieMa { get; set; }
+        public string Sku { get; set; }
+        public int TypeDostepny { get; set; }
+        public string DeliveryTimeMin { get; set; }
+        public int? MaxDeliveryTimeDays { get; set; }
 
         /// <summary>
         /// Both descriptions start empty, not null, so callers can read or concatenate them without

@@ -15,6 +15,10 @@ namespace subiekt2sklep.model
         [StringLength(255)] public string delivery_SKU { get; set; }
         [StringLength(50)] public string delivery_ShopCode { get; set; }
         [StringLength(50)] public string delivery_TAX { get; set; }
+        /// <summary>
+        /// VAT type of the delivery; null when only the rate (delivery_TAX) is given.
+        /// </summary>
+        public int? delivery_TAXType { get; set; }
         [StringLength(50)] public string delivery_Payment { get; set; }
         public int? delivery_Template { get; set; }
         public bool delivery_PaymentOnDelivery { get; set; }

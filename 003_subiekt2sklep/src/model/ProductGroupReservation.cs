@@ -19,6 +19,8 @@ namespace subiekt2sklep.model
         [Index("IX_ProductGroupReservation", 2, IsUnique = true)]
         public Nullable<int> Product_group_id { get; set; }
         public Nullable<decimal> Used_qty { get; set; }
+        public Nullable<int> ProductID { get; set; }
+        public Nullable<int> WarehouseId { get; set; }
                 public virtual sklepy sklepy { get; set; }
     }
 

@@ -8,7 +8,8 @@ namespace subiekt2sklep.model
     /// Encja EF dla tabeli dbo.webAPI.
     /// Mapowanie: web_Id, web_DBName, web_Setting, web_URL, web_App,
     ///            web_UseSSL, web_Cert, web_HostName, web_CertThumbprint,
-    ///            web_ServerIP, web_User, web_Pass, web_MemSoftMb, web_MemHardMb.
+    ///            web_ServerIP, web_User, web_Pass, web_MemSoftMb, web_MemHardMb,
+    ///            web_NeedsRegistration, web_RabbitUser, web_RabbitPass.
     /// </summary>
     [Table("webAPI")]
     public class WebAPI
@@ -65,6 +66,14 @@ namespace subiekt2sklep.model
 
         /// <summary>Instancja czeka na rejestrację (instalację) usługi API.</summary>
         public bool? web_NeedsRegistration { get; set; }
+
+        /// <summary>Login do RabbitMQ (zaszyfrowany, jak web_User).</summary>
+        [StringLength(128)]
+        public string web_RabbitUser { get; set; }
+
+        /// <summary>Hasło do RabbitMQ (zaszyfrowane, jak web_Pass).</summary>
+        [StringLength(128)]
+        public string web_RabbitPass { get; set; }
 
         /// <summary>
         /// The constructor runs whenever a new entity is created in code, so web_App starts at 1

@@ -33,6 +33,8 @@ namespace subiekt2sklep.model
 
         [MaxLength(50)]
         public string addf_Type { get; set; }
+        [StringLength(50)]
+        public string addf_PoleERP { get; set; }
 
         public virtual sklepy sklepy { get; set; }
     }

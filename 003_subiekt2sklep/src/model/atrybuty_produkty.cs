@@ -42,6 +42,11 @@ namespace subiekt2sklep.model
         public string atrw_Symbol { get; set; }
         [StringLength(150)]
         public string atrw_Rodzic { get; set; }
+        public Nullable<bool> atrw_Aktywny { get; set; }
+        public Nullable<decimal> atrw_Ilosc { get; set; }
+        public Nullable<int> atrw_IdWarehouse { get; set; }
+        public Nullable<int> atrw_Typ { get; set; }
+        public Nullable<bool> atrw_WidMagazyn { get; set; }
     
         public virtual sklepy sklepy { get; set; }
     }

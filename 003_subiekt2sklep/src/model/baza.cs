@@ -41,6 +41,11 @@ namespace subiekt2sklep.model
         [StringLength(255)]
         public string doce_Flag { get; set; }
         public Nullable<int> doce_ChangeShopState { get; set; }
+        [StringLength(50)]
+        public string doce_ParentDokNrPelny { get; set; }
+        public bool doce_IncludeFilter { get; set; }
+        public Nullable<long> doce_ShopOrderID { get; set; }
+        public int doce_Typ { get; set; }
 
         public virtual sklepy sklepy { get; set; }
     }

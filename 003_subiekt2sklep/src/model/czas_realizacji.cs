@@ -32,6 +32,7 @@ namespace subiekt2sklep.model
         public int czasr_Jest2 { get; set; }
         public int czasr_Time { get; set; }
         public bool czasr_Enable { get; set; }
+        public Nullable<bool> wygenerowany { get; set; }
     
         public virtual czas_typ czas_typ { get; set; }
         public virtual sklepy sklepy { get; set; }

@@ -54,6 +54,8 @@ public class produkty_sklep
 
         [System.ComponentModel.DataAnnotations.StringLength(100)]
         public string psk_SymbolSklepu { get; set; }
+        public Nullable<System.DateTime> psk_DataAktWartosc { get; set; }
+        public Nullable<System.DateTime> psk_DataAktStan { get; set; }
 
         /// <summary>
         /// Virtual, so Entity Framework can load the shop lazily on first access.

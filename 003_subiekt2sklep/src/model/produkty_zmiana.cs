@@ -25,6 +25,8 @@ public class produkty_zmiana
         /// Nullable, so a stored direction can be true, false or unset.
         /// </summary>
         public Nullable<bool> pz_DoSklepu { get; set; }
+        [System.ComponentModel.DataAnnotations.StringLength(50)]
+        public string pz_GUID { get; set; }
 
 }
 

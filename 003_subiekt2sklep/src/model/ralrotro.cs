@@ -162,5 +162,6 @@ namespace subiekt2sklep.model
         public virtual DbSet<BSW_Config> BSW_Configs { get; set; }
         public virtual DbSet<AutomaticAction> AutomaticActions { get; set; }
         public virtual DbSet<AutomaticActionsValue> AutomaticActionsValues { get; set; }
+        public virtual DbSet<AllegroStatus> AllegroStatuses { get; set; }
     }
 }

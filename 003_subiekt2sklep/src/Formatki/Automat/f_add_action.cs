@@ -2,9 +2,7 @@ using lormeVan.Get.Ustawienia;
 using emoToolKit;
 using emoToolKit.AutomaticAction;
 using static emoToolKit.AutomaticAction.Automat;
-using emoToolKit.enumy;
 using emoToolKit.models.Akcesoria;
-using emoToolKit.models.Autoryzacja;
 using emoToolKit.objekty;
 using subiekt2sklep.model;
 using System;
@@ -365,7 +363,7 @@ namespace subiekt2sklep.Formatki.Automat
                     // down removes all values of the rule that carry a different SK, so a field
                     // not written this time (null value, "Brak", or a field of an event or action
                     // no longer chosen) is dropped.
-                    string SK = AB.plik.HashString(now.ToString(@"yyyyMMddhhmmss"));
+                    string SK = emoToolKit.objekty.AB.plik.HashString(now.ToString(@"yyyyMMddhhmmss"));
                     // The value loops run only when the rule has an id, because the values are
                     // keyed by it.
                     if (RecordID > 0)

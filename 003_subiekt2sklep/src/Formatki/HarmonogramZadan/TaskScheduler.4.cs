@@ -1,9 +1,5 @@
 using valroDex;
-using emoLib.Kontrolki;
 using Microsoft.Win32.TaskScheduler;
-using subiekt2sklep.Formatki.Mapowania;
-using subiekt2sklep.Formatki.WySkaner;
-using subiekt2sklep.Mapowania;
 using subiekt2sklep.model;
 using System;
 using System.Data.SqlClient;
@@ -368,7 +364,7 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
 
             // The context is created and disposed on every call, so no tracked entities outlive
             // the lookup.
-            using (var eFBM = new ralrotro(ConnStrEmo))
+            using (var eFBM = new ralrotro(connStrEmo))
             {
                 // FirstOrDefault sends one query and yields null instead of throwing when nothing
                 // matches.

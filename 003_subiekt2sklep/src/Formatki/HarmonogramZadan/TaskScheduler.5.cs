@@ -11,16 +11,6 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
     public partial class TaskScheduler : RadForm
     {
         /// <summary>
-        /// Label-and-argument pair for one scheduler action; the shown code never reads or writes
-        /// Etykieta or Args.
-        /// </summary>
-        private class AkcjaHarmonogramu
-        {
-            public string Etykieta { get; set; }
-            public string Args { get; set; }
-        }
-
-        /// <summary>
         /// Predicate that keeps every group box except gBOrdersConfig, so a filter over the form's
         /// groups yields all the ones to hide or disable while the orders group stays. Groups are
         /// matched by Name, not by reference, so two controls sharing a name would both be

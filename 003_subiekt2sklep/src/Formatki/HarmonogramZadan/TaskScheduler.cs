@@ -3,7 +3,6 @@ using bralaVik.Helpers;
 using bralaVik.Rejestry.Helpers;
 using Microsoft.Win32.TaskScheduler;
 using Newtonsoft.Json.Linq;
-using subiekt2sklep.Formatki.Marketplace;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -33,6 +32,8 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
             public int Priorytet { get; set; }
             public string Nazwa { get; set; }
             public Control Panel { get; set; }
+            /// <summary>Command-line arguments the action runs with.</summary>
+            public string Args { get; set; }
             /// <summary>
             /// The list box shows items through ToString, so its entries read as "priority. name",
             /// for example "2. Zamówienia".
@@ -106,7 +107,7 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
                 // Queued with BeginInvoke so the scroll runs after the current CheckStateChanged
                 // handling and layout finish; scrolling inside the event can act on positions that
                 // are about to change.
-                kontener.BeginInvoke(new Action(() =>
+                kontener.BeginInvoke(new System.Action(() =>
                     kontener.ScrollControlIntoView(gb)));
             }
             else

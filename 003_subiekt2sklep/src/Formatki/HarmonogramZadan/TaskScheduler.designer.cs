@@ -159,7 +159,7 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
 
 			_akcje.Add(new AkcjaHarmonogramu
 			{
-				Etykieta = BudujEtykieteAkcji(),
+				Nazwa = BudujEtykieteAkcji(),
 				Args = GetArguments()
 			});
 			OdswiezListeAkcji();
@@ -183,7 +183,7 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
             var lp = 1;
             foreach (var akcja in _akcje)
             {
-                lbAkcje.Items.Add(string.Format("{0}. {1}", lp++, akcja.Etykieta));
+                lbAkcje.Items.Add(string.Format("{0}. {1}", lp++, akcja.Nazwa));
             }
             lbAkcje.EndUpdate();
         }

@@ -5,7 +5,6 @@ using static emoToolKit.Parcel.Shipping;
 using Microsoft.Win32;
 using subiekt2sklep.Helpers;
 using subiekt2sklep.model;
-using subiekt2sklep.UserControls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,6 +14,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
+using Shipping = emoToolKit.Parcel.Shipping;
 namespace subiekt2sklep.Formatki.Przesylki
 {
     public partial class Orders_cs : RadForm
@@ -38,7 +38,7 @@ namespace subiekt2sklep.Formatki.Przesylki
         private bool error;
 
         private List<PackageType> lTypes;
-        private List<UniversalControl.ItemPack> itemPacks;
+        private List<emoToolKit.Parcel.Formatki.UniversalControl.ItemPack> itemPacks;
 
         public Orders_cs()
         {
@@ -51,7 +51,7 @@ namespace subiekt2sklep.Formatki.Przesylki
             lDeliveries = new List<model.Delivery>();
             errMsg = string.Empty;
             lTypes = Shipping.PackageTypes;
-            lItems = new List<UniversalControl.ItemPack>();
+            lItems = new List<emoToolKit.Parcel.Formatki.UniversalControl.ItemPack>();
         }
 
         public int IdProgramu { get => idProgramu; set => idProgramu = value; }
@@ -59,7 +59,7 @@ namespace subiekt2sklep.Formatki.Przesylki
         public bralaVik.Rejestry.Helpers.Delivery uDelivery { get => deliverySettings; set => deliverySettings = value; }
         public int IdUstawienia { get => idUstawienia; set => idUstawienia = value; }
         public bralaVik.Helpers.EventLogHelper evLog { get => eventLog; set => eventLog = value; }
-        public List<UniversalControl.ItemPack> lItems { get => itemPacks; set => itemPacks = value; }
+        public List<emoToolKit.Parcel.Formatki.UniversalControl.ItemPack> lItems { get => itemPacks; set => itemPacks = value; }
 
         private void Orders_cs_Load(object sender, EventArgs e)
         {
@@ -206,7 +206,7 @@ namespace subiekt2sklep.Formatki.Przesylki
                         //Pobranie pozycji
                         string queryItems = string.Format(input.QueryItem, string.Join(",", lOrders.Select(x => x.Id)),
                                 string.Format("[{0}]", input.ErpDB));
-                        output.lItems = context.Database.SqlQuery<UniversalControl.ItemPack>(queryItems, input.IdUstawienia)
+                        output.lItems = context.Database.SqlQuery<emoToolKit.Parcel.Formatki.UniversalControl.ItemPack>(queryItems, input.IdUstawienia)
                             .ToList();
                         //Pobranie miejsca dostawy
                         string queryDelivery = string.Format(input.QueryDelivery, string.Join(",", lOrders.Select(x => x.DeliveryAddressId)),
@@ -366,94 +366,13 @@ namespace subiekt2sklep.Formatki.Przesylki
                                 }
                                 if (checkConnection.Result)
                                 {
-                                    string street = string.Empty;
-                                    string postalCode = string.Empty;
-                                    string city = string.Empty;
-                                    string company = string.Empty;
-                                    string number = string.Empty;
-                                    string flatNumber = string.Empty;
-                                    company = sprzedawca.Nazwa;
-                                    if (!string.IsNullOrEmpty(sprzedawca.Ulica))
-                                    {
-                                        street = sprzedawca.Ulica;
-                                        if (!string.IsNullOrEmpty(sprzedawca.NrDomu))
-                                        {
-                                            number = sprzedawca.NrDomu;
-                                        }
-                                        if (!string.IsNullOrEmpty(sprzedawca.NrLokalu))
-                                        {
-                                            flatNumber = sprzedawca.NrLokalu;
-                                        }
-                                    }
-                                    if (!string.IsNullOrEmpty(sprzedawca.KodPocztowy))
-                                    {
-                                        postalCode = sprzedawca.KodPocztowy;
-                                    }
-                                    if (!string.IsNullOrEmpty(sprzedawca.Miejscowosc))
-                                    {
-                                        city = sprzedawca.Miejscowosc;
-                                    }
-                                    // When the address has no city field, the postal code and city
-                                    // are parsed from Linia3, or from Linia2 if Linia3 is empty:
-                                    // the first space-separated token is taken as the postal code
-                                    // and the rest, without the country, as the city. Example:
-                                    // "00-950 Warszawa Polska" gives "00-950" and "Warszawa".
-                                    if (string.IsNullOrEmpty(city))
-                                    {
-                                        if (!string.IsNullOrEmpty(sprzedawca.Linia3))
-                                        {
-                                            string[] split = sprzedawca.Linia3.Split(' ');
-                                            if (split.Length > 0)
-                                            {
-                                                postalCode = split[0];
-                                                if (!string.IsNullOrWhiteSpace(postalCode))
-                                                {
-                                                    sprzedawca.Linia3 = sprzedawca.Linia3.Replace(postalCode, "");
-                                                }
-                                                city = sprzedawca.Linia3.Replace(sprzedawca.Kraj, "")
-                                                    .Replace("Polska", "")
-                                                    .Trim();
-                                            }
-                                        }
-                                        else if (!string.IsNullOrEmpty(sprzedawca.Linia2))
-                                        {
-                                            string[] split = sprzedawca.Linia2.Split(' ');
-                                            if (split.Length > 0)
-                                            {
-                                                postalCode = split[0];
-                                                city = sprzedawca.Linia2.Replace(postalCode, "")
-                                                    .Replace(sprzedawca.Kraj, "")
-                                                    .Trim();
-                                            }
-                                        }
-                                    }
-                                    // Without a street field, the first token of Linia2 is taken
-                                    // as the street and the rest as the house number, so "Długa
-                                    // 5/3" gives "Długa" and "5/3".
-                                    if (string.IsNullOrEmpty(street))
-                                    {
-                                        if (string.IsNullOrEmpty(sprzedawca.Nazwa) || sprzedawca.Nazwa.Trim().ToLower() == sprzedawca.Linia1.ToLower().Trim())
-                                        {
-                                            string[] split = sprzedawca.Linia2.Split(' ');
-                                            if (split.Length > 0)
-                                            {
-                                                street = split[0];
-                                                number = sprzedawca.Linia2.Replace(street, "")
-                                                    .Trim();
-                                            }
-                                        }
-                                        else
-                                        {
-                                            company = sprzedawca.Nazwa;
-                                            string[] split = sprzedawca.Linia2.Split(' ');
-                                            if (split.Length > 0)
-                                            {
-                                                street = split[0];
-                                                number = sprzedawca.Linia2.Replace(street, "")
-                                                    .Trim();
-                                            }
-                                        }
-                                    }
+                                    UniversalControl.MiejsceDostawy adres = PrepereAddress(sprzedawca, input.evLog);
+                                    string street = adres.Ulica;
+                                    string postalCode = adres.KodPocztowy;
+                                    string city = adres.Miejscowosc;
+                                    string company = adres.Nazwa;
+                                    string number = adres.NrDomu;
+                                    string flatNumber = adres.NrLokalu;
                                     InputParcel data = new InputParcel
                                     {
                                         ServiceSizeType = packageType,
@@ -540,7 +459,7 @@ namespace subiekt2sklep.Formatki.Przesylki
                                             if (outputSend.Content != null)
                                             {
                                                 UniversalControl.SaveFile("PDF", outputSend.Content, file.Id);
-                                                PrintPDF.PrintFile(outputSend.Content, item.Printer, input.evLog);
+                                                emoToolKit.Parcel.Formatki.PrintPDF.PrintFile(outputSend.Content, item.Printer, input.evLog);
                                                 item.Message = "Poprawnie utworzono przesyłkę i wysyłono na drukarkę";
                                             }
                                             else
@@ -549,7 +468,7 @@ namespace subiekt2sklep.Formatki.Przesylki
                                                 OutputParcel print = model.PrintLabel(label);
                                                 if (print.Result)
                                                 {
-                                                    PrintPDF.PrintFile(print.Content, item.Printer, input.evLog);
+                                                    emoToolKit.Parcel.Formatki.PrintPDF.PrintFile(print.Content, item.Printer, input.evLog);
                                                     item.Message = "Poprawnie utworzono nadano przesyłkę i wysłano na drukarkę";
                                                 }
                                                 else

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using UniversalControl;
-using emoToolKit.Parcel.Shipping;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
+using static emoToolKit.Parcel.Shipping;
 
 namespace subiekt2sklep.Formatki.Przesylki
 {
-    public class PackageSizes_cs : Telerik.WinControls.UI.RadForm
+    public partial class PackageSizes_cs : Telerik.WinControls.UI.RadForm
     {
 
         List<PackageType> _Packages;

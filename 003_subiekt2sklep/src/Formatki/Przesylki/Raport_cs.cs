@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using lormeVan.ElementyGUI;
-using UniversalControl;
+using static subiekt2sklep.Formatki.Przesylki.UniversalControl;
 
 namespace subiekt2sklep.Formatki.Przesylki
 {

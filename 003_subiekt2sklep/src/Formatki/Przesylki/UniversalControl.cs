@@ -1,7 +1,7 @@
 using bralaVik.Helpers;
 using bralaVik.Rejestry.Helpers;
-using emoToolKit.formatki.DaneDystrybutorow;
-using emoToolKit.Parcel.Shipping;
+using static emoToolKit.formatki.DaneDystrybutorow;
+using static emoToolKit.Parcel.Shipping;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -577,7 +577,7 @@ namespace subiekt2sklep.Formatki.Przesylki {
             private List<CurrierList> _lCurriers;
             private List<DeliveryType> _lShippings;
             private List<subiekt2sklep.model.Delivery> _lDeliveries;
-            private List<ItemPack> _lItems;
+            private List<emoToolKit.Parcel.Formatki.UniversalControl.ItemPack> _lItems;
 
             private List<MiejsceDostawy> _lDeliveryAddress;
             private bool _IsDemoLock;
@@ -616,7 +616,7 @@ namespace subiekt2sklep.Formatki.Przesylki {
                     _lDeliveries = value;
                 }
             }
-            public List<ItemPack> lItems {
+            public List<emoToolKit.Parcel.Formatki.UniversalControl.ItemPack> lItems {
                 get {
                     return _lItems;
                 }
@@ -663,7 +663,7 @@ namespace subiekt2sklep.Formatki.Przesylki {
                 lCurriers = new List<CurrierList>();
                 lShippings = new List<DeliveryType>();
                 lDeliveries = new List<subiekt2sklep.model.Delivery>();
-                lItems = new List<ItemPack>();
+                lItems = new List<emoToolKit.Parcel.Formatki.UniversalControl.ItemPack>();
                 lDeliveryAddress = new List<MiejsceDostawy>();
                 Msg = string.Empty;
             }
@@ -857,6 +857,18 @@ namespace subiekt2sklep.Formatki.Przesylki {
                     _TaxID = value;
                 }
             }
+            /// <summary>Flaga ERP nadawana dokumentowi razem z numerem przesyłki (AddToERP); 0: bez zmiany.</summary>
+            public int ChangeFlag { get; set; }
+            /// <summary>Sposób dostawy ERP zapisywany przy dokumencie; 0: bez zmiany.</summary>
+            public int ChangeShippingERP { get; set; }
+            public bool IsSent { get; set; }
+            /// <summary>Wpis historii (wyslane.log_Id), z którego pochodzi zadanie.</summary>
+            public int EventID { get; set; }
+            /// <summary>Użytkownik programu, który zlecił zapis.</summary>
+            public string EmoUser { get; set; }
+            /// <summary>true, gdy AddToERP zapisał numer przesyłki (i flagę) w dokumencie ERP.</summary>
+            public bool IsOrderUpdate { get; set; }
+
             public Order() {
                 _Make = true;
                 _PackageSize = string.Empty;
@@ -866,157 +878,6 @@ namespace subiekt2sklep.Formatki.Przesylki {
                 _Email = string.Empty;
                 _Phone = string.Empty;
                 _TaxID = string.Empty;
-            }
-        }
-
-        /// <summary>
-        /// One order line to pack. The dimensions and weight start at 0 rather than null, even
-        /// though they are nullable, so a null only appears when it is set explicitly.
-        /// </summary>
-        public class ItemPack {
-            private int _OrderID;
-            private int _LP;
-            private string _Name;
-            private string _SKU;
-            private string _Typ;
-            private string _EAN;
-            private decimal _Qty;
-            private decimal _QtyIn;
-            private Boolean _Pack;
-            private decimal? _Weight;
-            private decimal? _Height;
-            private decimal? _Width;
-            private decimal? _Depth;
-            private string _JmRozmiar;
-            private string _JmMasa;
-
-            public int OrderID {
-                get {
-                    return _OrderID;
-                }
-                set {
-                    _OrderID = value;
-                }
-            }
-
-            public int LP {
-                get {
-                    return _LP;
-                }
-                set {
-                    _LP = value;
-                }
-            }
-            public string Name {
-                get {
-                    return _Name;
-                }
-                set {
-                    _Name = value;
-                }
-            }
-            public string SKU {
-                get {
-                    return _SKU;
-                }
-                set {
-                    _SKU = value;
-                }
-            }
-            public string Typ {
-                get {
-                    return _Typ;
-                }
-                set {
-                    _Typ = value;
-                }
-            }
-            public string EAN {
-                get {
-                    return _EAN;
-                }
-                set {
-                    _EAN = value;
-                }
-            }
-            public decimal Qty {
-                get {
-                    return _Qty;
-                }
-                set {
-                    _Qty = value;
-                }
-            }
-            public decimal QtyIn {
-                get {
-                    return _QtyIn;
-                }
-                set {
-                    _QtyIn = value;
-                }
-            }
-            public Boolean Pack {
-                get {
-                    return _Pack;
-                }
-                set {
-                    _Pack = value;
-                }
-            }
-            public decimal? Weight {
-                get {
-                    return _Weight;
-                }
-                set {
-                    _Weight = value;
-                }
-            }
-            public decimal? Height {
-                get {
-                    return _Height;
-                }
-                set {
-                    _Height = value;
-                }
-            }
-            public decimal? Width {
-                get {
-                    return _Width;
-                }
-                set {
-                    _Width = value;
-                }
-            }
-            public decimal? Depth {
-                get {
-                    return _Depth;
-                }
-                set {
-                    _Depth = value;
-                }
-            }
-            public string JmRozmiar {
-                get {
-                    return _JmRozmiar;
-                }
-                set {
-                    _JmRozmiar = value;
-                }
-            }
-            public string JmMasa {
-                get {
-                    return _JmMasa;
-                }
-                set {
-                    _JmMasa = value;
-                }
-            }
-
-            public ItemPack() {
-                _Weight = 0;
-                _Height = 0;
-                _Width = 0;
-                _Depth = 0;
             }
         }
 
@@ -1089,6 +950,22 @@ namespace subiekt2sklep.Formatki.Przesylki {
                     _uDelivery = value;
                 }
             }
+            public bool OnlyOneConnection { get; set; }
+            public string UrlAPI { get; set; }
+            public List<emoToolKit.Parcel.Formatki.UniversalControl.Flag> lFlags { get; set; }
+            public string EmoAppVersion { get; set; }
+            public Guid? EmoUserID { get; set; }
+            public bool CollectDataAndSuggest { get; set; }
+            public bool CreateManualWZ { get; set; }
+            public Delivery uDeliveryMain { get; set; }
+            public valroDex.Connection.Configuration.IDbConnectionConfigurationParameters AppConfig { get; set; }
+            public int UserID { get; set; }
+            public string ERPDB { get; set; }
+            public string EmoProgramName { get; set; }
+            public string PolePaczki { get; set; }
+            public string PoleSpedytor { get; set; }
+            public bool ErrorCmdLog { get; set; }
+
             public InuputMakeShipping() {
                 lOrders = new List<Order>();
                 lDeliveryAddress = new List<MiejsceDostawy>();

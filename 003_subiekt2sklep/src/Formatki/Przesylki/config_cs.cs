@@ -8,7 +8,7 @@ using bralaVik.Helpers;
 using bralaVik.Rejestry.Helpers;
 using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
-using static UniversalControl;
+using static subiekt2sklep.Formatki.Przesylki.UniversalControl;
 
 namespace subiekt2sklep.Formatki.Przesylki
 {
@@ -114,6 +114,48 @@ namespace subiekt2sklep.Formatki.Przesylki
             // The list is filled before InitializeComponent because the page handlers read it as
             // soon as events start to fire.
             InitializeComponent();
+        }
+
+        private readonly string ConnStrEmo;
+        private readonly string ConnStr;
+        private readonly string ErpDatabase;
+        private readonly int IdUstawienia;
+        private readonly int IdProgramu;
+
+        /// <summary>
+        ///     Okno ustawień otwierane z menu: baza programu, baza ERP, nazwa bazy ERP, sklep i program
+        /// </summary>
+        public config_cs(string connStrEmo, string connStr, string erpDatabase, int idUstawienia, int idProgramu)
+            : this()
+        {
+            ConnStrEmo = connStrEmo;
+            ConnStr = connStr;
+            ErpDatabase = erpDatabase;
+            IdUstawienia = idUstawienia;
+            IdProgramu = idProgramu;
+        }
+
+        /// <summary>
+        ///     Zapytanie o flagi dokumentów ERP
+        /// </summary>
+        public string QueryFlag { get; set; }
+
+        /// <summary>
+        ///     Nazwa programu ERP o numerze idProgramu (numeracja bralaVik.Programy.ERP)
+        /// </summary>
+        public static string GetProgramName(int idProgramu)
+        {
+            switch (idProgramu)
+            {
+                case bralaVik.Programy.ERP.SubiektGT: return "Subiekt GT";
+                case bralaVik.Programy.ERP.Nexo: return "Subiekt nexo";
+                case bralaVik.Programy.ERP.WFMAG: return "WF-MAG";
+                case bralaVik.Programy.ERP.A2C: return "A2C";
+                case bralaVik.Programy.ERP.SferaGT: return "Sfera GT";
+                case bralaVik.Programy.ERP.Navireo: return "Navireo";
+                case bralaVik.Programy.ERP.WebAPI: return "Subiekt nexo WebAPI";
+                default: return "Program";
+            }
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using bralaVik.Helpers;
 using emoToolKit.Parcel;
 using subiekt2sklep.model;
 using Telerik.WinControls.UI;
+using Shipping = emoToolKit.Parcel.Shipping;
 
 namespace subiekt2sklep.Formatki.Przesylki
 {
@@ -368,7 +369,7 @@ namespace subiekt2sklep.Formatki.Przesylki
                                     var fileByte = UniversalControl.PrintFile("waybills", xWaybill.Id);
                                     if (fileByte != null)
                                     {
-                                        subiekt2sklep.Helpers.PrintPDF.PrintFile(fileByte, xShipment.delivery_Printer, evLog);
+                                        emoToolKit.Parcel.Formatki.PrintPDF.PrintFile(fileByte, xShipment.delivery_Printer, evLog);
                                     }
                                     else
                                     {
@@ -385,7 +386,7 @@ namespace subiekt2sklep.Formatki.Przesylki
                                         if (result_p.Result == true)
                                         {
                                             UniversalControl.SaveFile("waybills", result_p.Content, xWaybill.Id);
-                                            subiekt2sklep.Helpers.PrintPDF.PrintFile(result_p.Content, xShipment.delivery_Printer, evLog);
+                                            emoToolKit.Parcel.Formatki.PrintPDF.PrintFile(result_p.Content, xShipment.delivery_Printer, evLog);
 
                                             error = false;
                                             errMsg = string.Format("Przesyłka: {0} została wszyesłana do wydruku do drukarki: {1}",

@@ -12,7 +12,7 @@ using static emoToolKit.Parcel.Shipping;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 
-using static UniversalControl;
+using static subiekt2sklep.Formatki.Przesylki.UniversalControl;
 using RodzajKontrolki = emoToolKit.formatki.DaneDystrybutorow.RodzajKontrolki;
 
 
@@ -59,6 +59,20 @@ namespace subiekt2sklep.Formatki.Przesylki
         {
             get { return _prefixCurrier; }
             set { _prefixCurrier = value; }
+        }
+
+        private readonly string ConnStrEmo;
+
+        /// <summary>Konto spedytora wybrane w menu.</summary>
+        public string Key { get; set; }
+        /// <summary>Zapis zapytań i odpowiedzi spedytora w dzienniku.</summary>
+        public bool EnableDebug { get; set; }
+
+        /// <summary>Okno ustawień konta spedytora otwierane z menu (connStrEmo: baza programu).</summary>
+        public spedytorzy_cs(string connStrEmo)
+            : this()
+        {
+            ConnStrEmo = connStrEmo;
         }
 
         public spedytorzy_cs()

@@ -14,6 +14,7 @@ using Telerik.WinControls.UI;
 using subiekt2sklep.model;
 using System.Data.Entity;
 using Delivery = subiekt2sklep.model.Delivery;
+using Shipping = emoToolKit.Parcel.Shipping;
 
 namespace subiekt2sklep.Formatki.Przesylki
 {
@@ -47,7 +48,28 @@ namespace subiekt2sklep.Formatki.Przesylki
         private BackgroundWorker bwCheck;
         #endregion
 
+        public string EmoAppVersion { get; set; }
+        public string EmoProgramName { get; set; }
+        public List<int> Settings { get; set; } = new List<int>();
+        /// <summary>Ustawienia przesyłek programu (to samo co uDelivery).</summary>
+        public bralaVik.Rejestry.Helpers.Delivery uDeliveryMain
+        {
+            get => uDelivery;
+            set => uDelivery = value;
+        }
+
         #region Konstruktory
+        private readonly string ConnStr;
+        private readonly string ConnStrEmo;
+
+        /// <summary>Okno szablonów otwierane z menu: baza ERP (connStr) i baza programu (connStrEmo).</summary>
+        public szablony_cs(string connStr, string connStrEmo)
+            : this()
+        {
+            ConnStr = connStr;
+            ConnStrEmo = connStrEmo;
+        }
+
         public szablony_cs()
         {
             lDeliveries = new List<Delivery>();
@@ -108,9 +130,9 @@ namespace subiekt2sklep.Formatki.Przesylki
                 c2.ValueMember = "Key";
 
                 GridViewComboBoxColumn c3 = dGVTemplate.Columns["ColumnLabel"] as GridViewComboBoxColumn;
-                c3.DataSource = Shipping.LabelsTypes;
+                c3.DataSource = Shipping.GetLabels();
                 c3.DisplayMember = "Name";
-                c3.ValueMember = "Label";
+                c3.ValueMember = "TypeLabel";
 
                 GridViewComboBoxColumn c4 = dGVTemplate.Columns["ColumnPackageSize"] as GridViewComboBoxColumn;
                 c4.DataSource = Shipping.PackageTypes;

@@ -86,7 +86,7 @@ namespace subiekt2sklep.Formatki.Services
                             {
                                 var toDelete = String.Format("UPDATE dbo.[emo2] SET Online = 0 WHERE Id = {0}", c);
 
-                                if (db.Database.ExecuteNonQuery(toDelete) == 0)
+                                if (db.Database.ExecuteSqlCommand(toDelete) == 0)
                                 {
                                     progress = String.Format("Nie odznaczono {0}", i);
                                 }

@@ -1,4 +1,3 @@
-using emo.Commons;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
 using bralaVik.web;

@@ -1,7 +1,4 @@
-using com.diverto.navireapi;
 using bralaVik.Helpers;
-using model;
-using SubiektInterop.Cdn80;
 using System;
 using System.Collections.Generic;
 using System.Linq;

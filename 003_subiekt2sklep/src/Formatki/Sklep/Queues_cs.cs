@@ -1,9 +1,4 @@
 using bralaVik.Helpers;
-using lormeVan.AdditionalClasses;
-using lormeVan.Forms.AdditionalForms;
-using lormeVan.FormsContols;
-using lormeVan.Models.emoModels;
-using lormeVan.Register.emoGlobal;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -29,7 +29,7 @@ namespace subiekt2sklep.Formatki.Sklep
 
         public ShopCache(string connStrEmo, int idUstawienia)
         {
-            evLog = new EventLogHelper(Program.GetEventLogSourceName(), "Application");
+            evLog = new EventLogHelper(Form1.appBD, "Application");
             lCache = new List<model.ViewodelCacheShop>();
             InitializeComponent();
             ConnStrEmo = connStrEmo;

@@ -61,14 +61,14 @@ namespace subiekt2sklep.Formatki.Sklep
                 // Holds the waiting bar visible for at least 1.5 s even when the query returns at
                 // once.
                 Thread.Sleep(1500);
-                using (ralrotro ctx = new ralrotro(Form1.GetConnStr(Login_cs.GetBDname()), 0))
+                using (ralrotro ctx = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD), 0))
                 {
                     lProcesses = ctx.Processes.Where(p => p.Setting == IdUstawienia).ToList();
 
                     // Matched against live processes by PID only, so a record is treated as
                     // running if any process of this name on this machine holds that PID, even
                     // after PID reuse.
-                    List<Process> lProcesOnPC = Process.GetProcessesByName(emo_pub.p_nazwaApliakcji).ToList();
+                    List<Process> lProcesOnPC = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).ToList();
                     List<process> lProcesToRemove = new List<process>();
 
                     foreach (process item in lProcesses)
@@ -182,7 +182,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     int id = r.Cells["Id"].Value == null ? 0 : (int)r.Cells["Id"].Value;
                     string hostName = r.Cells["HostName"].Value == null ? string.Empty : r.Cells["HostName"].Value.ToString();
                     bool istnieje = false;
-                    foreach (Process item in Process.GetProcessesByName(emo_pub.p_nazwaApliakcji).ToList())
+                    foreach (Process item in Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).ToList())
                     {
                         if (item.Id == id)
                         {
@@ -198,7 +198,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         if (!istnieje)
                         {
                             r.ErrorText = string.Empty;
-                            using (ralrotro ctx = new ralrotro(Form1.GetConnStr(Login_cs.GetBDname()), 0))
+                            using (ralrotro ctx = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD), 0))
                             {
                                 List<process> lProcesToRemove = new List<process>();
                                 // Filtered by setting as well as Id, so a same-PID record

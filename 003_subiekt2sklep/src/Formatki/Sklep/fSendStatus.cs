@@ -1,4 +1,3 @@
-using emoToolKit.caching.New;
 using emoToolKit.Eksport.Interface.Status;
 using emoToolKit.typlogow;
 using Microsoft.Win32;
@@ -9,7 +8,6 @@ using System.Data.Entity;
 using System.Linq;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI;
-using static emoToolKit.logsStatus.LogsHelper;
 using static subiekt2sklep.Formatki.Sklep.fSendStatus;
 
 namespace subiekt2sklep.Formatki.Sklep

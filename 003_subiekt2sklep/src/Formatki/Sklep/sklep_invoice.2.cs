@@ -22,7 +22,7 @@ namespace subiekt2sklep.Formatki.Sklep
         /// exception ends the work and returns only the invoices added before it, so an empty list
         /// can mean either no documents or a failure.
         /// </summary>
-        private static List<Invoice> GetERPInvoices(int days, List<string> InvoiceErpStatus, List<int> OrdersID, int ProgramId, bool witoutDiffrent, bool sendDocOnlyRelatedToOrders, int idUstawienia, string ConnStr)
+        internal static List<Invoice> GetERPInvoices(int days, List<string> InvoiceErpStatus, List<int> OrdersID, int ProgramId, bool witoutDiffrent, bool sendDocOnlyRelatedToOrders, int idUstawienia, string ConnStr)
         {
             List<Invoice> InvoicesList = new List<Invoice>();
             try
@@ -219,7 +219,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                 invoice_nip = xDoc.NIP,
                                 FlagID = xDoc.FlagID ?? 0,
                                 order_id = xDoc.ID,
-                                date_add = DateTimeHelper.DateTimeToUnixTimestamp(xDoc.DATA),
+                                date_add = (int)DateTimeHelper.DateTimeToUnixTimestamp(xDoc.DATA),
                                 correcting_data = false,
                                 correcting_items = false,
                                 correcting_reason = string.Empty,
@@ -254,13 +254,13 @@ namespace subiekt2sklep.Formatki.Sklep
                                     Dok_NIPUE = "PL",
                                     F_NIP = xDoc.NIP,
                                 },
-                                items = erpOrderItems.Where(x => x.IdPowiazane == xDoc.ID).Select(x => new emoToolKit.Eksport.Interface.Documents.Item
+                                items = erpOrderItems.Where(x => x.zamowienieId == xDoc.ID).Select(x => new emoToolKit.Eksport.Interface.Documents.Item
                                 {
                                     quantity = 1,
                                     summary_header = string.Empty,
                                     price_brutto = x.Brutto,
                                     price_netto = x.Netto,
-                                    tax_rate = (int)x.VAT,
+                                    tax_rate = x.Netto != 0 ? Math.Round((x.Brutto / x.Netto - 1) * 100) : 0,
                                     product_index = x.Powiazanie,
                                     discount_pr = x.RabatPrc,
                                 }).ToArray(),
@@ -447,7 +447,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                                 {
                                                                     CultureInfo provider = CultureInfo.InvariantCulture;
                                                                     string format = !string.IsNullOrEmpty(fieldMap.format) ? fieldMap.format : "yyyy-MM-dd HH:mm:ss";
-                                                                    value = DateTimeHelper.DateTimeToUnixTimestamp(DateTime.ParseExact(field.Value, format, provider));
+                                                                    value = (int)DateTimeHelper.DateTimeToUnixTimestamp(DateTime.ParseExact(field.Value, format, provider));
                                                                     prop.SetValue(_invoice, value, null);
                                                                     continue;
                                                                 }

@@ -1,18 +1,12 @@
 using bralaVik.Helpers;
-using bralaVik.helpers;
 using bralaVik.Rejestry.Helpers;
 using bralaVik.web;
-using bralaVik.web.apilla;
-using emo.Filesystem;
 using emoToolKit.AutomaticAction;
-using emoToolKit.AutomaticAction.Automat;
-using emoToolKit.ERP.Logic;
+using static emoToolKit.AutomaticAction.Automat;
 using emoToolKit.Eksport;
-using emoToolKit.Eksport.Data;
 using emoToolKit.Eksport.Interface.Documents;
 using emoToolKit.Eksport.Interface.GetDane;
 using Microsoft.Win32;
-using subiekt2sklep.Atributy;
 using subiekt2sklep.model;
 using System;
 using System.Collections.Generic;
@@ -22,9 +16,12 @@ using System.Diagnostics;
 using System.Linq;
 using System.Web;
 using System.Windows.Forms;
+using statusy = subiekt2sklep.model.statusy;
 
 namespace subiekt2sklep.Formatki.Sklep
 {
+    using Automat = emoToolKit.AutomaticAction.Automat;
+
     public partial class sklep_invoice : Telerik.WinControls.UI.RadForm
     {
         public static LoadResult ZaladujZamowienia(BackgroundWorker worker, string ConnStrEmo, string ConnStr, EventLogHelper evLog, int IdUstawienia, int IdProgramu, 
@@ -51,7 +48,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     List<statusy> sta = GetStates(IdUstawienia, ConnStrEmo);
                     foreach (string state in CurrentStates)
                     {
-                        statusy stan = sta.Where(z => (z.stanKod ?? string.Empty) == state).FirstOrDefault();
+                        statusy stan = sta.Where(z => (z.st_SKU ?? string.Empty) == state).FirstOrDefault();
                         if (stan != null && stan.st_SklepId.HasValue)
                             if (stan.st_SklepId.Value > 0)
                                 tmpstat.Add(stan.st_SklepId.Value);
@@ -71,7 +68,7 @@ namespace subiekt2sklep.Formatki.Sklep
                 // and advance invoices near the edge are still found.
                 DateTime d1 = DateTime.Now.AddDays(-1 * (uProdukty.ZamowieniaZPrzed + 5));
                 List<long> Zaliczkowe = GetInvoicesZal(d1, IdUstawienia, ConnStrEmo);
-                emoToolKit.Eksport.zamowienia Zam = new emoToolKit.Eksport.zamowienia(SendOrdersId.ToString(), IdUstawienia, uWebserwis, uProdukty, ConnStrEmo);
+                emoToolKit.Eksport.zamowienia Zam = new emoToolKit.Eksport.zamowienia("Zam", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo);
                 emoToolKit.Eksport.zamowienia.Dane dane = new emoToolKit.Eksport.zamowienia.Dane()
                 {
                     PresentmentCurrency = uProdukty.PresentmentCurrency,
@@ -86,9 +83,9 @@ namespace subiekt2sklep.Formatki.Sklep
                     Wyroznik = uProdukty.ZamWyroznik,
                     KrajDoAmazonPodWyroznikRedCart = uProdukty.KrajDoAmazonPodWyroznikRedCart,
                     Status = stat,
-                    Data = UserSettings.Instance.DateOnOrder
+                    Data = "D"
                 };
-                dane.SeparatorAtrybutu = uProdukty.MultiWarianty ? Constants.SeparatorAtrybutuMultiwariant : uProdukty.SeparatorAtrybutu;
+                dane.SeparatorAtrybutu = uProdukty.MultiWarianty ? "<" : uProdukty.SeparatorAtrybutu;
                 dane.ExpAtrybuty = uProdukty.ExpAtrybut || uProdukty.MultiWarianty;
                 dane.SymbolToId = uProdukty.SymbolToId;
                 // A zero day count falls back to three days.
@@ -140,20 +137,20 @@ namespace subiekt2sklep.Formatki.Sklep
                         if (uProdukty.InvoiceWithCorrecting)
                         {
                             dane.OnlyReturns = true;
-                            if (uWebserwis != null && uWebserwis.typWebserwisu == (long)Webserwis.WebserwisTyp.ERP)
+                            if (uWebserwis != null && uWebserwis.typWebserwisu == "8")
                                 erpOrders = sklep_receipt.GetErpOrders(d1, IdUstawienia, evLog, ConnStrEmo);
                             Zam.GetReturns(dane, erpOrders);
                         }
                     }
                     else
                     {
-                        if (uWebserwis != null && uWebserwis.typWebserwisu == (long)Webserwis.WebserwisTyp.ERP)
+                        if (uWebserwis != null && uWebserwis.typWebserwisu == "8")
                             erpOrders = sklep_receipt.GetErpOrders(d1, IdUstawienia, evLog, ConnStrEmo);
                         invoices = Zam.GetInvoice(dane, erpOrders);
 
-                        // Unlike the check a few lines up, this one does not test for null, so it
-                        // relies on a web service setting being passed in.
-                        if (uWebserwis.typWebserwisu == (long)Webserwis.WebserwisTyp.Instalacja)
+                        // With the shop's file queue (BWS) in use, requested orders without an
+                        // invoice are confirmed in the queue.
+                        if (Form1.CheckFileBWS(IdUstawienia))
                         {
                             #region Confirm One order for Instalacja
                             // For this service type, requested orders that returned no invoice are
@@ -203,7 +200,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                                               z.AutoEvent.HasValue && z.AutoEvent.Value > 0 &&
                                                                               z.AutoAction.HasValue && z.AutoAction.Value > 0)
                                      on d.id equals dace.AutoEvent
-                                 orderby dace.Order
+                                 orderby dace.AutoOrder
                                  select new { dace, d };
                     todo = events.Select(z => new ToDo()
                     {
@@ -212,10 +209,9 @@ namespace subiekt2sklep.Formatki.Sklep
                         Setting = z.dace.Setting ?? -1,
                         AutoEvent = z.dace.AutoEvent ?? 0,
                         AutoAction = z.dace.AutoAction ?? 0,
-                        Description = z.dace.Description,
+                        Description = z.dace.Name,
                         Enable = z.dace.Enable ?? false,
-                        Interval = z.dace.Interval ?? 0,
-                    }).ToList();
+                                            }).ToList();
                     foreach (ToDo to in todo)
                     {
                         List<emoToolKit.AutomaticAction.Control> eventControl = (from con in Automat.Connections
@@ -234,12 +230,12 @@ namespace subiekt2sklep.Formatki.Sklep
                         // type (1 for event, 2 for action) are kept.
                         to.EventControl = (from g in eventControl
                                            join con in ctx.AutomaticActionsValues.Where(v => v.AutomaticAction == to.Id && v.PropType == 1)
-                                               on g.Variable equals con.Description
+                                               on g.Variable equals con.Name
                                            select g).ToList();
 
                         to.ActionControl = (from g in actionControl
                                             join con in ctx.AutomaticActionsValues.Where(v => v.AutomaticAction == to.Id && v.PropType == 2)
-                                                on g.Variable equals con.Description
+                                                on g.Variable equals con.Name
                                             select g).ToList();
                     }
                     invoices = Automat.ShopInvoicesProcess(todo, invoices, evLog, uProdukty.ErrorLogCmd);
@@ -259,21 +255,18 @@ namespace subiekt2sklep.Formatki.Sklep
                     var temp = from z in lr.Invoices
                                where (z.OrderEmo != null)
                                select z.OrderEmo into c
-                               group c by c.source;
+                               group c by c.ZrodloDokumentu;
                     var q = from g in temp
                             join z in ctx.sources.Where(s => s.source_Sklep == IdUstawienia)
-                                on (g.Key ?? string.Empty) equals z.source_Sklep_Name into j1
+                                on (g.Key ?? string.Empty) equals z.source_Name into j1
                             select new { source = g.Key, z = j1.FirstOrDefault() };
                     List<Source> Zrodla = q.Where(z => z.z == null).Select(z => new Source()
                     {
                         source_Sklep = IdUstawienia,
-                        source_Native = -1,
-                        source_Subiekt = -1,
-                        source_SubiektGT = -1,
-                        source_SubiektNEXO = -1,
-                        source_Wysylka = -1,
-                        source_Insert = DateTime.Now,
-                        source_Sklep_Name = z.source
+                        source_Category = -1,
+                        source_CategoryInv = -1,
+                        source_CategoryRep = -1,
+                        source_Name = z.source
                     }).ToList();
                     if (Zrodla.Count > 0)
                         ctx.BulkInsert(Zrodla);
@@ -324,7 +317,7 @@ namespace subiekt2sklep.Formatki.Sklep
                             // Mapping rows with no source or state never match, because null state
                             // becomes -5 and the state sought is at least -1. Only the first match
                             // is used when several share a state.
-                            dm = docm.Where(z => (z.docm_Source ?? 0) == IdUstawienia && (z.docm_State ?? -5) == state).FirstOrDefault();
+                            dm = docm.Where(z => (z.docm_Sklep ?? 0) == IdUstawienia && (z.docm_State ?? -5) == state).FirstOrDefault();
                             if (dm != null && dm.docm_TypeDoc.HasValue)
                             {
                                 TypeDocId = TranslateType.GetTypeDoc(dm.docm_TypeDoc.Value);
@@ -355,7 +348,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         if (TypeDocId == (int)Types.Receipt && uProdukty.InvoiceMargin)
                         {
                             string[] skus = inv.items.Select(z => z.sku).ToArray();
-                            var proms = Produkty_VAT_Marza.Where(z => skus.Contains(z.Sku));
+                            var proms = Produkty_VAT_Marza.Where(z => skus.Contains(z.Symbol));
                             if (proms.Count() > 0)
                                 TypeDocId = (int)Types.Warehouse; //Na paragon w module faktura
                         }
@@ -380,12 +373,12 @@ namespace subiekt2sklep.Formatki.Sklep
                                 if (Zaliczkowa != null)
                                     inv.IdFAZal = Zaliczkowa.dok_SubiektId;
 
-                                List<Item> pozycje = new List<Item>();
+                                List<emoToolKit.Eksport.Interface.Documents.Item> pozycje = new List<emoToolKit.Eksport.Interface.Documents.Item>();
                                 // The linked order is not checked for null here, so this branch
                                 // relies on the invoice carrying an order.
                                 foreach (dok_line linia in inv.OrderEmo.Linie.Cast<dok_line>().ToList())
                                 {
-                                    Item pozycja = new Item()
+                                    emoToolKit.Eksport.Interface.Documents.Item pozycja = new emoToolKit.Eksport.Interface.Documents.Item()
                                     {
                                         ean = linia.EAN,
                                         name = linia.Nazwa,
@@ -405,19 +398,18 @@ namespace subiekt2sklep.Formatki.Sklep
                         inv.TypeDoc = TranslateType.GetName(TypeDocId);
                         inv.TypeDocId = TypeDocId;
                         #endregion
-                        // Lookup of the processing marker always uses the receipt type id,
-                        // whatever type this invoice maps to, because the marker is written with
-                        // that type further down.
+                        // The processing marker is looked up and written with the invoice
+                        // processing type, whatever document type this invoice maps to.
                         Document_Processing dp = ctx.Documents_Processing.Where(
                             z => (z.proc_SklepId ?? 0) == IdUstawienia &&
-                                 z.proc_NumberId == inv.invoice_id && z.proc_TypeId == (int)Types.Receipt).FirstOrDefault();
+                                 z.proc_NumberId == inv.invoice_id && z.proc_TypeId == (int)ProcessingType.Invoice).FirstOrDefault();
 
                         // This check runs before the stored-document check, so an invoice without
                         // a linked order is dropped here and the queue-reset branch further down
                         // can only be reached when it allows missing orders.
                         if (inv.OrderEmo == null) //Nie posiadamy podłączonego zamówienia, na podstawie którego dodajemy paragon/fakturę
                         {
-                            if (!(inv.WithOutOrderEmo ?? false))
+                            if (!inv.WithOutOrderEmo)
                             {
                                 evLog.WriteEntry($"Błąd typu zamówienia w emo.\nPomijam pobranie paragonu/faktury (Invoice ID: { inv.invoice_id} {inv.number})", EventLogEntryType.Error);
                                 ToDel.Add(inv);
@@ -455,10 +447,10 @@ namespace subiekt2sklep.Formatki.Sklep
 
                         if (inv.OrderEmo == null)
                         {
-                            if (!(inv.WithOutOrderEmo ?? false))
+                            if (!inv.WithOutOrderEmo)
                             {
                                 string PaymentID = sklep_zam.getOrderID(new sklep_zam.WhatNumber() { GUID = string.Empty, OrderId = inv.order_id, OrderNumber = inv.number, Webserwis = uWebserwis.typWebserwisu });
-                                Form1.SetQueue(Form1.tables.INVOICE, PaymentID, IdUstawienia, string.Empty);
+                                Form1.SetQueue(Form1.tables.INVOICE.ToString(), PaymentID, IdUstawienia, string.Empty);
                                 evLog.WriteEntry($"Błąd typu zamówienia w emo.\nPomijam pobranie paragonu/faktury (Invoice ID: { inv.invoice_id} {inv.number})", EventLogEntryType.Error);
                                 ToDel.Add(inv);
                                 continue;
@@ -477,7 +469,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         else if (ZainstalowanaFA == null)
                         {
                             if (ExistOrder != null)
-                                inv.ErpId = ExistOrder.lz_Zamowienie;
+                                inv.ErpId = ExistOrder.lz_Zamowienie.GetValueOrDefault();
 
                             // The processing marker is written before the user imports anything,
                             // so the next load skips this invoice through the check above.
@@ -489,11 +481,11 @@ namespace subiekt2sklep.Formatki.Sklep
                                 {
                                     proc_Number = inv.number,
                                     proc_SklepId = IdUstawienia,
-                                    proc_TypeId = (int)Types.Receipt,
+                                    proc_TypeId = (int)ProcessingType.Invoice,
                                     proc_Date = DateTime.Now,
                                     proc_NumberId = inv.invoice_id,
                                 }
-                            }; //Wiemy, że to paragony
+                            };
                             ctx.BulkMerge(list, (u) => u.ColumnPrimaryKeyExpression = c => new
                             {
                                 c.proc_Number,

@@ -1,12 +1,10 @@
 using bralaVik;
 using bralaVik.Helpers;
 using bralaVik.web;
-using lormeVan.Common;
 using lormeVan.Set.Faktury;
 using lormeVan.Set.Zamowienia;
 using emoToolKit;
 using Microsoft.Win32.TaskScheduler;
-using subiekt2sklep.api;
 using subiekt2sklep.model;
 using System;
 using System.Collections.Generic;
@@ -102,7 +100,7 @@ namespace subiekt2sklep.Formatki.Sklep
         {
             // Export starts only when at least one row is marked for transfer and no export is
             // already running; a second click while busy falls through to the message box.
-            if (xViewer.Where(x => x.ToTransfer).Count() > 0 && !bWexport.IsBusy)
+            if (xViewer.Where(x => x.Import).Count() > 0 && !bWexport.IsBusy)
             {
                 radWaitingBar1.Text = "Import faktur";
                 radWaitingBar1.AssociatedControl = dGVzam;

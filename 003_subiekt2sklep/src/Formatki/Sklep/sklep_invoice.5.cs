@@ -1,14 +1,10 @@
-using lormeVan.Edycja;
 using lormeVan.Set;
 using lormeVan.Set.Zamowienia;
-using lormeVan.Utils;
-using emoToolKit.Utilks;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Telerik.WinControls;
-using static subiekt2sklep.Integracje.Allegro.SellBai;
 
 namespace subiekt2sklep.Formatki.Sklep
 {
@@ -39,7 +35,7 @@ namespace subiekt2sklep.Formatki.Sklep
         {
             List<lormeVan.Set.Faktury.WzorzecWydruku> wzorceQ = wzorce;
             // Only templates with Waluta 3 that match the payment method qualify for narrowing.
-            List<lormeVan.Set.Faktury.WzorzecWydruku> wzorceQ2 = wzorceQ.Where(r => (r.Waluta == 3) && (payment == r.FormaPlatnosci)).ToList();
+            List<lormeVan.Set.Faktury.WzorzecWydruku> wzorceQ2 = wzorceQ.Where(r => (r.Waluta == "3") && (payment == r.Pay)).ToList();
             // Falls back to the full list when payment is 0 or no template qualifies, so callers
             // never get an empty list unless the input was empty.
             if (payment != 0 && wzorceQ2.Count > 0)

@@ -198,10 +198,10 @@ namespace subiekt2sklep.Formatki.Sklep
                 sqlConnection.Open();
                 foreach (emoToolKit.Eksport.Interface.Documents.Invoice shopInvoice in xInvoice)
                 {
-                    // A shop invoice is processed only when a viewer row matches its order on ID,
-                    // number and GUID, and that row is marked for import. Anything else, including
+                    // A shop invoice is processed only when its viewer row (keyed by invoice id) is
+                    // there and marked for import. Anything else, including
                     // a missing OrderEmo, falls through to the "skipped" report.
-                    Viewer viewer = xViewer.Where(xW => shopInvoice.OrderEmo != null && xW.ID == shopInvoice.OrderEmo.Id && xW.Numer == shopInvoice.OrderEmo.Numer && xW.GUID == shopInvoice.OrderEmo.GUID).FirstOrDefault();
+                    Viewer viewer = xViewer.Where(xW => shopInvoice.OrderEmo != null && xW.Id == shopInvoice.invoice_id).FirstOrDefault();
                     if (viewer != null && viewer.Import)
                     {
                         // Cancellation is checked before the transaction opens, so an early return
@@ -229,7 +229,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                 // the lines below.
                                 if (1 == IdProgramu && uwagiDokumentu.UwagiPoleWlasne.Count > 0 && 1 == IdProgramu)
                                 {
-                                    lormeVan.Set.Zamowienia.UwagiPolaWlasne uwagiPolaWlasne = uwagiDokumentu.UwagiPoleWlasne.Where(x => x.Klucz == Glib.SerialNumbersFieldKey).FirstOrDefault();
+                                    lormeVan.Set.Zamowienia.UwagiPolaWlasne uwagiPolaWlasne = uwagiDokumentu.UwagiPoleWlasne.Where(x => x.Pole == "IntegratorSerialNo.").FirstOrDefault();
                                     if (uwagiPolaWlasne != null)
                                     {
                                         pole_wlasne = uwagiPolaWlasne.Wartosc;
@@ -325,7 +325,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                     state = (((shopInvoice.OrderEmo != null) ? new int?(shopInvoice.OrderEmo.Status) : null) ?? -1);
                                 }
 
-                                var map = listDocumentsMap.Where(xx => xx.docm_StatusOrder == state).FirstOrDefault();
+                                var map = listDocumentsMap.Where(xx => xx.docm_State == state).FirstOrDefault();
                                 if (map != null && map.docm_TypeDoc > 0)
                                 {
                                     if (map.docm_WarehouseDestination > 0)
@@ -536,7 +536,7 @@ namespace subiekt2sklep.Formatki.Sklep
                             // invoice date unset.
                             if (shopInvoice.date_add > 0)
                             {
-                                invoice.InvoiceDate = new DateTime?(UnixTimeStampToDateTime((double)shopInvoice.date_add));
+                                invoice.InvoiceDate = new DateTime?(UnixTimeStampToDateTime(shopInvoice.date_add));
                             }
                             if (shopInvoice.EndState != null)
                             {
@@ -635,7 +635,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                         invoice.IsDetal = false;
                                     }
                                 }
-                                List<lormeVan.Set.Faktury.WzorzecWydruku> templates = GetWzorce(xTemplates.Where((lormeVan.Set.Faktury.WzorzecWydruku xW) => xW.Rodzaj == typeForDocument).ToList<lormeVan.Set.Faktury.WzorzecWydruku>(), paymentId);
+                                List<lormeVan.Set.Faktury.WzorzecWydruku> templates = GetWzorce(xTemplates.Where((lormeVan.Set.Faktury.WzorzecWydruku xW) => xW.TypDokumentu == typeForDocument).ToList<lormeVan.Set.Faktury.WzorzecWydruku>(), paymentId);
                                 string printer = uProdukty.InvoicePrinter;
                                 invoice.PrinterName = printer;
                                 invoice.Wzorce = templates;
@@ -651,7 +651,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                 // device is configured.
                                 if (invoice.FiscalDevice > 0)
                                 {
-                                    List<lormeVan.Set.Faktury.WzorzecWydruku> receiptTemplates = GetWzorce(xTemplates.Where((lormeVan.Set.Faktury.WzorzecWydruku xW) => xW.Rodzaj == 5).ToList<lormeVan.Set.Faktury.WzorzecWydruku>(), paymentId);
+                                    List<lormeVan.Set.Faktury.WzorzecWydruku> receiptTemplates = GetWzorce(xTemplates.Where((lormeVan.Set.Faktury.WzorzecWydruku xW) => xW.TypDokumentu == 5).ToList<lormeVan.Set.Faktury.WzorzecWydruku>(), paymentId);
                                     invoice.TimeReceipt = uProdukty.TimeReceipt;
                                     invoice.WzorceReceipt = receiptTemplates;
                                     invoice.ReceiptPrinter = uProdukty.ReceiptPrinter;
@@ -755,7 +755,7 @@ namespace subiekt2sklep.Formatki.Sklep
                             int eventId = 0;
                             // The viewer is matched again because the selection may have changed
                             // since pass one.
-                            Viewer viewer = xViewer.Where((Viewer xW) => xW.ID == zDok.EmoShopID && xW.Numer == zDok.EmoShopNumer && xW.GUID == zDok.EmoShopGUID).FirstOrDefault();
+                            Viewer viewer = xViewer.Where((Viewer xW) => xW.Id == zDok.InvoiceId).FirstOrDefault();
                             if (viewer != null && viewer.Import)
                             {
                                 if (worker.CancellationPending)
@@ -958,7 +958,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                     {
                                                         evLog.WriteEntry("---Start---" + zDok.PrinterName, EventType.Green);
                                                     }
-                                                    subiekt2sklep.Helpers.PrintPDF.PrintFile(printResult.ContentFile, zDok.PrinterName, evLog);
+                                                    emoToolKit.Parcel.Formatki.PrintPDF.PrintFile(printResult.ContentFile, zDok.PrinterName, evLog);
                                                     if (uProdukty.ErrorLogCmd)
                                                     {
                                                         evLog.WriteEntry("---Ended---" + zDok.PrinterName, EventType.Green);
@@ -1075,7 +1075,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                                 eksz_Data = new DateTime?(DateTime.Now),
                                                                 eksz_Eksport = new bool?(false),
                                                                 eksz_Id = result.Id,
-                                                                eksz_Sklep = new int?(IdUstawienia)
+                                                                eksz_Sklep = IdUstawienia
                                                             });
                                                         }
                                                         statusy xStatus = null;
@@ -1085,7 +1085,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                             // status map. When no row matches, the log shows the
                                                             // configured status number or "NULL".
                                                             xStatus = (from xW in mapStatus
-                                                                       where xW.st_ShopId == IdUstawienia && xW.st_SubiektId == invoiceChangeStatus
+                                                                       where xW.st_Sklep == IdUstawienia && xW.st_SklepId == invoiceChangeStatus
                                                                        select xW).FirstOrDefault<statusy>();
                                                         }
                                                         string msg_text = string.Empty;
@@ -1165,7 +1165,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                             // queue decision below.
                                             if (result.EventID > 0)
                                             {
-                                                status_msg status = events.FirstOrDefault(x=> x.id_sklep == IdUstawienia && x.event_id == result.EventID);
+                                                status_msg status = events.FirstOrDefault(x=> x.msgs_Sklep == IdUstawienia && x.msgs_Message == result.EventID);
                                                 if (status != null && status.msgs_Status != null && status.msgs_Status.Value > 0)
                                                 {
                                                     eventId = result.EventID;
@@ -1359,7 +1359,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     {
                         foreach (lormeVan.Set.Faktury.Invoice zDok in invoices)
                         {
-                            Viewer viewer = xViewer.Where((Viewer xW) => xW.ID == zDok.EmoShopID && xW.Numer == zDok.EmoShopNumer && xW.GUID == zDok.EmoShopGUID).FirstOrDefault();
+                            Viewer viewer = xViewer.Where((Viewer xW) => xW.Id == zDok.InvoiceId).FirstOrDefault();
                             if (viewer != null && viewer.Import)
                             {
                                 string str = sklep_zam.getOrderID(new sklep_zam.WhatNumber

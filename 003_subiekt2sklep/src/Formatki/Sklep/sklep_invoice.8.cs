@@ -3,24 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
-using subiekt2sklep.core;
 using subiekt2sklep.Properties;
-using subiekt2sklep.core.sendToShop;
-using subiekt2sklep.Class;
 using subiekt2sklep.model;
-using subiekt2sklep.Class._002D_Export;
-using subiekt2sklep.Class._003D_Import;
-using subiekt2sklep.connector.ERP;
-using subiekt2sklep.core.emo_core;
-using subiekt2sklep.core.emo_core.DOK;
-using subiekt2sklep.core.shop;
 using bralaVik.web;
 using lormeVan.Set.Zamowienia;
 using emoToolKit.Eksport.Interface.Documents;
 using System.Transactions;
 using emoToolKit.AutomaticAction;
-using emoToolKit.SZS.Download;
-using subiekt2sklep.Class.appclass;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -32,6 +21,7 @@ namespace subiekt2sklep.Formatki.Sklep
     {
         public partial class LoadResult
         {
+            public int iloscZamowien { get; set; }
             public string errMsg { get; set; }
             public List<Viewer> Viewers { get; set; }
             public List<emoToolKit.Eksport.Interface.Documents.Invoice> Invoices { get; set; }
@@ -89,25 +79,18 @@ namespace subiekt2sklep.Formatki.Sklep
             }
         }
 
+        /// <summary>
+        /// One line of an ERP sales document as the line query returns it (GetERPInvoices); the
+        /// line is tied to its document header by zamowienieId.
+        /// </summary>
         public class Item
         {
-            /// <summary>
-            /// This key ties each order line to its order by ID; Dostawa uses the same key for the
-            /// delivery address.
-            /// </summary>
-            public int ID_ZAMOWIENIA { get; set; }
-            public string sku { get; set; }
-            public string ean { get; set; }
-            public string unit { get; set; }
-            public string name { get; set; }
-            public decimal price_brutto { get; set; }
-            public decimal price_netto { get; set; }
-            /// <summary>
-            /// A null tax rate is kept apart from a rate of zero; code reading it must handle both
-            /// cases.
-            /// </summary>
-            public decimal? tax_rate { get; set; }
-            public decimal quantity { get; set; }
+            public int ID { get; set; }
+            public int zamowienieId { get; set; }
+            public string Powiazanie { get; set; }
+            public decimal Netto { get; set; }
+            public decimal Brutto { get; set; }
+            public decimal RabatPrc { get; set; }
 
             public Item()
             {
@@ -116,11 +99,10 @@ namespace subiekt2sklep.Formatki.Sklep
 
         public class Dostawa
         {
-            public int ID_ZAMOWIENIA { get; set; }
+            public int IdPowiazane { get; set; }
             public string KOD_POCZTOWY { get; set; }
             public string MIEJSCOWOSC { get; set; }
             public string ULICA_LOKAL { get; set; }
-            public string FIRMA { get; set; }
             public string ODBIORCA { get; set; }
             public string TEL { get; set; }
             public string KOD_PUNKTU { get; set; }
@@ -169,7 +151,7 @@ namespace subiekt2sklep.Formatki.Sklep
 
         public class PoleDodatkoweWynik
         {
-            public string Name { get; set; }
+            public string Wartosc { get; set; }
             public string Id { get; set; }
 
             public PoleDodatkoweWynik()

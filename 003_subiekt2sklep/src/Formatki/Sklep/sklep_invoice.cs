@@ -7,32 +7,19 @@ using subiekt2sklep.model;
 using System.Linq;
 using Newtonsoft.Json;
 using emoToolKit.Eksport.Interface.Documents;
-using emoToolKit.Eksport.Target;
 using System.Diagnostics;
 using Telerik.WinControls.UI;
-using System.Windows.Forms.Integration;
 using bralaVik.Helpers;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.UI.Export;
 using Telerik.WinControls.UI.Export.GridViewExcelML;
 using Telerik.WinControls.UI.Export.ImageExport;
 using Telerik.WinControls;
-using subiekt2sklep.Formatki.Other;
 using Telerik.WinControls.Localization;
 using System.ServiceProcess;
-using subiekt2sklep.Formatki.Sklep.settings;
-using emoToolKit.Eksport.SubiektGT;
-using emoToolKit.Helper;
-using emoToolKit.Eksport.SubiektGT.Source;
 using bralaVik.Helpers.New;
 using Microsoft.Win32;
 using bralaVik.Rejestry.Helpers;
-using subiekt2sklep.Formatki.Other.FTPMenager;
-using Formatki;
-using subiekt2sklep.allegro_api.AllegroStandardApi;
-using subiekt_wydania = subiekt2sklep.model.Subiekt.wydania;
-using subiekt2sklep.Model.Subiekt;
-using emoToolKit.Connector;
 
 namespace subiekt2sklep.Formatki.Sklep
 {
@@ -195,7 +182,7 @@ namespace subiekt2sklep.Formatki.Sklep
         /// query also returns false, so "no such setting" and "database error" look the same to the
         /// caller.
         /// </summary>
-        private static bool GetPayments(int IdUstawienia, string ConnStrEmo)
+        internal static bool GetPayments(int IdUstawienia, string ConnStrEmo)
         {
             bool res = false;
             try

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Linq;
 using bralaVik.Helpers;
 using emoToolKit.Eksport;
-using emoToolKit.Eksport.Interface.Kategoria;
 using lormeVan.Set;
 using bralaVik.Rejestry.Helpers;
 

@@ -7,7 +7,7 @@ using System.IO;
 using System.Resources;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
-using subiekt2sklep.Formatki.Subiekt.s_faktury;
+using static subiekt2sklep.Formatki.Subiekt.s_faktury;
 using System.Xml.Serialization;
 using Microsoft.Win32.TaskScheduler;
 namespace subiekt2sklep.Formatki.Sklep

@@ -39,7 +39,7 @@ namespace subiekt2sklep.Formatki.Sklep
             LoadResult loadResult = new LoadResult
             {
                 errMsg = string.Empty,
-                Viewers = new List<Viewer>(),
+                Viewers = new List<sklep_invoice.Viewer>(),
                 Invoices = new List<Order>()
             };
 
@@ -61,7 +61,7 @@ namespace subiekt2sklep.Formatki.Sklep
                 bool paymentHistory = false;
                 if (uProdukty.OrderPaymentsHistory)
                 {
-                    paymentHistory = GetPayments(IdUstawienia, ConnStrEmo);
+                    paymentHistory = sklep_invoice.GetPayments(IdUstawienia, ConnStrEmo);
                 }
 
                 try
@@ -324,16 +324,16 @@ namespace subiekt2sklep.Formatki.Sklep
                                         }
                                     }
 
-                                    Viewer item = new Viewer
+                                    sklep_invoice.Viewer item = new sklep_invoice.Viewer
                                     {
                                         Import = true,
-                                        Id = inv.receipt_id,
+                                        Id = (int)inv.receipt_id,
                                         Kwota = num,
                                         Numer = inv.receipt_full_nr,
                                         Payment = inv.payment_method,
-                                        TaxNumber = inv.nip,
+                                        NIP = inv.nip,
                                         Waluta = currencySybol,
-                                        Data = UnixTimeStampToDateTime(inv.date_add)
+                                        Data = sklep_invoice.UnixTimeStampToDateTime(inv.date_add)
                                     };
 
                                     if (uProdukty.ReceiptCurrencyFromOrder && !string.IsNullOrEmpty(inv.currency))

@@ -1,22 +1,7 @@
-using Allegro;
 using bralaVik;
-using bralaVik.K_Konfiguracja;
 using bralaVik.Rejestry.Helpers;
-using bralaVik.SqlHelper;
-using lormeVan.Mail;
-using lormeVan.SfSql;
 using emoToolKit.Eksport.Interface;
 using emoToolKit.Eksport.Interface.Documents;
-using emoToolKit.Painter;
-using settings;
-using EPUtils;
-using EPUtils.@base;
-using EPUtils.Types;
-using LINQtoCSV;
-using subiekt2sklep.Controller;
-using subiekt2sklep.Controller.ConnectSfera;
-using subiekt2sklep.Formatki.Pomoc;
-using subiekt2sklep.Formatki.SQLedytor;
 using subiekt2sklep.Formatki.Subiekt;
 using subiekt2sklep.model;
 using System;
@@ -72,8 +57,7 @@ namespace subiekt2sklep.Formatki.Sklep
 			bool result = false;
 			try
 			{
-				// The environment name is the enum member with value 1 of SandBoxTestApiListItems.
-				result = new emoToolKit.Eksport.zamowienia(Enum.GetName(typeof(SandBoxTestApiListItems), 1), IdUstawienia, uWebserwis, uProdukty, ConnStrEmo, null).SetReceipt(input, ftp);
+				result = new emoToolKit.Eksport.zamowienia("Zam", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo, null).SetReceipt(input, ftp);
 			}
 			catch
 			{

@@ -10,8 +10,6 @@ using bralaVik.Rejestry;
 using bralaVik.Rejestry.Helpers;
 using emoToolKit.ERP;
 using emoToolKit.Eksport.Interface.Documents;
-using subiekt2sklep.Biblioteki;
-using subiekt2sklep.Biblioteki.Sklep;
 using subiekt2sklep.model;
 using Telerik.WinControls.UI;
 

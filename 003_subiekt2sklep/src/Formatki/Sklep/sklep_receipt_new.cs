@@ -11,32 +11,22 @@ using System.Linq;
 using System.Windows.Forms;
 using valroDex.Connection.Configuration;
 using bralaVik.Cryptography;
-using bralaVik.Extensions;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
-using emo.Interfaces.Controller;
-using emo.Setup;
 using lormeVan.Get.Ustawienia;
 using lormeVan.Set;
 using lormeVan.Set.Faktury;
-using lormeVan.Set.Products;
 using lormeVan.Set.Zamowienia;
-using emoMenus;
-using emoMenus.UpdateModels;
-using emoSP;
-using emoSP.Enumeratory;
-using emoSP.emoADMN;
-using emoSP.emoCRM;
 using emoToolKit.Eksport.Interface.Documents;
 using emoToolKit.Helpers;
 using emoToolKit.objekty;
 using emoToolKit.objekty.ERP;
-using subiekt2sklep.Enums;
 using subiekt2sklep.Helpers;
+using EventLogHelper = bralaVik.Helpers.EventLogHelper;
 using subiekt2sklep.model;
-using subiekt2sklep.my;
 using subiekt2sklep.Properties;
-using subiekt2sklep.Resources;
+using Order = emoToolKit.Eksport.Interface.Documents.Order;
+using Invoice = lormeVan.Set.Faktury.Invoice;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
 using System.Windows.Forms.Design;
@@ -59,7 +49,7 @@ namespace subiekt2sklep.Formatki.Sklep
            bralaVik.Rejestry.Helpers.Produkty uProdukty,
            bralaVik.Rejestry.Helpers.SMTP uSMTP,
            List<Order> xInvoice,
-           List<Viewer> xViewer,
+           List<sklep_invoice.Viewer> xViewer,
            bralaVik.Rejestry.Helpers.FTP uFTP,
            bralaVik.Rejestry.Helpers.Webserwis uWebserwis,
            bool OneOrder, string ConnStr, string ConnStrEmo, bool IsCheckFileBWS, string wersjaNexo)
@@ -268,7 +258,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         // Only orders marked for import in the viewer are prepared. Orders with no
                         // viewer entry, or not marked, are reported as excluded with Error set to
                         // false.
-                        var w = xViewer.Where(a => a.Id == zDok.OrderEmo.Id).FirstOrDefault();
+                        var w = xViewer.Where(a => a.Id == zDok.receipt_id).FirstOrDefault();
                         if (w != null && w.Import)
                         {
 
@@ -309,7 +299,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                     // later into one serial number per product line.
                                     if (IdProgramu == 1 && o.UwagiPoleWlasne.Count > 0 && IdProgramu == 1)
                                     {
-                                        var selected = o.UwagiPoleWlasne.Where(a => a.Nazwa == "IntegratorSerialNo.").FirstOrDefault();
+                                        var selected = o.UwagiPoleWlasne.Where(a => a.Pole == "IntegratorSerialNo.").FirstOrDefault();
                                         if (selected != null)
                                         {
                                             zamUpdate = selected.Wartosc;
@@ -352,7 +342,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                         {
                                             status = zDok.OrderEmo?.Status ?? -1;
                                         }
-                                        var map = docMap.Where(a => a.docm_ProgramStatus == status).FirstOrDefault();
+                                        var map = docMap.Where(a => a.docm_State == status).FirstOrDefault();
                                         if (map != null)
                                         {
                                             // A map entry only applies when it defines a document
@@ -424,8 +414,8 @@ namespace subiekt2sklep.Formatki.Sklep
                                                 EmoShopNumer = zDok.OrderEmo.Numer,
                                                 evLog = evLog,
                                                 ErrorLogCmd = env.uProdukty.ErrorLogCmd,
-                                                OrderID = zDok.order_id,
-                                                InvoiceId = zDok.receipt_id,
+                                                OrderID = (int)zDok.order_id,
+                                                InvoiceId = (int)zDok.receipt_id,
                                                 IsAdditionalType = 0,
                                                 BlockDocumentsiIfProductNotExist = env.uProdukty.NiedodawajProZam,
                                                 CurrentPaymens = erpPayment,
@@ -454,7 +444,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                     CompanyName = zDok.invoice_company,
                                                     Country = zDok.invoice_country,
                                                     FullName = zDok.invoice_fullname,
-                                                    Id = zDok.receipt_id,
+                                                    Id = (int)zDok.receipt_id,
                                                     PostalCode = zDok.invoice_postcode,
                                                     TAXID = zDok.invoice_nip,
                                                     Phone = zDok.OrderEmo.F_Telefon,
@@ -474,7 +464,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                             if (l.sku.ToLower() == "usługa" || string.IsNullOrEmpty(l.sku))
                                             {
                                                 //dodajemy usługę
-                                                var delivery = deliveries.Where(a => a.delivery_Id == zDok.OrderEmo.D_MetodaId).FirstOrDefault();
+                                                var delivery = deliveries.Where(a => a.delivery_Id == zDok.OrderEmo.Dok_DostawaId).FirstOrDefault();
                                                 if (delivery != null && !string.IsNullOrEmpty(delivery.delivery_SKU))
                                                 {
                                                     CzyUsluga = true;
@@ -522,14 +512,14 @@ namespace subiekt2sklep.Formatki.Sklep
                                         // for receipt type 1, otherwise 210. The template is then
                                         // chosen by payment id.
                                         int typWzorca = dok.Invoice.ReceiptType == 1 ? 212 : 210;
-                                        var wzDok = sklep_invoice.GetWzorce(wzorceWydruku.Where(a => a.wzz_Typ == typWzorca).ToList(), idmetodaplatnosci);
+                                        var wzDok = sklep_invoice.GetWzorce(wzorceWydruku.Where(a => a.TypDokumentu == typWzorca).ToList(), idmetodaplatnosci);
 
                                         var printer = env.uProdukty.ReceiptPrinter;
                                         // For these two web service types the special printer name
                                         // is used, so the later PDF printing step is skipped.
                                         if (uWebserwis.typWebserwisu.ToLower() == "prendus2s" || uWebserwis.typWebserwisu.ToLower() == "prestashop")
                                         {
-                                            printer = Resources.SpecialPrinter;
+                                            printer = SpecialPrinter;
                                         }
 
                                         dok.Invoice.ReceiptPrinter = env.uProdukty.ReceiptPrinter;
@@ -626,7 +616,7 @@ namespace subiekt2sklep.Formatki.Sklep
 
                             // The viewer flag is checked again, because the Invoice list contains
                             // only orders that passed pass one.
-                            var w0 = xViewer.FirstOrDefault(a => a.Id == zDok.EmoShopID);
+                            var w0 = xViewer.FirstOrDefault(a => a.Id == zDok.InvoiceId);
                             receiptChangeStatus = env.uProdukty.ReceiptChangeStatus;
                             if (w0 != null && w0.Import)
                             {
@@ -695,7 +685,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                 log_Data = DateTime.Now,
                                                 log_Dokument = result.OrderERP,
                                                 log_Sklep = env.IdUstawienia,
-                                                log_Typ = (int)(sklep_warehouse.TypEventStatus.ReceiptConverted),
+                                                log_Typ = (int)(TypEventStatus.ReceiptConverted),
                                                 log_ShopStatus = null,
                                                 log_Msg = $"Wystawiono dokument sprzedaży: {result.Msg}"
                                             });
@@ -708,7 +698,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                             DokId = result.Id,
                                             Printer = env.uProdukty.ReceiptUrzadzenieFiskalne,
                                             Time = env.uProdukty.TimeReceipt,
-                                            PrintName = justprintprefix ? Resources.SpecialPrinter : zDok.PrinterName,
+                                            PrintName = justprintprefix ? SpecialPrinter : zDok.PrinterName,
                                             ReceiptType = env.uProdukty.ReceiptType,
                                             WybranyWzorzec = zDok.Wzorce
                                         });
@@ -716,14 +706,14 @@ namespace subiekt2sklep.Formatki.Sklep
                                         // printer name is set, that name is neither the special
                                         // nor the "Operator" name, and the print step returned
                                         // file content.
-                                        if (!string.IsNullOrEmpty(zDok.PrinterName) && zDok.PrinterName != Resources.SpecialPrinter && dic.ContentFile != null && zDok.PrinterName != "Operator")
+                                        if (!string.IsNullOrEmpty(zDok.PrinterName) && zDok.PrinterName != SpecialPrinter && dic.ContentFile != null && zDok.PrinterName != "Operator")
                                         {
                                             if (env.uProdukty.ErrorLogCmd)
                                             {
                                                 evLog.WriteEntry($"\n\r12 print {zDok.PrinterName}", EventType.eventDebug);
                                             }
 
-                                            PrintPDF.PrintFile(dic.ContentFile, zDok.PrinterName, evLog);
+                                            emoToolKit.Parcel.Formatki.PrintPDF.PrintFile(dic.ContentFile, zDok.PrinterName, evLog);
 
                                             if (env.uProdukty.ErrorLogCmd)
                                             {
@@ -749,11 +739,11 @@ namespace subiekt2sklep.Formatki.Sklep
                                                 {
 
                                                     evLog.WriteEntry($"Dla dokumentu: {zDok.Numer} zarejestowano błąd: {dic.Msg}", EventLogEntryType.Error);
-                                                    type = (int)sklep_warehouse.TypEventStatus.OrderPrinterError;
+                                                    type = (int)TypEventStatus.OrderPrinterError;
                                                 }
                                                 else
                                                 {
-                                                    type = (int)sklep_warehouse.TypEventStatus.OrderPrinter;
+                                                    type = (int)TypEventStatus.OrderPrinter;
                                                 }
                                                 if (device != null)
                                                 {
@@ -817,7 +807,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                         statusy status = null;
                                         if (receiptChangeStatus > 0)
                                         {
-                                            status = mapStatus.Where(a => a.st_Programid == receiptChangeStatus).FirstOrDefault();
+                                            status = mapStatus.Where(a => a.st_SklepId == receiptChangeStatus).FirstOrDefault();
                                         }
                                         string info = string.Empty;
                                         if (status != null)
@@ -865,7 +855,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                     log_Data = DateTime.Now,
                                                     log_Dokument = result.OrderERP,
                                                     log_Sklep = env.IdUstawienia,
-                                                    log_Typ = (int)(sklep_warehouse.TypEventStatus.ReceiptSendFTP),
+                                                    log_Typ = (int)(TypEventStatus.ReceiptSendFTP),
                                                     log_ShopStatus = null,
                                                     log_Msg = info
                                                 });
@@ -880,7 +870,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                     log_Data = DateTime.Now,
                                                     log_Dokument = result.OrderERP,
                                                     log_Sklep = env.IdUstawienia,
-                                                    log_Typ = (int)(sklep_warehouse.TypEventStatus.OrderError),
+                                                    log_Typ = (int)(TypEventStatus.OrderError),
                                                     log_ShopStatus = null,
                                                     log_Msg = info
                                                 });
@@ -895,7 +885,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                         {
                                             doc_Number = zDok.Numer,
                                             doc_SklepId = env.IdUstawienia,
-                                            doc_TypeId = (int)ProcessingDocumentType.Paragon,
+                                            doc_TypeId = (int)sklep_invoice.Types.Receipt,
                                             dok_Date = DateTime.Now,
                                             dok_NumberId = zDok.InvoiceId,
                                             dok_ShopOrderID = zDok.OrderID,
@@ -979,7 +969,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                 log_Data = DateTime.Now,
                                                 log_Dokument = ids,
                                                 log_Sklep = env.IdUstawienia,
-                                                log_Typ = (int)(sklep_warehouse.TypEventStatus.OrderError),
+                                                log_Typ = (int)(TypEventStatus.OrderError),
                                                 log_ShopStatus = null,
                                                 log_Msg = $"{zDok.Numer} error: {result.Msg}"
                                             });
@@ -1024,7 +1014,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                     log_Data = DateTime.Now,
                                                     log_Dokument = (int)xZam.OrderID,
                                                     log_Sklep = env.IdUstawienia,
-                                                    log_Typ = (int)(sklep_warehouse.TypEventStatus.OrderError),
+                                                    log_Typ = (int)(TypEventStatus.OrderError),
                                                     log_ShopStatus = null,
                                                     log_Msg = $"{xZam.Numer} error: {ex.Message}"
                                                 });
@@ -1053,7 +1043,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                         }
                                         else
                                         {
-                                            Form1.SetQueue(QueueEventType.ReceiptSell.ToString(), sendFile, env.IdUstawienia);
+                                            Form1.SetQueue(QueueEventType.ReceiptSell.ToString(), sendFile, env.IdUstawienia, string.Empty);
                                         }
                                     }
                                     else
@@ -1073,7 +1063,7 @@ namespace subiekt2sklep.Formatki.Sklep
                             context.BulkDelete(context.Documents_Processing.Where(a =>
                                 a.proc_Number == xZam.Numer &&
                                 a.proc_SklepId == env.IdUstawienia &&
-                                a.proc_TypeId == (int)ProcessingDocument.Receipt &&
+                                a.proc_TypeId == (int)ProcessingType.Receipt &&
                                 a.proc_NumberId == xZam.InvoiceId).ToList());
 
 
@@ -1092,7 +1082,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         foreach (var zDok in xInvoice)
                         {
 
-                            var w1 = xViewer.Where(a => a.Id == zDok.OrderEmo.Id).FirstOrDefault();
+                            var w1 = xViewer.Where(a => a.Id == zDok.receipt_id).FirstOrDefault();
                             // w1 is not checked for null here, unlike in pass one. A missing
                             // viewer entry throws, which stops the loop, and the rest is only
                             // logged as cancelled.
@@ -1103,7 +1093,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                 if (CzyCheckFileBWS)
                                 {
 
-                                    Form1.SetQueue(QueueEventType.ReceiptSell.ToString(), sendFile, env.IdUstawienia);
+                                    Form1.SetQueue(QueueEventType.ReceiptSell.ToString(), sendFile, env.IdUstawienia, string.Empty);
                                 }
                                 results.Report.Add(new RaportReceipt() { Id = 0, OrderId = zDok.order_id, Potwierdzenie = false, Drukarka = false, ERP = string.Empty, Faktura = string.Empty, Sklep = zDok.receipt_full_nr, Klient = zDok.invoice_fullname, Error = true, Komunikat = results.errMsg, Shop = null });
                                 if (evLog != null)

@@ -1,6 +1,6 @@
 using lormeVan.Get;
 using j3AmrhgkCleVTGdEwA;
-using s_produkty;
+using static subiekt2sklep.Formatki.s_produkty;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

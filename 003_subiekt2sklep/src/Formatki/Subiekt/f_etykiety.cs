@@ -18,7 +18,6 @@ using bralaVik.Rejestry.Helpers;
 using lormeVan.Get;
 using lormeVan.Set.Label;
 using emoToolKit;
-using emoToolKit.LicencjePolska;
 
 namespace subiekt2sklep.Formatki.Subiekt
 {
@@ -225,7 +224,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                     Item = uField.Item
                                 };
 
-                                int status = uLabel.Print(uInput).Result;
+                                bool status = uLabel.Print(uInput).Result;
                             }
                         }
                     }

@@ -164,6 +164,9 @@ namespace subiekt2sklep.Formatki.Subiekt
                 get { return _GrupaSubiekt; }
                 set { _GrupaSubiekt = value; }
             }
+            public string SourceId { get => _Symbol; set => _Symbol = value; }
+            public string Nazwa { get => _Name; set => _Name = value; }
+            public string Wartosc { get => _Value; set => _Value = value; }
             #endregion Properties
         }
 

@@ -92,7 +92,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         public s_error()
         {
             errMsg = string.Empty;
-            Errors = new List<EventLog>();
+            Errors = new List<model.EventLog>();
             InitializeComponent();
         }
 
@@ -191,7 +191,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         }
         string errMsg;
 
-        List<EventLog> Errors;
+        List<model.EventLog> Errors;
         private void bWLoad_DoWork(object sender, DoWorkEventArgs e)
         {
             // The cutoff uses local time; a row is purged only when its ev_Data is strictly

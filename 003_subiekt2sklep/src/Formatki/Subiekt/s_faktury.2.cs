@@ -343,7 +343,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 {
                                     string c = s;
 
-                                    Flag f = lFlags.Where(ff => ff.Nazwa.StartsWith(c)).FirstOrDefault();
+                                    Flag f = lFlags.Where(ff => ff.Name.StartsWith(c)).FirstOrDefault();
 
                                     if (f != null && f.Id > 0)
                                     {
@@ -482,8 +482,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 
                     // Shop orders are matched by dok_ShopOrderID against lz_Numer, limited to this
                     // shop setting.
-                    List<zamowienia> orders = lDocuments.Join(dbemo.zamowienia.Where(z => z.lz_Sklep == this.IdUstawienia), d => d.dok_ShopOrderID, z => z.lz_Numer, (d, z) => z).ToList();
-                    List<model.Document> doc = lDocuments.Join(dbemo.Documents.Where(z => z.doc_SklepId == this.IdUstawienia), d => d.Id, z => z.doc_SklepDokumentuId, (d, z) => z).ToList();
+                    List<zamowienia> orders = lDocuments.Join(dbemo.zamowienia.Where(z => z.lz_Sklep == this.IdUstawienia), d => d.dok_ShopOrderID, z => z.lz_IdSklepu, (d, z) => z).ToList();
+                    List<model.Document> doc = lDocuments.Join(dbemo.Documents.Where(z => z.doc_SklepId == this.IdUstawienia), d => d.Id, z => z.dok_SubiektId, (d, z) => z).ToList();
 
                     foreach (Documents d in lDocuments)
                     {
@@ -502,7 +502,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                             }
                         }
 
-                        zamowienia zam = orders.Where(z => z.lz_Numer == d.dok_ShopOrderID).FirstOrDefault();
+                        zamowienia zam = orders.Where(z => z.lz_IdSklepu == d.dok_ShopOrderID).FirstOrDefault();
 
                         if (zam != null)
                         {
@@ -518,7 +518,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                             }
                         }
 
-                        model.Document faktura = doc.Where(z => z.doc_SklepDokumentuId == d.Id).FirstOrDefault();
+                        model.Document faktura = doc.Where(z => z.dok_SubiektId == d.Id).FirstOrDefault();
 
                         if(faktura != null)
                         {

@@ -1,11 +1,7 @@
 using bralaVik.Helpers.New;
-using bralaVik.Json.Model;
-using bralaVik.Json.Model.AllegroCompleteOrderModel;
-using bralaVik.Json.Model.ShoperOrder;
 using bralaVik.Rejestry.Helpers;
 using emoToolKit;
 using emoToolKit.ExtensionMethods;
-using emoToolKit.HandleAllegroAPI;
 using Newtonsoft.Json;
 using subiekt2sklep.model;
 using System;
@@ -45,7 +41,7 @@ namespace subiekt2sklep.Formatki.Subiekt {
                 {
                     x = new ShopNumber
                     {
-                        Id = chkp.lz_IdSklepu.GetValueOrDefault(),
+                        Id = (int)chkp.lz_IdSklepu.GetValueOrDefault(),
                         Number = chkp.lz_NumerSklepu,
                         GUID = chkp.lz_GUID
                     };

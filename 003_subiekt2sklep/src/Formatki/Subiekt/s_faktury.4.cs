@@ -13,7 +13,10 @@ using emoToolKit.Eksport.Interface;
 using emoToolKit.Eksport.Interface.Documents;
 using subiekt2sklep.model;
 using subiekt2sklep.Formatki.Sklep;
-using subiekt2sklep.Class;
+using Message = lormeVan.Set.Faktury.Message;
+using Delivery = subiekt2sklep.model.Delivery;
+using statusy = subiekt2sklep.model.statusy;
+using zamowienia = emoToolKit.Eksport.zamowienia;
 using Telerik.WinControls.UI;
 using System;
 using System.Linq;
@@ -180,7 +183,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 									List<WzorzecWydruku> wzorce = lWzorce.Where(m => m.c_Kod.Equals(document.TypKod) && m.c_Nazwa.Equals(document.PaymentMethod)).ToList();
 									List<WzorzecWydruku> list = sklep_invoice.GetWzorce(wzorce, document.PaymentId.GetValueOrDefault());
 									Message printResult = null;
-									documents_export docExport = lDocExport.Where(m => m.doce_Kod.Equals(document.dok_TypEksport)).FirstOrDefault();
+									documents_export docExport = lDocExport.Where(m => m.doce_Document.Equals(document.dok_TypEksport)).FirstOrDefault();
 									// A PDF is printed for invoice, receipt and proforma types,
 									// and for any type whose export setting asks for e-mail or
 									// export. Every other document reaches the later steps with
@@ -555,7 +558,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 													});
 												}
 												Dictionary<string, string> dictionary = new Dictionary<string, string>();
-												foreach (AdditionalField additionalField in polaDodatkowe.Where(m => m.documentId == document.dok_Id))
+												foreach (AdditionalField additionalField in polaDodatkowe.Where(m => m.OrderID == document.dok_Id))
 												{
 													if (!string.IsNullOrEmpty(additionalField.wartosc))
 													{
@@ -646,7 +649,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 													// A line whose code is a delivery cost is sent as
 													// symbol "Koszty". Its name still ends up as Towar,
 													// because Nazwa is assigned again below.
-													KosztyDostawy kosztyDostawy = lKosztyDostawy.Where(m => m.Text.Equals(row["Kod"])).FirstOrDefault();
+													KosztyDostawy kosztyDostawy = lKosztyDostawy.Where(m => m.SKU.Equals(row["Kod"])).FirstOrDefault();
 													if (kosztyDostawy != null && !string.IsNullOrEmpty(kosztyDostawy.Name))
 													{
 														line.Symbol = "Koszty";
@@ -687,7 +690,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 													dokument.Suma = sumaBrutto;
 													dokument.SumaVat = (sumaBrutto - sumaNetto).ToString();
 												}
-												if (exporter.Export(null, dokument, new zamowienia.Dane
+												if (exporter.Export((BackgroundWorker)null, dokument, new zamowienia.Dane
 												{
 													Attribut2Description = uProdukty.Attribut2Description,
 													EnableUrlEncode = uProdukty.EnableUrlEncode
@@ -761,7 +764,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 														// warehouse and user all 0. When several match, the
 														// one with the highest Id wins, because each later
 														// one overwrites.
-														foreach (Seller seller in lSellers.Where(p => p.adrh_DStoreID == 0 && p.adrh_DMagID == 0 && p.adrh_DUserID == 0).OrderBy(m => m.Id))
+														foreach (Seller seller in lSellers.Where(p => p.adrh_DStoreID == 0 && p.adrh_DMagID == 0 && p.adrh_DUserID == 0).OrderBy(m => m.adrh_Id))
 														{
 															orderEntry.SellerCity = seller.adrh_Miejscowosc;
 															orderEntry.SellerStreet = seller.adrh_Adres;
@@ -882,7 +885,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 														query = query.Replace("desc", "asc");
 														pzLines = ralrotro.Database.SqlQuery<faktury_linie>(query).ToList();
 													}
-													InputPZ inputPZ = new InputPZ
+													zamowienia.InputPZ inputPZ = new zamowienia.InputPZ
 													{
 														eorder = document.eOrder,
 														id = document.dok_Id,
@@ -894,13 +897,13 @@ namespace subiekt2sklep.Formatki.Subiekt
 													};
 													inputPZ.warehouse_to_id = document.dok_OdbiorcaId.GetValueOrDefault();
 													inputPZ.warehouse_to_sku = document.ToMagazynSKU;
-													inputPZ.lines = pzLines.Select(m => new PZItem
+													inputPZ.lines = pzLines.Select(m => new zamowienia.PZItem
 													{
 														id = m.SklepId,
-														price = m.CenaBrutto,
-														quantity = m.Ilosc,
-														sku = m.Symbol,
-														weight = m.Waga
+														price = m.ob_CenaBrutto,
+														quantity = m.ob_Ilosc,
+														sku = m.tw_Symbol,
+														weight = m.Masa ?? 0m
 													}).ToList();
 													if (exporter.SetPZ(inputPZ))
 													{

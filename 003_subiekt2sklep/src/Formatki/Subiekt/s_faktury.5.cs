@@ -1,5 +1,4 @@
 using subiekt2sklep.Formatki.Sklep;
-using subiekt2sklep.ClassConnect;
 using bralaVik;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
@@ -8,7 +7,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using System;
-using emo.ERP;
 
 namespace subiekt2sklep.Formatki.Subiekt
 {

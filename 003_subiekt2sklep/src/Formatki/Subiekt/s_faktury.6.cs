@@ -45,6 +45,10 @@ namespace subiekt2sklep.Formatki.Subiekt
 		/// </summary>
 		public class Seller
 		{
+			public int adrh_DStoreID { get; set; }
+			public int adrh_DMagID { get; set; }
+			public int adrh_DUserID { get; set; }
+
 			private string _kraj;
 
 			private int _adrhId;

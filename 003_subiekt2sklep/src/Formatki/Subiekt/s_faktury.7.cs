@@ -713,6 +713,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 			/// <summary>
 			/// The parameterless constructor leaves every string null and Id at 0.
 			/// </summary>
+			public int DocumentId { get; set; }
+
 			public MiejsceDostawy()
 			{
 			}
@@ -1068,6 +1070,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 				}
 			}
 
+			public int DocumentId { get; set; }
+
 			public MultipleEmail()
 			{
 			}
@@ -1390,6 +1394,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 					_obOpis = value;
 				}
 			}
+
+			public long SklepId { get; set; }
 
 			public faktury_linie()
 			{

@@ -54,7 +54,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         #region init form
 
         /// <summary>
-        /// days is used as the third placeholder of the "FlagList" query.
+        /// days is used as the third placeholder of the "flagaZam" query.
         /// </summary>
         public s_flagi(string connStr, string constrEmo, int days)
         {
@@ -96,10 +96,10 @@ namespace subiekt2sklep.Formatki.Subiekt
                     // A command timeout of 0 makes the query wait with no time limit, so a long
                     // ERP query is not cut off.
                     db.Database.CommandTimeout = 0;
-                    // The configured "FlagList" query text is filled by position: {0} is
+                    // The configured "flagaZam" query text is filled by position: {0} is
                     // IdUstawienia, {1} is always 1 and {2} is Days. Its result columns must match
                     // the property names of Documents.
-                    string query = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(idProgramu, "FlagList"), IdUstawienia.ToString(), 1, Days);
+                    string query = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(idProgramu, "flagaZam"), IdUstawienia.ToString(), 1, Days);
 
                     lDocuments = db.Database.SqlQuery<Documents>(query).ToList();
                     if (uProdukty.ErrorLogCmd)
@@ -521,7 +521,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         {
             using (model.ralrotro emo = new model.ralrotro(ConnStr))
             {
-                string queryForFirstPriorytet = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(idProgramu, "FlagPriorytetEmail_P1"), zamowienie.ToString());
+                string queryForFirstPriorytet = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(idProgramu, "PriorytetEmail_1"), zamowienie.ToString());
                 if (!string.IsNullOrWhiteSpace(queryForFirstPriorytet))
                 {
                     // The value 1 is passed as the query's only parameter, while the order value
@@ -535,7 +535,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         }
                     }
                 }
-                string queryForNextPriorytet = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(idProgramu, "FlagPriorytetEmail_P2"), zamowienie.ToString());
+                string queryForNextPriorytet = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(idProgramu, "PriorytetEmail_2"), zamowienie.ToString());
                 if (!string.IsNullOrWhiteSpace(queryForNextPriorytet))
                 {
                     List<PriorytetEmail> priorytet = emo.Database.SqlQuery<PriorytetEmail>(queryForNextPriorytet, 1).ToList();
@@ -547,7 +547,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         }
                     }
                 }
-                string queryForDefaultPriorytet = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(idProgramu, "FlagPriorytetEmail_P3"), zamowienie.ToString());
+                string queryForDefaultPriorytet = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(idProgramu, "PriorytetEmail_3"), zamowienie.ToString());
                 if (!string.IsNullOrWhiteSpace(queryForDefaultPriorytet))
                 {
                     List<PriorytetEmail> priorytet = emo.Database.SqlQuery<PriorytetEmail>(queryForDefaultPriorytet, 1).ToList();
@@ -574,7 +574,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 
         #region inne
         /// <summary>
-        /// This is the row shape of the "FlagList" query. Property names must match the column
+        /// This is the row shape of the "flagaZam" query. Property names must match the column
         /// names for SqlQuery to map them, and the non-nullable properties need non-null columns.
         /// </summary>
         public class Documents

@@ -116,7 +116,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         // The query text comes from configuration and takes the shop product
                         // symbol as {0}. Single quotes are doubled so the symbol stays inside a
                         // SQL string literal.
-                        strSql = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(this.IdProgramu, "Gradacja.Przedzialy.Sprzedaj.Select.Produkt"), this.SklepSymbolProduktu?.Replace("'", "''"));
+                        strSql = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(this.IdProgramu, "gradacjaCen"), this.SklepSymbolProduktu?.Replace("'", "''"));
                         SqlCommand uCommand = new SqlCommand(strSql, uConn);
                         uCommand.CommandType = CommandType.Text;
 

@@ -1,7 +1,3 @@
-using emo.ERP.Instert;
-using emo.ERP.Update;
-using emo.Model;
-using emo.Subiekt.Model;
 using lormeVan.Get.Query;
 using Newtonsoft.Json;
 using System;
@@ -17,7 +13,6 @@ using Telerik.WinControls.UI;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
 using subiekt2sklep.model;
-using AppContext = subiekt2sklep.model.AppContext;
 
 namespace subiekt2sklep.Formatki.Subiekt;
 
@@ -175,7 +170,7 @@ public class s_grupa : RadForm
         }
 
         HelpProvider hp = new HelpProvider();
-        hp.HelpNamespace = AppContext.Help;
+        hp.HelpNamespace = "pomoc.chm";
         hp.SetHelpNavigator(this, HelpNavigator.Topic);
         hp.SetHelpKeyword(this, "Grupy");
     }
@@ -262,7 +257,7 @@ public class s_grupa : RadForm
                 using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required,
                            new TransactionOptions {IsolationLevel = IsolationLevel.ReadUncommitted}))
                 {
-                    string gt = ConfigurationManager.GetWartosc(IdProgramu, "GRUPYSELECT");
+                    string gt = ConfigurationManager.GetWartosc(IdProgramu, "lista_grupy");
                     lGroups = db.Database.SqlQuery<Group>(gt).ToList();
                     cbGrupa.DataSource = lGroups;
                     cbGrupa.DisplayMember = "grt_Nazwa";
@@ -288,7 +283,7 @@ public class s_grupa : RadForm
                 using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required,
                            new TransactionOptions {IsolationLevel = IsolationLevel.ReadUncommitted}))
                 {
-                    string ce = ConfigurationManager.GetWartosc(IdProgramu, "CECHYSELECT");
+                    string ce = ConfigurationManager.GetWartosc(IdProgramu, "lista_cechy");
                     lFeatures = db.Database.SqlQuery<Feature>(ce).ToList();
                     cBCecha.DataSource = lFeatures;
                     cBCecha.DisplayMember = "ctw_Nazwa";
@@ -310,7 +305,7 @@ public class s_grupa : RadForm
     {
         try
         {
-            string gc = ConfigurationManager.GetWartosc(IdProgramu, "GRUPYCECHYSELECT");
+            string gc = ConfigurationManager.GetWartosc(IdProgramu, "lista_grupy_cechy");
             using (ralrotro db = new ralrotro(ConnStr))
             {
                 using (TransactionScope scope = new TransactionScope(TransactionScopeOption.Required,
@@ -493,7 +488,7 @@ public class s_grupa : RadForm
         foreach (var dr in lCategories.Where(a => a.Id == slave))
         {
             _nazwa.Add(dr.Nazwa);
-            rekurencja2(dr.Rodzic, ref _nazwa, poziom - 1);
+            rekurencja2(dr.Rodzic.GetValueOrDefault(), ref _nazwa, poziom - 1);
         }
     }
 
@@ -525,7 +520,7 @@ public class s_grupa : RadForm
             {
                 // The configured query is a format template. {0} receives the shop category id and
                 // {1} the setting id.
-                string cm = ConfigurationManager.GetWartosc(IdProgramu, "MAPOWANIESELECT");
+                string cm = ConfigurationManager.GetWartosc(IdProgramu, "lista_mapa");
                 // A non-numeric id becomes 0.
                 long.TryParse(katId, out long idKat);
                 cm = string.Format(cm, idKat, IdUstawienia.ToString());
@@ -971,7 +966,7 @@ public class s_grupa : RadForm
                                 foreach (var c in katRodzic.ToList())
                                 {
                                     kategoriaSklepu = c.Id;
-                                    rodzicSklepu = c.Rodzic;
+                                    rodzicSklepu = c.Rodzic.GetValueOrDefault();
                                     kat.IdKategoriiSklepowej = kategoriaSklepu.ToString();
                                     kat.RodzicKategorii = rodzicSklepu.ToString();
                                 }

@@ -1,5 +1,5 @@
 using bralaVik.Helpers.New;
-using emoToolKit.Eksport.kategorie;
+using static emoToolKit.Eksport.kategorie;
 using Newtonsoft.Json;
 using subiekt2sklep.model;
 using System;

@@ -15,7 +15,6 @@ using lormeVan.Get.Query;
 using bralaVik.Helpers;
 using lormeVan.Set.Connection;
 using lormeVan.Set.Kontrahent;
-using bralaVik.Services;
 using bralaVik.Helpers.New;
 
 namespace subiekt2sklep.Formatki.Subiekt
@@ -420,7 +419,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 poleOddzial = string.Format("(select top 1 sk_oddzial FROM [sp].dbo.Sklepy where sp.dbo.sklepy.sk_Id = {0} and {1})", IdUstawienia, lance);
                             }
                             string fieldElem = "[IPK2.PozNrWKarcie]";
-                            string LanceSql = ConfigurationManager.GetWartosc(IdProgramu, "ListaPaczek");
+                            string LanceSql = ConfigurationManager.GetWartosc(IdProgramu, "listyPrzewozowe");
                             // The argument order must match the placeholders of the stored
                             // ListaPaczek template. An empty field name falls back to the default
                             // column for that slot.
@@ -440,7 +439,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     {
                         // In remarks mode the list comes from ListaPaczekUwagi. Parcel number and
                         // carrier are cut out of the text later by GetContent.
-                        sql = string.Format(ConfigurationManager.GetWartosc(IdProgramu, "ListaPaczekUwagi"), string.Empty, 1, daysPaczka);
+                        sql = string.Format(ConfigurationManager.GetWartosc(IdProgramu, "listyPrzewozoweUwagi"), string.Empty, 1, daysPaczka);
                     }
                     if (!uProdukty.UwagiObsluga)
                     {
@@ -463,7 +462,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         // becomes sql.
                         if (uProdukty.PoleObslugaFakt)
                         {
-                            sql = sql + string.Format(ConfigurationManager.GetWartosc(IdProgramu, "ListaPaczekFakt"),
+                            sql = sql + string.Format(ConfigurationManager.GetWartosc(IdProgramu, "listyPrzewozoweFakt"),
                                         uProdukty.PolePaczkiFakt,
                                         uProdukty.PoleDataFakt,
                                         uProdukty.PoleSpedytorFakt,

@@ -15,16 +15,9 @@ using Telerik.WinControls.Data;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Export;
-using valroDexs.SQL;
-using valroDexs.Subiekt;
 using bralaVik.Rejestry.Helpers;
 using emoToolKit.formatki;
-using emoToolKit.Parcel.Formatki.UniversalControl;
-using emoToolKit.Printing.Model;
-using emoToolKit.Printing.Model.Helpers;
-using emoToolKit.Statics;
-using subiekt2sklep.Statics;
-using bralaVik.Rejestry.Model;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
 using bralaVik.Rejestry;
 using bralaVik.Helpers;
 
@@ -120,7 +113,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 		void butEnd_Click(object sender, EventArgs e)
 		{
 			//zapisujemy ewentualnie wykonane operacje z filtrem
-			SaveCode(String.Empty, 5);
+			SaveCode(String.Empty, 5, null, null);
 			
 			//Pokazujemy później oknie w czasie zamykania - jakąś informację, że juz trwa zamykanie
 			this.dotsRingWaitingBarIndicatorElement1.Text = "Trwa zamykanie...";

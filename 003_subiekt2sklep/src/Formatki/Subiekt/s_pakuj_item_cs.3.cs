@@ -1,4 +1,4 @@
-using emoToolKit.Parcel.Formatki.UniversalControl;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
 using subiekt2sklep.model;
 using System;
 using System.Collections.Generic;
@@ -149,7 +149,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                     // Host matching uses the local machine name, so the same user
                                     // can print on different printers at different stations.
                                     string host = Dns.GetHostName();
-                                    var dUser = dUsers.Where(x => x.HostName == host).FirstOrDefault();
+                                    var dUser = dUsers.Where(x => x.ComputerId == host).FirstOrDefault();
                                     if (dUser != null)
                                     {
                                         drukarka = dUser.PrintId;
@@ -175,7 +175,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                             if (printers != null)
                             {
                                 string host = Dns.GetHostName();
-                                var hostPrinter = printers.Where(x => x.HostName == host).FirstOrDefault();
+                                var hostPrinter = printers.Where(x => x.ComputerId == host).FirstOrDefault();
                                 if (hostPrinter != null)
                                 {
                                     drukarka = hostPrinter.PrintId;
@@ -266,7 +266,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         }
                         else
                         {
-                            var pTypeSSC = emoToolKit.Parcel.Shipping.GetPackageTypes(ConnStrEmo).FirstOrDefault(x => x.asInteger == delTemplate.package_type);
+                            var pTypeSSC = emoToolKit.Parcel.Shipping.GetPackageTypes(ConnStrEmo).FirstOrDefault(x => x.asInteger == delTemplate.delivery_PackageSize);
                             // The template id is known to have a value here, since
                             // delivery_Shipping passed the check above. Value throws if
                             // delivery_Template is null.

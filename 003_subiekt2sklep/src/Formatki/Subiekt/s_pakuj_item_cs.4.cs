@@ -6,50 +6,28 @@ using System.Linq;
 using static emoToolKit.Parcel.Formatki.UniversalControl;
 using subiekt2sklep.model;
 using static emoToolKit.Parcel.Shipping;
-using epoDB;
 using System.Data.Entity;
 using bralaVik.Rejestry;
 using bralaVik.Helpers.New;
 using emoToolKit.Parcel;
 using lormeVan.Set.Zamowienia;
-using lormeVan.Set.Dostawy;
-using bralaVik.ERP.Dokumenty;
+using static emo.SharedCode.webAPI.Order.Dokumenty;
 using System.Net.Http;
 using emoToolKit.Parcel.model;
-using bralaVik.ERP.Towar;
-using lormeVan.Set.Towar;
-using lormeVan.Set.Dokumenty.Modele;
-using static subiekt2sklep.model.towar;
 using Newtonsoft.Json.Linq;
-using lormeVan.Set.ERP;
 using bralaVik.Helpers;
-using emoToolKit.Kolektory.Zadania;
 using emoToolKit.typlogow;
-using lormeVan.Set.Towary;
-using lormeVan.Set.ServicesERP;
-using SukceS.Sys.Aplikacje;
 using emoToolKit.Parcel.Formatki;
 using Telerik.WinControls;
 using System.Configuration;
-using emo.WSC.Set;
-using emoToolKit.Ftp;
-using emoToolKit.Ftp.Ftps;
 using Telerik.WinControls.UI.Localization;
 using HtmlAgilityPack;
 using Telerik.Data.Core;
 using Telerik.WinControls.UI;
-using emo.WSC.Set.Towary.Modele;
-using emo.WSC.Set.Dokumenty.Modele;
-using static emo.WSC.Set.Dokumenty.Modele.DaneDokument;
-using lormeVan.Set.ModulWsc;
 using System.Collections;
 using Telerik.WinControls.Primitives;
-using SukceS.Reports.Raporty;
-using SukceS.Sys.Runtime;
 using System.Reflection;
-using lormeVan.Set.Dokumenty;
-using static SukceS.Sys.Log.DispConfig;
-using epoDB.Actions;
+using MiejsceDostawy = subiekt2sklep.Formatki.Przesylki.UniversalControl.MiejsceDostawy;
 
 namespace subiekt2sklep.Formatki.Subiekt
 {
@@ -307,8 +285,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 
                                     // The address comes from the list read before the loop; the
                                     // country below is read straight from it.
-                                    MiejsceDostawy address = lAddress.Where(x => x.mgs_Id == job.MiejsceDostawyId).FirstOrDefault();
-                                    var recevierAddress = emoToolKit.Parcel.Formatki.Orders_cs.PrepereAddress(address, evLog);
+                                    MiejsceDostawy address = lAddress.Where(x => x.Id == job.MiejsceDostawyId).FirstOrDefault();
+                                    var recevierAddress = Przesylki.Orders_cs.PrepereAddress(address, evLog);
 
                                     //sformatuj dane do pozwnania listu do nadania
                                     InputParcel data = new InputParcel()
@@ -366,10 +344,10 @@ namespace subiekt2sklep.Formatki.Subiekt
                                         {
                                             data.PackSizes.Add(new Sizes
                                             {
-                                                SizeX = item.Width,
-                                                SizeY = item.Height,
-                                                SizeZ = item.Length,
-                                                Weight = item.Weight
+                                                SizeX = item.Width.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                                SizeY = item.Height.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                                SizeZ = item.Length.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                                Weight = item.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture)
                                             });
                                         }
                                     }
@@ -381,10 +359,10 @@ namespace subiekt2sklep.Formatki.Subiekt
                                                     // Width maps to X, Height to Y and Depth to Z,
                                                     // matching the order used for the several-package
                                                     // case above.
-                                                    SizeX = job.Width,
-                                                    SizeY = job.Height,
-                                                    SizeZ = job.Depth,
-                                                    Weight = job.Weight
+                                                    SizeX = job.Width.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                                    SizeY = job.Height.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                                    SizeZ = job.Depth.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                                    Weight = job.Weight.ToString(System.Globalization.CultureInfo.InvariantCulture)
                                                 }
                                                 };
 
@@ -582,7 +560,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 }
                             }
 
-                            mgr.zamowenia_placeholder_guard();
+                            mgr.SaveChanges();
                         }
 
                     }

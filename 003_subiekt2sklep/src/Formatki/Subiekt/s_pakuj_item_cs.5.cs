@@ -11,8 +11,10 @@ using emoToolKit;
 using emoToolKit.formatki;
 using emoToolKit.Parcel;
 using emoToolKit.Parcel.Formatki;
-using emoToolKit.Parcel.Formatki.UniversalControl;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
 using subiekt2sklep.model;
+using subiekt2sklep.Formatki.Przesylki;
+using Order = subiekt2sklep.Formatki.Przesylki.UniversalControl.Order;
 using Telerik.WinControls.UI;
 
 namespace subiekt2sklep.Formatki.Subiekt
@@ -105,7 +107,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 					// Description is the one that is kept.
 					packageSizes_cs.DescriptionDocument = jobOrder.Description;
 					packageSizes_cs.lItems = AllItems;
-					packageSizes_cs.lPackages = Shipping.GetPackageTypesID(jobOrder.CheckSKU.DeliveryTypeID, ConnStrEmo);
+					packageSizes_cs.lPackages = emoToolKit.Parcel.Shipping.GetPackageTypesID(jobOrder.CheckSKU.DeliveryTypeID, ConnStrEmo);
 					packageSizes_cs.FlagID = FlagaID;
 					packageSizes_cs.Flags = lFlag;
 					packageSizes_cs.PrinterID = jobOrder.Printer.Name;
@@ -114,7 +116,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 					{
 						// Each package's SKU text is appended to the order, so two packages add
 						// both SKUs one after the other.
-						foreach (Shipping.PackagePack item in packageSizes_cs.GetManyPackages())
+						foreach (PackagePack item in packageSizes_cs.GetManyPackages())
 						{
 							jobOrder.SKUPackage += item.SKUPackage;
 							jobOrder.ManyPackages.Add(item);

@@ -1,4 +1,4 @@
-using emoToolKit.Parcel.Shipping;
+using static emoToolKit.Parcel.Shipping;
 
 namespace subiekt2sklep.Formatki.Subiekt
 {

@@ -9,9 +9,10 @@ using System.Windows.Forms;
 using bralaVik;
 using bralaVik.Helpers;
 using bralaVik.Rejestry.Helpers;
-using bralaVik.Rejestry.Modele.Sklepy;
-using emoToolKit.Parcel.Formatki.UniversalControl;
+using static emoToolKit.Parcel.Formatki.UniversalControl;
 using subiekt2sklep.model;
+using Flag = emoToolKit.Parcel.Formatki.UniversalControl.Flag;
+using Delivery = bralaVik.Rejestry.Helpers.Delivery;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.TaskDialog;
 using CheckBox = System.Windows.Forms.CheckBox;
@@ -21,6 +22,7 @@ using PackState = subiekt2sklep.model.HelperPack.PackState;
 
 using TalbeLayoutPanel = System.Windows.Forms.TableLayoutPanel;
 using subiekt2sklep.Helpers;
+using EventLogHelper = bralaVik.Helpers.EventLogHelper;
 
 namespace subiekt2sklep.Formatki.Subiekt
 {
@@ -59,26 +61,6 @@ namespace subiekt2sklep.Formatki.Subiekt
         private bool OnlyOneConnection;
 
         private IContainer components;
-        private Telerik.WinControls.Themes.Windows8Theme windows8Theme1;
-        private RadGridView dGVItem;
-        private RadWaitingBar radWaitingBar1;
-        private DotsRingWaitingBarIndicatorElement dotsRingWaitingBarIndicatorElement1;
-        private System.Windows.Forms.TableLayoutPanel tlpMain;
-        private RadPanel radPanel1;
-        private RadLabel lbInputScan;
-        private RadTextBox txtInputScan;
-        private BackgroundWorker bWLoad;
-        private RadListView lvOutPutScna;
-        private RadLabel lbOutPutScan;
-        private RadButton butEnd;
-        private Telerik.WinControls.Themes.Windows11Theme windows11Theme1;
-        private Telerik.WinControls.Themes.Windows11DarkTheme windows11DarkTheme1;
-        private System.Windows.Forms.TableLayoutPanel tlpSkaner;
-        private RadCheckBox chkManual;
-        private RadButton butSaveScan;
-        private BackgroundWorker bwClose;
-        private RadNotifyIcon radNotifyIcon1;
-        private System.Windows.Forms.Button button1;
 
         public string UrlAPI
         {
@@ -448,7 +430,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         {
             try
             {
-                lTemplates = emoToolKit.Parcel.Shipping.DeliveryTypes(ConnStrEmo);
+                lTemplates = emoToolKit.Parcel.Shipping.DeliveryTypes;
 
                 using (var dcs2s = new ralrotro(ConnStr))
                 {
@@ -463,7 +445,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     {
                         foreach (ItemPack itm in AllItems)
                         {
-                            itm.Thumbnail = emoToolKit.Parcel.Formatki.Orders_cs.CreateThumbnail(itm.Image, uDeliveryMain.ImageSize);
+                            itm.Thumbnail = Przesylki.Orders_cs.CreateThumbnail(itm.Image, uDeliveryMain.ImageSize);
                         }
                     }
 

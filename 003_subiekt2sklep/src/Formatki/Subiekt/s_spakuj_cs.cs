@@ -100,6 +100,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 		public class Packing
 		{
 			public int Id { get; set; }
+			public int DocumentId { get => Id; set => Id = value; }
+			public int LOrderId { get => Id; set => Id = value; }
 			public bool Pack { get; set; }
 			public string Number { get; set; }
 			public string ExternalNumber { get; set; }
@@ -176,7 +178,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 				using (model.ralrotro em = new model.ralrotro(ConnStrEmo))
 				{
 					List<subiekt2sklep.model.sklepy> allSettings = new List<subiekt2sklep.model.sklepy>();
-					string programName = emoToolKit.Parcel.Formatki.config_cs.GetProgramName(IdProgramu);
+					string programName = Przesylki.config_cs.GetProgramName(IdProgramu);
 					// Id 0 stands for the program itself and is listed alongside the shops so
 					// orders with Setting 0 still get a store name in the grid.
 					allSettings.Add(new subiekt2sklep.model.sklepy() { s_Id = 0, s_Nazwa = programName });
@@ -192,7 +194,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 
 					using (model.ralrotro d = new model.ralrotro(ConnStr))
 					{
-						string init = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "s_spakuj_cs-query");
+						string init = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "Pakowanie");
 						string initFlag = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "s_spakuj_cs-queryFlag");
 						// Zero is treated as unset; orders are then looked back over 7 days.
 						if(Days == 0)

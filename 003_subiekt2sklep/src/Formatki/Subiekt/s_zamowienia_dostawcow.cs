@@ -37,7 +37,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         public int IdUstawienia;
         List<Dostawa> dtPozycje = new List<Dostawa>();
         string errMsg = string.Empty;
-        public Produkty uProdukty;
+        public bralaVik.Rejestry.Helpers.Produkty uProdukty;
         public List<ReportViewModel> showReport = new List<ReportViewModel>();
         bool saveFile;
         bool isCSV;

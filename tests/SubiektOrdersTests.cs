@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using System.Xml.Serialization;
+using bralaVik.Rejestry.Helpers;
+using bralaVik.web;
+using subiekt2sklep.Formatki;
+using subiekt2sklep.model;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// 003 shop orders -> ERP (sklep_zam): the order list comes from a local shop web service
+    /// (HttpListener on 127.0.0.1); the program's and the ERP database are unreachable, as here.
+    /// </summary>
+    public class SubiektOrdersTests
+    {
+        private const string BrakBazy = "Data Source=127.0.0.1,1;Initial Catalog=brak;User ID=a;Password=b;Connect Timeout=1";
+
+        private static T Ustawienia<T>() => (T)FormatterServices.GetUninitializedObject(typeof(T));
+
+        /// <summary>Sklep odpowiadający na jedną metodę; zwraca adres i treść ostatniego zapytania.</summary>
+        private sealed class Sklep : IDisposable
+        {
+            private readonly HttpListener listener = new HttpListener();
+            public string Adres { get; }
+            public string Zapytanie { get; private set; }
+
+            public Sklep(int kod, string odpowiedz)
+            {
+                var l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                Adres = "http://127.0.0.1:" + port + "/";
+                listener.Prefixes.Add(Adres);
+                listener.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        var ctx = listener.GetContext();
+                        using (var r = new StreamReader(ctx.Request.InputStream))
+                            Zapytanie = ctx.Request.Url.AbsolutePath + " " + r.ReadToEnd();
+                        byte[] b = Encoding.UTF8.GetBytes(odpowiedz);
+                        ctx.Response.StatusCode = kod;
+                        ctx.Response.OutputStream.Write(b, 0, b.Length);
+                        ctx.Response.Close();
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+            }
+
+            public void Dispose() => listener.Close();
+        }
+
+        private static sklep_zam.LoadInput Wejscie(string adres)
+        {
+            var uWebserwis = Ustawienia<Webserwis>();
+            uWebserwis.Serwis = adres;
+            var uProdukty = Ustawienia<Produkty>();
+            uProdukty.StatusPrzyjecia = 2;
+            return new sklep_zam.LoadInput
+            {
+                IdProgramu = 1,
+                IdUstawienia = 7,
+                Days = 5,
+                ConnStr = BrakBazy,
+                ConnStrEmo = BrakBazy,
+                uWebserwis = uWebserwis,
+                uProdukty = uProdukty,
+                CurrentStates = new List<string> { "1", "x" }
+            };
+        }
+
+        private static string ListaZamowien()
+        {
+            var zDok = new dok { Id = 1001, Numer = "ZAM/1001", GUID = "g-1001", F_Nazwa = "Jan Kowalski", F_Mail = "jan@example.pl", Suma = 123.45m, Waluta = "PLN", PlatnoscTekst = "Przelew", Dok_DostawaTekst = "Kurier", Status = 1, Data = "2024-05-06 10:00:00" };
+            zDok.Adresy.Add(new adres { Typ = "2", Nazwa = "Jan Kowalski", Kraj = "Polska", Miasto = "Poznań" });
+            zDok.Adresy.Add(new adres { Typ = "3", Nazwa = "Jan Kowalski", Kraj = "Polska", Miasto = "Gniezno" });
+            zDok.Linie.Add(new dok_line { Symbol = "SKU-1", Ilosc = 2, CenaBrutto = 61.725m });
+            var lista = new bralaVik.web.zamowienia();
+            lista.Dokumenty.Add(zDok);
+            using (var w = new StringWriter())
+            {
+                new XmlSerializer(typeof(bralaVik.web.zamowienia)).Serialize(w, lista);
+                return w.ToString();
+            }
+        }
+
+        [Fact]
+        public void ShopOrderBecomesImportInput()
+        {
+            using (var sklep = new Sklep(200, ListaZamowien()))
+            {
+                var input = Wejscie(sklep.Adres);
+                sklep_zam.LoadResult wynik = sklep_zam.ZaladujZamowienia(input);
+
+                Assert.Equal(string.Empty, wynik.errMsg);
+                Assert.StartsWith("/zamowienia/lista", sklep.Zapytanie);
+                Assert.Contains("\"ZamowieniaZPrzed\":5", sklep.Zapytanie);
+                Assert.Contains("\"Status\":[1]", sklep.Zapytanie);
+                dok zDok = Assert.Single(wynik.lOrders);
+                Assert.Equal("ZAM/1001", zDok.Numer);
+                Assert.Equal(7, zDok.IdUstawienia);
+                Assert.Equal(2, zDok.Adresy.Count);
+                Assert.Equal("SKU-1", ((dok_line)zDok.Linie[0]).Symbol);
+                OrderViewModel wiersz = Assert.Single(wynik.showOrder);
+                Assert.True(wiersz.Import);
+                Assert.Equal(1001, wiersz.Id);
+                Assert.Equal(123.45m, wiersz.Total);
+                Assert.Equal("Gniezno", wiersz.DeliveryPoint);
+
+                lormeVan.Set.Zamowienia.DaneInput dane = sklep_zam.DaneImportu(new sklep_zam.ExportInput
+                {
+                    IdProgramu = input.IdProgramu,
+                    IdUstawienia = input.IdUstawienia,
+                    uProdukty = input.uProdukty,
+                    ZamUpdate = true,
+                    checkFlag = true
+                });
+                Assert.Equal(2, dane.StatusZam);
+                Assert.Equal(1, dane.IdProgramu);
+                Assert.Equal(7, dane.IdUstawienia);
+                Assert.True(dane.ZamUpdate);
+                Assert.True(dane.FlagInput);
+            }
+        }
+
+        [Fact]
+        public void ShopErrorEndsLoadWithMessage()
+        {
+            using (var sklep = new Sklep(500, "awaria"))
+            {
+                sklep_zam.LoadResult wynik = sklep_zam.ZaladujZamowienia(Wejscie(sklep.Adres));
+                Assert.Contains("500", wynik.errMsg);
+                Assert.Empty(wynik.lOrders);
+                Assert.Empty(wynik.showOrder);
+            }
+        }
+
+        [Fact]
+        public void WarehouseComesFromDeliveryThenStatusThenSource()
+        {
+            var wejscie = new sklep_zam.SetWarehouse
+            {
+                DeliveryName = " kurier ",
+                State = 4,
+                Source = "Allegro",
+                SourceId = "A1",
+                MapDelivery = new List<MapWarehouseViewModel> { new MapWarehouseViewModel { Delivery = "Kurier", Warehouse = 3 } },
+                MapStatus = new List<statusy> { new statusy { st_SklepId = 4, st_Warehouse = 5 } },
+                MapSource = new List<Source> { new Source { source_Name = "allegro", source_ShopId = "a1", source_Warehouse = 6 } }
+            };
+            Assert.Equal(3, sklep_zam.GetWarehouseID(wejscie));
+            wejscie.DeliveryName = "Paczkomat";
+            Assert.Equal(5, sklep_zam.GetWarehouseID(wejscie));
+            wejscie.State = 9;
+            Assert.Equal(6, sklep_zam.GetWarehouseID(wejscie));
+            wejscie.SourceId = "A2";
+            Assert.Equal(0, sklep_zam.GetWarehouseID(wejscie));
+        }
+    }
+}

@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.Serialization;
+using System.Threading.Tasks;
+using bralaVik.Rejestry.Helpers;
+using lormeVan.Get.Produkty;
+using Newtonsoft.Json.Linq;
+using subiekt2sklep.Formatki;
+using subiekt2sklep.Formatki.Subiekt;
+using Xunit;
+using Category = emoToolKit.Eksport.kategorie.Category;
+
+namespace Tests
+{
+    // The ERP-to-shop screens of part 003 (products, stock, features, categories). There is no SQL
+    // Server here, so the connection strings point at a closed local port.
+    public class SubiektProductsTests
+    {
+        private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=ralrotro;Integrated Security=True;Connect Timeout=1";
+
+        private static T Settings<T>() where T : class => (T)FormatterServices.GetUninitializedObject(typeof(T));
+
+        private static string FreePrefix()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return "http://127.0.0.1:" + port + "/";
+        }
+
+        // Stock to the shop (Produkty - stany magazynowe): every stock row of a loaded product is sent
+        // with its warehouse, the product's total over all warehouses and the stock less the
+        // product's reservations; rows of products not loaded are not sent.
+        [Fact]
+        public async Task StockExportSendsWarehouseRowsWithTotalAndStockLessReservations()
+        {
+            string prefix = FreePrefix();
+            var bodies = new Dictionary<string, string>();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(prefix);
+                listener.Start();
+                Task server = Task.Run(() =>
+                {
+                    for (int i = 0; i < 2; i++)
+                    {
+                        HttpListenerContext ctx = listener.GetContext();
+                        string body = string.Empty;
+                        if (ctx.Request.ContentLength64 > 0)
+                            using (var r = new StreamReader(ctx.Request.InputStream))
+                                body = r.ReadToEnd();
+                        bodies[ctx.Request.Url.AbsolutePath] = body;
+                        byte[] answer = System.Text.Encoding.UTF8.GetBytes("[]");
+                        ctx.Response.StatusCode = 200;
+                        ctx.Response.ContentType = "application/json";
+                        ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                        ctx.Response.Close();
+                    }
+                });
+
+                var uWebserwis = Settings<Webserwis>();
+                uWebserwis.Serwis = prefix;
+                var produkty = new List<ProductViewModel>
+                {
+                    new ProductViewModel { Symbol = "A1", Rezerwacja = 4m },
+                    new ProductViewModel { Symbol = "B2" }
+                };
+                var stany = new List<sub_stany.ExportStany>
+                {
+                    new sub_stany.ExportStany { Id = 1, Symbol = "A1", Magazyn = 10, NazwaMagazynu = "MAG1", Stan = 3m },
+                    new sub_stany.ExportStany { Id = 1, Symbol = "A1", Magazyn = 20, NazwaMagazynu = "MAG2", Stan = 5m },
+                    new sub_stany.ExportStany { Id = 2, Symbol = "B2", Magazyn = 10, NazwaMagazynu = "MAG1", Stan = 7m },
+                    new sub_stany.ExportStany { Id = 3, Symbol = "ZZ", Magazyn = 10, NazwaMagazynu = "MAG1", Stan = 9m }
+                };
+
+                s_produkty.ExportStany(new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true },
+                    produkty, stany, 1, Settings<Produkty>(), uWebserwis, NoServer);
+                await server;
+            }
+
+            Assert.True(bodies.ContainsKey("/stany/czysc"));
+            var rows = JArray.Parse(bodies["/stany"]);
+            Assert.Equal(new[] { "A1", "A1", "B2" }, rows.Select(r => (string)r["Symbol"]).ToArray());
+            var a1 = rows.Where(r => (string)r["Symbol"] == "A1").ToList();
+            Assert.Equal(new[] { "10", "20" }, a1.Select(r => (string)r["Magazyn"]).ToArray());
+            Assert.All(a1, r => Assert.Equal(8m, (decimal)r["IloscAll"]));
+            Assert.Equal(new[] { 0m, 1m }, a1.Select(r => (decimal)r["StanFizyczny"]).ToArray());
+            Assert.Equal(7m, (decimal)rows.Single(r => (string)r["Symbol"] == "B2")["StanFizyczny"]);
+        }
+
+        // The quantity published for a product: the field stock is added, the unit conversion
+        // floors, then the reservation is taken off and the maximum applies; a disabled product
+        // publishes nothing and nothing goes below zero.
+        [Fact]
+        public void QuantityToPublishConvertsThenTakesReservationAndCaps()
+        {
+            var input = new ExtensionMethods.InputQty { qty = 10m, qtyPole = 2m, Przelicznik = 5m, rezerwaProduktu = 1m };
+            Assert.Equal(1m, 10m.GetQty(input));
+
+            input = new ExtensionMethods.InputQty { qty = 50m, Przelicznik = 1m, MaxQty = 20m, RelaceMaxQty = 5m };
+            Assert.Equal(5m, 50m.GetQty(input));
+
+            input = new ExtensionMethods.InputQty { qty = 2m, Przelicznik = 1m, rezerwaProduktu = 5m };
+            Assert.Equal(0m, 2m.GetQty(input));
+
+            input = new ExtensionMethods.InputQty { qty = 10m, Przelicznik = 1m, Disabled = true };
+            Assert.Equal(0m, 10m.GetQty(input));
+        }
+
+        // The product screen's load against an ERP database that is not there ends with false and
+        // the loader's own message, not with an exception.
+        [Fact]
+        public void ProductLoadWithoutDatabaseEndsWithItsMessage()
+        {
+            using (var form = new s_produkty(NoServer, NoServer) { IdProgramu = 1, IdUstawienia = 1, uProdukty = Settings<Produkty>(), uObrazki = Settings<Obrazki>() })
+            {
+                form.SetStartParametr();
+                Assert.False(form.zaladujDane());
+                Assert.False(string.IsNullOrEmpty(form.errMsg));
+            }
+        }
+
+        // Shop categories (Subiekt - grupy): the path of a category runs from the root through its
+        // parents; an unknown category gives an empty path.
+        [Fact]
+        public void CategoryPathRunsFromTheRoot()
+        {
+            var kategorie = new List<Category>
+            {
+                new Category { Id = 3, Nazwa = "Ogród", Rodzic = 0 },
+                new Category { Id = 7, Nazwa = "Narzędzia", Rodzic = 3 },
+                new Category { Id = 9, Nazwa = "Grabie", Rodzic = 7 }
+            };
+            Assert.Equal("Ogród > Narzędzia > Grabie", s_grupa.GetCategoryPath(9, kategorie));
+            Assert.Equal("Ogród", s_grupa.GetCategoryPath(3, kategorie));
+            Assert.Equal(string.Empty, s_grupa.GetCategoryPath(42, kategorie));
+        }
+
+        // Shop categories to the ERP: checking the stored categories against the shop without the
+        // program's database reports an error with the check's own message.
+        [Fact]
+        public void CategoryCheckWithoutDatabaseReportsError()
+        {
+            var wynik = sklep_kategoria.CheckCategories(NoServer, 1, 1, new List<Category> { new Category { Id = 1, Nazwa = "A" } });
+            Assert.True(wynik.Error);
+            Assert.StartsWith("Sprawdzenie kategorii:", wynik.Msg);
+        }
+    }
+}

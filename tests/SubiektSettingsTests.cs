@@ -1,0 +1,119 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using subiekt2sklep.Formatki;
+using subiekt2sklep.Formatki.Automat;
+using subiekt2sklep.Formatki.HarmonogramZadan;
+using Telerik.WinControls.UI;
+using Xunit;
+using State = emoToolKit.AutomaticAction.Automat.State;
+
+namespace Tests
+{
+    /// <summary>Shop settings, task scheduler and automation rules of part 003 (no SQL Server, no task service).</summary>
+    public class SubiektSettingsTests
+    {
+        private const string NoSql = "Data Source=127.0.0.1,1;Initial Catalog=ralrotro;Connect Timeout=1";
+
+        private static T Pole<T>(object o, string nazwa)
+        {
+            return (T)o.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        private static object Wywolaj(object o, string metoda, params object[] args)
+        {
+            return o.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        // Settings objects as the main window passes them, here without a database: no stored values, and a settings
+        // id of 0, which their Save never writes.
+        private static T BezBazy<T>()
+        {
+            object o = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(T));
+            typeof(T).GetField("IdUstawienia", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, (int?)0);
+            return (T)o;
+        }
+
+        // The scheduler registers a task whose action runs the program with the command line of the chosen job:
+        // the settings, the job's switch and the switches of its ticked options, as Form1 reads them.
+        [Fact]
+        public void SchedulerBuildsTheCommandLineOfTheChosenJob()
+        {
+            using (var okno = new TaskScheduler(NoSql, 1) { SklepId = 7 })
+            {
+                Pole<RadRadioButton>(okno, "rBProducts").IsChecked = true;
+                Pole<RadRadioButton>(okno, "rBUpdateFast").IsChecked = true;
+                Pole<CheckBox>(okno, "cBHideQuantityZero").Checked = true;
+                Assert.Equal("--shop=7 --stanyBSW -paczkip -UseTransactionBSW ", Wywolaj(okno, "GetArguments"));
+
+                Pole<RadRadioButton>(okno, "rBOrders").IsChecked = true;
+                Pole<CheckBox>(okno, "cBUpdateOrdersOnlyPayment").Checked = true;
+                Assert.Equal("--shop=7 --zamowienia -UseTransactionBSW_Payment ", Wywolaj(okno, "GetArguments"));
+
+                // A queued action keeps its label and arguments; the task then gets one program run per action.
+                Wywolaj(okno, "btnDodajAkcje_Click", okno, EventArgs.Empty);
+                var lista = Pole<ListBox>(okno, "lbAkcje");
+                Assert.Equal("1. Sklep do Subiekt GT - zamówienia", lista.Items[0]);
+                Assert.Contains("--zamowienia", (string)Wywolaj(okno, "BuildPowerShellCommand", "app.exe", Wywolaj(okno, "GetArguments")));
+            }
+        }
+
+        // The BSW, invoice, receipt and B2B tabs stay only when the licence flags the main window passes allow them.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void SettingsShowModuleTabsOnlyWhenLicensed(bool licencja)
+        {
+            using (var okno = new sklep_ustawienia(NoSql, NoSql, 1)
+            {
+                EnableBSW = licencja, EnableModuleInvoice = licencja, EnableB2B = licencja,
+                uProdukty = BezBazy<bralaVik.Rejestry.Helpers.Produkty>(),
+                uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>()
+            })
+            {
+                okno.LoadControls();
+                var glowne = Pole<TabControl>(okno, "tabUstawienia").TabPages;
+                var subiekt = Pole<TabControl>(okno, "tabSubSubiekt").TabPages;
+                Assert.Equal(licencja, glowne.Contains(Pole<TabPage>(okno, "tabBSW")));
+                Assert.Equal(licencja, subiekt.Contains(Pole<TabPage>(okno, "tabInvoice")));
+                Assert.Equal(licencja, subiekt.Contains(Pole<TabPage>(okno, "tabReceipt")));
+                Assert.Equal(licencja, subiekt.Contains(Pole<TabPage>(okno, "tabB2B")));
+            }
+        }
+
+        // An automation rule stores the chosen value of each parameter list: "Brak" is no value, a state is stored
+        // by its SKU, or by its id when it has none.
+        [Fact]
+        public void AutomationRuleTakesTheValueOfEachParameter()
+        {
+            using (var okno = new f_add_action(NoSql, NoSql))
+            {
+                var lista = new f_add_action.RadDropDownListEmo { Name = "Status" };
+                okno.Controls.Add(lista);
+                lista.DataSource = new List<State> { new State { Id = 4, SKU = "SENT", Name = "Wysłane" }, new State { Id = 9, SKU = "", Name = "Nowe" } };
+                lista.DisplayMember = "Name";
+                lista.SelectedIndex = 0;
+                Assert.Equal("SENT", okno.GetControl(lista).PropValue);
+                lista.SelectedIndex = 1;
+                Assert.Equal(9, okno.GetControl(lista).PropValue);
+
+                var brak = new RadDropDownList { Name = "Flaga" };
+                okno.Controls.Add(brak);
+                brak.DataSource = new List<string> { "Brak", "Pilne" };
+                brak.SelectedIndex = 0;
+                var wynik = okno.GetControl(brak);
+                Assert.True(wynik.IsUpdate);
+                Assert.Null(wynik.PropValue);
+            }
+        }
+
+        // Without the database the customer identity repair reports failure instead of claiming success.
+        [Fact]
+        public void CustomerIdentityRepairFailsWithoutDatabase()
+        {
+            Assert.False(subiekt2sklep.Helpers.KontrahenciIdentityHelper.BumpIdentityByOffset(NoSql, null, 10000));
+        }
+    }
+}

@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using subiekt2sklep;
+using Xunit;
+using Polecenia = subiekt2sklep.Form1.parametryLiniiPolecen.Polecenia;
+
+namespace Tests
+{
+    /// <summary>
+    /// The program's start (Form1) without SQL Server: the connection dialog, the command line, a licence-gated menu item.
+    /// Windows need a display (the CI's Xvfb).
+    /// </summary>
+    public class SubiektStartTests
+    {
+        private static object Call(object target, string method, params object[] args)
+        {
+            try
+            {
+                return typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+                    .Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        /// <summary>Runs action while a timer closes every other window; returns the titles of the windows it closed.</summary>
+        private static List<string> ClosingDialogs(Action action, Func<Form, List<string>, bool> mayClose)
+        {
+            var closed = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList())
+                {
+                    if (!f.Visible || !mayClose(f, closed))
+                        continue;
+                    closed.Add(f.GetType().Name + ":" + f.Text);
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return closed;
+        }
+
+        [Fact]
+        public void Without_a_database_the_start_opens_the_connection_dialog_then_closes()
+        {
+            using (var form = new Form1())
+            {
+                Assert.False((bool)typeof(Form1).GetField("IsConnection", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+                // The dialog's own check reports the failure first; only then is the dialog itself closed.
+                var closed = ClosingDialogs(() => Call(form, "Form1_Load", form, EventArgs.Empty),
+                    (f, done) => !(f is valroDex.Formatka.checkPolaczenie) || done.Count > 0);
+                Assert.Contains(closed, t => t.StartsWith("checkPolaczenie:"));
+                Assert.DoesNotContain(closed, t => t.StartsWith("FirstRun:"));
+            }
+        }
+
+        [Theory]
+        [InlineData("--zamowienia", Polecenia.Zamówienia)]
+        [InlineData("--stanyBSW", Polecenia.Produkty)]
+        [InlineData("--select1", Polecenia.Flagi)]
+        [InlineData("--shippingInfoToERP", Polecenia.SendShipingInfoToERP)]
+        [InlineData("-help", Polecenia.Help)]
+        public void Command_line_switches_land_in_the_parameters_and_pick_the_command(string polecenie, Polecenia oczekiwane)
+        {
+            using (var form = new Form1())
+            {
+                Form1.parametryLiniiPolecen.Polecenie = Polecenia.Produkty;
+                Form1.parametryLiniiPolecen.Exit = false;
+                string[] args = { "subiekt2sklep.exe", "--server=localhost,1", "--osys=erp", "--user=u", "--pwd=p", "--SKUs=A1, a1 ,B2", polecenie };
+                try
+                {
+                    Call(form, "OdpalanieParametrow", new object[] { args });
+                }
+                catch (Exception)
+                {
+                    // After reading the switches the run goes on to the shop settings, which need the database.
+                }
+                finally
+                {
+                    DbConfigParameters.cmdServer = DbConfigParameters.cmdDatabase = DbConfigParameters.cmdUser = DbConfigParameters.cmdPwd = null;
+                    DbConfigParameters.cmdIsAuth = null;
+                }
+                Assert.Equal(oczekiwane, Form1.parametryLiniiPolecen.Polecenie);
+                Assert.True(Form1.parametryLiniiPolecen.Exit);
+                Assert.Equal(new[] { "a1", "b2" }, Form1.parametryLiniiPolecen.SKUs);
+                Form1.parametryLiniiPolecen.Exit = false;
+            }
+        }
+
+        [Fact]
+        public void A_licence_gated_menu_item_refuses_without_a_licence()
+        {
+            Assert.False(Form1.SprawdzLicencjeModule("subiekt2sklep", (int)emoMap.EmitModule.BWS).IsLicense);
+            using (var form = new Form1())
+            {
+                var closed = ClosingDialogs(() => Call(form, "tSMIcechy_Click", form, EventArgs.Empty), (f, done) => true);
+                Assert.Equal(new[] { "MessageBoxForm:Nieważna licencja" }, closed.Select(t => t.Contains("Nieważna licencja") ? "MessageBoxForm:Nieważna licencja" : t));
+                Assert.Empty(form.MdiChildren);
+            }
+        }
+    }
+}
