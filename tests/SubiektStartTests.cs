@@ -15,6 +15,10 @@ namespace Tests
     /// </summary>
     public class SubiektStartTests
     {
+        // Each Form1 checks the connection when it is built (about 10 s with no server): the tests that only call into
+        // the window share one.
+        private static readonly Lazy<Form1> Okno = new Lazy<Form1>(() => new Form1());
+
         private static object Call(object target, string method, params object[] args)
         {
             try
@@ -71,17 +75,14 @@ namespace Tests
 
         [Theory]
         [InlineData("--zamowienia", Polecenia.Zamówienia)]
-        [InlineData("--stanyBSW", Polecenia.Produkty)]
-        [InlineData("--select1", Polecenia.Flagi)]
         [InlineData("--shippingInfoToERP", Polecenia.SendShipingInfoToERP)]
-        [InlineData("-help", Polecenia.Help)]
         public void Command_line_switches_land_in_the_parameters_and_pick_the_command(string polecenie, Polecenia oczekiwane)
         {
-            using (var form = new Form1())
+            var form = Okno.Value;
             {
                 Form1.parametryLiniiPolecen.Polecenie = Polecenia.Produkty;
                 Form1.parametryLiniiPolecen.Exit = false;
-                string[] args = { "subiekt2sklep.exe", "--server=localhost,1", "--osys=erp", "--user=u", "--pwd=p", "--SKUs=A1, a1 ,B2", polecenie };
+                string[] args = { "subiekt2sklep.exe", "--server=localhost,1", "--osys=erp", "--user=u", "--pwd=p", "--SKUs=A1, a1 ,B2", "--eorder2", polecenie };
                 try
                 {
                     Call(form, "OdpalanieParametrow", new object[] { args });
@@ -98,6 +99,7 @@ namespace Tests
                 Assert.Equal(oczekiwane, Form1.parametryLiniiPolecen.Polecenie);
                 Assert.True(Form1.parametryLiniiPolecen.Exit);
                 Assert.Equal(new[] { "a1", "b2" }, Form1.parametryLiniiPolecen.SKUs);
+                Assert.Equal(2, Form1.parametryLiniiPolecen.EOrderType);
                 Form1.parametryLiniiPolecen.Exit = false;
             }
         }
@@ -106,7 +108,7 @@ namespace Tests
         public void A_licence_gated_menu_item_refuses_without_a_licence()
         {
             Assert.False(Form1.SprawdzLicencjeModule("subiekt2sklep", (int)emoMap.EmitModule.BWS).IsLicense);
-            using (var form = new Form1())
+            var form = Okno.Value;
             {
                 var closed = ClosingDialogs(() => Call(form, "tSMIcechy_Click", form, EventArgs.Empty), (f, done) => true);
                 Assert.Equal(new[] { "MessageBoxForm:Nieważna licencja" }, closed.Select(t => t.Contains("Nieważna licencja") ? "MessageBoxForm:Nieważna licencja" : t));

@@ -115,7 +115,7 @@ namespace subiekt2sklep
         {
             if (CheckLicense().IsLicense)
             {
-                emoToolKit.Parcel.Formatki.MyShipping frmNew = new emoToolKit.Parcel.Formatki.MyShipping(GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1575455216 ^ -1575456890), 10), GetConnStr(10), SklepId);
+                emoToolKit.Parcel.Formatki.MyShipping frmNew = new emoToolKit.Parcel.Formatki.MyShipping(GetConnStr(10), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1575455216 ^ -1575456890), 10), SklepId);
                 frmNew.MdiParent = (Form)this;
                 frmNew.QueryFlag = ConfigurationManager.GetWartosc(GetProgram(), SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-1587929863 + -342989866) ^ -1930936251));
                 frmNew.QueryShipping = ConfigurationManager.GetWartosc(GetProgram(), SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(2103636848 - -1552405244) ^ -638974222));
@@ -245,7 +245,7 @@ private void listyPrzewozoweToolStripMenuItem1_Click(object sender, EventArgs e)
                     _connectionString = PrzygotujProgramPodWersjeNexo(evLog());
                 }
 
-                emoToolKit.Parcel.Formatki.WayBill_cs frmNew = new emoToolKit.Parcel.Formatki.WayBill_cs(GetConnStr(10), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1799170984 ^ 1799172670), 10), GetERPDatabase(), configParams, GetURL(GetERPDatabase(), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1014335870 >> 4 ^ -63389954), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, this.uProdukty, wersjaNexoObecna: _connectionString), uProdukty.OnlyOneConnection)
+                emoToolKit.Parcel.Formatki.WayBill_cs frmNew = new emoToolKit.Parcel.Formatki.WayBill_cs(GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1799170984 ^ 1799172670), 10), GetConnStr(10), GetERPDatabase(), configParams, GetURL(GetERPDatabase(), GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1014335870 >> 4 ^ -63389954), 10), uProdukty.ErrorLogCmd, evLog(), SklepId, this.uProdukty, wersjaNexoObecna: _connectionString), uProdukty.OnlyOneConnection)
                 {
                     MdiParent = (Form)this,
                     EmoAppVersion = GetAppVersion()

@@ -313,7 +313,7 @@ namespace subiekt2sklep
                 return;
             }
 
-            var pp = new emoToolKit.Parcel.Formatki.WayBillStates(GetConnStr(), GetConnStr(ralrotroBD), "quChangeFlag")
+            var pp = new emoToolKit.Parcel.Formatki.WayBillStates(GetConnStr(ralrotroBD), GetConnStr(), "quChangeFlag")
             {
                 MdiParent = this,
                 NoSaveGrid = uDelivery.NoSaveGrid,
@@ -333,7 +333,7 @@ namespace subiekt2sklep
                 return;
             }
 
-            var pp = new emoToolKit.Parcel.Formatki.WayBillFlags(GetConnStr(), GetConnStr(ralrotroBD), "quChangeFlag")
+            var pp = new emoToolKit.Parcel.Formatki.WayBillFlags(GetConnStr(ralrotroBD), GetConnStr(), "quChangeFlag")
             {
                 MdiParent = this,
                 ERPDB = GetERPDatabase(),
@@ -379,7 +379,7 @@ namespace subiekt2sklep
 
         private void tmsiMyUser_Click(object sender, EventArgs e)
         {
-            var okno = new emoToolKit.formatki.MyUser(GetConnStr(ralrotroBD), GetConnStr())
+            var okno = new emoToolKit.formatki.MyUser(GetConnStr(), GetConnStr(ralrotroBD))
             {
                 MdiParent = this,
                 UserID = EmoUser.Id,
