@@ -208,25 +208,19 @@ namespace emoToolKit.Eksport
         /// <summary>Przekazuje do sklepu zamówienie (dokument ERP); id nadane przez sklep w ExportOrderId.</summary>
         public bool Export(BackgroundWorker worker, dok dokument, Dane dane)
         {
-            ExportOrderId = null;
-            var odp = Wyslij<WynikPozycji>("zamowienia", SendHelperREST.TypeREST.Post, new { Dokument = dokument, Opcje = dane });
-            if (odp == null || !odp.Odebrano)
-            {
-                if (odp != null && string.IsNullOrEmpty(ErrMsg))
-                    ErrMsg = odp.Msg;
-                return false;
-            }
-            if (long.TryParse(odp.IdSklep, out long id))
-                ExportOrderId = id;
-            Postoj();
-            return true;
+            return Eksportuj(new { Dokument = dokument, Opcje = dane });
         }
 
         /// <summary>Przekazuje do sklepu zamówienie zbudowane z dokumentu ERP (nagłówek i linie); id nadane przez sklep w ExportOrderId.</summary>
         public bool Export(bralaVik.zam.Eksport.zamowienie zamowienie, dok dokument, Dane dane)
         {
+            return Eksportuj(new { Zamowienie = zamowienie, Dokument = dokument, Opcje = dane });
+        }
+
+        private bool Eksportuj(object tresc)
+        {
             ExportOrderId = null;
-            var odp = Wyslij<WynikPozycji>("zamowienia", SendHelperREST.TypeREST.Post, new { Zamowienie = zamowienie, Dokument = dokument, Opcje = dane });
+            var odp = Wyslij<WynikPozycji>("zamowienia", SendHelperREST.TypeREST.Post, tresc);
             if (odp == null || !odp.Odebrano)
             {
                 if (odp != null && string.IsNullOrEmpty(ErrMsg))

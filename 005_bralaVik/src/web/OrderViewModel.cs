@@ -12,11 +12,11 @@ namespace bralaVik.web
         public string GUID { get; set; }
         public long Id { get; set; }
         public string Number { get; set; }
-        public int ErpID { get; set; }
+        public int? ErpID { get; set; }
         public string NumberERP { get; set; }
         public string OrderNoAllegro { get; set; }
         public int MarketPlaceId { get; set; }
-        public DateTime Date { get; set; }
+        public DateTime? Date { get; set; }
         public string Customer { get; set; }
         public string Email { get; set; }
         public string TaxNumber { get; set; }

@@ -145,7 +145,7 @@ namespace allegro_api.Formatki
         }
 
 
-        private void txtSearchBox_TextChanged(object sender, EventArgs e)
+        protected virtual void txtSearchBox_TextChanged(object sender, EventArgs e)
         {
             //To czyści całe drzewo aby można było zmienić kolega wybranych node na Yellow
             RadTreeNodeCollection myTreeNodes = rTVCategories.Nodes;

@@ -10,7 +10,6 @@ using emoToolKit.Helpers;
 using emoToolKit.objekty;
 using emoToolKit.objekty.ERP;
 using static emoToolKit.Parcel.Formatki.UniversalControl;
-using OrderViewModel = emoToolKit.Parcel.Formatki.UniversalControl.OrderViewModel;
 using emoToolKit.formatki;
 using System;
 using System.Collections.Generic;

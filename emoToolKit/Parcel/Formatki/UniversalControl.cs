@@ -111,32 +111,6 @@ namespace emoToolKit.Parcel.Formatki
             public decimal Weight { get; set; }
         }
 
-        /// <summary>Wiersz listy zamówień do importu / nadania.</summary>
-        public class OrderViewModel
-        {
-            public bool Import { get; set; }
-            public string GUID { get; set; }
-            public long Id { get; set; }
-            public string Number { get; set; }
-            public string NumberERP { get; set; }
-            public int? ErpID { get; set; }
-            public decimal Total { get; set; }
-            public string Currency { get; set; }
-            public string Payment { get; set; }
-            public string Delivery { get; set; }
-            public string DeliveryPoint { get; set; }
-            public DateTime? Date { get; set; }
-            public string Status { get; set; }
-            public string Customer { get; set; }
-            public string Email { get; set; }
-            public string TaxNumber { get; set; }
-            public bool Multipack { get; set; }
-            public int FlagID { get; set; }
-            public bool IsAutomatAction { get; set; }
-            public int MarketPlaceId { get; set; }
-            public string OrderNoAllegro { get; set; }
-        }
-
         /// <summary>Numer paczki do zapisania przy dokumencie ERP.</summary>
         public class SetPaczka
         {

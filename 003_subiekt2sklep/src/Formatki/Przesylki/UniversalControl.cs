@@ -882,6 +882,157 @@ namespace subiekt2sklep.Formatki.Przesylki {
         }
 
         /// <summary>
+        /// One order line to pack. The dimensions and weight start at 0 rather than null, even
+        /// though they are nullable, so a null only appears when it is set explicitly.
+        /// </summary>
+        public class ItemPack {
+            private int _OrderID;
+            private int _LP;
+            private string _Name;
+            private string _SKU;
+            private string _Typ;
+            private string _EAN;
+            private decimal _Qty;
+            private decimal _QtyIn;
+            private Boolean _Pack;
+            private decimal? _Weight;
+            private decimal? _Height;
+            private decimal? _Width;
+            private decimal? _Depth;
+            private string _JmRozmiar;
+            private string _JmMasa;
+
+            public int OrderID {
+                get {
+                    return _OrderID;
+                }
+                set {
+                    _OrderID = value;
+                }
+            }
+
+            public int LP {
+                get {
+                    return _LP;
+                }
+                set {
+                    _LP = value;
+                }
+            }
+            public string Name {
+                get {
+                    return _Name;
+                }
+                set {
+                    _Name = value;
+                }
+            }
+            public string SKU {
+                get {
+                    return _SKU;
+                }
+                set {
+                    _SKU = value;
+                }
+            }
+            public string Typ {
+                get {
+                    return _Typ;
+                }
+                set {
+                    _Typ = value;
+                }
+            }
+            public string EAN {
+                get {
+                    return _EAN;
+                }
+                set {
+                    _EAN = value;
+                }
+            }
+            public decimal Qty {
+                get {
+                    return _Qty;
+                }
+                set {
+                    _Qty = value;
+                }
+            }
+            public decimal QtyIn {
+                get {
+                    return _QtyIn;
+                }
+                set {
+                    _QtyIn = value;
+                }
+            }
+            public Boolean Pack {
+                get {
+                    return _Pack;
+                }
+                set {
+                    _Pack = value;
+                }
+            }
+            public decimal? Weight {
+                get {
+                    return _Weight;
+                }
+                set {
+                    _Weight = value;
+                }
+            }
+            public decimal? Height {
+                get {
+                    return _Height;
+                }
+                set {
+                    _Height = value;
+                }
+            }
+            public decimal? Width {
+                get {
+                    return _Width;
+                }
+                set {
+                    _Width = value;
+                }
+            }
+            public decimal? Depth {
+                get {
+                    return _Depth;
+                }
+                set {
+                    _Depth = value;
+                }
+            }
+            public string JmRozmiar {
+                get {
+                    return _JmRozmiar;
+                }
+                set {
+                    _JmRozmiar = value;
+                }
+            }
+            public string JmMasa {
+                get {
+                    return _JmMasa;
+                }
+                set {
+                    _JmMasa = value;
+                }
+            }
+
+            public ItemPack() {
+                _Weight = 0;
+                _Height = 0;
+                _Width = 0;
+                _Depth = 0;
+            }
+        }
+
+        /// <summary>
         /// Input for creating shipments. Both lists start empty. bw, evLog and uDelivery stay null
         /// until the caller sets them.
         /// </summary>

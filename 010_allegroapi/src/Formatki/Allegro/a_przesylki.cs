@@ -32,7 +32,6 @@ using Telerik.WinControls.Themes;
 using Telerik.WinControls.UI;
 using static emoToolKit.Parcel.Formatki.UniversalControl;
 using SetPaczka = emo.SharedCode.webAPI.Order.Dokumenty.SetPaczka;
-using OrderViewModel = emoToolKit.Parcel.Formatki.UniversalControl.OrderViewModel;
 using Produkty = bralaVik.Rejestry.Helpers.Produkty;
 using Printer = allegro_api.Models.Printer;
 

@@ -212,7 +212,7 @@ namespace lormeVan.Set.Faktury
 
                     dok.Przelicz();
                     decimal suma = pozycje.Sum(p => p.WartoscBruttoPrzedRabatem);
-                    SetPlatnosc(doc.PaymentId, suma, dok, doc.CurrentPaymens ?? new List<ERPPayment>());
+                    new PZ.Subiekt().setPlatnosc(doc.PaymentId, suma, dok, doc.CurrentPaymens ?? new List<ERPPayment>());
 
                     dok.Zapisz();
                     msg.Result = true;
@@ -290,42 +290,6 @@ namespace lormeVan.Set.Faktury
             towar.Nazwa = l.Name;
             towar.Zapisz();
             return towar;
-        }
-
-        /// <summary>
-        /// Books the whole amount to the payment form: -2 transfer, below 1 cash, otherwise by the
-        /// type of the ERP payment form (0 credit, 1 and 2 card, 3 instalments, other cash).
-        /// </summary>
-        private void SetPlatnosc(int platnosc, decimal suma, SuDokument dok, List<ERPPayment> payments)
-        {
-            if (platnosc < 1)
-            {
-                if (platnosc == -2)
-                    dok.PlatnoscPrzelewKwota = suma;
-                else
-                    dok.PlatnoscGotowkaKwota = suma;
-                return;
-            }
-            var p = payments.Where(a => a.fp_Id == platnosc).FirstOrDefault();
-            switch (p?.fp_Typ)
-            {
-                case 0:
-                    dok.PlatnoscKredytId = p.fp_Id;
-                    dok.PlatnoscKredytKwota = suma;
-                    break;
-                case 1:
-                case 2:
-                    dok.PlatnoscKartaId = p.fp_Id;
-                    dok.PlatnoscKartaKwota = suma;
-                    break;
-                case 3:
-                    dok.PlatnoscRatyId = p.fp_Id;
-                    dok.PlatnoscRatyKwota = suma;
-                    break;
-                default:
-                    dok.PlatnoscGotowkaKwota = suma;
-                    break;
-            }
         }
 
         /// <summary>
