@@ -1178,6 +1178,9 @@ namespace subiekt2sklep.Formatki
             this.a_app_id = new Telerik.WinControls.UI.GridViewTextBoxColumn("a_app_id") { Name = "a_app_id" };
             this.colNazwa = new Telerik.WinControls.UI.GridViewTextBoxColumn("colNazwa") { Name = "colNazwa" };
             this.SuspendLayout();
+            // each control is named for its field, as a designer names it (Uloz makes the captions from these names)
+            foreach (System.Reflection.FieldInfo pole in typeof(sklep_ustawienia).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+                if (pole.GetValue(this) is Control kontrolka && kontrolka.Name.Length == 0) kontrolka.Name = pole.Name;
 
             // where each control stands
             Uloz(this.gbMetodaDokladna, this.rBszybka, this.rBdokladna);
@@ -1419,10 +1422,11 @@ namespace subiekt2sklep.Formatki
             Uloz(this.tabUstawienia, this.tPsklep, this.tPsubiekt, this.tPustawienia, this.tPwiele, this.tabSMTP, this.tabError, this.tabInne, this.tabCechy,
                 this.tabWieleBaz, this.tabSMS, this.tabSello, this.tabDropShipping, this.tabBSW, this.tabUser, this.tab2Sklep, this.tabDeliveryMap,
                 this.tabLogVies, this.tabWebAPI);
-            Uloz(this.panelMain, this.gbMetodaDokladna, this.tabUstawienia);
+            Uloz(this.panelMain, this.tabUstawienia, this.gbMetodaDokladna);
             Uloz(this, this.butZapisz, this.panelMain, this.rWBMain);
             this.panelMain.Dock = DockStyle.Fill;
             this.tabUstawienia.Dock = DockStyle.Fill;
+            this.gbMetodaDokladna.Dock = DockStyle.Top;
             this.butZapisz.Dock = DockStyle.Bottom;
             this.rWBMain.Size = new System.Drawing.Size(120, 120);
             this.rWBMain.WaitingIndicators.Add(this.dotsSpinnerWaitingBarIndicatorElement1);
