@@ -102,6 +102,17 @@ namespace Telerik.WinControls.UI
             if (source == null || source is IBindingList || source.GetType().IsArray)
                 return source;
             Type type = source.GetType();
+            Type item = source is IList || source is IListSource || source is string ? null : type.GetInterfaces()
+                .Where(t => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IEnumerable<>)).Select(t => t.GetGenericArguments()[0]).FirstOrDefault();
+            if (item != null)
+            {
+                // A query result (IEnumerable) is shown as the list of its items.
+                IList items = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(item));
+                foreach (object o in (IEnumerable)source)
+                    items.Add(o);
+                source = items;
+                type = items.GetType();
+            }
             if (!type.IsGenericType || type.GetGenericTypeDefinition() != typeof(List<>))
                 return source;
             Type listType = typeof(SortableList<>).MakeGenericType(type.GetGenericArguments());

@@ -80,7 +80,7 @@ namespace subiekt2sklep.Formatki.Sklep
                 // through Id.
                 var colType = dgOrders.Columns["doc_TypeId"] as GridViewComboBoxColumn;
                 colType.DataSource = TranslateType.ModelTyp;
-                colType.DisplayMember = "Nazwa";
+                colType.DisplayMember = "Name";
                 colType.ValueMember = "Id";
 
                 dgOrders.DataSource = lZamowienia;

@@ -128,8 +128,8 @@ namespace subiekt2sklep.Formatki.Subiekt
             nUDDays.ValueChanged -= nUDDays_ValueChanged;
 
             cbFields.DataSource = lFields;
-            cbFields.DisplayMember = "Field";
-            cbFields.ValueMember = "Value";
+            cbFields.DisplayMember = "Name";
+            cbFields.ValueMember = "SKU";
             cbFields.SelectedValue = uProdukty.LabelField;
             nUDDays.Value = uProdukty.LabelDays;
 

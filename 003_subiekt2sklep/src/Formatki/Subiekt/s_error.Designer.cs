@@ -92,7 +92,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             gridViewTextBoxColumn2.Name = "Komunikat";
             gridViewTextBoxColumn2.ReadOnly = true;
             gridViewTextBoxColumn2.Width = 398;
-            gridViewComboBoxColumn1.FieldName = "Type";
+            gridViewComboBoxColumn1.FieldName = "ev_Type";
             gridViewComboBoxColumn1.HeaderText = "Typ";
             gridViewComboBoxColumn1.MinWidth = 125;
             gridViewComboBoxColumn1.Name = "Type";

@@ -56,8 +56,8 @@ namespace emoToolKit.Eksport.Interface.Status
 
     public static class Statusy
     {
-        /// <summary>Stan "ujednolicony": zamiast niego wysyłany jest stan wspólny (unii) ustawienia.</summary>
-        public const int Unified = -1;
+        /// <summary>Stan zamówienia zamkniętego bez realizacji ('A' obok 'Z' w zapytaniach ERP): wysyłany jest ze statusem unieważnienia.</summary>
+        public const string Unified = "A";
     }
 
     /// <summary>Aktywność produktu w sklepie.</summary>

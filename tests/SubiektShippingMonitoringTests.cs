@@ -1,0 +1,162 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using subiekt2sklep.Formatki;
+using subiekt2sklep.Formatki.Przesylki;
+using subiekt2sklep.Formatki.Sklep;
+using subiekt2sklep.model;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Monitoring, shipping, marketplace and About windows of part 003, created as the main window's menu handlers
+    /// create them, without SQL Server. Their background loads are run in turn on the test's thread. Windows need a display.
+    /// </summary>
+    public class SubiektShippingMonitoringTests
+    {
+        private const string BrakBazy = "Data Source=127.0.0.1,1;Initial Catalog=ralrotro;User ID=a;Password=b;Connect Timeout=1";
+
+        private static T Pole<T>(object o, string nazwa)
+        {
+            return (T)o.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        private static void Ustaw(object o, string nazwa, object wartosc)
+        {
+            o.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, wartosc);
+        }
+
+        private static void Wywolaj(object o, string metoda, params object[] args)
+        {
+            o.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        }
+
+        /// <summary>Runs action while a timer closes the message boxes it shows; returns their titles.</summary>
+        private static List<string> Komunikaty(Action action)
+        {
+            var tytuly = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    tytuly.Add(f.Text);
+                    f.Close();
+                }
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+            return tytuly;
+        }
+
+        /// <summary>The name a combo column shows for a cell: the DisplayMember of the listed item whose ValueMember is the cell's value.</summary>
+        private static string Wyswietlane(RadGridView grid, int wiersz, string kolumna)
+        {
+            var kolumnaTypu = (GridViewComboBoxColumn)grid.Columns[kolumna];
+            object wartosc = grid.Rows[wiersz].Cells[kolumna].Value;
+            foreach (object pozycja in (IEnumerable)kolumnaTypu.DataSource)
+            {
+                PropertyDescriptorCollection wlasciwosci = TypeDescriptor.GetProperties(pozycja);
+                if (Equals(wlasciwosci[kolumnaTypu.ValueMember].GetValue(pozycja), wartosc))
+                    return Convert.ToString(wlasciwosci[kolumnaTypu.DisplayMember]?.GetValue(pozycja));
+            }
+            return null;
+        }
+
+        // Monitoring (document history, as tSMIHistoryDoc_Click opens it): without the database the load ends with the
+        // window's own message; loaded documents are listed with the name of their type.
+        [Fact]
+        public void DocumentHistoryReportsMissingDatabaseAndNamesDocumentTypes()
+        {
+            using (var okno = new DocumentHistory(BrakBazy, 7, 2))
+            {
+                Wywolaj(okno, "bwLoad_DoWork", okno, new DoWorkEventArgs(null));
+                Assert.StartsWith("Bład ładowania danych", Pole<string>(okno, "errMsg"));
+                Assert.Equal(new[] { "Błąd" }, Komunikaty(() => Wywolaj(okno, "bwLoad_RunWorkerCompleted", okno, null)));
+
+                Ustaw(okno, "errMsg", string.Empty);
+                Ustaw(okno, "lZamowienia", new List<Document>
+                {
+                    new Document { doc_Id = 2, doc_TypeId = 2, doc_SklepId = 7, doc_Number = "FS 2/2024" },
+                    new Document { doc_Id = 1, doc_TypeId = 1, doc_SklepId = 7, doc_Number = "PA 1/2024" }
+                });
+                Wywolaj(okno, "bwLoad_RunWorkerCompleted", okno, null);
+                var grid = Pole<RadGridView>(okno, "dgOrders");
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("Faktura VAT", Wyswietlane(grid, 0, "doc_TypeId"));
+                Assert.Equal("Paragon", Wyswietlane(grid, 1, "doc_TypeId"));
+            }
+        }
+
+        // Shipping (orders to send, as dokumentyToolStripMenuItem_Click opens it; the menu sets demo mode when the module
+        // licence is missing): a load that reached the demo limit of 10 shipments binds no order, so none can be
+        // started, and says why; outside demo mode the same orders are listed.
+        [Fact]
+        public void ShippingDemoLimitLeavesNoOrderToShip()
+        {
+            using (var okno = new Orders_cs(BrakBazy, BrakBazy, "erp", null, string.Empty, false) { IsDemo = true, IdProgramu = 1, IdUstawienia = 7 })
+            {
+                Ustaw(okno, "isDemoLock", true);
+                Ustaw(okno, "lOrders", Enumerable.Range(1, 11)
+                    .Select(i => new UniversalControl.Order { Id = i, Number = "ZK " + i, DeliveryMethod = "Kurier", PackageSize = "Koperta" }).ToList());
+                var grid = Pole<RadGridView>(okno, "dGVOrders");
+                Assert.Equal(new[] { "Wersja demo", "Brak wersji trwałej" }, Komunikaty(() => Wywolaj(okno, "bwLoad_RunWorkerCompleted", okno, null)));
+                Assert.Equal(0, grid.Rows.Count);
+
+                okno.IsDemo = false;
+                Ustaw(okno, "isDemoLock", false);
+                Assert.Empty(Komunikaty(() => Wywolaj(okno, "bwLoad_RunWorkerCompleted", okno, null)));
+                Assert.Equal(11, grid.Rows.Count);
+            }
+        }
+
+        // Marketplaces (accounts, as tSMIMarketPlaceAccount_Click opens it): without the database no account is listed;
+        // loaded accounts show the name of their marketplace type, by which the main window builds its menus.
+        [Fact]
+        public void MarketplaceAccountsListNoneWithoutDatabaseAndNameTheType()
+        {
+            using (var okno = new allegro_api.Formatki.fMarketPlace(BrakBazy, 7))
+            {
+                Wywolaj(okno, "bWload_DoWork", okno, new DoWorkEventArgs(null));
+                Wywolaj(okno, "bWload_RunWorkerCompleted", okno, null);
+                var grid = Pole<RadGridView>(okno, "dGVMarketplace");
+                Assert.Equal(0, grid.Rows.Count);
+
+                Ustaw(okno, "lMarketPlaces", new List<allegro_api.Models.MarketPlace>
+                {
+                    new allegro_api.Models.MarketPlace { Id = 3, Name = "Sklep", Active = true, TypeMarketPlace = 2 }
+                });
+                Wywolaj(okno, "bWload_RunWorkerCompleted", okno, null);
+                Assert.Equal(1, grid.Rows.Count);
+                Assert.Equal("Erli", Wyswietlane(grid, 0, "TypeMarketPlace"));
+            }
+        }
+
+        // About (as wersjaToolStripMenuItem_Click opens it): only an Express server below compatibility level 170 warns
+        // of a database near its size limit.
+        [Fact]
+        public void AboutWindowWarnsOfTheSizeLimitOnlyOnExpress()
+        {
+            using (var okno = new o_wersja { IdUstawienia = 7, IdProgramu = 1 })
+            {
+                Assert.Equal(new[] { "[STOP] Baza został emosubiekt2sklep" },
+                    Komunikaty(() => okno.SprawdzLimitSqlExpressDlaBazy("Express Edition (64-bit)", "150", "emosubiekt2sklep", "9800.00 MB", true)));
+                Assert.Empty(Komunikaty(() => okno.SprawdzLimitSqlExpressDlaBazy("Standard Edition (64-bit)", "150", "emosubiekt2sklep", "9800.00 MB", true)));
+                Assert.Empty(Komunikaty(() => okno.SprawdzLimitSqlExpressDlaBazy("Express Edition (64-bit)", "170", "emosubiekt2sklep", "9800.00 MB", true)));
+            }
+        }
+    }
+}
