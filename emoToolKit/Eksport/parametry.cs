@@ -18,10 +18,10 @@ namespace emoToolKit.Eksport
             this.evLog = evLog;
         }
 
-        /// <summary>Parametry produktów ze sklepu; null przy błędzie (opis w ErrMsg).</summary>
+        /// <summary>Parametry produktów ze sklepu; przy błędzie pusta lista (opis w ErrMsg).</summary>
         public List<Parametr> Pobierz()
         {
-            return Wyslij<List<Parametr>>("parametry", SendHelperREST.TypeREST.Get);
+            return Wyslij<List<Parametr>>("parametry", SendHelperREST.TypeREST.Get) ?? new List<Parametr>();
         }
 
         /// <summary>Wysyła parametry jednego produktu; usunPozostale: usuń w sklepie parametry spoza listy.</summary>

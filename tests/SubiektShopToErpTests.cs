@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using bralaVik.Helpers;
+using bralaVik.Rejestry.Helpers;
+using subiekt2sklep.Formatki;
+using subiekt2sklep.Formatki.Sklep;
+using Xunit;
+using Produkt = bralaVik.web.ProduktyPomoc.Produkty;
+
+namespace Tests
+{
+    /// <summary>003 shop -> ERP screens. A local HttpListener is the shop and the ERP's web API (program 7); no database.</summary>
+    public class SubiektShopToErpTests : IDisposable
+    {
+        private const string BrakBazy = "Data Source=127.0.0.1,1;Initial Catalog=brak;User ID=a;Password=b;Connect Timeout=1";
+        private readonly string baza;
+        private static T Ustawienia<T>() => (T)FormatterServices.GetUninitializedObject(typeof(T));
+        private static EventLogHelper Log() => new EventLogHelper(BrakBazy, 7, "testy", false, false);
+        private static string J(string json) => json.Replace('\'', '"');
+        private static object Wywolaj(object o, string metoda, params object[] args) => o.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        private static string ErrMsg(object o) => (string)o.GetType().GetField("errMsg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        // Program 7 with no ERP database in the settings (after their first-run defaults): the web API connection skips
+        // its local SQL check, which here would wait for ever (the code builds it with no connect timeout).
+        public SubiektShopToErpTests()
+        {
+            new subiekt2sklep.DbConfigParameters();
+            baza = subiekt2sklep.Properties.Settings.Default.sqlBaza;
+            subiekt2sklep.Properties.Settings.Default.sqlBaza = string.Empty;
+        }
+
+        public void Dispose() => subiekt2sklep.Properties.Settings.Default.sqlBaza = baza;
+
+        /// <summary>Answers by path (null: error 500) and keeps "path body" of each request (read once answered).</summary>
+        private sealed class Serwer : IDisposable
+        {
+            private readonly HttpListener listener = new HttpListener();
+            private readonly List<string> zapytania = new List<string>();
+            public Webserwis Sklep { get; } = Ustawienia<Webserwis>();
+            public string Api => Sklep.Serwis.TrimEnd('/');
+
+            public Serwer(Func<string, string, string> odpowiedz)
+            {
+                var port = new TcpListener(IPAddress.Loopback, 0);
+                port.Start();
+                Sklep.Serwis = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port + "/";
+                port.Stop();
+                listener.Prefixes.Add(Sklep.Serwis);
+                listener.Start();
+                new Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            var ctx = listener.GetContext();
+                            string sciezka = ctx.Request.Url.AbsolutePath, tresc = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                            zapytania.Add(sciezka + " " + tresc);
+                            string odp = odpowiedz(sciezka, tresc);
+                            byte[] b = Encoding.UTF8.GetBytes(odp ?? "awaria");
+                            ctx.Response.StatusCode = odp == null ? 500 : 200;
+                            ctx.Response.OutputStream.Write(b, 0, b.Length);
+                            ctx.Response.Close();
+                        }
+                    }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+            }
+
+            public List<string> Do(string sciezka) => zapytania.Where(z => z.StartsWith(sciezka + " ")).ToList();
+            public void Dispose() => listener.Close();
+        }
+
+        // Shop receipts -> ERP: the shop is asked for receipts of the receipt statuses, one order id before the id list, 0 days
+        // as 3; the program's database, which checks each receipt, is missing: its message, no rows. Invoice-only: no ask.
+        [Fact]
+        public void ReceiptLoadAsksShopForReceiptsThenStopsAtDatabase()
+        {
+            string paragony = J("[{'receipt_id':5,'OrderEmo':{'Id':77},'products':[{'sku':'A','quantity':2,'price_brutto':10.5,'tax_rate':8}]}]");
+            using (var serwer = new Serwer((p, z) => p == "/dokumenty/paragony" ? paragony : null))
+            {
+                var uProdukty = Ustawienia<Produkty>();
+                uProdukty.ReceiptStatus = new List<int> { 4 };
+                var wynik = sklep_receipt.ZaladujZamowienia(new BackgroundWorker(), BrakBazy, BrakBazy, Log(), 7, 1, uProdukty, serwer.Sklep,
+                    0, new List<int> { 1, 2 }, new List<string>(), true, false, 9);
+                string zapytanie = Assert.Single(serwer.Do("/dokumenty/paragony"));
+                foreach (string pole in new[] { "'Status':[4]", "'ZamowieniaZPrzed':3", "'OneOrderID':9", "'OneOrderIDs':[]" })
+                    Assert.Contains(J(pole), zapytanie);
+                Assert.Equal(8m, Assert.Single(wynik.Invoices).products[0].tax_rate);
+                Assert.Equal(1, wynik.iloscZamowien);
+                Assert.False(string.IsNullOrEmpty(wynik.errMsg));
+                Assert.Empty(wynik.Viewers);
+                uProdukty.InvoiceOnly = true;
+                wynik = sklep_receipt.ZaladujZamowienia(new BackgroundWorker(), BrakBazy, BrakBazy, Log(), 7, 1, uProdukty, serwer.Sklep,
+                    0, new List<int>(), new List<string>(), false, false);
+                Assert.Equal("Nie można pobierać paragonów w tym programie", wynik.errMsg);
+                Assert.Single(serwer.Do("/dokumenty/paragony"));
+            }
+        }
+
+        // Shop invoices -> ERP, run as the headless command runs it: the shop is asked for invoices of the invoice statuses,
+        // one order id before the id list, 0 days as 3; then reading the automation rules without a database ends the load.
+        [Fact]
+        public void InvoiceLoadAsksShopForInvoicesThenStopsAtDatabase()
+        {
+            using (var serwer = new Serwer((p, z) => p == "/dokumenty/faktury" ? "[]" : null))
+            using (var okno = new sklep_invoice(BrakBazy, BrakBazy) { IdUstawienia = 7, OneOrder = true, OneOrderID = 9, OneOrderIDs = new List<int> { 1 }, uProdukty = Ustawienia<Produkty>(), uWebserwis = serwer.Sklep })
+            {
+                okno.uProdukty.InvoiceStatus = new List<int> { 6 };
+                okno.Zaladuj(okno.bWload);
+                string zapytanie = Assert.Single(serwer.Do("/dokumenty/faktury"));
+                foreach (string pole in new[] { "'Status':[6]", "'ZamowieniaZPrzed':3", "'OneOrderID':9", "'OneOrderIDs':[]" })
+                    Assert.Contains(J(pole), zapytanie);
+                Assert.False(string.IsNullOrEmpty(okno.errMsg));
+            }
+        }
+
+        // Shop customers -> ERP: each ticked customer is looked up by NIP and e-mail; a new one is added with the settings' group,
+        // price level ("Cena 2"), the company name only for a company, then its contact and addresses; one found is changed.
+        [Fact]
+        public void ShopCustomersAreAddedOrChangedInErp()
+        {
+            string klienci = J("[{'Symbol':'K1','CzyFirma':true,'Firma':'ACME','NIP':'5250000000','Mail':'a@x.pl','Eksport':true,'CzyAdresDostawy':true," +
+                "'Adresy':[{'Typ':1,'Miasto':'Poznań'},{'Typ':2,'Miasto':'Gniezno'}]},{'Symbol':'K2','Firma':'ACME','Mail':'b@x.pl','Eksport':true," +
+                "'Adresy':[{'Typ':1,'Miasto':'Kalisz'}]},{'Symbol':'K3','Mail':'c@x.pl'}]");
+            using (var serwer = new Serwer((p, z) => p == "/klienci" ? klienci : p == "/api/Customer/find" ? J(z.Contains("b@x.pl") ? "{'Id':9}" : "{'Id':0}")
+                : J("{'Result':true,'Id':55,'AddressId':3,'DeliveryAddressId':4}")))
+            {
+                var uProdukty = Ustawienia<Produkty>();
+                uProdukty.PoziomCenowy = "Cena 2";
+                uProdukty.GrupaKontrahenta = 5;
+                using (var okno = new sklep_klient(BrakBazy, BrakBazy) { IdProgramu = 7, IdUstawienia = 7, uProdukty = uProdukty, uWebserwis = serwer.Sklep, UrlAPI = serwer.Api })
+                {
+                    okno.Download();
+                    okno.EksportKlientow(new BackgroundWorker { WorkerReportsProgress = true });
+                    Assert.Equal(string.Empty, okno.ErrMsg);
+                }
+                Assert.Equal(2, serwer.Do("/api/Customer/find").Count);
+                string dodany = Assert.Single(serwer.Do("/api/Customer/add"));
+                foreach (string pole in new[] { "'NIP':'5250000000'", "'Firma':'ACME'", "'Grupa':5", "'PoziomCeny':2", "'Miasto':'Gniezno'" })
+                    Assert.Contains(J(pole), dodany);
+                Assert.Single(serwer.Do("/api/Customer/addEmployer"));
+                Assert.Contains("Poznań", Assert.Single(serwer.Do("/api/Customer/addAddress")));
+                string zmieniony = Assert.Single(serwer.Do("/api/Customer/change"));
+                Assert.True(zmieniony.Contains(J("'Symbol':'K2'")) && zmieniony.Contains(J("'Firma':''")), zmieniony);
+            }
+        }
+
+        // Shop features -> ERP: a load the shop refuses keeps its message for the screen; otherwise each ticked feature whose
+        // "name: value" fits in 50 characters is looked up in the ERP by product symbol and the shop's search field.
+        [Fact]
+        public void TickedFeaturesUpTo50CharactersAreLookedUpInErp()
+        {
+            string cechy = null;
+            using (var serwer = new Serwer((p, z) => p == "/parametry" ? cechy : J("{'Result':true,'Id':12}")))
+            using (var okno = new sklep_cechy(BrakBazy, BrakBazy, "EAN") { IdProgramu = 7, UrlAPI = serwer.Api, IdUstawienia = 7, uProdukty = Ustawienia<Produkty>(), uWebserwis = serwer.Sklep })
+            {
+                Wywolaj(okno, "bWload_DoWork", okno, new DoWorkEventArgs(null));
+                Assert.Contains("500", ErrMsg(okno));
+                cechy = J("[{'Symbol':'A','Nazwa':'Kolor','Wartosc':'czerwony','Eksport':true},{'Symbol':'B','Nazwa':'Opis','Wartosc':'" +
+                    new string('x', 45) + "','Eksport':true},{'Symbol':'C','Nazwa':'Kolor','Wartosc':'zielony'}]");
+                Wywolaj(okno, "bWload_DoWork", okno, new DoWorkEventArgs(null));
+                Wywolaj(okno, "bWexport_DoWork", new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(null));
+                Assert.Equal(string.Empty, ErrMsg(okno));
+                string szukany = Assert.Single(serwer.Do("/api/Product/search"));
+                Assert.True(szukany.Contains(J("'Symbol':'A'")) && szukany.Contains(J("'PoCzymSzukac':'EAN'")), szukany);
+            }
+        }
+
+        // Shop products -> ERP: only the shop's root products are sent; one with no symbol, or a symbol longer than the
+        // web API ERP's 64 characters, is left out; an empty unit becomes "szt." and the name is HTML-decoded.
+        [Fact]
+        public void ShopRootProductsAreAddedToErpSkippingUnusableSymbols()
+        {
+            using (var serwer = new Serwer((p, z) => J("{'Result':true,'TowarId':5}")))
+            using (var okno = new sklep_produkty2(BrakBazy, BrakBazy) { IdProgramu = 7, IdUstawienia = 7, UrlAPI = serwer.Api, CoAktualizowac = "Price",
+                uProdukty = Ustawienia<Produkty>(), uObrazki = Ustawienia<Obrazki>(), uWebserwis = serwer.Sklep, evLog = Log() })
+            {
+                var produkty = new List<Produkt> { new Produkt { Id = 1, Symbol = "A1", Nazwa = "Kubek &amp; spodek", JM = "", PrestaShopRootProd = true },
+                    new Produkt { Id = 2, PrestaShopRootProd = true }, new Produkt { Id = 3, Symbol = new string('X', 65), PrestaShopRootProd = true }, new Produkt { Id = 4, Symbol = "W1" } };
+                typeof(sklep_produkty2).GetField("ds", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(okno, new bralaVik.web.Contener
+                    { Products = produkty, Warranty = new List<bralaVik.web.ProduktyPomoc.Wariant>(), Bundles = new List<bralaVik.web.ProduktyPomoc.Bundle>() });
+                okno.EksportDoSubiekta(new BackgroundWorker { WorkerReportsProgress = true });
+                string dodany = Assert.Single(serwer.Do("/api/Product/addProduct"));
+                foreach (string pole in new[] { "'Symbol':'A1'", "'Nazwa':'Kubek & spodek'", "'JM':'szt.'" })
+                    Assert.Contains(J(pole), dodany);
+            }
+        }
+    }
+}
