@@ -4,6 +4,7 @@ using allegro_api.obiekty;
 using allegro_api.obiekty.Allegro;
 using lormeVan.Get.Ustawienia;
 using Xunit;
+using static Tests.TestHelpers;
 using Offer = emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.Seller.Offer;
 
 namespace Tests
@@ -34,7 +35,7 @@ namespace Tests
         public void ConnectionCheckRefusesAnAccountWithoutAToken()
         {
             // the settings of an account that has a user name but no token (no database here to read them from)
-            var uAllegro = (bralaVik.Rejestry.Helpers.Allegro)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(bralaVik.Rejestry.Helpers.Allegro));
+            var uAllegro = Ustawienia<bralaVik.Rejestry.Helpers.Allegro>();
             uAllegro.User = "sprzedawca";
             Assert.False(allegro_api.Helpers.Connection.Check(new allegro_api.Helpers.Wejscie { uAllegro = uAllegro, ConnStrEmo = string.Empty, IdUstawienia = 1, AppName = "s2s" }));
             Assert.False(allegro_api.Helpers.Connection.Check(new allegro_api.Helpers.Wejscie { uAllegro = null, ConnStrEmo = string.Empty }));

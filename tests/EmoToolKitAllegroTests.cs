@@ -13,6 +13,7 @@ using emoToolKit.Eksport;
 using emoToolKit.Eksport.Shops;
 using emoToolKit.ExtensionMethods;
 using Xunit;
+using static Tests.TestHelpers;
 using CheckoutForms = emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms;
 
 namespace Tests
@@ -57,7 +58,7 @@ namespace Tests
         // the settings class reads the database in its only constructor: the test sets the token fields itself
         private static bralaVik.Rejestry.Helpers.Allegro Settings(string token, DateTime expires)
         {
-            var settings = (bralaVik.Rejestry.Helpers.Allegro)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(bralaVik.Rejestry.Helpers.Allegro));
+            var settings = Ustawienia<bralaVik.Rejestry.Helpers.Allegro>();
             settings.RESTAccessToken = token;
             settings.RESTAccessTokenExpires = expires;
             return settings;

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using emoToolKit.Eksport;
 using emoToolKit.objekty;
 using Xunit;
+using static Tests.TestHelpers;
 
 namespace Tests
 {
@@ -40,7 +40,7 @@ namespace Tests
         [Fact]
         public async Task SendHelperRestBuildsRequestAndKeepsErrorAnswer()
         {
-            string prefix = FreePrefix();
+            string prefix = "http://127.0.0.1:" + WolnyPort() + "/";
             using (var listener = new HttpListener())
             {
                 listener.Prefixes.Add(prefix);
@@ -166,15 +166,6 @@ namespace Tests
             ctx.Response.ContentType = "application/json";
             ctx.Response.OutputStream.Write(b, 0, b.Length);
             ctx.Response.Close();
-        }
-
-        private static string FreePrefix()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return "http://127.0.0.1:" + port + "/";
         }
     }
 }

@@ -1,13 +1,8 @@
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading.Tasks;
 using lormeVan.Get.Query;
 using lormeVan.Set.Kontrahent;
 using Xunit;
+using static Tests.TestHelpers;
 
 namespace Tests
 {
@@ -31,10 +26,7 @@ namespace Tests
         [Fact]
         public void Get_Fabryka_GetProgram_falls_back_to_Subiekt_GT_when_the_database_cannot_be_reached()
         {
-            var port = new TcpListener(IPAddress.Loopback, 0);
-            port.Start();
-            int wolny = ((IPEndPoint)port.LocalEndpoint).Port;
-            port.Stop();
+            int wolny = WolnyPort();
             Assert.Equal(1, lormeVan.Get.Fabryka.GetProgram($"Data Source=localhost,{wolny};Initial Catalog=erp;Connect Timeout=2;User ID=u;Password=p"));
         }
 
@@ -71,36 +63,16 @@ namespace Tests
         [Fact]
         public void Web_api_one_time_customer_is_looked_up_by_symbol_and_added_when_missing()
         {
-            var port = new TcpListener(IPAddress.Loopback, 0);
-            port.Start();
-            string url = $"http://127.0.0.1:{((IPEndPoint)port.LocalEndpoint).Port}/";
-            port.Stop();
-            var zapytania = new List<string>();
-            using (var listener = new HttpListener())
+            using (var serwer = new Serwer((p, z) => (200, p.EndsWith("find") ? "{\"Id\":0,\"Symbol\":\"\"}" : "{\"Result\":true,\"Id\":55,\"AddressId\":3}")))
             {
-                listener.Prefixes.Add(url);
-                listener.Start();
-                Task serwer = Task.Run(() =>
-                {
-                    for (int i = 0; i < 2; i++)
-                    {
-                        HttpListenerContext ctx = listener.GetContext();
-                        using (var reader = new StreamReader(ctx.Request.InputStream))
-                            zapytania.Add(ctx.Request.Url.AbsolutePath + " " + reader.ReadToEnd());
-                        byte[] odp = Encoding.UTF8.GetBytes(ctx.Request.Url.AbsolutePath.EndsWith("find") ? "{\"Id\":0,\"Symbol\":\"\"}" : "{\"Result\":true,\"Id\":55,\"AddressId\":3}");
-                        ctx.Response.ContentType = "application/json";
-                        ctx.Response.OutputStream.Write(odp, 0, odp.Length);
-                        ctx.Response.Close();
-                    }
-                });
-
                 iKontrahent klient = lormeVan.Set.Fabryka.GetKlient(7);
                 klient.Conn = "sesja-1";
-                klient.UrlAPI = url.TrimEnd('/');
+                klient.UrlAPI = serwer.Api;
                 var dane = new Dane { Symbol = "JEDNO-1", Imie = "Jan", Nazwisko = "Nowak", Ustawienia = new Opcja() };
                 int id = klient.GetJednorazowy("JEDNO-1", dane, new Adres { Ulica = "Polna 1", Miasto = "Lublin" });
 
-                Assert.True(serwer.Wait(10000), klient.ErrMsg);
+                var zapytania = serwer.Zapytania;
+                Assert.True(zapytania.Count == 2, klient.ErrMsg);
                 Assert.Equal(55, id);
                 Assert.StartsWith("/api/Customer/find ", zapytania[0]);
                 Assert.Contains("\"Symbol\":\"JEDNO-1\"", zapytania[0]);

@@ -1,17 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Threading.Tasks;
 using bralaVik.Rejestry.Helpers;
 using Newtonsoft.Json.Linq;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.Subiekt;
 using Xunit;
+using static Tests.TestHelpers;
 
 namespace Tests
 {
@@ -23,54 +17,7 @@ namespace Tests
     {
         private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=ralrotro;User ID=a;Password=b;Connect Timeout=1";
 
-        private static T Settings<T>() => (T)FormatterServices.GetUninitializedObject(typeof(T));
-
-        private static Webserwis Webserwis(string adres)
-        {
-            var uWebserwis = Settings<Webserwis>();
-            uWebserwis.Serwis = adres;
-            return uWebserwis;
-        }
-
-        /// <summary>Sklep odpowiadający kodem kod na każde zapytanie; zapisuje ścieżkę i treść każdego.</summary>
-        private sealed class Sklep : IDisposable
-        {
-            private readonly HttpListener listener = new HttpListener();
-            public readonly List<KeyValuePair<string, string>> Zapytania = new List<KeyValuePair<string, string>>();
-            public string Adres { get; }
-
-            public Sklep(int kod)
-            {
-                var l = new TcpListener(IPAddress.Loopback, 0);
-                l.Start();
-                Adres = "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/";
-                l.Stop();
-                listener.Prefixes.Add(Adres);
-                listener.Start();
-                Task.Run(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            var ctx = listener.GetContext();
-                            using (var r = new StreamReader(ctx.Request.InputStream))
-                                lock (Zapytania) Zapytania.Add(new KeyValuePair<string, string>(ctx.Request.Url.AbsolutePath, r.ReadToEnd()));
-                            ctx.Response.StatusCode = kod;
-                            ctx.Response.Close();
-                        }
-                    }
-                    catch (Exception) { }
-                });
-            }
-
-            public void Dispose() => listener.Close();
-        }
-
-        private static void Wczytane(EksportDoSklepu okno, DataTable dane)
-        {
-            typeof(EksportDoSklepu).GetField("Dane", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(okno, dane);
-        }
+        private static string Tresc(string zapytanie) => zapytanie.Substring(zapytanie.IndexOf(' ') + 1);
 
         // Customers (Subiekt - klienci): the ERP rows ticked for export go to the shop's "klienci" method as customers;
         // a retail customer (Detalista) goes as a person, the others as companies. Without the ERP database the load
@@ -78,8 +25,8 @@ namespace Tests
         [Fact]
         public void CustomersTickedForExportGoToShop()
         {
-            using (var sklep = new Sklep(200))
-            using (var okno = new s_kontrahenci(NoServer) { IdUstawienia = 3, IdProgramu = 1, uProdukty = Settings<Produkty>(), uWebserwis = Webserwis(sklep.Adres) })
+            using (var sklep = new Serwer((p, z) => (200, null)))
+            using (var okno = new s_kontrahenci(NoServer) { IdUstawienia = 3, IdProgramu = 1, uProdukty = Ustawienia<Produkty>(), uWebserwis = sklep.Sklep })
             {
                 okno.Zaladuj();
                 Assert.StartsWith("Błąd wczytywania danych:", okno.errMsg);
@@ -93,12 +40,12 @@ namespace Tests
                 dane.Rows.Add(true, 5, "ABC Sp. z o.o.", "1234567890", "biuro@abc.pl", DBNull.Value, false);
                 dane.Rows.Add(false, 6, "Pominięty", "", "", "", false);
                 dane.Rows.Add(true, 7, "Jan Nowak", "", "jan@nowak.pl", "Jan", true);
-                Wczytane(okno, dane);
+                Ustaw(okno, "Dane", dane);
                 okno.Export(okno.bWexport);
 
                 Assert.Equal(string.Empty, okno.errMsg);
-                Assert.Equal(new[] { "/klienci", "/klienci" }, sklep.Zapytania.ConvertAll(z => z.Key));
-                JObject firma = JObject.Parse(sklep.Zapytania[0].Value), osoba = JObject.Parse(sklep.Zapytania[1].Value);
+                Assert.Equal(new[] { "/klienci", "/klienci" }, sklep.Zapytania.ConvertAll(z => z.Split(' ')[0]));
+                JObject firma = JObject.Parse(Tresc(sklep.Zapytania[0])), osoba = JObject.Parse(Tresc(sklep.Zapytania[1]));
                 Assert.Equal("5", (string)firma["Symbol"]);
                 Assert.Equal("ABC Sp. z o.o.", (string)firma["Firma"]);
                 Assert.Equal("1234567890", (string)firma["NIP"]);
@@ -117,8 +64,8 @@ namespace Tests
         [InlineData(500)]
         public void PaymentTickedForExportGoesToShopAndIsRecordedOnlyWhenAccepted(int kod)
         {
-            using (var sklep = new Sklep(kod))
-            using (var okno = new s_platnosci { IdUstawienia = 3, IdProgramu = 1, Days = 30, NotSent = true, ConnStr = NoServer, ConnStrEmo = NoServer, uProdukty = Settings<Produkty>(), uWebserwis = Webserwis(sklep.Adres) })
+            using (var sklep = new Serwer((p, z) => (kod, null)))
+            using (var okno = new s_platnosci { IdUstawienia = 3, IdProgramu = 1, Days = 30, NotSent = true, ConnStr = NoServer, ConnStrEmo = NoServer, uProdukty = Ustawienia<Produkty>(), uWebserwis = sklep.Sklep })
             {
                 var dane = new DataTable();
                 dane.Columns.Add("Eksport", typeof(bool));
@@ -128,13 +75,13 @@ namespace Tests
                 dane.Columns.Add("Dokument", typeof(int));
                 dane.Rows.Add(false, 11, 10m, DBNull.Value, 111);
                 dane.Rows.Add(true, 12, 99.5m, DBNull.Value, 112);
-                Wczytane(okno, dane);
+                Ustaw(okno, "Dane", dane);
 
                 Exception blad = Record.Exception(() => okno.Export(okno.bWexport));
 
                 var zapytanie = Assert.Single(sklep.Zapytania);
-                Assert.Equal("/platnosci", zapytanie.Key);
-                JObject platnosc = JObject.Parse(zapytanie.Value);
+                Assert.Equal("/platnosci", zapytanie.Split(' ')[0]);
+                JObject platnosc = JObject.Parse(Tresc(zapytanie));
                 Assert.Equal(12, (int)platnosc["Id"]);
                 Assert.Equal(99.5m, (decimal)platnosc["Wartosc"]);
                 Assert.Equal(JTokenType.Null, platnosc["Termin"].Type);
@@ -156,12 +103,12 @@ namespace Tests
         [InlineData(5, false)]
         public void StatusesAreShownOnlyWithCompletionStatus(int statusZakonczenia, bool wTle)
         {
-            var uProdukty = Settings<Produkty>();
+            var uProdukty = Ustawienia<Produkty>();
             uProdukty.InvoicesFromBefore = 14;
             uProdukty.StatusZakonczenia = statusZakonczenia;
             using (var okno = new sklep_status(NoServer, NoServer, 0, string.Empty) { uProdukty = uProdukty, IdUstawienia = 3, IdProgramu = 1, wTle = wTle })
             {
-                var grid = (Telerik.WinControls.UI.RadGridView)typeof(sklep_status).GetField("dGVzam", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno);
+                var grid = Pole<Telerik.WinControls.UI.RadGridView>(okno, "dGVzam");
                 if (wTle)
                     okno.ShowDialog();
                 else
@@ -170,7 +117,7 @@ namespace Tests
                     for (var koniec = DateTime.Now.AddSeconds(20); grid.DataSource == null && DateTime.Now < koniec; )
                         System.Windows.Forms.Application.DoEvents();
                 }
-                Assert.Equal(14, typeof(sklep_status).GetField("Days", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(okno));
+                Assert.Equal(14, Pole<int>(okno, "Days"));
                 Assert.Equal(statusZakonczenia > 0, grid.DataSource != null);
                 Assert.Equal(!wTle, okno.Visible);
             }
@@ -181,8 +128,8 @@ namespace Tests
         [Fact]
         public void FlagsWithoutDatabaseCloseUnattendedRunWithNothingSent()
         {
-            using (var sklep = new Sklep(200))
-            using (var okno = new s_flagi(NoServer, NoServer, 7) { IdUstawienia = 3, IdProgramu = 1, uProdukty = Settings<Produkty>(), uWebserwis = Webserwis(sklep.Adres), wTle = true })
+            using (var sklep = new Serwer((p, z) => (200, null)))
+            using (var okno = new s_flagi(NoServer, NoServer, 7) { IdUstawienia = 3, IdProgramu = 1, uProdukty = Ustawienia<Produkty>(), uWebserwis = sklep.Sklep, wTle = true })
             {
                 okno.ShowDialog();
                 Assert.Empty(okno.lDocuments);

@@ -5,15 +5,14 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Threading;
 using System.Windows.Forms;
 using bralaVik.Rejestry.Helpers;
 using subiekt2sklep.Formatki.Subiekt;
 using Telerik.WinControls.UI;
 using Xunit;
+using static Tests.TestHelpers;
 using ItemPack = emoToolKit.Parcel.Formatki.UniversalControl.ItemPack;
-using Timer = System.Windows.Forms.Timer;
 
 namespace Tests
 {
@@ -25,37 +24,10 @@ namespace Tests
         private const BindingFlags Wszystkie = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         private static readonly RunWorkerCompletedEventArgs Koniec = new RunWorkerCompletedEventArgs(null, null, false);
 
-        // Calls the method of that name whose parameters take args.
-        private static object Wywolaj(object o, string metoda, params object[] args) => o.GetType().GetMethods(Wszystkie).First(m => m.Name == metoda
-            && m.GetParameters().Length == args.Length && m.GetParameters().Zip(args, (p, a) => a == null || p.ParameterType.IsInstanceOfType(a)).All(x => x)).Invoke(o, args);
-
-        private static T Pole<T>(object o, string nazwa) => (T)o.GetType().GetField(nazwa, Wszystkie).GetValue(o);
-        private static void Ustaw(object o, string nazwa, object wartosc) => o.GetType().GetField(nazwa, Wszystkie).SetValue(o, wartosc);
-
-        // Settings objects as the main window passes them, here without a database: settings id 0, which Save never writes.
-        private static T BezBazy<T>()
-        {
-            object o = FormatterServices.GetUninitializedObject(typeof(T));
-            Ustaw(o, "IdUstawienia", (int?)0);
-            return (T)o;
-        }
-
         // Runs action while a timer closes the dialogs it opens; returns them as "caption|text" (Mono keeps a message
         // box's text in msgbox_text).
-        private static List<string> ZamykajacOkna(Action action)
-        {
-            var zamkniete = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList().ForEach(f =>
-            {
-                zamkniete.Add(f.Text + "|" + (f is s_errorOpis opis ? opis.ErrMsg : f.GetType().GetField("msgbox_text", Wszystkie)?.GetValue(f)));
-                f.Close();
-            });
-            timer.Start();
-            action();
-            timer.Stop();
-            return zamkniete;
-        }
+        private static List<string> ZamykajacOkna(Action action) => TestHelpers.ZamykajacOkna(action, (f, _) => f.Modal,
+            f => f.Text + "|" + (f is s_errorOpis opis ? opis.ErrMsg : f.GetType().GetField("msgbox_text", Wszystkie)?.GetValue(f)));
 
         private static s_faktury Faktury() => new s_faktury(NoSql, NoSql, 1, false, false, false, false, false, false, 7, false, false, false) { uProdukty = BezBazy<Produkty>() };
 

@@ -2,17 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.Serialization;
-using System.Text;
-using System.Threading;
 using System.Xml.Serialization;
 using bralaVik.Rejestry.Helpers;
 using bralaVik.web;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.model;
 using Xunit;
+using static Tests.TestHelpers;
 
 namespace Tests
 {
@@ -23,43 +19,6 @@ namespace Tests
     public class SubiektOrdersTests
     {
         private const string BrakBazy = "Data Source=127.0.0.1,1;Initial Catalog=brak;User ID=a;Password=b;Connect Timeout=1";
-
-        private static T Ustawienia<T>() => (T)FormatterServices.GetUninitializedObject(typeof(T));
-
-        /// <summary>Sklep odpowiadający na jedną metodę; zwraca adres i treść ostatniego zapytania.</summary>
-        private sealed class Sklep : IDisposable
-        {
-            private readonly HttpListener listener = new HttpListener();
-            public string Adres { get; }
-            public string Zapytanie { get; private set; }
-
-            public Sklep(int kod, string odpowiedz)
-            {
-                var l = new TcpListener(IPAddress.Loopback, 0);
-                l.Start();
-                int port = ((IPEndPoint)l.LocalEndpoint).Port;
-                l.Stop();
-                Adres = "http://127.0.0.1:" + port + "/";
-                listener.Prefixes.Add(Adres);
-                listener.Start();
-                new Thread(() =>
-                {
-                    try
-                    {
-                        var ctx = listener.GetContext();
-                        using (var r = new StreamReader(ctx.Request.InputStream))
-                            Zapytanie = ctx.Request.Url.AbsolutePath + " " + r.ReadToEnd();
-                        byte[] b = Encoding.UTF8.GetBytes(odpowiedz);
-                        ctx.Response.StatusCode = kod;
-                        ctx.Response.OutputStream.Write(b, 0, b.Length);
-                        ctx.Response.Close();
-                    }
-                    catch (Exception) { }
-                }) { IsBackground = true }.Start();
-            }
-
-            public void Dispose() => listener.Close();
-        }
 
         private static sklep_zam.LoadInput Wejscie(string adres)
         {
@@ -98,15 +57,15 @@ namespace Tests
         [Fact]
         public void ShopOrderBecomesImportInput()
         {
-            using (var sklep = new Sklep(200, ListaZamowien()))
+            using (var sklep = new Serwer((p, z) => (200, ListaZamowien())))
             {
                 var input = Wejscie(sklep.Adres);
                 sklep_zam.LoadResult wynik = sklep_zam.ZaladujZamowienia(input);
 
                 Assert.Equal(string.Empty, wynik.errMsg);
-                Assert.StartsWith("/zamowienia/lista", sklep.Zapytanie);
-                Assert.Contains("\"ZamowieniaZPrzed\":5", sklep.Zapytanie);
-                Assert.Contains("\"Status\":[1]", sklep.Zapytanie);
+                Assert.StartsWith("/zamowienia/lista", sklep.Zapytania.Last());
+                Assert.Contains("\"ZamowieniaZPrzed\":5", sklep.Zapytania.Last());
+                Assert.Contains("\"Status\":[1]", sklep.Zapytania.Last());
                 dok zDok = Assert.Single(wynik.lOrders);
                 Assert.Equal("ZAM/1001", zDok.Numer);
                 Assert.Equal(7, zDok.IdUstawienia);
@@ -137,7 +96,7 @@ namespace Tests
         [Fact]
         public void ShopErrorEndsLoadWithMessage()
         {
-            using (var sklep = new Sklep(500, "awaria"))
+            using (var sklep = new Serwer((p, z) => (500, "awaria")))
             {
                 sklep_zam.LoadResult wynik = sklep_zam.ZaladujZamowienia(Wejscie(sklep.Adres));
                 Assert.Contains("500", wynik.errMsg);

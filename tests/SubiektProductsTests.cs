@@ -1,18 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Runtime.Serialization;
-using System.Threading.Tasks;
 using bralaVik.Rejestry.Helpers;
 using lormeVan.Get.Produkty;
 using Newtonsoft.Json.Linq;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.Subiekt;
 using Xunit;
+using static Tests.TestHelpers;
 using Category = emoToolKit.Eksport.kategorie.Category;
 
 namespace Tests
@@ -23,49 +19,15 @@ namespace Tests
     {
         private const string NoServer = "Data Source=127.0.0.1,1;Initial Catalog=ralrotro;Integrated Security=True;Connect Timeout=1";
 
-        private static T Settings<T>() where T : class => (T)FormatterServices.GetUninitializedObject(typeof(T));
-
-        private static string FreePrefix()
-        {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
-            return "http://127.0.0.1:" + port + "/";
-        }
-
         // Stock to the shop (Produkty - stany magazynowe): every stock row of a loaded product is sent
         // with its warehouse, the product's total over all warehouses and the stock less the
         // product's reservations; rows of products not loaded are not sent.
         [Fact]
-        public async Task StockExportSendsWarehouseRowsWithTotalAndStockLessReservations()
+        public void StockExportSendsWarehouseRowsWithTotalAndStockLessReservations()
         {
-            string prefix = FreePrefix();
             var bodies = new Dictionary<string, string>();
-            using (var listener = new HttpListener())
+            using (var serwer = new Serwer((p, z) => { bodies[p] = z; return (200, "[]"); }))
             {
-                listener.Prefixes.Add(prefix);
-                listener.Start();
-                Task server = Task.Run(() =>
-                {
-                    for (int i = 0; i < 2; i++)
-                    {
-                        HttpListenerContext ctx = listener.GetContext();
-                        string body = string.Empty;
-                        if (ctx.Request.ContentLength64 > 0)
-                            using (var r = new StreamReader(ctx.Request.InputStream))
-                                body = r.ReadToEnd();
-                        bodies[ctx.Request.Url.AbsolutePath] = body;
-                        byte[] answer = System.Text.Encoding.UTF8.GetBytes("[]");
-                        ctx.Response.StatusCode = 200;
-                        ctx.Response.ContentType = "application/json";
-                        ctx.Response.OutputStream.Write(answer, 0, answer.Length);
-                        ctx.Response.Close();
-                    }
-                });
-
-                var uWebserwis = Settings<Webserwis>();
-                uWebserwis.Serwis = prefix;
                 var produkty = new List<ProductViewModel>
                 {
                     new ProductViewModel { Symbol = "A1", Rezerwacja = 4m },
@@ -80,8 +42,7 @@ namespace Tests
                 };
 
                 s_produkty.ExportStany(new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true },
-                    produkty, stany, 1, Settings<Produkty>(), uWebserwis, NoServer);
-                await server;
+                    produkty, stany, 1, Ustawienia<Produkty>(), serwer.Sklep, NoServer);
             }
 
             Assert.True(bodies.ContainsKey("/stany/czysc"));
@@ -118,7 +79,7 @@ namespace Tests
         [Fact]
         public void ProductLoadWithoutDatabaseEndsWithItsMessage()
         {
-            using (var form = new s_produkty(NoServer, NoServer) { IdProgramu = 1, IdUstawienia = 1, uProdukty = Settings<Produkty>(), uObrazki = Settings<Obrazki>() })
+            using (var form = new s_produkty(NoServer, NoServer) { IdProgramu = 1, IdUstawienia = 1, uProdukty = Ustawienia<Produkty>(), uObrazki = Ustawienia<Obrazki>() })
             {
                 form.SetStartParametr();
                 Assert.False(form.zaladujDane());

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.Automat;
 using subiekt2sklep.Formatki.HarmonogramZadan;
 using Telerik.WinControls.UI;
 using Xunit;
+using static Tests.TestHelpers;
 using State = emoToolKit.AutomaticAction.Automat.State;
 
 namespace Tests
@@ -16,25 +15,6 @@ namespace Tests
     public class SubiektSettingsTests
     {
         private const string NoSql = "Data Source=127.0.0.1,1;Initial Catalog=ralrotro;Connect Timeout=1";
-
-        private static T Pole<T>(object o, string nazwa)
-        {
-            return (T)o.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        private static object Wywolaj(object o, string metoda, params object[] args)
-        {
-            return o.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        // Settings objects as the main window passes them, here without a database: no stored values, and a settings
-        // id of 0, which their Save never writes.
-        private static T BezBazy<T>()
-        {
-            object o = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(T));
-            typeof(T).GetField("IdUstawienia", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, (int?)0);
-            return (T)o;
-        }
 
         // The scheduler registers a task whose action runs the program with the command line of the chosen job:
         // the settings, the job's switch and the switches of its ticked options, as Form1 reads them.

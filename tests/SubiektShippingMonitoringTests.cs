@@ -3,14 +3,13 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using System.Reflection;
-using System.Windows.Forms;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.Przesylki;
 using subiekt2sklep.Formatki.Sklep;
 using subiekt2sklep.model;
 using Telerik.WinControls.UI;
 using Xunit;
+using static Tests.TestHelpers;
 
 namespace Tests
 {
@@ -22,45 +21,8 @@ namespace Tests
     {
         private const string BrakBazy = "Data Source=127.0.0.1,1;Initial Catalog=ralrotro;User ID=a;Password=b;Connect Timeout=1";
 
-        private static T Pole<T>(object o, string nazwa)
-        {
-            return (T)o.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        private static void Ustaw(object o, string nazwa, object wartosc)
-        {
-            o.GetType().GetField(nazwa, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(o, wartosc);
-        }
-
-        private static void Wywolaj(object o, string metoda, params object[] args)
-        {
-            o.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
         /// <summary>Runs action while a timer closes the message boxes it shows; returns their titles.</summary>
-        private static List<string> Komunikaty(Action action)
-        {
-            var tytuly = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    tytuly.Add(f.Text);
-                    f.Close();
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-            }
-            return tytuly;
-        }
+        private static List<string> Komunikaty(Action action) => TestHelpers.ZamykajacOkna(action, (f, _) => f.GetType().Name == "MessageBoxForm", f => f.Text);
 
         /// <summary>The name a combo column shows for a cell: the DisplayMember of the listed item whose ValueMember is the cell's value.</summary>
         private static string Wyswietlane(RadGridView grid, int wiersz, string kolumna)

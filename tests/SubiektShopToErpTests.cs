@@ -1,19 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.IO;
-using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.Serialization;
-using System.Text;
-using System.Threading;
 using bralaVik.Helpers;
 using bralaVik.Rejestry.Helpers;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.Sklep;
 using Xunit;
+using static Tests.TestHelpers;
 using Produkt = bralaVik.web.ProduktyPomoc.Produkty;
 
 namespace Tests
@@ -23,11 +16,8 @@ namespace Tests
     {
         private const string BrakBazy = "Data Source=127.0.0.1,1;Initial Catalog=brak;User ID=a;Password=b;Connect Timeout=1";
         private readonly string baza;
-        private static T Ustawienia<T>() => (T)FormatterServices.GetUninitializedObject(typeof(T));
         private static EventLogHelper Log() => new EventLogHelper(BrakBazy, 7, "testy", false, false);
         private static string J(string json) => json.Replace('\'', '"');
-        private static object Wywolaj(object o, string metoda, params object[] args) => o.GetType().GetMethod(metoda, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
-        private static string ErrMsg(object o) => (string)o.GetType().GetField("errMsg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
         // Program 7 with no ERP database in the settings (after their first-run defaults): the web API connection skips
         // its local SQL check, which here would wait for ever (the code builds it with no connect timeout).
@@ -40,45 +30,9 @@ namespace Tests
 
         public void Dispose() => subiekt2sklep.Properties.Settings.Default.sqlBaza = baza;
 
-        /// <summary>Answers by path (null: error 500) and keeps "path body" of each request (read once answered).</summary>
-        private sealed class Serwer : IDisposable
-        {
-            private readonly HttpListener listener = new HttpListener();
-            private readonly List<string> zapytania = new List<string>();
-            public Webserwis Sklep { get; } = Ustawienia<Webserwis>();
-            public string Api => Sklep.Serwis.TrimEnd('/');
-
-            public Serwer(Func<string, string, string> odpowiedz)
-            {
-                var port = new TcpListener(IPAddress.Loopback, 0);
-                port.Start();
-                Sklep.Serwis = "http://127.0.0.1:" + ((IPEndPoint)port.LocalEndpoint).Port + "/";
-                port.Stop();
-                listener.Prefixes.Add(Sklep.Serwis);
-                listener.Start();
-                new Thread(() =>
-                {
-                    try
-                    {
-                        while (true)
-                        {
-                            var ctx = listener.GetContext();
-                            string sciezka = ctx.Request.Url.AbsolutePath, tresc = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                            zapytania.Add(sciezka + " " + tresc);
-                            string odp = odpowiedz(sciezka, tresc);
-                            byte[] b = Encoding.UTF8.GetBytes(odp ?? "awaria");
-                            ctx.Response.StatusCode = odp == null ? 500 : 200;
-                            ctx.Response.OutputStream.Write(b, 0, b.Length);
-                            ctx.Response.Close();
-                        }
-                    }
-                    catch (Exception) { }
-                }) { IsBackground = true }.Start();
-            }
-
-            public List<string> Do(string sciezka) => zapytania.Where(z => z.StartsWith(sciezka + " ")).ToList();
-            public void Dispose() => listener.Close();
-        }
+        /// <summary>An answer by path for the local shop and web API; null: error 500 "awaria".</summary>
+        private static Func<string, string, (int, string)> Lub500(Func<string, string, string> odpowiedz) =>
+            (p, z) => odpowiedz(p, z) is string odp ? (200, odp) : (500, "awaria");
 
         // Shop receipts -> ERP: the shop is asked for receipts of the receipt statuses, one order id before the id list, 0 days
         // as 3; the program's database, which checks each receipt, is missing: its message, no rows. Invoice-only: no ask.
@@ -86,7 +40,7 @@ namespace Tests
         public void ReceiptLoadAsksShopForReceiptsThenStopsAtDatabase()
         {
             string paragony = J("[{'receipt_id':5,'OrderEmo':{'Id':77},'products':[{'sku':'A','quantity':2,'price_brutto':10.5,'tax_rate':8}]}]");
-            using (var serwer = new Serwer((p, z) => p == "/dokumenty/paragony" ? paragony : null))
+            using (var serwer = new Serwer(Lub500((p, z) => p == "/dokumenty/paragony" ? paragony : null)))
             {
                 var uProdukty = Ustawienia<Produkty>();
                 uProdukty.ReceiptStatus = new List<int> { 4 };
@@ -112,7 +66,7 @@ namespace Tests
         [Fact]
         public void InvoiceLoadAsksShopForInvoicesThenStopsAtDatabase()
         {
-            using (var serwer = new Serwer((p, z) => p == "/dokumenty/faktury" ? "[]" : null))
+            using (var serwer = new Serwer(Lub500((p, z) => p == "/dokumenty/faktury" ? "[]" : null)))
             using (var okno = new sklep_invoice(BrakBazy, BrakBazy) { IdUstawienia = 7, OneOrder = true, OneOrderID = 9, OneOrderIDs = new List<int> { 1 }, uProdukty = Ustawienia<Produkty>(), uWebserwis = serwer.Sklep })
             {
                 okno.uProdukty.InvoiceStatus = new List<int> { 6 };
@@ -132,8 +86,8 @@ namespace Tests
             string klienci = J("[{'Symbol':'K1','CzyFirma':true,'Firma':'ACME','NIP':'5250000000','Mail':'a@x.pl','Eksport':true,'CzyAdresDostawy':true," +
                 "'Adresy':[{'Typ':1,'Miasto':'Poznań'},{'Typ':2,'Miasto':'Gniezno'}]},{'Symbol':'K2','Firma':'ACME','Mail':'b@x.pl','Eksport':true," +
                 "'Adresy':[{'Typ':1,'Miasto':'Kalisz'}]},{'Symbol':'K3','Mail':'c@x.pl'}]");
-            using (var serwer = new Serwer((p, z) => p == "/klienci" ? klienci : p == "/api/Customer/find" ? J(z.Contains("b@x.pl") ? "{'Id':9}" : "{'Id':0}")
-                : J("{'Result':true,'Id':55,'AddressId':3,'DeliveryAddressId':4}")))
+            using (var serwer = new Serwer(Lub500((p, z) => p == "/klienci" ? klienci : p == "/api/Customer/find" ? J(z.Contains("b@x.pl") ? "{'Id':9}" : "{'Id':0}")
+                : J("{'Result':true,'Id':55,'AddressId':3,'DeliveryAddressId':4}"))))
             {
                 var uProdukty = Ustawienia<Produkty>();
                 uProdukty.PoziomCenowy = "Cena 2";
@@ -161,16 +115,16 @@ namespace Tests
         public void TickedFeaturesUpTo50CharactersAreLookedUpInErp()
         {
             string cechy = null;
-            using (var serwer = new Serwer((p, z) => p == "/parametry" ? cechy : J("{'Result':true,'Id':12}")))
+            using (var serwer = new Serwer(Lub500((p, z) => p == "/parametry" ? cechy : J("{'Result':true,'Id':12}"))))
             using (var okno = new sklep_cechy(BrakBazy, BrakBazy, "EAN") { IdProgramu = 7, UrlAPI = serwer.Api, IdUstawienia = 7, uProdukty = Ustawienia<Produkty>(), uWebserwis = serwer.Sklep })
             {
                 Wywolaj(okno, "bWload_DoWork", okno, new DoWorkEventArgs(null));
-                Assert.Contains("500", ErrMsg(okno));
+                Assert.Contains("500", Pole<string>(okno, "errMsg"));
                 cechy = J("[{'Symbol':'A','Nazwa':'Kolor','Wartosc':'czerwony','Eksport':true},{'Symbol':'B','Nazwa':'Opis','Wartosc':'" +
                     new string('x', 45) + "','Eksport':true},{'Symbol':'C','Nazwa':'Kolor','Wartosc':'zielony'}]");
                 Wywolaj(okno, "bWload_DoWork", okno, new DoWorkEventArgs(null));
                 Wywolaj(okno, "bWexport_DoWork", new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(null));
-                Assert.Equal(string.Empty, ErrMsg(okno));
+                Assert.Equal(string.Empty, Pole<string>(okno, "errMsg"));
                 string szukany = Assert.Single(serwer.Do("/api/Product/search"));
                 Assert.True(szukany.Contains(J("'Symbol':'A'")) && szukany.Contains(J("'PoCzymSzukac':'EAN'")), szukany);
             }
@@ -181,13 +135,13 @@ namespace Tests
         [Fact]
         public void ShopRootProductsAreAddedToErpSkippingUnusableSymbols()
         {
-            using (var serwer = new Serwer((p, z) => J("{'Result':true,'TowarId':5}")))
+            using (var serwer = new Serwer(Lub500((p, z) => J("{'Result':true,'TowarId':5}"))))
             using (var okno = new sklep_produkty2(BrakBazy, BrakBazy) { IdProgramu = 7, IdUstawienia = 7, UrlAPI = serwer.Api, CoAktualizowac = "Price",
                 uProdukty = Ustawienia<Produkty>(), uObrazki = Ustawienia<Obrazki>(), uWebserwis = serwer.Sklep, evLog = Log() })
             {
                 var produkty = new List<Produkt> { new Produkt { Id = 1, Symbol = "A1", Nazwa = "Kubek &amp; spodek", JM = "", PrestaShopRootProd = true },
                     new Produkt { Id = 2, PrestaShopRootProd = true }, new Produkt { Id = 3, Symbol = new string('X', 65), PrestaShopRootProd = true }, new Produkt { Id = 4, Symbol = "W1" } };
-                typeof(sklep_produkty2).GetField("ds", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(okno, new bralaVik.web.Contener
+                Ustaw(okno, "ds", new bralaVik.web.Contener
                     { Products = produkty, Warranty = new List<bralaVik.web.ProduktyPomoc.Wariant>(), Bundles = new List<bralaVik.web.ProduktyPomoc.Bundle>() });
                 okno.EksportDoSubiekta(new BackgroundWorker { WorkerReportsProgress = true });
                 string dodany = Assert.Single(serwer.Do("/api/Product/addProduct"));

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using subiekt2sklep;
 using Xunit;
+using static Tests.TestHelpers;
 using Polecenia = subiekt2sklep.Form1.parametryLiniiPolecen.Polecenia;
 
 namespace Tests
@@ -19,54 +19,18 @@ namespace Tests
         // the window share one.
         private static readonly Lazy<Form1> Okno = new Lazy<Form1>(() => new Form1());
 
-        private static object Call(object target, string method, params object[] args)
-        {
-            try
-            {
-                return typeof(Form1).GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
-                    .Invoke(target, args);
-            }
-            catch (TargetInvocationException ex)
-            {
-                throw ex.InnerException;
-            }
-        }
-
-        /// <summary>Runs action while a timer closes every other window; returns the titles of the windows it closed.</summary>
-        private static List<string> ClosingDialogs(Action action, Func<Form, List<string>, bool> mayClose)
-        {
-            var closed = new List<string>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is Form1)).ToList())
-                {
-                    if (!f.Visible || !mayClose(f, closed))
-                        continue;
-                    closed.Add(f.GetType().Name + ":" + f.Text);
-                    f.Close();
-                }
-            };
-            timer.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                timer.Stop();
-            }
-            return closed;
-        }
+        /// <summary>Runs action while a timer closes every other window (tray balloons left by other tests aside); returns the titles of the windows it closed.</summary>
+        private static List<string> ClosingDialogs(Action action, Func<Form, List<string>, bool> mayClose) =>
+            ZamykajacOkna(action, (f, closed) => !(f is Form1) && f.GetType().DeclaringType != typeof(NotifyIcon) && mayClose(f, closed), f => f.GetType().Name + ":" + f.Text);
 
         [Fact]
         public void Without_a_database_the_start_opens_the_connection_dialog_then_closes()
         {
             using (var form = new Form1())
             {
-                Assert.False((bool)typeof(Form1).GetField("IsConnection", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
+                Assert.False(Pole<bool>(null, "IsConnection", typeof(Form1)));
                 // The dialog's own check reports the failure first; only then is the dialog itself closed.
-                var closed = ClosingDialogs(() => Call(form, "Form1_Load", form, EventArgs.Empty),
+                var closed = ClosingDialogs(() => Wywolaj(form, "Form1_Load", form, EventArgs.Empty),
                     (f, done) => !(f is valroDex.Formatka.checkPolaczenie) || done.Count > 0);
                 Assert.Contains(closed, t => t.StartsWith("checkPolaczenie:"));
                 Assert.DoesNotContain(closed, t => t.StartsWith("FirstRun:"));
@@ -85,7 +49,7 @@ namespace Tests
                 string[] args = { "subiekt2sklep.exe", "--server=localhost,1", "--osys=erp", "--user=u", "--pwd=p", "--SKUs=A1, a1 ,B2", "--eorder2", polecenie };
                 try
                 {
-                    Call(form, "OdpalanieParametrow", new object[] { args });
+                    Wywolaj(form, "OdpalanieParametrow", new object[] { args });
                 }
                 catch (Exception)
                 {
@@ -110,7 +74,7 @@ namespace Tests
             Assert.False(Form1.SprawdzLicencjeModule("subiekt2sklep", (int)emoMap.EmitModule.BWS).IsLicense);
             var form = Okno.Value;
             {
-                var closed = ClosingDialogs(() => Call(form, "tSMIcechy_Click", form, EventArgs.Empty), (f, done) => true);
+                var closed = ClosingDialogs(() => Wywolaj(form, "tSMIcechy_Click", form, EventArgs.Empty), (f, done) => true);
                 Assert.Equal(new[] { "MessageBoxForm:Nieważna licencja" }, closed.Select(t => t.Contains("Nieważna licencja") ? "MessageBoxForm:Nieważna licencja" : t));
                 Assert.Empty(form.MdiChildren);
             }
