@@ -118,7 +118,7 @@ namespace subiekt2sklep.Formatki
                         clicencje.GetWebserwis2((int)emoToolKit.objekty.tLicencje.Web, 10);
                         if (clicencje.SQL.Length > 0)
                         {
-                            using (SqlConnection ConnEMO2 = new SqlConnection(Form1.GetConnStr("emoBase", 10)))
+                            using (SqlConnection ConnEMO2 = new SqlConnection(Form1.GetConnStr(Form1.ralrotroBD, 10)))
                             {
                                 ConnEMO2.Open();
                                 if (ConnEMO2.State == System.Data.ConnectionState.Open)

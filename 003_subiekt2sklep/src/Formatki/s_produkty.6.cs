@@ -296,8 +296,8 @@ namespace subiekt2sklep.Formatki
             // foreground; background runs keep the existing uWebserwis and uProdukty.
             if (MarketPlaceId > 0 && wTle == false)
             {
-                this.uWebserwis = new bralaVik.Rejestry.Helpers.Webserwis(Form1.GetConnStr("emo-s2s", 10), Application.ProductName, IdUstawienia, MarketPlaceId);
-                this.uProdukty = new bralaVik.Rejestry.Helpers.Produkty(Form1.GetConnStr("emo-s2s", 10), Application.ProductName, IdUstawienia, MarketPlaceId);
+                this.uWebserwis = new bralaVik.Rejestry.Helpers.Webserwis(Form1.GetConnStr(Form1.ralrotroBD, 10), Application.ProductName, IdUstawienia, MarketPlaceId);
+                this.uProdukty = new bralaVik.Rejestry.Helpers.Produkty(Form1.GetConnStr(Form1.ralrotroBD, 10), Application.ProductName, IdUstawienia, MarketPlaceId);
                 AddOnlyNewProduct = this.uProdukty.AddOnlyNewProduct;
                 SendStanyProduktow = this.uProdukty.StanyProdukty;
             }

@@ -55,7 +55,7 @@ namespace subiekt2sklep.Formatki
             List<model.magazyny_kolejnosc> ret = new List<model.magazyny_kolejnosc>();
             try
             {
-                using (model.ralrotro dc = new model.ralrotro(Form1.GetConnStr("Pracownicy")))
+                using (model.ralrotro dc = new model.ralrotro(Form1.GetConnStr(Form1.ralrotroBD)))
                 {
                     // The read is done with ReadUncommitted isolation, so it may see rows that
                     // other transactions have not committed.

@@ -133,8 +133,8 @@ namespace subiekt2sklep.Formatki
             // objects already assigned to uWebserwis and uProdukty stay in use.
             if (MarketPlaceId > 0)
             {
-                uWebserwis = new Webserwis(Form1.GetConnStr("regedit", 10), "Webserwis", IdUstawienia, MarketPlaceId);
-                uProdukty = new Produkty(Form1.GetConnStr("regedit", 10), "Produkty", IdUstawienia, MarketPlaceId);
+                uWebserwis = new Webserwis(Form1.GetConnStr(Form1.ralrotroBD, 10), "Webserwis", IdUstawienia, MarketPlaceId);
+                uProdukty = new Produkty(Form1.GetConnStr(Form1.ralrotroBD, 10), "Produkty", IdUstawienia, MarketPlaceId);
             }
 
             SortOtherOption();

@@ -207,7 +207,7 @@ namespace subiekt2sklep.Formatki
             {
                 try
                 {
-                    using (ralrotro ec = new ralrotro(Form1.GetConnStr("CONNECTION_NAME", 10)))
+                    using (ralrotro ec = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
                     {
                         int statusId = (int)(item.Cells["st_Id"].Value);
                         statusy tObject = ec.statusy.Where(x => x.st_Id == statusId).FirstOrDefault();
@@ -239,7 +239,7 @@ namespace subiekt2sklep.Formatki
         {
             foreach (var item in dgKomuniakty.SelectedRows)
             {
-                using (ralrotro ec = new ralrotro(Form1.GetConnStr("CONNECTION_NAME", 10)))
+                using (ralrotro ec = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
                 {
                     int statusId = (int)(item.Cells["st_Id"].Value);
                     statusy tObject = ec.statusy.Where(x => x.st_Id == statusId).FirstOrDefault();

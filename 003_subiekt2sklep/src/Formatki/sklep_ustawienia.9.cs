@@ -95,7 +95,7 @@ namespace subiekt2sklep.Formatki
                     // &&.
                     if (textBox1.Text != string.Empty & BackupOk == true)
                     {
-                        using (ralrotro entity = new ralrotro(Form1.GetConnStr("Telerik.WinControls.UI", 10)))
+                        using (ralrotro entity = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
                         {
                             List<ZaznaczoneOpcje> items = new List<ZaznaczoneOpcje>();
                             string allJson = File.ReadAllText(textBox1.Text);

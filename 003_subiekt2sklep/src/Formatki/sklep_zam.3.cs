@@ -29,7 +29,7 @@ namespace subiekt2sklep.Formatki
             // Confirmed ids are computed once over the distinct database names and reused for
             // every database, so repeated names in wieleBaz cost nothing extra here.
             var potwierdzone = s_produkty.ConfirmedIds(input.IdProgramu, input.ConnStr, input.wieleBaz.Distinct().ToList());
-            var warehouseRepository = new WarehouseRepository(Form1.GetConnStr("2", 10));
+            var warehouseRepository = new WarehouseRepository(Form1.GetConnStr(Form1.ralrotroBD, 10));
             var wszystkieMagazyny = warehouseRepository.Read(input.IdUstawienia).Where(m => m.IdCatalog >= 0).Count();
             var magazynyBaz = new Dictionary<string, List<int>>(StringComparer.OrdinalIgnoreCase);
             int iloscMagazynow = 0;
@@ -400,8 +400,8 @@ namespace subiekt2sklep.Formatki
                         OneOrderID = OneOrderID,
                         showOrder = showOrder,
                         uAllegro = uAllegro,
-                        uProdukty = new Produkty(Form1.GetConnStr("1", 10), "Produkty", IdUstawienia, it.Id),
-                        uWebserwis = new Webserwis(Form1.GetConnStr("2", 10), "Webserwis", IdUstawienia, it.Id),
+                        uProdukty = new Produkty(Form1.GetConnStr(Form1.ralrotroBD, 10), "Produkty", IdUstawienia, it.Id),
+                        uWebserwis = new Webserwis(Form1.GetConnStr(Form1.ralrotroBD, 10), "Webserwis", IdUstawienia, it.Id),
                         uSMTP = uSMTP,
                         uSMS = uSMS,
                         ZamUpdateData = ZamUpdateData,

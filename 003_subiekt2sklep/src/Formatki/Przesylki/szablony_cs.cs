@@ -101,7 +101,7 @@ namespace subiekt2sklep.Formatki.Przesylki
             {
                 // Runs on a worker thread. Only the setting's templates (delivery_Setting ==
                 // IdUstawienia) are loaded.
-                using (ralrotro context = new ralrotro(Form1.GetConnStr("sklep", 0)))
+                using (ralrotro context = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 0)))
                 {
                     lDeliveries = context.Deliveries.Where(x => x.delivery_Setting == IdUstawienia).ToList();
                 }
@@ -201,7 +201,7 @@ namespace subiekt2sklep.Formatki.Przesylki
                 {
                     if (e.NewItems[0] is GridViewDataRowInfo)
                     {
-                        using (ralrotro context = new ralrotro(Form1.GetConnStr("sklep", 0)))
+                        using (ralrotro context = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 0)))
                         {
                             GridViewDataRowInfo row = e.NewItems[0] as GridViewDataRowInfo;
 
@@ -274,7 +274,7 @@ namespace subiekt2sklep.Formatki.Przesylki
             try
             {
                 // load info about package
-                using (ralrotro context = new ralrotro(Form1.GetConnStr("sklep", 0)))
+                using (ralrotro context = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 0)))
                 {
                     var xTemplate = context.Deliveries.Where(x => x.delivery_Id == CheckId && x.delivery_Setting == IdUstawienia).FirstOrDefault();
 

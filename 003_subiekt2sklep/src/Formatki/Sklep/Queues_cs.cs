@@ -71,7 +71,7 @@ namespace subiekt2sklep.Formatki.Sklep
             System.Threading.Thread.Sleep(1500);
             try
             {
-                using (model.ralrotro ctx = new model.ralrotro(Form1.GetConnStr("Intershop", 0)))
+                using (model.ralrotro ctx = new model.ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 0)))
                 {
                     // A timeout of 0 removes the command time limit for the bulk operations and
                     // joins.
@@ -224,7 +224,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     // context and do nothing.
                     if (e.NewItems[0] is GridViewDataRowInfo row)
                     {
-                        using (model.ralrotro ctx = new model.ralrotro(Form1.GetConnStr("Intershop", 0)))
+                        using (model.ralrotro ctx = new model.ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 0)))
                         {
                             if (e.Action == Telerik.WinControls.Data.NotifyCollectionChangedAction.Remove)
                             {

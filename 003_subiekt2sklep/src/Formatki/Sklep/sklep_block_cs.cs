@@ -39,7 +39,7 @@ namespace subiekt2sklep.Formatki.Sklep {
             ErrMsg = string.Empty;
             try {
                 Thread.Sleep(1500);
-                using(ralrotro db = new ralrotro(Form1.GetConnStr( "emoCentral", 10))) {
+                using(ralrotro db = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10))) {
                     lProcessing = db.Documents_Processing.Where(n => n.proc_SklepId == IdUstawienia).ToList();
                 }
             } catch(Exception ex) {
@@ -69,7 +69,7 @@ namespace subiekt2sklep.Formatki.Sklep {
                 try {
                     Telerik.WinControls.UI.GridViewDataRowInfo row = e.NewItems[0] as Telerik.WinControls.UI.GridViewDataRowInfo;
                     if(row != null) {
-                        using(ralrotro db = new ralrotro(Form1.GetConnStr( "emoCentral", 10))) {
+                        using(ralrotro db = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10))) {
                             if(e.Action == Telerik.WinControls.Data.NotifyCollectionChangedAction.Remove) {
                                 // The grid column declares long, so a boxed long here would fail
                                 // the int cast; a null id becomes 0, which matches no row. Runs
@@ -112,7 +112,7 @@ namespace subiekt2sklep.Formatki.Sklep {
             ErrMsg = string.Empty;
             try {
                 Thread.Sleep(1500);
-                using(ralrotro db = new ralrotro(Form1.GetConnStr( "emoCentral", 10))) {
+                using(ralrotro db = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10))) {
                     // Removes every queue entry of this shop, not only the rows currently visible
                     // or filtered in the grid.
                     var entityToDelete = db.Documents_Processing.Where(n => n.proc_SklepId == IdUstawienia).ToList();

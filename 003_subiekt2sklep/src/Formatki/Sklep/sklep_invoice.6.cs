@@ -738,7 +738,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     IdUstawienia = IdUstawienia,
                     GUID = uProdukty.OnlyOneConnection ? Guid.NewGuid().ToString() : string.Empty,
                 };
-                iConnection.Dane.UrlAPI = Form1.GetURL(Form1.GetERPDatabase(), Form1.GetConnStr("subiekt2sklep", 10), uProdukty.ErrorLogCmd,
+                iConnection.Dane.UrlAPI = Form1.GetURL(Form1.GetERPDatabase(), Form1.GetConnStr(Form1.ralrotroBD, 10), uProdukty.ErrorLogCmd,
                     evLog, IdUstawienia, uProdukty, WersjaNexo);
 
                 // If the ERP connection cannot be opened, every selected invoice is reported with

@@ -592,7 +592,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     IdUstawienia = env.IdUstawienia,
                     GUID = (env.uProdukty.OnlyOneConnection ? Guid.NewGuid().ToString() : string.Empty)
                 };
-                connection.Dane.UrlAPI = Form1.GetURL(Form1.GetERPDatabase(), Form1.GetConnStr("MyAppConnStr", 10), env.uProdukty.ErrorLogCmd, evLog, env.IdUstawienia, env.uProdukty, wersjaNexo);
+                connection.Dane.UrlAPI = Form1.GetURL(Form1.GetERPDatabase(), Form1.GetConnStr(Form1.ralrotroBD, 10), env.uProdukty.ErrorLogCmd, evLog, env.IdUstawienia, env.uProdukty, wersjaNexo);
 
                 // If the connection fails, no receipt is posted. Each importable order is reported
                 // as an error and requeued when queue checking is on.

@@ -77,7 +77,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             errMsg = string.Empty;
             try
             {
-                using (model.ralrotro db = new model.ralrotro(Form1.GetConnStr("SubiektGT"), 10))
+                using (model.ralrotro db = new model.ralrotro(Form1.GetConnStr(Form1.ralrotroBD), 10))
                 {
                     // Raports is a list, so this join runs in memory and reads every auction row
                     // for the store from the database. The group join keeps every product,

@@ -676,7 +676,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             try
             {
                 #region Pobierz ustawienia dla cech
-                using (model.ralrotro db = new model.ralrotro(Form1.GetConnStr("wla_sgaConnectionString1", 10)))
+                using (model.ralrotro db = new model.ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
                 {
                     // Grouping is applied only when rows exist for these settings. Each product
                     // takes the group of the first row whose feature name matches its Name, and an
@@ -839,7 +839,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         void ExportDokladny(object sender)
         {
             BackgroundWorker bw = (sender as BackgroundWorker);
-            emoToolKit.Eksport.parametry par = new emoToolKit.Eksport.parametry("details.htm", IdUstawienia, uWebserwis, uProdukty, Form1.GetConnStr("wla_sgaConnectionString1", 10), null, null);
+            emoToolKit.Eksport.parametry par = new emoToolKit.Eksport.parametry("details.htm", IdUstawienia, uWebserwis, uProdukty, Form1.GetConnStr(Form1.ralrotroBD, 10), null, null);
             bool nowaMetoda = uProdukty.NowaMetodaEksportuParametrow;
             bool deleteParameters = uProdukty.ParameterDeleteOnUpdate;
             try
@@ -904,7 +904,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         void ExportSzybki(object sender)
         {
             BackgroundWorker bw = (sender as BackgroundWorker);
-            emoToolKit.Eksport.parametry par = new emoToolKit.Eksport.parametry("details.htm", IdUstawienia, uWebserwis, uProdukty, Form1.GetConnStr("wla_sgaConnectionString1", 10), null, null);
+            emoToolKit.Eksport.parametry par = new emoToolKit.Eksport.parametry("details.htm", IdUstawienia, uWebserwis, uProdukty, Form1.GetConnStr(Form1.ralrotroBD, 10), null, null);
 
             try
             {

@@ -43,7 +43,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				// connStrEmo is read once here and later drives the ralrotro context in which every
 				// export mark and log row is written.
-				string connStrEmo = Form1.GetConnStr("", 10);
+				string connStrEmo = Form1.GetConnStr(Form1.ralrotroBD, 10);
 				// The report is rebuilt on each call, so a cancelled or failed run leaves only the
 				// documents handled up to that point.
 				report = new List<ReportInvoice>();
@@ -93,8 +93,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 					// export. This is skipped for marketplace runs.
 					if (UsunFaktury && !MarketPlace)
 					{
-						new zamowienia("ps", IdUstawienia, uWebserwis, uProdukty, Form1.GetConnStr("", 10), null);
-						using (ralrotro removedContext = new ralrotro(Form1.GetConnStr("", 10)))
+						new zamowienia("ps", IdUstawienia, uWebserwis, uProdukty, Form1.GetConnStr(Form1.ralrotroBD, 10), null);
+						using (ralrotro removedContext = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
 						{
 							foreach (RemoveDoc removeDoc in lRemove)
 							{
@@ -159,11 +159,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 							// for that shop key.
 							if (shopKey > 0)
 							{
-								produkty = new Produkty(Form1.GetConnStr("", 10), "ps", IdUstawienia, shopKey);
-								webserwis = new Webserwis(Form1.GetConnStr("", 10), "ps", IdUstawienia, shopKey);
+								produkty = new Produkty(Form1.GetConnStr(Form1.ralrotroBD, 10), "ps", IdUstawienia, shopKey);
+								webserwis = new Webserwis(Form1.GetConnStr(Form1.ralrotroBD, 10), "ps", IdUstawienia, shopKey);
 							}
 							string typWebserwisu = webserwis.typWebserwisu;
-							zamowienia exporter = new zamowienia("ps", IdUstawienia, webserwis, produkty, Form1.GetConnStr("", 10), null);
+							zamowienia exporter = new zamowienia("ps", IdUstawienia, webserwis, produkty, Form1.GetConnStr(Form1.ralrotroBD, 10), null);
 							// Within a shop, documents are handled in ascending dok_Id order.
 							foreach (Documents document in from m in lDocuments
 								where m.ShopOrderId == shopKey

@@ -236,7 +236,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     bool.TryParse(grid.Rows[e.RowIndex].Cells["Eksport"].Value.ToString(), out status);
                     int.TryParse(grid.Rows[e.RowIndex].Cells["dok_Id"].Value.ToString(), out idzam);
 
-                    subiekt2sklep.model.Method2Model.ZmienEksport(idzam, status, IdUstawienia, Form1.GetConnStr("Connection1", 10), null);
+                    subiekt2sklep.model.Method2Model.ZmienEksport(idzam, status, IdUstawienia, Form1.GetConnStr(Form1.ralrotroBD, 10), null);
 
                 }
             }

@@ -472,7 +472,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     }
                     if (!string.IsNullOrEmpty(sql))
                     {
-                        using (subiekt2sklep.model.ralrotro dm = new subiekt2sklep.model.ralrotro(Form1.GetConnStr("emagSettings", 10)))
+                        using (subiekt2sklep.model.ralrotro dm = new subiekt2sklep.model.ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
                         {
                             dm.Database.CommandTimeout = 0;
                             // The package query runs on db, the main connection. dm, the settings
@@ -809,7 +809,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             this.raport = new List<Status>();
             try
             {
-                string dodatki = Form1.GetConnStr("kompletacja_Config", 10);
+                string dodatki = Form1.GetConnStr(Form1.ralrotroBD, 10);
                 using (subiekt2sklep.model.ralrotro db = new subiekt2sklep.model.ralrotro(dodatki))
                 {
                     List<subiekt2sklep.model.statusy> statusList = db.statusy.Where(a => a.st_Sklep == this.IdUstawienia).ToList();
@@ -829,14 +829,14 @@ namespace subiekt2sklep.Formatki.Subiekt
                         // settings. Group 0 uses the shop settings held by the form.
                         if (m > 0) 
                         {
-                            hprod = new Produkty(Form1.GetConnStr("emagSettings", 10), "Produkty", this.IdUstawienia, m);
-                            uwww = new Webserwis(Form1.GetConnStr("emagSettings", 10), "Webserwisy", this.IdUstawienia, m);
+                            hprod = new Produkty(Form1.GetConnStr(Form1.ralrotroBD, 10), "Produkty", this.IdUstawienia, m);
+                            uwww = new Webserwis(Form1.GetConnStr(Form1.ralrotroBD, 10), "Webserwisy", this.IdUstawienia, m);
                         }
                         emoToolKit.Eksport.listPrzewozowy e = new emoToolKit.Eksport.listPrzewozowy("ListPrzewozowy", 
                                             this.IdUstawienia, 
                                             uwww,
                                             hprod,
-                                            Form1.GetConnStr("kompletacja_Config", 10),
+                                            Form1.GetConnStr(Form1.ralrotroBD, 10),
                                             null);
                         emoToolKit.ERP.wyslij.listy.listy l = new emoToolKit.ERP.wyslij.listy.listy();
                         e.listy = new emoToolKit.ERP.wyslij.listy.listy();
