@@ -23,10 +23,13 @@ namespace Tests
         {
             using (var okno = new TaskScheduler(NoSql, 1) { SklepId = 7 })
             {
+                // Without the saved connection (SubiektStartTests reads a task's connection back).
+                Pole<CheckBox>(okno, "cBAddSQLConn").Checked = false;
                 Pole<RadRadioButton>(okno, "rBProducts").IsChecked = true;
                 Pole<RadRadioButton>(okno, "rBUpdateFast").IsChecked = true;
                 Pole<CheckBox>(okno, "cBHideQuantityZero").Checked = true;
-                Assert.Equal("--shop=7 --stanyBSW -paczkip -UseTransactionBSW ", Wywolaj(okno, "GetArguments"));
+                Pole<CheckBox>(okno, "cBOnlyModified").Checked = true;
+                Assert.Equal("--shop=7 --stanyBSW -paczkip -UseTransactionBSW --PlatnosciaZapis ", Wywolaj(okno, "GetArguments"));
 
                 Pole<RadRadioButton>(okno, "rBOrders").IsChecked = true;
                 Pole<CheckBox>(okno, "cBUpdateOrdersOnlyPayment").Checked = true;

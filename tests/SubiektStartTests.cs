@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using subiekt2sklep;
+using subiekt2sklep.Formatki.HarmonogramZadan;
+using Telerik.WinControls.UI;
 using Xunit;
 using static Tests.TestHelpers;
 using Polecenia = subiekt2sklep.Form1.parametryLiniiPolecen.Polecenia;
@@ -66,6 +68,55 @@ namespace Tests
                 Assert.Equal(2, Form1.parametryLiniiPolecen.EOrderType);
                 Form1.parametryLiniiPolecen.Exit = false;
             }
+        }
+
+        // A scheduled task is a command line for the headless mode: built from the scheduler's options (with the saved
+        // connection, encrypted) and read back by the program's own parsing, it picks the job those options mean.
+        [Theory]
+        [InlineData("rBMarketplaceConfiguration", null, Polecenia.Zamówienia)]
+        [InlineData("rBMarketplaceConfiguration", "cbMarketPlaceSendInvoicesFromSubiekt", Polecenia.Faktury)]
+        [InlineData("rBOrders", "cBUpdateOrderStatusByFlags", Polecenia.Flagi)]
+        [InlineData("rBOrders", "cBDownloadOrdersAllegro", Polecenia.AllegroZamowienia)]
+        [InlineData("rBAllegro", "cbAllegroParowanie", Polecenia.AllegroParowanie)]
+        [InlineData("rBSendInvoicesFromSubiekt", "cbSendInvoicesFromSubiektToAllegro", Polecenia.DocumentsAllegro)]
+        [InlineData("rbSendParcels", "cBSendParcelsToShop", Polecenia.Listy)]
+        public void A_scheduled_task_runs_the_job_of_its_options(string zadanie, string opcja, Polecenia oczekiwane)
+        {
+            var form = Okno.Value;
+            string[] args;
+            using (var okno = new TaskScheduler("Data Source=127.0.0.1,1;Connect Timeout=1", 1) { SklepId = 7 })
+            {
+                Pole<CheckBox>(okno, "cBEncodeSQLConn").Checked = true;
+                Pole<RadRadioButton>(okno, zadanie).IsChecked = true;
+                if (opcja != null)
+                    Pole<CheckBox>(okno, opcja).Checked = true;
+                args = ("subiekt2sklep.exe " + Wywolaj(okno, "GetArguments")).TrimEnd().Split(' ');
+            }
+            Form1.parametryLiniiPolecen.Exit = false;
+            string server, baza;
+            try
+            {
+                Wywolaj(form, "OdpalanieParametrow", new object[] { args });
+            }
+            catch (Exception)
+            {
+                // After reading the switches the run goes on to the shop settings, which need the database.
+            }
+            finally
+            {
+                server = DbConfigParameters.cmdServer;
+                baza = DbConfigParameters.cmdDatabase;
+                DbConfigParameters.cmdServer = DbConfigParameters.cmdDatabase = DbConfigParameters.cmdUser = DbConfigParameters.cmdPwd = null;
+                DbConfigParameters.cmdAppUser = DbConfigParameters.cmdAppPwd = null;
+                DbConfigParameters.cmdIsAuth = null;
+            }
+            var zapisane = new DbConfigParameters();
+            Assert.Equal(zapisane.Server, server);
+            Assert.Equal(zapisane.DatabaseName, baza);
+            Assert.Equal(oczekiwane, Form1.parametryLiniiPolecen.Polecenie);
+            Assert.True(Form1.parametryLiniiPolecen.Exit);
+            Assert.Equal(zadanie == "rBMarketplaceConfiguration", Form1.parametryLiniiPolecen.AllMarketPlaces);
+            Form1.parametryLiniiPolecen.Exit = Form1.parametryLiniiPolecen.AllMarketPlaces = false;
         }
 
         [Fact]

@@ -1,10 +1,12 @@
 // Pieces of the task scheduler window that its other pieces call but that are not in the sources: the command line
 // of the chosen job (GetArguments), the PowerShell line shown by "Generuj", the scheduler folder, and the helpers that
 // register, enable and clear the option groups and check boxes when a job type is chosen.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using bralaVik.Cryptography;
 using Telerik.WinControls.UI;
 
 namespace subiekt2sklep.Formatki.HarmonogramZadan
@@ -25,12 +27,25 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
 
         /// <summary>
         /// Command line of the chosen job, as the program's own command-line reading (Form1) takes it: the settings
-        /// (--shop=id), the job's switch, then the switches of the job's ticked options. Every part ends with a space.
+        /// (--shop=id), the saved database connection, the job's switch, then the switches of the job's ticked options.
+        /// Every part ends with a space.
         /// </summary>
         private string GetArguments()
         {
             var args = new StringBuilder();
             args.AppendFormat("--shop={0} ", SklepId);
+            if (cBAddSQLConn.Checked)
+            {
+                // Without the connection the task, run under another Windows account, would reach that account's
+                // defaults and, with no connection switches, open the window instead of running the job.
+                var baza = new DbConfigParameters();
+                Func<string, string> wartosc = w => cBEncodeSQLConn.Checked ? CryptoDES.Encrypt(w) : w;
+                args.AppendFormat("--server={0} --osys={1} ", wartosc(baza.Server), wartosc(baza.DatabaseName));
+                if (!baza.IsWindowsAuthentication)
+                    args.AppendFormat("--user={0} --pwd={1} ", wartosc(CryptoDES.Decrypt(baza.UserName)), wartosc(CryptoDES.Decrypt(baza.Password)));
+                args.AppendFormat("--autoauth={0} ", baza.IsWindowsAuthentication ? "true" : "false");
+                Dodaj(args, cBEncodeSQLConn.Checked, "--crypto");
+            }
             if (rBProducts.IsChecked)
             {
                 Dodaj(args, true, "--stanyBSW");
@@ -41,12 +56,16 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
                 Dodaj(args, cBHideQuantityZero.Checked, "-UseTransactionBSW");
                 Dodaj(args, cBHideNotUpdated.Checked, "-parametryPrzeslacprodukty");
                 Dodaj(args, cBAddOnlyNewProducts.Checked, "-doDokumentyPrzeslacklientow");
-                Dodaj(args, cBOnlyModified.Checked, "--ProduktyzaOstatnie");
-                Dodaj(args, cBOpcjeAktualizacji.Checked, "--onlyupdate");
+                Dodaj(args, cBOnlyModified.Checked, "--PlatnosciaZapis");
+                Dodaj(args, cBOnlyModifiedByDate.Checked, "--listaBSW");
+                if (cBOpcjeAktualizacji.Checked && !string.IsNullOrEmpty(OpcjeAktualizacji))
+                    args.AppendFormat("--co_aktualizowac={0} ", OpcjeAktualizacji);
             }
             else if (rBOrders.IsChecked)
             {
-                Dodaj(args, true, "--zamowienia");
+                // Order statuses by flags and the Allegro order import are jobs of their own.
+                Dodaj(args, true, cBUpdateOrderStatusByFlags.Checked ? "--select1"
+                    : cBDownloadOrdersAllegro.Checked || cBDownloadOrdersAllegrByUpdate.Checked ? "--StanyBSWWithOutDebug" : "--zamowienia");
                 Dodaj(args, cBUpdateOrders.Checked, "--onlyupdate");
                 Dodaj(args, cBOrdersStatus.Checked, "--updateShopStatus");
                 Dodaj(args, cBUpdateOrdersOnlyFlag.Checked, "-UseTransactionBSW_Update");
@@ -61,7 +80,8 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
             }
             else if (rBSendInvoicesFromSubiekt.IsChecked)
             {
-                Dodaj(args, true, "-faktury");
+                // Invoices to Allegro are the Allegro documents job.
+                Dodaj(args, true, cbSendInvoicesFromSubiektToAllegro.Checked ? "--sendDocuments" : "-faktury");
                 Dodaj(args, cbSendInvoicesFromSubiektOnlyInvoice.Checked, "--onlyInvoice");
                 Dodaj(args, cbSendInvoicesFromSubiektOnlyReceipt.Checked, "--onlyReceipt");
                 Dodaj(args, cbSendInvoicesFromSubiektOnlyInvoiceEmail.Checked, "--onlyinvoiceemail");
@@ -73,12 +93,15 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
                 Dodaj(args, true, "--documentsallegro");
             else if (rBAllegro.IsChecked)
             {
-                Dodaj(args, true, "-adowaniezdjedocache");
-                Dodaj(args, cbAllegroTylkoRoznica.Checked, "--listaBSW");
-                Dodaj(args, cbAllegroPrzyrostowa.Checked, "-ppkowkmZ_os");
+                // Pairing is a job of its own; the offer update's other modes have no switch (README).
+                Dodaj(args, true, cbAllegroParowanie.Checked ? "-onlyUpdateStatus" : "-adowaniezdjedocache");
+                Dodaj(args, cbAllegroTylkoRoznica.Checked, "--ProduktyzaOstatnie");
             }
             else if (rBSendWarehousesQuantity.IsChecked)
+            {
                 Dodaj(args, true, "-subMag");
+                Dodaj(args, cBSendWarehousesQuantityOnlyModified.Checked, "--listaBSW");
+            }
             else if (rBProductsImport.IsChecked)
             {
                 Dodaj(args, true, "--produkty_rzniica");
@@ -89,11 +112,12 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
                 Dodaj(args, true, cBKlientEksport.Checked && !cBKlientImport.Checked ? "--slowniklengths" : "--BSWAddToQueue");
             else if (rBMarketplaceConfiguration.IsChecked)
             {
+                // The marketplaces' orders (the default), invoices or waybills.
                 Dodaj(args, true, "--allmarket");
-                Dodaj(args, cBMarketPlaceDownloadOrders.Checked, "--StanyBSWWithOutDebug");
+                Dodaj(args, true, cbMarketPlaceSendInvoicesFromSubiekt.Checked ? "-faktury" : cBMarketPlaceSendParcelsFromSubiekt.Checked ? "-lista1" : "--zamowienia");
             }
             else if (rbSendParcels.IsChecked)
-                Dodaj(args, true, cBSendParcelsToAllegro.Checked && !cBSendParcelsToShop.Checked ? "--allegroparowanie" : "--StanyBSWWithLock");
+                Dodaj(args, true, cBSendParcelsToAllegro.Checked && !cBSendParcelsToShop.Checked ? "--allegroparowanie" : "-lista1");
             return args.ToString();
         }
 
