@@ -40,8 +40,9 @@ namespace subiekt2sklep
 
             // Licencja
             bool lsFlaga = IsLicense == true;
-            // Module 20 is the same Soft_ID used by the invoice/receipt licence window below.
-            ResultLicense resultLicense = SprawdzLicencjeModule(uLicencja.User, 20);
+            // Module 20 is the same Soft_ID used by the invoice/receipt licence window below, read from the
+            // module registry that window saves to.
+            ResultLicense resultLicense = SprawdzLicencjeModule(LicencjaModule, 20);
 
             // Id magazynu i Rodzaju ceny
             int invoiceWarehouse = uProdukty.InvoiceWarehouse;

@@ -1367,7 +1367,7 @@ namespace subiekt2sklep
                         // type, a RECEIPTS module licence, a web connection and a receipt
                         // warehouse. Note that the price list is read here but not tested in the
                         // run condition.
-                        isWebserwis = uLicencja.Webserwis == uLicencjaModule(webSerwis.elbeZa_emoTool).Webserwis ? true : false;
+                        isWebserwis = uLicencja.Webserwis == uLicencjaModule(LicencjaModule).Webserwis ? true : false;
                         result = SprawdzLicencjeModule(ErrorsMessage.Module.RECEIPTS, 20);
                         warehouse = uProdukty.ReceiptWarehouse;
                         priceList = uProdukty.ReceiptPriceId;
@@ -1435,7 +1435,7 @@ namespace subiekt2sklep
                         if (uProdukty.AddInvoice && !uProdukty.InvoiceInERPOrder) whyIDontAbort = ErrorsMessage.FunkcjaWyłączona;
                         else
                         {
-                            isWebserwis = uLicencja.Webserwis == uLicencjaModule(webSerwis.elbeZa_emoTool).Webserwis ? true : false;
+                            isWebserwis = uLicencja.Webserwis == uLicencjaModule(LicencjaModule).Webserwis ? true : false;
                             result = SprawdzLicencjeModule(ErrorsMessage.Module.INVOICES, 20);
                             warehouse = uProdukty.InvoiceWarehouse;
                             priceList = uProdukty.InvoicePriceId;
