@@ -278,7 +278,7 @@ namespace subiekt2sklep.Formatki
                                 // placeholder; only the Listing action fills it with
                                 // kategoriaErpId, so for Sklep and Kategoria jobs the value is
                                 // fetched and left unused.
-                                query = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "_KTOSI_ERP_BRAK_KATEGORII");
+                                query = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "pokazProduktywKategorii");
                                 if (job.WhatAction == Action.Listing)
                                 {
                                         query = string.Format(query, kategoriaErpId);

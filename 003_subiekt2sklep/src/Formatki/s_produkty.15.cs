@@ -174,7 +174,7 @@ namespace subiekt2sklep.Formatki
 
                     try
                     {
-                        string query_zestaw = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "query.get.produktkpl"), dr.IdP);
+                        string query_zestaw = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "produktkpl"), dr.IdP);
 
                         foreach (Formatki.s_produkty.MakeSet row in _s2sdbEntities.Database.SqlQuery<Formatki.s_produkty.MakeSet>(query_zestaw))
                         {
@@ -498,7 +498,7 @@ namespace subiekt2sklep.Formatki
                 // formatting.
                 if (input.typWebserwisu == "cCommerce")
                 {
-                    var stan_produktu = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "zapytanie.pobierz.produkt.stany"), input.jakieMagazyny, dr.IdP);
+                    var stan_produktu = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "magazyn_cechy"), input.jakieMagazyny, dr.IdP);
                     System.Globalization.NumberFormatInfo nFormat = new System.Globalization.CultureInfo("en-EN", false).NumberFormat;
                     System.Data.Entity.Infrastructure.DbRawSqlQuery<Formatki.s_produkty.MagazynCechy> xx = _s2sdbEntities.Database.SqlQuery<Formatki.s_produkty.MagazynCechy>(stan_produktu);
                     webmagazyny = new emoToolKit.ERP.web.cmagazyn();
@@ -844,10 +844,10 @@ namespace subiekt2sklep.Formatki
 
                             System.Text.RegularExpressions.Regex regexWarGrupa = new System.Text.RegularExpressions.Regex("(.+)[ .](\\d+)[ .](\\d+)[ .](\\d+)[ .](.+)", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                             System.Text.RegularExpressions.Match m;
-                            string query_kategorie = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "query.get.kategorie"), produkt.Wlasciwosci.Produkt);
+                            string query_kategorie = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "kategorie"), produkt.Wlasciwosci.Produkt);
                             System.Collections.Generic.List<Formatki.s_produkty.KategorieERP> result = _s2sdbEntities.Database.SqlQuery<Formatki.s_produkty.KategorieERP>(query_kategorie).ToList<Formatki.s_produkty.KategorieERP>();
 
-                            string query_kategorieNowaRead = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "query.get.kategorieNowa"), input.IdUstawienia);
+                            string query_kategorieNowaRead = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "kategoriaNowa"), input.IdUstawienia);
 
                             System.Collections.Generic.List<Formatki.s_produkty.KategorieERPNowa> resultNowa = _s2sdbEntities.Database.SqlQuery<Formatki.s_produkty.KategorieERPNowa>(query_kategorieNowaRead).ToList<Formatki.s_produkty.KategorieERPNowa>();
 
@@ -935,7 +935,7 @@ namespace subiekt2sklep.Formatki
 
                         if (!input.grupyOff)
                         {
-                            var query_kategoria = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "query.get.kategoria"), produkt.Wlasciwosci.Produkt, input.IdUstawienia);
+                            var query_kategoria = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "kategorie2"), produkt.Wlasciwosci.Produkt, input.IdUstawienia);
                             System.Collections.Generic.List<Formatki.s_produkty.Kategorie2> kategorie = _s2sdbEntities.Database.SqlQuery<Formatki.s_produkty.Kategorie2>(query_kategoria).ToList<Formatki.s_produkty.Kategorie2>();
 
                             foreach (Formatki.s_produkty.Kategorie2 k in kategorie)
@@ -959,7 +959,7 @@ namespace subiekt2sklep.Formatki
                                 }
                             }
 
-                            var query_kategorie_cechy = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "query.get.kategoriacechy"), produkt.Wlasciwosci.Produkt.ToString(), input.IdUstawienia);
+                            var query_kategorie_cechy = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "kategorie2cechy"), produkt.Wlasciwosci.Produkt.ToString(), input.IdUstawienia);
                             System.Collections.Generic.List<Formatki.s_produkty.Kategorie2Cechy> kategorie_cechy = _s2sdbEntities.Database.SqlQuery<Formatki.s_produkty.Kategorie2Cechy>(query_kategorie_cechy).ToList<Formatki.s_produkty.Kategorie2Cechy>();
 
                             foreach (Formatki.s_produkty.Kategorie2Cechy kc in kategorie_cechy)
@@ -1021,7 +1021,7 @@ namespace subiekt2sklep.Formatki
 
                             if (input.imgWybraneZdjecia)
                             {
-                                query_zdjecia_produkty = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "query.get.zdjecia.produkty.wybrane"), produkt.Wlasciwosci.Produkt, input.IdUstawienia, input.wyborZnacznika);
+                                query_zdjecia_produkty = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "zdjecia2"), produkt.Wlasciwosci.Produkt, input.IdUstawienia, input.wyborZnacznika);
                             }
                             else if (input.imgZdjeciaAtrybut &&
                                       !input.imgZdjeciaAtrybutTylkoJednoZdjecie &&
@@ -1038,21 +1038,21 @@ namespace subiekt2sklep.Formatki
                                 {
                                     if (input.aktSymbolProduktu.Contains("WAR_"))
                                     {
-                                        query_zdjecia_produkty = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "query.get.zdjecia.produkty.orgias"), symbolPN, separatorSql, aktSymbolSql, produkt.Wlasciwosci.Produkt, input.wyborZnacznika);
+                                        query_zdjecia_produkty = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "zdjecia4"), symbolPN, separatorSql, aktSymbolSql, produkt.Wlasciwosci.Produkt, input.wyborZnacznika);
                                     }
                                     else
                                     {
-                                        query_zdjecia_produkty = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "query.get.zdjecia.produkty.zspwithAtt"), symbolPN, separatorSql, aktSymbolSql, produkt.Wlasciwosci.Produkt, input.wyborZnacznika);
+                                        query_zdjecia_produkty = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "zdjecia3"), symbolPN, separatorSql, aktSymbolSql, produkt.Wlasciwosci.Produkt, input.wyborZnacznika);
                                     }
                                 }
                                 else
                                 {
-                                    query_zdjecia_produkty = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "query.get.zdjecia.produkty.zspwithAtt"), symbolPN, separatorSql, aktSymbolSql, produkt.Wlasciwosci.Produkt, input.wyborZnacznika);
+                                    query_zdjecia_produkty = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "zdjecia3"), symbolPN, separatorSql, aktSymbolSql, produkt.Wlasciwosci.Produkt, input.wyborZnacznika);
                                 }
                             }
                             else
                             {
-                                query_zdjecia_produkty = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "query.get.zdjecia.produkty"), produkt.Wlasciwosci.Produkt, input.wyborZnacznika);
+                                query_zdjecia_produkty = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "zdjecia"), produkt.Wlasciwosci.Produkt, input.wyborZnacznika);
                             }
 
                             zdjecia = _s2sdbEntities.Database.SqlQuery<Formatki.s_produkty.Zdjecia>(query_zdjecia_produkty).ToList<Formatki.s_produkty.Zdjecia>();

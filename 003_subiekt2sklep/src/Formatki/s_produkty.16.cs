@@ -50,7 +50,7 @@ namespace subiekt2sklep.Formatki
 			{
 				// The configured query's @ID@ and @IDA@ placeholders are both rewritten to a
 				// program-specific name, for example @ID3@ when IdProgramu is 3.
-				string cmd = ConfigurationManager.GetWartosc(IdProgramu, "CheckCechaZmiennyOpisTW").Replace("@ID@", "@ID" + IdProgramu + "@").Replace("@IDA@", "@ID" + IdProgramu + "@");
+				string cmd = ConfigurationManager.GetWartosc(IdProgramu, "CheckCechaTw").Replace("@towar", "@p0").Replace("@cecha", "@p1").Replace("@ID@", "@ID" + IdProgramu + "@").Replace("@IDA@", "@ID" + IdProgramu + "@");
 				// Product id goes first and the feature id second, so the configured query must
 				// use its parameters in that order.
 				if (model.Database.SqlQuery<int>(cmd, new object[2] { _tw_Id, _cechaTw }).FirstOrDefault() > 0)

@@ -79,7 +79,7 @@ namespace subiekt2sklep.Formatki
                             }
                             else
                             {
-                                sqlQuery = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "subiekt2sklep.Formatki.s_produkty..ZaladujAtrybuty.sql_atrybuty"), this.IdUstawienia, znacznikCechy);
+                                sqlQuery = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "rozmiarySzybkoWatek"), this.IdUstawienia, znacznikCechy);
 
                                 foreach (var a in db.Database.SqlQuery<Atrybuty>(sqlQuery).ToList())
                                 {

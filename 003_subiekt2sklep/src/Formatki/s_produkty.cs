@@ -85,7 +85,7 @@ namespace subiekt2sklep.Formatki
         public static Dictionary<string, HashSet<int>> ConfirmedIds(int idProgramu, string connStr, IEnumerable<string> catalogs)
         {
             var matched = new Dictionary<string, HashSet<int>>(StringComparer.OrdinalIgnoreCase);
-            string query = lormeVan.Get.Query.ConfigurationManager.GetWartosc(idProgramu, "EmoQueryWarehouses");
+            string query = lormeVan.Get.Query.ConfigurationManager.GetWartosc(idProgramu, "cmdMagazyn");
             foreach (var db in catalogs)
             {
                 // Only the catalog changes. Server and credentials come from connStr for every
@@ -242,7 +242,7 @@ namespace subiekt2sklep.Formatki
                         RabatWcennikuPromocja = uProdukty.RabatWcennikuPromocja
                     }
                 };
-                string query = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "EmoQueryWarehouses");
+                string query = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "Produkty");
                 lProdukty = QProdukty.Produkty(query);
 
                 if (lProdukty != null)

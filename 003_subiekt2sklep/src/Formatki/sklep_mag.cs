@@ -154,7 +154,7 @@ namespace subiekt2sklep.Formatki
 
                 // The same configured query runs against the main catalog and each side catalog,
                 // and the catalog name is passed as its only parameter.
-                selProduct = ConfigurationManager.GetWartosc(IdProgramu, "QRY_LOAD_MAGAZYNY");
+                selProduct = ConfigurationManager.GetWartosc(IdProgramu, "cmdMagazyn");
                 using (var Database = new ralrotro(this.ConnStr))
                 {
                     object[] param = new object[]
@@ -221,7 +221,7 @@ namespace subiekt2sklep.Formatki
             }
             else
             {
-                selProduct = ConfigurationManager.GetWartosc(IdProgramu, "QRY_LOAD_MAGAZYNY_ECS");
+                selProduct = ConfigurationManager.GetWartosc(IdProgramu, "cmdMagazyn");
                 using (var Database = new ralrotro(this.ConnStr))
                 {
                     object[] param = new object[]

@@ -511,7 +511,7 @@ public partial class sklep_zam : RadForm
 	public static List<ERPOrders> GetErpOrders(DateTime date, int IdProgramu, EventLogHelper evLog, string ConnStr)
 	{
 		List<ERPOrders> list = new List<ERPOrders>();
-		string sql = ConfigurationManager.GetWartosc(IdProgramu, "SQL first");
+		string sql = ConfigurationManager.GetWartosc(IdProgramu, "GetErpOrders");
 		try
 		{
 			using (subiekt2sklep.model.ralrotro ralrotro = new subiekt2sklep.model.ralrotro(ConnStr))

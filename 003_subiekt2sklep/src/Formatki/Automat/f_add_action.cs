@@ -145,7 +145,7 @@ namespace subiekt2sklep.Formatki.Automat
                     else if (IdProgramu == 3)
                         tTable = "forte_IloscSkladow";
 
-                    string sql = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, nameof(Akcesoria.enumerators.Powtarzalne.Ustawienia.Flags)), tTable);
+                    string sql = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "FlagaAll"), tTable);
                     lFlags = dc.Database.SqlQuery<Record>(sql).ToList<Record>();
                 }
                 using (ralrotro dc = new ralrotro(ConnStrEmo))

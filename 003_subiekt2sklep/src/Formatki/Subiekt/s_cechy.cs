@@ -389,7 +389,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 // expression, {2} marker, {3} "Tekst" or "Slowo", and {4} a flag
                                 // that is 1 only when the symbol expression contains "ref_prod".
                                 query = string.Format(
-                                    lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "cechyWasne:query1")
+                                    lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "parametryProduktu")
                                     , input.IdUstawienia.ToString(),
                                     symbol,
                                     znacznik,
@@ -403,7 +403,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                             {
                                 // Pobierz cechy jako pierwszy w tabeli
                                 query = string.Format(
-                                lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "cechyWasne:query1")
+                                lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "parametryProduktu")
                                 , input.IdUstawienia.ToString());
 
                                 result.Preloads = db.Database.SqlQuery<PreLoad>(query, 1).ToList();
@@ -495,13 +495,13 @@ namespace subiekt2sklep.Formatki.Subiekt
                                             string whereInput = string.Format("{0}={1};{2}={3}", Tablica, Pozycja.Replace("Oper:", string.Empty), p.Field, ii);
 
                                             query += string.Format(
-                                                lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "cechyWasne:query2])"),
+                                                lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "parametryLista4"),
                                                 p.Name, p.Field.ToString(), input.uProdukty.SklepSymbolProduktu, whereInput, Wartosc, ii, znacznik, p.Order);
                                         }
                                         else
                                         {
                                             query += string.Format(
-                                                lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "cechyWasne:q2f"),
+                                                lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "parametryLista"),
                                                 p.Name.ToString(), p.Field, input.uProdukty.SklepSymbolProduktu, znacznik, p.Order, type);
                                         }
 
@@ -532,7 +532,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 }
                             }
 
-                            query = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "cechyWasne:query3"),
+                            query = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "parametryLista2"),
                             ufk,
                             znacznik,
                             type
@@ -577,7 +577,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         // Pobierz przez: Parametry - Baza danych
                         else if (input.uProdukty.ExpParNormal)
                         {
-                            query += string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "cechyWasne:query2f")
+                            query += string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "parametryLista3")
                                 , input.IdUstawienia, input.uProdukty.SklepSymbolProduktu, znacznik, type);
 
                             result.Products = db.Database.SqlQuery<Product>(query, 1).ToList();
@@ -601,7 +601,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                     gSymbol = gSymbol.Replace("ufk_prod.", "ref_prod.");
                                 }
                             }
-                            query = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "cechyWasne:query5"), gSymbol, znacznik, "GABARYTY");
+                            query = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "parametryGabaryt"), gSymbol, znacznik, "GABARYTY");
                             if (input.IdProgramu == 2 || input.IdProgramu == 7)
                             {
                                 if (gSymbol.Contains("ref_prod"))
@@ -623,7 +623,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         {
                             // An empty stock field setting falls back to "stan_akt".
                             string stan = string.IsNullOrEmpty(input.uProdukty.Stan) ? "stan_akt" : input.uProdukty.Stan;
-                            query = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "cechyWasne:query4"), input.uProdukty.SklepSymbolProduktu, znacznik, stan, "Tekst");
+                            query = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "parametryStock"), input.uProdukty.SklepSymbolProduktu, znacznik, stan, "Tekst");
 
                             List<Product> _products = new List<Product>();
                             _products = db.Database.SqlQuery<Product>(query, 1).ToList();

@@ -78,7 +78,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     model.Database.CommandTimeout = 0;
                     // The configured query is a format string. {0} receives 0 and {1} receives the
                     // shop setting id.
-                    string sql = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(_programId, "UstawieniaMapowanieWww0"),
+                    string sql = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(_programId, "lista_mapa"),
                         0, IdUstawienia.ToString());
                     this.lMaps = model.Database.SqlQuery<s_grupa.CategoryMap>(sql).ToList();
 

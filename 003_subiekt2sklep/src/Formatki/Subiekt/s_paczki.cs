@@ -238,7 +238,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     // program is not 2 or 7.
                     if (uProdukty.PoleObsluga && !uProdukty.UwagiObsluga && uProdukty.PolePlatnosc != string.Empty && (IdProgramu != 2 && IdProgramu != 7))
                     {
-                        string obslugaSQL = ConfigurationManager.GetWartosc(IdProgramu, "ObslugaPole");
+                        string obslugaSQL = ConfigurationManager.GetWartosc(IdProgramu, "poleDodatkowe3");
                         sql = string.Format(obslugaSQL, uProdukty.PolePlatnosc);
                         List<SQLField> fieldOBSR = db.Database.SqlQuery<SQLField>(sql).ToList();
                         x = string.Empty;
@@ -321,7 +321,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     // program id is not checked here.
                     if (uProdukty.PoleObsluga && !uProdukty.UwagiObsluga && uProdukty.PolePlatnoscFakt != string.Empty)
                     {
-                        string obslugaSQL = ConfigurationManager.GetWartosc(IdProgramu, "ObslugaPole");
+                        string obslugaSQL = ConfigurationManager.GetWartosc(IdProgramu, "poleDodatkowe3Fakt");
                         sql = string.Format(obslugaSQL, uProdukty.PolePlatnoscFakt);
                         List<SQLField> fieldOBSR = db.Database.SqlQuery<SQLField>(sql).ToList();
                         foreach (var f in fieldOBSR)

@@ -195,7 +195,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 					using (model.ralrotro d = new model.ralrotro(ConnStr))
 					{
 						string init = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "Pakowanie");
-						string initFlag = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "s_spakuj_cs-queryFlag");
+						string initFlag = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "FlagaAll");
 						// Zero is treated as unset; orders are then looked back over 7 days.
 						if(Days == 0)
 						{
@@ -254,7 +254,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 						// default.
 						if (shippings.Count > 0)
 						{
-							string queryCourier = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "prepareBuilderAllShipingERPNotDist");
+							string queryCourier = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "SposobyDostaw");
 							List<emoToolKit.Parcel.Formatki.MyShipping.DDL> couriers = d.Database.SqlQuery<emoToolKit.Parcel.Formatki.MyShipping.DDL>(queryCourier).ToList();
 							var curriers = emoToolKit.Parcel.Shipping.GetCurriers();
 							foreach (var o in lPacking)
@@ -380,9 +380,9 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				qpayment = emoToolKit.Parcel.Formatki.UniversalControl.AddShowServices(IdProgramu);
 			}
-			string showImage = (uDeliveryMain.ShowImage) ? string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "s_spakuj_cs-showImage"), "") : string.Empty;
+			string showImage = (uDeliveryMain.ShowImage) ? string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "PakowanieItemJoin"), "") : string.Empty;
 			// Without images the search slot gets "1=1", a condition that is always true.
-			string serch = (uDeliveryMain.ShowImage) ? lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "s_spakuj_cs-showImageInSearch") : "1=1";
+			string serch = (uDeliveryMain.ShowImage) ? lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "PakowanieItemField") : "1=1";
 			string extraColumn = String.Empty;
 			string namePoints = String.Empty;
 			// An empty location or "0" means no location column is added.
@@ -414,7 +414,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 				}
 			}
 
-			return String.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "s_spakuj_cs-queryOrderIds"), string.Join(",", export.Select(s => s.Id).ToList()), String.Empty, qpayment, showImage, serch, namePoints, extraColumn);
+			return String.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "PakowanieItem"), string.Join(",", export.Select(s => s.Id).ToList()), String.Empty, qpayment, showImage, serch, namePoints, extraColumn);
 		}
 		private void butSpakuj_Click(object sender, EventArgs e)
 		{

@@ -301,7 +301,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     // configured query. The query text must contain that placeholder.
                     var strMagazyny = string.Join(",", GetWarehouses());
 
-                    var query = string.Format(ConfigurationManager.GetWartosc(IdProgramu, "SymboleWybranychDostawcowDetrminantaMagazynu"), strMagazyny);
+                    var query = string.Format(ConfigurationManager.GetWartosc(IdProgramu, "zamowieniaDostawcy"), strMagazyny);
 
                     dtPozycje = dc.Database.SqlQuery<Dostawa>(query).ToList();
                 }

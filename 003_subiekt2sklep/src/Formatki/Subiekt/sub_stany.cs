@@ -151,7 +151,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     StanMinimalny = uProdukty.ProduktStanMinimalny
                 }
             };
-            string query = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "EmoQueryWarehouses");
+            string query = lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "Produkty");
             return produkt.Produkty(query) ?? new List<ProductViewModel>();
         }
 

@@ -505,6 +505,33 @@ namespace lormeVan.Get.Query
         }
         #endregion
 
+        #region pobierz_stany_dla_baz
+        public string pobierz_stany_dla_baz()
+        {
+
+            return String.Empty;
+
+        }
+        #endregion
+
+        #region pobierz_stany_komplety
+        public string pobierz_stany_komplety()
+        {
+
+            return String.Empty;
+
+        }
+        #endregion
+
+        #region pobierz_stany_dla_baz_NEW
+        public string pobierz_stany_dla_baz_NEW()
+        {
+
+            return String.Empty;
+
+        }
+        #endregion
+
         #region poleDodatkowe
         public string poleDodatkowe()
         {
@@ -741,6 +768,15 @@ namespace lormeVan.Get.Query
 
         #region kompletWatek
         public string kompletWatek()
+        {
+
+            return String.Empty;
+
+        }
+        #endregion
+
+        #region produktkpl
+        public string produktkpl()
         {
 
             return String.Empty;

@@ -89,6 +89,15 @@ namespace lormeVan.Get.Query
         /// </summary>
         string stany_magazynowe_roznica();
         string stany_magazynowe_spr();
+        /// <summary>
+        /// Stock of the products job per database: {0} warehouse ids, then for pobierz_stany_dla_baz
+        /// {1} the symbol column and {2} the database; for pobierz_stany_komplety {0} the symbol
+        /// column and {1} the database; for pobierz_stany_dla_baz_NEW {1} the shop, {2} the symbol
+        /// column, {3} an extra product condition and {7} the distributor.
+        /// </summary>
+        string pobierz_stany_dla_baz();
+        string pobierz_stany_komplety();
+        string pobierz_stany_dla_baz_NEW();
         string poleDodatkowe();
         string poleDodatkowe2();
         string poleDodatkowe3();
@@ -117,6 +126,10 @@ namespace lormeVan.Get.Query
         string szukajCechy();
         string komplet();
         string kompletWatek();
+        /// <summary>
+        /// Components of set {0} with their product ids, which komplet leaves out.
+        /// </summary>
+        string produktkpl();
         string powiazany();
         string powiazanyWatek();
         string promocjaSubiekt();

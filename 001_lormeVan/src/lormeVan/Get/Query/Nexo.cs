@@ -830,6 +830,18 @@ namespace lormeVan.Get.Query
             Inner JOIN [ModelDanychContainer].[Magazyny] m on(m.Id=sm.[Magazyn_Id])  
             Left JOIN ralrotro.dbo.produkty_sklep on (psk_Produkt=a.Id and psk_Sklep={1}) where a.Id={0}";
         }
+        public string pobierz_stany_dla_baz()
+        {
+            return "";
+        }
+        public string pobierz_stany_komplety()
+        {
+            return "";
+        }
+        public string pobierz_stany_dla_baz_NEW()
+        {
+            return "";
+        }
         public string poleDodatkowe()
         {
             return "Select pwp_Pole from pw_Pole Where pwp_Nazwa='{0}' and pwp_TypObiektu=-8";
@@ -1199,6 +1211,10 @@ namespace lormeVan.Get.Query
             return "Select tw_Symbol, kpl_Liczba, kpl_IdKomplet "
                 + " from tw_Komplet "
                 + " Inner JOIN tw__Towar on (kpl_IdSkladnik=tw_Id) ";
+        }
+        public string produktkpl()
+        {
+            return "";
         }
         public string powiazany()
         {

@@ -279,6 +279,56 @@ namespace lormeVan.Get.Query
                 ;
         }
 
+        public string pobierz_stany_dla_baz()
+        {
+            // Rows per product and warehouse of database {2}; the caller sums them by symbol, so
+            // Stan may be negative. {3} is another program's symbol filter and is not used here.
+            return
+                "select {1} as Symbol, " + Environment.NewLine +
+                "Cast(ISNULL(st_Stan, 0) - ISNULL(St_StanRez, 0) as decimal(15,2)) as Stan, " + Environment.NewLine +
+                "Cast(ISNULL(St_StanRez, 0) as decimal(15,2)) as Rezerwacja " + Environment.NewLine +
+                "from [{2}].dbo.tw_Stan " + Environment.NewLine +
+                "Inner JOIN [{2}].dbo.tw__Towar on (st_Towid=tw_Id) " + Environment.NewLine +
+                "LEFT JOIN [{2}].dbo.pw_Dane pw on(tw_Id= pw.pwd_IdObiektu and pw.pwd_TypObiektu= -14) " + Environment.NewLine +
+                "where st_MagId in ({0})";
+        }
+
+        public string pobierz_stany_komplety()
+        {
+            // Set components of database {1}; {2} is another program's symbol filter and is not
+            // used here.
+            return
+                "select kpl_IdKomplet as Komplet_Id, {0} as SKU, kpl_Liczba as Ilosc " + Environment.NewLine +
+                "from [{1}].dbo.tw_Komplet " + Environment.NewLine +
+                "Inner JOIN [{1}].dbo.tw__Towar on (kpl_IdSkladnik=tw_Id) " + Environment.NewLine +
+                "LEFT JOIN [{1}].dbo.pw_Dane pw on(tw_Id= pw.pwd_IdObiektu and pw.pwd_TypObiektu= -14)";
+        }
+
+        public string pobierz_stany_dla_baz_NEW()
+        {
+            // stany_magazynowe in the order the products job formats it; {4}, {5}, {6} and {8} to
+            // {10} belong to other programs' texts and are not used here.
+            return
+                "select tw_Id as Id, " + Environment.NewLine +
+                "{2} as Symbol, " + Environment.NewLine +
+                " st_MagId as Magazyn, " + Environment.NewLine +
+                " mag_Symbol as [SymbolMagazynu], " + Environment.NewLine +
+                " mag_Nazwa as [NazwaMagazynu], " + Environment.NewLine +
+                " mag_Glowny as [MagazynGlowny], " + Environment.NewLine +
+                "Cast(case when (st_Stan-St_StanRez) >=0 then (st_Stan-St_StanRez) else 0 end as decimal(15,2)) as Stan, " + Environment.NewLine +
+                "Cast(ISNULL(tc_CenaNetto0,0) as decimal(15,2)) as Cena, " + Environment.NewLine +
+                "Cast(ISNULL((Select AVG(mr_Cena) from [dbo].[dok_MagRuch] Where mr_TowId=tw_Id and mr_DoId is null), 0) as decimal(15,2)) as [CenaZakupu], " + Environment.NewLine +
+                " ISNULL(psk_IdSklepu,0) as SklepId, " + Environment.NewLine +
+                " ISNULL(psk_Atrybut,0) as AtrybutId " + Environment.NewLine +
+                " from dbo.tw_Stan " + Environment.NewLine +
+                "Inner JOIN dbo.tw__Towar on (st_Towid=tw_Id {3}) " + Environment.NewLine +
+                "LEFT JOIN pw_Dane pw on(tw_Id= pw.pwd_IdObiektu and pw.pwd_TypObiektu= -14) " + Environment.NewLine +
+                "Inner JOIN dbo.sl_Magazyn on(sl_Magazyn.mag_Id=tw_Stan.st_MagId) " + Environment.NewLine +
+                "Inner JOIN dbo.tw_Cena on (tc_IdTowar=tw_Id) " + Environment.NewLine +
+                "Left JOIN ralrotro.dbo.produkty_sklep on (psk_Produkt=tw_Id and psk_Sklep={1} and psk_SymbolSklepu = {2} and psk_Dystrybutor={7}) " + Environment.NewLine +
+                "where psk_IdSklepu > 0 and st_MagId in ({0})";
+        }
+
         public string poleDodatkowe()
         {
             return "Select pwp_Pole from pw_Pole Where pwp_Nazwa='{0}' and pwp_TypObiektu=-8";

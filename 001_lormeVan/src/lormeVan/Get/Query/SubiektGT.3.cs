@@ -157,6 +157,11 @@ namespace lormeVan.Get.Query
             return "Select tw_Symbol, kpl_Liczba, kpl_IdKomplet from tw_Komplet Inner JOIN tw__Towar on (kpl_IdSkladnik=tw_Id)";
         }
 
+        public string produktkpl()
+        {
+            return "Select tw_Symbol, kpl_Liczba, kpl_IdSkladnik as kpl_IdProduktKpl from tw_Komplet Inner JOIN tw__Towar on (kpl_IdSkladnik=tw_Id) Where kpl_IdKomplet={0} ";
+        }
+
         public string powiazany()
         {
             return

@@ -675,6 +675,21 @@ k.NAZWA_PELNA as [Customer],
             return string.Empty;
         }
 
+        public string pobierz_stany_dla_baz()
+        {
+            return string.Empty;
+        }
+
+        public string pobierz_stany_komplety()
+        {
+            return string.Empty;
+        }
+
+        public string pobierz_stany_dla_baz_NEW()
+        {
+            return string.Empty;
+        }
+
         public string poleDodatkowe()
         {
             return string.Empty;
@@ -824,6 +839,11 @@ k.NAZWA_PELNA as [Customer],
         }
 
         public string kompletWatek()
+        {
+            return string.Empty;
+        }
+
+        public string produktkpl()
         {
             return string.Empty;
         }
