@@ -2,6 +2,7 @@ using System.Linq;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Sfera;
 using InsERT.Mox.Product;
+using lormeVan.Get.Query;
 using lormeVan.Set;
 using lormeVan.Set.Kategoria;
 using lormeVan.Set.Produkty;
@@ -67,6 +68,34 @@ namespace Tests
             Assert.Equal(id, cecha.Id);
             Assert.Equal("kat:1234: i naczynia do parzenia kawy oraz herbaty", cecha.Nazwa);
             Assert.Equal(50, cecha.Nazwa.Length);
+        }
+
+        // The products, features, supplier-order, packing and category screens ask Subiekt GT's
+        // query set by these names, format them with as many arguments as given here and read these
+        // columns by name.
+        [Fact]
+        public void SubiektGtQueriesTheScreensAskForGiveTheColumnsTheyRead()
+        {
+            var zapytania = new[]
+            {
+                ("cmdMagazyn", 1, "mag_Id mag_Nazwa"),
+                ("pobierz_stany_dla_baz", 4, "Symbol Stan Rezerwacja"),
+                ("pobierz_stany_komplety", 3, "Komplet_Id SKU Ilosc"),
+                ("pobierz_stany_dla_baz_NEW", 11, "Id Symbol Magazyn NazwaMagazynu MagazynGlowny Stan Cena CenaZakupu SklepId AtrybutId"),
+                ("produktkpl", 1, "tw_Symbol kpl_Liczba kpl_IdProduktKpl"),
+                ("magazyn_cechy", 2, "st_Stan st_StanRez st_MagId mag_Glowny"),
+                ("rozmiarySzybkoWatek", 2, "cht_IdTowar Cecha"),
+                ("parametryLista4", 8, "Eksport Symbol Name Value Order TypeParametr"),
+                ("zamowieniaDostawcy", 1, "Eksport Symbol NIP Nazwa Ilosc Wymagane"),
+                ("PakowanieItem", 7, "OrderID LP SKU Qty Location Image"),
+                ("pokazProduktywKategorii", 1, "ID Symbol Nazwa Zaznacz Sklep"),
+            };
+            foreach (var (nazwa, argumenty, kolumny) in zapytania)
+            {
+                string tekst = string.Format(ConfigurationManager.GetWartosc(1, nazwa), Enumerable.Range(0, argumenty).Select(i => (object)("a" + i)).ToArray());
+                foreach (string kolumna in kolumny.Split(' '))
+                    Assert.True(System.Text.RegularExpressions.Regex.IsMatch(tekst, $@"\b{kolumna}\b"), $"{nazwa}: {kolumna}");
+            }
         }
     }
 }
