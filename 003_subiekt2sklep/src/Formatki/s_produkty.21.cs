@@ -206,7 +206,7 @@ namespace subiekt2sklep.Formatki
             public long kat_SklepId { get => katSklepId; set => katSklepId = value; }
             public string kc_Nazwa { get => kcNazwa; set => kcNazwa = value; }
             public int kc_Cecha { get => kcCecha; set => kcCecha = value; }
-            public string kc_K { get; set; }
+            public string kc_K => kc_Nazwa;
 
             public KategorieERPNowa()
             {

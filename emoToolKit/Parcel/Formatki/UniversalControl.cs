@@ -54,12 +54,12 @@ namespace emoToolKit.Parcel.Formatki
         }
 
         /// <summary>
-        /// Warunek dokładający usługi do listy pozycji pakowania (Subiekt GT / Navireo: tw_Rodzaj = 2).
-        /// Dla pozostałych programów pusty.
+        /// Rodzaj pozycji dokładany do listy rodzajów pakowania (Subiekt GT / Navireo: usługi, rodzaj 2),
+        /// dopisywany po przecinku w "in (1,8{2})" zapytania PakowanieItem. Dla pozostałych programów pusty.
         /// </summary>
         public static string AddShowServices(int idProgramu)
         {
-            return idProgramu == 1 || idProgramu == 6 ? " OR tw_Rodzaj = 2" : string.Empty;
+            return idProgramu == 1 || idProgramu == 6 ? ",2" : string.Empty;
         }
 
         public class Flag
