@@ -86,7 +86,6 @@ namespace emoToolKit.Eksport
                     if (Slownik.Any(s => s.Typ == d.Typ && s.SKU == d.SKU && s.Id == d.Id))
                         continue;
                     d.Operation = DictionaryShop.OperationType.I;
-                    d.IdSklep = d.Id?.ToString();
                     Slownik.Add(d);
                 }
             }
@@ -143,7 +142,6 @@ namespace emoToolKit.Eksport
                 Zmienione.Add(new DictionaryShop
                 {
                     Id = long.TryParse(w.IdSklep, out long id) ? id : (long?)null,
-                    IdSklep = w.IdSklep,
                     SKU = p.Key.Wlasciwosci.p_PN,
                     Name = p.Key.Opis?.p_Nazwa,
                     ParentSKU = p.Key.RodzicAtrybutu?.Wlasciwosci.p_PN ?? string.Empty,

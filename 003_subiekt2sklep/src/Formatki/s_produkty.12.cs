@@ -24,7 +24,7 @@ namespace subiekt2sklep.Formatki
 
             try
             {
-                using (var db = new ralrotro(Form1.GetConnStr(), 10))
+                using (var db = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD), 10))
                 {
                     // IsUpdated is always reset to false so later sync steps can mark entries
                     // themselves. The integer Typ is cast straight to TypDictionary.

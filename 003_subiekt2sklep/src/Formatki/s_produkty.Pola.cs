@@ -218,7 +218,7 @@ namespace subiekt2sklep.Formatki
             try
             {
                 CacheShopMapper mapper = new CacheShopMapper { idUstawienia = idUstawienia };
-                using (ralrotro db = new ralrotro(Form1.GetConnStr("SubiektGT", 10)))
+                using (ralrotro db = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
                 {
                     List<CacheShop> stored = db.CacheShops.Where(x => x.Settings == idUstawienia).ToList();
                     foreach (CacheShop entry in currentCache.Select(mapper.ToCache))

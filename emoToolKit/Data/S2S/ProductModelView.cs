@@ -148,7 +148,8 @@ namespace emoToolKit.Data.S2S
         public string PoleDodatkowe3 { get; set; }
         public string PoleDodatkowe4 { get; set; }
         public string Name { get; set; }
-        public long ProductId { get; set; }
+        /// <summary>Id produktu w sklepie (to samo co SklepId).</summary>
+        public long ProductId { get => SklepId; set => SklepId = value; }
         public string Unit { get; set; }
         public string EAN { get; set; }
         public string VatClass { get; set; }

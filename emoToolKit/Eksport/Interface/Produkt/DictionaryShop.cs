@@ -71,7 +71,8 @@ namespace emoToolKit.Eksport.Interface.Produkt
         public bool Remove { get; set; }
         public string Json { get; set; }
         public OperationType Operation { get; set; } = OperationType.N;
-        /// <summary>Id obiektu w sklepie nadane przy eksporcie (tekst).</summary>
-        public string IdSklep { get; set; }
+        /// <summary>Id obiektu w sklepie (Id) jako tekst.</summary>
+        [Newtonsoft.Json.JsonIgnore]
+        public string IdSklep { get => Id?.ToString(); set => Id = long.TryParse(value, out long id) ? id : (long?)null; }
     }
 }

@@ -455,7 +455,8 @@ namespace lormeVan.Get.Produkty
         // Pola czytane przez formatkę produktów (003 s_produkty).
         public string SKU { get => Symbol; set => Symbol = value; }
         public string EAN { get => KodKreskowy; set => KodKreskowy = value; }
-        public int ProductId { get => ProduktId; set => ProduktId = value; }
+        /// <summary>The product's id in the shop (SklepId), matched against the shop cache.</summary>
+        public long ProductId { get => SklepId ?? 0; set => SklepId = value; }
         public string Magazyn { get; set; }
         public bool CzyProdukt { get; set; } = true;
         public bool JednoznacznySymbol { get; set; }

@@ -554,6 +554,8 @@ namespace lormeVan.Get.Produkty
                                Wlasciwosci.SQLParam.ExpAtrybutWaga,
                                Wlasciwosci.SQLParam.bezZestawu,
                                Wlasciwosci.SQLParam.RabatWcennikuPromocja).ToList();
+                            // A product the shop already holds (it has a shop id) is updated there, any other is added.
+                            products.ForEach(p => p.Operation = p.SklepId > 0 ? ProductViewModel.OperationType.U : ProductViewModel.OperationType.I);
                         }
                     }
                 }

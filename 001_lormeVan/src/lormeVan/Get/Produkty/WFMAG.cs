@@ -141,6 +141,8 @@ namespace lormeVan.Get.Produkty
                                                 Wlasciwosci.SQLParam.separatorAtrybutu,
                                                 Wlasciwosci.W2S.OpisW2S
                                                 ).ToList();
+                        // A product the shop already holds (it has a shop id) is updated there, any other is added.
+                        _produkty.ForEach(p => p.Operation = p.SklepId > 0 ? ProductViewModel.OperationType.U : ProductViewModel.OperationType.I);
                     }
                 }
 
