@@ -128,13 +128,13 @@ namespace subiekt2sklep.Formatki.Subiekt
                             try
                             {
                                 DataRow nRow = this.ds.Tables["Gradacja"].NewRow();
-                                nRow["Symbol"] = uRow["dadSymbol"].ToString();
-                                // The source column dadPrzedzial is split on '-' and parts 1 and 2
+                                nRow["Symbol"] = uRow["tw_Symbol"].ToString();
+                                // The feature name ctw_Nazwa is split on '-' and parts 1 and 2
                                 // are taken, so it must hold at least three dash-separated parts,
                                 // e.g. "x - 10 - 4,50" gives Przedzial "10" and Cena "4,50". Rows
                                 // with fewer parts throw, are logged and skipped, so the grid can
                                 // hold fewer rows than the source.
-                                string[] wPrzedzial = uRow["dadPrzedzial"].ToString().Split(Convert.ToChar("-"));
+                                string[] wPrzedzial = uRow["ctw_Nazwa"].ToString().Split(Convert.ToChar("-"));
                                 nRow["Przedzial"] = wPrzedzial[1].Trim();
                                 nRow["Cena"] = wPrzedzial[2].Trim();
                                 this.ds.Tables["Gradacja"].Rows.Add(nRow);
@@ -143,11 +143,8 @@ namespace subiekt2sklep.Formatki.Subiekt
                             {
                                 if (this.evLog != null)
                                 {
-                                    // This catch reads columns Symbol and Przedzial from the
-                                    // source row, not dadSymbol and dadPrzedzial, so the log line
-                                    // depends on the query also returning those names.
                                     this.evLog.WriteEntry(string.Format("Symbol:{0}, przedział:{1}, błąd:{2}",
-                                        uRow["Symbol"].ToString(), uRow["Przedzial"].ToString(), ex.Message), bralaVik.Helpers.New.EventType.Error);
+                                        uRow["tw_Symbol"].ToString(), uRow["ctw_Nazwa"].ToString(), ex.Message), bralaVik.Helpers.New.EventType.Error);
                                 }
                             }
                         }

@@ -58,8 +58,8 @@ namespace subiekt2sklep.Formatki.Subiekt
         public sub_stany()
         {
             InitializeComponent();
-            ConnStr = Form1.GetConnStr(0);
-            ConnStrEmo = Form1.GetConnStr((int)valroDex.Connection.Helpers.iTypSql.Emo);
+            ConnStr = Form1.GetConnStr(valroDex.Connection.Helpers.iTypSql.ERP);
+            ConnStrEmo = Form1.GetConnStr(valroDex.Connection.Helpers.iTypSql.Emo);
         }
 
         private void sub_stany_Load(object sender, EventArgs e)
@@ -133,16 +133,58 @@ namespace subiekt2sklep.Formatki.Subiekt
                 ProduktRoznica = Roznica,
                 ProduktRoznicaJednostka = uProdukty.ProduktyRoznicaJednostka,
                 ProduktyRoznicaCzas = uProdukty.ProduktyRoznicaCzas,
+                // The fields and price lists the product reader completes are passed as s_produkty passes them.
+                innerPW = string.Empty,
+                _dostepnoscOpis = uProdukty.DostepnoscCechaPoleBaza,
+                _dostepnoscOpisSQL = string.Empty,
+                _filtrProducent = uProdukty.FiltrProducent,
+                _filtrGrupa = uProdukty.FiltrGrupa,
+                _filtrSQL = string.Empty,
+                _stringProducent = uProdukty.NazwaProducenta,
+                _innyProducent = uProdukty.ProducentGrupa,
+                _sello = uProdukty.Sello,
+                _selloDB = uProdukty.SelloDB,
+                _selloSQL = string.Empty,
                 Pola = new Field
                 {
                     Nazwa = uProdukty.SklepNazwaProduktu,
                     Symbol = uProdukty.SklepSymbolProduktu,
-                    Waga = uProdukty.wagaProduktu
+                    Waga = uProdukty.wagaProduktu,
+                    OpisSkrocony = uProdukty.SklepSkroconyProduktu,
+                    innePole = string.Empty,
+                    PoleOpis = uProdukty.SklepOpisProduktu,
+                    Bestseller = uProdukty.PwBestseller,
+                    Dostawa = uProdukty.PwDostawa,
+                    Gabaryt = uProdukty.PwGabaryt,
+                    Nowosc = uProdukty.PwNowosc,
+                    Promocja = uProdukty.PwPromocja,
+                    Spedytor = uProdukty.PwSpedytor,
+                    Start = uProdukty.PwStart,
+                    Wyprzedaz = uProdukty.PwWyprzedaz,
+                    Zapowiedz = uProdukty.PwZapowiedz,
+                    Negocjacja = uProdukty.PwNegocjacja,
+                    Lokalizacja = uProdukty.ProduktyLokalizacja,
+                    Szerokosc = uProdukty.ProduktyWidth,
+                    Wysokosc = uProdukty.ProduktyHeight,
+                    Glebokosc = uProdukty.ProduktyDepth,
+                    PoleDodatkowe1 = uProdukty.PwPole1,
+                    PoleDodatkowe2 = uProdukty.PwPole2,
+                    PoleDodatkowe3 = uProdukty.PwPole3,
+                    PoleDodatkowe4 = uProdukty.PwPole4
                 },
                 Cenniki = new Ceny
                 {
                     Detal = uProdukty.SklepCenaDetal,
-                    Hurt = uProdukty.SklepCenaHurt
+                    Hurt = uProdukty.SklepCenaHurt,
+                    CenaPromo = uProdukty.SklepCenaPromo,
+                    SRP = uProdukty.SklepCenaSRP,
+                    Poziom3 = uProdukty.SklepCenaNetto3,
+                    Poziom4 = uProdukty.SklepCenaNetto4,
+                    Poziom5 = uProdukty.SklepCenaNetto5,
+                    Poziom6 = uProdukty.SklepCenaNetto6,
+                    Poziom7 = uProdukty.SklepCenaNetto7,
+                    Poziom8 = uProdukty.SklepCenaNetto8,
+                    Poziom9 = uProdukty.SklepCenaNetto9
                 },
                 SQLParam = new Parameters
                 {
