@@ -793,13 +793,13 @@ namespace subiekt2sklep.Formatki.Sklep
                                         lormeVan.Set.Faktury.Message result = null;
                                         InvoiceERP.ConnectionInfo = new lormeVan.Set.Zamowienia.ConnectionInfo
                                         {
-                                            AppPassword = bralaVik.Cryptography.CryptoDES.Decrypt(cfg.AppPassword, "<password-key>"),
-                                            AppUserName = bralaVik.Cryptography.CryptoDES.Decrypt(cfg.AppUserName, "<user-key>"),
+                                            AppPassword = bralaVik.Cryptography.CryptoDES.Decrypt(cfg.AppPassword),
+                                            AppUserName = bralaVik.Cryptography.CryptoDES.Decrypt(cfg.AppUserName),
                                             DatabaseName = (!string.IsNullOrEmpty(cfg.SecondDatabaseName)) ? cfg.SecondDatabaseName : cfg.DatabaseName,
                                             IsWindowsAuthentication = cfg.IsWindowsAuthentication,
-                                            Password = bralaVik.Cryptography.CryptoDES.Decrypt(cfg.Password, "<password-key>"),
+                                            Password = bralaVik.Cryptography.CryptoDES.Decrypt(cfg.Password),
                                             Server = cfg.Server,
-                                            UserName = bralaVik.Cryptography.CryptoDES.Decrypt(cfg.UserName, "<user-key>"),
+                                            UserName = bralaVik.Cryptography.CryptoDES.Decrypt(cfg.UserName),
                                             Przekazano = true
                                         };
                                         // A retail receipt without a NIP is posted as a receipt

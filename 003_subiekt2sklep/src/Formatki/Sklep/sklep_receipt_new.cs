@@ -643,13 +643,13 @@ namespace subiekt2sklep.Formatki.Sklep
                                     var connectionString = new DbConfigParameters();
                                     invoice.ConnectionInfo = new ConnectionInfo()
                                     {
-                                        AppPassword = CryptoDES.Decrypt(connectionString.AppPassword, "!#$a54?3"),
-                                        AppUserName = CryptoDES.Decrypt(connectionString.AppUserName, "!#$a54?3"),
+                                        AppPassword = CryptoDES.Decrypt(connectionString.AppPassword),
+                                        AppUserName = CryptoDES.Decrypt(connectionString.AppUserName),
                                         DatabaseName = !string.IsNullOrEmpty(connectionString.SecondDatabaseName) ? connectionString.SecondDatabaseName : connectionString.DatabaseName,
                                         IsWindowsAuthentication = connectionString.IsWindowsAuthentication,
-                                        Password = CryptoDES.Decrypt(connectionString.Password, "!#$a54?3"),
+                                        Password = CryptoDES.Decrypt(connectionString.Password),
                                         Server = connectionString.Server,
-                                        UserName = CryptoDES.Decrypt(connectionString.UserName, "!#$a54?3"),
+                                        UserName = CryptoDES.Decrypt(connectionString.UserName),
                                         Przekazano = true
                                     };
 

@@ -201,13 +201,13 @@ namespace subiekt2sklep.Formatki.Subiekt
                         DbConfigParameters uConf2 = new DbConfigParameters();
                         uLabel.ConnectionInfo = new lormeVan.Set.Zamowienia.ConnectionInfo
                         {
-                            AppPassword = bralaVik.Cryptography.CryptoDES.Decrypt(uConf2.AppPassword, "DES_KEY_PLACEHOLDER"),
-                            AppUserName = bralaVik.Cryptography.CryptoDES.Decrypt(uConf2.AppUserName, "DES_KEY_PLACEHOLDER"),
+                            AppPassword = bralaVik.Cryptography.CryptoDES.Decrypt(uConf2.AppPassword),
+                            AppUserName = bralaVik.Cryptography.CryptoDES.Decrypt(uConf2.AppUserName),
                             DatabaseName = !string.IsNullOrEmpty(uConf2.SecondDatabaseName) ? uConf2.SecondDatabaseName : uConf2.DatabaseName,
                             IsWindowsAuthentication = uConf2.IsWindowsAuthentication,
-                            Password = bralaVik.Cryptography.CryptoDES.Decrypt(uConf2.Password, "DES_KEY_PLACEHOLDER"),
+                            Password = bralaVik.Cryptography.CryptoDES.Decrypt(uConf2.Password),
                             Server = uConf2.Server,
-                            UserName = bralaVik.Cryptography.CryptoDES.Decrypt(uConf2.UserName, "DES_KEY_PLACEHOLDER"),
+                            UserName = bralaVik.Cryptography.CryptoDES.Decrypt(uConf2.UserName),
                             Przekazano = true
                         };
 

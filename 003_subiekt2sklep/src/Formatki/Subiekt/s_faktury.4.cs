@@ -118,13 +118,13 @@ namespace subiekt2sklep.Formatki.Subiekt
 					DbConfigParameters dbConfigParameters = new DbConfigParameters();
 					faktura.ConnectionInfo = new lormeVan.Set.Zamowienia.ConnectionInfo
 					{
-						AppPassword = CryptoDES.Decrypt(dbConfigParameters.AppPassword, "DES_KEY_PLACEHOLDER"),
-						AppUserName = CryptoDES.Decrypt(dbConfigParameters.AppUserName, "DES_KEY_2_PLACEHOLDER"),
+						AppPassword = CryptoDES.Decrypt(dbConfigParameters.AppPassword),
+						AppUserName = CryptoDES.Decrypt(dbConfigParameters.AppUserName),
 						DatabaseName = (string.IsNullOrEmpty(dbConfigParameters.SecondDatabaseName) ? dbConfigParameters.DatabaseName : dbConfigParameters.SecondDatabaseName),
 						IsWindowsAuthentication = dbConfigParameters.IsWindowsAuthentication,
-						Password = CryptoDES.Decrypt(dbConfigParameters.Password, "DES_KEY_PLACEHOLDER"),
+						Password = CryptoDES.Decrypt(dbConfigParameters.Password),
 						Server = dbConfigParameters.Server,
-						UserName = CryptoDES.Decrypt(dbConfigParameters.UserName, "DES_KEY_PLACEHOLDER"),
+						UserName = CryptoDES.Decrypt(dbConfigParameters.UserName),
 						Przekazano = true
 					};
 					int changeShopStatus = uProdukty.ChangeShopStatus;
