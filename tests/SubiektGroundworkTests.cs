@@ -77,6 +77,9 @@ namespace Tests
             foreach (string command in commands)
             {
                 var m = Regex.Match(command, @"^\s*create table \[dbo\]\.\[(\w+)\] \((.*)\)\s*$", RegexOptions.Singleline);
+                // Besides the tables, the function the error view and About read (o_wersja.GetSQLVersion).
+                if (Regex.IsMatch(command, @"^\s*create function \[dbo\]\.\[MSdb_version\]"))
+                    continue;
                 Assert.True(m.Success, command);
                 // A column is "[name] [type]"; the program's build may write the script on one line (.exe.config).
                 created.Add(m.Groups[1].Value, new HashSet<string>(Regex.Matches(m.Groups[2].Value, @"\[(\w+)\]\s+\[\w+\]")

@@ -53,7 +53,7 @@ namespace subiekt2sklep.Formatki
             txtMsSQL.Text = GetMsSQLversion();
             
             lblDataWebserwisInstalacja.Text = GetWebserviceDateInstallation();
-            lblCompLevelTextS2S.Text = GetSQLVersion("emosubiekt2sklep").FirstOrDefault().Name;
+            lblCompLevelTextS2S.Text = GetSQLVersion(Form1.ralrotroBD).FirstOrDefault().Name;
             lblCompLevelTextERP.Text = GetSQLVersion(db).FirstOrDefault().Name;
             // Only the first 40 characters of the label text act as the link. LinkData carries the
             // address that the click handler opens.
@@ -61,7 +61,7 @@ namespace subiekt2sklep.Formatki
 
             string connString = Form1.GetConnStr(10);
 
-            txtRozmiarBazyEMO.Text = "emosubiekt2sklep".GetDatabaseSize(connString);
+            txtRozmiarBazyEMO.Text = Form1.ralrotroBD.GetDatabaseSize(connString);
             txtRozmiarBazySubiekta.Text = db.GetDatabaseSize(connString);
             txtWersjaProgramuERP.Text = db.GetERPVersion(connString, IdProgramu);
 
@@ -71,7 +71,7 @@ namespace subiekt2sklep.Formatki
             // GetSQLVersion call stored. At this point that call is the ERP database one above, so
             // both checks use the ERP database's compatibility level. Its Value is passed on as
             // the "sqlVersion" string.
-            SprawdzLimitSqlExpressDlaBazy(SQLProductEdition, result.FirstOrDefault().Value.ToString(), "emosubiekt2sklep", txtRozmiarBazyEMO.Text, true);
+            SprawdzLimitSqlExpressDlaBazy(SQLProductEdition, result.FirstOrDefault().Value.ToString(), Form1.ralrotroBD, txtRozmiarBazyEMO.Text, true);
             SprawdzLimitSqlExpressDlaBazy(SQLProductEdition, result.FirstOrDefault().Value.ToString(), Form1.GetERPDatabase(), txtRozmiarBazySubiekta.Text, false);
 
 
@@ -86,7 +86,7 @@ namespace subiekt2sklep.Formatki
             var result = string.Empty;
             try
             {
-                using (var ctx = new ralrotro(Form1.GetConnStr("emosubiekt2sklep", 10)))
+                using (var ctx = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
                 {
                     // @@version returns one multi-line string, which is why txtMsSQL is multiline.
                     var res = ctx.Database.SqlQuery<string>("SELECT @@version").ToList();
@@ -107,7 +107,7 @@ namespace subiekt2sklep.Formatki
             var result = string.Empty;
             try
             {
-                using (var ctx = new ralrotro(Form1.GetConnStr("emosubiekt2sklep", 10)))
+                using (var ctx = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
                 {
                     // Shows the version from the newest row by w_DataAktualizacji. It stays empty
                     // when the table has no rows.
@@ -135,7 +135,7 @@ namespace subiekt2sklep.Formatki
             string webserviceValue = "";
             try
             {
-                using (var ctx = new ralrotro(Form1.GetConnStr("emosubiekt2sklep", 10)))
+                using (var ctx = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
                 {
                     // The date_install setting is read per shop row, matched by IdUstawienia.
                     // "---" means no such row and an empty string means the query failed, so the
@@ -163,7 +163,7 @@ namespace subiekt2sklep.Formatki
                 try
                 {
                     List<SQLVersion> aktualoneVersion = new List<SQLVersion>();
-                    aktualoneVersion = GetSQLVersion("emosubiekt2sklep");
+                    aktualoneVersion = GetSQLVersion(Form1.ralrotroBD);
 
                     int desiredCompatibilityLevel = GetMaxCompatibilityLevel();
 
@@ -175,12 +175,12 @@ namespace subiekt2sklep.Formatki
                         MessageBox.Show(this, "Baza tego programu ma już wymagany poziom kompatybilności.", "Nic do zrobienia", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
-                    if (SetDatabaseCompatibilityLevel("emosubiekt2sklep", desiredCompatibilityLevel))
+                    if (SetDatabaseCompatibilityLevel(Form1.ralrotroBD, desiredCompatibilityLevel))
                     {
                         MessageBox.Show(this, "Kompatybilność bazy tego programu została zmieniona. \n\nZalecane jest ponowne uruchomienie programu, aby zmiany zaczęły działać.", "Powodzenie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         // The label is re-read from the server so it shows the level actually
                         // stored, not the requested one.
-                        aktualoneVersion = GetSQLVersion("emosubiekt2sklep");
+                        aktualoneVersion = GetSQLVersion(Form1.ralrotroBD);
 
                         lblCompLevelTextS2S.Text = aktualoneVersion.FirstOrDefault().Name;
                     }
@@ -197,12 +197,14 @@ namespace subiekt2sklep.Formatki
 
         public static List<SQLVersion> GetSQLVersion(string databaseName)
         {
-            // The name is bracket-quoted with any ']' doubled, so "a]b" becomes "[a]]b]". The
-            // level itself is an int, so the ALTER statement below needs no quoting for it.
-            string query = string.Format(@"SELECT {0}.dbo.MSdb_version('[CompatibilityLevel]', 1) AS Name, {0}.dbo.MSdb_version('[CompatibilityLevel]', 0) AS Value", QuoteDatabaseName(databaseName));
+            // The function lives in the program's database (installation script) and reports the level
+            // of the database the connection opens, databaseName. The name is bracket-quoted with any
+            // ']' doubled, so "a]b" becomes "[a]]b]". The level itself is an int, so the ALTER
+            // statement below needs no quoting for it.
+            string query = string.Format(@"SELECT {0}.dbo.MSdb_version('[CompatibilityLevel]', 1) AS Name, {0}.dbo.MSdb_version('[CompatibilityLevel]', 0) AS Value", QuoteDatabaseName(Form1.ralrotroBD));
             try
             {
-                using (var ctx = new ralrotro(Form1.GetConnStr( 10)))
+                using (var ctx = new ralrotro(Form1.GetConnStr(databaseName, 10)))
                 {
                     // The query's Name and Value aliases must match the SQLVersion property names,
                     // or the materialised rows come back without those values.
@@ -339,7 +341,7 @@ namespace subiekt2sklep.Formatki
         {
             // Unlike the other readers this has no try/catch, so a connection error here
             // propagates out of the Load handler.
-            using (var ctx = new ralrotro(Form1.GetConnStr("emosubiekt2sklep", 10)))
+            using (var ctx = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
             {
                 SQLProductEdition = ctx.Database.SqlQuery<string>("SELECT SERVERPROPERTY('Edition') as SqlEdition").FirstOrDefault();
             }
@@ -410,7 +412,7 @@ namespace subiekt2sklep.Formatki
         public int GetMaxCompatibilityLevel()
         {
             string productVersion;
-            using (var ctx = new ralrotro(Form1.GetConnStr("emosubiekt2sklep", 10)))
+            using (var ctx = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
             {
                 productVersion = ctx.Database.SqlQuery<string>("SELECT CONVERT(varchar, SERVERPROPERTY('ProductVersion')) as ProductVersion").FirstOrDefault();
             }
