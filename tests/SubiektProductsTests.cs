@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Linq;
 using bralaVik.Rejestry.Helpers;
 using lormeVan.Get.Produkty;
@@ -85,6 +86,30 @@ namespace Tests
                 Assert.False(form.zaladujDane());
                 Assert.False(string.IsNullOrEmpty(form.errMsg));
             }
+        }
+
+        // Related products (Subiekt - powiązane): the rows of the ERP's export query reach the shop through the
+        // export engine, each link with both products' symbols and shop ids.
+        [Fact]
+        public void RelatedProductsReachTheShop()
+        {
+            string body = null;
+            using (var serwer = new Serwer((p, z) => { if (p == "/produkty/powiazane") body = z; return (200, ""); }))
+            using (var okno = new emoToolKit.formatki.erp_powiazane(NoServer, NoServer) { uWebserwis = serwer.Sklep, SklepId = 1, Webserwis = "powiazane" })
+            {
+                var t = new DataTable();
+                foreach (var c in new[] { ("Id", typeof(int)), ("Master", typeof(string)), ("Slave", typeof(string)), ("Akcesoria", typeof(bool)),
+                    ("MasterId", typeof(long)), ("SlaveId", typeof(long)), ("EAN", typeof(string)) })
+                    t.Columns.Add(c.Item1, c.Item2);
+                t.Rows.Add(5, "A1", "B2", true, 101L, 202L, "5901234123457");
+                t.Rows.Add(6, "A1", "C3", DBNull.Value, 101L, DBNull.Value, "");
+                Assert.True((bool)Wywolaj(okno, "Wyslij", t));
+            }
+            var links = JObject.Parse(body)["Powiazania"];
+            Assert.Equal(new[] { "B2", "C3" }, links.Select(l => (string)l["Slave"]).ToArray());
+            Assert.Equal(new long?[] { 202, null }, links.Select(l => (long?)l["SlaveId"]).ToArray());
+            Assert.Equal(new[] { true, false }, links.Select(l => (bool)l["Akcesoria"]).ToArray());
+            Assert.All(links, l => Assert.Equal(101L, (long)l["MasterId"]));
         }
 
         // Shop categories (Subiekt - grupy): the path of a category runs from the root through its
