@@ -193,7 +193,32 @@ namespace Tests
             Assert.Equal("Sprawdź kwotę", cod.Uwaga);
             Assert.Equal(3, cod.FlagaWejscie);
             Assert.Equal(new[] { "Pobranie: uwaga" }, cod.AutomatActions);
+            Assert.True(cod.IsAutomatAction);
             Assert.Equal(string.Empty, prepaid.Uwaga);
+            Assert.False(prepaid.IsAutomatAction);
+        }
+
+        // The invoice path's rule: the fields the screen offers for the invoice event and the delivery action, with the
+        // stored values; they are the fields of the invoice's shop order.
+        [Fact]
+        public void AutomatInvoicesProcess_ChangesTheInvoicesOrderWhenItsConditionMatches()
+        {
+            var rule = new Automat.ToDo
+            {
+                Id = 7,
+                EventControl = new List<Control> { Automat.Childrens.Single(c => c.ControlName == "ddlPlatnosc") },
+                ActionControl = new List<Control> { Automat.Childrens.Single(c => c.ControlName == "ddlDostawaNowa") }
+            };
+            rule.EventControl[0].PropValue = "Pobranie";
+            rule.ActionControl[0].PropValue = "Kurier";
+            var cod = new emoToolKit.Eksport.Interface.Documents.Invoice { OrderEmo = new bralaVik.web.dok { PlatnoscTekst = "Pobranie", Dok_DostawaTekst = "Poczta" } };
+            var prepaid = new emoToolKit.Eksport.Interface.Documents.Invoice { OrderEmo = new bralaVik.web.dok { PlatnoscTekst = "Przelew", Dok_DostawaTekst = "Poczta" } };
+
+            Automat.ShopInvoicesProcess(new List<Automat.ToDo> { rule }, new List<emoToolKit.Eksport.Interface.Documents.Invoice> { cod, prepaid }, null, false);
+
+            Assert.Equal("Kurier", cod.OrderEmo.Dok_DostawaTekst);
+            Assert.True(cod.OrderEmo.IsAutomatAction);
+            Assert.Equal("Poczta", prepaid.OrderEmo.Dok_DostawaTekst);
         }
     }
 }

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using emoToolKit.Eksport.Interface.Documents;
 using RodzajKontrolki = emoToolKit.formatki.DaneDystrybutorow.RodzajKontrolki;
 
 namespace emoToolKit.AutomaticAction
@@ -87,9 +88,6 @@ namespace emoToolKit.AutomaticAction
             public int Parent { get; set; }
             public int Children { get; set; }
             public TypeConn TypeConnection { get; set; }
-            public int? AutomaticAction { get; set; }
-            public int EventControlId { get; set; }
-            public int ActionControlId { get; set; }
             public List<ReadonlyControl> ChildrenControls { get; set; }
         }
 
@@ -214,7 +212,7 @@ namespace emoToolKit.AutomaticAction
             return Process(todo, documents, evLog, errorLogCmd);
         }
 
-        /// <summary>Wykonuje reguły na fakturach ze sklepu.</summary>
+        /// <summary>Wykonuje reguły na fakturach ze sklepu: pola reguł są polami zamówienia faktury (OrderEmo).</summary>
         public static List<T> ShopInvoicesProcess<T>(List<ToDo> todo, List<T> documents, bralaVik.Helpers.EventLogHelper evLog, bool errorLogCmd)
         {
             return Process(todo, documents, evLog, errorLogCmd);
@@ -228,8 +226,9 @@ namespace emoToolKit.AutomaticAction
         {
             if (todo == null || documents == null)
                 return documents;
-            foreach (var document in documents)
+            foreach (var doc in documents)
             {
+                object document = (doc as Invoice)?.OrderEmo ?? (object)doc;
                 foreach (var rule in todo)
                 {
                     try
@@ -290,6 +289,7 @@ namespace emoToolKit.AutomaticAction
                 prop.SetValue(document, list);
             }
             list.Add(description);
+            document.GetType().GetProperty("IsAutomatAction", BindingFlags.Public | BindingFlags.Instance)?.SetValue(document, true);
         }
     }
 }

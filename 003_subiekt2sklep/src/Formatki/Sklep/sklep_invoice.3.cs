@@ -215,28 +215,28 @@ namespace subiekt2sklep.Formatki.Sklep
                     foreach (ToDo to in todo)
                     {
                         List<emoToolKit.AutomaticAction.Control> eventControl = (from con in Automat.Connections
-                                                                                 where con.AutomaticAction == to.Id
+                                                                                 where con.TypeConnection == TypeConn.Event && con.Parent == to.AutoEvent
                                                                                  join c in Automat.Childrens
-                                                                                     on con.EventControlId equals c.Id
+                                                                                     on con.Children equals c.Id
                                                                                  select c).ToList();
 
                         List<emoToolKit.AutomaticAction.Control> actionControl = (from con in Automat.Connections
-                                                                                  where con.AutomaticAction == to.Id
+                                                                                  where con.TypeConnection == TypeConn.Action && con.Parent == to.AutoAction
                                                                                   join c in Automat.Childrens
-                                                                                      on con.ActionControlId equals c.Id
+                                                                                      on con.Children equals c.Id
                                                                                   select c).ToList();
 
-                        // Only controls whose variable has a stored value of the matching property
-                        // type (1 for event, 2 for action) are kept.
+                        // Only controls with a value stored under their name for the matching property
+                        // type (1 for event, 2 for action) are kept, carrying that value.
                         to.EventControl = (from g in eventControl
                                            join con in ctx.AutomaticActionsValues.Where(v => v.AutomaticAction == to.Id && v.PropType == 1)
-                                               on g.Variable equals con.Name
-                                           select g).ToList();
+                                               on g.ControlName equals con.Name
+                                           select new { g, con.PropValue }).ToList().Select(z => { z.g.PropValue = z.PropValue; return z.g; }).ToList();
 
                         to.ActionControl = (from g in actionControl
                                             join con in ctx.AutomaticActionsValues.Where(v => v.AutomaticAction == to.Id && v.PropType == 2)
-                                                on g.Variable equals con.Name
-                                            select g).ToList();
+                                                on g.ControlName equals con.Name
+                                            select new { g, con.PropValue }).ToList().Select(z => { z.g.PropValue = z.PropValue; return z.g; }).ToList();
                     }
                     invoices = Automat.ShopInvoicesProcess(todo, invoices, evLog, uProdukty.ErrorLogCmd);
                     // Invoices read from file are added after the automatic actions have run, so
