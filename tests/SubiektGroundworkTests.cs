@@ -83,7 +83,11 @@ namespace Tests
                     .Cast<Match>().Select(c => c.Groups[1].Value), StringComparer.OrdinalIgnoreCase));
             }
 
-            var sets = Model.Value.StoreModel.Container.EntitySets;
+            var sets = Model.Value.StoreModel.Container.EntitySets.ToList();
+            // and the table the requests view (emoToolKit fRequest) reads.
+            var requests = new DbModelBuilder();
+            requests.Entity<emoToolKit.DataNew.request>();
+            sets.AddRange(requests.Build(new DbProviderInfo("System.Data.SqlClient", "2008")).StoreModel.Container.EntitySets);
             Assert.Equal(sets.Count, created.Count);
             foreach (EntitySet set in sets)
             {
