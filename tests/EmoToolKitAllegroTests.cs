@@ -122,6 +122,21 @@ namespace Tests
             }
         }
 
+        // With no RESTUrl/RESTAuthUrl settings the client takes Allegro's public addresses, the sandbox ones with RESTSandbox.
+        [Fact]
+        public void Client_WithEmptySettingsUsesAllegrosAddresses()
+        {
+            var settings = Settings("token-1", DateTime.Now.AddHours(5));
+            var production = new AllegroREST(null, settings, 1, "key", "client", "secret", "redirect");
+            Assert.Equal("https://api.allegro.pl", production.BaseUrl);
+            Assert.Equal("https://allegro.pl/auth/oauth", production.AuthUrl);
+
+            settings.RESTSandbox = true;
+            var sandbox = new AllegroREST(null, settings, 1, "key", "client", "secret", "redirect");
+            Assert.Equal("https://api.allegro.pl.allegrosandbox.pl", sandbox.BaseUrl);
+            Assert.Equal("https://allegro.pl.allegrosandbox.pl/auth/oauth", sandbox.AuthUrl);
+        }
+
         [Fact]
         public void Client_WithoutAddressOrValidTokenRefusesWithoutCallingOut()
         {
@@ -131,7 +146,7 @@ namespace Tests
 
             var settings = Settings("old", DateTime.Now.AddHours(-1));
             settings.RESTRefreshToken = "r";
-            var expired = new AllegroREST(null, settings, 1, "key", "client", "secret", "redirect") { BaseUrl = "http://127.0.0.1:1/" };
+            var expired = new AllegroREST(null, settings, 1, "key", "client", "secret", "redirect") { BaseUrl = "http://127.0.0.1:1/", AuthUrl = null };
             Assert.False(expired.CheckAutorize(1, DateTime.Now));
             Assert.Contains("RESTAuthUrl", expired.ErrMsg);
         }

@@ -12,15 +12,20 @@ using Newtonsoft.Json.Linq;
 namespace emoToolKit.Eksport.Shops
 {
     /// <summary>
-    /// Klient REST API Allegro. Adres API i adres autoryzacji są czytane z ustawień sklepu (tabela
-    /// sklepy_ustawienia: RESTUrl / RESTAuthUrl, w trybie piaskownicy RESTUrlSandbox / RESTAuthUrlSandbox),
-    /// tokeny z ustawień Allegro (uAllegro). Błędy nie rzucają wyjątków: wynik jest null (lista pusta),
+    /// Klient REST API Allegro. Adres API i adres autoryzacji to publiczne adresy Allegro (w trybie piaskownicy
+    /// adresy piaskownicy); ustawienia sklepu (tabela sklepy_ustawienia: RESTUrl / RESTAuthUrl, w trybie piaskownicy
+    /// RESTUrlSandbox / RESTAuthUrlSandbox), gdy niepuste, je zastępują. Tokeny z ustawień Allegro (uAllegro).
+    /// Błędy nie rzucają wyjątków: wynik jest null (lista pusta),
     /// opis trafia do ErrMsg, kod odpowiedzi do LastStatusCode.
     /// </summary>
     public class AllegroREST
     {
         public const string UrlSetting = "RESTUrl";
         public const string AuthUrlSetting = "RESTAuthUrl";
+        public const string DefaultUrl = "https://api.allegro.pl";
+        public const string DefaultAuthUrl = "https://allegro.pl/auth/oauth";
+        public const string DefaultUrlSandbox = "https://api.allegro.pl.allegrosandbox.pl";
+        public const string DefaultAuthUrlSandbox = "https://allegro.pl.allegrosandbox.pl/auth/oauth";
 
         private readonly string ConnStr;
         private readonly bralaVik.Rejestry.Helpers.Allegro uAllegro;
@@ -31,10 +36,10 @@ namespace emoToolKit.Eksport.Shops
         public string ClientSecret { get; private set; }
         public string RedirectUri { get; private set; }
 
-        /// <summary>Adres API (np. z ustawienia RESTUrl).</summary>
+        /// <summary>Adres API (z ustawienia RESTUrl, gdy puste - publiczny adres Allegro).</summary>
         public string BaseUrl { get; set; }
 
-        /// <summary>Adres serwera autoryzacji OAuth (z ustawienia RESTAuthUrl).</summary>
+        /// <summary>Adres serwera autoryzacji OAuth (z ustawienia RESTAuthUrl, gdy puste - serwer OAuth Allegro).</summary>
         public string AuthUrl { get; set; }
 
         /// <summary>Identyfikator konta sprzedawcy połączonego tokenem.</summary>
@@ -55,8 +60,8 @@ namespace emoToolKit.Eksport.Shops
             this.RedirectUri = redirectUri;
 
             bool sandbox = uAllegro != null && uAllegro.RESTSandbox;
-            this.BaseUrl = ReadSetting(sandbox ? UrlSetting + "Sandbox" : UrlSetting);
-            this.AuthUrl = ReadSetting(sandbox ? AuthUrlSetting + "Sandbox" : AuthUrlSetting);
+            this.BaseUrl = ReadSetting(sandbox ? UrlSetting + "Sandbox" : UrlSetting) ?? (sandbox ? DefaultUrlSandbox : DefaultUrl);
+            this.AuthUrl = ReadSetting(sandbox ? AuthUrlSetting + "Sandbox" : AuthUrlSetting) ?? (sandbox ? DefaultAuthUrlSandbox : DefaultAuthUrl);
         }
 
         private string ReadSetting(string name)
@@ -69,7 +74,7 @@ namespace emoToolKit.Eksport.Shops
                 {
                     int id = IdUstawienia;
                     var row = db.sklepy_ustawienias.Where(a => a.su_Sklep == id && a.su_Name == name).FirstOrDefault();
-                    return row?.su_Value;
+                    return string.IsNullOrWhiteSpace(row?.su_Value) ? null : row.su_Value;
                 }
             }
             catch (Exception ex)
