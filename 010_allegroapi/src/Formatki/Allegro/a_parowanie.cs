@@ -68,6 +68,9 @@ namespace allegro_api.Formatki.Allegro
 
         private void a_parowanie_Load(object sender, EventArgs e)
         {
+            // Shown on screen: pairing by external id as the Allegro setting says (a command-line
+            // run sets it from its own switch before Zaladuj).
+            HighPriorityExternalId = uAllegro.ParujExternalID;
             radWaitingBar1.Text = "Trwa ładowanie aukcji...";
             radWaitingBar1.AssociatedControl = radPanel1;
             radWaitingBar1.StartWaiting();

@@ -13,7 +13,9 @@ namespace allegro_api.Formatki.Allegro
 {
     /// <summary>
     /// Window listing the offers of this shop already paired with products (allegro_aukcje rows
-    /// that are not ended), newest update first.
+    /// that are not ended), newest update first, each with its product as the ERP program holds it
+    /// now (read like a_parowanie, through the connection the caller hands: AppConfig, or UrlAPI for
+    /// the web API).
     /// </summary>
     public partial class a_zmapowane : RadForm
     {
@@ -76,6 +78,29 @@ namespace allegro_api.Formatki.Allegro
                             Data = a.au_AktData
                         }).ToList();
                 }
+
+                using (lormeVan.Set.Connection.iConnection con = lormeVan.Set.Fabryka.GetConn(IdProgramu))
+                {
+                    con.Dane = new lormeVan.Set.Connection.Wejcie
+                    {
+                        GUID = uProdukty != null && uProdukty.OnlyOneConnection ? Guid.NewGuid().ToString() : string.Empty,
+                        AppConfig = AppConfig,
+                        DefaultConfig = AppConfig,
+                        IdUstawienia = IdUstawienia,
+                        UrlAPI = UrlAPI
+                    };
+                    if (!con.Open(null))
+                        throw new Exception(con.ErrMsg);
+                    List<lormeVan.Get.Ustawienia.AllegroProduct> produkty = lormeVan.Get.Fabryka.GetUstawienia(IdProgramu, con.ConnStr, ConnStrEmo)
+                        .Auctions(uProdukty?.SklepSymbolProduktu, 0, string.Empty, null);
+                    foreach (Sparowana a in lAukcje)
+                    {
+                        lormeVan.Get.Ustawienia.AllegroProduct p = produkty.FirstOrDefault(x => x.Id == a.Produkt);
+                        a.SymbolERP = p?.Symbol;
+                        a.NazwaERP = p?.Nazwa;
+                        a.StanERP = p?.Ilosc;
+                    }
+                }
             }
             catch (Exception ex)
             {
@@ -124,6 +149,12 @@ namespace allegro_api.Formatki.Allegro
             public int? Ilosc { get; set; }
             [DisplayName("Aktualizacja")]
             public DateTime? Data { get; set; }
+            [DisplayName("Symbol w ERP")]
+            public string SymbolERP { get; set; }
+            [DisplayName("Nazwa w ERP")]
+            public string NazwaERP { get; set; }
+            [DisplayName("Stan w ERP")]
+            public decimal? StanERP { get; set; }
         }
     }
 }
