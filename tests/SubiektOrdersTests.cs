@@ -77,6 +77,10 @@ namespace Tests
                 Assert.Equal(123.45m, wiersz.Total);
                 Assert.Equal("Gniezno", wiersz.DeliveryPoint);
 
+                // Each input the ERP import reads comes from the setting that holds it (the screen's status lists among them).
+                input.uProdukty.StatusRW = new List<int> { 5 };
+                input.uProdukty.OnlyCompany = input.uProdukty.Adres2NoChangeAddDelivery = true;
+                input.uProdukty.MagazynB2B = 4;
                 lormeVan.Set.Zamowienia.DaneInput dane = sklep_zam.DaneImportu(new sklep_zam.ExportInput
                 {
                     IdProgramu = input.IdProgramu,
@@ -90,6 +94,9 @@ namespace Tests
                 Assert.Equal(7, dane.IdUstawienia);
                 Assert.True(dane.ZamUpdate);
                 Assert.True(dane.FlagInput);
+                Assert.Equal(new[] { 5 }, dane.StatusRW);
+                Assert.True(dane.OnlyCompany && dane.Adres2NoChangeAddNewDelivery);
+                Assert.Equal(4, dane.PZWarehouse);
             }
         }
 

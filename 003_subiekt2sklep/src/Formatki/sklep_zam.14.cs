@@ -197,6 +197,10 @@ namespace subiekt2sklep.Formatki
                 return result;
             }
 
+            if (new DbConfigParameters().IsNavireo)
+            {
+                input.IdProgramu = 6;
+            }
             DaneInput dane = DaneImportu(input);
             List<FlagInput> flagi;
             List<statusy> stany;
@@ -230,6 +234,7 @@ namespace subiekt2sklep.Formatki
                     DefaultConfig = new DbConfigParametersDefault(),
                     IdUstawienia = input.IdUstawienia,
                     ErpDB = input.ErpDB,
+                    EmoDB = Form1.ralrotroBD,
                     ErrorLogCmd = input.uProdukty.ErrorLogCmd,
                     evLog = input.evLog,
                     UrlAPI = Form1.GetURL(input.ErpDB, input.ConnStrEmo, input.uProdukty.ErrorLogCmd, input.evLog, input.IdUstawienia, input.uProdukty, input.WersjaNexo),
@@ -344,7 +349,21 @@ namespace subiekt2sklep.Formatki
                 input.evLog?.WriteEntry("Odczyt przyjętych zamówień: " + ex.Message, EventType.Error);
             }
 
-            ImportDokumentu import = new ImportDokumentu();
+            DbConfigParameters config = new DbConfigParameters();
+            ImportDokumentu import = new ImportDokumentu
+            {
+                ConnectionInfo = new ConnectionInfo
+                {
+                    AppPassword = bralaVik.Cryptography.CryptoDES.Decrypt(config.AppPassword),
+                    AppUserName = bralaVik.Cryptography.CryptoDES.Decrypt(config.AppUserName),
+                    DatabaseName = !string.IsNullOrEmpty(config.SecondDatabaseName) ? config.SecondDatabaseName : config.DatabaseName,
+                    IsWindowsAuthentication = config.IsWindowsAuthentication,
+                    Password = bralaVik.Cryptography.CryptoDES.Decrypt(config.Password),
+                    Server = config.Server,
+                    UserName = bralaVik.Cryptography.CryptoDES.Decrypt(config.UserName),
+                    Przekazano = true
+                }
+            };
             if (input.UpdateOrderOnlyFlag || input.UpdateOrderOnlyPayment || input.UpdateOrderOnlyPackage)
             {
                 if (przyjete == null || przyjete.lz_Zamowienie.GetValueOrDefault() <= 0)
@@ -615,8 +634,86 @@ namespace subiekt2sklep.Formatki
                 CzyWymusicSymbolBezNip = uProdukty.CzyWymusicSymbolBezNip,
                 SymbolWymuszonegoKontrahenta = uProdukty.SymbolWymuszonegoKontrahenta,
                 CzyNieZmieniacAdresuDlaWymuszonegoKontr = uProdukty.CzyNieZmieniacAdresuDlaWymuszonegoKontr,
-                StatusRW = new List<int>(),
-                StatusRemove = new List<int>()
+                StatusRW = uProdukty.StatusRW,
+                StatusRemove = uProdukty.StatusRemove,
+                AddCustomerKSEF = uProdukty.AddCustomerKSEF,
+                AddDeliveryCostToLineWDT = uProdukty.AddDeliveryCostToLineWDT,
+                AddressWithOutAPI = uProdukty.AddressWithOutAPI,
+                Adres2NoChange = uProdukty.Adres2NoChange,
+                Adres2NoChangeAddNewDelivery = uProdukty.Adres2NoChangeAddDelivery,
+                AdresDostawyZKontrahenta = uProdukty.AdresDostawyzKontrahenta,
+                AdresNoChange = uProdukty.AdresNoChange,
+                AlwaysAddNewDeliveryAddress = uProdukty.AlwaysAddNewDeliveryAddress,
+                AlwaysAddPerson = uProdukty.AlwaysAddPerson,
+                BezRabatu = uProdukty.BezRabatu,
+                BezSymbolu = uProdukty.BezSymbolu,
+                BrakiZwrot = uProdukty.BrakiZwrot,
+                BreakTheKitByPercentage = uProdukty.BreakTheKitByPercentage,
+                BreakTheKitByPrice = uProdukty.BreakTheKitByPrice,
+                ChangeEmail = uProdukty.AllowChangeEmail,
+                ChangeEmailAsDefualtToContact = uProdukty.AllowChangeEmailAsDefaultContact,
+                ChangeItemProducer = uProdukty.ChangeItemProducer,
+                CustomerField = uProdukty.CustomerField,
+                CzyAtrybutyModel = !uProdukty.DisableModel,
+                CzyKodKreskowy = uProdukty.CzyKodKreskowyZamowienia,
+                CzyNIPName = uProdukty.KontrahentNIPName,
+                CzyRabatZawyzajacyCene = uProdukty.CzyRabatZawyzajacyCene,
+                DefaultCurrency = uProdukty.DefualtCurrency,
+                DefaultProductGroup = uProdukty.DefaultProductGroup,
+                DefaultReport = uProdukty.DefaultReport,
+                DeliveryWithPayments = uProdukty.DeliveryWithPayments,
+                DiscountPriceLevel = uProdukty.DiscountPriceLevel,
+                DomyslnaJednostka = uProdukty.DomyslnaJednostka,
+                FakturaCzyParagonJesliBrakNIPU = uProdukty.InvoiceOrRecieptIfTaxNumberCompanyEmpty,
+                FirstName = uProdukty.CustomerFirstName,
+                FlagaBrakiProdukty = uProdukty.FlagaBraki,
+                FlagazProduktow = uProdukty.FlagazProduktu,
+                FlagInputUpdateWithOut = uProdukty.FlagInputUpdateWithOut,
+                GroupOrders = uProdukty.GroupOrders,
+                IsInactiveVAT = uProdukty.IsInactiveVAT,
+                Kompensata = uProdukty.Kompensata,
+                KompletacjaZawsze = uProdukty.KompletacjaZawsze,
+                KompletMergeLines = uProdukty.KompletMergeLines,
+                KompletPlus = uProdukty.KompletPlus,
+                KompletPlusBlock = uProdukty.KompletPlusBlock,
+                MakeTheProductionOrder = uProdukty.MakeTheProductionOrder,
+                NoCheckOryginal = uProdukty.NoCheckOryginal,
+                NumeracjaNaMagazyn = uProdukty.NumeracjaNaMagazyn,
+                OnlyCompany = uProdukty.OnlyCompany,
+                OrderMultiWarehouse = uProdukty.OrderMultiWarehouse,
+                OrderProductPurchasePrice = uProdukty.OrderProductPurchasePrice,
+                OrderPurchisePrice = uProdukty.OrderPurchisePrice,
+                OrdersOnlyUpdatePackage = uProdukty.OrdersOnlyUpdatePackage,
+                OrderUpdatePurchasePrice = uProdukty.OrderUpdatePurchasePrice,
+                PodmienZamiennik = uProdukty.PodmienZamiennik,
+                PoleLokalizacja = uProdukty.ProduktyLokalizacja,
+                PoziomCenyText = uProdukty.PoziomCenowyText,
+                PrefiksSymboluKontrahenta = uProdukty.PrefiksSymboluKontrahenta,
+                PZOne2One = uProdukty.B2Bone2one,
+                PZPurchasePrice = uProdukty.B2BPurchasePrice,
+                PZWarehouse = uProdukty.MagazynB2B,
+                QtyGreaterThanZero = uProdukty.QtyGreaterThanZero,
+                ReplaceCompanyName = uProdukty.ReplaceCompanyName,
+                RodzajZamowieniaKsef = uProdukty.RodzajZamowieniaKsef,
+                RozbijKompletNew = uProdukty.RozbijKompletNew,
+                RozbijKosztyTransportu = uProdukty.RozbijKosztyTransportu,
+                SearchAll = uProdukty.SearchAll,
+                SearchPhone = uProdukty.SearchPhone,
+                SkipProduction = uProdukty.SkipProduction,
+                UserDocument = uProdukty.OrderUserDocument,
+                UstawAdresEmailJakoDomyslnyDlaWysylkiDokumentow = uProdukty.UstawAdresEmailJakoDomyslnyDlaWysylkiDokumentow,
+                UwagiWithoutNewLine = uProdukty.UwagiWithoutNewLine,
+                UwzglednijRezerwacjePrzyPodmianie = uProdukty.UwzglednijRezerwacjePrzyPodmianie,
+                VATzZestawu = uProdukty.VATzZestawu,
+                WithOutEmployee = uProdukty.WithOutEmployee,
+                WithOutPhone = uProdukty.WithOutPhone,
+                WithOutReplaceNumber = uProdukty.WithOutReplaceNumber,
+                WithoutStockOnWarehouse = uProdukty.NieWysylajZamowieniaJesliBrakTowaruNaMagazynie,
+                WithOutTransfer = uProdukty.WithOutTransfer,
+                WithOutVATzSubiektGT = uProdukty.WithOutVATzSubiektGT,
+                WysylajPowiadomieniaKSEFEmail = uProdukty.WysylajPowiadomieniaKSEFEmail,
+                WyszukajPoSymboluKontrahenta = uProdukty.WyszukajPoSymboluKontrahenta,
+                DaneW2S = new DaneW2S()
             };
         }
 
