@@ -89,6 +89,28 @@ namespace Tests
             }
         }
 
+        // The shop connection check asks the shop's service with the keys typed in the window, as the engine does:
+        // a wrong application secret gets no token and the check fails; the right one gets it, and the service answers.
+        [Fact]
+        public void ShopConnectionCheckRefusesWrongKeys()
+        {
+            using (var sklep = new Serwer((p, z) => p != "/oauth/token" ? (200, "pong")
+                : z.Contains("\"client_secret\":\"dobry\"") ? (200, "{\"access_token\":\"T\",\"expires_in\":3600}") : (401, "zle klucze")))
+            using (var okno = new emoToolKit.formatki.sklep_http(7, NoSql, false) { uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>(), Widok_Zrodla = true })
+            {
+                okno.uWebserwis.Serwis = sklep.Adres;
+                Wywolaj(okno, "Zbuduj");
+                Pole<TextBox>(okno, "txtClientID").Text = "app";
+                Pole<TextBox>(okno, "txtSecret").Text = "zly";
+                Func<List<string>> sprawdz = () => ZamykajacOkna(() => Wywolaj(okno, "Sprawdz"), (f, _) => f.Modal, f => Pole<string>(f, "msgbox_text"));
+                Assert.Equal(new[] { "Brak połączenia: Kod odpowiedzi: 401. Odpowiedź: zle klucze" }, sprawdz());
+                Assert.Empty(sklep.Do("/ping"));
+                Pole<TextBox>(okno, "txtSecret").Text = "dobry";
+                Assert.Equal(new[] { "Połączenie działa." }, sprawdz());
+                Assert.Single(sklep.Do("/ping"));
+            }
+        }
+
         // Without the database the customer identity repair reports failure instead of claiming success.
         [Fact]
         public void CustomerIdentityRepairFailsWithoutDatabase()

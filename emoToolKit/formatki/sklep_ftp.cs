@@ -5,11 +5,12 @@ using bralaVik.Rejestry.Helpers;
 
 namespace emoToolKit.formatki
 {
-    /// <summary>Ustawienia serwera FTP (zdjęcia, raporty) z próbą połączenia.</summary>
+    /// <summary>Ustawienia serwera FTP (zdjęcia, raporty, dokumenty, instalacja webserwisu) z próbą połączenia.</summary>
     public class sklep_ftp : Form
     {
         private readonly FTP uFTP;
-        private TextBox txtHost, txtUser, txtPwd, txtPath, txtPathMin, txtPathRap;
+        private TextBox txtHost, txtUser, txtPwd, txtPath, txtPathMin, txtPathRap, txtPathSetup;
+        private ComboBox cbType;
         private NumericUpDown numPort;
         private CheckBox chkPasive;
 
@@ -19,6 +20,9 @@ namespace emoToolKit.formatki
         {
             this.uFTP = uFTP;
             var uklad = new UkladOkna(this, "Serwer FTP");
+            cbType = uklad.Pole("Rodzaj połączenia:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
+            cbType.Items.AddRange(new object[] { "FTP", "FTPS" });
+            cbType.SelectedIndex = string.Equals(uFTP?.Type, "FTPS", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
             txtHost = uklad.Tekst("Serwer:", uFTP?.Host);
             numPort = uklad.Liczba("Port:", uFTP != null && uFTP.Port > 0 ? uFTP.Port : 21, 65535);
             txtUser = uklad.Tekst("Użytkownik:", uFTP?.User);
@@ -27,6 +31,7 @@ namespace emoToolKit.formatki
             txtPath = uklad.Tekst("Katalog zdjęć:", uFTP?.Path);
             txtPathMin = uklad.Tekst("Katalog miniatur:", uFTP?.PathMin);
             txtPathRap = uklad.Tekst("Katalog raportów:", uFTP?.PathRap);
+            txtPathSetup = uklad.Tekst("Katalog webserwisu:", uFTP?.PathSetup);
             uklad.Przycisk("Zamknij", (s, e) => Close());
             uklad.Przycisk("Zapisz", (s, e) => Zapisz());
             uklad.Przycisk("Sprawdź połączenie", (s, e) => Sprawdz());
@@ -36,6 +41,7 @@ namespace emoToolKit.formatki
         {
             if (uFTP == null)
                 return;
+            uFTP.Type = cbType.Text;
             uFTP.Host = txtHost.Text.Trim();
             uFTP.Port = (int)numPort.Value;
             uFTP.User = txtUser.Text.Trim();
@@ -44,11 +50,12 @@ namespace emoToolKit.formatki
             uFTP.Path = txtPath.Text.Trim();
             uFTP.PathMin = txtPathMin.Text.Trim();
             uFTP.PathRap = txtPathRap.Text.Trim();
+            uFTP.PathSetup = txtPathSetup.Text.Trim();
             uFTP.Save();
             MessageBox.Show(this, "Ustawienia FTP zostały zapisane.", "FTP", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        /// <summary>Listuje katalog główny serwera podanymi danymi.</summary>
+        /// <summary>Listuje katalog główny serwera podanymi danymi (FTPS: połączenie szyfrowane, jak przy wysyłce dokumentów).</summary>
         private void Sprawdz()
         {
             try
@@ -57,6 +64,7 @@ namespace emoToolKit.formatki
                 request.Method = WebRequestMethods.Ftp.ListDirectory;
                 request.Credentials = new NetworkCredential(txtUser.Text.Trim(), txtPwd.Text);
                 request.UsePassive = chkPasive.Checked;
+                request.EnableSsl = cbType.Text == "FTPS";
                 request.Timeout = 30000;
                 using (var response = (FtpWebResponse)request.GetResponse())
                     MessageBox.Show(this, "Połączenie działa: " + response.StatusDescription, "FTP", MessageBoxButtons.OK, MessageBoxIcon.Information);

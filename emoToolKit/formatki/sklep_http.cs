@@ -1,22 +1,35 @@
 using System;
-using System.Net;
-using System.Text;
 using System.Windows.Forms;
 using bralaVik.Rejestry.Helpers;
+using emoToolKit.Eksport;
+using emoToolKit.objekty;
 
 namespace emoToolKit.formatki
 {
     /// <summary>
-    /// Połączenie ze sklepem / platformą: adres usługi sieciowej sklepu, logowanie i próba połączenia.
-    /// Zapisuje ustawienia w uWebserwis.
+    /// Połączenie ze sklepem / platformą: rodzaj i adres usługi sieciowej sklepu, logowanie, klucze aplikacji
+    /// i próba połączenia. Zapisuje ustawienia w uWebserwis.
     /// </summary>
     public class sklep_http : Form
     {
         private readonly int SklepId;
         private readonly string ConnStr;
         private readonly bool ErrorLogCmd;
-        private TextBox txtSerwis, txtLogin, txtPwd, txtBasicLogin, txtBasicPwd;
+        private TextBox txtSerwis, txtLogin, txtPwd, txtBasicLogin, txtBasicPwd, txtSource, txtClientID, txtSecret, txtCodeAuth;
         private CheckBox chkBasic, chkSandbox;
+        private ComboBox cbTyp;
+        private NumericUpDown numStoreId;
+
+        /// <summary>Rodzaje webserwisu (typWebserwisu), z którymi porównuje go kod programu; można wpisać też inny.</summary>
+        private static readonly string[] Rodzaje =
+        {
+            Webserwis.PrestaWS, "WebserwisNexo", "WebserwisNexoLocal", "WebserwisAllegro", "webserwisemo", "wszService_1_8_9", "allegro", "allegroSandbox",
+            "allegroWS", "shoper", "demoShoper", "prestaShop", "demoPrestaShop", "prestashop", "prestashop_1_4", "prestashop_1_5", "prestashop_1_6",
+            "prestashop_1_7", "prestashopws", "presta", "PrestaShop 1.5+", "PrestaShop 1.5+ API", "prendus2s", "ioBiznes", "demoIoBiznes", "ProSklep",
+            "cCommerce", "Web2Api", "GM_Zamowienia", "google", "googleshopping", "1", "3", "8", "AleoApi", "AmazonMWS", "BSSeller", "BaseLinker",
+            "CDiscount", "CustomerWebApi", "DrukomatPLApi", "EveoApi", "FNAC", "GIEDAHURT", "GIEDAHURTDETAL", "HewlettPackardRetailerApi", "KaupApi",
+            "LinkItApi", "MartimexApi", "MultiSell", "NokautApi", "OneBox", "PiixelExportApi", "RedcartApi", "SiemensApi", "SmartyApi", "iZiTommaApi"
+        };
 
         public int IdSoftu { get; set; }
         public string WersjaSoftu { get; set; }
@@ -47,12 +60,23 @@ namespace emoToolKit.formatki
             string serwis = uWebserwis?.Serwis;
             if (string.IsNullOrEmpty(serwis))
                 serwis = uWebserwis != null && uWebserwis.Sandbox && !string.IsNullOrEmpty(SandboxUrl) ? SandboxUrl : MarketPlaceUrl;
+            if (Widok_Zrodla)
+            {
+                cbTyp = uklad.Pole("Rodzaj webserwisu:", new ComboBox { DropDownStyle = ComboBoxStyle.DropDown });
+                cbTyp.Items.AddRange(Rodzaje);
+                cbTyp.Text = uWebserwis?.typWebserwisu ?? string.Empty;
+            }
             txtSerwis = uklad.Tekst("Adres usługi sklepu:", serwis);
+            txtSource = uklad.Tekst("Źródło (Source):", uWebserwis?.Source);
             txtLogin = uklad.Tekst("Login:", uWebserwis?.Login);
             txtPwd = uklad.Tekst("Hasło / klucz:", uWebserwis?.Pwd, true);
             chkBasic = uklad.Znacznik("Autoryzacja Basic:", uWebserwis != null && uWebserwis.BasicAuth);
             txtBasicLogin = uklad.Tekst("Login Basic:", uWebserwis?.BasicLogin);
             txtBasicPwd = uklad.Tekst("Hasło Basic:", uWebserwis?.BasicPwd, true);
+            txtClientID = uklad.Tekst("Klucz aplikacji (ClientID):", uWebserwis?.ClientID);
+            txtSecret = uklad.Tekst("Sekret aplikacji (Secret):", uWebserwis?.ClientSecret, true);
+            txtCodeAuth = uklad.Tekst("Kod autoryzacji:", uWebserwis?.CodeAuth);
+            numStoreId = uklad.Liczba("Id sklepu (StoreId):", uWebserwis?.StoreId ?? 0, int.MaxValue);
             chkSandbox = uklad.Znacznik("Tryb testowy (sandbox):", uWebserwis != null && uWebserwis.Sandbox);
             uklad.Opis(string.Format("Wersja programu: {0}", WersjaSoftu));
             uklad.Przycisk("Zamknij", (s, e) => Close());
@@ -62,12 +86,19 @@ namespace emoToolKit.formatki
 
         private void Przepisz()
         {
+            if (cbTyp != null)
+                uWebserwis.typWebserwisu = cbTyp.Text.Trim();
             uWebserwis.Serwis = txtSerwis.Text.Trim();
+            uWebserwis.Source = txtSource.Text.Trim();
             uWebserwis.Login = txtLogin.Text.Trim();
             uWebserwis.Pwd = txtPwd.Text;
             uWebserwis.BasicAuth = chkBasic.Checked;
             uWebserwis.BasicLogin = txtBasicLogin.Text.Trim();
             uWebserwis.BasicPwd = txtBasicPwd.Text;
+            uWebserwis.ClientID = txtClientID.Text.Trim();
+            uWebserwis.ClientSecret = txtSecret.Text;
+            uWebserwis.CodeAuth = txtCodeAuth.Text.Trim();
+            uWebserwis.StoreId = (int)numStoreId.Value;
             uWebserwis.Sandbox = chkSandbox.Checked;
         }
 
@@ -80,36 +111,23 @@ namespace emoToolKit.formatki
             MessageBox.Show(this, "Ustawienia połączenia zostały zapisane.", "Połączenie", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        /// <summary>Zapytanie GET pod adres usługi; wynik to kod odpowiedzi serwera albo opis błędu.</summary>
+        /// <summary>
+        /// Pyta webserwis (metoda "ping") adresem i kluczami z okna, tak jak silnik eksportu (checkPol2Web):
+        /// złe klucze kończą się odmową usługi.
+        /// </summary>
         private void Sprawdz()
         {
-            string url = txtSerwis.Text.Trim();
             Uri uri;
-            if (!Uri.TryCreate(url, UriKind.Absolute, out uri))
+            if (uWebserwis == null || !Uri.TryCreate(txtSerwis.Text.Trim(), UriKind.Absolute, out uri))
             {
                 MessageBox.Show(this, "Podaj pełny adres usługi (http:// lub https://).", "Połączenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            try
-            {
-                var request = (HttpWebRequest)WebRequest.Create(uri);
-                request.Method = "GET";
-                request.Timeout = (TimeOut > 0 ? TimeOut : 30) * 1000;
-                if (chkBasic.Checked)
-                    request.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(txtBasicLogin.Text + ":" + txtBasicPwd.Text));
-                using (var response = (HttpWebResponse)request.GetResponse())
-                    MessageBox.Show(this, string.Format("Połączenie działa. Kod odpowiedzi: {0}.", (int)response.StatusCode), "Połączenie", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            }
-            catch (WebException ex) when (ex.Response is HttpWebResponse)
-            {
-                MessageBox.Show(this, string.Format("Serwer odpowiedział kodem {0}.", (int)((HttpWebResponse)ex.Response).StatusCode), "Połączenie", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            }
-            catch (Exception ex)
-            {
-                if (evLog != null)
-                    evLog.WriteEntry("Błąd połączenia ze sklepem: " + ex.Message, bralaVik.Helpers.New.EventType.Error);
-                MessageBox.Show(this, "Brak połączenia: " + ex.Message, "Połączenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            Przepisz();
+            if (checkPol2Web.Sprawdz(uWebserwis, uLicencja, SklepId, IdSoftu, true, softName, TimeOut, evLog, ConnStr, ErrorLogCmd))
+                MessageBox.Show(this, "Połączenie działa.", "Połączenie", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            else
+                MessageBox.Show(this, "Brak połączenia: " + SendHelperREST.ErrMsg, "Połączenie", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
 }
