@@ -106,6 +106,13 @@ namespace Tests
                 Assert.Contains("Poznań", Assert.Single(serwer.Do("/api/Customer/addAddress")));
                 string zmieniony = Assert.Single(serwer.Do("/api/Customer/change"));
                 Assert.True(zmieniony.Contains(J("'Symbol':'K2'")) && zmieniony.Contains(J("'Firma':''")), zmieniony);
+                // Unattended (the command line) nobody ticks rows: every customer the shop gives is sent.
+                using (var okno = new sklep_klient(BrakBazy, BrakBazy) { IdProgramu = 7, IdUstawienia = 7, uProdukty = uProdukty, uWebserwis = serwer.Sklep, UrlAPI = serwer.Api, wTle = true })
+                {
+                    okno.Download();
+                    okno.EksportKlientow(new BackgroundWorker { WorkerReportsProgress = true });
+                }
+                Assert.Contains(serwer.Do("/api/Customer/find"), z => z.Contains("c@x.pl"));
             }
         }
 
@@ -127,6 +134,32 @@ namespace Tests
                 Assert.Equal(string.Empty, Pole<string>(okno, "errMsg"));
                 string szukany = Assert.Single(serwer.Do("/api/Product/search"));
                 Assert.True(szukany.Contains(J("'Symbol':'A'")) && szukany.Contains(J("'PoCzymSzukac':'EAN'")), szukany);
+            }
+        }
+
+        // Shop categories -> ERP: each category goes to the ERP under its shop id (the id the products' assignment looks up).
+        [Fact]
+        public void ShopCategoryReachesErpUnderItsShopId()
+        {
+            using (var serwer = new Serwer(Lub500((p, z) => J("{'Result':true,'Id':12}"))))
+            using (var okno = new sklep_kategoria(BrakBazy, BrakBazy) { IdProgramu = 7, IdUstawienia = 7, UrlAPI = serwer.Api, uProdukty = Ustawienia<Produkty>() })
+            {
+                Ustaw(okno, "lCategories", new List<emoToolKit.Eksport.kategorie.Category> { new emoToolKit.Eksport.kategorie.Category { Id = 15, Nazwa = "Buty" } });
+                Wywolaj(okno, "bWexport_DoWork", new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(null));
+                string kategoria = Assert.Single(serwer.Do("/api/Category/checkAddOrUpdate"));
+                Assert.True(kategoria.Contains(J("'Id':15,")) && kategoria.Contains(J("'Nazwa':'Buty'")), kategoria);
+            }
+        }
+
+        // Shop products -> ERP: a download the shop refuses keeps the shop's message for the screen.
+        [Fact]
+        public void RefusedProductDownloadKeepsShopMessage()
+        {
+            using (var serwer = new Serwer((p, z) => (500, "awaria")))
+            using (var okno = new sklep_produkty2(BrakBazy, BrakBazy) { IdUstawienia = 7, uProdukty = Ustawienia<Produkty>(), uObrazki = Ustawienia<Obrazki>(), uWebserwis = serwer.Sklep })
+            {
+                okno.Download();
+                Assert.Contains("awaria", Pole<string>(okno, "errMsg"));
             }
         }
 

@@ -168,6 +168,7 @@ namespace subiekt2sklep.Formatki
                             break;
                         int id = kategoria.SprawdzDodajZmien(new lormeVan.Set.Kategoria.Dane
                         {
+                            Id = (int)c.Id,
                             Nazwa = c.Nazwa,
                             IdUstawienia = IdUstawienia,
                             IdProgramu = IdProgramu,

@@ -360,6 +360,11 @@ namespace subiekt2sklep.Formatki
 				evLog,
 				null);
 		ds = produkty.Pobierz(pobierzCo, pobierzNazwa, symbolToId, nowyAlgorytmProdukty, uProdukty.ExpAtrybut || uProdukty.MultiWarianty, 0);
+		if (ds == null)
+		{
+			errMsg = produkty.ErrMsg;
+			return;
+		}
 		dodajPW = uProdukty.dodajPW;
 		miejsceWystawienia = uProdukty.SubMiejsce;
 		magazynPW = uProdukty.SubMagazyn;

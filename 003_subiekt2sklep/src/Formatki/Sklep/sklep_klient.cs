@@ -111,11 +111,15 @@ namespace subiekt2sklep.Formatki.Sklep
             emoToolKit.Eksport.Kontrahent GK = new emoToolKit.Eksport.Kontrahent("x", IdUstawienia, uWebserwis,uProdukty, d);
 
             // A null result marks a failed download; an empty list is not an error and simply
-            // shows an empty grid.
+            // shows an empty grid. Unattended, nobody ticks rows: every customer is exported.
             Klienci = GK.Pobierz();
             if (Klienci == null)
             {
                 ErrMsg = GK.ErrMsg;
+            }
+            else if (wTle)
+            {
+                Klienci.ForEach(k => k.Eksport = true);
             }
             GK = null;
         }
@@ -135,8 +139,8 @@ namespace subiekt2sklep.Formatki.Sklep
                 dgKontrahent.DataSource = Klienci;
                 // Enabled is set back to true only on success; on error the form is closed anyway.
                 this.Enabled = true;
-                // In unattended mode the export starts straight after loading, taking the ticks as
-                // they came from the download.
+                // In unattended mode the export starts straight after loading, with every
+                // customer ticked by Download.
                 if (wTle)
                 {
                     przerwij = false;
