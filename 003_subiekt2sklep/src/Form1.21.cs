@@ -124,7 +124,7 @@ namespace subiekt2sklep
             bool IsConnection = checkAllegroConnection();
             if (IsLicense & IsConnection)
             {
-                WayBills uLink = new WayBills(GetConnStr(10), SklepId, "subiekt2sklep", GetERPDatabase())
+                WayBills uLink = new WayBills(GetConnStr(ralrotroBD, 10), SklepId, "subiekt2sklep", GetERPDatabase())
                 {
                     IdProgramu = GetProgram(),
                     uAllegro = uAllegro,
@@ -154,9 +154,9 @@ namespace subiekt2sklep
             bool IsConnection = checkAllegroConnection();
             if (IsLicense & IsConnection)
             {
-                // This uses two connection strings, GetConnStr(0) and GetConnStr(10), unlike the
-                // other forms, which use only GetConnStr(10). The company id is fixed at 0.
-                a_paczka uLink = new a_paczka(GetConnStr(0), GetConnStr(10), "subiekt2sklep", GetERPDatabase(), "subiekt2sklep", null)
+                // The ERP connection with no timeout (GetConnStr(0)) and the program's database.
+                // The company id is fixed at 0.
+                a_paczka uLink = new a_paczka(GetConnStr(0), GetConnStr(ralrotroBD, 10), "subiekt2sklep", GetERPDatabase(), "subiekt2sklep", null)
                 {
                     IdProgramu = GetProgram(),
                     IdUstawienia = SklepId,
@@ -184,7 +184,7 @@ namespace subiekt2sklep
 		
 		private void harmonogramZadańToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Formatki.HarmonogramZadan.TaskScheduler uLink = new Formatki.HarmonogramZadan.TaskScheduler(GetConnStr(10), GetProgram());
+            Formatki.HarmonogramZadan.TaskScheduler uLink = new Formatki.HarmonogramZadan.TaskScheduler(GetConnStr(ralrotroBD, 10), GetProgram());
             uLink.MdiParent = this;
             uLink.evLog = this.evLog();
             uLink.SklepId = SklepId;
@@ -225,7 +225,7 @@ namespace subiekt2sklep
             // InvoiceDownload 1 and ReceiptDownload 2 give docType 2.
             int docType = uProdukty.InvoiceDownload;
             if (docType < uProdukty.ReceiptDownload) docType = uProdukty.ReceiptDownload;
-            DocumentHistory uLink = new DocumentHistory(GetConnStr(10), SklepId, docType);
+            DocumentHistory uLink = new DocumentHistory(GetConnStr(ralrotroBD, 10), SklepId, docType);
             uLink.MdiParent = this;
             uLink.IsCheckFileBWS = IsCheckFileBWS;
             uLink.Show();
@@ -233,7 +233,7 @@ namespace subiekt2sklep
 		
 		private void historiaZamówieńToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OrderHistory uLink = new OrderHistory(GetConnStr(10), SklepId, uProdukty.ZamowieniaZPrzed);
+            OrderHistory uLink = new OrderHistory(GetConnStr(ralrotroBD, 10), SklepId, uProdukty.ZamowieniaZPrzed);
             uLink.MdiParent = this;
             uLink.IsCheckFileBWS = IsCheckFileBWS;
             uLink.Webserwis = uWebserwis.typWebserwisu;
@@ -310,7 +310,7 @@ namespace subiekt2sklep
             }
             // The same nexo version preparation as in packing is done before the URL is built, and
             // it is passed straight into the constructor.
-            a_przesylki uLink = new a_przesylki(new DbConfigParameters(), GetConnStr(10), GetConnStr(10), "zlPrice", GetERPDatabase(), GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, versionProgramNexo), uProdukty.OnlyOneConnection);
+            a_przesylki uLink = new a_przesylki(new DbConfigParameters(), GetConnStr(10), GetConnStr(ralrotroBD, 10), "zlPrice", GetERPDatabase(), GetURL(GetERPDatabase(), GetConnStr(ralrotroBD, 10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, versionProgramNexo), uProdukty.OnlyOneConnection);
             uLink.IdProgramu = GetProgram();
             if (Form1.EmoUser != null)
             {
@@ -358,7 +358,7 @@ namespace subiekt2sklep
 		
 		private void statusyZamówieńToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            fSendStatus uLink = new fSendStatus(GetConnStr(10));
+            fSendStatus uLink = new fSendStatus(GetConnStr(ralrotroBD, 10));
             uLink.IdUstawienia = SklepId;
             uLink.MdiParent = this;
             uLink.evLog = this.evLog();
@@ -367,8 +367,8 @@ namespace subiekt2sklep
 		
 		private void autoToolStripMenuItem_Click_1(object sender, EventArgs e)
         {
-            // Both connection arguments are the same GetConnStr(10) string.
-            f_automatic_actions uLink = new f_automatic_actions(GetConnStr(10), GetConnStr(10));
+            // The program's database (the rules) and the ERP database.
+            f_automatic_actions uLink = new f_automatic_actions(GetConnStr(ralrotroBD, 10), GetConnStr(10));
             uLink.IdUstawienia = SklepId;
             uLink.IdProgramu = GetProgram();
             uLink.MdiParent = this;
@@ -399,7 +399,7 @@ namespace subiekt2sklep
 		
 		private void sklepowyCacheToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShopCache uLink = new ShopCache(GetConnStr(10), SklepId);
+            ShopCache uLink = new ShopCache(GetConnStr(ralrotroBD, 10), SklepId);
             uLink.evLog = this.evLog();
             uLink.MdiParent = this;
             uLink.Show();
@@ -407,7 +407,7 @@ namespace subiekt2sklep
 		
 		private void informacjaOProduktachWSklepirToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ShopProducts uLink = new ShopProducts(GetConnStr(10), SklepId);
+            ShopProducts uLink = new ShopProducts(GetConnStr(ralrotroBD, 10), SklepId);
             uLink.evLog = this.evLog();
             uLink.MdiParent = this;
             uLink.Show();
