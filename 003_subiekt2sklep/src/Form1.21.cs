@@ -259,10 +259,10 @@ namespace subiekt2sklep
             {
                 versionProgramNexo = PrzygotujProgramPodWersjeNexo(this.evLog());
             }
-            s_spakuj_cs uLink = new s_spakuj_cs(GetConnStr(10), GetConnStr(10), uProdukty.OnlyOneConnection);
+            s_spakuj_cs uLink = new s_spakuj_cs(GetConnStr(10), GetConnStr(ralrotroBD, 10), uProdukty.OnlyOneConnection);
             uLink.MdiParent = this;
             // The URL is built from the current uProdukty settings and the selected shop id.
-            uLink.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, versionProgramNexo);
+            uLink.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(ralrotroBD, 10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, versionProgramNexo);
             // uProdukty is saved after GetURL has been handed it, so its state at this point is
             // stored before the packing form opens.
             uProdukty.Save();
@@ -384,10 +384,10 @@ namespace subiekt2sklep
             {
                 versionProgramNexo = PrzygotujProgramPodWersjeNexo(this.evLog());
             }
-            f_etykiety uLink = new f_etykiety(GetConnStr(10), GetConnStr(10));
+            f_etykiety uLink = new f_etykiety(GetConnStr(10), GetConnStr(ralrotroBD, 10));
             uLink.IdUstawienia = SklepId;
             uLink.IdProgramu = GetProgram();
-            uLink.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, versionProgramNexo);
+            uLink.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(ralrotroBD, 10), uProdukty.ErrorLogCmd, this.evLog(), new int?(SklepId), uProdukty, versionProgramNexo);
             // The same as in packing: settings are saved after GetURL, before the labels form
             // opens.
             uProdukty.Save();
