@@ -2,13 +2,28 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using InsERT.Moria.ModelDanych;
-using InsERT.Moria.Sfera;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Tests
 {
+    /// <summary>The nexo stand-in keeps its databases as files in the folder NEXO_BAZY names: every run of the tests starts
+    /// with a fresh, empty one, so that what one run laid or saved is not read by the next.</summary>
+    internal static class BazyNexo
+    {
+        internal static readonly string Folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nexo");
+
+        /// <summary>The console programs' example inputs and databases, copied beside the tests.</summary>
+        internal static readonly string Przyklady = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "przyklady");
+
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Ustaw()
+        {
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+            Environment.SetEnvironmentVariable("NEXO_BAZY", Folder);
+        }
+    }
+
     /// <summary>The two console programs, run in-process through their Main on the nexo stand-in.</summary>
     public class ConsoleProgramsTests
     {
@@ -17,39 +32,36 @@ namespace Tests
             Assembly.Load(program).EntryPoint.Invoke(null, new object[] { args });
         }
 
+        /// <summary>Lays an example nexo database (a file beside the program's example input) into the stand-in's folder.</summary>
+        private static void PolozBaze(string plik)
+        {
+            Directory.CreateDirectory(BazyNexo.Folder);
+            File.Copy(Path.Combine(BazyNexo.Przyklady, plik), Path.Combine(BazyNexo.Folder, plik), true);
+        }
+
         [Fact]
         public void CalbetroNexo_WritesInvoiceNumberAndKeptLines_AndRefusesUnknownTaxId()
         {
-            var baza = BazaDanych.Podaj("localhost", "nexo_b2b");
-            baza.DodajOperatora("Szef", "haslo");
-            baza.Dodaj(new Waluta { Symbol = "PLN" });
-            baza.Dodaj(new KonfiguracjaDokumentow { Klucz = "FakturaVAT", Symbol = "FS" });
-            baza.Dodaj(new StatusDokumentu { Klucz = "Sprzedaz_WydanoWykonano" });
-            baza.Dodaj(new FormaPlatnosci { Nazwa = "Gotówka" });
-            baza.Dodaj(new Podmiot { NazwaSkrocona = "Sklep", NIP = "1111111111", Firma = new Firma { Nazwa = "Sklep" } });
-            var magazyn = baza.Dodaj(new Magazyn { Symbol = "MAG" });
-            var kubek = new Asortyment { Symbol = "KUBEK-01", CenaEwidencyjna = 9M };
-            kubek.StanyMagazynowe.Add(new StanMagazynowy { Magazyn = magazyn, IloscDostepna = 3 });
-            baza.Dodaj(kubek);
-
+            PolozBaze("nexo_b2b@localhost.json");
             string b2b = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "calbetro.pl", "subiekt2sklep", "B2B");
             Directory.CreateDirectory(b2b);
             string id1 = Guid.NewGuid().ToString(), id2 = Guid.NewGuid().ToString();
-            string dokument = "{{\"Lines\":[{{\"SKU\":\"KUBEK-01\",\"Qty\":5,\"PurchasePrice\":12.5,\"OrderNumber\":\"ZAM/1\"}},{{\"SKU\":\"BRAK\",\"Qty\":1,\"OrderNumber\":\"ZAM/1\"}}],"
-                + "\"OrderNumber\":\"ZAM/1\",\"ShopId\":7,\"NumerWewnetrzny\":\"ZAM/1/H\",\"Warehouse\":{0},\"CenyNetto\":true,\"SkutekMagazynowy\":1,\"TaxID\":\"{1}\",\"Waluta\":\"PLN\"}}";
-            File.WriteAllText(Path.Combine(b2b, "input-" + id1 + ".json"), string.Format(dokument, magazyn.Id, "1111111111"));
-            File.WriteAllText(Path.Combine(b2b, "input-" + id2 + ".json"), string.Format(dokument, magazyn.Id, "9999999999"));
+            var dokument = JObject.Parse(File.ReadAllText(Path.Combine(BazyNexo.Przyklady, "input-1.json")));
+            dokument["Lines"][0]["Qty"] = 15;
+            File.WriteAllText(Path.Combine(b2b, "input-" + id1 + ".json"), dokument.ToString());
+            dokument["TaxID"] = "9999999999";
+            File.WriteAllText(Path.Combine(b2b, "input-" + id2 + ".json"), dokument.ToString());
 
             foreach (var id in new[] { id1, id2 })
                 Uruchom("calbetro.NEXO", "-sqlNT=False", "-sqlServer=localhost", "-sqlSchema=nexo_b2b", "-sqlUser=sa", "-sqlPwd=x", "-AppUser=Szef", "-AppPwd=haslo", "-ID=" + id, "-typeDoc=1");
 
             var ok = JObject.Parse(File.ReadAllText(Path.Combine(b2b, "output-" + id1 + ".json")));
-            Assert.True((bool)ok["Result"]);
+            Assert.True((bool)ok["Result"], (string)ok["Msg"]);
             Assert.Equal("FS 1/" + DateTime.Now.Year, (string)ok["Msg"]);
-            Assert.Equal(7, (long)ok["ShopId"]);
+            Assert.Equal(1, (long)ok["ShopId"]);
             // The unknown SKU is dropped and the quantity capped at the stock available.
             Assert.Equal(new[] { "KUBEK-01" }, ok["Lines"].Select(l => (string)l["SKU"]));
-            Assert.Equal(3M, (decimal)ok["Lines"][0]["Qty"]);
+            Assert.Equal(10M, (decimal)ok["Lines"][0]["Qty"]);
 
             var zly = JObject.Parse(File.ReadAllText(Path.Combine(b2b, "output-" + id2 + ".json")));
             Assert.False((bool)zly["Result"]);
@@ -61,41 +73,36 @@ namespace Tests
         }
 
         [Fact]
-        public void EmoNexoDocuments_WritesInvoiceNumbers_AndRefusesLineWithoutSymbol()
+        public void EmoNexoDocuments_WritesInvoiceNumbers_RetailThroughReceipt_AndRefusesLineWithoutSymbol()
         {
-            var baza = BazaDanych.Podaj("localhost", "nexo_faktury");
-            baza.DodajOperatora("Szef", "haslo");
-            baza.Dodaj(new Waluta { Symbol = "PLN" });
-            baza.Dodaj(new KonfiguracjaDokumentow { Klucz = "FakturaVAT", Symbol = "FS" });
-            baza.Dodaj(new StatusDokumentu { Klucz = "Sprzedaz_WydanoWykonano" });
-            baza.Dodaj(new FormaPlatnosci { Nazwa = "Przelew" });
-            baza.Dodaj(new StawkaVat { Symbol = "23", Stawka = 23 });
-            baza.Dodaj(new Panstwo { Nazwa = "Polska", KodPanstwaUE = "PL" });
-            var magazyn = baza.Dodaj(new Magazyn { Symbol = "MAG" });
-            var kubek = new Asortyment { Symbol = "KUBEK-01", Nazwa = "Kubek" };
-            kubek.StanyMagazynowe.Add(new StanMagazynowy { Magazyn = magazyn, IloscDostepna = 10 });
-            baza.Dodaj(kubek);
-
+            PolozBaze("nexo_faktury@localhost.json");
             string logi = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "lormeVan Serwer", "emo.Nexo.Documents", "Logs");
             Directory.CreateDirectory(logi);
             string plik = Guid.NewGuid() + ".json";
             // The program joins the folder and the file name with a backslash, as on Windows.
             string sciezka = logi + "\\" + plik;
-            string faktura = "{{\"InvoiceId\":{0},\"Numer\":\"ZAM/{0}\",\"Magazyn\":{1},\"Currency\":\"PLN\",\"Country\":\"PL\",\"Payment\":\"Przelew\",\"TAXID\":\"1111111111\","
-                + "\"Customer\":{{\"CompanyName\":\"Sklep\",\"FullName\":\"Sklep\",\"TAXID\":\"1111111111\",\"City\":\"Warszawa\",\"Country\":\"PL\"}},"
-                + "\"Lines\":[{{\"Name\":\"Kubek\",\"SKU\":\"{2}\",\"Qty\":2,\"VAT\":23,\"Net\":10,\"Gross\":12.3}}]}}";
-            File.WriteAllText(sciezka, "[" + string.Format(faktura, 1, magazyn.Id, "KUBEK-01") + "," + string.Format(faktura, 2, magazyn.Id, "") + "]");
+            File.Copy(Path.Combine(BazyNexo.Przyklady, "faktury.json"), sciezka);
 
             Uruchom("emo.Nexo.Documents", "-Server=localhost", "-DatabaseName=nexo_faktury", "-UserName=sa", "-Password=x", "-AppUserName=Szef", "-AppPassword=haslo",
                 "-IsWindowsAuthentication=false", "-inputFilePath=" + plik, "-TypeDoc=FV");
 
             var wyniki = JArray.Parse(File.ReadAllText(sciezka));
-            Assert.Equal(2, wyniki.Count);
+            Assert.Equal(3, wyniki.Count);
             Assert.True((bool)wyniki[0]["Result"], (string)wyniki[0]["Msg"]);
             Assert.Equal("FS 1/" + DateTime.Now.Year, (string)wyniki[0]["Msg"]);
-            Assert.False((bool)wyniki[1]["Result"]);
-            Assert.StartsWith("Produkt nie może mieć pustego symbolu!", (string)wyniki[1]["Msg"]);
+            // A retail sale without a tax id: a receipt first, then the retail invoice for a person known by first and last name.
+            Assert.True((bool)wyniki[1]["Result"], (string)wyniki[1]["Msg"]);
+            Assert.Equal("FD 1/" + DateTime.Now.Year, (string)wyniki[1]["Msg"]);
+            Assert.False((bool)wyniki[2]["Result"]);
+            Assert.StartsWith("Produkt nie może mieć pustego symbolu!", (string)wyniki[2]["Msg"]);
             File.Delete(sciezka);
         }
     }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>Marks the method the runtime calls when the test assembly is loaded (the attribute .NET Framework lacks).</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute { }
 }

@@ -404,6 +404,7 @@ namespace InsERT.Moria.Dokumenty.Logistyka
             ZarezerwujNumer();
             if (Dane.ZamowienieZrodlowe != null && !Dane.ZamowienieZrodlowe.DokumentyRealizujace.Contains(Dane))
                 Dane.ZamowienieZrodlowe.DokumentyRealizujace.Add(Dane);
+            Uchwyt.Baza.Zachowaj();
             return true;
         }
     }
@@ -548,7 +549,10 @@ namespace InsERT.Moria.Dokumenty.Logistyka
         {
             var zapisano = base.Zapisz();
             if (zapisano && Dane.DokumentZaliczkowy != null)
+            {
                 Dane.KwotaDoZaplaty = Dane.WartoscBrutto - Dane.DokumentZaliczkowy.WartoscBrutto;
+                Uchwyt.Baza.Zachowaj();
+            }
             return zapisano;
         }
     }

@@ -315,7 +315,8 @@ namespace InsERT.Moria.ModelDanych
 
         internal override void Sprawdz(BazaDanych baza)
         {
-            Wymagane(nameof(NazwaSkrocona), NazwaSkrocona);
+            // A firm needs its short name; a person is known by first and last name.
+            if (Osoba == null) Wymagane(nameof(NazwaSkrocona), NazwaSkrocona);
             var symbol = Sygnatura?.PelnaSygnatura;
             if (!string.IsNullOrEmpty(symbol) && baza.Wszystkie<Podmiot>().Any(p => p != this && p.Sygnatura?.PelnaSygnatura == symbol))
                 DodajBladPola(nameof(Sygnatura), "Podmiot o symbolu " + symbol + " już istnieje.");

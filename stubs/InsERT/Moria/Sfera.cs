@@ -1,6 +1,6 @@
 // Stand-in for the session part of the nexo .NET SDK (InsERT.Moria.Sfera): connection data, the connection manager and the
-// session handle (Uchwyt) that hands out the managers. The nexo database itself is kept in memory (BazaDanych), one per
-// server and database name for the life of the process; it holds only what was saved into it or laid by the caller.
+// session handle (Uchwyt) that hands out the managers. The nexo database itself is BazaDanych, one per server and database
+// name, kept in a file; it holds only what was saved into it or laid by the caller.
 // Operators are checked against that database: an unknown operator or a wrong password is refused.
 using System;
 using System.Collections.Generic;
