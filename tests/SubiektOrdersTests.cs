@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
@@ -7,6 +8,7 @@ using bralaVik.Rejestry.Helpers;
 using bralaVik.web;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.model;
+using Telerik.WinControls.UI;
 using Xunit;
 using static Tests.TestHelpers;
 
@@ -90,6 +92,29 @@ namespace Tests
                 Assert.Equal(7, dane.IdUstawienia);
                 Assert.True(dane.ZamUpdate);
                 Assert.True(dane.FlagInput);
+            }
+        }
+
+        // The marketplace orders window (as Form1 opens it for a place) after a load that found no orders: it stays open,
+        // hides the Allegro number column, offers the places in the place column and the ERP flags in the flag column.
+        [Fact]
+        public void OrdersWindowAfterEmptyLoadStaysOpenWithPlaceAndFlagColumns()
+        {
+            var uProdukty = Ustawienia<Produkty>();
+            uProdukty.StatusPrzyjecia = 2;
+            var miejsca = new List<MarketPlace> { new MarketPlace { Id = 3, Name = "Sklep A" } };
+            using (var okno = new sklep_zam(BrakBazy, BrakBazy, "u", "p") { IdUstawienia = 7, MyPlaces = miejsca, uProdukty = uProdukty, uWebserwis = Ustawienia<Webserwis>(), IdProgramu = 1 })
+            {
+                Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                Wywolaj(okno, "bWload_RunWorkerCompleted", okno.bWload, new RunWorkerCompletedEventArgs(null, null, false));
+                Assert.False(okno.IsDisposed);
+                Assert.EndsWith("Magazyny pobierania: ALL: Sklep A ", okno.Text);
+                GridViewColumnCollection kolumny = Pole<RadGridView>(okno, "dGVzam").Columns;
+                Assert.False(kolumny["allegroNr"].IsVisible);
+                var miejsce = (GridViewComboBoxColumn)kolumny["myPlaces"];
+                Assert.Same(miejsca, miejsce.DataSource);
+                Assert.Equal("Name", miejsce.DisplayMember);
+                Assert.Same(Pole<object>(okno, "lERPFlags"), ((GridViewComboBoxColumn)kolumny["ColFlag"]).DataSource);
             }
         }
 

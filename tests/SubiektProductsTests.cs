@@ -7,6 +7,7 @@ using lormeVan.Get.Produkty;
 using Newtonsoft.Json.Linq;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.Subiekt;
+using Telerik.WinControls.UI;
 using Xunit;
 using static Tests.TestHelpers;
 using Category = emoToolKit.Eksport.kategorie.Category;
@@ -84,6 +85,22 @@ namespace Tests
                 form.SetStartParametr();
                 Assert.False(form.zaladujDane());
                 Assert.False(string.IsNullOrEmpty(form.errMsg));
+            }
+        }
+
+        // The product update window (Subiekt > Aktualizacja) after a load that found no products: it stays open, with
+        // no error shown, and its kit column offers the ways a kit's stock is counted.
+        [Fact]
+        public void ProductWindowAfterEmptyLoadStaysOpenWithKitCountingColumn()
+        {
+            using (var form = new s_produkty(NoServer, NoServer) { IdUstawienia = 1, IdProgramu = 1, jakieMagazyny = "1", uProdukty = Ustawienia<Produkty>(), uObrazki = Ustawienia<Obrazki>() })
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                Assert.Empty(ZamykajacOkna(() => Wywolaj(form, "bWload_RunWorkerCompleted", form, new RunWorkerCompletedEventArgs(null, null, false)),
+                    (f, _) => f.Modal, f => f.Text));
+                Assert.False(form.IsDisposed);
+                var kolumna = (GridViewComboBoxColumn)Pole<RadGridView>(form, "dGProdukty").Columns["WyliczKompleta"];
+                Assert.Same(s_produkty.sposobLiczeniaKompletow, kolumna.DataSource);
             }
         }
 

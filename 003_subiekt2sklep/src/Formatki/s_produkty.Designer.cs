@@ -210,6 +210,7 @@ namespace subiekt2sklep.Formatki
             Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn130 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
             Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn131 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
             Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn132 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
+            Telerik.WinControls.UI.GridViewComboBoxColumn gridViewComboBoxColumn2 = new Telerik.WinControls.UI.GridViewComboBoxColumn();
             Telerik.WinControls.UI.TableViewDefinition tableViewDefinition1 = new Telerik.WinControls.UI.TableViewDefinition();
             this.panel = new System.Windows.Forms.Panel();
             this.tLPpro = new System.Windows.Forms.TableLayoutPanel();
@@ -1438,6 +1439,11 @@ namespace subiekt2sklep.Formatki
             gridViewTextBoxColumn132.ReadOnly = true;
             gridViewTextBoxColumn132.Width = 106;
             gridViewTextBoxColumn132.MinWidth = 106;
+            gridViewComboBoxColumn2.FieldName = "SposobLiczeniaKompletow";
+            gridViewComboBoxColumn2.HeaderText = "   WyliczKompleta";
+            gridViewComboBoxColumn2.Name = "WyliczKompleta";
+            gridViewComboBoxColumn2.ReadOnly = true;
+            gridViewComboBoxColumn2.Width = 188;
             // 
             // 
             // 
@@ -1634,7 +1640,8 @@ namespace subiekt2sklep.Formatki
             gridViewTextBoxColumn129,
             gridViewTextBoxColumn130,
             gridViewTextBoxColumn131,
-            gridViewTextBoxColumn132});
+            gridViewTextBoxColumn132,
+            gridViewComboBoxColumn2});
             this.dGProdukty.MasterTemplate.EnableFiltering = true;
             this.dGProdukty.MasterTemplate.EnableGrouping = false;
             this.dGProdukty.MasterTemplate.MultiSelect = true;

@@ -35,6 +35,9 @@ namespace subiekt2sklep.Formatki
             Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn14 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
             Telerik.WinControls.UI.GridViewComboBoxColumn gridViewComboBoxColumn2 = new Telerik.WinControls.UI.GridViewComboBoxColumn();
             Telerik.WinControls.UI.GridViewCheckBoxColumn gridViewCheckBoxColumn8 = new Telerik.WinControls.UI.GridViewCheckBoxColumn();
+            Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn15 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
+            Telerik.WinControls.UI.GridViewComboBoxColumn gridViewComboBoxColumn3 = new Telerik.WinControls.UI.GridViewComboBoxColumn();
+            Telerik.WinControls.UI.GridViewComboBoxColumn gridViewComboBoxColumn4 = new Telerik.WinControls.UI.GridViewComboBoxColumn();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -310,6 +313,21 @@ namespace subiekt2sklep.Formatki
             gridViewCheckBoxColumn8.Name = "AutoNotUpdateStatus";
             gridViewCheckBoxColumn8.ReadOnly = true;
             gridViewCheckBoxColumn8.Width = 125;
+            gridViewTextBoxColumn15.FieldName = "OrderNoAllegro";
+            gridViewTextBoxColumn15.HeaderText = "Nr Allegro";
+            gridViewTextBoxColumn15.Name = "allegroNr";
+            gridViewTextBoxColumn15.ReadOnly = true;
+            gridViewTextBoxColumn15.Width = 125;
+            gridViewComboBoxColumn3.FieldName = "MarketPlaceId";
+            gridViewComboBoxColumn3.HeaderText = "Miejsce";
+            gridViewComboBoxColumn3.Name = "myPlaces";
+            gridViewComboBoxColumn3.ReadOnly = true;
+            gridViewComboBoxColumn3.Width = 150;
+            gridViewComboBoxColumn4.FieldName = "FlagID";
+            gridViewComboBoxColumn4.HeaderText = "Flaga";
+            gridViewComboBoxColumn4.Name = "ColFlag";
+            gridViewComboBoxColumn4.ReadOnly = true;
+            gridViewComboBoxColumn4.Width = 150;
             this.dGVzam.MasterTemplate.Columns.AddRange(new Telerik.WinControls.UI.GridViewDataColumn[] {
             gridViewCheckBoxColumn1,
             gridViewTextBoxColumn1,
@@ -339,7 +357,10 @@ namespace subiekt2sklep.Formatki
             gridViewComboBoxColumn1,
             gridViewTextBoxColumn14,
             gridViewComboBoxColumn2,
-            gridViewCheckBoxColumn8});
+            gridViewCheckBoxColumn8,
+            gridViewTextBoxColumn15,
+            gridViewComboBoxColumn3,
+            gridViewComboBoxColumn4});
             this.dGVzam.MasterTemplate.EnableFiltering = true;
             this.dGVzam.MasterTemplate.EnableGrouping = false;
             this.dGVzam.MasterTemplate.ViewDefinition = new Telerik.WinControls.UI.TableViewDefinition();
