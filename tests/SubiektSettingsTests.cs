@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.Automat;
@@ -60,6 +63,41 @@ namespace Tests
                 Assert.Equal(licencja, subiekt.Contains(Pole<TabPage>(okno, "tabInvoice")));
                 Assert.Equal(licencja, subiekt.Contains(Pole<TabPage>(okno, "tabReceipt")));
                 Assert.Equal(licencja, subiekt.Contains(Pole<TabPage>(okno, "tabB2B")));
+            }
+        }
+
+        // The languages step of the settings load's completion, with the load's empty languages table (the completion
+        // itself stops earlier here, at its first grid column named by a hidden string): the language column lists the
+        // languages by name with their code as value. Each status list shows its checked statuses green, the others red.
+        [Fact]
+        public void SettingsBindLanguageColumnAndColourCheckedStatuses()
+        {
+            using (var okno = new sklep_ustawienia(NoSql, NoSql, 1) { IdProgramu = 1, uProdukty = BezBazy<bralaVik.Rejestry.Helpers.Produkty>(), uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>() })
+            {
+                Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                var dane = new DataSet();
+                DataTable jezyki = dane.Tables.Add("Lang");
+                foreach (string kolumna in new[] { "id", "name", "active", "short_", "ISO_CODE" })
+                    jezyki.Columns.Add(kolumna);
+                Ustaw(okno, "DSA", dane);
+                Wywolaj(okno, "ZaladujJezyki", 1);
+                var jezyk = (DataGridViewComboBoxColumn)Pole<DataGridView>(okno, "dGVJezyki").Columns["colLang"];
+                Assert.Same(jezyki.DefaultView, jezyk.DataSource);
+                Assert.Equal("name", jezyk.DisplayMember);
+                Assert.Equal("short_", jezyk.ValueMember);
+
+                foreach (string nazwa in new[] { "cBStatusDownload", "radCheckedUpdateChangeStatus", "cbStatusRW", "cbStatusRemove", "cbReceiptStatus", "cbReceiptOrderStatus", "cbInvoiceStatus", "cbInvoiceOrderStatus" })
+                {
+                    var lista = Pole<RadCheckedDropDownList>(okno, nazwa);
+                    lista.DataSource = new[] { new { Id = 4, Name = "Nowe" }, new { Id = 9, Name = "Wysłane" } };
+                    lista.DisplayMember = "Name";
+                    lista.Items.First().Checked = true;
+                    Wywolaj(lista, "OnDropDown", EventArgs.Empty);
+                    var popup = Pole<ToolStripDropDown>(lista, "popup");
+                    var wiersze = ((ListView)((ToolStripControlHost)popup.Items[0]).Control).Items;
+                    Assert.Equal(new[] { Color.Green, Color.Red }, wiersze.Cast<ListViewItem>().Select(w => w.ForeColor));
+                    popup.Close();
+                }
             }
         }
 

@@ -973,7 +973,7 @@ namespace subiekt2sklep.Formatki
             this.wId = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.wWersja = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.wWidok = new System.Windows.Forms.DataGridViewCheckBoxColumn();
-            this.wPole = new System.Windows.Forms.DataGridViewComboBoxColumn();
+            this.wPole = new System.Windows.Forms.DataGridViewComboBoxColumn() { Name = "colLang" };
             this.chkPackageOnlySettings = new Telerik.WinControls.UI.RadCheckBox();
             this.chkAddDeliveryCostToLine = new Telerik.WinControls.UI.RadCheckBox();
             this.chkNowaMetodaCzasyDostepnosci = new Telerik.WinControls.UI.RadCheckBox();
@@ -1508,6 +1508,14 @@ namespace subiekt2sklep.Formatki
             this.rGVWebAPI.ContextMenuStrip = this.cmsAPI;
 
             // handlers
+            this.cBStatusDownload.VisualListItemFormatting += this.cBStatusDownload_VisualListItemFormatting;
+            this.radCheckedUpdateChangeStatus.VisualListItemFormatting += this.radCheckedUpdateChangeStatus_VisualListItemFormatting;
+            this.cbStatusRW.VisualListItemFormatting += this.cbStatusRW_VisualListItemFormatting;
+            this.cbStatusRemove.VisualListItemFormatting += this.cbStatusRemove_VisualListItemFormatting;
+            this.cbReceiptStatus.VisualListItemFormatting += this.cbReceiptStatus_VisualListItemFormatting;
+            this.cbReceiptOrderStatus.VisualListItemFormatting += this.cbReceiptOrderStatus_VisualListItemFormatting;
+            this.cbInvoiceStatus.VisualListItemFormatting += this.cbInvoiceStatus_VisualListItemFormatting;
+            this.cbInvoiceOrderStatus.VisualListItemFormatting += this.cbInvoiceOrderStatus_VisualListItemFormatting;
             this.rGVKurs.RowsChanged += this.rGVKurs_RowsChanged;
             this.chkIsSendShopInvoice.CheckedChanged += this.chkIsSendShopInvoice_CheckedChanged;
             this.chkBSWUpdateQueue.CheckedChanged += this.chkBSWUpdateQueue_CheckedChanged;
