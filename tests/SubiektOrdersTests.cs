@@ -11,6 +11,7 @@ using subiekt2sklep.model;
 using Telerik.WinControls.UI;
 using Xunit;
 using static Tests.TestHelpers;
+using Flag = emoToolKit.Parcel.Formatki.UniversalControl.Flag;
 
 namespace Tests
 {
@@ -43,7 +44,7 @@ namespace Tests
 
         private static string ListaZamowien()
         {
-            var zDok = new dok { Id = 1001, Numer = "ZAM/1001", GUID = "g-1001", F_Nazwa = "Jan Kowalski", F_Mail = "jan@example.pl", Suma = 123.45m, Waluta = "PLN", PlatnoscTekst = "Przelew", Dok_DostawaTekst = "Kurier", Status = 1, Data = "2024-05-06 10:00:00" };
+            var zDok = new dok { Id = 1001, Numer = "ZAM/1001", GUID = "g-1001", F_Nazwa = "Jan Kowalski", F_Mail = "jan@example.pl", Suma = 123.45m, Waluta = "PLN", PlatnoscTekst = "Przelew", Dok_DostawaTekst = "Kurier", Status = 1, Data = "2024-05-06 10:00:00", FlagaWejscie = 5 };
             zDok.Adresy.Add(new adres { Typ = "2", Nazwa = "Jan Kowalski", Kraj = "Polska", Miasto = "Poznań" });
             zDok.Adresy.Add(new adres { Typ = "3", Nazwa = "Jan Kowalski", Kraj = "Polska", Miasto = "Gniezno" });
             zDok.Linie.Add(new dok_line { Symbol = "SKU-1", Ilosc = 2, CenaBrutto = 61.725m });
@@ -102,26 +103,31 @@ namespace Tests
             }
         }
 
-        // The marketplace orders window (as Form1 opens it for a place) after a load that found no orders: it stays open,
-        // hides the Allegro number column, offers the places in the place column and the ERP flags in the flag column.
+        // The marketplace orders window (as Form1 opens it for a place) after a load of the place's one order: it stays
+        // open, hides the Allegro number column and shows the order's number, customer, total, place and ERP flag.
         [Fact]
-        public void OrdersWindowAfterEmptyLoadStaysOpenWithPlaceAndFlagColumns()
+        public void OrdersWindowAfterLoadStaysOpenAndShowsTheOrderWithPlaceAndFlag()
         {
             var uProdukty = Ustawienia<Produkty>();
             uProdukty.StatusPrzyjecia = 2;
             var miejsca = new List<MarketPlace> { new MarketPlace { Id = 3, Name = "Sklep A" } };
+            using (var sklep = new Serwer((p, z) => (200, ListaZamowien())))
             using (var okno = new sklep_zam(BrakBazy, BrakBazy, "u", "p") { IdUstawienia = 7, MyPlaces = miejsca, uProdukty = uProdukty, uWebserwis = Ustawienia<Webserwis>(), IdProgramu = 1 })
             {
                 Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                var wejscie = Wejscie(sklep.Adres);
+                wejscie.MarketPlace = 3;
+                okno.showOrder = sklep_zam.ZaladujZamowienia(wejscie).showOrder;
+                Ustaw(okno, "lERPFlags", new List<Flag> { new Flag { Id = 0, Name = "Brak ustawień" }, new Flag { Id = 5, Name = "Pilne" } });
                 Wywolaj(okno, "bWload_RunWorkerCompleted", okno.bWload, new RunWorkerCompletedEventArgs(null, null, false));
                 Assert.False(okno.IsDisposed);
+                Assert.StartsWith("Pobrane do przetworzenia: 1 |", okno.Text);
                 Assert.EndsWith("Magazyny pobierania: ALL: Sklep A ", okno.Text);
-                GridViewColumnCollection kolumny = Pole<RadGridView>(okno, "dGVzam").Columns;
-                Assert.False(kolumny["allegroNr"].IsVisible);
-                var miejsce = (GridViewComboBoxColumn)kolumny["myPlaces"];
-                Assert.Same(miejsca, miejsce.DataSource);
-                Assert.Equal("Name", miejsce.DisplayMember);
-                Assert.Same(Pole<object>(okno, "lERPFlags"), ((GridViewComboBoxColumn)kolumny["ColFlag"]).DataSource);
+                var siatka = Pole<RadGridView>(okno, "dGVzam");
+                Assert.False(siatka.Columns["allegroNr"].IsVisible);
+                var wiersz = Pole<System.Windows.Forms.DataGridView>(siatka, "grid").Rows[0].Cells;
+                Assert.Equal(new object[] { "ZAM/1001", "Jan Kowalski", 123.45m, "Sklep A", "Pilne" },
+                    new[] { "Numer", "Klient", "Kwota" }.Select(k => wiersz[k].Value).Concat(new[] { "myPlaces", "ColFlag" }.Select(k => wiersz[k].FormattedValue)));
             }
         }
 

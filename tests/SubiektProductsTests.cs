@@ -113,19 +113,20 @@ namespace Tests
             Assert.All(links, l => Assert.Equal(101L, (long)l["MasterId"]));
         }
 
-        // The product update window (Subiekt > Aktualizacja) after a load that found no products: it stays open, with
-        // no error shown, and its kit column offers the ways a kit's stock is counted.
+        // The product update window (Subiekt > Aktualizacja) after a load of one kit: it stays open, with no error shown,
+        // and its kit column shows by name how the kit's stock is counted.
         [Fact]
-        public void ProductWindowAfterEmptyLoadStaysOpenWithKitCountingColumn()
+        public void ProductWindowAfterLoadStaysOpenAndShowsKitCountingByName()
         {
             using (var form = new s_produkty(NoServer, NoServer) { IdUstawienia = 1, IdProgramu = 1, jakieMagazyny = "1", uProdukty = Ustawienia<Produkty>(), uObrazki = Ustawienia<Obrazki>() })
             {
                 Assert.NotEqual(IntPtr.Zero, form.Handle);
+                form.lProdukty = new List<ProductViewModel> { new ProductViewModel { Symbol = "KOMPLET-1", SposobLiczeniaKompletow = 2 } };
                 Assert.Empty(ZamykajacOkna(() => Wywolaj(form, "bWload_RunWorkerCompleted", form, new RunWorkerCompletedEventArgs(null, null, false)),
                     (f, _) => f.Modal, f => f.Text));
                 Assert.False(form.IsDisposed);
-                var kolumna = (GridViewComboBoxColumn)Pole<RadGridView>(form, "dGProdukty").Columns["WyliczKompleta"];
-                Assert.Same(s_produkty.sposobLiczeniaKompletow, kolumna.DataSource);
+                var grid = Pole<System.Windows.Forms.DataGridView>(Pole<RadGridView>(form, "dGProdukty"), "grid");
+                Assert.Equal("Stan kompletu", grid.Rows[0].Cells["WyliczKompleta"].FormattedValue);
             }
         }
 

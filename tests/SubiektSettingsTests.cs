@@ -69,25 +69,34 @@ namespace Tests
             }
         }
 
-        // The languages step of the settings load's completion, with the load's empty languages table (the completion
-        // itself stops earlier here, at its first grid column named by a hidden string): the language column lists the
-        // languages by name with their code as value. Each status list shows its checked statuses green, the others red.
+        // The languages step of the settings load's completion, with the tables the load gives (the completion itself
+        // stops earlier here, at its first grid column named by a hidden string): each language shows its name, whether
+        // it is shown and the name of its field. Each status list shows its checked statuses green, the others red.
         [Fact]
-        public void SettingsBindLanguageColumnAndColourCheckedStatuses()
+        public void SettingsShowLanguagesWithTheirFieldAndColourCheckedStatuses()
         {
             using (var okno = new sklep_ustawienia(NoSql, NoSql, 1) { IdProgramu = 1, uProdukty = BezBazy<bralaVik.Rejestry.Helpers.Produkty>(), uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>() })
             {
                 Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                // The languages and their field choices as LadowanieJezykow2 and LadowanieJezykow load them.
                 var dane = new DataSet();
-                DataTable jezyki = dane.Tables.Add("Lang");
-                foreach (string kolumna in new[] { "id", "name", "active", "short_", "ISO_CODE" })
-                    jezyki.Columns.Add(kolumna);
+                DataTable jezyki = dane.Tables.Add("ds_wersja"), pola = dane.Tables.Add("ds_wersja_pole");
+                jezyki.Columns.Add("Id", typeof(long));
+                jezyki.Columns.Add("Wersja");
+                jezyki.Columns.Add("Widok", typeof(bool));
+                jezyki.Columns.Add("Pole");
+                jezyki.Rows.Add(2L, "Angielski", true, "tw_Pole2");
+                pola.Columns.Add("wartosc");
+                pola.Columns.Add("nazwa");
+                pola.Rows.Add("0", "Brak");
+                pola.Rows.Add("tw_Pole2", "Nazwa EN");
                 Ustaw(okno, "DSA", dane);
                 Wywolaj(okno, "ZaladujJezyki", 1);
-                var jezyk = (DataGridViewComboBoxColumn)Pole<DataGridView>(okno, "dGVJezyki").Columns["colLang"];
-                Assert.Same(jezyki.DefaultView, jezyk.DataSource);
-                Assert.Equal("name", jezyk.DisplayMember);
-                Assert.Equal("short_", jezyk.ValueMember);
+                var siatka = Pole<DataGridView>(okno, "dGVJezyki");
+                Assert.Equal(new[] { "2", "Angielski", "True", "tw_Pole2" }, siatka.Rows[0].Cells.Cast<DataGridViewCell>().Select(k => k.Value));
+                // The field by its name, as the combo cell shows it (Mono's cell shows the value itself).
+                var pole = (DataGridViewComboBoxCell)siatka.Rows[0].Cells["colLang"];
+                Assert.Equal("Nazwa EN", ((DataView)pole.DataSource).Cast<DataRowView>().Single(w => Equals(w[pole.ValueMember], pole.Value))[pole.DisplayMember]);
 
                 foreach (string nazwa in new[] { "cBStatusDownload", "radCheckedUpdateChangeStatus", "cbStatusRW", "cbStatusRemove", "cbReceiptStatus", "cbReceiptOrderStatus", "cbInvoiceStatus", "cbInvoiceOrderStatus" })
                 {

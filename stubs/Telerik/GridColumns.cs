@@ -462,6 +462,21 @@ namespace Telerik.WinControls.UI
         public RadDropDownStyle DropDownStyle { get; set; }
 
         public AutoCompleteMode AutoCompleteMode { get; set; }
+
+        /// <summary>A value shows as the DisplayMember of the item whose ValueMember it is (blank when none is).</summary>
+        internal override bool TryFormat(object value, out string text)
+        {
+            IList items = DataSource == null ? null : ListBindingHelper.GetList(DataSource) as IList;
+            var members = items == null ? null : ListBindingHelper.GetListItemProperties(items);
+            var valueMember = members?.Find(ValueMember ?? string.Empty, true);
+            var displayMember = members?.Find(DisplayMember ?? string.Empty, true);
+            if (valueMember == null || displayMember == null || value == null)
+                return base.TryFormat(value, out text);
+            string key = Convert.ToString(value, CultureInfo.InvariantCulture);
+            object item = items.Cast<object>().FirstOrDefault(i => Convert.ToString(valueMember.GetValue(i), CultureInfo.InvariantCulture) == key);
+            text = item == null ? string.Empty : Convert.ToString(displayMember.GetValue(item), CultureInfo.CurrentCulture);
+            return true;
+        }
     }
 
     /// <summary>Date column shown in the Format (or CustomFormat) of a date picker.</summary>

@@ -281,8 +281,8 @@ namespace subiekt2sklep.Formatki
                         dGProdukty.DataSource = lProdukty;
                         GridViewComboBoxColumn gridViewComboBoxColumn = dGProdukty.Columns["WyliczKompleta"] as GridViewComboBoxColumn;
                         gridViewComboBoxColumn.DataSource = (object)sposobLiczeniaKompletow;
-                        gridViewComboBoxColumn.DisplayMember = "Id";
-                        gridViewComboBoxColumn.ValueMember = "lkk_Opis";
+                        gridViewComboBoxColumn.DisplayMember = "Name";
+                        gridViewComboBoxColumn.ValueMember = "Id";
                         List<SortAndVisible> list = LoadTableOrder("Bazowa", dGProdukty.Columns);
                         if (list != null && list.Count > 0)
                         {

@@ -225,8 +225,9 @@ namespace subiekt2sklep.Formatki
         #region Zaladuj języki
 
         /// <summary>
-        /// Fills the language grid by hand from the Lang table. Each call appends rows without
-        /// clearing the grid, so calling it twice duplicates the rows.
+        /// Fills the language grid by hand from the languages LadowanieJezykow2 loads (ds_wersja),
+        /// each with the choice of fields LadowanieJezykow loads (ds_wersja_pole). Each call appends
+        /// rows without clearing the grid, so calling it twice duplicates the rows.
         /// </summary>
         private void ZaladujJezyki(int _sklepId)
         {
@@ -237,12 +238,12 @@ namespace subiekt2sklep.Formatki
                 // the handler stays detached.
                 dGVJezyki.CellValueChanged -= new System.Windows.Forms.DataGridViewCellEventHandler(this.dGVJezyki_CellValueChanged);
                 DataGridViewComboBoxColumn colLang = (DataGridViewComboBoxColumn)dGVJezyki.Columns["colLang"];
-                colLang.DataSource = DSA.Tables["Lang"].DefaultView;
-                colLang.DisplayMember = "name";
-                colLang.ValueMember = "short_";
-                foreach (DataRow row in DSA.Tables["Lang"].Rows)
+                colLang.DataSource = DSA.Tables["ds_wersja_pole"].DefaultView;
+                colLang.DisplayMember = "nazwa";
+                colLang.ValueMember = "wartosc";
+                foreach (DataRow row in DSA.Tables["ds_wersja"].Rows)
                 {
-                    // Cells are added in a fixed order: id, name, active check box, then language
+                    // Cells are added in a fixed order: id, name, shown check box, then field
                     // combo. This must match the grid's column order.
                     DataGridViewRow r = new DataGridViewRow();
 
@@ -251,28 +252,27 @@ namespace subiekt2sklep.Formatki
                     r.Cells.Add(cell);
 
                     cell = new DataGridViewTextBoxCell();
-                    cell.Value = row["name"].ToString();
+                    cell.Value = row["Wersja"].ToString();
                     r.Cells.Add(cell);
 
                     DataGridViewCheckBoxCell chkcell = new DataGridViewCheckBoxCell();
-                    // The check box receives the text form of "active", not a bool.
-                    chkcell.Value = row["active"].ToString();
+                    // The check box receives the text form of "Widok", not a bool.
+                    chkcell.Value = row["Widok"].ToString();
                     r.Cells.Add(chkcell);
 
                     DataGridViewComboBoxCell boxcell = new DataGridViewComboBoxCell();
-                    boxcell.DataSource = DSA.Tables["Lang"].DefaultView;
-                    boxcell.DisplayMember = "name";
-                    boxcell.ValueMember = "short_";
+                    boxcell.DataSource = DSA.Tables["ds_wersja_pole"].DefaultView;
+                    boxcell.DisplayMember = "nazwa";
+                    boxcell.ValueMember = "wartosc";
 
-                    // An empty or DBNull ISO_CODE defaults to "pl", which must exist among the
-                    // short_ values for the combo to accept it.
-                    if (row["ISO_CODE"].ToString() != "")
+                    // An empty or DBNull Pole defaults to "0", the loaders' "Brak" choice.
+                    if (row["Pole"].ToString() != "")
                     {
-                        boxcell.Value = row["ISO_CODE"].ToString();
+                        boxcell.Value = row["Pole"].ToString();
                     }
                     else
                     {
-                        boxcell.Value = "pl";
+                        boxcell.Value = "0";
                     }
                     r.Cells.Add(boxcell);
 

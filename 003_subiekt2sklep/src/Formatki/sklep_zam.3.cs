@@ -212,13 +212,13 @@ namespace subiekt2sklep.Formatki
                             GridViewComboBoxColumn column1 = dGVzam.Columns["myPlaces"] as GridViewComboBoxColumn;
                             column1.DataSource = MyPlaces;
                             column1.DisplayMember = "Name";
-                            column1.ValueMember = "Name";
+                            column1.ValueMember = "Id";
                         }
 
                         GridViewComboBoxColumn colFlag = dGVzam.Columns["ColFlag"] as GridViewComboBoxColumn;
                         colFlag.DataSource = lERPFlags;
-                        colFlag.DisplayMember = "Description";
-                        colFlag.ValueMember = "Description";
+                        colFlag.DisplayMember = "Name";
+                        colFlag.ValueMember = "Id";
 
                         dGVzam.DataSource = showOrder;
 
