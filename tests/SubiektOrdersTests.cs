@@ -128,6 +128,8 @@ namespace Tests
                 var wiersz = Pole<System.Windows.Forms.DataGridView>(siatka, "grid").Rows[0].Cells;
                 Assert.Equal(new object[] { "ZAM/1001", "Jan Kowalski", 123.45m, "Sklep A", "Pilne" },
                     new[] { "Numer", "Klient", "Kwota" }.Select(k => wiersz[k].Value).Concat(new[] { "myPlaces", "ColFlag" }.Select(k => wiersz[k].FormattedValue)));
+                // the products, addresses and removal actions find the order by these cells
+                Assert.All(new[] { "id2", "shopId" }, k => Assert.Equal(okno.showOrder[0].Id, wiersz[k].Value));
             }
         }
 

@@ -38,6 +38,8 @@ namespace subiekt2sklep.Formatki
             Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn15 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
             Telerik.WinControls.UI.GridViewComboBoxColumn gridViewComboBoxColumn3 = new Telerik.WinControls.UI.GridViewComboBoxColumn();
             Telerik.WinControls.UI.GridViewComboBoxColumn gridViewComboBoxColumn4 = new Telerik.WinControls.UI.GridViewComboBoxColumn();
+            Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn16 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
+            Telerik.WinControls.UI.GridViewTextBoxColumn gridViewTextBoxColumn17 = new Telerik.WinControls.UI.GridViewTextBoxColumn();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle3 = new System.Windows.Forms.DataGridViewCellStyle();
@@ -188,7 +190,7 @@ namespace subiekt2sklep.Formatki
             gridViewTextBoxColumn3.Name = "Waluta";
             gridViewTextBoxColumn3.ReadOnly = true;
             gridViewTextBoxColumn3.Width = 80;
-            gridViewTextBoxColumn4.FieldName = "DeliveryPoint";
+            gridViewTextBoxColumn4.FieldName = "Adres";
             gridViewTextBoxColumn4.HeaderText = "Adres";
             gridViewTextBoxColumn4.Name = "Adres";
             gridViewTextBoxColumn4.ReadOnly = true;
@@ -328,6 +330,14 @@ namespace subiekt2sklep.Formatki
             gridViewComboBoxColumn4.Name = "ColFlag";
             gridViewComboBoxColumn4.ReadOnly = true;
             gridViewComboBoxColumn4.Width = 150;
+            gridViewTextBoxColumn16.FieldName = "Id";
+            gridViewTextBoxColumn16.HeaderText = "id2";
+            gridViewTextBoxColumn16.IsVisible = false;
+            gridViewTextBoxColumn16.Name = "id2";
+            gridViewTextBoxColumn17.FieldName = "Id";
+            gridViewTextBoxColumn17.HeaderText = "shopId";
+            gridViewTextBoxColumn17.IsVisible = false;
+            gridViewTextBoxColumn17.Name = "shopId";
             this.dGVzam.MasterTemplate.Columns.AddRange(new Telerik.WinControls.UI.GridViewDataColumn[] {
             gridViewCheckBoxColumn1,
             gridViewTextBoxColumn1,
@@ -360,7 +370,9 @@ namespace subiekt2sklep.Formatki
             gridViewCheckBoxColumn8,
             gridViewTextBoxColumn15,
             gridViewComboBoxColumn3,
-            gridViewComboBoxColumn4});
+            gridViewComboBoxColumn4,
+            gridViewTextBoxColumn16,
+            gridViewTextBoxColumn17});
             this.dGVzam.MasterTemplate.EnableFiltering = true;
             this.dGVzam.MasterTemplate.EnableGrouping = false;
             this.dGVzam.MasterTemplate.ViewDefinition = new Telerik.WinControls.UI.TableViewDefinition();
