@@ -95,7 +95,8 @@ namespace Tests
             foreach (EntitySet set in sets)
             {
                 Assert.True(created.ContainsKey(set.Table), set.Table);
-                Assert.Equal(set.ElementType.Properties.Select(p => p.Name).OrderBy(n => n), created[set.Table].OrderBy(n => n));
+                // every mapped column (a table may hold more: 010's model reads allegro_produkty_pola_wartosci.apw_Fid)
+                Assert.Empty(set.ElementType.Properties.Select(p => p.Name).Except(created[set.Table], StringComparer.OrdinalIgnoreCase));
             }
         }
 
