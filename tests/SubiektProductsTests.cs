@@ -2,6 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.Entity;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Infrastructure;
+using System.Data.SqlClient;
 using System.Linq;
 using bralaVik.Rejestry.Helpers;
 using lormeVan.Get.Produkty;
@@ -55,6 +59,34 @@ namespace Tests
             Assert.All(a1, r => Assert.Equal(8m, (decimal)r["IloscAll"]));
             Assert.Equal(new[] { 0m, 1m }, a1.Select(r => (decimal)r["StanFizyczny"]).ToArray());
             Assert.Equal(7m, (decimal)rows.Single(r => (string)r["Symbol"] == "B2")["StanFizyczny"]);
+        }
+
+        // Stock of the products job (Produkty, --stanyBSW, -subMag): rows with the columns and types of the Subiekt GT
+        // stock queries load, as EF 6 reads a query, into the program's stock classes: per warehouse with its name,
+        // and the shop ids from their bigint columns.
+        [Fact]
+        public void StockRowsLoadFromTheColumnsTheStockQueriesGive()
+        {
+            var ef = new DbModelBuilder().Build(new DbProviderInfo("System.Data.SqlClient", "2008")).Compile()
+                .CreateObjectContext<ObjectContext>(new SqlConnection(NoServer));
+
+            var n = ef.Translate<s_produkty.StanyN>(new Czytnik(Wiersz("Symbol", "A1", "Stan", 2m, "Rezerwacja", 1m,
+                "Magazyn", 10, "NazwaMagazynu", "MAG1"))).Single();
+            Assert.Equal(("A1", 10, "MAG1", 2m), (n.symbol, n.IdMagazynu, n.NazwaMagazynu, n.Stan));
+
+            var e = ef.Translate<sub_stany.ExportStany>(new Czytnik(Wiersz("Id", 7, "Symbol", "A1", "Magazyn", 10, "SymbolMagazynu", "M1",
+                "NazwaMagazynu", "MAG1", "MagazynGlowny", true, "Stan", 2m, "Cena", 9.5m, "CenaZakupu", 4m, "SklepId", 55L, "AtrybutId", 0L))).Single();
+            Assert.Equal(("55", "0", "MAG1", 2m), (e.SklepId.ToString(), e.AtrybutId.ToString(), e.NazwaMagazynu, e.Stan));
+        }
+
+        /// <summary>One row of columns named and typed by the values given as name, value pairs.</summary>
+        private static DataTable Wiersz(params object[] nazwaWartosc)
+        {
+            var t = new DataTable();
+            for (int i = 0; i < nazwaWartosc.Length; i += 2)
+                t.Columns.Add((string)nazwaWartosc[i], nazwaWartosc[i + 1].GetType());
+            t.Rows.Add(Enumerable.Range(0, t.Columns.Count).Select(i => nazwaWartosc[2 * i + 1]).ToArray());
+            return t;
         }
 
         // The quantity published for a product: the field stock is added, the unit conversion

@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -130,5 +133,47 @@ namespace Tests
 
         public List<string> Do(string sciezka) => Zapytania.Where(z => z.StartsWith(sciezka + " ")).ToList();
         public void Dispose() => listener.Close();
+    }
+
+    /// <summary>The rows of a table as a query's reader: a column is found by name as SqlDataReader finds it
+    /// (exact, then ignoring case), a missing one gives IndexOutOfRangeException.</summary>
+    internal sealed class Czytnik : DbDataReader
+    {
+        private readonly DataTable t;
+        private readonly DataTableReader r;
+        public Czytnik(DataTable t) { this.t = t; r = t.CreateDataReader(); }
+        public override int GetOrdinal(string name) => t.Columns[name]?.Ordinal ?? throw new IndexOutOfRangeException(name);
+        public override object this[int i] => r[i];
+        public override object this[string name] => r[GetOrdinal(name)];
+        public override int Depth => r.Depth;
+        public override int FieldCount => r.FieldCount;
+        public override bool HasRows => r.HasRows;
+        public override bool IsClosed => r.IsClosed;
+        public override int RecordsAffected => r.RecordsAffected;
+        public override void Close() => r.Close();
+        public override DataTable GetSchemaTable() => r.GetSchemaTable();
+        public override bool NextResult() => r.NextResult();
+        public override bool Read() => r.Read();
+        public override bool GetBoolean(int i) => r.GetBoolean(i);
+        public override byte GetByte(int i) => r.GetByte(i);
+        public override long GetBytes(int i, long o, byte[] b, int bo, int n) => r.GetBytes(i, o, b, bo, n);
+        public override char GetChar(int i) => r.GetChar(i);
+        public override long GetChars(int i, long o, char[] b, int bo, int n) => r.GetChars(i, o, b, bo, n);
+        public override string GetDataTypeName(int i) => r.GetDataTypeName(i);
+        public override DateTime GetDateTime(int i) => r.GetDateTime(i);
+        public override decimal GetDecimal(int i) => r.GetDecimal(i);
+        public override double GetDouble(int i) => r.GetDouble(i);
+        public override IEnumerator GetEnumerator() => r.GetEnumerator();
+        public override Type GetFieldType(int i) => r.GetFieldType(i);
+        public override float GetFloat(int i) => r.GetFloat(i);
+        public override Guid GetGuid(int i) => r.GetGuid(i);
+        public override short GetInt16(int i) => r.GetInt16(i);
+        public override int GetInt32(int i) => r.GetInt32(i);
+        public override long GetInt64(int i) => r.GetInt64(i);
+        public override string GetName(int i) => r.GetName(i);
+        public override string GetString(int i) => r.GetString(i);
+        public override object GetValue(int i) => r.GetValue(i);
+        public override int GetValues(object[] v) => r.GetValues(v);
+        public override bool IsDBNull(int i) => r.IsDBNull(i);
     }
 }

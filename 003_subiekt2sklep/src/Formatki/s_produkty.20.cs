@@ -72,7 +72,7 @@ namespace subiekt2sklep.Formatki
 		public class StanyN
 		{
 			public string SKU { get => Symbol; set => Symbol = value; }
-			public string symbol { get => Symbol; set => Symbol = value; }
+			public string symbol => Symbol;
 			public string Tw_Symbol { get => Symbol; set => Symbol = value; }
 			public decimal Qty { get => Stan; set => Stan = value; }
 			public decimal QtyRez { get => Rezerwacja; set => Rezerwacja = value; }

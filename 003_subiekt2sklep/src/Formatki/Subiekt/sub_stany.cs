@@ -33,8 +33,8 @@ namespace subiekt2sklep.Formatki.Subiekt
             public decimal Cena { get; set; }
             public decimal CenaZakupu { get; set; }
             public bool HasAvgPrice { get; set; }
-            public int SklepId { get; set; }
-            public int? AtrybutId { get; set; }
+            public long SklepId { get; set; }
+            public long? AtrybutId { get; set; }
             public bool Eksport { get; set; } = true;
         }
 
