@@ -286,9 +286,11 @@ namespace lormeVan.Get.Query
             return
                 "select {1} as Symbol, " + Environment.NewLine +
                 "Cast(ISNULL(st_Stan, 0) - ISNULL(St_StanRez, 0) as decimal(15,2)) as Stan, " + Environment.NewLine +
-                "Cast(ISNULL(St_StanRez, 0) as decimal(15,2)) as Rezerwacja " + Environment.NewLine +
+                "Cast(ISNULL(St_StanRez, 0) as decimal(15,2)) as Rezerwacja, " + Environment.NewLine +
+                "st_MagId as Magazyn, mag_Nazwa as [NazwaMagazynu] " + Environment.NewLine +
                 "from [{2}].dbo.tw_Stan " + Environment.NewLine +
                 "Inner JOIN [{2}].dbo.tw__Towar on (st_Towid=tw_Id) " + Environment.NewLine +
+                "Inner JOIN [{2}].dbo.sl_Magazyn on (sl_Magazyn.mag_Id=tw_Stan.st_MagId) " + Environment.NewLine +
                 "LEFT JOIN [{2}].dbo.pw_Dane pw on(tw_Id= pw.pwd_IdObiektu and pw.pwd_TypObiektu= -14) " + Environment.NewLine +
                 "where st_MagId in ({0})";
         }
