@@ -225,7 +225,7 @@ namespace subiekt2sklep.Formatki
                         Poziom5 = aktCenaNetto5,
                         Poziom6 = aktCenaNetto6,
                         Poziom7 = aktCenaNetto7,
-                        Poziom8 = aktCenaNetto9,
+                        Poziom8 = aktCenaNetto8,
                         Poziom9 = aktCenaNetto9,
                         SRP = aktCenaSRP,
                     },
