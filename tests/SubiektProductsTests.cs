@@ -89,6 +89,36 @@ namespace Tests
             return t;
         }
 
+        // Price tiers (Subiekt - gradacja cen, --clozeBSW): each tier as the load keeps it (quantity and price of
+        // the product's "Gradacja:" feature) reaches the shop, row by row and in the fast batch.
+        [Fact]
+        public void PriceTiersReachTheShopRowByRowAndInTheBatch()
+        {
+            // No ERP database in the settings (after their first-run defaults): the window's program lookup ends at once.
+            new subiekt2sklep.DbConfigParameters();
+            string baza = subiekt2sklep.Properties.Settings.Default.sqlBaza;
+            subiekt2sklep.Properties.Settings.Default.sqlBaza = string.Empty;
+            using (var serwer = new Serwer((p, z) => (200, "")))
+            using (var okno = new s_gradacja("tw_Symbol") { uWebserwis = serwer.Sklep, IdUstawienia = 1, ds = new DataSet() })
+            {
+                subiekt2sklep.Properties.Settings.Default.sqlBaza = baza;
+                DataTable t = okno.ds.Tables.Add("Gradacja");
+                foreach (var c in new[] { "Symbol", "Przedzial", "Cena" })
+                    t.Columns.Add(c);
+                t.Rows.Add("A1", "10", "4,50");
+                t.Rows.Add("A1", "20", "4,00");
+                var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+
+                okno.Eksport(worker);
+                okno.MetodaAktualizacji = 2;
+                okno.Eksport(worker);
+
+                var tiers = serwer.Do("/gradacja").Select(z => JObject.Parse(z.Substring("/gradacja ".Length))).ToList();
+                Assert.Equal(new[] { "A1|10|4,50", "A1|20|4,00" }, tiers.Select(j => j["Symbol"] + "|" + j["Przedzial"] + "|" + j["Cena"]).ToArray());
+                Assert.Equal("[A1,10,4,50,];[A1,20,4,00,];", (string)JObject.Parse(serwer.Do("/gradacja/paczka").Single().Substring("/gradacja/paczka ".Length))["Dane"]);
+            }
+        }
+
         // The quantity published for a product: the field stock is added, the unit conversion
         // floors, then the reservation is taken off and the maximum applies; a disabled product
         // publishes nothing and nothing goes below zero.

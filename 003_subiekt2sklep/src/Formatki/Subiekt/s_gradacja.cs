@@ -284,12 +284,9 @@ namespace subiekt2sklep.Formatki.Subiekt
                         {
                             uGradacja.Symbol = row["Symbol"].ToString();
                             uGradacja.Cena = row["Cena"].ToString();
-                            // Przedzial here is the value stored at load time, already one part of
-                            // the split. It needs a '-' to give two parts; without one the index
-                            // throws, and the row is logged and skipped while the loop goes on.
-                            string[] wPrzedzial = row["Przedzial"].ToString().Split(Convert.ToChar("-"));
-                            uGradacja.Przedzial = wPrzedzial[0];
-                            uGradacja.PrzedzialDo = wPrzedzial[1];
+                            // Przedzial is the tier's quantity from the feature name; the name gives
+                            // no range end, so PrzedzialDo stays empty.
+                            uGradacja.Przedzial = row["Przedzial"].ToString();
 
                             uGradacja.Wyslij();
 
@@ -340,10 +337,8 @@ namespace subiekt2sklep.Formatki.Subiekt
                     }
                     try
                     {
-                        // A row whose Przedzial has no '-' throws here and is left out of the
-                        // batch, but it still counts toward the 300-row flush below.
-                        string[] wPrzedzial = row["Przedzial"].ToString().Split(Convert.ToChar("-"));
-                        msg += string.Format(fmt, row["Symbol"].ToString(), wPrzedzial[0], row["Cena"].ToString(), wPrzedzial[1]);
+                        // Przedzial is the tier's quantity; the feature name gives no range end.
+                        msg += string.Format(fmt, row["Symbol"].ToString(), row["Przedzial"].ToString(), row["Cena"].ToString(), string.Empty);
                     }
                     catch (Exception ex)
                     {
