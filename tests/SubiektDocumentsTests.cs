@@ -121,6 +121,19 @@ namespace Tests
             }
         }
 
+        // Packing the ticked orders with the defaults (no images, no location): the item query gives the window a
+        // location and an image T-SQL takes, not an empty expression or a condition.
+        [Fact]
+        public void PackingItemQueryWithDefaultsGivesPlainLocationAndImage()
+        {
+            using (var okno = new s_spakuj_cs(NoSql, NoSql, false) { IdProgramu = 1, IdUstawienia = 1, uDeliveryMain = BezBazy<Delivery>() })
+            {
+                string zapytanie = (string)Wywolaj(okno, "GetItemQuery", new List<s_spakuj_cs.Packing> { new s_spakuj_cs.Packing { Id = 12 }, new s_spakuj_cs.Packing { Id = 15 } });
+                Assert.Contains("in (12,15)", zapytanie);
+                Assert.DoesNotMatch(@",\s*as Location|1=1\s+as Image", zapytanie);
+            }
+        }
+
         // Packing: a scan counts one piece of the matching line up to its quantity, which packs the line; a further scan
         // is a repetition, an unknown code is red; once every line is packed, scanning stops and the end is offered.
         [Fact]

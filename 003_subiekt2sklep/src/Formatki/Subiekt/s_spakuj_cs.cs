@@ -368,8 +368,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 		}
 		/// <summary>
 		/// Builds the item query for the given orders; the configured template receives, in order,
-		/// the comma-separated order ids, an empty string, the services part, the image part, the
-		/// search condition, the location source and the extra location column. With orders 12 and
+		/// the comma-separated order ids, an empty string, the services part, the image join, the
+		/// image column, the location source and the extra location column. With orders 12 and
 		/// 15 the first argument is "12,15".
 		/// </summary>
 		private string GetItemQuery(List<Packing> export)
@@ -381,11 +381,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 				qpayment = emoToolKit.Parcel.Formatki.UniversalControl.AddShowServices(IdProgramu);
 			}
 			string showImage = (uDeliveryMain.ShowImage) ? string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "PakowanieItemJoin"), "") : string.Empty;
-			// Without images the search slot gets "1=1", a condition that is always true.
-			string serch = (uDeliveryMain.ShowImage) ? lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "PakowanieItemField") : "1=1";
+			// Without images the image column is NULL.
+			string serch = (uDeliveryMain.ShowImage) ? lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "PakowanieItemField") : "NULL";
 			string extraColumn = String.Empty;
-			string namePoints = String.Empty;
-			// An empty location or "0" means no location column is added.
+			string namePoints = "''";
+			// An empty location or "0" leaves the location empty and adds no extra column.
 			if (!string.IsNullOrEmpty(Lokalizacja) && Lokalizacja != "0")
 			{
 				// For programs 2 and 7 the location source decides whether point_id holds the
