@@ -240,10 +240,11 @@ namespace allegro_api.Formatki.Allegro
                     if (listID.Count > 0)
                     {
 
-                        // QueryItem takes the ERP id list as {0} and a bracket-quoted database
-                        // prefix as {1}; "]" is doubled so a name containing it stays inside the
-                        // brackets. @p0 is the settings id.
-                        string query = string.Format(QueryItem, string.Join(",", listID), string.Format("[{0}].", (ErpBaza ?? string.Empty).Replace("]", "]]")));
+                        // QueryItem (PakowanieItem) takes the ERP id list as {0} and a bracket-quoted
+                        // database prefix as {1}; "]" is doubled so a name containing it stays inside
+                        // the brackets. No extra kinds, joins or image ({4} NULL), an empty location.
+                        // @p0 is the settings id.
+                        string query = string.Format(QueryItem, string.Join(",", listID), string.Format("[{0}].", (ErpBaza ?? string.Empty).Replace("]", "]]")), string.Empty, string.Empty, "NULL", "''", string.Empty);
                         lItems = entities.Database.SqlQuery<ItemPack>(query, IdUstawienia).ToList();
 
                         // Unlike the item query, the database name is inserted unquoted here.
