@@ -89,7 +89,7 @@ namespace allegro_api.Formatki.Allegro
                         IdUstawienia = IdUstawienia,
                         UrlAPI = UrlAPI
                     };
-                    if (!con.Open(null))
+                    if (!con.Open())
                         throw new Exception(con.ErrMsg);
                     List<lormeVan.Get.Ustawienia.AllegroProduct> produkty = lormeVan.Get.Fabryka.GetUstawienia(IdProgramu, con.ConnStr, ConnStrEmo)
                         .Auctions(uProdukty?.SklepSymbolProduktu, 0, string.Empty, null);
