@@ -1,15 +1,19 @@
 using System;
+using System.Collections;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Xml.Serialization;
 using bralaVik.Helpers;
 using bralaVik.Helpers.New;
+using bralaVik.Rejestry.Helpers;
 using bralaVik.web;
 using valroDex.Connection.Configuration;
 using valroDex.Connection.Helpers;
 using Xunit;
+using static Tests.TestHelpers;
 
 namespace Tests
 {
@@ -126,6 +130,40 @@ namespace Tests
             // the table target without a server: the entry is lost, the caller goes on
             var dbLog = new EventLogHelper("Data Source=127.0.0.1,1;Initial Catalog=ralrotro;Connect Timeout=2", 1, "LowerPartsTests", false, true);
             dbLog.WriteEntry("bez bazy", "SKU1", EventType.Error);
+        }
+
+        // Save stores each mapped setting as HelpersRejestry.Encode gives it for its map; Open sets it back through
+        // Decode and HelperBase.SetValue. A text setting of each settings class comes back as it was saved.
+        [Fact]
+        public void Settings_TextSettingsSurviveSaveAndLoad()
+        {
+            Przetrwa<Webserwis>("Serwis", "https://sklep.example/");
+            Przetrwa<SMTP>("Host", "smtp.example");
+            Przetrwa<SMS>("Login", "login");
+            Przetrwa<Ustawienia>("KatalogZam", "zamowienia");
+        }
+
+        private static void Przetrwa<T>(string nazwa, string tekst)
+        {
+            T zapisane = ZMapami<T>(), wczytane = ZMapami<T>();
+            PropertyInfo wlasciwosc = typeof(T).GetProperty(nazwa);
+            wlasciwosc.SetValue(zapisane, tekst);
+            object map = Pole<IEnumerable>(zapisane, "Maps").Cast<object>().Single(m => (string)Cecha(m, "Name") == nazwa);
+
+            object zapis = Wywolaj(new HelpersRejestry(), "Encode", tekst, Cecha(map, "Koduj"), Cecha(map, "WithOutTrim"), Cecha(map, "TypeValue"));
+            object odczyt = Wywolaj(new HelpersRejestry(), "Decode", zapis, Cecha(map, "Koduj"), Cecha(map, "WithOutTrim"));
+            Wywolaj(new HelperBase(), "SetValue", map, wlasciwosc, odczyt, wczytane);
+            Assert.Equal(tekst, wlasciwosc.GetValue(wczytane));
+        }
+
+        private static object Cecha(object o, string nazwa) => o.GetType().GetProperty(nazwa).GetValue(o);
+
+        /// <summary>Settings with their maps: the constructor sets them, then stops at Open's empty connection.</summary>
+        private static T ZMapami<T>()
+        {
+            T o = Ustawienia<T>();
+            Assert.Throws<TargetInvocationException>(() => typeof(T).GetConstructor(new[] { typeof(string), typeof(string), typeof(int) }).Invoke(o, new object[] { string.Empty, "s2s", 1 }));
+            return o;
         }
 
         [Fact]

@@ -438,7 +438,7 @@ namespace bralaVik.Rejestry.Helpers
         internal class MapRegistry
         {
             public string Name { get; set; }
-            public string TypeValue { get; set; }
+            public string TypeValue { get; set; } = "string";
             public string DBName { get; set; }
             public bool Koduj { get; set; }
             public bool WithOutTrim { get; set; }
