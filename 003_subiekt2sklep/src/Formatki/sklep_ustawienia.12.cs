@@ -21,7 +21,8 @@ namespace subiekt2sklep.Formatki
 
         /// <summary>
         /// Loads every setting from uProdukty into the window's controls and, as a side effect,
-        /// writes each numbered UstDok row to the database through SaveUstDok. Errors in the
+        /// writes each numbered UstDok row to the database through SaveUstDok, when a UstDok table
+        /// is loaded (no loader here fills it, see README). Errors in the
         /// database part are shown in a message box and skip all assignments inside the try, but
         /// the radio buttons and numeric fields below are still filled.
         /// </summary>
@@ -44,9 +45,9 @@ namespace subiekt2sklep.Formatki
                         // The current database name is kept so the connection can be switched back
                         // after the stored procedure calls.
                         string _sqlDB = tempcon.Database;
-                        // SaveUstDok is looked up in the subiekt2sklep database, not in the one
+                        // SaveUstDok is looked up in the program's database, not in the ERP's one
                         // the connection string opens.
-                        tempcon.ChangeDatabase("subiekt2sklep");
+                        tempcon.ChangeDatabase(Form1.ralrotroBD);
                         SqlCommand cmdt = new SqlCommand("SaveUstDok", tempcon);
                         cmdt.CommandType = CommandType.StoredProcedure;
                         cmdt.Parameters.Add("@id", System.Data.SqlDbType.Int);
@@ -57,6 +58,7 @@ namespace subiekt2sklep.Formatki
                         // command can be reused for every row, changing only the values.
                         cmdt.Prepare();
 
+                        if (ExistsTable("UstDok"))
                         foreach (DataRow tmpr in DSA.Tables["UstDok"].Rows)
                         {
                             int _istmp = 0;
@@ -75,12 +77,12 @@ namespace subiekt2sklep.Formatki
                             }
 
                         }
-                        // Only the ID and IDstartowy columns stay editable; all other columns from
-                        // UstDok are read-only in the grid.
-                        dGVHandlowcy.DataSource = DSA.Tables["UstDok"].DefaultView;
+                        // The sales reps LadowanieHandlowcowS2S loads: only the e-mail and phone
+                        // columns, which dGVHandlowcy_CellValidated saves, stay editable.
+                        dGVHandlowcy.DataSource = DSA.Tables["pracownicy_handlowcy_s2s"].DefaultView;
                         foreach (DataGridViewColumn dc in dGVHandlowcy.Columns)
                         {
-                            if (dc.Name == "ID" || dc.Name == "IDstartowy")
+                            if (dc.Name == "dgvI_han_Email" || dc.Name == "dgvI_han_Telefon")
                             {
                                 dc.ReadOnly = false;
                             }
@@ -99,7 +101,7 @@ namespace subiekt2sklep.Formatki
 
                         chkNowaMetodaCzasyDostepnosci.Checked = uProdukty.NowaMetodaCzasyDostepnosci;
                         dGVparametry.DataSource = lProductParametr;
-                        dGVAtrybutyPola.DataSource = DSA.Tables["UstPolaAtrybutow"].DefaultView;
+                        dGVAtrybutyPola.DataSource = DSA.Tables["atrybuty"].DefaultView;
                         chkPolaZamWlacz.Checked = uProdukty.PoleObsluga;
                         chkPolaZamWlaczUwagi.Checked = uProdukty.UwagiObsluga;
                         chkPackageOnlySettings.Checked = uProdukty.PackageOnlySettings;

@@ -1495,6 +1495,19 @@ namespace subiekt2sklep.Formatki
             this.lVStanyWieleBaz.View = View.Details;
             this.lVStanyWieleBaz.CheckBoxes = true;
             this.dGVJezyki.Columns.AddRange(new DataGridViewColumn[] { this.wId, this.wWersja, this.wWidok, this.wPole });
+            // the sales reps of LadowanieHandlowcowS2S under the names dGVHandlowcy_CellValidated reads (e-mail 4th, phone 5th from 0)
+            this.dGVHandlowcy.AutoGenerateColumns = false;
+            this.dGVHandlowcy.Columns.AddRange(new DataGridViewColumn[] {
+                new DataGridViewTextBoxColumn { Name = "dgvI_han_Id", DataPropertyName = "Id", HeaderText = "Id" },
+                new DataGridViewTextBoxColumn { Name = "dgvI_han_Sklep", DataPropertyName = "Sklep", HeaderText = "Sklep" },
+                new DataGridViewTextBoxColumn { Name = "dgvI_han_Imie", DataPropertyName = "Imię", HeaderText = "Imię" },
+                new DataGridViewTextBoxColumn { Name = "dgvI_han_Nazwisko", DataPropertyName = "Nazwisko", HeaderText = "Nazwisko" },
+                new DataGridViewTextBoxColumn { Name = "dgvI_han_Email", DataPropertyName = "e-mail", HeaderText = "e-mail" },
+                new DataGridViewTextBoxColumn { Name = "dgvI_han_Telefon", DataPropertyName = "Telefon", HeaderText = "Telefon" } });
+            // the fields of LadowanieAtrybutow under the names dGVAtrybutyPola_RowsChanged reads
+            this.dGVAtrybutyPola.Columns.Add(new GridViewTextBoxColumn("Id") { Name = "id" });
+            this.dGVAtrybutyPola.Columns.Add(new GridViewCheckBoxColumn { Name = "selected", FieldName = "Atrybut", HeaderText = "Atrybut" });
+            this.dGVAtrybutyPola.Columns.Add(new GridViewCheckBoxColumn { Name = "wlasne", FieldName = "Pole Własne", HeaderText = "Pole Własne" });
 
             // context menus
             this.contextMenuStrip1.Items.AddRange(new ToolStripItem[] { this.zaladujUstawieniaToolStripMenuItem, this.aktualizujUstawieniaToolStripMenuItem, this.dodajNoweUstawieniaToolStripMenuItem, this.usunUstawieniaToolStripMenuItem, this.tsmiZmienNazweUstawienia, this.wygenerujSkrotNaPulpicieDoZaznaczonegoUstawieniaToolStripMenuItem, this.CMSWygenerujZaznaczoneUstawieniaSklep, this.CMSKopiujUstawieniaZPliku, this.usunRekordToolStripMenuItem });

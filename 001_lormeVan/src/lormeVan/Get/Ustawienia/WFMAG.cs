@@ -330,7 +330,7 @@ namespace lormeVan.Get.Ustawienia
         public DataTable LadowanieHandlowcowS2S()
         {
             string query = string.Format("Select han_Id as Id , han_Sklep as [Sklep], han_Imie as [Imię], han_Nazwisko as Nazwisko, han_Email as [e-mail], han_Telefon [Telefon]  from emow2s.dbo.handlowcy Where han_Sklep={0}", IdUstawienia);
-            return FillDT("pracownicy_handlowcy_w2s", query);
+            return FillDT("pracownicy_handlowcy_s2s", query);
         }
 
         public List<Record> LadowanieKategorii()
