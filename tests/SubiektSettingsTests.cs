@@ -113,6 +113,34 @@ namespace Tests
             }
         }
 
+        // Saving the window copies back the shop-status choices its load shows: each list's checked ids, each
+        // single choice's id.
+        [Fact]
+        public void SettingsSaveTheShopStatusChoices()
+        {
+            using (var okno = new sklep_ustawienia(NoSql, NoSql, 1) { IdProgramu = 1, uProdukty = BezBazy<bralaVik.Rejestry.Helpers.Produkty>(), uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>() })
+            {
+                Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                var statusy = new[] { new { Id = 4, Name = "Nowe" }, new { Id = 9, Name = "Wysłane" } };
+                foreach (string nazwa in new[] { "cBStatusDownload", "radCheckedUpdateChangeStatus", "cbStatusRW", "cbStatusRemove", "cbReceiptStatus", "cbInvoiceStatus", "cBStatusPrzyjecia", "cBStatusZakonczenia", "cBStatusUniewaznienia" })
+                {
+                    var lista = Pole<RadDropDownList>(okno, nazwa);
+                    lista.DataSource = statusy;
+                    lista.DisplayMember = "Name";
+                    lista.ValueMember = "Id";
+                    if (lista is RadCheckedDropDownList wielokrotna)
+                        wielokrotna.Items.Last().Checked = true;
+                    else
+                        lista.SelectedValue = 9;
+                }
+                Assert.Empty(ZamykajacOkna(() => Wywolaj(okno, "Zapisz"), (f, _) => f.Modal, f => Pole<string>(f, "msgbox_text")));
+                var u = okno.uProdukty;
+                foreach (var lista in new[] { u.StatusPobrania, u.StatusAktualizacji, u.StatusRW, u.StatusRemove, u.ReceiptStatus, u.InvoiceStatus })
+                    Assert.Equal(new[] { 9 }, lista);
+                Assert.Equal(new[] { 9, 9, 9 }, new[] { u.StatusPrzyjecia, u.StatusZakonczenia, u.StatusUniewaznienia });
+            }
+        }
+
         // An automation rule stores the chosen value of each parameter list: "Brak" is no value, a state is stored
         // by its SKU, or by its id when it has none.
         [Fact]

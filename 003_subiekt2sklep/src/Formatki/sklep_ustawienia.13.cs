@@ -220,6 +220,19 @@ namespace subiekt2sklep.Formatki
                 }
                 uProdukty.ExportDomyslnyKanalSprzedazy = number;
                 #endregion Pol status 
+                #region Statusy sklepu
+                // The shop-status choices the combo list and bWStatus_RunWorkerCompleted show: the
+                // checked ids of each list, the chosen id of each single choice.
+                uProdukty.StatusPobrania = ZaznaczoneStatusy(cBStatusDownload);
+                uProdukty.StatusAktualizacji = ZaznaczoneStatusy(radCheckedUpdateChangeStatus);
+                uProdukty.StatusRemove = ZaznaczoneStatusy(cbStatusRemove);
+                uProdukty.StatusRW = ZaznaczoneStatusy(cbStatusRW);
+                uProdukty.ReceiptStatus = ZaznaczoneStatusy(cbReceiptStatus);
+                uProdukty.InvoiceStatus = ZaznaczoneStatusy(cbInvoiceStatus);
+                uProdukty.StatusPrzyjecia = WybranyStatus(cBStatusPrzyjecia);
+                uProdukty.StatusZakonczenia = WybranyStatus(cBStatusZakonczenia);
+                uProdukty.StatusUniewaznienia = WybranyStatus(cBStatusUniewaznienia);
+                #endregion Statusy sklepu
                 uProdukty.SklepSymbolProduktu = this.cbSymbol.SelectedValue == null ? string.Empty : cbSymbol.SelectedValue.ToString();
                 uProdukty.SklepSkroconyProduktu = this.cbKrotkiOpis.SelectedValue == null ? string.Empty : cbKrotkiOpis.SelectedValue.ToString();
                 uProdukty.SklepCenaDetal = this.cBcenaDetal.SelectedValue == null ? string.Empty : cBcenaDetal.SelectedValue.ToString();

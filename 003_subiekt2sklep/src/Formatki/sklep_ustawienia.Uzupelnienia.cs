@@ -155,6 +155,34 @@ namespace subiekt2sklep.Formatki
         }
 
         /// <summary>
+        /// The ids of a status list's checked items, as a_konfiguracja saves its download statuses: an item without a
+        /// value is left out, a value that does not parse is saved as 0.
+        /// </summary>
+        private static List<int> ZaznaczoneStatusy(RadCheckedDropDownList lista)
+        {
+            var status = new List<int>();
+            foreach (var item in lista.CheckedItems)
+            {
+                int s = 0;
+                if (item.Value != null)
+                {
+                    int.TryParse(item.Value.ToString(), out s);
+                    status.Add(s);
+                }
+            }
+            return status;
+        }
+
+        /// <summary>The id of a single status choice; none chosen, or one that does not parse, is saved as 0.</summary>
+        private static int WybranyStatus(RadDropDownList lista)
+        {
+            int s = 0;
+            if (lista.SelectedValue != null)
+                int.TryParse(lista.SelectedValue.ToString(), out s);
+            return s;
+        }
+
+        /// <summary>
         /// Adds the service status and memory columns that rGVWebAPI_CellFormatting draws to the web API grid, once per window.
         /// </summary>
         private void EnsureStatusUi()
