@@ -197,7 +197,7 @@ namespace subiekt2sklep
 		private void bWSToolStripMenuItem_Click(object sender, EventArgs e)
         {
             valroDex.Connection.Configuration.IDbConnectionConfigurationParameters uConfig = new DbConfigParameters();
-            firma_licencja uLink = new firma_licencja(GetConnStr(10))
+            firma_licencja uLink = new firma_licencja(GetConnStr(ralrotroBD, 10))
             {
                 MdiParent = this,
                 CmdUser = CryptoDES.Decrypt(uConfig.UserName),
@@ -417,7 +417,7 @@ namespace subiekt2sklep
         {
             valroDex.Connection.Configuration.IDbConnectionConfigurationParameters uConfig = new DbConfigParameters();
             // Unlike the BWS variant, this one passes no application user name or password.
-            firma_licencja uLink = new firma_licencja(GetConnStr(10))
+            firma_licencja uLink = new firma_licencja(GetConnStr(ralrotroBD, 10))
             {
                 MdiParent = this,
                 CmdUser = CryptoDES.Decrypt(uConfig.UserName),
