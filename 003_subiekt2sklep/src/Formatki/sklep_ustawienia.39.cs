@@ -268,9 +268,7 @@ namespace subiekt2sklep.Formatki
         private string GetConfigShopName(int idUstawienia)
         {
             var res = string.Empty;
-            // Fallback connection string passed to Form1.GetConnStr alongside 10.
-            var defaultconn = @"Server=(localdb)\mssqllocaldb;Database=subiekt2sklep.V1;trusted_connection=yes";
-            using (var mss = new ralrotro(Form1.GetConnStr(defaultconn, 10)))
+            using (var mss = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10)))
             {
                 var rUst = mss.sklepy.FirstOrDefault(x => x.s_Id == idUstawienia);
                 if (rUst != null)
