@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
+using bralaVik.Rejestry.Helpers;
 using subiekt2sklep;
+using subiekt2sklep.Formatki;
 using subiekt2sklep.Formatki.HarmonogramZadan;
 using Telerik.WinControls.UI;
 using Xunit;
@@ -71,7 +74,8 @@ namespace Tests
         }
 
         // A scheduled task is a command line for the headless mode: built from the scheduler's options (with the saved
-        // connection, encrypted) and read back by the program's own parsing, it picks the job those options mean.
+        // connection, encrypted) and read back by the program's own parsing, it picks the job those options mean; the
+        // products import takes the task's "what to update" choice as its own update flags.
         [Theory]
         [InlineData("rBMarketplaceConfiguration", null, Polecenia.Zamówienia)]
         [InlineData("rBMarketplaceConfiguration", "cbMarketPlaceSendInvoicesFromSubiekt", Polecenia.Faktury)]
@@ -80,6 +84,7 @@ namespace Tests
         [InlineData("rBAllegro", "cbAllegroParowanie", Polecenia.AllegroParowanie)]
         [InlineData("rBSendInvoicesFromSubiekt", "cbSendInvoicesFromSubiektToAllegro", Polecenia.DocumentsAllegro)]
         [InlineData("rbSendParcels", "cBSendParcelsToShop", Polecenia.Listy)]
+        [InlineData("rBProductsImport", "TYLKO NAZW, OPISW I CEN", Polecenia.ProduktyImport)]
         public void A_scheduled_task_runs_the_job_of_its_options(string zadanie, string opcja, Polecenia oczekiwane)
         {
             var form = Okno.Value;
@@ -88,7 +93,9 @@ namespace Tests
             {
                 Pole<CheckBox>(okno, "cBEncodeSQLConn").Checked = true;
                 Pole<RadRadioButton>(okno, zadanie).IsChecked = true;
-                if (opcja != null)
+                if (zadanie == "rBProductsImport")
+                    Pole<ComboBox>(okno, "cBCoAktualizowacImport").SelectedItem = opcja;
+                else if (opcja != null)
                     Pole<CheckBox>(okno, opcja).Checked = true;
                 args = ("subiekt2sklep.exe " + Wywolaj(okno, "GetArguments")).TrimEnd().Split(' ');
             }
@@ -117,6 +124,14 @@ namespace Tests
             Assert.True(Form1.parametryLiniiPolecen.Exit);
             Assert.Equal(zadanie == "rBMarketplaceConfiguration", Form1.parametryLiniiPolecen.AllMarketPlaces);
             Form1.parametryLiniiPolecen.Exit = Form1.parametryLiniiPolecen.AllMarketPlaces = false;
+            if (zadanie == "rBProductsImport")
+                using (var import = new sklep_produkty2(string.Empty, string.Empty) { CoAktualizowac = Form1.parametryLiniiPolecen.CoAktualizowac, uProdukty = Ustawienia<Produkty>(), uObrazki = Ustawienia<Obrazki>() })
+                {
+                    Ustaw(import, "ds", new bralaVik.web.Contener { Warranty = new List<bralaVik.web.ProduktyPomoc.Wariant>() });
+                    import.EksportDoSubiekta(new BackgroundWorker());
+                    Assert.Equal(new[] { true, true, true, false }, new[] { "tylkoNazwa", "tylkoOpis", "tylkoCena", "tylkoKategorie" }.Select(f => Pole<bool>(import, f)));
+                }
+            Form1.parametryLiniiPolecen.CoAktualizowac = string.Empty;
         }
 
         [Fact]

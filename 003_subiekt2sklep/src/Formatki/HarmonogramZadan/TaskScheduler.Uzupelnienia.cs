@@ -105,8 +105,10 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
             else if (rBProductsImport.IsChecked)
             {
                 Dodaj(args, true, "--produkty_rzniica");
+                // The import knows the parts of the choice by its own tokens, given as one argument; attributes have none (README).
+                var tokeny = new Dictionary<string, string> { { "NAZW", "Name" }, { "OPIS", "Description" }, { "CEN", "Price" } };
                 if (cBCoAktualizowacImport.SelectedItem != null)
-                    args.AppendFormat("--co_aktualizowac={0} ", cBCoAktualizowacImport.SelectedItem);
+                    args.AppendFormat("--co_aktualizowac={0} ", string.Join(",", tokeny.Where(t => cBCoAktualizowacImport.SelectedItem.ToString().Contains(t.Key)).Select(t => t.Value)));
             }
             else if (rBCustomers.IsChecked)
                 Dodaj(args, true, cBKlientEksport.Checked && !cBKlientImport.Checked ? "--slowniklengths" : "--BSWAddToQueue");
