@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -11,6 +12,8 @@ using Telerik.WinControls.UI;
 using Xunit;
 using static Tests.TestHelpers;
 using State = emoToolKit.AutomaticAction.Automat.State;
+using Automat = emoToolKit.AutomaticAction.Automat;
+using PoleReguly = emoToolKit.AutomaticAction.Control;
 
 namespace Tests
 {
@@ -136,6 +139,35 @@ namespace Tests
                 var wynik = okno.GetControl(brak);
                 Assert.True(wynik.IsUpdate);
                 Assert.Null(wynik.PropValue);
+            }
+        }
+
+        // A field left at "Brak" is no condition: a rule saved from the screen's own fields, with the order event's payment
+        // and delivery at "Brak", sets the flag of any order.
+        [Fact]
+        public void AutomationRuleWithConditionsAtBrakAppliesToAnyOrder()
+        {
+            using (var okno = new f_add_action(NoSql, NoSql))
+            {
+                Pole<List<lormeVan.Get.Ustawienia.Record>>(okno, "lFlags").Add(new lormeVan.Get.Ustawienia.Record { Id = 3, Name = "Pilne" });
+                // A rule of the order download event and the set-flag action, its fields left as the screen builds them.
+                Ustaw(okno, "RecordEvent", 1);
+                Ustaw(okno, "RecordAction", 1);
+                Wywolaj(okno, "bwLoad_RunWorkerCompleted", okno, new RunWorkerCompletedEventArgs(null, null, false));
+                // The Telerik stand-in, a combo box, raises no change for the bound lists' ValueMember and fills a list only once
+                // it has a binding context; Telerik does both at once.
+                foreach (string lista in new[] { "ddlEvent", "ddlAction" })
+                    Wywolaj(okno, lista + "_SelectedValueChanged", Pole<RadDropDownList>(okno, lista), EventArgs.Empty);
+                foreach (string panel in new[] { "panelEvent", "panelAction" })
+                    foreach (var lista in Pole<RadPanel>(okno, panel).Controls[0].Controls.OfType<RadDropDownList>())
+                        lista.BindingContext = new BindingContext();
+                // What the save stores (the fields with a value, by name), as the invoice and order loads read it back.
+                Func<string, List<PoleReguly>> zapisane = panel => Pole<RadPanel>(okno, panel).Controls[0].Controls.Cast<object>().Select(okno.GetControl)
+                    .Where(p => p.IsUpdate && p.PropValue != null).Select(p => { var c = Automat.Childrens.Single(x => x.ControlName == p.Name); c.PropValue = p.PropValue.ToString(); return c; }).ToList();
+                var zamowienie = new bralaVik.web.dok { PlatnoscTekst = "Przelew", Dok_DostawaTekst = "Kurier" };
+                Automat.ShopOrderProcess(new List<Automat.ToDo> { new Automat.ToDo { EventControl = zapisane("panelEvent"), ActionControl = zapisane("panelAction") } },
+                    new List<bralaVik.web.dok> { zamowienie }, null, false);
+                Assert.Equal(3, zamowienie.FlagaWejscie);
             }
         }
 

@@ -269,10 +269,9 @@ namespace subiekt2sklep.Formatki.Automat
                 r.Name = x.Name;
                 if (x.SelectedValue is string)
                 {
-                    string v = (string)x.SelectedValue;
-                    // A string value "Brak" counts as no choice. The value is returned as null, so
+                    // The item shown as "Brak" counts as no choice. The value is returned as null, so
                     // the field is not saved and its old row is removed by the SK cleanup.
-                    r.PropValue = v == "Brak" ? null : x.SelectedValue;
+                    r.PropValue = x.Text == "Brak" ? null : x.SelectedValue;
                 }
                 else
                 {
