@@ -213,8 +213,9 @@ namespace Tests
             Assert.False(prepaid.IsAutomatAction);
         }
 
-        // The invoice path's rule: the fields the screen offers for the invoice event and the delivery action, with the
-        // stored values; they are the fields of the invoice's shop order.
+        // The invoice path's rule: the fields the screen offers for the invoice event and the delivery and payment actions,
+        // with the stored values; they are the fields of the invoice's shop order, and the payment also the invoice's own,
+        // which the invoice export reads first.
         [Fact]
         public void AutomatInvoicesProcess_ChangesTheInvoicesOrderWhenItsConditionMatches()
         {
@@ -222,16 +223,18 @@ namespace Tests
             {
                 Id = 7,
                 EventControl = new List<Control> { Automat.Childrens.Single(c => c.ControlName == "ddlPlatnosc") },
-                ActionControl = new List<Control> { Automat.Childrens.Single(c => c.ControlName == "ddlDostawaNowa") }
+                ActionControl = new List<Control> { Automat.Childrens.Single(c => c.ControlName == "ddlDostawaNowa"), Automat.Childrens.Single(c => c.ControlName == "ddlPlatnoscNowa") }
             };
             rule.EventControl[0].PropValue = "Pobranie";
             rule.ActionControl[0].PropValue = "Kurier";
-            var cod = new emoToolKit.Eksport.Interface.Documents.Invoice { OrderEmo = new bralaVik.web.dok { PlatnoscTekst = "Pobranie", Dok_DostawaTekst = "Poczta" } };
+            rule.ActionControl[1].PropValue = "Przelew";
+            var cod = new emoToolKit.Eksport.Interface.Documents.Invoice { payment = "Pobranie", OrderEmo = new bralaVik.web.dok { PlatnoscTekst = "Pobranie", Dok_DostawaTekst = "Poczta" } };
             var prepaid = new emoToolKit.Eksport.Interface.Documents.Invoice { OrderEmo = new bralaVik.web.dok { PlatnoscTekst = "Przelew", Dok_DostawaTekst = "Poczta" } };
 
             Automat.ShopInvoicesProcess(new List<Automat.ToDo> { rule }, new List<emoToolKit.Eksport.Interface.Documents.Invoice> { cod, prepaid }, null, false);
 
             Assert.Equal("Kurier", cod.OrderEmo.Dok_DostawaTekst);
+            Assert.Equal("Przelew", cod.payment);
             Assert.True(cod.OrderEmo.IsAutomatAction);
             Assert.Equal("Poczta", prepaid.OrderEmo.Dok_DostawaTekst);
         }

@@ -236,7 +236,12 @@ namespace emoToolKit.AutomaticAction
                         if (!Pasuje(document, rule.EventControl))
                             continue;
                         foreach (var action in rule.ActionControl ?? new List<Control>())
+                        {
                             Ustaw(document, action.Field, action.PropValue);
+                            // Eksport faktury bierze najpierw płatność samej faktury, dopiero potem płatność jej zamówienia.
+                            if (doc is Invoice faktura && action.Field == "PlatnoscTekst")
+                                faktura.payment = action.PropValue;
+                        }
                         Zapisz(document, string.IsNullOrEmpty(rule.Description) ? string.Format("Akcja automatyczna {0}", rule.Id) : rule.Description);
                     }
                     catch (Exception ex)
