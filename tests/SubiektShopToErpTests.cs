@@ -137,7 +137,8 @@ namespace Tests
             }
         }
 
-        // Shop categories -> ERP: each category goes to the ERP under its shop id (the id the products' assignment looks up).
+        // Shop categories -> ERP: in one opened ERP session each category goes to the ERP under its shop id (the id the products'
+        // assignment looks up).
         [Fact]
         public void ShopCategoryReachesErpUnderItsShopId()
         {
@@ -148,6 +149,7 @@ namespace Tests
                 Wywolaj(okno, "bWexport_DoWork", new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(null));
                 string kategoria = Assert.Single(serwer.Do("/api/Category/checkAddOrUpdate"));
                 Assert.True(kategoria.Contains(J("'Id':15,")) && kategoria.Contains(J("'Nazwa':'Buty'")), kategoria);
+                Assert.Single(serwer.Do("/api/Connection/open"));
             }
         }
 

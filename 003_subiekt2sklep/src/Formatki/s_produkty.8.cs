@@ -546,7 +546,7 @@ namespace subiekt2sklep.Formatki
                     UrlAPI = this.UrlAPI
                 };
 
-                if (!conn.Open(null)) return;
+                if (!conn.Open()) return;
 
                 lormeVan.Set.Produkty.iProdukty p = lormeVan.Set.Fabryka.GetProdukt(IdProgramu);
                 // The product writer uses the connection and transaction opened here, which are

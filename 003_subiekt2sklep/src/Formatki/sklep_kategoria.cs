@@ -150,7 +150,7 @@ namespace subiekt2sklep.Formatki
                     UrlAPI = UrlAPI,
                     GUID = uProdukty != null && uProdukty.OnlyOneConnection ? Guid.NewGuid().ToString() : string.Empty
                 };
-                if (!conn.Open(null))
+                if (!conn.Open())
                 {
                     errMsg = "Brak połączenia z ERP.";
                     return;

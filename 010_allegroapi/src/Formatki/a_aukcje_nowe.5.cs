@@ -558,7 +558,7 @@ namespace allegro_api.Formatki
                             UrlAPI = UrlAPI
                         };
                         // If the ERP connection does not open, no prices are changed.
-                        if (Conector.Open(null))
+                        if (Conector.Open())
                         {
                             var client2 = lormeVan.Set.Fabryka.GetProdukt(IdProgramu);
                             client2.Conn = Conector.Dane.Conn;

@@ -220,7 +220,7 @@ namespace subiekt2sklep.Formatki.Sklep
 
                 // If Open fails, nothing is written and errMsg stays empty, so the run ends with
                 // no message.
-                if (Conn.Open(null))
+                if (Conn.Open())
                 {
                     Conn.BeginTransaction();
                     bool err = false;

@@ -744,7 +744,7 @@ namespace subiekt2sklep.Formatki.Sklep
                 // If the ERP connection cannot be opened, every selected invoice is reported with
                 // the connection error and, when the queue file is enabled, queued with state
                 // "20".
-                if (iConnection.Open(null))
+                if (iConnection.Open())
                 {
                     using (ralrotro db = new subiekt2sklep.model.ralrotro(ConnStrEmo))
                     {

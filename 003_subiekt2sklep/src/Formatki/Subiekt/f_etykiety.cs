@@ -184,7 +184,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         GUID = uProdukty.OnlyOneConnection ? Guid.NewGuid().ToString() : string.Empty
                     };
 
-                    if (uConn.Open(null))
+                    if (uConn.Open())
                     {
                         lormeVan.Set.Label.ILabel uLabel = lormeVan.Set.Fabryka.GetLabel(IdProgramu);
 

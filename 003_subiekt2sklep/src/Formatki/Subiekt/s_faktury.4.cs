@@ -66,7 +66,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 						UrlAPI = UrlAPI,
 						GUID = (uProdukty.OnlyOneConnection ? Guid.NewGuid().ToString() : string.Empty)
 					};
-					if (!conn.Open(null))
+					if (!conn.Open())
 					{
 						return;
 					}

@@ -912,7 +912,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                     // When OnlyOneConnection is on, every connection gets a fresh
                                     // GUID; otherwise the GUID is empty.
                                     dbCon.Dane = new Wejcie() { AppConfig = new DbConfigParameters(), DefaultConfig = new DbConfigParametersDefault(), IdUstawienia = IdUstawienia, UrlAPI = this.UrlAPI, GUID = uProdukty.OnlyOneConnection ? Guid.NewGuid().ToString() : string.Empty };
-                                    if (dbCon.Open(null))
+                                    if (dbCon.Open())
                                     {
                                         // Kontrahent and Adres are read with .Value, so a row with
                                         // a null buyer or address throws here. The outer catch

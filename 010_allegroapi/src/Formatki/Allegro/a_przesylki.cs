@@ -327,7 +327,7 @@ namespace allegro_api.Formatki.Allegro
                         UrlAPI = UrlAPI
                     };
 
-                    if (con.Open(null))
+                    if (con.Open())
                     {
                         lormeVan.Set.Zamowienia.IZamowienia zam = lormeVan.Set.Fabryka.GetZamowienia(IdProgramu);
                         zam.Conn = con.Dane.Conn;

@@ -92,7 +92,7 @@ namespace lormeVan.Set.PZ
                     // This overwrites the empty UrlAPI set in the initializer just above with the
                     // destination URL.
                     conn.Dane.UrlAPI = DestinationConnectionInfo.URL;
-                    if (conn.Open(null))
+                    if (conn.Open())
                     {
                         if (dane.One2One)
                         {
