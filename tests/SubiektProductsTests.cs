@@ -79,6 +79,27 @@ namespace Tests
             Assert.Equal(("55", "0", "MAG1", 2m), (e.SklepId.ToString(), e.AtrybutId.ToString(), e.NazwaMagazynu, e.Stan));
         }
 
+        // Stock per warehouse of the products job (Produkty, -subMag): a row of the Subiekt GT stock per database
+        // query, 10 on hand and 3 reserved, reaches the product for the shop as stock 10, reservation 3, quantity 7.
+        [Fact]
+        public void WarehouseStockReachesTheProductOnHandWithReservationTakenOnce()
+        {
+            var ef = new DbModelBuilder().Build(new DbProviderInfo("System.Data.SqlClient", "2008")).Compile()
+                .CreateObjectContext<ObjectContext>(new SqlConnection(NoServer));
+            var stany = ef.Translate<s_produkty.StanyN>(new Czytnik(Wiersz("Symbol", "A1", "Stan", 10m, "Rezerwacja", 3m,
+                "Magazyn", 10, "NazwaMagazynu", "MAG1"))).ToList();
+
+            using (var form = new s_produkty(NoServer, NoServer))
+            {
+                var p = (emoToolKit.Eksport.Interface.Produkt.ProduktInput)Wywolaj(form, "EksportProduktPrzetworz",
+                    new emoToolKit.Data.S2S.ProductModelView { Symbol = "A1", Opis = "", WyborSpedytora = "" }, NoServer,
+                    new List<subiekt2sklep.model.kategorie>(), new s_produkty.inputRetrive { metodaAktualizacji = 2, bezZdjec = true }, null, null, false, new List<ProductViewModel>(), false,
+                    stany, "", new List<subiekt2sklep.model.magazyny_kolejnosc>(), new List<emoToolKit.Eksport.Interface.Produkt.UomOption>(), null);
+                var m = p.Stan.Magazyn.Magazyny.Single();
+                Assert.Equal(("MAG1", "10,00", "3,00", "7,00"), (m.Magazyn, m.Stan, m.Rezerwacja, m.Ilosc));
+            }
+        }
+
         /// <summary>One row of columns named and typed by the values given as name, value pairs.</summary>
         private static DataTable Wiersz(params object[] nazwaWartosc)
         {
@@ -115,7 +136,7 @@ namespace Tests
 
                 var tiers = serwer.Do("/gradacja").Select(z => JObject.Parse(z.Substring("/gradacja ".Length))).ToList();
                 Assert.Equal(new[] { "A1|10|4,50", "A1|20|4,00" }, tiers.Select(j => j["Symbol"] + "|" + j["Przedzial"] + "|" + j["Cena"]).ToArray());
-                Assert.Equal("[A1,10,4,50,];[A1,20,4,00,];", (string)JObject.Parse(serwer.Do("/gradacja/paczka").Single().Substring("/gradacja/paczka ".Length))["Dane"]);
+                Assert.Equal("[A1,10,4.50,];[A1,20,4.00,];", (string)JObject.Parse(serwer.Do("/gradacja/paczka").Single().Substring("/gradacja/paczka ".Length))["Dane"]);
             }
         }
 

@@ -346,7 +346,7 @@ namespace subiekt2sklep.Formatki
 
                     lProdukty = lProdukty.GroupJoin(nStany, left => left.Symbol, right => right.SKU, (left, right) => new { left, right }).Select(x =>
                     {
-                        x.left.Stan = x.right.Sum(s => s.Qty);
+                        x.left.Stan = x.right.Sum(s => s.Qty - s.QtyRez);
                         x.left.Rezerwacja = x.right.Sum(s => s.QtyRez);
                         return x.left;
 
@@ -375,7 +375,7 @@ namespace subiekt2sklep.Formatki
                                 var skladniki = nStany.Where(s => s.SKU == symbol).ToList();
                                 if (skladniki.Count > 0)
                                 {
-                                    v.Stan = skladniki.Sum(s => s.Qty);
+                                    v.Stan = skladniki.Sum(s => s.Qty - s.QtyRez);
                                     v.Rezerwacja = skladniki.Sum(s => s.QtyRez);
                                 }
                             }

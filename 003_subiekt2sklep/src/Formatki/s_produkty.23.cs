@@ -141,7 +141,7 @@ namespace subiekt2sklep.Formatki
                 // For each component, sets that can be built from it = floor(stock / qty per set),
                 // e.g. stock 7 with 2 per set gives 3. A component with no stock row drops out of
                 // the join instead of counting as zero.
-                var getQty = nStany.Join(temp5, p => p.Symbol, p => p.SymbolProduktu, (stan, komponent) => new { komponent, stan }).Select(xx => new { maxQty = (decimal)Math.Floor(xx.stan.Qty / (decimal)xx.komponent.qty), put = xx.komponent.NazwaProduktu + "|" + xx.stan.Qty + "/" + xx.komponent.qty, sumaMagazynow = xx.stan.Wirtualny + xx.stan.Qty + xx.stan.Pole, SymbolProduktu = xx.komponent.SymbolProduktu }).ToList();
+                var getQty = nStany.Join(temp5, p => p.Symbol, p => p.SymbolProduktu, (stan, komponent) => new { komponent, stan }).Select(xx => new { maxQty = (decimal)Math.Floor((xx.stan.Qty - xx.stan.QtyRez) / (decimal)xx.komponent.qty), put = xx.komponent.NazwaProduktu + "|" + xx.stan.Qty + "/" + xx.komponent.qty, sumaMagazynow = xx.stan.Wirtualny + xx.stan.Qty + xx.stan.Pole, SymbolProduktu = xx.komponent.SymbolProduktu }).ToList();
                 if (getQty.Count > 0)
                 {
                     // The smallest per-component count limits the set: components allowing 3, 5
@@ -168,7 +168,7 @@ namespace subiekt2sklep.Formatki
             {
                 // This path does not filter on SposobLiczeniaKompletow >= 0, so it can include
                 // component rows the check above ignored.
-                var getQtyJ = nKomplety.Where(x => x.KompletId == komp.IdP).Join(nStany, p => p.SymbolProduktu, p => p.Symbol, (komponent, stan) => new { komponent, stan }).Select(p => (decimal)Math.Floor(p.stan.Qty / (decimal)p.komponent.qty)).ToList();
+                var getQtyJ = nKomplety.Where(x => x.KompletId == komp.IdP).Join(nStany, p => p.SymbolProduktu, p => p.Symbol, (komponent, stan) => new { komponent, stan }).Select(p => (decimal)Math.Floor((p.stan.Qty - p.stan.QtyRez) / (decimal)p.komponent.qty)).ToList();
                 if (getQtyJ.Count > 0)
                 {
                     if (komp.SposobLiczeniaKompletow == 1 || komp.SposobLiczeniaKompletow == 3 || sposobLiczenia == 1 || sposobLiczenia == 3)
@@ -176,13 +176,13 @@ namespace subiekt2sklep.Formatki
                         // Modes 1 and 3, chosen per product or globally, need the negative stock
                         // on single components. Each component with negative stock gets its own
                         // computed count written back to its nStany row.
-                        var joinQty = nKomplety.Where(x => x.KompletId == komp.IdP).Join(nStany.Where(p => p.Qty < 0), p => p.SymbolProduktu, p => p.Symbol, (komponent, stan) => new { komponent, stan }).Select(p => p.stan).ToList();
+                        var joinQty = nKomplety.Where(x => x.KompletId == komp.IdP).Join(nStany.Where(p => p.Qty - p.QtyRez < 0), p => p.SymbolProduktu, p => p.Symbol, (komponent, stan) => new { komponent, stan }).Select(p => p.stan).ToList();
                         foreach (var wQty in joinQty)
                         {
                             List<StanyN> ks = new List<StanyN>();
                             ks.Add(wQty);
                             var temp54 = nKomplety.Where(x => x.KompletId == komp.IdP).DeepClone().ToList();
-                            var getQty2 = ks.Join(temp54, p => p.Symbol, p => p.SymbolProduktu, (stan, komponent) => new { komponent, stan }).Select(xx => new { maxQty = (decimal)Math.Floor(xx.stan.Qty / (decimal)xx.komponent.qty), put = xx.komponent.NazwaProduktu + "|" + xx.stan.Qty + "/" + xx.komponent.qty, sumaMagazynow = xx.stan.Wirtualny + xx.stan.Qty + xx.stan.Pole, SymbolProduktu = xx.komponent.SymbolProduktu }).ToList();
+                            var getQty2 = ks.Join(temp54, p => p.Symbol, p => p.SymbolProduktu, (stan, komponent) => new { komponent, stan }).Select(xx => new { maxQty = (decimal)Math.Floor((xx.stan.Qty - xx.stan.QtyRez) / (decimal)xx.komponent.qty), put = xx.komponent.NazwaProduktu + "|" + xx.stan.Qty + "/" + xx.komponent.qty, sumaMagazynow = xx.stan.Wirtualny + xx.stan.Qty + xx.stan.Pole, SymbolProduktu = xx.komponent.SymbolProduktu }).ToList();
 
                             if (getQty2 != null)
                             {

@@ -338,7 +338,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     try
                     {
                         // Przedzial is the tier's quantity; the feature name gives no range end.
-                        msg += string.Format(fmt, row["Symbol"].ToString(), row["Przedzial"].ToString(), row["Cena"].ToString(), string.Empty);
+                        msg += string.Format(fmt, row["Symbol"].ToString(), row["Przedzial"].ToString(), row["Cena"].ToString().Replace(Convert.ToChar(","), Convert.ToChar(".")), string.Empty);
                     }
                     catch (Exception ex)
                     {

@@ -281,11 +281,11 @@ namespace lormeVan.Get.Query
 
         public string pobierz_stany_dla_baz()
         {
-            // Rows per product and warehouse of database {2}; the caller sums them by symbol, so
-            // Stan may be negative. {3} is another program's symbol filter and is not used here.
+            // Rows per product and warehouse of database {2}, Stan the stock on hand beside Rezerwacja;
+            // the caller sums them by symbol. {3} is another program's symbol filter and is not used here.
             return
                 "select {1} as Symbol, " + Environment.NewLine +
-                "Cast(ISNULL(st_Stan, 0) - ISNULL(St_StanRez, 0) as decimal(15,2)) as Stan, " + Environment.NewLine +
+                "Cast(ISNULL(st_Stan, 0) as decimal(15,2)) as Stan, " + Environment.NewLine +
                 "Cast(ISNULL(St_StanRez, 0) as decimal(15,2)) as Rezerwacja, " + Environment.NewLine +
                 "st_MagId as Magazyn, mag_Nazwa as [NazwaMagazynu] " + Environment.NewLine +
                 "from [{2}].dbo.tw_Stan " + Environment.NewLine +
