@@ -117,7 +117,7 @@ namespace Tests
         }
 
         // Saving the window copies back the shop-status choices its load shows: each list's checked ids, each
-        // single choice's id.
+        // single choice's id; the ERP-state lists by the checked items' text, as the load ticks them.
         [Fact]
         public void SettingsSaveTheShopStatusChoices()
         {
@@ -125,7 +125,7 @@ namespace Tests
             {
                 Assert.NotEqual(IntPtr.Zero, okno.Handle);
                 var statusy = new[] { new { Id = 4, Name = "Nowe" }, new { Id = 9, Name = "Wysłane" } };
-                foreach (string nazwa in new[] { "cBStatusDownload", "radCheckedUpdateChangeStatus", "cbStatusRW", "cbStatusRemove", "cbReceiptStatus", "cbInvoiceStatus", "cBStatusPrzyjecia", "cBStatusZakonczenia", "cBStatusUniewaznienia" })
+                foreach (string nazwa in new[] { "cBStatusDownload", "radCheckedUpdateChangeStatus", "cbStatusRW", "cbStatusRemove", "cbReceiptStatus", "cbInvoiceStatus", "cBStatusPrzyjecia", "cBStatusZakonczenia", "cBStatusUniewaznienia", "cbInvoicePrintTypes", "cbInvoiceOrderStatus", "cbReceiptOrderStatus" })
                 {
                     var lista = Pole<RadDropDownList>(okno, nazwa);
                     lista.DataSource = statusy;
@@ -138,9 +138,27 @@ namespace Tests
                 }
                 Assert.Empty(ZamykajacOkna(() => Wywolaj(okno, "Zapisz"), (f, _) => f.Modal, f => Pole<string>(f, "msgbox_text")));
                 var u = okno.uProdukty;
-                foreach (var lista in new[] { u.StatusPobrania, u.StatusAktualizacji, u.StatusRW, u.StatusRemove, u.ReceiptStatus, u.InvoiceStatus })
+                foreach (var lista in new[] { u.StatusPobrania, u.StatusAktualizacji, u.StatusRW, u.StatusRemove, u.ReceiptStatus, u.InvoiceStatus, u.InvoicePrintTypes })
                     Assert.Equal(new[] { 9 }, lista);
                 Assert.Equal(new[] { 9, 9, 9 }, new[] { u.StatusPrzyjecia, u.StatusZakonczenia, u.StatusUniewaznienia });
+                Assert.Equal(new[] { "Wysłane", "Wysłane" }, u.InvoiceErpStatus.Concat(u.ReceiptErpStatus));
+            }
+        }
+
+        // The status button's completion binds the cancellation choice to the shop's statuses anew and selects the
+        // saved one, so a save after it keeps it.
+        [Fact]
+        public void SettingsKeepTheCancellationStatusAfterTheStatusButton()
+        {
+            var u = BezBazy<bralaVik.Rejestry.Helpers.Produkty>();
+            u.StatusUniewaznienia = 12;
+            using (var okno = new sklep_ustawienia(NoSql, NoSql, 1) { IdProgramu = 1, uProdukty = u, uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>() })
+            {
+                Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                Pole<List<emoToolKit.Eksport.Interface.Status.ShopStatus>>(okno, "<lShopStatus>k__BackingField").AddRange(new[] { 4, 12 }.Select(id => new emoToolKit.Eksport.Interface.Status.ShopStatus { Id = id }));
+                Wywolaj(okno, "bWStatus_RunWorkerCompleted", okno, new RunWorkerCompletedEventArgs(null, null, false));
+                Assert.Empty(ZamykajacOkna(() => Wywolaj(okno, "Zapisz"), (f, _) => f.Modal, f => Pole<string>(f, "msgbox_text")));
+                Assert.Equal(12, u.StatusUniewaznienia);
             }
         }
 

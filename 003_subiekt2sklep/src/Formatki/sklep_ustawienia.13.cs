@@ -5,6 +5,7 @@ using Telerik.WinControls.UI;
 using Microsoft.Win32.TaskScheduler;
 using static Telerik.WinControls.UI.RadDesktopAlert;
 using System.Data.Entity.ModelConfiguration.Configuration;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Data.Entity;
 using System.Data.SqlClient;
@@ -232,6 +233,10 @@ namespace subiekt2sklep.Formatki
                 uProdukty.StatusPrzyjecia = WybranyStatus(cBStatusPrzyjecia);
                 uProdukty.StatusZakonczenia = WybranyStatus(cBStatusZakonczenia);
                 uProdukty.StatusUniewaznienia = WybranyStatus(cBStatusUniewaznienia);
+                // The ERP-state lists are ticked on load by item text, the print types by id.
+                uProdukty.InvoiceErpStatus = cbInvoiceOrderStatus.CheckedItems.Select(x => x.Text).ToList();
+                uProdukty.ReceiptErpStatus = cbReceiptOrderStatus.CheckedItems.Select(x => x.Text).ToList();
+                uProdukty.InvoicePrintTypes = ZaznaczoneStatusy(cbInvoicePrintTypes);
                 #endregion Statusy sklepu
                 uProdukty.SklepSymbolProduktu = this.cbSymbol.SelectedValue == null ? string.Empty : cbSymbol.SelectedValue.ToString();
                 uProdukty.SklepSkroconyProduktu = this.cbKrotkiOpis.SelectedValue == null ? string.Empty : cbKrotkiOpis.SelectedValue.ToString();

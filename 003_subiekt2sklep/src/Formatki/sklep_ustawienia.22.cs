@@ -136,6 +136,7 @@ namespace subiekt2sklep.Formatki
             // Zero or negative saved values select the entry with Id 0.
             this.cBStatusPrzyjecia.SelectedValue = this.uProdukty.StatusPrzyjecia <= 0 ? 0 : this.uProdukty.StatusPrzyjecia;
             this.cBStatusZakonczenia.SelectedValue = this.uProdukty.StatusZakonczenia <= 0 ? 0 : this.uProdukty.StatusZakonczenia;
+            this.cBStatusUniewaznienia.SelectedValue = this.uProdukty.StatusUniewaznienia <= 0 ? 0 : this.uProdukty.StatusUniewaznienia;
 
             // Same ticking rule, applied to the statuses for removal.
             if (this.uProdukty.StatusRemove != null)
