@@ -63,41 +63,30 @@ namespace Tests
 
         // Stock of the products job (Produkty, --stanyBSW, -subMag): rows with the columns and types of the Subiekt GT
         // stock queries load, as EF 6 reads a query, into the program's stock classes: per warehouse with its name,
-        // and the shop ids from their bigint columns.
+        // and the shop ids from their bigint columns. A warehouse row of 10 on hand and 3 reserved reaches the product
+        // for the shop as stock 10, reservation 3, quantity 7.
         [Fact]
         public void StockRowsLoadFromTheColumnsTheStockQueriesGive()
         {
             var ef = new DbModelBuilder().Build(new DbProviderInfo("System.Data.SqlClient", "2008")).Compile()
                 .CreateObjectContext<ObjectContext>(new SqlConnection(NoServer));
 
-            var n = ef.Translate<s_produkty.StanyN>(new Czytnik(Wiersz("Symbol", "A1", "Stan", 2m, "Rezerwacja", 1m,
+            var n = ef.Translate<s_produkty.StanyN>(new Czytnik(Wiersz("Symbol", "A1", "Stan", 10m, "Rezerwacja", 3m,
                 "Magazyn", 10, "NazwaMagazynu", "MAG1"))).Single();
-            Assert.Equal(("A1", 10, "MAG1", 2m), (n.symbol, n.IdMagazynu, n.NazwaMagazynu, n.Stan));
-
-            var e = ef.Translate<sub_stany.ExportStany>(new Czytnik(Wiersz("Id", 7, "Symbol", "A1", "Magazyn", 10, "SymbolMagazynu", "M1",
-                "NazwaMagazynu", "MAG1", "MagazynGlowny", true, "Stan", 2m, "Cena", 9.5m, "CenaZakupu", 4m, "SklepId", 55L, "AtrybutId", 0L))).Single();
-            Assert.Equal(("55", "0", "MAG1", 2m), (e.SklepId.ToString(), e.AtrybutId.ToString(), e.NazwaMagazynu, e.Stan));
-        }
-
-        // Stock per warehouse of the products job (Produkty, -subMag): a row of the Subiekt GT stock per database
-        // query, 10 on hand and 3 reserved, reaches the product for the shop as stock 10, reservation 3, quantity 7.
-        [Fact]
-        public void WarehouseStockReachesTheProductOnHandWithReservationTakenOnce()
-        {
-            var ef = new DbModelBuilder().Build(new DbProviderInfo("System.Data.SqlClient", "2008")).Compile()
-                .CreateObjectContext<ObjectContext>(new SqlConnection(NoServer));
-            var stany = ef.Translate<s_produkty.StanyN>(new Czytnik(Wiersz("Symbol", "A1", "Stan", 10m, "Rezerwacja", 3m,
-                "Magazyn", 10, "NazwaMagazynu", "MAG1"))).ToList();
-
+            Assert.Equal(("A1", 10, "MAG1", 10m), (n.symbol, n.IdMagazynu, n.NazwaMagazynu, n.Stan));
             using (var form = new s_produkty(NoServer, NoServer))
             {
                 var p = (emoToolKit.Eksport.Interface.Produkt.ProduktInput)Wywolaj(form, "EksportProduktPrzetworz",
                     new emoToolKit.Data.S2S.ProductModelView { Symbol = "A1", Opis = "", WyborSpedytora = "" }, NoServer,
                     new List<subiekt2sklep.model.kategorie>(), new s_produkty.inputRetrive { metodaAktualizacji = 2, bezZdjec = true }, null, null, false, new List<ProductViewModel>(), false,
-                    stany, "", new List<subiekt2sklep.model.magazyny_kolejnosc>(), new List<emoToolKit.Eksport.Interface.Produkt.UomOption>(), null);
+                    new List<s_produkty.StanyN> { n }, "", new List<subiekt2sklep.model.magazyny_kolejnosc>(), new List<emoToolKit.Eksport.Interface.Produkt.UomOption>(), null);
                 var m = p.Stan.Magazyn.Magazyny.Single();
                 Assert.Equal(("MAG1", "10,00", "3,00", "7,00"), (m.Magazyn, m.Stan, m.Rezerwacja, m.Ilosc));
             }
+
+            var e = ef.Translate<sub_stany.ExportStany>(new Czytnik(Wiersz("Id", 7, "Symbol", "A1", "Magazyn", 10, "SymbolMagazynu", "M1",
+                "NazwaMagazynu", "MAG1", "MagazynGlowny", true, "Stan", 2m, "Cena", 9.5m, "CenaZakupu", 4m, "SklepId", 55L, "AtrybutId", 0L))).Single();
+            Assert.Equal(("55", "0", "MAG1", 2m), (e.SklepId.ToString(), e.AtrybutId.ToString(), e.NazwaMagazynu, e.Stan));
         }
 
         /// <summary>One row of columns named and typed by the values given as name, value pairs.</summary>
