@@ -11,7 +11,7 @@ namespace emo.SharedCode.webAPI.Order
         public static string CheckSymbol(string symbol, string separator)
         {
             if (!string.IsNullOrWhiteSpace(separator) && symbol.Contains(separator))
-                return symbol.Split(Convert.ToChar(separator))[0].Trim();
+                return symbol.Split(new[] { separator }, StringSplitOptions.None)[0].Trim();
             else
                 return symbol.Trim();
         }
