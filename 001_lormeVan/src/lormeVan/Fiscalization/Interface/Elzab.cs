@@ -147,9 +147,10 @@ namespace lormeVan.Fiscalization.Interface
                         // sent as 3075.
                         decimal suma = 0;
                         foreach (Line linia in lines)
-                            suma += linia.Price * Math.Round(linia.Qty, 2);
-                        // The payment is filled before ReceiptBegin; (int) truncates any fraction
-                        // of a grosz.
+                            suma += Math.Round((int)(linia.Price * 100) * Math.Round(linia.Qty, 2) / 100, 2, MidpointRounding.AwayFromZero);
+                        // The payment is filled before ReceiptBegin; each line uses the price in
+                        // grosze as sent with the item below and is already rounded to whole
+                        // grosze, so (int) drops nothing.
                         if ((rc = Tools.Elzab.pFillPayment(1, param.PaymentName, (int)(suma * 100), 0)) == 0)
                         {
                             if ((rc = Tools.Elzab.ReceiptBegin()) == 0)
@@ -300,6 +301,7 @@ namespace lormeVan.Fiscalization.Interface
                     }
                     // Any failed step above falls through to here with its code in rc.
                     Tools.Elzab.pErrMessage(rc, errorMessage);
+                    Tools.Elzab.CommunicationEnd();
                     msg = new Message { Error = true, Msg = errorMessage.ToString() };
 
                 }
@@ -320,7 +322,7 @@ namespace lormeVan.Fiscalization.Interface
 
         /// <summary>
         /// Walks the table in order, so duplicate rates map to the first letter. Example: table
-        /// {2300, 800, ...} with vatRate 800 returns 2, which is "B". With vatRate 0 the first slot
+        /// {2300, 800, ...} with vatRate 800 returns 2, which is "B". With vatRate 0 and a name other than "zw" the first slot
         /// holding 0 matches, and that includes unfilled slots.
         /// </summary>
         private int getVAT(int vatRate, string vatName, int[] stawkaVat)
@@ -331,7 +333,7 @@ namespace lormeVan.Fiscalization.Interface
                 int stawka = 0;
                 // stawka always equals sv here, since it is parsed from sv's own text.
                 int.TryParse(sv.ToString(), out stawka);
-                if ((stawka == 0 && sv == 10000 && vatName=="zw") || stawka == vatRate)
+                if ((sv == 10000 && vatName=="zw") || (vatName!="zw" && stawka == vatRate))
                     break;
                 num++;
             }
@@ -512,6 +514,7 @@ namespace lormeVan.Fiscalization.Interface
                             break;
                     }
                 }
+                Tools.Elzab.CommunicationEnd();
             }
             else
             {
