@@ -124,14 +124,12 @@ namespace lormeVan.Fiscalization.Interface
                 // that is not "zw" stays 0.
                 VAT v = stawkiVAT.Where(x => x.Value == vat.ToString()).FirstOrDefault();
 
-                // Falls back to "A" when no configured rate matches, but item.ptu on the next line
-                // still dereferences v, so a missing rate throws and ends up in AddReceipt's
-                // catch.
+                // Falls back to "A" when no configured rate matches, and item.ptu on the next line
+                // takes the same letter.
                 line.VATABC = v != null ? v.Name : "A";
-                item.ptu = v.Name;                    // (char[1]) taxation type ie. "A" or "a"
-                // The cast truncates, so a price with more than 2 decimals loses its tail: 1.555
-                // becomes 155.
-                item.price = (long)(line.Price * 100);        // (int) price expressed in maian currency integer ie. USD 1.5 wiil be expressed as 150 
+                item.ptu = line.VATABC;                    // (char[1]) taxation type ie. "A" or "a"
+                // The scaled price is rounded to a whole grosz before the cast.
+                item.price = (long)Math.Round(line.Price * 100);        // (int) price expressed in maian currency integer ie. USD 1.5 wiil be expressed as 150 
                 // Gross is rounded to 2 decimals before scaling, e.g. price 1.333 x qty 3 = 3.999,
                 // rounded to 4.00, sent as 400. The receipt total is the sum of these rounded
                 // values, not price times quantity over the whole receipt.
