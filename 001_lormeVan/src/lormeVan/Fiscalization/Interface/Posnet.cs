@@ -416,6 +416,7 @@ namespace lormeVan.Fiscalization.Interface
                                     }
                                 }
                             }
+                            ToolPosnet.POS_DestroyRequest(hRequestEND);
                         }
                     }
                 }
