@@ -381,7 +381,7 @@ namespace lormeVan.Get.Produkty
                             string rezerwacjeQuery = @"(ISNULL(sm.[IloscDostepna],0) - ISNULL(sm.[IloscZarezerwowanaIlosciowo],0) - ISNULL(sm.[IloscZarezerwowanaDostawowo],0))";
                             if (!string.IsNullOrEmpty(Wlasciwosci.jakieRezerwacje))
                             {
-                                rezerwacjeQuery = string.Format(@"SUM(case when st_MagId in({0}) then (ISNULL(0 - ISNULL(sm.[IloscZarezerwowanaIlosciowo],0) - ISNULL(sm.[IloscZarezerwowanaDostawowo],0)) else  (ISNULL(sm.[IloscDostepna],0) - ISNULL(sm.[IloscZarezerwowanaIlosciowo],0) - ISNULL(sm.[IloscZarezerwowanaDostawowo],0))", Wlasciwosci.jakieRezerwacje);
+                                rezerwacjeQuery = string.Format(@"SUM(case when st_MagId in({0}) then (0 - ISNULL(sm.[IloscZarezerwowanaIlosciowo],0) - ISNULL(sm.[IloscZarezerwowanaDostawowo],0)) else  (ISNULL(sm.[IloscDostepna],0) - ISNULL(sm.[IloscZarezerwowanaIlosciowo],0) - ISNULL(sm.[IloscZarezerwowanaDostawowo],0)) end)", Wlasciwosci.jakieRezerwacje);
                             }
 
                             string CollationQuery = string.Empty;
@@ -554,6 +554,7 @@ namespace lormeVan.Get.Produkty
                                Wlasciwosci.SQLParam.ExpAtrybutWaga,
                                Wlasciwosci.SQLParam.bezZestawu,
                                Wlasciwosci.SQLParam.RabatWcennikuPromocja).ToList();
+                            lockTrans.Complete();
                             // A product the shop already holds (it has a shop id) is updated there, any other is added.
                             products.ForEach(p => p.Operation = p.SklepId > 0 ? ProductViewModel.OperationType.U : ProductViewModel.OperationType.I);
                         }
