@@ -64,7 +64,7 @@ namespace lormeVan.Get.Produkty
                         {
                             // Each SKU is quoted, with its apostrophes doubled. A null entry is
                             // formatted as ''.
-                            filterSKUs = string.Format(" {0} in ({1}) and ", Wlasciwosci.Pola.Symbol, string.Join(",", Wlasciwosci.SKUs.Select(x => string.Format("'{0}'", x == null ? x : x.Replace("'", "''")))));
+                            filterSKUs = string.Format(" {0} in ({1}) and ", Wlasciwosci.Pola.Symbol != string.Empty ? Wlasciwosci.Pola.Symbol : "ARTYKUL.INDEKS_KATALOGOWY", string.Join(",", Wlasciwosci.SKUs.Select(x => string.Format("'{0}'", x == null ? x : x.Replace("'", "''")))));
                         }
 
                         var sql = string.Format(Query, Wlasciwosci.W2S.MagDoSklepu, // magazyn główny dla sklepu
@@ -827,7 +827,7 @@ as decimal(15,2)) as StanProgram,
 ISNULL(au_Sprzedaz,0) as au_Sprzedano, 
 case when J1.SKROT is not null then J1.SKROT when JEDNOSTKA.SKROT is not null then JEDNOSTKA.SKROT else ARTYKUL.JEDNOSTKA_PROD end as [jm], 
 GETDATE() as [DataWystawienia], 
-{13} as [PartNo], 
+{12} as [PartNo], 
 cast(0 as int) as [DystrybutorId], 
 '' as [OpisDostepnosciDystrybutor], 
 au_AktData, 
@@ -909,7 +909,7 @@ Where {11} ARTYKUL.ZABLOKOWANY = 0 and ARTYKUL.ID_MAGAZYNU in ({2})
 and  (@p2= 0 or au_Aukcja=@p2) 
 and (@p3=1 or ISNULL(ap_Category,0) > 0 or ISNULL(akm_Kategoria,0) > 0) 
  and LEN({13}) > 0 
- {8}", "emow2s", stanArtykulu, dane.MagazynId, katId, katNazwa, katJoin, katId2, katJoin2, katJoin3, nazwaKolumna, Wlasciwosci.Pola.DomyslnaJednostka, filterSKUs, indeksProducenta ? "ARTYKUL.INDEKS_PRODUCENTA" : "ARTYKUL.NAZWA_ORYG", dane.SymbolProduktu);
+ {8}", "emow2s", stanArtykulu, dane.MagazynId, katId, katNazwa, katJoin, katId2, katJoin2, katJoin3, nazwaKolumna, Wlasciwosci.Pola.DomyslnaJednostka == "0" ? "ID_JEDNOSTKI_SPRZ" : Wlasciwosci.Pola.DomyslnaJednostka, filterSKUs, indeksProducenta ? "ARTYKUL.INDEKS_PRODUCENTA" : "ARTYKUL.NAZWA_ORYG", dane.SymbolProduktu);
                         // Arguments bind to @p0 to @p3 in order: shop, category, auction, add-new
                         // flag. An auction value of 0 means all auctions.
                         _allegro = dc.Database.SqlQuery<AllegroViewModel>(sql, dane.IdUstawienia, dane.KategoriaDoZaczytania, dane.WybranaAukcja, dane.AddNewProduct).ToList();
