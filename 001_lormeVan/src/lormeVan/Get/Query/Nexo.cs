@@ -156,7 +156,7 @@ namespace lormeVan.Get.Query
                 + "from [ModelDanychContainer].[CechyAsortymentu] a Inner JOIN"
                 + "[ModelDanychContainer].[CechyAsortymentuAsortyment] b on(a.Id= b.[Cechy_Id]) "
                 + "Inner JOIN[ModelDanychContainer].[Asortymenty] aa on(b.[Asortymenty_Id]= aa.Id) "
-                + " Where a.Nazwa Like 'Promocja:%' or a.Nazwa Like 'Wyprzedaż:'";
+                + " Where a.Nazwa Like 'Promocja:%' or a.Nazwa Like 'Wyprzedaż:%'";
         }
         public string Seller()
         {
@@ -252,7 +252,7 @@ namespace lormeVan.Get.Query
                 + System.Environment.NewLine + "ISNULL(pz_WybraneGlowne, 0) as [WybraneGlowne] "
                 + System.Environment.NewLine + "from [ModelDanychContainer].[MediaDokumentElementy_MediaDokumentElement_Asortyment] a "
                 + System.Environment.NewLine + "INNER JOIN [ModelDanychContainer].[MediaDokumentElementy] d on (d.Id=a.Id) "
-                + System.Environment.NewLine + "INNER JOIN [ModelDanychContainer].[ZawartosciDokumentow] b  on (b.Id=a.Id) "
+                + System.Environment.NewLine + "INNER JOIN [ModelDanychContainer].[ZawartosciDokumentow] b  on (b.DokumentDane_Id=d.MediaDokument_Id) "
                 + System.Environment.NewLine + "INNER JOIN [ModelDanychContainer].[DokumentyDane] c on (c.Id=b.DokumentDane_Id) "
                 + System.Environment.NewLine + "Inner JOIN [ModelDanychContainer].[Asortymenty] aa on (aa.Id=a.[Obiekt_Id] and aa.{4}=1) "
                 + System.Environment.NewLine + "LEFT JOIN ralrotro.dbo.produkty_zdjecia ON (pz_ZdjecieId = d.Id AND pz_Sklep={0}) "
@@ -274,7 +274,7 @@ namespace lormeVan.Get.Query
                 + "a.Id as ctw_Id from [ModelDanychContainer].[CechyAsortymentu] a "
                 + "Inner JOIN [ModelDanychContainer].[CechyAsortymentuAsortyment] b on (a.Id=b.[Cechy_Id]) "
                 + "Inner JOIN [ModelDanychContainer].[Asortymenty] aa on (b.[Asortymenty_Id]=aa.Id and aa.SklepInternetowy=1) "
-                + "Where a.Nazwa Like Like 'kat:%'";
+                + "Where a.Nazwa Like 'kat:%'";
         }
         public string kategoriaNowa()
         {
@@ -321,7 +321,7 @@ namespace lormeVan.Get.Query
         }
         public string rozmiarySzybko()
         {
-            return "Select a.[Asortymenty_Id] as cht_IdTowar , c_Nazwa, Replace(Replace( c.Nazwa, ':', ''), c_Nazwa, '' ) as cw_Nazwa, c.Nazwa as Cecha "
+            return "Select a.[Asortymenty_Id] as cht_IdTowar , c_Nazwa, Replace(Replace( b.Nazwa, ':', ''), c_Nazwa, '' ) as cw_Nazwa, b.Nazwa as Cecha "
               + " from [ModelDanychContainer].[CechyAsortymentuAsortyment] a "
               + " Inner JOIN  [ModelDanychContainer].[CechyAsortymentu] b on (b.Id=a.[Cechy_Id]) "
               + " Inner JOIN ralrotro.dbo.cechy on (c_Sklep={0} and c_Nazwa=REPLACE(Left(b.Nazwa, LEN(c_Nazwa)+1), ':', '')) "
@@ -475,7 +475,7 @@ namespace lormeVan.Get.Query
             return "Select d.Id as [Id], "
                + System.Environment.NewLine + "d.NumerWewnetrzny_PelnaSygnatura as [Number] "
                + System.Environment.NewLine + "from [{0}].[ModelDanychContainer].[Dokumenty] d "
-               + System.Environment.NewLine + "Where and d.Symbol= 'ZK' and  d.Id in ({1})";
+               + System.Environment.NewLine + "Where d.Symbol= 'ZK' and  d.Id in ({1})";
         }
         public string CreatingParcel()
         {
@@ -563,7 +563,7 @@ namespace lormeVan.Get.Query
                + System.Environment.NewLine + "[Country], "
                + System.Environment.NewLine + "[PaymentId], "
                + System.Environment.NewLine + "[PaymentName],"
-               + System.Environment.NewLine + "[Currency]"
+               + System.Environment.NewLine + "[Currency],"
                + System.Environment.NewLine + "TypeName,"
                + System.Environment.NewLine + "FlagId,"
                + System.Environment.NewLine + "Warehouse,"
@@ -672,7 +672,7 @@ namespace lormeVan.Get.Query
            + System.Environment.NewLine + "d.NumerZewnetrzny, "
            + System.Environment.NewLine + "CAST(ISNULL(d.FormaFaktury, 0) as int) as dok_FormaDokumentowania, "
            + System.Environment.NewLine + "ISNULL(de_ksef.NumerKSeF, '') as NumerKSeF, "
-           + System.Environment.NewLine + "cast (case when d.StatusDokumentuId= 16 and d.StatusDokumentuId=8 then 1 else 0 end as bit) as Zrealizowano "
+           + System.Environment.NewLine + "cast (case when d.Symbol = 'ZK' and d.StatusDokumentuId=8 then 1 else 0 end as bit) as Zrealizowano "
            + System.Environment.NewLine + " from [ModelDanychContainer].[Dokumenty] d "
            + System.Environment.NewLine + " LEFT JOIN [ModelDanychContainer].[SposobyDostaw] sp on (sp.Id= d.SposobDostawyId) "
            + System.Environment.NewLine + " LEFT JOIN [ModelDanychContainer].[Podmioty] f on (d.PodmiotId= f.Id) "
@@ -1160,7 +1160,7 @@ namespace lormeVan.Get.Query
         {
             return "SELECT CAST( 1 as bit) as Eksport, {2} as Symbol, '{0}' as Name, alias{5}.{4} as [Value] , '{7}' [TypeParametr]"
                 + System.Environment.NewLine + "FROM [ModelDanychContainer].[Asortymenty_PolaWlasneAsortyment_Adv]  "
-                + System.Environment.NewLine + "Inner JOIN [ModelDanychContainer].[Asortymenty] a on (Id=a.Id and a.[IsInRecycleBin]=0 and a.{6}=1) {3}"
+                + System.Environment.NewLine + "Inner JOIN [ModelDanychContainer].[Asortymenty] a on ([Asortymenty_PolaWlasneAsortyment_Adv].Id=a.Id and a.[IsInRecycleBin]=0 and a.{6}=1) {3}"
                 + System.Environment.NewLine + "WHERE {1} is not null and LEN({1})>0";
         }
         public string SearchParameters()
@@ -1568,7 +1568,7 @@ namespace lormeVan.Get.Query
            + "case when @ExpAtrybutWaga=1 and @sendAtrybut='1' and ISNULL([atrw_Atrybut],'')='Odbiór' and (Select TOP 1 [MagazynGlowny] from  [ModelDanychContainer].[Magazyny] Where Nazwa=([atrw_Wartosc] {64}))=1 then 0 \r\n"
            + "     when @ExpAtrybutWaga=1 and @sendAtrybut='1' and ISNULL([atrw_Atrybut],'')='Odbiór' and (Select TOP 1 [MagazynGlowny] from  [ModelDanychContainer].[Magazyny] Where Nazwa=([atrw_Wartosc] {64}))=0 then 1\r\n"
            + "     when {30} is null then 0\r\n"
-           + "     when ISNUMERIC(CONVERT(decimal(15,3), Replace({30}, ',' , '.'))) <> 0 and LEN({30}) > 0 and {30} is not null then CONVERT(decimal(15,3), Replace({30}, ',' , '.'))\r\n"
+           + "     when ISNUMERIC(Replace({30}, ',' , '.')) <> 0 and LEN({30}) > 0 and {30} is not null then CONVERT(decimal(15,3), Replace({30}, ',' , '.'))\r\n"
            + "     else -1 end as [Waga],\r\n"
            + "       (vat.Stawka * 100) [StawkaVAT],\r\n"
            + "       (vatZakup.Stawka * 100) [StawkaVATZakupu],\r\n"
