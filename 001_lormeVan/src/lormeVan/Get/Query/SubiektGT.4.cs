@@ -197,7 +197,7 @@ namespace lormeVan.Get.Query
             // treats a bundle with no own stock in the chosen warehouses as one to compute from
             // its components. Its parentheses only balance together with the text built for typ 0
             // or typ 99.
-            doPodmiany2 = progKompletow + "or IsNull((Select {31} from tw_Stan {32}  Where st_TowId = tw_Id and st_MagId in ({0})),0) = 0 ";
+            doPodmiany2 = progKompletow + "or IsNull((Select {31} from tw_Stan {32}  Where st_TowId = tw_Id and st_MagId in ({0})),0) = 0) ";
 
             // This produces the WHEN branch for bundles (tw_Rodzaj = 8) that falls back to
             // component stock. It is spliced into the CASE below, before the generic stock
