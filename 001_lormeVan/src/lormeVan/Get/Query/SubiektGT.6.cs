@@ -202,7 +202,7 @@ namespace lormeVan.Get.Query
         public String RepairCompanySKU()
         {
             return "Declare @subiekt int, @s2s int; "+
-                "Set @subiekt = ISNULL((SELECT Cast(MAX(REPLACE([kh_Symbol], 's2s2', '')) as int) FROM kh__Kontrahent Where Left(kh_Symbol,3)= 's2s'), 0); "+
+                "Set @subiekt = ISNULL((SELECT MAX(Cast(REPLACE([kh_Symbol], 's2s2', '') as int)) FROM kh__Kontrahent Where Left(kh_Symbol,4)= 's2s2'), 0); "+
                 "Set @s2s = ISNULL((Select MAX(kh_Id) from ralrotro.dbo.kontrahenci),0); "+
                 "if (@subiekt > @s2s) Begin "+
                 "Delete  from ralrotro.dbo.kontrahenci; "+
