@@ -178,8 +178,8 @@ namespace lormeVan.Get.Query
         {
             // Picks the rate table from 1 day before today, or 2 or 3 days before on the weekdays
             // that DatePart maps to 1 and 2. The mapping depends on the session DATEFIRST setting.
-            // The caller must declare @dataZam.
-            return "SELECT TOP 1 wk_Sredni, [wtk_IdBanku], [wtk_Data], [wl_LiczbaJednostek] FROM [dbo].[sl_WalutaTabelaKursow] Join [dbo].[sl_WalutaKurs] on ( [wk_IdTabeli]=[wtk_ID] and [wk_Symbol]='{0}') JOIN [dbo].[sl_Waluta] on (wk_IdWaluty=wl_Id) Where DATEDIFF ( d,  [wtk_Data], GetDate()) = case when  DatePart(dw, GetDate()) = 1 then 2 when  DatePart(dw, @dataZam) = 2 then 3 else 1 end ";
+            // A declared @dataZam is not used by this query.
+            return "SELECT TOP 1 wk_Sredni, [wtk_IdBanku], [wtk_Data], [wl_LiczbaJednostek] FROM [dbo].[sl_WalutaTabelaKursow] Join [dbo].[sl_WalutaKurs] on ( [wk_IdTabeli]=[wtk_ID] and [wk_Symbol]='{0}') JOIN [dbo].[sl_Waluta] on (wk_IdWaluty=wl_Id) Where DATEDIFF ( d,  [wtk_Data], GetDate()) = case when  DatePart(dw, GetDate()) = 1 then 2 when  DatePart(dw, GetDate()) = 2 then 3 else 1 end ";
         }
 
         public string tabelaKursowCheck()
