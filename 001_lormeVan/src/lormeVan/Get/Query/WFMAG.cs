@@ -372,9 +372,9 @@ namespace lormeVan.Get.Query
                 @"   d.NR_ZAMOWIENIA_KLIENTA as ExternalNumber, " + Environment.NewLine +
                 @"   cast((D.DATA-36163) as datetime) as [Date], " + Environment.NewLine +
                 @"   ISNULL(zam.[lz_Telefon], ISNULL(MD.TEL, case when  k.TELEFON_FIRMOWY is null or LEN(k.TELEFON_FIRMOWY)=0 then ISNULL((Select TOP 1 KON.TEL_KOM " +
-                @" from dbo.KONTAKT KON Where KON.ID_KONTRAHENTA=k.ID_KONTRAHENTA), '') else k.TELEFON_FIRMOWY end)) as [Email], " + Environment.NewLine +
+                @" from dbo.KONTAKT KON Where KON.ID_KONTRAHENTA=k.ID_KONTRAHENTA), '') else k.TELEFON_FIRMOWY end)) as [Phone], " + Environment.NewLine +
                 @"   ISNULL(zam.[lz_eMail], ISNULL(MD.EMAIL, case when k.ADRES_EMAIL   is null or LEN(k.ADRES_EMAIL )=0 then " +
-                @"ISNULL((Select TOP 1 KON.E_MAIL from .dbo.KONTAKT KON Where KON.ID_KONTRAHENTA=k.ID_KONTRAHENTA), '') else k.ADRES_EMAIL end)) as [Phone], " + Environment.NewLine +
+                @"ISNULL((Select TOP 1 KON.E_MAIL from .dbo.KONTAKT KON Where KON.ID_KONTRAHENTA=k.ID_KONTRAHENTA), '') else k.ADRES_EMAIL end)) as [Email], " + Environment.NewLine +
                 @"   ISNULL(zam.lz_Dostawa, OP.NAZWA) as [DeliveryMethod]," + Environment.NewLine +
                 @"   ISNULL(zam.lz_Paczkomat,'') as  [DeliveryPoint]," + Environment.NewLine +
                 @"   cast(d.ID_ZAMOWIENIA as int) as [DeliveryAddressId]," + Environment.NewLine +
@@ -746,7 +746,7 @@ k.NAZWA_PELNA as [Customer],
 
         public string kontrahenci_adresy()
         {
-            return "Select Cast( k.ID_FIRMY as int) as [Id], Cast(ID_FIRMY as int) as [Firma], 1 as [Typ],  k.[NAZWA_PELNA] as [Nazwa], [ULICA_LOKAL] as [Ulica], '' as [Numer], '' as [Lokal], [KOD_POCZTOWY] as [Kod], [MIEJSCOWOSC] as [Miasto], NIP as [NIP],   " +
+            return "Select Cast( k.ID_KONTRAHENTA as int) as [Id], Cast(k.ID_KONTRAHENTA as int) as [Firma], 1 as [Typ],  k.[NAZWA_PELNA] as [Nazwa], [ULICA_LOKAL] as [Ulica], '' as [Numer], '' as [Lokal], [KOD_POCZTOWY] as [Kod], [MIEJSCOWOSC] as [Miasto], NIP as [NIP],   " +
                     " SYM_KRAJU as [ISO] from KONTRAHENT k  Where k.[ID_FIRMY]={0} and k.UWAGI like '%Eksport%' Union  " +
                     " SELECT Cast(m.[ID_MIEJSCA_DOSTAWY] as int) as [Id],  Cast(m.[ID_KONTRAHENTA] as int) as [Firma], 2 as [Typ], m.[FIRMA] as [Nazwa], m.[ULICA_LOKAL] as [Ulica], '' as [Numer], '' as [Lokal], m.[KOD_POCZTOWY] as [Kod], m. " +
                     "[MIEJSCOWOSC] as [Miasto], f.NIP as [NIP], " +
@@ -997,7 +997,7 @@ k.NAZWA_PELNA as [Customer],
 
         public string pokazProduktywKategorii2()
         {
-            return @"select ID_ARTYKULU [ID], RTRIM(LTRIM({0})) [Symbol], {1} [Nazwa], Convert(bit, (case when kmp_Kategoria is Null then 0 else 1 end)) [Zaznacz], Convert(bit, AKTYWNY_DLA_SYS_ZEW) [Sklep], KOD_KRESKOWY as EAN , NAZWA2 as [Nazwa cd.] from ARTYKUL Left JOIN emow2s.[dbo].kategorie_mapa_produkty on (kmp_ProduktId = ID_ARTYKULU AND kmp_Kategoria = @Kategoria)  Where ('{5}' = '1' AND {6} LIKE (@Symbol)) OR ('{5}' = '0' AND {0}=@Symbol) AND ID_MAGAZYNU={2}";
+            return @"select ID_ARTYKULU [ID], RTRIM(LTRIM({0})) [Symbol], {1} [Nazwa], Convert(bit, (case when kmp_Kategoria is Null then 0 else 1 end)) [Zaznacz], Convert(bit, AKTYWNY_DLA_SYS_ZEW) [Sklep], KOD_KRESKOWY as EAN , NAZWA2 as [Nazwa cd.] from ARTYKUL Left JOIN emow2s.[dbo].kategorie_mapa_produkty on (kmp_ProduktId = ID_ARTYKULU AND kmp_Kategoria = @Kategoria)  Where (('{5}' = '1' AND {6} LIKE (@Symbol)) OR ('{5}' = '0' AND {0}=@Symbol)) AND ID_MAGAZYNU={2}";
         }
 
         public string InneZdjecia()
