@@ -491,9 +491,9 @@ namespace lormeVan.Get.Ustawienia
         {
             this.ErrMsg = string.Empty;
             DataTable dt = new DataTable(dataTable);
+            string orginalDb = string.Empty;
             try
             {
-                string orginalDb = string.Empty;
                 if (baza != null && baza != "")
                 {
                     orginalDb = Conn.Database;
@@ -517,13 +517,17 @@ namespace lormeVan.Get.Ustawienia
                         adapter.Fill(dt);
                     }
                 }
-                // The restore is skipped here too when an exception is thrown, just as in Wykonaj.
+                // When an exception is thrown, the restore is done in the catch block instead.
                 if (baza != null && baza != "")
                     Conn.ChangeDatabase(orginalDb);
             }
             catch (Exception ex)
             {
                 this.ErrMsg = ex.Message;
+                if (!string.IsNullOrEmpty(orginalDb))
+                {
+                    try { Conn.ChangeDatabase(orginalDb); } catch { }
+                }
             }
             return dt;
         }
