@@ -157,7 +157,7 @@ namespace lormeVan.Get.Ustawienia
         /// </summary>
         public List<Record> LadowaniePanstwa2()
         {
-            string query = "SELECT [Id] as Id, [Name] as Nazwa " +
+            string query = "SELECT [Id] as Id, [Nazwa] as Name " +
                 "FROM [ModelDanychContainer].[Panstwa] order by 2";
 
             List<Record> records = new List<Record>
@@ -469,9 +469,9 @@ namespace lormeVan.Get.Ustawienia
         {
             ErrMsg = string.Empty;
             DataTable dt = new DataTable(dataTable);
+            string baza_nazwa = string.Empty;
             try
             {
-                string baza_nazwa = string.Empty;
 
                 // Same temporary database switch as in Wykonaj. Queries passed with "ralrotro" use
                 // unqualified table names that resolve only after this switch.
@@ -507,6 +507,13 @@ namespace lormeVan.Get.Ustawienia
             catch (Exception e)
             {
                 ErrMsg = e.Message;
+            }
+            finally
+            {
+                if (baza_nazwa != string.Empty && Conn.State == ConnectionState.Open && Conn.Database != baza_nazwa)
+                {
+                    Conn.ChangeDatabase(baza_nazwa);
+                }
             }
             return dt;
         }
