@@ -188,7 +188,7 @@ namespace lormeVan.Get.Ustawienia
 
         public List<Record> LadowaniePanstwa2()
         {
-            string query = "SELECT SYM_KRAJU as Id, NAZWA as Name FROM dbo.KRAJE order by 2";
+            string query = "SELECT SYM_KRAJU as SKU, NAZWA as Name FROM dbo.KRAJE order by 2";
 
             var lst = new List<Record>()
             {
