@@ -69,10 +69,9 @@ namespace lormeVan.Set.Atrybut
 			}
 			catch (global::System.Exception ex)
 			{
-				// An exception still returns true, so callers cannot tell it from success by the
-				// result.
-				string text = ex.Message;
-				return result;
+				// An exception stores its message in ErrMsg and returns false.
+				ErrMsg = ex.Message;
+				return false;
 			}
 			return result;
 		}
@@ -129,9 +128,9 @@ namespace lormeVan.Set.Atrybut
 			}
 			catch (global::System.Exception ex)
 			{
-				// An exception sets ErrMsg but result stays true.
+				// An exception sets ErrMsg and returns false.
 				ErrMsg = ex.Message;
-				return result;
+				return false;
 			}
 			return result;
 		}
