@@ -102,12 +102,15 @@ namespace lormeVan.Set.Connection
 		}
 
 		/// <summary>
-		/// Throws if Dane.Conn is null or not a SqlConnection, so call it only after a successful
-		/// Open.
+		/// Throws if Dane.Conn is not a SqlConnection; when Dane.Conn is null there is nothing to
+		/// close.
 		/// </summary>
 		public void Dispose()
 		{
-			((SqlConnection)Dane.Conn).Close();
+			if (Dane.Conn != null)
+			{
+				((SqlConnection)Dane.Conn).Close();
+			}
 			Dane.Conn = null;
 			Dane.Trans = null;
 		}
