@@ -71,6 +71,13 @@ namespace lormeVan.Set.Connection
                     Dane.sqlConn = new System.Data.SqlClient.SqlConnection(ConStrHelper.BuildConnectionString((String)dbName));
                     Dane.sqlConn.Open();
                 }
+                else
+                {
+                    ErrMsg = errors;
+                    if (Dane.evLog != null)
+                        Dane.evLog.WriteEntry(ErrMsg, bralaVik.Helpers.New.EventType.Error);
+                    return false;
+                }
 
                 // Reuses a session opened earlier, which may be a Navireo session, without
                 // checking the operator again.
