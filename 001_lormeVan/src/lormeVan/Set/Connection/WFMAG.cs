@@ -102,11 +102,12 @@ namespace lormeVan.Set.Connection
 
 		public void Commit()
 		{
-			// Trans is not cleared after commit, so a later Rollback would act on a transaction
+			// Trans is cleared after commit, so a later Rollback does not act on a transaction
 			// that has already finished.
 			if (Dane.Trans != null && Dane.Trans is SqlTransaction)
 			{
 				((SqlTransaction)Dane.Trans).Commit();
+				Dane.Trans = null;
 			}
 		}
 
@@ -124,8 +125,8 @@ namespace lormeVan.Set.Connection
 		/// </summary>
 		public void Dispose()
 		{
-			((SqlConnection)Dane.Conn).Close();
-			((SqlConnection)Dane.Conn).Dispose();
+			((SqlConnection)Dane.Conn)?.Close();
+			((SqlConnection)Dane.Conn)?.Dispose();
 			Dane.Conn = null;
 			Dane.Trans = null;
 			GC.SuppressFinalize(this);
