@@ -117,6 +117,11 @@ namespace lormeVan.Set.Connection
 					Dane.evLog.WriteEntry(ErrMsg, EventType.Error);
 				}
 			}
+			if (Dane?.sqlConn != null)
+			{
+				Dane.sqlConn.Dispose();
+				Dane.sqlConn = null;
+			}
 		}
 
 		public SqlConnection GetSQLConn()
