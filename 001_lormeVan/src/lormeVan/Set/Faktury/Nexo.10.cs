@@ -43,9 +43,11 @@ namespace lormeVan.Set.Faktury
                     if (input.DokId > 0 && idUrzadzenia > 0)
                     {
                         fiskalizacjaDokumentu.ZakonczonoFiskalizacje += Fiskalizacja_ZakonczonoFiskalizacje;
+                        fiskalizacjaDokumentu.FiskalizacjaZablokowana += Fiskalizacja_FiskalizacjaZablokowana;
                         // The entry must exist before Fiskalizuj starts, because the completion
                         // handler looks it up by device and document id and writes its Status and
                         // Msg.
+                        this.isFiscal.RemoveAll(a => a.DeviceId == idUrzadzenia && a.DokumentId == input.DokId);
                         this.isFiscal.Add(new EndFiscal() { DeviceId = idUrzadzenia, DokumentId = input.DokId, Status = false });
                         fiskalizacjaDokumentu.Fiskalizuj(input.DokId, idUrzadzenia);
                         var end = false;
@@ -468,6 +470,7 @@ namespace lormeVan.Set.Faktury
                 int timeout = 20 * 60 * 1000; //20min
                 using (Process process = Process.Start(start))
                 {
+                    process.BeginOutputReadLine();
                     process.WaitForExit(timeout);
                 }
                 string fileOutput = string.Format("{0}\\output-{1}.json", pathToFile, ConnectionInfo.FileID.ToString());
