@@ -305,8 +305,13 @@ namespace lormeVan.Set.Faktury
                                         message.Result = true;
                                         message.Msg = "OK";
                                         message.Id = firma.Dane.Id;
-                                        // klient is null here, so Kraj is 0 on this success path.
+                                        // klient is null here, so Kraj comes from the address that
+                                        // was just created.
                                         message.Kraj = klient?.AdresPodstawowy?.Panstwo?.Id ?? 0;
+                                        if (message.Kraj == 0 && adres.Panstwo != null)
+                                        {
+                                            message.Kraj = adres.Panstwo.Id;
+                                        }
                                     }
                                 }
                             }
@@ -323,6 +328,12 @@ namespace lormeVan.Set.Faktury
                         message.Result = true;
                         message.Msg = "OK";
                         message.Id = klient.Id;
+                        message.Kraj = klient?.AdresPodstawowy?.Panstwo?.Id ?? 0;
+                        if (message.Kraj == 0)
+                        {
+                            var Kraj = Set.Zamowienia.Nexo.getKraj(d.Country, (Uchwyt)Conn);
+                            message.Kraj = Kraj.Id;
+                        }
                     }
                 }
                 // Runs only when a subject was saved (Id set) but a later step failed, as when the
