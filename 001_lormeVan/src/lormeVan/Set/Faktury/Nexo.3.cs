@@ -122,7 +122,7 @@ namespace lormeVan.Set.Faktury
                                 if (doc.PolaWlasne != null && doc.PolaWlasne.Count > 0)
                                 {
                                     IEnumerable<IZaawansowanePoleWlasne> pola;
-                                    if (((Uchwyt)Conn).PodajObiektTypu<IZaawansowanePolaWlasne>().SprobujPobracZaawansowanePolaWlasne<InsERT.Moria.ModelDanych.DokumentRW>(out pola))
+                                    if (((Uchwyt)Conn).PodajObiektTypu<IZaawansowanePolaWlasne>().SprobujPobracZaawansowanePolaWlasne<InsERT.Moria.ModelDanych.DokumentDS>(out pola))
                                     {
                                         foreach (var f in doc.PolaWlasne)
                                         {
