@@ -48,6 +48,12 @@ namespace lormeVan.Set.Faktury
                     if (orgDokumentWZ == null)
                         return new Message() { Result = false, Msg = string.Format("Korygowanie dokumentu WZ : {2}. Nie znaleziono dokumentu źródłowego. Zródło ID = {0}. {1} ", doc.CurrentWZ, doc.CurrentWZ == 0 ? "Nie wystawiono WZ dla tego zamówienia." : string.Empty, doc.InvoiceId), StackTrace = string.Empty };
 
+                    foreach (var line in doc.Lines)
+                    {
+                        if (line.SKU == "KOSZTYDOSTAWY")
+                            line.SKU = "Koszty Dostawy";
+                    }
+
                     bool Exists = true;
 
                     // Fewer invoice lines than WZ lines always means a partial correction, so it
