@@ -58,14 +58,18 @@ namespace lormeVan.Set.Faktury
 						switch (input.TypeDocument)
 						{
 						case 16:
-							flagiWlasne.NadajFlage(flagaWlasna.Id, typeof(DokumentZK), input.DocumentId);
+							result = flagiWlasne.NadajFlage(flagaWlasna.Id, typeof(DokumentZK), input.DocumentId);
 							message.Result = result.Value;
 							break;
 						case 2:
 						case 21:
-							flagiWlasne.NadajFlage(flagaWlasna.Id, typeof(DokumentDS), input.DocumentId);
+							result = flagiWlasne.NadajFlage(flagaWlasna.Id, typeof(DokumentDS), input.DocumentId);
 							message.Result = result.Value;
 							break;
+						}
+						if (message.Result)
+						{
+							message.Msg = "OK";
 						}
 					}
 				}
