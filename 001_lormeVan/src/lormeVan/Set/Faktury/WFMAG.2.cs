@@ -200,7 +200,7 @@ namespace lormeVan.Set.Faktury
                         }
                         if (servicesExist == true)
                         {
-                            sutId = DodajDokumentMag(dc, (System.Data.SqlClient.SqlConnection)Conn, (System.Data.SqlClient.SqlTransaction)Trans, doc.UserId, "WZ", doc.Magazyn, dataWystawienia1, kontrahenId, (int)suid.Value, false, cenyNetto, doc.ErpId);
+                            sutId = DodajDokumentMag(dc, (System.Data.SqlClient.SqlConnection)Conn, (System.Data.SqlClient.SqlTransaction)Trans, doc.UserId, "SU", doc.Magazyn, dataWystawienia1, kontrahenId, (int)suid.Value, false, cenyNetto, doc.ErpId);
                         }
                     }
                     dc.SubmitChanges();
