@@ -93,14 +93,6 @@ namespace lormeVan.Set.Faktury
                     decimal? brutto2 = 0;
                     decimal? nettoWal = 0;
                     decimal? bruttoWal = 0;
-                    wmdc.JL_SumujDokumentHandlowy_Server(dokumentId, new char?('s'), brutto, new byte?((byte)4), ref netto, ref brutto2, ref nettoWal, ref bruttoWal);
-                    // The stored procedure returns positive sums. They are multiplied by c (-1) so
-                    // that a correction carries negated totals. If c is changed, every value
-                    // posted to the approval procedure below changes with it.
-                    netto = netto * c;
-                    brutto2 = brutto2 * c;
-                    nettoWal = nettoWal * c;
-                    bruttoWal = bruttoWal * c;
                     // This is the warehouse document of the original invoice. Its
                     // ID_DOK_MAGAZYNOWEGO is passed for every line, so the loop expects one to
                     // exist.
@@ -124,9 +116,8 @@ namespace lormeVan.Set.Faktury
                         // invoice. Its unit, VAT code, prices and discount are copied, so only the
                         // quantity changes.
                         var adr = wmdc.POZYCJA_DOKUMENTU_MAGAZYNOWEGOs.FirstOrDefault((WaproDataContext.POZYCJA_DOKUMENTU_MAGAZYNOWEGO a) => (decimal?)a.ID_DOK_HANDLOWEGO == new decimal?((decimal)doc.IdFAZal) && (decimal?)a.ID_ARTYKULU == (decimal?)prod.ID_ARTYKULU);
-                        // This takes the first line id already present on the new correction. It
-                        // is the same for every loop pass because no ordering is applied.
-                        var idDokNew = wmdc.POZYCJA_DOKUMENTU_MAGAZYNOWEGOs.Where(a => a.ID_DOK_HANDLOWEGO == dokumentId).Select(a => a.ID_POZ_DOK_MAG).FirstOrDefault();
+                        // This takes the line id on the new correction for the same article.
+                        var idDokNew = wmdc.POZYCJA_DOKUMENTU_MAGAZYNOWEGOs.Where(a => a.ID_DOK_HANDLOWEGO == dokumentId && (decimal?)a.ID_ARTYKULU == (decimal?)prod.ID_ARTYKULU).Select(a => a.ID_POZ_DOK_MAG).FirstOrDefault();
                         // Returning here leaves earlier lines already changed in the open
                         // transaction. The returned Id points at the partly built correction.
                         if (adr == null)
@@ -186,6 +177,14 @@ namespace lormeVan.Set.Faktury
                     // Pending LINQ changes are flushed before the raw SQL commands below, which
                     // work on the same rows.
                     wmdc.SubmitChanges();
+                    wmdc.JL_SumujDokumentHandlowy_Server(dokumentId, new char?('s'), brutto, new byte?((byte)4), ref netto, ref brutto2, ref nettoWal, ref bruttoWal);
+                    // The stored procedure returns positive sums. They are multiplied by c (-1) so
+                    // that a correction carries negated totals. If c is changed, every value
+                    // posted to the approval procedure below changes with it.
+                    netto = netto * c;
+                    brutto2 = brutto2 * c;
+                    nettoWal = nettoWal * c;
+                    bruttoWal = bruttoWal * c;
                     string numer = string.Empty;
                     byte? format = new byte?();
                     byte? okres = new byte?();
