@@ -646,6 +646,7 @@ namespace lormeVan.Set.Faktury
                     // wykonanie procesu i oczekiwanie na jego zakończenie
                     using (Process app = Process.Start(apprun))
                     {
+                        app.BeginOutputReadLine();
                         // The wait is limited to MAX_WAIT_FOR_COUNTERCHECK ms (120000 = 2
                         // minutes). After a timeout the code continues, and the result depends
                         // only on whether the PDF exists.
@@ -744,6 +745,7 @@ namespace lormeVan.Set.Faktury
 
                     using (Process app = Process.Start(apprun))
                     {
+                        app.BeginOutputReadLine();
                         app.WaitForExit(MAX_WAIT_FOR_COUNTERCHECK);
                     }
                 }
