@@ -239,8 +239,8 @@ namespace lormeVan.Set.Faktury
 
         public static decimal GetKurs(string waluta, int data, SqlConnection Conn, SqlTransaction Trans)
         {
-            // Defaults to 1, so an unknown currency or any database error yields a rate of 1
-            // rather than failing the caller.
+            // Defaults to 1, so an unknown currency yields a rate of 1; database errors are
+            // passed on to the caller.
             decimal id = 1;
             try
             {
@@ -272,7 +272,7 @@ namespace lormeVan.Set.Faktury
                     }
                 }
             }
-            catch (Exception e){}
+            catch (Exception){ throw; }
             return id;
         }
 
