@@ -69,9 +69,8 @@ namespace lormeVan.Set.Faktury
                 // codes, goes to the error branch.
                 if (webClient.LastStatusCode == 200)
                 {
-                    // AddFlag copies Id and Msg but not the Result from the reply, so Result stays
-                    // at its initial false.
-                    message.Result = message.Result;
+                    // AddFlag copies Result, Id and Msg from the reply.
+                    message.Result = response.Result;
                     message.Id = response.Id;
                     message.Msg = response.Msg; 
                 }
