@@ -149,7 +149,8 @@ namespace lormeVan.Set.Kategoria
                     }
                     catch (Exception Ex)
                     {
-                        ErrMsg = Ex.Message;
+                        ErrMsg += Ex.Message + Environment.NewLine;
+                        ret = false;
                     }
                 }
             }
