@@ -195,7 +195,7 @@ namespace lormeVan.Set.Kategoria
             return ret;
         }
         /// <summary>
-        /// This runs on Conn only, with no transaction assigned, unlike the assign path.
+        /// This runs on Conn and Trans, like the assign path.
         /// </summary>
         public bool UsunKategorieProdukt(Dane dane)
         {
@@ -204,6 +204,7 @@ namespace lormeVan.Set.Kategoria
 
             subiekt_api.pro.Cecha lCecha = new subiekt_api.pro.Cecha();
             lCecha.Conn = (SqlConnection)Conn;
+            lCecha.Transaction = (SqlTransaction)Trans;
             lCecha.IdCecha = dane.Id;
             lCecha.IdTowar = dane.Towar;
 
@@ -257,6 +258,7 @@ namespace lormeVan.Set.Kategoria
             {
                 subiekt_api.kat.Kategoria lKat = new subiekt_api.kat.Kategoria();
                 lKat.Conn = (SqlConnection)Conn;
+                lKat.Trans = (SqlTransaction)Trans;
                 IdKategoria = lKat.GetId(dane.KategoriaSklepowa.ToString());
 
             }
@@ -264,7 +266,7 @@ namespace lormeVan.Set.Kategoria
         }
 
         /// <summary>
-        /// This runs on Conn only, with no transaction assigned.
+        /// This runs on Conn and Trans.
         /// </summary>
         public bool UsunCecha(int Cecha)
         {
@@ -272,6 +274,7 @@ namespace lormeVan.Set.Kategoria
 
             subiekt_api.pro.Cecha lCecha = new subiekt_api.pro.Cecha();
             lCecha.Conn = (SqlConnection)Conn;
+            lCecha.Transaction = (SqlTransaction)Trans;
             lCecha.IdCecha = Cecha;
 
             if (lCecha.UsunCeche(Cecha))
