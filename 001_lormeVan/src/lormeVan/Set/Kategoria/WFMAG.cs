@@ -26,6 +26,7 @@ namespace lormeVan.Set.Kategoria
             {
                 using (emow2sDataContext emodl = new emow2sDataContext((System.Data.SqlClient.SqlConnection)Conn))
                 {
+                    emodl.Transaction = (System.Data.Common.DbTransaction)Trans;
                     kategorie_sklep kat = emodl.kategorie_skleps.Where(o => o.kats_SklepId == dane.KategoriaSklepowa && o.kats_Ustawienie == dane.IdUstawienia).FirstOrDefault();
 
                     if (kat != null)
@@ -64,6 +65,7 @@ namespace lormeVan.Set.Kategoria
             {
                 using (emow2sDataContext emodl = new emow2sDataContext((System.Data.SqlClient.SqlConnection)Conn))
                 {
+                    emodl.Transaction = (System.Data.Common.DbTransaction)Trans;
                     kategorie_mapa_produkty prod = emodl.kategorie_mapa_produkties.Where(o => o.kmp_KategoriaSklep == dane.KategoriaSklepowa && o.kmp_ProduktId == dane.Towar).FirstOrDefault();
 
                     if (prod == null)
