@@ -737,11 +737,12 @@ namespace lormeVan.Set.Kontrahent
         }
       }
 
-      // A failed save only sets ErrMsg. The method still returns true and goes on to the e-mail
-      // step.
+      // A failed save sets ErrMsg and returns false, skipping the e-mail step.
       if (!kontr.Zmien())
       {
         ErrMsg = "Błąd przy zmianie kontrahenta:" + kontr.ErrMsg;
+        back = false;
+        return back;
       }
       
       if (d.UstawAdresEmailJakoDomyslnyDlaWysylkiDokumentow && d.Mail != string.Empty)
