@@ -694,7 +694,7 @@ namespace lormeVan.Set.Kontrahent
             }
 
             adrP.Panstwo = lormeVan.Set.Zamowienia.Nexo.getKraj(adr.Kraj, (Uchwyt)this.Conn);
-            if (adr.NrDomu.Length > 10)
+            if (adr.NrDomu.Length > 10 && !string.IsNullOrEmpty(adr.Ulica))
             {
                 adr.NrDomu = adr.NrDomu.Replace(adr.Ulica, string.Empty);
 
@@ -816,7 +816,7 @@ namespace lormeVan.Set.Kontrahent
 
                     adrP.Nazwa = adr.Nazwa;
                     adrP.Panstwo = lormeVan.Set.Zamowienia.Nexo.getKraj(adr.Kraj, (Uchwyt)this.Conn);
-                    if (adr.NrDomu.Length > 10)
+                    if (adr.NrDomu.Length > 10 && !string.IsNullOrEmpty(adr.Ulica))
                     {
                         adr.NrDomu = adr.NrDomu.Replace(adr.Ulica, string.Empty);
                     }
@@ -1204,10 +1204,10 @@ namespace lormeVan.Set.Kontrahent
                         else
                         {
 
-                            // Only companies are searched here (WszystkieFirmy). The customer's
+                            // Companies and persons are searched here. The customer's
                             // first delivery-type address becomes the order's delivery place; its
                             // current version (Aktualny) is linked.
-                            Podmiot kontrah = ((Uchwyt)this.Conn).PodajObiektTypu<IPodmioty>().Dane.WszystkieFirmy().Where(f => f.Id == kontrahent).FirstOrDefault();
+                            Podmiot kontrah = ((Uchwyt)this.Conn).PodajObiektTypu<IPodmioty>().Dane.Wszystkie().Where(f => f.Id == kontrahent).FirstOrDefault();
                             zamowieniaOdKlienta2.Dane.MiejsceDostawyTyp = (byte)DokumentMiejsceDostawyTyp.MiejsceKlienta;
                             AdresPodmiotu adrP = kontrah.Adresy.Where(a => a.TypAdresu_Id == typyAdresow.DoWysylki.Id).FirstOrDefault();
                             zamowieniaOdKlienta2.Dane.MiejsceDostawyZewnetrzne = adrP.Aktualny;
@@ -1444,7 +1444,7 @@ namespace lormeVan.Set.Kontrahent
                         // A house number over 10 characters often repeats the street, for example
                         // "Długa 12A" with street "Długa". Removing the street leaves " 12A". If
                         // it is still too long, the free-text Linia1/Linia2 form below is used.
-                        if (adr.NrDomu.Length > 10)
+                        if (adr.NrDomu.Length > 10 && !string.IsNullOrEmpty(adr.Ulica))
                         {
                             adr.NrDomu = adr.NrDomu.Replace(adr.Ulica, string.Empty);
                         }
@@ -1476,11 +1476,10 @@ namespace lormeVan.Set.Kontrahent
                                 change = true;
                             }
 
-                            // Linia2 is compared but never assigned, so a postcode or city change
-                            // in the long-address form marks a change without writing the new
-                            // value.
+                            // Linia2 holds "postcode city" in the long-address form.
                             if (adrP.Linia2 != miast)
                             {
+                                adrP.Linia2 = miast;
                                 change = true;
                             }
 
