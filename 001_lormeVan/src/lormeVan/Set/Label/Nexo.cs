@@ -64,7 +64,7 @@ namespace lormeVan.Set.Label
                 return new Message() { Msg = ex.Message, Result = false };
             }
 
-            return new Message() { Msg = "Not implemented yet.", Result = false };
+            return new Message() { Msg = string.Empty, Result = true };
         }
     }
 }
