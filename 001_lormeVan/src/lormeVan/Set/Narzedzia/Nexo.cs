@@ -38,7 +38,7 @@ namespace lormeVan.Set.Narzedzia
             "HtmlAgilityPack.dll",
             "Microsoft.Bcl.HashCode.dll",
             "EntityFramework.dll",
-            "DocumentFormat.OpenXml",
+            "DocumentFormat.OpenXml.dll",
             "System.Security.Cryptography.Algorithms.dll",
             "System.Security.Cryptography.Encoding.dll",
             "System.Security.Cryptography.Primitives.dll",
