@@ -347,11 +347,16 @@ namespace lormeVan.Set.PZ
                     }).ToList())
                     {
 
-                        // Lines are picked by Distributor, Warehouse and Waluta only. Lines from
-                        // different orders are therefore merged into one PZ.
+                        // Lines are picked by every key field of the group. Lines from different
+                        // orders are therefore merged into one PZ.
                         var __lines = lines.Where(a =>                                                   
                                                     a.Distributor == _l.Key.Distributor
+                                                    && a.DistributoraTaxID == _l.Key.DistributoraTaxID
+                                                    && a.DistributorId == _l.Key.DistributorId
                                                     && a.Warehouse == _l.Key.Warehouse
+                                                    && a.SkutekMagazynowy == _l.Key.SkutekMagazynowy
+                                                    && a.Cennik == _l.Key.Cennik
+                                                    && a.CenyNetto == _l.Key.CenyNetto
                                                     && a.Waluta == _l.Key.Waluta
                                                 )
                                            .ToList();
@@ -413,20 +418,30 @@ namespace lormeVan.Set.PZ
                     {
                         // Only messages with Id > 0 refer to saved documents, so only those are
                         // looked up and deleted.
-                        foreach(var removePZ in msgs.Where(a=>a.Id>0))
+                        foreach(var removeId in msgs.Where(a=>a.Id>0).Select(a => a.Id).Distinct().ToList())
                         {
-                            var pzDoUsuniecia = docRep.Dane.Wszystkie().Where(a => a.Id == removePZ.Id).FirstOrDefault();
+                            var pzDoUsuniecia = docRep.Dane.Wszystkie().Where(a => a.Id == removeId).FirstOrDefault();
                             docRep.Znajdz(pzDoUsuniecia).Usun();
                         }
+                        msgs.ForEach(a => { a.Result = false; a.Id = 0; });
+                        msgs.AddRange(lines.Select(a => new Message
+                        {
+                            DocumentType = mmResultAdd.DocumentType,
+                            Id = 0,
+                            Msg = mmResultAdd.Msg,
+                            Result = false,
+                            ShopId = a.ShopId,
+                            StackTrace = mmResultAdd.StackTrace
+                        }).ToList());
                     }
 
                     
                 }
                 else
                 {
-                    foreach (var removePZ in msgs.Where(a => a.Id > 0))
+                    foreach (var removeId in msgs.Where(a => a.Id > 0).Select(a => a.Id).Distinct().ToList())
                     {
-                        var pzDoUsuniecia = docRep.Dane.Wszystkie().Where(a => a.Id == removePZ.Id).FirstOrDefault();
+                        var pzDoUsuniecia = docRep.Dane.Wszystkie().Where(a => a.Id == removeId).FirstOrDefault();
                         docRep.Znajdz(pzDoUsuniecia).Usun();
                     }
                 }
@@ -527,6 +542,7 @@ namespace lormeVan.Set.PZ
                     
                                         msg.Msg = error;
                                         msg.DocumentType = 4;
+                                        break;
                                     }
                                     else
                                     {
