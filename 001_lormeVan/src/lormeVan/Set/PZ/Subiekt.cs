@@ -291,11 +291,10 @@ namespace lormeVan.Set.PZ
                 if (one2one)
                 {
                     // The group key carries extra supplier and price settings that are passed
-                    // through. The lines themselves are picked again by order number, supplier,
-                    // warehouse and currency only.
+                    // through. The lines themselves are the members of the group.
                     foreach (var k in lines.GroupBy(a => new { a.OrderNumber, a.ShopId, a.Distributor, a.DistributoraTaxID, a.DistributorId, a.Warehouse, a.SkutekMagazynowy, a.Cennik, a.CenyNetto, a.Waluta }).ToList())
                     {
-                        var lns = lines.Where(a => a.OrderNumber == k.Key.OrderNumber && a.Distributor == k.Key.Distributor && a.Warehouse == k.Key.Warehouse && a.Waluta == k.Key.Waluta).ToList();
+                        var lns = k.ToList();
                         var first = lns.FirstOrDefault();
                         // The original number is "order/supplier". When the supplier has no tax
                         // ID, its name or symbol is used for the lookup instead.
@@ -309,7 +308,7 @@ namespace lormeVan.Set.PZ
                     // orders.
                     foreach (var k in lines.GroupBy(a => new { a.Distributor, a.DistributoraTaxID, a.DistributorId, a.Warehouse, a.SkutekMagazynowy, a.Cennik, a.CenyNetto, a.Waluta }).ToList())
                     {
-                        var lns = lines.Where(a => a.Distributor == k.Key.Distributor && a.Warehouse == k.Key.Warehouse && a.Waluta == k.Key.Waluta).ToList();
+                        var lns = k.ToList();
                         var first = lns.FirstOrDefault();
                         var productsToUpdate = new List<DropShippingOrder>();
 
@@ -359,10 +358,16 @@ namespace lormeVan.Set.PZ
                 {
                     // Only saved documents (Id > 0) are removed. Grouping by Id stops a merged
                     // receipt, which is shared by several orders, from being removed more than
-                    // once. Results returned by RemovePZ are not checked.
-                    foreach (var a in res.Where(a => a.Id > 0).GroupBy(a => a.Id))
+                    // once. Entries of a receipt that RemovePZ deleted are marked as failed.
+                    foreach (var a in res.Where(a => a.Id > 0).GroupBy(a => a.Id).ToList())
                     {
-                        RemovePZ(a.Key);
+                        var removed = RemovePZ(a.Key);
+                        if (removed.Result && removed.Id == 0)
+                            foreach (var m in a)
+                            {
+                                m.Result = false;
+                                m.Id = 0;
+                            }
                     }
                 }
 
@@ -945,8 +950,8 @@ namespace lormeVan.Set.PZ
                     {
                         oSub.MagazynId = lines.FirstOrDefault().OrderWarehouse;
 
-                        // No currency variant is chosen here, and the rate is fixed at 1 below,
-                        // whatever the currency symbol is.
+                        // No currency variant is chosen here. The rate is set below from the
+                        // currency symbol.
                         InsERT.SuDokument doc = oSub.SuDokumentyManager.DodajFZ();
                         doc.KontrolaRezerwacjiTowaru = InsERT.KontrolaRezerwacjiTowaruEnum.gtaKontrolaRezerwacjiWgUstawienParametrow;
                         try
@@ -960,7 +965,10 @@ namespace lormeVan.Set.PZ
                             doc.DataMagazynowa = DateTime.Now;
                             doc.DataOtrzymania = DateTime.Now;
                             doc.WalutaSymbol = waluta;
-                            doc.WalutaKurs = 1;
+                            if (doc.WalutaSymbol != "PLN")
+                                doc.PobierzKursWalutyWgParametrow();
+                            else
+                                doc.WalutaKurs = 1;
                             doc.TerminRealizacji = DateTime.Now;
                             var customer = GetCustomer(taxID, oSub);
                             if (customer == null)
