@@ -128,11 +128,12 @@ namespace lormeVan.Set.PZ
                         WfMagContext.SubmitChanges();
                         decimal? SumaNetto = 0;
                         decimal? SumaBrutto = 0;
-                        // A null total from the summing procedure aborts. This return skips both
-                        // Commit and Rollback, so the transaction stays open on Conn.
+                        // A null total from the summing procedure aborts, and the transaction is
+                        // rolled back before the return.
                         WfMagContext.JL_SumujDokumentMagazynowy_Server((int)ID_DOKUMENTU_Z_BAZY, "PZ", Netto, 1, ref SumaNetto, ref SumaBrutto);
                         if (SumaNetto == null || SumaBrutto == null)
                         {
+                            ((SqlTransaction)Trans).Rollback();
                             msg.Result = false;
                             msg.Msg = ("Błąd podczas metody SumujDokumentMaGAZYNOWY, prawdopodobnie nie załączono prawidłowo zamówienia do faktury. + Numer: " + NUM_NR_DOKUMENTU);
                             return msg;
@@ -167,10 +168,14 @@ namespace lormeVan.Set.PZ
                     msg.Msg = msg.Msg;
                 }
                 ((SqlConnection)Conn).ChangeDatabase(SourceConnectionInfo.DatabaseName);
-                ((SqlTransaction)Trans).Commit();
+                if (msg.Result == true)
+                    ((SqlTransaction)Trans).Commit();
+                else
+                    ((SqlTransaction)Trans).Rollback();
             }
             catch (Exception ex)
             {
+                ((SqlTransaction)Trans).Rollback();
                 ErrMsg = ex.Message;
                 msg = new Message()
                 {
@@ -241,7 +246,7 @@ namespace lormeVan.Set.PZ
                         linia.PurchasePrice = cenaProduktu.CENA_NETTO ?? 0;
                         linia.PurchasePriceB = cenaProduktu.CENA_BRUTTO ?? 0;
                     }
-                    else if (!sprzedaz)
+                    else if (!sprzedaz && cenaProduktu != null)
                     {
                         // A goods-receipt line has sprzedaz false, so the supplier price list
                         // entry is overwritten with the line's purchase prices before the line is
@@ -263,6 +268,11 @@ namespace lormeVan.Set.PZ
                     // document fails.
                     if (prod.RODZAJ.Substring(0, 1) == "U") { czyUsluga = true; }
 
+                    // A line with no entry in the price list goes on a receipt at its own purchase
+                    // prices, and on an issue at 0.
+                    decimal cenaNetto = cenaProduktu != null ? cenaProduktu.CENA_NETTO ?? 0 : (sprzedaz ? 0M : linia.PurchasePrice);
+                    decimal cenaBrutto = cenaProduktu != null ? cenaProduktu.CENA_BRUTTO ?? 0 : (sprzedaz ? 0M : linia.PurchasePriceB);
+
                     // 'P' and 'Z' book stock in for a receipt, while 'R' and 'S' book it out for
                     // an issue. In a foreign currency the prices sent are converted with kurs;
                     // e.g. a net price of 10.12345 at rate 4.3 goes as 10.1235 * 4.3 = 43.53105,
@@ -272,10 +282,10 @@ namespace lormeVan.Set.PZ
                         prod.ID_ARTYKULU, sprzedaz ? 'R' : 'P',
                             prod.RODZAJ.Substring(0, 1).ToCharArray().FirstOrDefault(), prod.JEDNOSTKA_PROD == "szt." && linia.Unit == "szt" ? prod.JEDNOSTKA_PROD : linia.Unit,
                             clu, ref zatw, prod.VAT_SPRZEDAZY,
-                        (waluta != "PLN") ? Math.Round(cenaProduktu.CENA_NETTO ?? 0, 4) * kurs : cenaProduktu.CENA_NETTO ?? 0,
-                        (waluta != "PLN") ? Math.Round((cenaProduktu.CENA_BRUTTO ?? 0) * kurs, 2) : cenaProduktu.CENA_BRUTTO ?? 0,
-                        (waluta != "PLN") ? cenaProduktu.CENA_NETTO ?? 0 : 0M,
-                        (waluta != "PLN") ? cenaProduktu.CENA_BRUTTO ?? 0 : 0M,
+                        (waluta != "PLN") ? Math.Round(cenaNetto, 4) * kurs : cenaNetto,
+                        (waluta != "PLN") ? Math.Round(cenaBrutto * kurs, 2) : cenaBrutto,
+                        (waluta != "PLN") ? cenaNetto : 0M,
+                        (waluta != "PLN") ? cenaBrutto : 0M,
                         0, 0, 0, 0, "FIFO", 1, data,
                         sprzedaz ? 'S' : 'Z', 0, 0, 0, "", 1, 0, 0, ref blad1, ref blad2, ref blad3, 1, ref komunikatBledu,
                         'm', 0, "", 0);
@@ -375,6 +385,8 @@ namespace lormeVan.Set.PZ
                         WfMagContext.JL_SumujDokumentMagazynowy_Server((int)ID_DOKUMENTU_Z_BAZY, "WZ", Netto, 1, ref SumaNetto, ref SumaBrutto);
                         if (SumaNetto == null || SumaBrutto == null)
                         {
+                            ((SqlTransaction)Trans).Rollback();
+                            ((SqlConnection)Conn).ChangeDatabase(SourceConnectionInfo.DatabaseName);
                             msg.Result = false;
                             msg.Msg = ("Błąd podczas metody SumujDokumentMaGAZYNOWY, prawdopodobnie nie załączono prawidłowo zamówienia do faktury. + Numer: " + NUM_NR_DOKUMENTU);
                             return msg;
@@ -439,7 +451,10 @@ namespace lormeVan.Set.PZ
                 {
                     msg.Msg = msg.Msg;
                 }
-                ((SqlTransaction)Trans).Commit();
+                if (msg.Result == true)
+                    ((SqlTransaction)Trans).Commit();
+                else
+                    ((SqlTransaction)Trans).Rollback();
                 ((SqlConnection)Conn).ChangeDatabase(SourceConnectionInfo.DatabaseName);
             }
             catch (Exception ex)
@@ -500,10 +515,9 @@ namespace lormeVan.Set.PZ
 
                     foreach (var k in orders)
                     {
-                        // Lines are selected only by order, distributor, warehouse and currency.
-                        // Keys that differ in the other fields pick the same lines and so
-                        // duplicate documents.
-                        var polecamLinie = lines.Where(a => a.OrderNumber == k.OrderNumber && a.Distributor == k.Distributor && a.Warehouse == k.Warehouse && a.Waluta == k.Waluta).ToList();
+                        // Lines are selected by every field of the key, so each line goes to
+                        // exactly one document pair.
+                        var polecamLinie = lines.Where(a => a.OrderNumber == k.OrderNumber && a.ShopId == k.ShopId && a.Distributor == k.Distributor && a.DistributoraTaxID == k.DistributoraTaxID && a.DistributorId == k.DistributorId && a.Warehouse == k.Warehouse && a.SkutekMagazynowy == k.SkutekMagazynowy && a.Cennik == k.Cennik && a.CenyNetto == k.CenyNetto && a.Waluta == k.Waluta).ToList();
                         Message wz;
                         if (dane.TypeDoc == 2)
                         {
@@ -555,13 +569,14 @@ namespace lormeVan.Set.PZ
 
                     foreach (var k in orders)
                     {
-                        var polecamLinie = lines.Where(a => a.Distributor == k.Distributor && a.Warehouse == k.Warehouse && a.Waluta == k.Waluta).ToList();
+                        var polecamLinie = lines.Where(a => a.Distributor == k.Distributor && a.DistributoraTaxID == k.DistributoraTaxID && a.DistributorId == k.DistributorId && a.Warehouse == k.Warehouse && a.SkutekMagazynowy == k.SkutekMagazynowy && a.Cennik == k.Cennik && a.CenyNetto == k.CenyNetto && a.Waluta == k.Waluta).ToList();
+                        var ilosciPierwotne = polecamLinie.Select(a => new { Linia = a, a.Qty }).ToList();
                         var newOneOrderLines = new List<DropShippingOrder>();
                         foreach (var line in polecamLinie)
                         {
                             // Lines are merged by SKU by adding Qty onto the first line object.
-                            // The caller's list item is changed, and a later line's price and unit
-                            // are ignored.
+                            // The caller's list item is changed until both documents are booked,
+                            // and a later line's price and unit are ignored.
                             var noweZam = newOneOrderLines.FirstOrDefault(a => a.SKU == line.SKU);
                             if (noweZam == null)
                             {
@@ -619,6 +634,7 @@ namespace lormeVan.Set.PZ
                                 });
                             }
                         }
+                        foreach (var p in ilosciPierwotne) p.Linia.Qty = p.Qty;
                         // The issue result is copied once per shop and order pair, with
                         // OrderNumber set to that single order.
                         var grupyShopa = polecamLinie.GroupBy(a => new { a.ShopId, a.OrderNumber });
