@@ -142,8 +142,8 @@ namespace lormeVan.Set.Parametry
 
                 if (cecha != null)
                 {
-                    // A feature already attached returns false, not true. Repeating Dodaj for the
-                    // same parameter value is therefore reported as a failure.
+                    // A feature already attached returns true. Repeating Dodaj for the
+                    // same parameter value is therefore reported as a success.
                     if (ia.Dane.Cechy.Where(b => b.Id == cecha.Id).Count() == 0)
                     {
                         ia.Dane.Cechy.Add(cecha);
@@ -154,7 +154,7 @@ namespace lormeVan.Set.Parametry
                     }
                     else
                     {
-                        res = false;
+                        res = true;
                     }
                 }
             }
