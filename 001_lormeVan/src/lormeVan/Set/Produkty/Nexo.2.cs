@@ -70,6 +70,11 @@ namespace lormeVan.Set.Produkty
                         // A given ProgramId is used as the article id directly. No search by
                         // symbol or barcode takes place.
                         this.TowarId = produkt.ProgramId;
+                        var programTowar = iasortyment.Dane.Wszystkie().Where(a => a.Id == this.TowarId).FirstOrDefault();
+                        if (programTowar != null)
+                        {
+                            produktSubiekt = iasortyment.Znajdz(programTowar);
+                        }
                     }
                     else
                     {
@@ -188,7 +193,7 @@ namespace lormeVan.Set.Produkty
                                 // The model description is cut to its first 3999 characters. For
                                 // example, a 5000-character description keeps characters 0 to
                                 // 3998.
-                                if (opisPrint.Length > 3999)
+                                if (opisPrint != null && opisPrint.Length > 3999)
                                 {
                                     opisPrint = opisPrint.Substring(0,3999);
                                 }
@@ -1371,7 +1376,7 @@ namespace lormeVan.Set.Produkty
 
                             }
                         }
-                        else if (bool_CheckModel || (produkt.Atrybuty != null
+                        if (bool_CheckModel || (produkt.Atrybuty != null
                                   && this.Konfiguracja.CzyAtrybut
                                   && !string.IsNullOrEmpty(this.Konfiguracja.SeperatorAtrybutu)))
                         {
@@ -1422,9 +1427,8 @@ namespace lormeVan.Set.Produkty
                         string mainSymbol = produkt.Symbol;
                         foreach (var variant in produkt.Atrybuty)
                         {
-                            // Each variant runs in its own try block, so an exception in one
-                            // variant does not stop the others. That exception adds nothing to
-                            // ErrMsg and leaves result unchanged.
+                            // Each variant runs in its own try block. An exception in one
+                            // variant adds a message to ErrMsg and sets result to false.
                             try
                             {
                                 asortymenty = null;
@@ -1760,7 +1764,7 @@ namespace lormeVan.Set.Produkty
                                                 foreach (var wlasc in asortymenty.Dane.WlasciwosciAsortymentu)
                                                 {
                                                     wlasc.CechyAsortymentu.Clear();
-                                                    var addCheck = addWlasciwoscs.Where(a => string.IsNullOrEmpty(a.SKU) == false);
+                                                    var addCheck = addWlasciwoscs.Where(a => string.IsNullOrEmpty(a.SKU) == false && a.SKU == wlasc.Wlasciwosc.Symbol);
                                                     foreach(var add in addCheck)
                                                     {
                                                         var currentSKU = modelWlaciwosciAdd.Where(a => a.SKU_Wlasciwosci == add.SKU && a.Symbol == variant.Symbol)
@@ -1857,8 +1861,10 @@ namespace lormeVan.Set.Produkty
                                 }
                                 variantProduct = null;
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                this.ErrMsg += string.Format("Błąd podczas importu wariantu do Subiekt Nexo. Produkt: {0}. Wariant: {2},  opis błędu: {1}", produkt.Symbol, ex.Message, variant.Symbol);
+                                result = false;
                             }
                         }
                     }
@@ -2053,7 +2059,7 @@ namespace lormeVan.Set.Produkty
                                             foreach (var wlasc in asortymenty.Dane.WlasciwosciAsortymentu)
                                             {
                                                 wlasc.CechyAsortymentu.Clear();
-                                                var addCheck = addWlasciwoscs.Where(a => string.IsNullOrEmpty(a.SKU) == false);
+                                                var addCheck = addWlasciwoscs.Where(a => string.IsNullOrEmpty(a.SKU) == false && a.SKU == wlasc.Wlasciwosc.Symbol);
                                                 foreach (var add in addCheck)
                                                 {
                                                     var currentSKU = modelWlaciwosciAdd.Where(a => a.SKU_Wlasciwosci == add.SKU && a.Symbol == atr.Symbol)
