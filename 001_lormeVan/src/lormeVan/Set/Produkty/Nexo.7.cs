@@ -20,9 +20,8 @@ namespace lormeVan.Set.Produkty
        
         public static List<State> UpdatePrice(object Conn, UpdProductPrice updPrice)
         {
-            // The returned list never receives an entry for a price level that was processed: each
-            // level's State is built and then dropped, so a found product yields an empty list,
-            // and entries appear only when the product is missing or an exception is thrown.
+            // The returned list receives one entry for each price-list position that was processed,
+            // plus an entry when the product is missing or an exception is thrown.
             List<State> mLista = new List<State>();
             string xSymbol = string.Empty;
             try
@@ -166,6 +165,7 @@ namespace lormeVan.Set.Produkty
                             xState = new State() { Message = string.Format("Nie dotyczy. Cena :{0}", xCena.Dane.Cennik.PoziomCen.Nazwa), Result = true };
 
                         }
+                        mLista.Add(xState);
                     }
                 }
                 else
@@ -254,10 +254,9 @@ namespace lormeVan.Set.Produkty
                                     }
                                 }
                                 xState.Result = false;
-                                // The first product that fails to save stops the whole loop, so
-                                // later products keep their old value; an exception for one
-                                // product does not stop the loop.
-                                break;
+                                // A product that fails to save is reported and the loop goes on
+                                // with the next product, as it does after an exception.
+                                mLista.Add(xState);
                             }
                             else
                             {
@@ -269,6 +268,7 @@ namespace lormeVan.Set.Produkty
                             {
                                 xState.Result = false;
                                 xState.Message += String.Format("Wyjątek podczas zerowania wirtualnych produktów. Produkt: {0},  opis błędu: {1}", xAsort.Dane.Symbol, exc.Message);
+                                mLista.Add(xState);
                             }
 
                         }
