@@ -304,7 +304,7 @@ namespace lormeVan.Set.Produkty
                         PoleDodatkowe2 = Konfiguracja.PoleDodatkowe2,
                         PoleDodatkowe3 = Konfiguracja.PoleDodatkowe3,
                         PoleDodatkowe4 = Konfiguracja.PoleDodatkowe4,
-                        MarginMaxFromField = Konfiguracja.MarginFromField,
+                        MarginMaxFromField = Konfiguracja.MarginMaxFromField,
                         miejsceWystawienia = Konfiguracja.miejsceWystawienia,
                         MultiWarianty = Konfiguracja.MultiWarianty,
                         poCzymSzukacProduktu = Konfiguracja.poCzymSzukacProduktu,
@@ -547,7 +547,7 @@ namespace lormeVan.Set.Produkty
                 JobDto dto = new JobDto()
                 {
                     SessionId = (string)Conn,
-                    ResetVirtualStock = true
+                    ResetVirtualStock = zerujWirtualne
 
                 };
 
@@ -842,7 +842,7 @@ namespace lormeVan.Set.Produkty
                         PoleDodatkowe2 = Konfiguracja.PoleDodatkowe2,
                         PoleDodatkowe3 = Konfiguracja.PoleDodatkowe3,
                         PoleDodatkowe4 = Konfiguracja.PoleDodatkowe4,
-                        MarginMaxFromField = Konfiguracja.MarginFromField,
+                        MarginMaxFromField = Konfiguracja.MarginMaxFromField,
                         miejsceWystawienia = Konfiguracja.miejsceWystawienia,
                         MultiWarianty = Konfiguracja.MultiWarianty,
                         poCzymSzukacProduktu = Konfiguracja.poCzymSzukacProduktu,
