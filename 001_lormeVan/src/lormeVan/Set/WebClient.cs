@@ -75,6 +75,8 @@ namespace lormeVan.Set
                     LastStatusCode = _client.LastStatusCode;
                     LastResponseBody = _client.LastResponseBody;
                     LastRequestResponse = responseRaw;
+                    LastRequestResult = true;
+                    ErrMsg = string.Empty;
                 }
                 stopWatch.Stop();
             }
