@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -90,10 +91,9 @@ namespace lormeVan.Set.Zamowienia
                     bruttoPoRabacie += Math.Round(item.CenaBrutto * (1 - ((this.CzyUsluga(item) | bezRabatu ? 0 : _rabatNadawczy) / 100)), 2) * item.Ilosc;
                 }
                 decimal _zlotuwkaRabatuNalPoza = 0;
-                // The rate step parses "0,01" with the current culture. Where the comma is not the
-                // decimal separator, the parse can fail and leave the step at 0, and then the loop
-                // below cannot move the rate.
-                decimal.TryParse("0,01", out _zlotuwkaRabatuNalPoza);
+                // The rate step parses "0.01" with the invariant culture, so it is 0.01 whatever
+                // the current culture.
+                decimal.TryParse("0.01", NumberStyles.Number, CultureInfo.InvariantCulture, out _zlotuwkaRabatuNalPoza);
                 var TakteWarPrzerwac = false;
                 var licznik = 0;
                 // The loop runs at most four times. licznik counts passes and the exit flag is set
@@ -165,10 +165,9 @@ namespace lormeVan.Set.Zamowienia
                         if (produktKP != null && bezRabatu)//kompensujemy poprzez dane pozycje
                         {
                             r = 0;
-                            // The dot is swapped for a comma before parsing, so this parse
-                            // succeeds only where the comma is the decimal separator. Otherwise r
-                            // stays 0.
-                            decimal.TryParse(produktKP.Rabat.Replace(".", ","), out r);
+                            // The comma is swapped for a dot and parsed with the invariant
+                            // culture, so either separator in Rabat reads the same.
+                            decimal.TryParse(produktKP.Rabat.Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out r);
                             var nowaCena = Math.Round(produktKP.CenaBrutto * (1 - r / 100), 2);
                             // The gap is added to the price after discount, so this line ends
                             // exactly on its share of the target.
@@ -184,7 +183,7 @@ namespace lormeVan.Set.Zamowienia
                             foreach (bralaVik.web.dok_line item in zDok.Linie.Cast<bralaVik.web.dok_line>().Where(x => x.Rabat != "0"))
                             {
                                 r = 0;
-                                decimal.TryParse(item.Rabat.Replace(".", ","), out r);
+                                decimal.TryParse(item.Rabat.Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out r);
                                 nowaCena = Math.Round(item.CenaBrutto * (1 - r / 100), 2);                                
                                 item.CenaBrutto = Math.Round(nowaCena, 2);
                                 item.CenaNetto = Math.Round(item.CenaBrutto / (1 + item.VatW), 4);
@@ -193,12 +192,18 @@ namespace lormeVan.Set.Zamowienia
                             }
                         }
                     }
+                    else if (bezRabatu)
+                    {
+                        produktKP.CenaBrutto = Math.Round(produktKP.CenaBrutto + _raznicaWBruttto, 2);
+                        produktKP.CenaNetto = Math.Round(produktKP.CenaBrutto / (1 + produktKP.VatW), 4);
+                        produktKP.Wartosc = produktKP.CenaNetto * produktKP.Ilosc;
+                    }
                     if (produktKP != null)//kompensujemy poprzez dane pozycje
                     {
                         if (!bezRabatu)
                         {
                             r = 0;
-                            decimal.TryParse(produktKP.Rabat.Replace(".", ","), out r);
+                            decimal.TryParse(produktKP.Rabat.Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out r);
                             var nowaCena = Math.Round(produktKP.CenaBrutto * (1 - r / 100), 2);
                             nowaCena = nowaCena + _raznicaWBruttto;
                             // The adjusted price after discount is grossed back up by the rate.
