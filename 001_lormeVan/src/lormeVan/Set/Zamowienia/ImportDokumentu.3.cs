@@ -291,6 +291,7 @@ public partial class ImportDokumentu : IDisposable
                     }
 
                     var customerSku = klient.GetKontrahent(new CustomerInput { Nip = zDok.F_NIP, Mail = zDok.F_Mail, Szukaj = searchType, Symbol = zDok.F_Subiekt, Telefon = zDok.F_Telefon, Nazwa = zDok.F_Nazwa, WithOutPhone = d.WithOutPhone, FirmaId = d.DaneW2S == null ? 0 : d.DaneW2S.FirmaId, SearchAll = d.SearchAll,AlwaysAddPerson = d.AlwaysAddPerson, PersonSymbol = sKontrah });
+                    var symbolWymuszony = sKontrah;
                     idSubiekt = customerSku.Id;
                     // When a customer is found, its existing symbol replaces the generated one, so
                     // the addresses below carry the real symbol.
@@ -303,7 +304,7 @@ public partial class ImportDokumentu : IDisposable
                     // to that one customer.
                     if (forcedSymbol)
                     {
-                        idSubiekt = klient.GetKontrahent(d.SymbolWymuszonegoKontrahenta, d.DaneW2S == null ? 0 : d.DaneW2S.FirmaId);
+                        idSubiekt = klient.GetKontrahent(symbolWymuszony, d.DaneW2S == null ? 0 : d.DaneW2S.FirmaId);
                     }
                     else if (d.CzyZamienicAdresPodstawowyKontrahenta)
                     {
@@ -318,7 +319,7 @@ public partial class ImportDokumentu : IDisposable
                             zDok.F_Nazwa = adresP.Nazwa;
                             zDok.F_NIP = adresP.NIP;
 
-                            adres2 = zDok.Adresy.Cast<adres>().Where(a => a.Typ == "2").FirstOrDefault();
+                            adres2 = zDok.Adresy.Cast<adres>().Where(a => a.Typ == "2").FirstOrDefault() ?? (adres)zDok.Adresy[1];
                             adres2.Imie = string.Empty;
                             adres2.Nazwisko = string.Empty;
                             adres2.DeliveryPoint = string.Empty;
@@ -2036,7 +2037,7 @@ public partial class ImportDokumentu : IDisposable
                     if (!subiektZ.Dodaj(danNew, adresTu))
                     {
                         IsErrorKontrahent = true;
-                        ErrorDocumentId = danNew.Id;
+                        ErrorDocumentId = ErrorDocumentId > 0 ? ErrorDocumentId : danNew.Id;
                         kontynuacja = danNew.NrPelnyOryg;
                         this.ErrMsg = subiektZ.ErrMsg;
                         EventIdBlock = subiektZ.EventID;
