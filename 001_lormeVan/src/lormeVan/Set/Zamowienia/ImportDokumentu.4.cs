@@ -346,17 +346,16 @@ namespace lormeVan.Set.Zamowienia
                 });
                 idKontrahenta = kontrahent.Id;
                 // An existing customer's stored symbol replaces the computed one, so any addresses
-                // created later carry the same symbol.
-                if (idKontrahenta > 0 && !string.IsNullOrEmpty(kontrahent.Symbol))
+                // created later carry the same symbol. A forced symbol is kept for the lookup below.
+                if (idKontrahenta > 0 && !symbolWymuszony && !string.IsNullOrEmpty(kontrahent.Symbol))
                 {
                     symbol = kontrahent.Symbol;
                 }
-                // A forced symbol overrides the search result. The lookup uses
-                // SymbolWymuszonegoKontrahenta even when the forcing came from F_Subiekt or from
-                // the prefix.
+                // A forced symbol overrides the search result. The lookup uses the forced symbol,
+                // whether it came from F_Subiekt, from the settings or from the prefix.
                 if (symbolWymuszony)
                 {
-                    idKontrahenta = iKontrahent.GetKontrahent(d.SymbolWymuszonegoKontrahenta, firmaId);
+                    idKontrahenta = iKontrahent.GetKontrahent(symbol, firmaId);
                 }
                 else if (d.CzyZamienicAdresPodstawowyKontrahenta)
                 {
@@ -366,9 +365,9 @@ namespace lormeVan.Set.Zamowienia
                     {
                         zDok.F_Nazwa = adresWymuszonego.Nazwa;
                         zDok.F_NIP = adresWymuszonego.NIP;
-                        // This re-reads the type "2" address without the index 1 fallback. It is
-                        // then dereferenced, so an order lacking a type "2" address fails here.
-                        adrGlowny = zDok.Adresy.Cast<bralaVik.web.adres>().Where(a => a.Typ == "2").FirstOrDefault();
+                        // This re-reads the type "2" address, falling back to index 1 when there
+                        // is none.
+                        adrGlowny = zDok.Adresy.Cast<bralaVik.web.adres>().Where(a => a.Typ == "2").FirstOrDefault() ?? ((bralaVik.web.adres)zDok.Adresy[1]);
                         adrGlowny.Imie = string.Empty;
                         adrGlowny.Nazwisko = string.Empty;
                         adrGlowny.DeliveryPoint = string.Empty;
@@ -974,11 +973,16 @@ namespace lormeVan.Set.Zamowienia
                         Ulica = zDok.Platnik.Ulica,
                         Telefon = zDok.Platnik.Telefon
                     };
-                    // If creating the payer fails, it silently falls back to the customer as
-                    // payer, and the result is not marked as failed.
+                    // If creating the payer fails, the result is marked as failed with the
+                    // customer layer's message.
                     if (iKontrahent.Dodaj(cmd, atr, atr))
                     {
                         idPlatnika = cmd.Id;
+                    }
+                    else
+                    {
+                        ErrMsg = iKontrahent.ErrMsg;
+                        return wynik;
                     }
                 }
                 // The payer address id changes only when a positive main address id is found.
