@@ -151,8 +151,7 @@ namespace lormeVan.Set.Zamowienia
                                     // matches when both columns are plain names made of letters,
                                     // digits, underscores, spaces or commas. Otherwise the value
                                     // is left unchanged.
-                                    sql = sql.Replace(matchSql.Groups[1].Value.Trim(), string.Format("Cast({0} as nvarchar(50)) as Id ", matchSql.Groups[1].Value.Trim()));
-                                    sql = sql.Replace(matchSql.Groups[2].Value.Trim(), string.Format("Cast({0} as nvarchar(250)) as Name ", matchSql.Groups[2].Value.Trim()));
+                                    sql = sql.Substring(0, matchSql.Groups[1].Index) + string.Format(" Cast({0} as nvarchar(50)) as Id , Cast({1} as nvarchar(250)) as Name ", matchSql.Groups[1].Value.Trim(), matchSql.Groups[2].Value.Trim()) + sql.Substring(matchSql.Groups[2].Index + matchSql.Groups[2].Length);
 
                                     List<PoleDodatkoweWynik> dod = dc.ExecuteQuery<PoleDodatkoweWynik>(sql).ToList();
                                     if (dod != null)
