@@ -380,7 +380,7 @@ namespace lormeVan.Set.Zamowienia
 
         /// <summary>
         /// The symbol is treated as "base.index". For example, "ABC.5" gives base "ABC" and index
-        /// 5. A symbol with no dot makes Substring throw here, outside the try block. A non-numeric
+        /// 5. A symbol with no dot is not treated as virtual and returns false. A non-numeric
         /// index parses as 0.
         /// </summary>
         private bool CheckWirtualne(SqlConnection lConn, SqlTransaction lTrans, int idUstawienia, string bazaEMO, ref Linia Linia)
@@ -392,6 +392,8 @@ namespace lormeVan.Set.Zamowienia
 
             bool czyAktualizacja = false;
             string[] tablica = Linia.Symbol.Split('.');
+            if (tablica.Length < 2)
+                return czyAktualizacja;
             string indexWirtualny = tablica[tablica.Length - 1];
             string newSymbol = Linia.Symbol.Substring(0, Linia.Symbol.Length - indexWirtualny.Length - 1);
             int iWirtualny = 0;
