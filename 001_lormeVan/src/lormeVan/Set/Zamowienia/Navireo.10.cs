@@ -326,8 +326,12 @@ namespace lormeVan.Set.Zamowienia
 
             {
 
+                InsERT.GT gt = null;
+                InsERT.Navireo subNavireo = null;
+                try
+                {
                 Type gtType = Marshal.GetTypeFromCLSID(new Guid("F8605331-7454-4A45-98DB-A69EBB3D2947"));
-                InsERT.GT gt = (InsERT.GT)Activator.CreateInstance(gtType);
+                gt = (InsERT.GT)Activator.CreateInstance(gtType);
                 gt.Produkt = InsERT.ProduktEnum.gtaProduktSubiekt;
                 if (!this.ConnectionInfo.IsWindowsAuthentication)
                 {
@@ -344,10 +348,8 @@ namespace lormeVan.Set.Zamowienia
                 gt.Operator = this.ConnectionInfo.AppUserName;
                 gt.OperatorHaslo = this.ConnectionInfo.AppPassword;
                 int typProgramu = 6;
-                InsERT.Navireo subNavireo = (InsERT.Navireo)gt.Uruchom(2, typProgramu);
+                subNavireo = (InsERT.Navireo)gt.Uruchom(2, typProgramu);
 
-                try
-                {
                     foreach (var _doc in _magazyny)
                     {
                         InsERT.SuDokument pDok = subNavireo.SuDokumentyManager.DodajMM() as InsERT.SuDokument;
@@ -405,9 +407,13 @@ namespace lormeVan.Set.Zamowienia
 
                 // Zakoncz and the COM releases run after the try/catch, so they also run when
                 // saving a document fails.
-                subNavireo.Zakoncz();
-                Marshal.ReleaseComObject(subNavireo);
-                Marshal.ReleaseComObject(gt);
+                if (subNavireo != null)
+                {
+                    subNavireo.Zakoncz();
+                    Marshal.ReleaseComObject(subNavireo);
+                }
+                if (gt != null)
+                    Marshal.ReleaseComObject(gt);
             });
             // With nothing queued the thread is never started and the method returns true.
             if (_magazyny.Count > 0)
