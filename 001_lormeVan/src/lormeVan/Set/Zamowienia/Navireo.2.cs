@@ -570,10 +570,10 @@ namespace lormeVan.Set.Zamowienia
             // IsCompleted: only statuses 6 and 7 with no extended status may be changed.
             if (dane.CzyAktualizowac && sql.Dok_Id > 0)
             {
-                var spr_status = sql.SprawdzStatus(dane.Id);
-                int status_ex = sql.SprawdzStatusEx(dane.Id);
+                var spr_status = sql.SprawdzStatus(sql.Dok_Id);
+                int status_ex = sql.SprawdzStatusEx(sql.Dok_Id);
 
-                if ((spr_status != 6 && spr_status != 7) || (sql.SprawdzStatusEx(dane.Id) > 0))
+                if ((spr_status != 6 && spr_status != 7) || (sql.SprawdzStatusEx(sql.Dok_Id) > 0))
                 {
                     success = false;
                     EventID = 1;
@@ -593,7 +593,7 @@ namespace lormeVan.Set.Zamowienia
                         }).ToList();
                         // Existing lines are removed before new ones are added. removeitems is
                         // passed by ref so the add step receives whatever UsunPozycje left in it.
-                        if (!sql.UsunPozycje(dane.Id, dane.ReserviationType, dane.UstawieniaLinia.poCzymSzykacProduktu, ref removeitems))
+                        if (!sql.UsunPozycje(sql.Dok_Id, dane.ReserviationType, dane.UstawieniaLinia.poCzymSzykacProduktu, ref removeitems))
                         {
                             success = false;
                             ErrMsg = "Aktualizacja dokumentu (usuwanie): " + sql.ErrMsg;
