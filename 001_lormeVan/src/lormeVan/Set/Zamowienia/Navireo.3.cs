@@ -758,10 +758,10 @@ namespace lormeVan.Set.Zamowienia
                 pro.Tw_idproducenta = this.GetProducent(itm.Producent);
             }
 
-            // Existence is checked by Tw_symbol only, before the insert. Dodaj() runs first in the
-            // condition, so the insert happens even when a duplicate is reported.
+            // Existence is checked by Tw_symbol only, before the insert. Dodaj() runs last in the
+            // condition, so no insert happens when a duplicate is found.
             int result = subiekt_api.sys.znajdzTowar(pro.Tw_symbol, (SqlConnection)Conn, (SqlTransaction)Trans);
-            if (pro.Dodaj() && result < 1 && result != pro.Tw_id)
+            if (result < 1 && result != pro.Tw_id && pro.Dodaj())
             {
                 towar = pro.Tw_id;
                 remember.Add(new RememberItem { Id = towar, Symbol = pro.Tw_symbol });
