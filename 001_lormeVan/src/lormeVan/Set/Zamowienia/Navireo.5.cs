@@ -376,8 +376,9 @@ namespace lormeVan.Set.Zamowienia
                                     // The LEO price becomes a percentage discount off the shop
                                     // price, kept to four decimals. For example, a net price of
                                     // 100.00 and a LEO price of 80.00 give a discount of 20.0000.
-                                    currentLine.Ob_Rabat = Math.Round((currentLine.Ob_CenaNetto - leoRabat) / currentLine.Ob_CenaNetto * 100, 4);
+                                    currentLine.Ob_Rabat = currentLine.Ob_CenaNetto == 0 ? currentLine.Ob_Rabat : Math.Round((currentLine.Ob_CenaNetto - leoRabat) / currentLine.Ob_CenaNetto * 100, 4);
                                     tempNetto = Math.Round(currentLine.Ob_CenaNetto * currentLine.Ob_Ilosc, 2);
+                                    tempNetto = Math.Round(tempNetto - tempNetto * currentLine.Ob_Rabat / 100, 2);
                                     tempBrutto = tempNetto * (1 + VatSWartosc / 100);
                                 }
                                 else if (leoRabat > 0 && Ustawienia.CzyBrutto)
@@ -388,7 +389,7 @@ namespace lormeVan.Set.Zamowienia
                                     currentLine.Ob_CenaNetto = Math.Round(itm.CenaBrutto / (1 + VatSWartosc / 100), 2);
                                     currentLine.Ob_CenaWaluta = currentLine.Ob_CenaBrutto;                                    
                                     currentLine.Ob_Rabat = Math.Round((currentLine.Ob_CenaBrutto - leoRabat) / currentLine.Ob_CenaBrutto * 100, 4);                                    
-                                    tempBrutto = Math.Round(currentLine.Ob_CenaBrutto * currentLine.Ob_Ilosc, 2);
+                                    tempBrutto = Math.Round(currentLine.Ob_CenaBrutto * (1 - currentLine.Ob_Rabat / 100), 2) * currentLine.Ob_Ilosc;
                                     tempNetto = Math.Round(tempBrutto / (1 + VatSWartosc / 100), 2);
                                 }
                                 else if (Ustawienia.CzyBrutto)
@@ -499,6 +500,8 @@ namespace lormeVan.Set.Zamowienia
 
                             var wejdz = true;
 
+                            // removeItems holds every line of this order, and UsunPozycje has
+                            // already deleted all old positions, so a matching line is written too.
                             if (isUpdated && removeItems != null)
                             {
                                 if (removeItems.Where(a=>a.SKU == itm.Symbol || a.EAN == itm.EAN).Count() > 0)
@@ -645,6 +648,7 @@ namespace lormeVan.Set.Zamowienia
             {
                 using (dcDataContext db = new dcDataContext(_conn))
                 {
+                    db.Transaction = _trans;
                     // A custom column name is bracketed and any "]" inside it is doubled, so it
                     // can be used as an identifier. The symbol itself is passed as the @p0
                     // parameter.
