@@ -507,7 +507,7 @@ namespace lormeVan.Set.Zamowienia
 								sqlCommand3.ExecuteNonQuery();
 							}
 						}
-						else if (personelId == 0)
+						else if (num > 0 && personelId == 0)
 						{
 							result = false;
 							ErrMsg = "W przypadku korzystania z flag należy ustawić pole \"Domyślny handlowiec\" w zakładce Sklep->Ustawienia->do Subiekt->Zamówienia.";
