@@ -94,7 +94,7 @@ namespace lormeVan.Set.Zamowienia
                             Linia findLine = null;
                             if (line.Count == 1)
                             {
-                                findLine = line.FirstOrDefault();
+                                findLine = line.Where(a => a.IsUpdated == false).FirstOrDefault();
                             }
                             else
                             {
@@ -257,7 +257,7 @@ namespace lormeVan.Set.Zamowienia
                                 isCompany
                                 )
                                 {
-                                    if (iVA == null)
+                                    if (iVA == null && item != null)
                                     {
                                         iVA = item.StawkaVatSprzedaz;
                                     }
@@ -353,7 +353,7 @@ namespace lormeVan.Set.Zamowienia
                                 if (!doMaping && VatMaps != null && VatMaps.Count > 0 && iVA != null)
                                 {
                                     //Należy sprawdzić czy przypadkiem w mapie VATów nie ma konkretnego automatu powiązanego z nową stawką
-                                    VatMap vm = VatMaps.Where(a => (a.VAT != null && a.NewVAT != null && a.NewVAT != "0" && a.VAT == Convert.ToInt32(iVA.Stawka).ToString() && vatFromSubiekt == false)).FirstOrDefault();
+                                    VatMap vm = VatMaps.Where(a => (a.VAT != null && a.NewVAT != null && a.NewVAT != "0" && a.VAT == Convert.ToInt32(iVA.Stawka * 100).ToString() && vatFromSubiekt == false)).FirstOrDefault();
 
                                     if (vm != null)
                                     {
@@ -393,7 +393,7 @@ namespace lormeVan.Set.Zamowienia
                                     }
                                 }
 
-                                if (Ustawienia.PobierzZamiennik)
+                                if (Ustawienia.PobierzZamiennik && item != null)
                                 {
                                     var stanMag = item.StanyMagazynowe.Where(a => a.Magazyn.Id == Ustawienia.Magazyn).FirstOrDefault();
                                     // The configured warehouse has no stock row, or its available
@@ -551,12 +551,12 @@ namespace lormeVan.Set.Zamowienia
                                                 // With multi-warehouse ordering on, a product that
                                                 // has no stock row in the configured warehouse is
                                                 // placed in the first warehouse by Order that has
-                                                // one. Only entries for the configured warehouse id
-                                                // are read.
+                                                // one. Entries for the configured warehouse id are
+                                                // skipped.
                                                 if (orderMultiWarehouse && KolejnoscMagazynow != null && KolejnoscMagazynow.Count > 0 && item.StanyMagazynowe.Where(a => a.Magazyn.Id == Ustawienia.Magazyn).FirstOrDefault() == null)
                                                 {
                                                     //Magazyn przypisany w opcjach nie istnieje w produkcie, należy spróbować dodać magazyn według kolejności z Opcji
-                                                    foreach (var magOrder in KolejnoscMagazynow.Where(a => a.Magazyn == Ustawienia.Magazyn).OrderBy(a => a.Order))
+                                                    foreach (var magOrder in KolejnoscMagazynow.Where(a => a.Magazyn != Ustawienia.Magazyn).OrderBy(a => a.Order))
                                                     {
                                                         if (item.StanyMagazynowe.Where(a => a.Magazyn.Id == magOrder.Magazyn).FirstOrDefault() != null)
                                                         {
