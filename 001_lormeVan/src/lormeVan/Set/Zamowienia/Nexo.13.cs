@@ -263,10 +263,11 @@ namespace lormeVan.Set.Zamowienia
                                         }
 
                                         // A failed save does not stop the loop. ErrMsg collects
-                                        // the system's messages, while Result stays true.
+                                        // the system's messages, and Result is set to false.
                                         if (!dok.Zapisz())
                                         {
-                                            ErrMsg = "Błąd podczas tworzenia ZD w Subiekt Nexo.";
+                                            result.Result = false;
+                                            ErrMsg += "Błąd podczas tworzenia ZD w Subiekt Nexo.";
 
                                             foreach (var err in Rozszerzenia.PodajBledy((Uchwyt)Conn, dok))
                                             {
@@ -307,10 +308,12 @@ namespace lormeVan.Set.Zamowienia
                                 }
                                 catch(Exception eA)
                                 {
-                                    // An exception for one document is written only to Log and
-                                    // does not set ErrMsg or Result. The remaining groups are
+                                    // An exception for one document is written to Log and
+                                    // ErrMsg, and sets Result to false. The remaining groups are
                                     // still processed.
                                     Log = $"Błąd podczas tworzenia ZD dla zamienników. Opis: {eA.Message}. Zamówienie :{magazyn.NumerZam}.{Environment.NewLine}";
+                                    ErrMsg += Log;
+                                    result.Result = false;
                                 }
 
                             }
