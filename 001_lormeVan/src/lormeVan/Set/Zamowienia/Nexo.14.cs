@@ -62,6 +62,8 @@ namespace lormeVan.Set.Zamowienia
 
                     foreach (mmItem itmMM in clp)
                     {
+                        itmMGlowny = Ustawienia.KolejnoscMagazynow.Where(a => a.Magazyn == magazynGlowny)
+                            .FirstOrDefault();
                         // Looked up by symbol. A symbol missing from the ERP leaves asortyment
                         // null, and the next line throws into the catch below.
                         asortyment = asortymenty.Dane.Wszystkie().Where(a => a.Symbol == itmMM.symbol).FirstOrDefault();
@@ -80,9 +82,8 @@ namespace lormeVan.Set.Zamowienia
                                 {
                                     // With AlwaysMM, a main warehouse that cannot cover the
                                     // quantity after reservations drops the priority entry. Its
-                                    // exclusion list is then ignored for this item and for every
-                                    // later item in the same main warehouse, because itmMGlowny is
-                                    // not fetched again.
+                                    // exclusion list is then ignored for this item only, because
+                                    // itmMGlowny is fetched again for each item.
                                     if (stan.IloscDostepna - stan.IloscZarezerwowanaIlosciowo < itmMM.ilosc)
                                     {
                                         itmMGlowny = null;
@@ -130,11 +131,11 @@ namespace lormeVan.Set.Zamowienia
                                 if (!string.IsNullOrEmpty(itmMGlowny.Wykluczenia))
                                 {
                                     String[] wykluczenia = itmMGlowny.Wykluczenia.Split(';');
-                                    // Exclusions take effect only when the list splits into two or
-                                    // more parts. A single warehouse with no ';' is not excluded.
+                                    // Every part of the list is excluded, including a single
+                                    // warehouse with no ';'.
                                     // Remove with a null from FirstOrDefault leaves the list
                                     // unchanged.
-                                    if (wykluczenia.Length > 1)
+                                    if (wykluczenia.Length > 0)
                                     {
                                         foreach (var w in wykluczenia)
                                         {
@@ -156,10 +157,9 @@ namespace lormeVan.Set.Zamowienia
                                     on s.Magazyn.Id equals t.Magazyn
                                 select new { erp = s, ord = t };
 
-                            // This filter checks only IloscDostepna > 0, not free stock. A
-                            // warehouse whose reservations exceed availability reaches the else
-                            // branch with a zero or negative quantity.
-                            foreach (var itm in worker.Where(a => a.erp.IloscDostepna > 0).OrderBy(a => a.ord.Order)
+                            // This filter checks free stock, available minus reserved, so only
+                            // warehouses with a positive free balance are used as sources.
+                            foreach (var itm in worker.Where(a => a.erp.IloscDostepna - a.erp.IloscZarezerwowanaIlosciowo > 0).OrderBy(a => a.ord.Order)
                                          .ToList())
                             {
                                 int magId = itm.erp.Magazyn.Id;
@@ -353,11 +353,12 @@ namespace lormeVan.Set.Zamowienia
             catch (Exception ex)
             {
                 // On any exception ErrMsg gets the message. The method still returns the partly
-                // filled result, with its Result unchanged, not result1.
+                // filled result, with its Result set to false, not result1.
                 var result1 = new ResultMM();
                 result1.Linias = new List<LiniaMM>();
                 result1.Result = false;
                 ErrMsg = "Błąd przy dodawaniu MM. Opis: " + ex.Message;
+                result.Result = false;
             }
             finally
             {
