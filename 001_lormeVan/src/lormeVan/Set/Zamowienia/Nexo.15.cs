@@ -195,6 +195,7 @@ namespace lormeVan.Set.Zamowienia
 
                             // As with the RW queue, this drains every entry. Entries for orders
                             // outside zamDodane are discarded.
+                            var ilosciPW = TowaryDoPW.Where(b => zamDodane.Where(a => (a.ID > 0 && a.ID == b.SklepId) || (a.GUID != string.Empty && a.GUID == b.Guid)).Count() > 0).GroupBy(b => b.Towar.Id).ToDictionary(g => g.Key, g => g.Sum(b => b.Ilosc));
                             TowarDoPW twPW = TowaryDoPW.Dequeue();
                             do
                             {
@@ -208,12 +209,12 @@ namespace lormeVan.Set.Zamowienia
                                     Komplety test = lista.Where(a => a.Komplet.Id == twPW.Towar.Id).FirstOrDefault();
                                     if (test != null)
                                     {
-                                        // The summed component value is spread over the quantity
-                                        // to give a unit price. For example, a total of 50 for a
+                                        // The summed component value is spread over the total quantity
+                                        // of that kit in the batch to give a unit price. For example, a total of 50 for a
                                         // quantity of 2 gives 25 per unit. A quantity of 0 would
                                         // divide by zero.
-                                        pozycja.Cena.NettoPrzedRabatem = test.PrzedRabatem / twPW.Ilosc;
-                                        pozycja.Cena.NettoPoRabacie = test.PoRabacie / twPW.Ilosc;
+                                        pozycja.Cena.NettoPrzedRabatem = test.PrzedRabatem / ilosciPW[twPW.Towar.Id];
+                                        pozycja.Cena.NettoPoRabacie = test.PoRabacie / ilosciPW[twPW.Towar.Id];
                                     }
                                 }
                                 if (TowaryDoPW.Count > 0)
@@ -260,11 +261,14 @@ namespace lormeVan.Set.Zamowienia
                                 InsERT.Moria.ModelDanych.DokumentRW rwDoUsuniecia = magRW.Dane.Wszystkie().Where(a => a.Id == idRW).FirstOrDefault();
                                 IRozchodWewnetrzny rwObiekt = magRW.Znajdz(rwDoUsuniecia);
                                 // The RW entry is removed from AddDocuments only when its deletion
-                                // fails. When deletion succeeds, the RW entry stays in the list
-                                // even though the document is gone.
-                                if (!rwObiekt.Usun())
+                                // succeeds. When deletion fails, the RW entry stays in the list
+                                // and the error is reported.
+                                if (rwObiekt.Usun())
                                 {
                                     message.AddDocuments.RemoveAll(a => a.Id == idRW);
+                                }
+                                else
+                                {
                                     string wiadomosc = string.Empty;
                                     foreach (var e in Rozszerzenia.PodajBledy((Uchwyt)Conn, rwObiekt))
                                     {
