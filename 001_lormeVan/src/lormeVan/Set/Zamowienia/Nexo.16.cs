@@ -552,15 +552,17 @@ namespace lormeVan.Set.Zamowienia
                 }
 
                 // This counts the lines whose available stock is below the ordered quantity, with
-                // a missing IloscDostepna treated as 0. Because of the INNER JOIN, a line with no
-                // stock row in this warehouse is not counted and does not block completion.
+                // a missing IloscDostepna treated as 0. Because of the LEFT JOIN, a line with no
+                // stock row in this warehouse counts as short and blocks completion. A service
+                // line (RodzajAsortymentuId 1) with no stock row is not counted.
                 string cmdString = "SELECT COUNT(1) " +
                                 "FROM [ModelDanychContainer].[PozycjeDokumentu] poz " +
-                                "INNER JOIN [ModelDanychContainer].[StanyMagazynowe] sm " +
+                                "LEFT JOIN [ModelDanychContainer].[StanyMagazynowe] sm " +
                                 "    ON sm.Asortyment_Id = poz.AsortymentAktualnyId " +
                                 "AND sm.Magazyn_Id = @p1 " +
                                 "WHERE poz.Dokument_Id = @p0 " +
-                                "  AND ISNULL(sm.IloscDostepna, 0) < poz.Ilosc";
+                                "  AND ISNULL(sm.IloscDostepna, 0) < poz.Ilosc " +
+                                "  AND (sm.Asortyment_Id IS NOT NULL OR poz.RodzajAsortymentuId <> 1)";
 
                 using (var model = new bralaVik.model.modelRegistry(ConnStr))
                 {
