@@ -176,7 +176,8 @@ namespace lormeVan.Set.Zamowienia
                     // the required match count.
                     if(!this.CzyUsluga(symbol))
                     {
-                        lProdukty.Add(asortyment.Id);
+                        if(!lProdukty.Contains(asortyment.Id))
+                            lProdukty.Add(asortyment.Id);
                     }
                 }
             }
@@ -184,8 +185,7 @@ namespace lormeVan.Set.Zamowienia
             // The warehouse is kept only if it has a row for every non-service product. Rows with
             // zero stock count, because the test is Stan >= 0. Example: with 3 products and 2
             // matching rows, the current warehouse is rejected. If the same product appears on two
-            // lines, its id is added twice while only one row comes back, so the counts never
-            // match.
+            // lines, its id is added only once, matching the single row that comes back.
             if(lProdStan.Where(t =>  akMagazyn == t.Magazyn && t.Stan >= 0 ).Count() == lProdukty.Count())
             {
                 akMagazyn = Magazyn;
@@ -482,8 +482,15 @@ namespace lormeVan.Set.Zamowienia
                         IOperacjaKasowa operacjaMod = Kontener.Znajdz( (OperacjaKasowa)query);
                         ret.Numer = operacjaMod.Dane.Numer; 
                         ret.ID = operacjaMod.Dane.Id;
-                        operacjaMod.Usun();
-                        ret.Error = false;
+                        if (operacjaMod.Usun())
+                        {
+                            ret.Error = false;
+                        }
+                        else
+                        {
+                            ret.ErrorMsg = "Błąd podczsa kasowania płatności. Opis: API Nexo nie pozwoliło usunąć płatności.";
+                            ret.Error = true;
+                        }
 
                     }
                     else
