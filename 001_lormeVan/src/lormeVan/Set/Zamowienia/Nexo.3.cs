@@ -52,12 +52,14 @@ namespace lormeVan.Set.Zamowienia
                         {
                             result.ID = 0;
                             var errors = Rozszerzenia.PodajBledy((InsERT.Moria.Sfera.Uchwyt)Conn, operacja);
+                            ErrMsg = string.Empty;
                             foreach (var error in errors)
                             {
-                                // The message is rebuilt from the order, not from the operation's
-                                // errors, once per error; the result still reports Error = false.
-                                ErrMsg = GetDocumentError((InsERT.Moria.Sfera.Uchwyt)Conn, dok);
+                                // The message lists the operation's errors, one per line.
+                                ErrMsg += string.Format("Symbol: {0}, Opis: {1}", error.Symbol, error.Tresc) + Environment.NewLine;
                             }
+                            result.Error = true;
+                            result.ErrorMsg = ErrMsg;
                         }
                         else
                         {
