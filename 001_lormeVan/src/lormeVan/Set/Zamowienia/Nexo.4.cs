@@ -82,8 +82,8 @@ namespace lormeVan.Set.Zamowienia
                 }
 
                 // Warehouse swap mode: PodmienMagazyn picks a warehouse id from the allowed list
-                // and the lines. If the id matches no warehouse, magazyn is null and reading
-                // magazyn.Id throws.
+                // and the lines. If the id matches no warehouse, magazyn stays null and the
+                // default warehouse below is used.
                 if (dane.Ustawienia.PodmienMagazyn && !string.IsNullOrEmpty(dane.Ustawienia.jakieMagazyny))
                 {
                     int magToRelate = PodmienMagazyn(dane.Magazyn, dane.Linie, dane.Ustawienia.jakieMagazyny, dane.UstawieniaLinia);
@@ -93,9 +93,12 @@ namespace lormeVan.Set.Zamowienia
                     // The chosen warehouse is written back into dane and into the line settings,
                     // so DodajLinie and the drop-shipping lists later use the same warehouse as
                     // the order header.
-                    dane.Magazyn = magazyn.Id;
-                    dane.MagazynNazwa = magazyn.Nazwa;
-                    dane.UstawieniaLinia.Magazyn = magazyn.Id;
+                    if (magazyn != null)
+                    {
+                        dane.Magazyn = magazyn.Id;
+                        dane.MagazynNazwa = magazyn.Nazwa;
+                        dane.UstawieniaLinia.Magazyn = magazyn.Id;
+                    }
                 }
                 else
                 {
