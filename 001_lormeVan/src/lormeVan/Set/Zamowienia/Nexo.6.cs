@@ -68,17 +68,23 @@ namespace lormeVan.Set.Zamowienia
                 {
                     int nowyMagazyn = PodmienMagazyn(dane.Magazyn, dane.Linie, dane.Ustawienia.jakieMagazyny, dane.UstawieniaLinia);
                     magazyn = ((Uchwyt)Conn).PodajObiektTypu<IMagazyny>().Dane.Wszystkie().Where(m => m.Id == nowyMagazyn).FirstOrDefault();
-                    dane.Magazyn = magazyn.Id;
-                    dane.MagazynNazwa = magazyn.Nazwa;
-                    dane.UstawieniaLinia.Magazyn = magazyn.Id;
+                    if (magazyn != null)
+                    {
+                        dane.Magazyn = magazyn.Id;
+                        dane.MagazynNazwa = magazyn.Nazwa;
+                        dane.UstawieniaLinia.Magazyn = magazyn.Id;
+                    }
 
                 }
                 else if (dane.Magazyn > 0)
                 {
                     magazyn = ((Uchwyt)Conn).PodajObiektTypu<IMagazyny>().Dane.Wszystkie().Where(m => m.Id == dane.Magazyn).FirstOrDefault();
-                    dane.Magazyn = magazyn.Id;
-                    dane.MagazynNazwa = magazyn.Nazwa;
-                    dane.UstawieniaLinia.Magazyn = magazyn.Id;
+                    if (magazyn != null)
+                    {
+                        dane.Magazyn = magazyn.Id;
+                        dane.MagazynNazwa = magazyn.Nazwa;
+                        dane.UstawieniaLinia.Magazyn = magazyn.Id;
+                    }
 
                 }
 
@@ -565,11 +571,14 @@ namespace lormeVan.Set.Zamowienia
                                 ((Dokument)doc.Dane).WartoscUslugNetto = dane.NettoUS;
 
                                 ((Dokument)doc.Dane).PlatnosciOferty.Clear();
-                                wariant.WartoscTowarowBrutto = dane.BruttoTW;
-                                wariant.KwotaDoZaplaty = dane.WartBrutto;
-                                wariant.WartoscTowarowNetto = dane.NettoTW;
-                                wariant.WartoscUslugNetto = dane.NettoUS;
-                                wariant.WartoscUslugBrutto = dane.BruttoUS;
+                                if (wariant != null)
+                                {
+                                    wariant.WartoscTowarowBrutto = dane.BruttoTW;
+                                    wariant.KwotaDoZaplaty = dane.WartBrutto;
+                                    wariant.WartoscTowarowNetto = dane.NettoTW;
+                                    wariant.WartoscUslugNetto = dane.NettoUS;
+                                    wariant.WartoscUslugBrutto = dane.BruttoUS;
+                                }
 
                                 // The shop's exchange rate is used unless the settings keep the
                                 // sales system's rate.
