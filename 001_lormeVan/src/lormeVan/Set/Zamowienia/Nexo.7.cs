@@ -206,10 +206,10 @@ namespace lormeVan.Set.Zamowienia
                                             if (symbolProduktu == null)
                                             {
                                                 ErrMsg = string.Format("Przy rozbijaniu zestawu nie znaleziono składnika o symbolu *{0}*. ", s.Symbol);
-                                                // Breaks out of the pricing loop with ErrMsg set but
-                                                // still continues splitting with the components
-                                                // priced so far.
-                                                break;
+                                                // The kit cannot be priced without this component,
+                                                // so the order is rejected with an empty list.
+                                                EventID = 19;
+                                                return new List<Linia>();
                                             }
                                             InsERT.Moria.ModelDanych.Waluta ofiWaluta = symbolProduktu.WalutaCenyEwidencyjnej;
                                             InsERT.Moria.ModelDanych.Waluta standardWaluta = getWaluta(Ustawienia.Waluta);
