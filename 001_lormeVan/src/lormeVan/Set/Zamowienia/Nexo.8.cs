@@ -259,11 +259,9 @@ namespace lormeVan.Set.Zamowienia
 							errMsg = string.Empty;
 							if (imodel == null)
 							{
-								// This limit depends on the name length, so it is 252 minus the
-								// length. The name is cut only when it is longer than half of 252.
-								// For example, a 200-character name gets a limit of 52 and is cut
-								// to 52 characters.
-								int maxLimitNameLen = 255 - itm.Nazwa.Length - 3;
+								// The name limit is 252 characters. A longer name is cut to
+								// 252 characters.
+								int maxLimitNameLen = 255 - 3;
 								imodel = modele.Utworz();
 								if (maxLimitNameLen < itm.Nazwa.Length)
 								{
@@ -415,10 +413,9 @@ namespace lormeVan.Set.Zamowienia
 											}
 										}
 									}
-									// The model property is looked up by name, not by symbol. Two
-									// properties with the same name therefore resolve to the first
-									// one found.
-									Wlasciwosc prop4 = wlasciwosci.Dane.Wszystkie().Where(a => a.Nazwa == item.Name).FirstOrDefault();
+									// The model property is looked up by symbol, so properties
+									// that share a name stay apart.
+									Wlasciwosc prop4 = wlasciwosci.Dane.Wszystkie().Where(a => a.Symbol == item.SKU).FirstOrDefault();
 									// Each property is added to the model once, as required and
 									// unique, with LP set by its position in the list.
 									if (imodel.Dane.WlasciwosciModelu.Count((WlasciwoscModelu a) => a.Wlasciwosc.Id == prop4.Id) == 0)
@@ -439,7 +436,7 @@ namespace lormeVan.Set.Zamowienia
 								asortyment.Dane.Model = model;
 								foreach (Set.Produkty.Nexo.AddWlasciwosc currentProp in list)
 								{
-									Wlasciwosc prop4 = wlasciwosci.Dane.Wszystkie().Where(a => a.Nazwa == currentProp.Name).FirstOrDefault();
+									Wlasciwosc prop4 = wlasciwosci.Dane.Wszystkie().Where(a => a.Symbol == currentProp.SKU).FirstOrDefault();
 									WlasciwoscAsortymentu wlasciwoscAsortymentu = asortyment.Dane.WlasciwosciAsortymentu.Where((WlasciwoscAsortymentu a) => a.Wlasciwosc.Id == prop4.Id).FirstOrDefault();
 									if (wlasciwoscAsortymentu == null)
 									{
