@@ -400,11 +400,11 @@ namespace lormeVan.Set.Zamowienia
                     using (System.Data.Common.DbConnection conn = dbFactory.CreateConnection(DbConnectionFlags.Pooling))
                     {
                         conn.Open();
-                        using (System.Data.Common.DbCommand cmd = conn.CreateCommand())
+                        using (System.Data.Common.DbCommand cmd = (Trans as SqlTransaction)?.Connection?.CreateCommand() ?? conn.CreateCommand())
                         {
                             cmd.CommandText = cmdText;
-                            // The command is put on the caller's transaction, but it runs on a
-                            // connection newly opened from the factory. This cast fails if Trans
+                            // The command is put on the caller's transaction and runs on that
+                            // transaction's connection when there is one. This cast fails if Trans
                             // is not a SqlTransaction, and the catch below then reports it through
                             // ErrMsg.
                             cmd.Transaction = (SqlTransaction)Trans;
