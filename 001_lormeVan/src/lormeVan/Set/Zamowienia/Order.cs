@@ -260,7 +260,7 @@ namespace lormeVan.Set.Zamowienia
             if (!string.IsNullOrWhiteSpace(separator))
             {
                 if (symbol.Contains(separator))
-                    return symbol.Split(Convert.ToChar(separator))[0].Trim();
+                    return symbol.Split(separator[0])[0].Trim();
             }
             return symbol.Trim();
         }
@@ -278,9 +278,9 @@ namespace lormeVan.Set.Zamowienia
             bool dodaj = true;
             foreach (string wyj in wyjatki)
             {
-                // Only exactly empty entries are skipped. A whitespace-only entry trims to "",
-                // which every name contains, so it excludes all lines.
-                if (wyj != string.Empty)
+                // Empty and whitespace-only entries are skipped, so they never exclude
+                // any line.
+                if (!string.IsNullOrWhiteSpace(wyj))
                 {
                     if (nazwa.ToLower().Contains(wyj.Trim().ToLower()))
                     {
