@@ -114,11 +114,11 @@ namespace lormeVan.Set.Zamowienia
                             // because the RW was not saved.
                             if (message.Result)
                             {
-                                SuDokument dokumentPW = subiekt.SuDokumentyManager.DodajPW();
-                                dokumentPW.Uwagi = string.Format("s2s - Kompletacja. Do: *{0}*", numer);
-                                TowarDoPW twPW = TowaryDoPW.Dequeue();
                                 try
                                 {
+                                    SuDokument dokumentPW = subiekt.SuDokumentyManager.DodajPW();
+                                    dokumentPW.Uwagi = string.Format("s2s - Kompletacja. Do: *{0}*", numer);
+                                    TowarDoPW twPW = TowaryDoPW.Dequeue();
                                     do
                                     {
                                         if ((from a in zamDodane
@@ -141,7 +141,7 @@ namespace lormeVan.Set.Zamowienia
                                                 // over the kits, rounded to 2 places, e.g. 150.00 /
                                                 // 4 = 37.50.
                                                 decimal cena = Math.Round(sumaSkladnikow2.Suma / twPW.Ilosc, 2);
-                                                pozycjaPW.CenaBruttoPrzedRabatem = cena;
+                                                pozycjaPW.CenaNettoPrzedRabatem = cena;
                                             }
                                         }
                                         if (TowaryDoPW.Count > 0)
