@@ -424,7 +424,18 @@ namespace lormeVan.Set.Zamowienia
                 // Starts the application in the background and without blocking it for other
                 // users. The 2 passed to Uruchom is kept as it stands.
                 int en = (int)(InsERT.UruchomEnum.gtaUruchomNieZablokowany | InsERT.UruchomEnum.gtaUruchomWTle);
-                InsERT.Subiekt subiekt = (InsERT.Subiekt)gt.Uruchom(2, en);
+                InsERT.Subiekt subiekt;
+                try
+                {
+                    subiekt = (InsERT.Subiekt)gt.Uruchom(2, en);
+                }
+                catch (Exception ex)
+                {
+                    _check = false;
+                    ErrMsg = ex.Message;
+                    Marshal.ReleaseComObject(gt);
+                    return;
+                }
                 try
                 {
                     foreach (var magazyn in _magazyny)
@@ -507,13 +518,13 @@ namespace lormeVan.Set.Zamowienia
         public bool ZmienPlatnosc(int dokId, List<UwagiPolaWlasne> pola, out string numer)
         {
             bool _check = true;
-            // Each field overwrites _check, so the result reflects only the last field. An empty
+            // Any failed field leaves _check false, even if later fields succeed. An empty
             // list returns true.
             foreach (var row in pola)
             {
                 string pole = row.Pole;
                 string wartosc = row.Wartosc;
-                _check = ZapisPlatnosc(dokId, pole, wartosc);
+                _check &= ZapisPlatnosc(dokId, pole, wartosc);
             }
             numer = subiekt_api.sys.zzNumerPelny(dokId, (SqlConnection)Conn, (SqlTransaction)Trans);
             return _check;
