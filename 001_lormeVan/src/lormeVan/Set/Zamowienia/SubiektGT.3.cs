@@ -481,9 +481,9 @@ namespace lormeVan.Set.Zamowienia
       {
         // An update is allowed only for status 6 or 7 with no extended status set. Anything else
         // is refused with event 1, and dane.Id ends up 0.
-        int num12 = dokument.SprawdzStatus(dane.Id);
-        dokument.SprawdzStatusEx(dane.Id);
-        if (num12 != 6 && num12 != 7 || dokument.SprawdzStatusEx(dane.Id) > 0)
+        int num12 = dokument.SprawdzStatus(dokument.Dok_Id);
+        dokument.SprawdzStatusEx(dokument.Dok_Id);
+        if (num12 != 6 && num12 != 7 || dokument.SprawdzStatusEx(dokument.Dok_Id) > 0)
         {
           flag = false;
           this.ErrMsg = "Aktualizacja dokumentu: Status dokumentu nie pozwala na aktualizację. Dokument: " + dane.NrPelnyOryg;
@@ -501,7 +501,7 @@ namespace lormeVan.Set.Zamowienia
             Qty = a.Ilosc,
             SKU = a.Symbol
           })).ToList<subiekt_api.dok.dokument.RemoveItem>();
-          if (!dokument.UsunPozycje(dane.Id, dane.ReserviationType, dane.UstawieniaLinia.poCzymSzykacProduktu, ref removeItemList))
+          if (!dokument.UsunPozycje(dokument.Dok_Id, dane.ReserviationType, dane.UstawieniaLinia.poCzymSzykacProduktu, ref removeItemList))
           {
             flag = false;
             this.ErrMsg = "Aktualizacja dokumentu (usuwanie): " + dokument.ErrMsg;
