@@ -551,9 +551,9 @@ namespace lormeVan.Set.Zamowienia
 			// Lookup happens before Dodaj, so num reflects whether the symbol existed before this
 			// insert.
 			int num = subiekt_api.sys.znajdzTowar(produkt.Tw_symbol, (System.Data.SqlClient.SqlConnection)this.Conn, (System.Data.SqlClient.SqlTransaction)this.Trans);
-			// Dodaj is evaluated first and always runs, even when the symbol already exists; the
-			// result is success only when it did not exist.
-			bool flag18 = produkt.Dodaj() && num < 1 && num != produkt.Tw_id;
+			// Dodaj runs only when the symbol does not exist yet; the result is success only when
+			// it did not exist and the insert succeeded.
+			bool flag18 = num < 1 && num != produkt.Tw_id && produkt.Dodaj();
 			if (flag18)
 			{
 				towar = produkt.Tw_id;
