@@ -489,7 +489,7 @@ namespace lormeVan.Set.Zamowienia
                                     nazwaJedn = string.Format("{0}{2}{1}{2}{2}", itm.Nazwa.Trim(), itm.Symbol.Trim(), '\n');
                                 }
 
-                                if(itm.Opis.Trim().Length > 0)
+                                if(!string.IsNullOrWhiteSpace(itm.Opis))
                                 {
                                     nazwaJedn = Ustawienia.JednorazowaSymboldoOpisu ? string.Format("{0}{3}{1}{3}{2}{3}{3}", itm.Nazwa.Trim(), itm.Symbol.Trim(), itm.Opis.Trim(), '\n')
                                         : string.Format("{0}{3}{1}{3}{2}{3}{3}", itm.Symbol.Trim(), itm.Nazwa.Trim(), itm.Opis.Trim(), '\n');
@@ -695,8 +695,9 @@ namespace lormeVan.Set.Zamowienia
                             wyjscie.Brutto += Pozycja.Ob_WartBrutto;
 
                             bool insert = true;
-                            // insert is never false here, so every position is saved even when it
-                            // matches a removed item.
+                            // insert is never false here: removeItems holds every line of this
+                            // order, and UsunPozycje has already deleted all old positions, so
+                            // every line is saved again.
                             if (isUpdated && removeItems != null)
                             {
                                 var item = removeItems.Where(a => a.SKU == itm.Symbol || a.EAN == itm.EAN).Count();
