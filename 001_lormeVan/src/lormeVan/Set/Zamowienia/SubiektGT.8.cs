@@ -293,7 +293,7 @@ vat_Stawka from tw__Towar Inner JOIN tw_Stan on (st_TowId=tw_Id) Inner JOIN sl_M
                         }
                     }
 
-                    if (flag)
+                    if (flag && _przedmiot.pozostalo > 0)
                     {
                         strLog += $"MM została potwierdzona.{Environment.NewLine}";
                         List<WarehouseOrder> withExcluded = new List<WarehouseOrder>();
