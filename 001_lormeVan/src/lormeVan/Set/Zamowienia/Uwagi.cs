@@ -320,7 +320,7 @@ namespace lormeVan.Set.Zamowienia
                                         bezKlucza = false,
                                         klucz = name,
                                         PoleWlasne = poleWlasne,
-                                        wartosc = fld.ValueField
+                                        wartosc = name
                                     });
                                     UwagiPoleWlasne.Add(new UwagiPolaWlasne() { Pole = poleWlasne, Wartosc = fld.ValueField });
 
