@@ -785,8 +785,8 @@ namespace lormeVan.Set.Zamowienia
         }
 
         /// <summary>
-        /// Sends documents to api/order/addZD. Result is never set to true in this method. A
-        /// successful call shows as an empty ErrMsg and a filled Linias list. Null documents, lines
+        /// Sends documents to api/order/addZD. Result is set to true on a 200 response, which also
+        /// leaves an empty ErrMsg and a filled Linias list. Null documents, lines
         /// and list items are skipped. A null zam or Ustawienia is sent as null.
         /// </summary>
         public ResultMM DodajZD(List<Dokument> zam, Opcje.MM Ustawienia)
@@ -845,7 +845,7 @@ namespace lormeVan.Set.Zamowienia
                                 linia.Lokalizacja = c.Lokalizacja;
                                 linia.Nazwa = c.Nazwa;
                                 linia.Opis = c.Opis;
-                                linia.Order = c.JM;
+                                linia.Order = c.Order;
                                 linia.Origin = c.Origin;
                                 linia.Pomin = c.Pomin;
                                 linia.Producent = c.Producent;
@@ -980,7 +980,7 @@ namespace lormeVan.Set.Zamowienia
                 var r = client.DoRequest<MMResponseDto>("api/order/addZD", RESTHttpClient.TypeREST.POST, data, "application/json");
                 if (client.LastStatusCode == 200)
                 {
-                    result.Result = result.Result;
+                    result.Result = true;
                     // ErrMsg is cleared only on a 200 response, so callers can treat an empty
                     // ErrMsg as the success signal for this call.
                     ErrMsg = string.Empty;
@@ -1013,7 +1013,7 @@ namespace lormeVan.Set.Zamowienia
 
         /// <summary>
         /// Same payload, null handling and result rules as DodajZD, but sent to api/order/addMM.
-        /// Result is never set to true here either; success shows as an empty ErrMsg and a filled
+        /// Result is set to true on success, together with an empty ErrMsg and a filled
         /// Linias list.
         /// </summary>
         public ResultMM DodajMM(List<Dokument> zam, Opcje.MM Ustawienia)
@@ -1068,7 +1068,7 @@ namespace lormeVan.Set.Zamowienia
                                 linia.Lokalizacja = c.Lokalizacja;
                                 linia.Nazwa = c.Nazwa;
                                 linia.Opis = c.Opis;
-                                linia.Order = c.JM;
+                                linia.Order = c.Order;
                                 linia.Origin = c.Origin;
                                 linia.Pomin = c.Pomin;
                                 linia.Producent = c.Producent;
@@ -1200,7 +1200,7 @@ namespace lormeVan.Set.Zamowienia
                 var r = client.DoRequest<MMResponseDto>("api/order/addMM", RESTHttpClient.TypeREST.POST, data, "application/json");
                 if (client.LastStatusCode == 200)
                 {
-                    result.Result = result.Result;
+                    result.Result = true;
                     ErrMsg = string.Empty;
                     // The service must return a non-null Linias list on a 200 response.
                     result.Linias = r.Linias.Select(a => new LiniaMM { Cena = a.Cena, IdSubiekt = a.IdSubiekt, Ilosc = a.Ilosc, Magazyn = a.Magazyn, IsMM = a.IsMM, JM = a.JM, MagazynGlowny = a.MagazynGlowny, Numer = a.Numer, OrderId = a.OrderId, NumerSubiekt = a.NumerSubiekt, OrderNumer = a.OrderNumer, SKU = a.SKU, Towar = a.Towar, VAT = a.VAT, VATStawka = a.VATStawka, VATSymbol = a.VATSymbol }).ToList();
