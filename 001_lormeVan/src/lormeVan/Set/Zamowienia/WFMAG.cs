@@ -313,7 +313,7 @@ namespace lormeVan.Set.Zamowienia
                     composites = w2sContext.ExecuteQuery<SetItems>(Query, dane.Id).ToList();
 
                     // Kompletacja zestawów
-                    Query = @"select p.jednostka as JM, CAST(p.przelicznik as decimal(15,2)) as Przelicznik, CAST(a.ID_ARTYKULU as int) as ID_ARTYKULU, CAST(a.ID_ARTYKULU_PROD as int) as ID_ARTYKULU_PROD, CAST(case when ISNULL(p.id_wariantu,0) > 0 then p.id_wariantu else pw.id_wariantu end as int) as ID_WARIANTU, CAST((p.ZAMOWIONO - p.ZREALIZOWANO) as decimal(15,2)) as Qty,A.INDEKS_KATALOGOWY as SKU from pozycja_zamowienia p  inner join artykul a on (p.id_artykulu = a.id_artykulu) inner join dbo.PRODUKT_WARIANT pw on (pw.ID_ARTYKULU = a.id_artykulu_prod and pw.DOMYSLNY = 1) where p.id_zamowienia = @p0  and a.rodzaj = 'Produkt'  and (p.ZAMOWIONO - p.ZREALIZOWANO) - p.ZAREZERWOWANO + (a.STAN - a.ZAREZERWOWANO) > 0 and a.RODZAJ <> 'Usługa'";
+                    Query = @"select p.jednostka as JM, CAST(p.przelicznik as decimal(15,2)) as Przelicznik, CAST(a.ID_ARTYKULU as int) as ID_ARTYKULU, CAST(a.ID_ARTYKULU_PROD as int) as ID_ARTYKULU_PROD, CAST(case when ISNULL(p.id_wariantu,0) > 0 then p.id_wariantu else pw.id_wariantu end as int) as ID_WARIANTU, CAST((p.ZAMOWIONO - p.ZREALIZOWANO) as decimal(15,2)) as Qty,A.INDEKS_KATALOGOWY as SKU from pozycja_zamowienia p  inner join artykul a on (p.id_artykulu = a.id_artykulu) inner join dbo.PRODUKT_WARIANT pw on (pw.ID_ARTYKULU = a.id_artykulu_prod and pw.DOMYSLNY = 1) where p.id_zamowienia = @p0  and a.rodzaj = 'Produkt'  and (p.ZAMOWIONO - p.ZREALIZOWANO) - p.ZAREZERWOWANO - (a.STAN - a.ZAREZERWOWANO) > 0 and a.RODZAJ <> 'Usługa'";
                     Sets = w2sContext.ExecuteQuery<Zestaw>(Query, dane.Id).ToList();
                     ErrMsg = string.Empty;
                     // Without any set lines, the result stays as constructed: Result equals the
@@ -556,8 +556,9 @@ namespace lormeVan.Set.Zamowienia
             }
             catch (Exception ex)
             {
-                // An exception only sets the message; result stays true.
+                // An exception sets the message and marks the removal as failed.
                 ErrMsg = "Błąd przy usuwaniu zamówienia. Opis: " + ex.Message;
+                result = false;
             }
             return result;
         }
@@ -649,9 +650,9 @@ namespace lormeVan.Set.Zamowienia
                     using (modelRegistry db = new modelRegistry(ConnStr.ToString()))
                     {
                         List<Stany> data = null;
-                        // The order id is passed only when the order query is still in use and
-                        // reservations are on; every other case passes the warehouse id.
-                        if (query && rezerwacja > 0)
+                        // The order id is passed whenever the order query is still in use;
+                        // every other case passes the warehouse id.
+                        if (query)
                             data = db.Database.SqlQuery<Stany>(w2sQuery, zamowienieId).ToList();
                         else
                             data = db.Database.SqlQuery<Stany>(w2sQuery, orderWareHouse).ToList();
@@ -731,7 +732,7 @@ namespace lormeVan.Set.Zamowienia
                         dc.Transaction = Trans;
 
                         List<Stany> data = null;
-                        if (query && rezerwacja > 0)
+                        if (query)
                             data = dc.ExecuteQuery<Stany>(w2sQuery, zamowienieId).ToList();
                         else
                             data = dc.ExecuteQuery<Stany>(w2sQuery, orderWareHouse).ToList();
@@ -1505,9 +1506,8 @@ namespace lormeVan.Set.Zamowienia
         #endregion
 
         /// <summary>
-        /// Looks up the average rate for a currency on a given rate day. It returns 0, never null,
-        /// when no rate is found or the query fails, so the caller's "?? 1.0M" fallback never
-        /// applies and a foreign-currency order can get a rate of 0.
+        /// Looks up the average rate for a currency on a given rate day. It returns null when no
+        /// rate is found or the query fails, so the caller's "?? 1.0M" fallback applies.
         /// </summary>
         public static decimal? GetKursy(string Conn, string symbolwaluty, int dataWystawienia)
         {
@@ -1518,7 +1518,7 @@ namespace lormeVan.Set.Zamowienia
                 using (dcDataContext dc = new dcDataContext(Conn))
                 {
                     var k = dc.ExecuteQuery<Kursy_walut>(@"Select k.KURS_SREDNI, k.KURS_ZAKUPU, k.KURS_SPRZEDAZY, k.SYM_WALUTY, k.ID_KURSU, k.ID_DATY, k.PRZELICZNIK, d.DATA_NOT from KURSY_WALUT k INNER JOIN DATY_KURSOW d on(d.ID_DATY = k.ID_DATY and D.DATA_NOT = @p1) Where k.SYM_WALUTY = @p0", symbolwaluty, dataWystawienia).FirstOrDefault();
-                    var kursy = new decimal();
+                    decimal? kursy = null;
                     if (k != null)
                     {
                         if (k.KURS_SREDNI.HasValue)
@@ -1529,7 +1529,7 @@ namespace lormeVan.Set.Zamowienia
             }
             catch
             {
-                var kursy = new decimal();
+                decimal? kursy = null;
 
                 return kursy;
             }
@@ -1777,6 +1777,7 @@ namespace lormeVan.Set.Zamowienia
                     {
                         decimal towarIlosc = linia.Ilosc;
                         bool isFirst = true;
+                        int pozostalo = towary.Count;
                         foreach (var towar in towary.OrderByDescending(a => a.Qty))
                         {
                             // Stan tej pozycji jest wystarczający - bez podziału
@@ -1842,7 +1843,7 @@ namespace lormeVan.Set.Zamowienia
                                         EAN = linia.EAN,
                                         erpId = towar.ID,
                                         Id = linia.Id,
-                                        Ilosc = towarIlosc,
+                                        Ilosc = pozostalo == 1 ? towarIlosc : towar.Qty,
                                         JM = linia.JM,
                                         JMs = linia.JMs,
                                         Nazwa = linia.Nazwa,
@@ -1857,7 +1858,7 @@ namespace lormeVan.Set.Zamowienia
                                         VatS = linia.VatS,
                                         VatW = linia.VatW,
                                         Warehouse = linia.Warehouse,
-                                        Wartosc = towarIlosc * linia.CenaNetto,
+                                        Wartosc = (pozostalo == 1 ? towarIlosc : towar.Qty) * linia.CenaNetto,
                                         WspolczynnikRotacji = linia.WspolczynnikRotacji,
                                         Zestaw = linia.Zestaw
                                     };
@@ -1866,8 +1867,8 @@ namespace lormeVan.Set.Zamowienia
                                 else
                                 {
                                     // The first article keeps the original line, reduced to that
-                                    // article's stock. Later articles get copies with the
-                                    // remaining quantity.
+                                    // article's stock. Later articles get copies with their own
+                                    // stock, and the last one takes the remaining quantity.
                                     linia.Ilosc = towar.Qty;
                                     linia.erpId = towar.ID;
                                     linia.Wartosc = linia.Ilosc * linia.CenaNetto;
@@ -1876,6 +1877,7 @@ namespace lormeVan.Set.Zamowienia
 
                             towarIlosc -= towar.Qty;
                             isFirst = false;
+                            pozostalo--;
                         }
                     }
                 }
@@ -2060,7 +2062,7 @@ namespace lormeVan.Set.Zamowienia
                     else
                         nowaLinia.Ob_TowRodzaj = 1;
                     // Converting to the default sales unit multiplies the quantity by its factor
-                    // but leaves the price unchanged. Converting to the main unit also divides the
+                    // and divides the prices by it. Converting to the main unit also divides the
                     // prices. For example, 2 packs of 6 at 12.00 become 12 units at 2.00.
                     if (dane.Ustawienia.DaneW2S.PrzeliczajNaDomyslnaJednostke)
                     {
@@ -2069,6 +2071,8 @@ namespace lormeVan.Set.Zamowienia
                         {
                             linia.JMs = jednUstaw.SKROT;
                             linia.Ilosc = linia.Ilosc * jednUstaw.PRZELICZNIK.Value;
+                            linia.CenaBrutto = linia.CenaBrutto / jednUstaw.PRZELICZNIK.Value;
+                            linia.CenaNetto = linia.CenaNetto / jednUstaw.PRZELICZNIK.Value;
                             nowaLinia.Ob_Przelicznik = jednUstaw.PRZELICZNIK.Value;
                         }
                     }
