@@ -80,7 +80,11 @@ namespace lormeVan.Set.Zamowienia.Zestaw
                             }
 
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            this.ErrMsg = ex.Message;
+                            throw;
+                        }
                     }
                 }
                 else if (p.CenaNetto > decimal.Zero && p.CenaBrutto == decimal.Zero)
