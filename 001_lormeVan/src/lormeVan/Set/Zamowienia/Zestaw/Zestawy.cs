@@ -222,7 +222,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
                             decimal.TryParse(dr["vat_Stawka"].ToString(), out vat);
 
                             // Gross is recomputed from net only when the query returned zero.
-                            if (brutto == 0) brutto = Math.Round(netto * (1 + (vat / 100)), 2);
+                            if (brutto == 0) brutto = Math.Round(netto * (1 + vat), 2);
 
                             result.Add(
                                 new ZestawProdukt()
@@ -246,7 +246,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
         }
         /// <summary>
         /// Runs a query and returns its rows. Every exception is swallowed, so failure looks the
-        /// same as an empty result. Trans is not assigned to this command.
+        /// same as an empty result. Trans is assigned to this command.
         /// </summary>
         private System.Data.DataTable FillDT(string dataTable, string query, List<System.Data.SqlClient.SqlParameter> par = null, System.Data.CommandType ct = System.Data.CommandType.Text)
         {
@@ -256,6 +256,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
                 using (System.Data.SqlClient.SqlCommand cmd3 = new System.Data.SqlClient.SqlCommand(query, (System.Data.SqlClient.SqlConnection)this.Conn))
                 {
                     cmd3.CommandType = ct;
+                    cmd3.Transaction = (System.Data.SqlClient.SqlTransaction)this.Trans;
                     if (par != null && par.Count > 0)
                     {
                         foreach (System.Data.SqlClient.SqlParameter p in par)
