@@ -213,7 +213,9 @@ namespace lormeVan.Set.Zamowienia
                         {
                             var count = (item.Ilosc * linia.Ilosc);
                             var obliczonaZadaptacja = 1.0m;
-                            if (czySaCeny)
+                            if (count == 0)
+                                dopłata[x] = 0;
+                            else if (czySaCeny)
                             {
                                 var sumCena = tpl.Sum(a => a.Ilosc * a.CenaBrutto);
                                 // Example: components 2 × 30 and 1 × 20 give a sum of 80. The
@@ -300,7 +302,7 @@ namespace lormeVan.Set.Zamowienia
                                     else
                                     {
                                         idifi = -1 * (wartosc - (linia.CenaBrutto * linia.Ilosc)) / countSum;
-                                        cenaRekalkulowana = (idifi / countSum) / (1 + skladnik.VAT / 100);
+                                        cenaRekalkulowana = (idifi / (1 + skladnik.VAT / 100));
                                     }
 
                                     // The correction is applied only when it is smaller than the
