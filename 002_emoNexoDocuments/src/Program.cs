@@ -318,10 +318,8 @@ namespace emo.Nexo.Documents
                                                 WybranyWzorzec = invoice.WzorceReceipt
                                             };
                                             Message msgResultPrint = faktura.PrintReceipt(input);
-                                            // ResultPrinter is copied from the receipt creation
-                                            // result, which is always true at this point, not from
-                                            // the print result.
-                                            msgResult.ResultPrinter = msgResult.Result;
+                                            // ResultPrinter is copied from the print result.
+                                            msgResult.ResultPrinter = msgResultPrint.Result;
 
                                             if (msgResultPrint.Result == true && msgResultPrint.ContentFile != null)
                                             {
@@ -366,14 +364,14 @@ namespace emo.Nexo.Documents
             }
             catch (Exception ex)
             {
-                // Any exception discards nothing already in msgs. If at least one document was
-                // processed, this error message is not written, because msg is added only when the
-                // list is empty.
+                // Any exception discards nothing already in msgs. The error message is appended
+                // after any results of documents already processed.
                 msg.Version = version.ToString();
                 msg.Application = "Faktury";
                 msg.Result = false;
                 msg.Msg = "ERR: " + ex.Message;
                 msg.StackTrace = ex.StackTrace;
+                msgs.Add(msg);
             }
 
             // Without an input path there is nowhere to write, so a run with no -inputFilePath
