@@ -75,7 +75,7 @@ namespace subiekt2sklep
         /// </summary>
         public string SecondDatabaseName
         {
-            get => (String.IsNullOrEmpty(cmdDatabase)) ? Properties.Settings.Default.sqlBaza2 : cmdDatabase;
+            get => Properties.Settings.Default.sqlBaza2;
             set => Properties.Settings.Default.sqlBaza2 = value;
         }
 
