@@ -459,11 +459,11 @@ namespace subiekt2sklep
             f.OnlyOneConnection = uProdukty.OnlyOneConnection;
             f.ShowDialog();
             string connStrAfterDialog = GetConnStr(iTypSql.Emo);
-            // Any change to the Emo connection string, even to a working database, takes the
-            // closing path.
+            // A change to the Emo connection string takes the closing path only when the new
+            // database cannot be opened.
             if (connStrAfterDialog != connStr)
             {
-                IsConnection = false;
+                IsConnection = ConnectionHelper.CheckConnection(connStrAfterDialog, out _);
                 if (IsConnection == false)
                 {
                     mSmain.Enabled = false;
