@@ -171,14 +171,14 @@ namespace subiekt2sklep
                                         };
                                         doc.Dane = dok;
 
-                                        // This changes input.IdProgramu for every later step of
-                                        // the run, including the action 2 and 3 groups and the
-                                        // instances created with GetZamowienia below. The
+                                        // This changes the program id only for the instances
+                                        // created with GetZamowienia below. The
                                         // connection itself was already created with the earlier
                                         // value.
+                                        var idProgramu = input.IdProgramu;
                                         if (input.appConf.IsNavireo)
                                         {
-                                            input.IdProgramu = 6;
+                                            idProgramu = 6;
                                         }
                                         if (doc.Open())
                                         {
@@ -192,7 +192,7 @@ namespace subiekt2sklep
                                                 // so it is not retried.
                                                 if (parStr.FlagID != null && parStr.FlagID.Value > 0)
                                                 {
-                                                    using (var d = lormeVan.Set.Fabryka.GetZamowienia(input.IdProgramu))
+                                                    using (var d = lormeVan.Set.Fabryka.GetZamowienia(idProgramu))
                                                     {
                                                         d.Conn = doc.Dane.Conn;
                                                         // A null Trans means each flag change is applied on
