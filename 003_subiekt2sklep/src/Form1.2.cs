@@ -250,6 +250,7 @@ namespace subiekt2sklep
 				{
 					zgodaNaInstalacje = true;
 					Close();
+					return;
 				}
 				else
 				{
