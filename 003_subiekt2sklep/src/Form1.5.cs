@@ -106,6 +106,8 @@ namespace subiekt2sklep
 
                             db.BulkUpdate(toUpd);
                         }
+
+                        scope.Complete();
                     }
 
                     // Read-uncommitted lets the processing lookups read rows that other writers
