@@ -115,6 +115,7 @@ namespace subiekt2sklep
                             // Every open entry for this document and type is closed with the
                             // current time.
                             queueDocs.ForEach(q => { q.Ended = true; q.EndedDate = DateTime.Now; });
+                            queueDocsToConfirm.AddRange(queueDocs);
                         }
                         else
                         {
@@ -192,7 +193,8 @@ namespace subiekt2sklep
                             // Each input document is added once, so repeated documentIDs collapse
                             // to the first one. The returned list is built from the input, not
                             // from the matched subset.
-                            if (resultBws.Where(r => r.documentID == i.documentID).Count() == 0)
+                            if (result_docs_os.Where(r => r.documentID == i.documentID).Count() == 0
+                                && resultBws.Where(r => r.documentID == i.documentID).Count() == 0)
                             {
                                 if (errLog)
                                 {
