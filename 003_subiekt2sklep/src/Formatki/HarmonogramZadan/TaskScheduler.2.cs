@@ -70,11 +70,9 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
                             if (string.IsNullOrWhiteSpace(cBTimeUnit.Text))
                             {
                                 MessageBox.Show(this, "Musisz podać jednostkę czasową odnoszącą się do proaramowanych zadań", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                // An empty unit aborts by making the password field longer than
-                                // the scheduler accepts, so registration throws and the outer
-                                // catch reports it; the message box above is only a hint and does
-                                // not stop execution.
-                                tBUserPassword.Text = tBUserPassword.Text + tBUserPassword.Text; //wymuszenie przejścia w catch
+                                // An empty unit aborts the save after the message box above; the
+                                // form stays open with the entered values.
+                                return;
                             }
                             unitTxt = cBTimeUnit.Text.ToString();
                             DateTime.TryParse(dateTimePickerTimeOnly.Value.ToString(), out startAt);
@@ -147,11 +145,10 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
                             WeeklyTrigger wt = new WeeklyTrigger
                             {
                                 StartBoundary = startAt,
-                                WeeksInterval = 1,
+                                WeeksInterval = (short)(weeklyDaysStep / 7),
                                 Enabled = true
                             };
-                            // Example: a step of 14 gives a weekly trigger that repeats every 14
-                            // days within its weekly occurrence.
+                            // Example: a step of 14 gives a trigger that fires every second week.
                             wt.Repetition.Interval = TimeSpan.FromDays(weeklyDaysStep);
 
                             td.Triggers.Add(wt);
@@ -165,8 +162,10 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
                             {
                                 StartBoundary = startAt,
                                 ExecutionTimeLimit = interwal,
-                                DaysInterval = 1,
-                                Repetition = new RepetitionPattern(interwal, TimeSpan.FromDays(1), false)
+                                DaysInterval = interwal >= TimeSpan.FromDays(1) ? (short)interwal.TotalDays : (short)1,
+                                Repetition = interwal < TimeSpan.FromDays(1)
+                                    ? new RepetitionPattern(interwal, TimeSpan.FromDays(1), false)
+                                    : new RepetitionPattern(TimeSpan.Zero, TimeSpan.Zero, false)
                             };
                             td.Triggers.Add(dt);
                         }
