@@ -257,9 +257,9 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
 
         private void bWload_DoWork(object sender, DoWorkEventArgs e)
         {
-            // This runs on a BackgroundWorker thread, not the UI thread, and touches a WinForms
-            // combo box directly.
-            cBTimeUnit.SelectedText = "minuty";
+            // This runs on a BackgroundWorker thread, not the UI thread, so the combo box change
+            // is marshalled to the UI thread.
+            cBTimeUnit.Invoke(new System.Action(() => cBTimeUnit.SelectedText = "minuty"));
         }
 
         private IContainer components;
