@@ -86,7 +86,7 @@ namespace subiekt2sklep.Formatki.Przesylki
                 new ParcelControl() { Parcel = "DPD", Name = "tbDPDMasterFid", Decription = "Numer MasterFid:" },
                 new ParcelControl() { Parcel = "DPD", Name = "menuOdbDPD", Decription = "Domyślny odbiorca:", Rodzaj = RodzajKontrolki.Combo },
 
-                new ParcelControl() { Parcel = "DHL Parametry", Name = "tbDHLUser", Decription = "Nazwa użytkownika:" },
+                new ParcelControl() { Parcel = "DHL", Name = "tbDHLUser", Decription = "Nazwa użytkownika:" },
                 new ParcelControl() { Parcel = "DHL", Name = "tbDHLPassword", Decription = "Hasło:", Maskuj = true },
                 new ParcelControl() { Parcel = "DHL", Name = "tbDHLClientNumber", Decription = "Nr. umowy" },
                 new ParcelControl() { Parcel = "DHL", Name = "menuOdbDHL", Decription = "Domyślny odbiorca:", Rodzaj = RodzajKontrolki.Combo },
@@ -303,6 +303,7 @@ namespace subiekt2sklep.Formatki.Przesylki
 
         private void but_Click2(object sender, EventArgs e)
         {
+            if (bwCheck.IsBusy) return;
             // Writes the on-screen values first so the connection test uses what the user has just
             // typed.
             UniversalControl.UpdatePole(rNVSpedytorzy.SelectedPage, uDelivery);
@@ -313,8 +314,8 @@ namespace subiekt2sklep.Formatki.Przesylki
             prefixCurrier = Shipping.ChooseCurrier(rNVSpedytorzy.SelectedPage.Text);
 
             radWaitingBar1.StartWaiting();
-            // RunWorkerAsync throws InvalidOperationException if the previous test is still
-            // running.
+            // A click while the previous test is still running is ignored at the top of this
+            // method, because bwCheck is checked with IsBusy.
             bwCheck.RunWorkerAsync();
         }
 
