@@ -147,6 +147,8 @@ namespace subiekt2sklep.Formatki.Przesylki
 
         private void SendTestPackage_Click(object sender, EventArgs e)
         {
+            if (bwCheck.IsBusy) return;
+
             GridViewSelectedRowsCollection rows = this.dGVTemplate.SelectedRows;
 
             if (dGVTemplate.SelectedRows.Count > 0)
@@ -173,8 +175,8 @@ namespace subiekt2sklep.Formatki.Przesylki
                 }
 
                 radWaitingBar1.StartWaiting();
-                // bwCheck is not checked with IsBusy. A second click while a test parcel is still
-                // being sent makes RunWorkerAsync throw.
+                // A click while a test parcel is still being sent is ignored at the top of this
+                // method, because bwCheck is checked with IsBusy.
                 bwCheck.RunWorkerAsync();
             }
             else
@@ -464,7 +466,7 @@ namespace subiekt2sklep.Formatki.Przesylki
         }
 
         /// <summary>
-        /// Narrows the package-size list to entries whose DeliveryTypeID equals the row's Id. If
+        /// Narrows the package-size list to entries whose DeliveryTypeID equals the row's template. If
         /// none match, it shows the entries with DeliveryTypeID 0, so the drop-down is not left
         /// empty. dGVTemplate_CellEndEdit puts the full list back, so other rows can still show
         /// their names.
@@ -473,7 +475,7 @@ namespace subiekt2sklep.Formatki.Przesylki
         {
             if (e.Column.FieldName == "ColumnPackageSize")
             {
-                int templateId = e.Row.Cells["ColumnId"].Value == null ? 0 : (int)e.Row.Cells["ColumnId"].Value;
+                int templateId = e.Row.Cells["ColumnTemplate"].Value == null ? 0 : (int)e.Row.Cells["ColumnTemplate"].Value;
 
                 GridViewComboBoxColumn c = dGVTemplate.Columns["ColumnPackageSize"] as GridViewComboBoxColumn;
                 var f = Shipping.PackageTypes.Where(x => x.DeliveryTypeID == templateId).ToList();
