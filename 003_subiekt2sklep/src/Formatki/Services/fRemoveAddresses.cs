@@ -62,7 +62,7 @@ namespace subiekt2sklep.Formatki.Services
                     }
 
 
-                    sql = "DECLARE @Count INT \r\nSELECT(@Count COUNT(*) AS value FROM dbo.[emo2] WHERE Id = {0}";
+                    sql = "SELECT COUNT(*) AS value FROM dbo.[emo2] WHERE Id = {0}";
 
                     do
                     {
@@ -84,7 +84,7 @@ namespace subiekt2sklep.Formatki.Services
                         {
                             try
                             {
-                                var toDelete = String.Format("UPDATE dbo.[emo2] SET Online = 0 WHERE Id = {0}", c);
+                                var toDelete = String.Format("UPDATE dbo.[emo2] SET Online = 0 WHERE Id = {0}", i);
 
                                 if (db.Database.ExecuteSqlCommand(toDelete) == 0)
                                 {
