@@ -203,9 +203,9 @@ namespace subiekt2sklep.Formatki.Sklep
 
         private void butAdd_Click(object sender, System.EventArgs e)
         {
-            // A click is ignored while a save is still running, because a BackgroundWorker cannot
-            // be started again while it is busy.
-            if (!bwAdd.IsBusy)
+            // A click is ignored while a save or a load is still running, because a BackgroundWorker
+            // cannot be started again while it is busy.
+            if (!bwAdd.IsBusy && !bwLoad.IsBusy)
             {
                 radWaitingBar1.AssociatedControl = panelMain;
                 radWaitingBar1.StartWaiting();
