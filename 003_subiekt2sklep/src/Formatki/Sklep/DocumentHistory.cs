@@ -202,7 +202,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     }
                     catch (Exception ex)
                     {
-                        errMsg = "Bład usuwania rekordu:\r\n" + ex.Message;
+                        MessageBox.Show(this, "Bład usuwania rekordu:\r\n" + ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
