@@ -261,6 +261,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         var id = el.Cells["lz_Id"].Value != null ? (long)el.Cells["lz_Id"].Value : 0;
 
                         using (ralrotro db = new ralrotro(ConnStrEmo))
+                        using (var tx = db.Database.BeginTransaction())
                         {
                             var remove = db.zamowienia.Where(z => z.lz_Sklep == IdUstawienia && z.lz_Id == id).FirstOrDefault();
                             db.SingleDelete(remove);
@@ -311,6 +312,7 @@ namespace subiekt2sklep.Formatki.Sklep
                             };
 
                             db.SingleInsert(log);
+                            tx.Commit();
                         }
 
                         // Reloads the grid after the change. BackgroundWorker.RunWorkerAsync
@@ -324,7 +326,11 @@ namespace subiekt2sklep.Formatki.Sklep
                     }
                     catch (Exception ex)
                     {
-                        errMsg = "Wystąpił podczas usuwania błąd. " + ex.Message;
+                        MessageBox.Show(this,
+                                        "Wystąpił podczas usuwania błąd. " + ex.Message,
+                                        "Błąd",
+                                        MessageBoxButtons.OK,
+                                        MessageBoxIcon.Error);
                     }
                 }
                 
@@ -340,7 +346,7 @@ namespace subiekt2sklep.Formatki.Sklep
         private void dgOrders_KeyDown(object sender,KeyEventArgs e)
         {
             // F5 reloads the grid. The same not-busy rule for bwLoad applies.
-            if (e.KeyCode == Keys.F5)
+            if (e.KeyCode == Keys.F5 && !bwLoad.IsBusy)
             {
                 radWaitingBar1.AssociatedControl = dgOrders;
                 radWaitingBar1.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -409,7 +415,11 @@ namespace subiekt2sklep.Formatki.Sklep
                     }
                     catch (Exception ex)
                     {
-                        errMsg = "Wystąpił błąd podczas usuwania spakowanie. " + ex.Message;
+                        MessageBox.Show(this,
+                                        "Wystąpił błąd podczas usuwania spakowanie. " + ex.Message,
+                                        "Błąd",
+                                        MessageBoxButtons.OK,
+                                        MessageBoxIcon.Error);
                     }
                 }
             }
