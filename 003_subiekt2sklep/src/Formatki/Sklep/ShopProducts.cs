@@ -149,9 +149,9 @@ namespace subiekt2sklep.Formatki.Sklep
         {
             if(e.KeyCode == Keys.F8 || e.KeyCode == Keys.Delete)
             {
-                if (!bwDel.IsBusy)
+                if (!bwDel.IsBusy && !bwLoad.IsBusy)
                 {
-                    // A delete already in progress blocks a new one, and with nothing ticked the
+                    // A delete or reload already in progress blocks a new one, and with nothing ticked the
                     // user only gets a warning.
                     if (lShopProducts.Where(x => x.Mark).Count() > 0)
                     {
