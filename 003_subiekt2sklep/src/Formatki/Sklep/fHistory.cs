@@ -181,7 +181,7 @@ namespace subiekt2sklep.Formatki.Sklep
             childTemplate.AllowEditRow = false;
             childTemplate.AutoSizeColumnsMode = Telerik.WinControls.UI.GridViewAutoSizeColumnsMode.Fill;
             GridViewRelation relation = new GridViewRelation(dgHistories.MasterTemplate, childTemplate);
-            relation.ParentColumnNames.Add("log_Dokument");
+            relation.ParentColumnNames.Add("log_Id");
             relation.ChildColumnNames.Add("Id");
             // Relations and templates are cleared first. Without this, each reload (F5 or after
             // queueing) would add another child level.
@@ -231,7 +231,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                 MessageBox.Show(this, "Dokument dodany do kolejki procesów!", "Kolejka", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 // The note is stored here but written by the reload below, in the
                                 // DoWork of bwLoad.
-                                logInsert = new wyslane() { log_Id = orderId, log_Data = DateTime.Now, log_Typ = (int)row.Cells["log_Typ"].Value, log_ShopStatus = null, log_Status = string.Empty, log_Msg = "Wznowienie procesu. Restart serwisu" };
+                                logInsert = new wyslane() { log_Id = ((Orders)row.DataBoundItem).log_Id, log_Data = DateTime.Now, log_Typ = (int)row.Cells["log_Typ"].Value, log_ShopStatus = null, log_Status = string.Empty, log_Msg = "Wznowienie procesu. Restart serwisu" };
 
                                 radWaitingBar1.AssociatedControl = panelMain;
                                 radWaitingBar1.StartWaiting();
@@ -357,7 +357,7 @@ namespace subiekt2sklep.Formatki.Sklep
             this.dgHistories.MasterTemplate.AutoSizeColumnsMode = Telerik.WinControls.UI.GridViewAutoSizeColumnsMode.Fill;
             gridViewDecimalColumn1.DataType = typeof(int);
             gridViewDecimalColumn1.DecimalPlaces = 0;
-            gridViewDecimalColumn1.FieldName = "log_Dokument";
+            gridViewDecimalColumn1.FieldName = "OrderId";
             gridViewDecimalColumn1.HeaderText = "Dokument";
             gridViewDecimalColumn1.IsPinned = true;
             gridViewDecimalColumn1.Name = "log_Dokument";
