@@ -58,6 +58,7 @@ namespace subiekt2sklep.Formatki.Sklep
         {
             try
             {
+                errMsg = string.Empty;
                 // Holds the waiting bar visible for at least 1.5 s even when the query returns at
                 // once.
                 Thread.Sleep(1500);
@@ -95,8 +96,8 @@ namespace subiekt2sklep.Formatki.Sklep
             }
             catch (Exception exc)
             {
-                // errMsg is never reset, so after one failure every later F5 refresh also ends in
-                // the error box instead of rebinding the grid.
+                // errMsg is reset at the start of each load, so a later successful F5 refresh
+                // rebinds the grid instead of showing the error box again.
                 errMsg = "Wystąpił błąd podczas wczytywania danych." + Environment.NewLine + exc.Message;
                 if (evLog != null)
                 {
