@@ -133,11 +133,15 @@ namespace subiekt2sklep.Formatki.Sklep
             itemColumn.DisplayMember = "Statust";
             itemColumn.ValueMember = "Statusd";
             dgProdukty.DataSource = lOrders;
+            this.radWaitingBar1.StopWaiting();
             // The filter list is bound only after the first load finishes, so its initial
             // selection does not start a second load while the first is running.
-            cbFiltr.DataSource = lFilters;
-            cbFiltr.DisplayMember = "Name";
-            cbFiltr.ValueMember = "Id";
+            if (cbFiltr.DataSource == null)
+            {
+                cbFiltr.DataSource = lFilters;
+                cbFiltr.DisplayMember = "Name";
+                cbFiltr.ValueMember = "Id";
+            }
         }
 
         private void dgProdukty_RowsChanged(object sender, GridViewCollectionChangedEventArgs e)
