@@ -58,10 +58,10 @@ namespace subiekt2sklep.Formatki.Sklep
 				{
 					new s_errorOpis(z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1659222003 ^ -1659718005))
 					{
-						ErrMsg = this.dGVSessions.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString()
+						ErrMsg = Convert.ToString(this.dGVSessions.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
 					}.ShowDialog();
 				}
-				else
+				else if (!this.bwLoad.IsBusy)
 				{
 					fSession_cs.SessionIdFilter filter = new fSession_cs.SessionIdFilter();
 					filter.Id = (int)e.Row.Cells[z2jc63fLkugS1X8Q9N.tE1kD1vbB(295008399 ^ 295004991)].Value;
