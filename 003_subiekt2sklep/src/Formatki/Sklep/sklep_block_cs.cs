@@ -71,11 +71,11 @@ namespace subiekt2sklep.Formatki.Sklep {
                     if(row != null) {
                         using(ralrotro db = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD, 10))) {
                             if(e.Action == Telerik.WinControls.Data.NotifyCollectionChangedAction.Remove) {
-                                // The grid column declares long, so a boxed long here would fail
-                                // the int cast; a null id becomes 0, which matches no row. Runs
+                                // The grid column declares long, so the value is converted rather
+                                // than cast; a null id becomes 0, which matches no row. Runs
                                 // only when the collection event reports a Remove of the first new
                                 // item.
-                                int id = row.Cells["proc_Id"].Value == null ? 0 : (int)row.Cells["proc_Id"].Value;
+                                int id = row.Cells["proc_Id"].Value == null ? 0 : Convert.ToInt32(row.Cells["proc_Id"].Value);
                                 var entityToDelete = db.Documents_Processing.Where(w => w.proc_Id == id);
                                 // Deletes straight in the database through the query, without
                                 // loading the entity or calling SaveChanges; a failure shows a
@@ -131,8 +131,10 @@ namespace subiekt2sklep.Formatki.Sklep {
                 MessageBox.Show("Dane usunięto prawidłowo", "Ok", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 // Reloads after a successful delete so the grid reflects the emptied queue; on
                 // error the waiting bar keeps spinning because StopWaiting is never reached.
-                bwLoad.RunWorkerAsync();
-                radWaitingBar1.StartWaiting();
+                if(!bwLoad.IsBusy) {
+                    bwLoad.RunWorkerAsync();
+                    radWaitingBar1.StartWaiting();
+                }
             }
         }
 
