@@ -172,10 +172,10 @@ namespace subiekt2sklep.Formatki.Sklep
             if (this.ds != null)
             {
                 this.iloscCech = this.ds.Count();
-                if (param.ErrMsg != string.Empty)
-                {
-                    this.errMsg = param.ErrMsg;
-                }
+            }
+            if (param.ErrMsg != string.Empty)
+            {
+                this.errMsg = param.ErrMsg;
             }
         }
 
@@ -183,7 +183,9 @@ namespace subiekt2sklep.Formatki.Sklep
         {
             // The grid is bound and Export is enabled only when loading reported no error. On
             // error the whole panel is disabled, so the window can only be closed.
-            if (this.errMsg == string.Empty)
+            if (e.Error != null)
+                this.errMsg = e.Error.Message;
+            if (this.errMsg == string.Empty && this.ds != null)
             {
                 this.dGProdukty.DataSource = this.ds;
                 this.butExport.Enabled = true;
@@ -324,6 +326,8 @@ namespace subiekt2sklep.Formatki.Sklep
         {
             this.butExport.Enabled = true;
             this.butPrzerwij.Enabled = false;
+            if (!string.IsNullOrEmpty(this.errMsg))
+                MessageBox.Show(this, this.errMsg, ProgramConstants.Captions.BLAD, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         #endregion
         #region Event - Zaznaczanie kolumn
