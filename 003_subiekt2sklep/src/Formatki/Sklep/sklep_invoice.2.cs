@@ -75,7 +75,7 @@ namespace subiekt2sklep.Formatki.Sklep
 													   LEFT JOIN
                                                           knt_kontrahenci k WITH (NOLOCK) ON k.knt_GIDNumer = f1.khlacz
 														  
-                                                WHERE (DATEDIFF(DAY, g2sActuality, GETDATE()) <= {0} ) {1} {2} {3}", days, strInvoices, witoutDiffrent ? "AND (cast(doc.dok_RodzajDokumentu as int) <> 31)" : string.Empty, strOrders);
+                                                WHERE (DATEDIFF(DAY, g2sActuality, GETDATE()) <= {0} ) {1} {2} {3}", days, strInvoices, witoutDiffrent ? "AND (cast(f1.dok_RodzajDokumentu as int) <> 31)" : string.Empty, strOrders);
                     else
                         InvoicesQuery = string.Format(@"SELECT f1.ID,
                                                        f1.IdFAZal,
@@ -153,13 +153,13 @@ namespace subiekt2sklep.Formatki.Sklep
                         // The IN list is the joined header IDs. It cannot be empty here because
                         // the Count check above passed, which keeps the SQL valid.
                         if (ProgramId == 2 || ProgramId == 7)
-                            InvoicesQuery = string.Format(@"SELECT ID, Netto, Brutto, RabatPrc, st.Identyfikator AS Powiazanie, Numer, Flaga, @param1 AS [IsMagazyn] , ZamowieniaZaId AS zamowienieId
+                            InvoicesQuery = string.Format(@"SELECT ID, Netto, Brutto, RabatPrc, st.Identyfikator AS Powiazanie, Numer, Flaga, @p0 AS [IsMagazyn] , ZamowieniaZaId AS zamowienieId
                                                         FROM vwPozycjeDokumentowVat, g2sStatusy AS st
                                                         WHERE IdPowiazane IN ({0}) AND StatusId = st.ID", string.Join(",", erpOrders.Select(x => x.ID)));
                         else
                             InvoicesQuery = string.Format(@"SELECT ID, Netto, Brutto, DocPozID AS RabatPrc, st.Identyfikator AS Powiazanie, '0' AS Flaga,IdPowiazane   AS zamowienieId
                                                         FROM g2sDokumentyPozycje, g2sStatusy AS st
-                                                        WHERE g2sDokumentyPozycje.IdPowiazane IN ({0}) AND StatusId = st.ID AND @param1 = 1", string.Join(",", erpOrders.Select(x => x.ID)));
+                                                        WHERE g2sDokumentyPozycje.IdPowiazane IN ({0}) AND StatusId = st.ID AND @p0 = 1", string.Join(",", erpOrders.Select(x => x.ID)));
 
                         // Line rows are matched to headers later through IdPowiazane, so a line
                         // whose IdPowiazane matches no header is ignored.
@@ -407,9 +407,9 @@ namespace subiekt2sklep.Formatki.Sklep
                                             // 100 at rate 23 should give gross 123.00. When both
                                             // prices are zero or both are set, neither is changed.
                                             if (_item.price_netto > 0 && _item.price_brutto == 0)
-                                                _item.price_brutto = Math.Round(_item.price_netto * (1 + (_item.tax_rate ?? 0) / 100), 2);
+                                                _item.price_brutto = Math.Round(_item.price_netto * (1 + (_item.tax_rate ?? 0) / 100m), 2);
                                             else if (_item.price_netto == 0 && _item.price_brutto > 0)
-                                                _item.price_netto = Math.Round(_item.price_brutto / (1 + (_item.tax_rate ?? 0) / 100), 2);
+                                                _item.price_netto = Math.Round(_item.price_brutto / (1 + (_item.tax_rate ?? 0) / 100m), 2);
 
                                             // With a single item, the invoice totals equal its
                                             // price multiplied by its quantity. They replace any
