@@ -95,9 +95,10 @@ namespace subiekt2sklep.Formatki.Sklep
                             {
                                 queryfieldsIn = fieldPwp.pwp_Select;
                                 // Group 1 captures the first column name after SELECT, which is
-                                // then qualified as dbo.[name].Id so the result binds to
-                                // PoleDodatkoweWynik.
-                                System.Text.RegularExpressions.Regex expregex = new System.Text.RegularExpressions.Regex(@"SELECT ([\w]+).* + FROM");
+                                // then qualified as dbo.[name].Id, and group 2 the last column
+                                // before FROM, qualified as dbo.[name].[Wartosc], so the result
+                                // binds to PoleDodatkoweWynik.
+                                System.Text.RegularExpressions.Regex expregex = new System.Text.RegularExpressions.Regex(@"SELECT ([\w]+).*, *([\w]+) +FROM");
 
                                 System.Text.RegularExpressions.Match match = expregex.Match(queryfieldsIn);
                                 if (match.Success)
