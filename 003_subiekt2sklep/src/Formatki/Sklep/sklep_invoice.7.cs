@@ -240,7 +240,7 @@ namespace subiekt2sklep.Formatki.Sklep
 
         private void dGVzam_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.F5)
+            if (e.KeyCode == Keys.F5 && !bWload.IsBusy)
             {
                 radWaitingBar1.Text = Message.Strings.Get(12);
                 radWaitingBar1.AssociatedControl = panel;
