@@ -92,7 +92,7 @@ namespace subiekt2sklep.Formatki.Sklep
             // customer is still finished before the loop stops.
             przerwij = true;
             butPrzerwa.Enabled = false;
-            butExport.Enabled = true;
+            butExport.Enabled = false;
             bwEksport.CancelAsync();
         }
 
@@ -311,13 +311,11 @@ namespace subiekt2sklep.Formatki.Sklep
 
                                 }
 
-                                if (Klient.CzyAdresDostawy)
+                                if (Klient.CzyAdresDostawy && Klient.Adresy.Where(a => a.Typ == emoToolKit.Eksport.Interface.Klient.TypAdresu.Delivery).Count() > 0)
                                 {
-                                    // Single() throws when the customer has no delivery address or
-                                    // more than one; the outer catch then ends the whole export,
-                                    // leaving the open transaction neither committed nor rolled
-                                    // back.
-                                    adr = Klient.Adresy.Where(a => a.Typ == emoToolKit.Eksport.Interface.Klient.TypAdresu.Delivery).Single();
+                                    // The first delivery address is taken; without one, no
+                                    // delivery address is written.
+                                    adr = Klient.Adresy.Where(a => a.Typ == emoToolKit.Eksport.Interface.Klient.TypAdresu.Delivery).FirstOrDefault();
                                     adresDostawy = new lormeVan.Set.Kontrahent.Adres
                                     {
                                         KodPocztowy = adr.KodPocztowy,
