@@ -132,10 +132,10 @@ namespace subiekt2sklep.Formatki.Sklep
                         var erpOrders = new List<ERPOrders>();
                         if (uWebserwis != null && uWebserwis.typWebserwisu == "8")
                         {
-                            // ERP orders are read from ZamowieniaZPrzed + 5 days back, so the
-                            // window is wider than the shop query. For example, 3 days reads 8
-                            // days back.
-                            erpOrders = GetErpOrders(DateTime.Now.AddDays((-1) * (uProdukty.ZamowieniaZPrzed + 5)), IdUstawienia, evLog, ConnStrEmo);
+                            // ERP orders are read from the longer of the requested range and the
+                            // ZamowieniaZPrzed setting + 5 days back, so the window is wider than
+                            // the shop query. For example, 3 days reads 8 days back.
+                            erpOrders = GetErpOrders(DateTime.Now.AddDays((-1) * (Math.Max(dane.ZamowieniaZPrzed, uProdukty.ZamowieniaZPrzed) + 5)), IdUstawienia, evLog, ConnStrEmo);
                         }
 
                         loadResult.Invoices = zamowienia.GetReceipt(dane, erpOrders);
