@@ -76,6 +76,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         butExport.Enabled = false; //zablokowanie przycisku exportu
                         bWexport.ReportProgress(1, @"Przetwarzanie w tle");
                         this.Enabled = false;
+                        bWexport.RunWorkerAsync();
                     }
                     else
                     {
@@ -252,7 +253,7 @@ namespace subiekt2sklep.Formatki.Sklep
 
         private void dGVzam_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.F5)
+            if (e.KeyCode == Keys.F5 && !bWload.IsBusy)
             {
                 radWaitingBar1.Text = @"Pobieram zamówienia";
                 radWaitingBar1.AssociatedControl = panel;
