@@ -222,7 +222,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     {
                         string cmdtxt = "exec spShopRetPayment @showInInvoice";
                         // The single argument true is bound to the @showInInvoice parameter.
-                        erpPayment = context.Database.SqlQuery<ERPPayment>(cmdtxt, true).ToList();
+                        erpPayment = context.Database.SqlQuery<ERPPayment>(cmdtxt, new SqlParameter("@showInInvoice", true)).ToList();
                     }
                     catch (Exception exc)
                     {
@@ -461,7 +461,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                             // the delivery service. It takes the SKU of the
                                             // configured delivery method when there is one.
                                             // Otherwise it is checked with CzyUsluga.
-                                            if (l.sku.ToLower() == "usługa" || string.IsNullOrEmpty(l.sku))
+                                            if (string.IsNullOrEmpty(l.sku) || l.sku.ToLower() == "usługa")
                                             {
                                                 //dodajemy usługę
                                                 var delivery = deliveries.Where(a => a.delivery_Id == zDok.OrderEmo.Dok_DostawaId).FirstOrDefault();
@@ -524,10 +524,9 @@ namespace subiekt2sklep.Formatki.Sklep
 
                                         dok.Invoice.ReceiptPrinter = env.uProdukty.ReceiptPrinter;
                                         dok.Invoice.TimeReceipt = env.uProdukty.TimeReceipt;
-                                        // This replaces any ReceiptType taken from the document
-                                        // map with the default setting, so a mapped type affects
-                                        // only the check above.
-                                        dok.Invoice.ReceiptType = env.uProdukty.ReceiptType;
+                                        // A ReceiptType taken from the document map is kept;
+                                        // otherwise the default setting is used.
+                                        dok.Invoice.ReceiptType = typeDoc > 0 ? typeDoc : env.uProdukty.ReceiptType;
                                         dok.Invoice.PrinterName = printer;
                                         dok.Invoice.Wzorce = wzDok;
 
@@ -998,6 +997,7 @@ namespace subiekt2sklep.Formatki.Sklep
 
                                     // The inner catch ignores a failure of the log write itself,
                                     // so the report row and event-log entry above are not lost.
+                                    isError = true;
                                     connection.Rollback();
                                     results.Report.Add(new RaportReceipt() { Id = 0, OrderId = xZam.OrderID.GetValueOrDefault(), Potwierdzenie = false, Drukarka = false, ERP = string.Empty, Faktura = string.Empty, Sklep = xZam.Numer, Klient = xZam.Customer.FullName, Error = true, Komunikat = $"Error: {ex.Message}{System.Environment.NewLine} StackTrace: {System.Environment.NewLine} {ex.StackTrace}", Shop = ConversionHelper.JsonSerializator.SerializeObject(xZam) });
                                     if (evLog != null)
