@@ -60,6 +60,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         private List<lormeVan.Get.Ustawienia.Record> lFields = new List<lormeVan.Get.Ustawienia.Record>();
         private List<lormeVan.Get.Ustawienia.SupplierOrder> lOrders = new List<lormeVan.Get.Ustawienia.SupplierOrder>();
         private List<lormeVan.Get.Ustawienia.SupplierItemOrder> lOrdersItems = new List<lormeVan.Get.Ustawienia.SupplierItemOrder>();
+        private bool reloadPending;
 
         private readonly string ConnStr;
         private readonly string ConnStrEmo;
@@ -122,6 +123,13 @@ namespace subiekt2sklep.Formatki.Subiekt
 
         private void bwLoad_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (reloadPending)
+            {
+                reloadPending = false;
+                bwLoad.RunWorkerAsync();
+                return;
+            }
+
             dGVzam.DataSource = lOrders;
 
             cbFields.SelectedValueChanged -= cbFields_SelectedValueChanged;
@@ -150,6 +158,10 @@ namespace subiekt2sklep.Formatki.Subiekt
                 radWaitingBar1.AssociatedControl = panelMain;
                 radWaitingBar1.StartWaiting();
                 bwLoad.RunWorkerAsync();
+            }
+            else
+            {
+                reloadPending = true;
             }
         }
 
