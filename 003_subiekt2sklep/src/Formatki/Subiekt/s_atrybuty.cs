@@ -147,7 +147,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 
         private void bWload_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (errMsg != string.Empty)
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else if (errMsg != string.Empty)
             {
                 MessageBox.Show(this, errMsg, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -213,12 +217,12 @@ namespace subiekt2sklep.Formatki.Subiekt
                 }
                 catch (Exception ex)
                 {
-                    // Save errors are only logged, and only when evLog has been set; the user sees
-                    // no message.
+                    // Save errors are logged when evLog has been set, and always shown to the user.
                     if (evLog != null)
                     {
                         evLog.WriteEntry("Rows_Changed " + ex.Message, EventLogEntryType.Error);
                     }
+                    MessageBox.Show(this, ex.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
