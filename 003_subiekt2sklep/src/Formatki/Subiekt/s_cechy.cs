@@ -779,6 +779,8 @@ namespace subiekt2sklep.Formatki.Subiekt
                 {
                     if (evLog != null)
                         evLog.WriteEntry("Błąd podczas pobierania produktów z Baysoft/Inbis ERP" + errMsg, EventLogEntryType.Error);
+
+                    this.Close();
                 }
             }
 
