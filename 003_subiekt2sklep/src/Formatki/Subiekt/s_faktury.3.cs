@@ -182,8 +182,6 @@ namespace subiekt2sklep.Formatki.Subiekt {
                             $"{Environment.NewLine}" +
                             $"The amount due is {sum} {waluta}.";
                 em.Body += Environment.NewLine;
-                em.Body += "error exception";
-                em.Body += Environment.NewLine;
                 em.Body += $"Faktura {faktura} na kwotę: {sum} {waluta}.";
 
                 if (!string.IsNullOrEmpty(uSMTP.Signature))
