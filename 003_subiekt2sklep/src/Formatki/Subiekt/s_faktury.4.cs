@@ -409,14 +409,12 @@ namespace subiekt2sklep.Formatki.Subiekt
 												if (string.IsNullOrEmpty(document.adrh_NIP))
 												{
 													// For private buyers the first word becomes Imie and
-													// the rest becomes Nazwisko. Replace removes every
-													// occurrence of the first word, so "Anna Annasz"
-													// gives Nazwisko "sz".
+													// the rest becomes Nazwisko.
 													string[] array = document.adrh_NazwaPelna.Split(' ');
 													if (array.Length > 1)
 													{
 														adres.Imie = array[0];
-														adres.Nazwisko = document.adrh_NazwaPelna.Replace(adres.Imie, string.Empty).Trim();
+														adres.Nazwisko = document.adrh_NazwaPelna.Substring(adres.Imie.Length).Trim();
 													}
 												}
 												dokument.Adresy.Add(adres);
@@ -473,7 +471,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 																{
 																	miejsceDostawy.Linia3 = miejsceDostawy.Linia3.Replace(kod, string.Empty);
 																}
-																miasto = miejsceDostawy.Linia3.Replace(miejsceDostawy.Kraj, string.Empty).Replace("PL", string.Empty).Trim();
+																miasto = (string.IsNullOrEmpty(miejsceDostawy.Kraj) ? miejsceDostawy.Linia3 : miejsceDostawy.Linia3.Replace(miejsceDostawy.Kraj, string.Empty)).Replace("PL", string.Empty).Trim();
 															}
 														}
 														else if (!string.IsNullOrEmpty(miejsceDostawy.Linia2))
@@ -482,7 +480,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 															if (array3.Length != 0)
 															{
 																kod = array3[0];
-																miasto = miejsceDostawy.Linia2.Replace(kod, string.Empty).Replace(miejsceDostawy.Kraj, string.Empty).Trim();
+																miasto = (string.IsNullOrEmpty(miejsceDostawy.Kraj) ? miejsceDostawy.Linia2.Replace(kod, string.Empty) : miejsceDostawy.Linia2.Replace(kod, string.Empty).Replace(miejsceDostawy.Kraj, string.Empty)).Trim();
 															}
 														}
 													}
@@ -582,6 +580,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 												new SqlDataAdapter(string.Format(ConfigurationManager.GetWartosc(IdProgramu, "DOKUMENTY_ELEMENTY"), IdUstawienia, document.dok_Id, uProdukty.ProduktyLokalizacja), Form1.GetConnStr(10)).Fill(dataTable);
 												decimal sumaNetto = default(decimal);
 												decimal sumaBrutto = default(decimal);
+												bool przeliczono = false;
 												List<emoToolKit.ERP.baza.zamowienia.Lines> lines = new List<emoToolKit.ERP.baza.zamowienia.Lines>();
 												foreach (DataRow row in dataTable.Rows)
 												{
@@ -626,11 +625,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 														line.CenaZakupu = Convert.ToDecimal(row["CenaZakupu"].ToString());
 														line.WartoscNetto = line.CenaNetto * line.Ilosc;
 														line.Wartosc = line.CenaBrutto * line.Ilosc;
-														// Only recomputed lines add to the totals. Lines
-														// taken straight from the row leave sumaNetto
-														// unchanged.
+														// Every line adds to the totals. A recomputed
+														// line also marks the totals for replacement.
 														sumaBrutto += line.Wartosc;
 														sumaNetto += line.WartoscNetto;
+														przeliczono = true;
 													}
 													else
 													{
@@ -639,6 +638,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 														line.CenaZakupu = Convert.ToDecimal(row["CenaZakupu"].ToString());
 														line.WartoscNetto = Convert.ToDecimal(row["Wartosc"].ToString());
 														line.Wartosc = Convert.ToDecimal(row["WartoscVAT"].ToString());
+														sumaBrutto += line.Wartosc;
+														sumaNetto += line.WartoscNetto;
 													}
 													line.Dokument = int.Parse(row["DokumentId"].ToString());
 													if (!string.IsNullOrEmpty(row["DokumentIndeksKatalogowy"].ToString()) && row["DokumentIndeksKatalogowy"].ToString() != "nieokreślony")
@@ -681,10 +682,10 @@ namespace subiekt2sklep.Formatki.Subiekt
 														SKU = line.Symbol
 													});
 												}
-												// Totals are replaced only when at least one
-												// recomputed line gave a positive net sum. Otherwise
-												// the header values from the ERP stay.
-												if (sumaNetto > decimal.Zero)
+												// Totals are replaced only when at least one line
+												// was recomputed and the net sum is positive.
+												// Otherwise the header values from the ERP stay.
+												if (przeliczono && sumaNetto > decimal.Zero)
 												{
 													dokument.SumaNetto = sumaNetto.ToString();
 													dokument.Suma = sumaBrutto;
@@ -1036,8 +1037,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 												}
 												else if (typWebserwisu.ToLower() == "" || typWebserwisu.ToLower() == "prestashop_1_5" || typWebserwisu.ToLower() == "prestashop_1_6" || typWebserwisu.ToLower() == "")
 												{
-													ShopNumber shopNumber = GetOrderNumber(document.dok_DoDokId.Value, ralrotro);
-													if (shopNumber.Id != 0)
+													ShopNumber shopNumber = document.dok_DoDokId.HasValue ? GetOrderNumber(document.dok_DoDokId.Value, ralrotro) : null;
+													if (shopNumber != null && shopNumber.Id != 0)
 													{
 														orderNumber = shopNumber.Number;
 														orderId = shopNumber.Id;
@@ -1265,7 +1266,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 															{
 																log_Data = DateTime.Now
 															};
-															wyslane2.log_Dokument = document.ErpOrderId ?? document.dok_DoDokId.Value;
+															wyslane2.log_Dokument = document.ErpOrderId ?? document.dok_DoDokId ?? document.dok_Id;
 															wyslane2.log_Sklep = IdUstawienia;
 															wyslane2.log_Typ = 21;
 															wyslane2.log_ShopStatus = null;
@@ -1280,7 +1281,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 																{
 																	log_Data = DateTime.Now
 																};
-																wyslane3.log_Dokument = document.ErpOrderId ?? document.dok_DoDokId.Value;
+																wyslane3.log_Dokument = document.ErpOrderId ?? document.dok_DoDokId ?? document.dok_Id;
 																wyslane3.log_Sklep = IdUstawienia;
 																wyslane3.log_Typ = 31;
 																wyslane3.log_ShopStatus = null;
