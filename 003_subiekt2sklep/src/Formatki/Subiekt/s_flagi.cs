@@ -199,12 +199,14 @@ namespace subiekt2sklep.Formatki.Subiekt
 
         /// <summary>
         /// This runs on the worker thread. It handles each loaded document once, in list order, and
-        /// adds exactly one report entry per document, whatever the outcome.
+        /// adds exactly one report entry per document, whatever the outcome. An abort stops it
+        /// before the next document, so later documents get no entry.
         /// </summary>
         public void Export(BackgroundWorker bw)
         {
             int count = lDocuments.Count();
             lReport = new List<emoToolKit.ERP.raporty.status.Status>();
+            przerwij = false;
             // The constructed object is not kept, so only what its constructor does has any
             // effect.
             new bralaVik.Rejestry.Helpers.DB(ConnStrEmo, "", IdUstawienia);
@@ -230,6 +232,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         var handlowcy = dbEmo.handlowcy.Where(x => x.han_Sklep == this.IdUstawienia).ToList();
                         foreach (s_flagi.Documents dr in lDocuments)
                         {
+                            if (przerwij || bw.CancellationPending) break;
                             string customer_email = string.Empty;
                             emoToolKit.ERP.raporty.status.Status rpStatus = new emoToolKit.ERP.raporty.status.Status();
                             rpStatus.Czas = DateTime.Now;
@@ -308,13 +311,13 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 }
                                 // When priority mode is on, a non-blank priority address replaces
                                 // the row's address. If the lookup throws, the error is logged and
-                                // the earlier address is kept. Note that the document status value
-                                // is passed in.
+                                // the earlier address is kept. Note that the document id is
+                                // passed in.
                                 if (uSMTP.InnyPriorytetWysylkiEmail)
                                 {
                                     try
                                     {
-                                        string emailPriorytet = PobierzEmailPriorytet(dr.Status ?? 0);
+                                        string emailPriorytet = PobierzEmailPriorytet(dr.Zamowienie);
                                         if (!string.IsNullOrWhiteSpace(emailPriorytet))
                                         {
                                             customer_email = emailPriorytet;
@@ -338,12 +341,12 @@ namespace subiekt2sklep.Formatki.Subiekt
                                         Id = (dr.Status ?? 0),
                                         DokumentSubiekt = dr.Zamowienie,
                                         DokumnetSubiektNumer = dr.NumerPelny.ToString(),
-                                        Komunikat = komunikat.zmFlaga
+                                        Komunikat = komunikat != null ? komunikat.zmFlaga : string.Empty
                                     };
 
-                                var Komunikat = komunikat.Komunikat;
-                                var HTML = komunikat.HTML;
-                                var SMSComunikat = komunikat.msgSMS;
+                                var Komunikat = komunikat != null ? komunikat.Komunikat : string.Empty;
+                                var HTML = komunikat?.HTML;
+                                var SMSComunikat = komunikat?.msgSMS;
 
                                 // SMS and e-mail go out only after the shop has accepted the
                                 // status.
@@ -359,7 +362,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                         wiad.log_Sklep = IdUstawienia;
                                         wiad.log_Typ = 1;
                                         wiad.log_ShopStatus = dr.Status;
-                                        wiad.log_Msg = string.Format("Subiekt [{0}] ->{1} [{2}] Id dokumentu:{3}", dock.st_Nazwa, dr.FlagName, dr.FlagId, dock.st_SklepId);
+                                        wiad.log_Msg = string.Format("Subiekt [{0}] ->{1} [{2}] Id dokumentu:{3}", dock?.st_Nazwa, dr.FlagName, dr.FlagId, dock?.st_SklepId);
                                     }
 
                                     // The sent-status row is saved before any notification is
@@ -375,7 +378,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                                 // An SMS goes out only if the template allows it,
                                                 // SMS sending is on, and the phone number is not
                                                 // empty. A failed send is only logged.
-                                                if (dr.Telefon.ToString() != string.Empty)
+                                                if (!string.IsNullOrEmpty(dr.Telefon))
                                                 {
                                                     var SMS = new emoToolKit.ERP.SMS(uSMS, IdUstawienia);
                                                     if (!SMS.Send((string)(dr.Telefon.ToString()), SMSComunikat, false))
