@@ -501,6 +501,7 @@ namespace lormeVan.Get.Produkty
                             Wlasciwosci.SQLParam.bezZestawu,
                             Wlasciwosci.SQLParam.StanMinimalny,
                             Wlasciwosci.PaczkaAktualizowanych).ToList();
+                        transaction.Complete();
                         // A product the shop already holds (it has a shop id) is updated there, any other is added.
                         produkty.ForEach(p => p.Operation = p.SklepId > 0 ? ProductViewModel.OperationType.U : ProductViewModel.OperationType.I);
 
