@@ -1834,8 +1834,8 @@ namespace lormeVan.Get.Query
         public string RepairCompanySKU()
         {
             return "Declare @subiekt int, @s2s int; "
-               + System.Environment.NewLine + "Set @subiekt = ISNULL((SELECT Cast(MAX(REPLACE([Sygnatura_PelnaSygnatura], 's2s2', '')) as int) "
-                                                                   + "FROM [ModelDanychContainer].[Podmioty] Where Left(Sygnatura_PelnaSygnatura,3)= 's2s'), 0); "
+               + System.Environment.NewLine + "Set @subiekt = ISNULL((SELECT MAX(Cast(REPLACE([Sygnatura_PelnaSygnatura], 's2s2', '') as int)) "
+                                                                   + "FROM [ModelDanychContainer].[Podmioty] Where Left(Sygnatura_PelnaSygnatura,4)= 's2s2'), 0); "
                + System.Environment.NewLine + "Set @s2s = ISNULL((Select MAX(kh_Id) from ralrotro.dbo.kontrahenci),0); "
                + System.Environment.NewLine + "if (@subiekt > @s2s) "
                + System.Environment.NewLine + "Begin "
