@@ -175,7 +175,7 @@ namespace lormeVan.Get.Query
               + "FROM [dbo].[sl_WalutaTabelaKursow] "
               + "Join [dbo].[sl_WalutaKurs] on ( [wk_IdTabeli]=[wtk_ID] and [wk_Symbol]='{0}') "
               + "Where DATEDIFF ( d,  [wtk_Data], GetDate()) = case when  DatePart(dw, GetDate()) = 1 then 2 "
-              + "when  DatePart(dw, @dataZam) = 2 then 3 "
+              + "when  DatePart(dw, GetDate()) = 2 then 3 "
               + "else 1 end ";
         }
         public string tabelaKursowCheck()
