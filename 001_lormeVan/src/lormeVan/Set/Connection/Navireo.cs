@@ -112,12 +112,17 @@ namespace lormeVan.Set.Connection
 
                 ConnStr = ConStrHelper.BuildConnectionString();
                 string error = string.Empty;
-                // sqlConn is opened only if the check passes. Otherwise it keeps its previous
-                // value, which may be null.
+                // sqlConn is opened only if the check passes. Otherwise Open stops with the
+                // check's error.
                 if (ConnectionHelper.CheckConnection(ConStrHelper.BuildConnectionString("ralrotro"), out error))
                 {
                     Dane.sqlConn = new System.Data.SqlClient.SqlConnection(ConStrHelper.BuildConnectionString("ralrotro"));
                     Dane.sqlConn.Open();
+                }
+                else
+                {
+                    ErrMsg = error;
+                    return false;
                 }
 
                 // Logging in needs the numeric operator id, so a name that is not found stops Open
