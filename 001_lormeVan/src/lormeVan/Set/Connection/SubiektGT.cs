@@ -100,12 +100,12 @@ namespace lormeVan.Set.Connection
 		}
 
 		/// <summary>
-		/// Closes and disposes the connection; throws if Open never succeeded.
+		/// Closes and disposes the connection; does nothing to it if Open never succeeded.
 		/// </summary>
 		public void Dispose()
 		{
-			((SqlConnection)Dane.Conn).Close();
-			((SqlConnection)Dane.Conn).Dispose();
+			((SqlConnection)Dane.Conn)?.Close();
+			((SqlConnection)Dane.Conn)?.Dispose();
 			Dane.Conn = null;
 			Dane.Trans = null;
 			GC.SuppressFinalize(this);
