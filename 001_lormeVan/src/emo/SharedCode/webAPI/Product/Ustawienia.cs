@@ -22,8 +22,8 @@ namespace emo.SharedCode.webAPI.Product
         public string BazaEmo { get; set; } = string.Empty;
 
         /// <summary>
-        /// Compared as a string here; pomoc.CheckSymbol turns a separator into a char with
-        /// Convert.ToChar, which throws unless the string is exactly one character.
+        /// Compared as a string here; pomoc.CheckSymbol splits on the whole separator string, so
+        /// it may be longer than one character.
         /// </summary>
         public string SeperatorAtrybutu { get; set; } = string.Empty;
         public string poCzymSzukacProduktu { get; set; } = string.Empty;
