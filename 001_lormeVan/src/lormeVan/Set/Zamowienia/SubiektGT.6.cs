@@ -92,8 +92,7 @@ namespace lormeVan.Set.Zamowienia {
             // gives "ABC" plus "-".
             var posSeparator = string.Empty;
             if (Ustawienia.separatorAtrybutu != string.Empty && itm.Symbol.Contains(Ustawienia.separatorAtrybutu)) {
-                // Convert.ToChar throws unless the separator is exactly one character.
-                var cechaSplit = itm.Symbol.Split(Convert.ToChar(Ustawienia.separatorAtrybutu));
+                var cechaSplit = itm.Symbol.Split(new[] { Ustawienia.separatorAtrybutu }, StringSplitOptions.None);
                 posSeparator = $@"{cechaSplit[0]}{Ustawienia.separatorAtrybutu}";
             }
             else if (Ustawienia.separatorAtrybutu != string.Empty)
