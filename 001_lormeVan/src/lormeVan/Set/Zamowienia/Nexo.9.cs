@@ -336,9 +336,7 @@ namespace lormeVan.Set.Zamowienia
             // appended, so "ABC" also gives "ABC-".
             if (Ustawienia.separatorAtrybutu != string.Empty && itm.Symbol.Contains(Ustawienia.separatorAtrybutu))
             {
-                // Convert.ToChar on a string needs exactly one character, so the separator must be
-                // a single character here.
-                var smb = itm.Symbol.Split(Convert.ToChar(Ustawienia.separatorAtrybutu));
+                var smb = itm.Symbol.Split(new[] { Ustawienia.separatorAtrybutu }, StringSplitOptions.None);
                 _symbolAtrybut = string.Format("{0}{1}", smb[0], Ustawienia.separatorAtrybutu);
             }
             else if (Ustawienia.separatorAtrybutu != string.Empty)
