@@ -220,11 +220,10 @@ namespace lormeVan.Set.Zamowienia.Zestaw
 
             var rozdzielTS = string.Empty;
             // Builds the base symbol prefix. For example, with separator "-", "ABC-RED" and "ABC"
-            // both give "ABC-". Convert.ToChar throws unless the separator is exactly one
-            // character.
+            // both give "ABC-".
             if (Ustawienia.separatorAtrybutu != string.Empty && itm.Symbol.Contains(Ustawienia.separatorAtrybutu))
             {
-                string[] rozdzielTS1 = itm.Symbol.Split(Convert.ToChar(Ustawienia.separatorAtrybutu));
+                string[] rozdzielTS1 = itm.Symbol.Split(new[] { Ustawienia.separatorAtrybutu }, System.StringSplitOptions.None);
                 rozdzielTS = rozdzielTS1[0] + Ustawienia.separatorAtrybutu;
             }
             else if (Ustawienia.separatorAtrybutu != string.Empty)
