@@ -150,11 +150,9 @@ namespace lormeVan.Set.Zamowienia
             {
                 if (itm.Symbol.Contains(Ustawienia.separatorAtrybutu))
                 {
-                    // Split needs a one-character separator: Convert.ToChar throws when the
-                    // setting is longer than one character. Only the part before the first
-                    // separator is kept, with the separator added back, so "ABC-RED" with "-"
-                    // gives the prefix "ABC-".
-                    string[] symb = itm.Symbol.Split(Convert.ToChar(Ustawienia.separatorAtrybutu));
+                    // Only the part before the first separator is kept, with the separator added
+                    // back, so "ABC-RED" with "-" gives the prefix "ABC-".
+                    string[] symb = itm.Symbol.Split(new[] { Ustawienia.separatorAtrybutu }, StringSplitOptions.None);
                     symbol = string.Format("{0}{1}", symb[0], Ustawienia.separatorAtrybutu);
                 }
                 else
