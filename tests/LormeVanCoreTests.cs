@@ -59,6 +59,23 @@ namespace Tests
             Assert.Equal(pisarze, string.Join(" ", utworzone.Select(o => o.GetType().FullName.Replace("lormeVan.Set.", string.Empty))));
         }
 
+        // A connection whose Open failed (no database listens on the port) is left at the end of
+        // its using block: Dispose has no connection to close and must not throw.
+        [Theory]
+        [InlineData(1)]
+        [InlineData(3)]
+        [InlineData(4)]
+        public void Set_connection_disposes_quietly_after_a_failed_open(int program)
+        {
+            var conn = lormeVan.Set.Fabryka.GetConn(program);
+            conn.Dane = new lormeVan.Set.Connection.Wejcie();
+            using (conn)
+            {
+                Assert.False(conn.Open($"Data Source=localhost,{WolnyPort()};Initial Catalog=erp;Connect Timeout=2;User ID=u;Password=p"));
+            }
+            Assert.Null(conn.Dane.Conn);
+        }
+
         // A one-time customer through the web API (code 7): looked up by symbol, added when not found.
         [Fact]
         public void Web_api_one_time_customer_is_looked_up_by_symbol_and_added_when_missing()

@@ -54,6 +54,14 @@ namespace Tests
             Assert.Equal(50M, wynik[0].Wartosc);
         }
 
+        // The attribute separator is a text setting and may be longer than one character: the
+        // base symbol is the part before its first occurrence.
+        [Fact]
+        public void ImportCutsSymbolAtMultiCharacterAttributeSeparator()
+        {
+            Assert.Equal("KUB-1", emo.SharedCode.webAPI.Order.pomoc.CheckSymbol("KUB-1 // czerwony", "//"));
+        }
+
         // With tax number validation on, an invalid NIP turns the order into a private receipt.
         [Theory]
         [InlineData("5260250274", true)]
