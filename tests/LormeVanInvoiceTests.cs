@@ -42,6 +42,18 @@ namespace Tests
             Assert.Equal("Błędnie wybrana kasa.", paragon.Msg);
         }
 
+        // Elzab picks the VAT letter from the rate table it read from the device (hundredths, 10000
+        // marks the exempt rate): an exempt "zw" line gets the exempt slot, not the first empty one.
+        [Fact]
+        public void Elzab_maps_an_exempt_line_to_the_exempt_rate_slot()
+        {
+            var elzab = Fabryka.MakeReceipt(2);
+            var getVAT = elzab.GetType().GetMethod("getVAT", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            int[] stawki = { 2300, 800, 500, 0, 10000, 0, 0 };
+            Assert.Equal(5, (int)getVAT.Invoke(elzab, new object[] { 0, "zw", stawki }));
+            Assert.Equal(4, (int)getVAT.Invoke(elzab, new object[] { 0, "0", stawki }));
+        }
+
         [Fact]
         public void Posnet_without_its_driver_library_reports_an_error_instead_of_throwing()
         {
