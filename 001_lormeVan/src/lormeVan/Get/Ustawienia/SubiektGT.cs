@@ -490,8 +490,8 @@ namespace lormeVan.Get.Ustawienia {
         private DataTable FillDT(string dataTable, string query, List<SqlParameter> par = null, string baza = null, CommandType ct = CommandType.Text) {
             this.ErrMsg = string.Empty;
             DataTable dt = new DataTable(dataTable);
+            string db = string.Empty;
             try {
-                string db = string.Empty;
                 if (!ReferenceEquals(baza, null) && baza != string.Empty) {
                     db = this.Conn.Database;
                     this.Conn.ChangeDatabase(baza);
@@ -512,13 +512,16 @@ namespace lormeVan.Get.Ustawienia {
                 }
 
                 // This switches back to the database that was active before the call, as Wykonaj
-                // does.
+                // does; after a failure the catch block switches back.
                 if (!ReferenceEquals(baza, null) && baza != string.Empty) {
                     this.Conn.ChangeDatabase(db);
                 }
 
             } catch (Exception ex) {
                 this.ErrMsg = ex.Message;
+                if (db != string.Empty) {
+                    try { this.Conn.ChangeDatabase(db); } catch { }
+                }
             }
             return dt;
         }
