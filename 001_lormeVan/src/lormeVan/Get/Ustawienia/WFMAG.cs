@@ -488,11 +488,10 @@ namespace lormeVan.Get.Ustawienia
             ErrMsg = string.Empty;
 
             DataTable dt = new DataTable(dataTable);
+            string intBaza = string.Empty;
 
             try
             {
-                string intBaza = string.Empty;
-
                 if (baza != null && baza != string.Empty)
                 {
                     intBaza = Conn.Database;
@@ -522,6 +521,10 @@ namespace lormeVan.Get.Ustawienia
             catch (Exception e)
             {
                 ErrMsg = e.Message;
+                if (intBaza != string.Empty)
+                {
+                    try { Conn.ChangeDatabase(intBaza); } catch { }
+                }
             }
 
             return dt;
