@@ -232,10 +232,11 @@ namespace lormeVan.Fiscalization.Interface
                     foreach (var line in lines)
                     {
                         // Prices go to the printer in grosze, cut toward zero: 2.935 becomes 293.
-                        // The running total uses the same truncated price times Qty, so payment
-                        // and end amounts match the sum of the lines.
+                        // The running total uses the same truncated price times Qty, rounded to
+                        // whole grosze per line, so payment and end amounts match the sum of the
+                        // lines.
                         int price = (int)(line.Price * 100), vatId = getVATId(line.VAT);
-                        total += price * line.Qty;
+                        total += Math.Round(price * line.Qty, MidpointRounding.AwayFromZero);
 
                         //na,Light Trans BOOK mod.CPOS-2 - zm,1.15\nvt,2\nil,8\nie,0\npr,293
                         string content = string.Format("na,{0}\nvt,{3}\nil,{1}\npr,{2}", line.Name, line.Qty, price, vatId);
