@@ -111,6 +111,7 @@ namespace lormeVan.Set.Kategoria
             {
                 using (emow2sDataContext emodl = new emow2sDataContext((System.Data.SqlClient.SqlConnection)Conn))
                 {
+                    emodl.Transaction = (System.Data.Common.DbTransaction)Trans;
                     kategorie_mapa_produkty prod = emodl.kategorie_mapa_produkties.Where(o => o.kmp_KategoriaSklep == dane.KategoriaSklepowa && o.kmp_Kategoria == dane.Id && o.kmp_ProduktId == dane.Towar).FirstOrDefault();
 
                     if (prod != null)
