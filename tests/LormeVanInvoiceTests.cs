@@ -94,6 +94,105 @@ namespace Tests
             Assert.Equal(12.30m, pozycja.Cena.BruttoPoRabacie);
         }
 
+        private static InsERT.Moria.Sfera.Uchwyt NexoSesja(string nazwaBazy)
+        {
+            InsERT.Moria.Sfera.BazaDanych.Podaj("local", nazwaBazy).DodajOperatora("Szef", "haslo");
+            var uchwyt = new InsERT.Moria.Sfera.MenedzerPolaczen().Polacz(InsERT.Moria.Sfera.DanePolaczenia.Jawne("local", nazwaBazy, true), InsERT.Mox.Product.ProductId.Subiekt);
+            Assert.True(uchwyt.ZalogujOperatora("Szef", "haslo"));
+            return uchwyt;
+        }
+
+        // A flag put on a sales document (type 2) or an order (type 16) reports success with "OK".
+        [Fact]
+        public void Nexo_invoice_writer_reports_a_flag_it_has_put_as_done()
+        {
+            var baza = InsERT.Moria.Sfera.BazaDanych.Podaj("local", "nexo_flagi");
+            var flaga = baza.Dodaj(new InsERT.Moria.ModelDanych.FlagaWlasna { Nazwa = "Wysłano" });
+            var fs = baza.Dodaj(new InsERT.Moria.ModelDanych.DokumentDS());
+            var zk = baza.Dodaj(new InsERT.Moria.ModelDanych.DokumentZK());
+            IFaktura faktura = lormeVan.Set.Fabryka.GetInvoice(2);
+            faktura.Conn = NexoSesja("nexo_flagi");
+
+            var wynikFs = faktura.AddFlag(new FlagInput { FlagID = flaga.Id, TypeDocument = 2, DocumentId = fs.Id });
+            var wynikZk = faktura.AddFlag(new FlagInput { FlagID = flaga.Id, TypeDocument = 16, DocumentId = zk.Id });
+
+            Assert.True(wynikFs.Result, wynikFs.Msg);
+            Assert.Equal("OK", wynikFs.Msg);
+            Assert.True(wynikZk.Result, wynikZk.Msg);
+            Assert.Same(flaga, fs.FlagaWlasna);
+            Assert.Same(flaga, zk.FlagaWlasna);
+        }
+
+        // A WZ correction (type 9) for an invoice with fewer lines than the WZ lowers the
+        // quantities and drops the lines the invoice no longer has, but keeps the delivery cost
+        // line that the invoice sends as KOSZTYDOSTAWY.
+        [Fact]
+        public void Nexo_WZ_correction_keeps_the_delivery_cost_line()
+        {
+            var baza = InsERT.Moria.Sfera.BazaDanych.Podaj("local", "nexo_wz_korekta");
+            var konfiguracja = baza.Dodaj(new InsERT.Moria.ModelDanych.KonfiguracjaDokumentow { Klucz = "WydanieZewnetrzne", Symbol = "WZ", Nazwa = "Wydanie zewnętrzne" });
+            var magazyn = baza.Dodaj(new InsERT.Moria.ModelDanych.Magazyn { Symbol = "MAG", Nazwa = "Główny" });
+            var kubek = baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = "KUBEK", Nazwa = "Kubek" });
+            var talerz = baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = "TALERZ", Nazwa = "Talerz" });
+            var dostawa = baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = "Koszty Dostawy", Nazwa = "Koszty dostawy" });
+            var uchwyt = NexoSesja("nexo_wz_korekta");
+            int wzId;
+            using (var wz = uchwyt.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IWydaniaZewnetrzne>().Utworz(konfiguracja))
+            {
+                wz.Pozycje.Dodaj(kubek, 2, null);
+                wz.Pozycje.Dodaj(talerz, 1, null);
+                wz.Pozycje.Dodaj(dostawa, 1, null);
+                Assert.True(wz.Zapisz());
+                wzId = wz.Dane.Id;
+            }
+
+            IFaktura faktura = lormeVan.Set.Fabryka.GetInvoice(2);
+            faktura.Conn = uchwyt;
+            faktura.Dane = new lormeVan.Set.Connection.Wejcie();
+            var doc = Dokument(9);
+            doc.Magazyn = magazyn.Id;
+            doc.CurrentWZ = wzId;
+            doc.Lines = new List<Lines> { new Lines { SKU = "KUBEK", Qty = 1 }, new Lines { SKU = "KOSZTYDOSTAWY", Qty = 1 } };
+            var wynik = faktura.AddInvoice(doc);
+
+            Assert.True(wynik.Result, wynik.Msg);
+            var pozycje = baza.Wszystkie<InsERT.Moria.ModelDanych.DokumentWZ>().Single(d => d.Id == wzId).Pozycje;
+            Assert.Equal(new[] { "KUBEK:1", "Koszty Dostawy:1" }, pozycje.Select(p => p.AsortymentAktualny.Symbol + ":" + p.Ilosc.ToString("0")).OrderBy(x => x, System.StringComparer.Ordinal));
+        }
+
+        // A sales correction (type 10) writes the custom fields it was given into the fields
+        // defined for sales documents.
+        [Fact]
+        public void Nexo_sales_correction_writes_its_custom_fields()
+        {
+            var baza = InsERT.Moria.Sfera.BazaDanych.Podaj("local", "nexo_korekta_pola");
+            baza.Dodaj(new InsERT.Moria.ModelDanych.KonfiguracjaDokumentow { Klucz = "FakturaVAT", Symbol = "FS", Nazwa = "Faktura VAT" });
+            baza.Dodaj(new InsERT.Moria.ModelDanych.FormaPlatnosci { Nazwa = "Przelew" });
+            baza.Dodaj(new InsERT.Moria.ModelDanych.StawkaVat { Stawka = 23 });
+            baza.Dodaj(new InsERT.Moria.ModelDanych.Panstwo { Nazwa = "Polska", KodPanstwaUE = "PL", CzlonekUE = true });
+            baza.Dodaj(new InsERT.Moria.PolaWlasne2.ZaawansowanePoleWlasne { TypEncji = typeof(InsERT.Moria.ModelDanych.DokumentDS), Nazwa = "Numer zwrotu", Typ = InsERT.Moria.PolaWlasne2.TypSkalarnyZaawansowanegoPolaWlasnego.Tekstowy });
+            var magazyn = baza.Dodaj(new InsERT.Moria.ModelDanych.Magazyn { Symbol = "MAG", Nazwa = "Główny" });
+            IFaktura faktura = lormeVan.Set.Fabryka.GetInvoice(2);
+            faktura.Conn = NexoSesja("nexo_korekta_pola");
+            faktura.Dane = new lormeVan.Set.Connection.Wejcie();
+            var fv = Dokument(0);
+            fv.Magazyn = magazyn.Id;
+            fv.Payment = "Przelew";
+            var faktur = faktura.AddInvoice(fv);
+            Assert.True(faktur.Result, faktur.Msg);
+
+            var kor = Dokument(10);
+            kor.Magazyn = magazyn.Id;
+            kor.IdFAZal = faktur.Id;
+            kor.Lines[0].Qty = 1;
+            kor.PolaWlasne = new List<lormeVan.Set.Zamowienia.UwagiPolaWlasne> { new lormeVan.Set.Zamowienia.UwagiPolaWlasne { Pole = "Numer zwrotu", Wartosc = "RMA-5" } };
+            var wynik = faktura.AddInvoice(kor);
+
+            Assert.True(wynik.Result, wynik.Msg);
+            var korekta = baza.Wszystkie<InsERT.Moria.ModelDanych.DokumentDS>().Single(d => d.Id == wynik.Id);
+            Assert.Equal("RMA-5", korekta.WartosciPolWlasnych["Numer zwrotu"]);
+        }
+
         [Fact]
         public void SubiektGT_invoice_writer_saves_the_invoice_through_Sfera_GT()
         {

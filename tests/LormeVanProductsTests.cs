@@ -70,6 +70,21 @@ namespace Tests
             Assert.Equal(50, cecha.Nazwa.Length);
         }
 
+        // The nexo parameter writer keeps a parameter value as the feature "ppwe:<parameter>:<value>"
+        // on the product; the same value given again is accepted without a second feature.
+        [Fact]
+        public void NexoParameterWriterAcceptsAValueTheProductAlreadyHas()
+        {
+            var baza = BazaDanych.Podaj("localhost", "nexo_parametry");
+            var kubek = baza.Dodaj(new Asortyment { Symbol = "KUB-1", Nazwa = "Kubek" });
+            var parametry = Fabryka.GetParametr(2);
+            parametry.Conn = Zaloguj("nexo_parametry");
+
+            Assert.True(parametry.Dodaj(kubek.Id, "KUB-1", "Kolor", "Czerwony"), parametry.ErrMsg);
+            Assert.True(parametry.Dodaj(kubek.Id, "KUB-1", "Kolor", "Czerwony"), parametry.ErrMsg);
+            Assert.Equal("ppwe:Kolor:Czerwony", kubek.Cechy.Single().Nazwa);
+        }
+
         // The products, features, supplier-order, packing and category screens ask Subiekt GT's
         // query set by these names, format them with as many arguments as given here and read these
         // columns by name.
