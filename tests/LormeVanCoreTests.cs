@@ -76,6 +76,34 @@ namespace Tests
             Assert.Null(conn.Dane.Conn);
         }
 
+        // nexo (code 2): a village address with no street and the place in the house number goes
+        // into the free-text lines, the second one holding the new postcode and city.
+        [Fact]
+        public void Nexo_customer_address_without_a_street_is_kept_in_the_free_text_lines()
+        {
+            var baza = InsERT.Moria.Sfera.BazaDanych.Podaj("local", "nexo_adres_wies");
+            baza.DodajOperatora("Szef", "haslo");
+            var glowny = baza.Dodaj(new InsERT.Moria.ModelDanych.TypAdresu { Nazwa = "Główny", Klucz = "Glowny" });
+            baza.Dodaj(new InsERT.Moria.ModelDanych.TypAdresu { Nazwa = "Do wysyłki", Klucz = "DoWysylki" });
+            var polska = baza.Dodaj(new InsERT.Moria.ModelDanych.Panstwo { Nazwa = "Polska", KodPanstwaUE = "PL", CzlonekUE = true });
+            var adres = new InsERT.Moria.ModelDanych.AdresPodmiotu { Nazwa = "Jan Nowak", TypAdresu = glowny, Panstwo = polska, Linia1 = "Wólka 1", Linia2 = "00-001 Wólka" };
+            var podmiot = new InsERT.Moria.ModelDanych.Podmiot { NazwaSkrocona = "Jan Nowak" };
+            podmiot.Adresy.Add(adres);
+            podmiot.AdresPodstawowy = adres;
+            baza.Dodaj(podmiot);
+            var uchwyt = new InsERT.Moria.Sfera.MenedzerPolaczen().Polacz(InsERT.Moria.Sfera.DanePolaczenia.Jawne("local", "nexo_adres_wies", true), InsERT.Mox.Product.ProductId.Subiekt);
+            Assert.True(uchwyt.ZalogujOperatora("Szef", "haslo"));
+
+            iKontrahent klient = lormeVan.Set.Fabryka.GetKlient(2);
+            klient.Conn = uchwyt;
+            bool wynik = klient.ZmienAdres(podmiot.Id, new Adres { Nazwa = "Jan Nowak", PelnaNazwa = "Jan Nowak", Ulica = "", NrDomu = "Wólka Dolna 12", NrLokalu = "", KodPocztowy = "00-002", Miasto = "Wólka Dolna", Kraj = "PL", Wojewodztwo = "" }, TypAdresu.glowny);
+
+            Assert.True(wynik, klient.ErrMsg);
+            var zapisany = baza.Wszystkie<InsERT.Moria.ModelDanych.Podmiot>().Single(p => p.Id == podmiot.Id).AdresPodstawowy;
+            Assert.Equal(" Wólka Dolna 12", zapisany.Linia1);
+            Assert.Equal("00-002 Wólka Dolna", zapisany.Linia2);
+        }
+
         // A one-time customer through the web API (code 7): looked up by symbol, added when not found.
         [Fact]
         public void Web_api_one_time_customer_is_looked_up_by_symbol_and_added_when_missing()

@@ -123,6 +123,24 @@ namespace Tests
             Assert.Same(flaga, zk.FlagaWlasna);
         }
 
+        // Through the web API (code 7) the flag's outcome is the service's answer.
+        [Fact]
+        public void Web_api_invoice_writer_reports_the_flag_the_service_accepted()
+        {
+            using (var serwer = new Serwer((p, z) => (200, "{\"Result\":true,\"Id\":5,\"Msg\":\"OK\"}")))
+            {
+                IFaktura faktura = lormeVan.Set.Fabryka.GetInvoice(7);
+                faktura.Conn = "sesja-1";
+                faktura.UrlAPI = serwer.Api;
+
+                var wynik = faktura.AddFlag(new FlagInput { FlagID = 3, TypeDocument = 2, DocumentId = 5 });
+
+                Assert.StartsWith("/api/Invoice/addFlag ", serwer.Zapytania.Single());
+                Assert.True(wynik.Result, wynik.Msg);
+                Assert.Equal(5, wynik.Id);
+            }
+        }
+
         // A WZ correction (type 9) for an invoice with fewer lines than the WZ lowers the
         // quantities and drops the lines the invoice no longer has, but keeps the delivery cost
         // line that the invoice sends as KOSZTYDOSTAWY.
