@@ -104,6 +104,37 @@ namespace Tests
             Assert.Equal("00-002 Wólka Dolna", zapisany.Linia2);
         }
 
+        // nexo (code 2): an order of a private person that is delivered to the customer's place
+        // takes the person's delivery address when the customer's address is synced.
+        [Fact]
+        public void Nexo_order_of_a_private_person_takes_the_customers_delivery_address()
+        {
+            var baza = InsERT.Moria.Sfera.BazaDanych.Podaj("local", "nexo_adres_zamowienia");
+            baza.DodajOperatora("Szef", "haslo");
+            var glowny = baza.Dodaj(new InsERT.Moria.ModelDanych.TypAdresu { Nazwa = "Główny", Klucz = "Glowny" });
+            var doWysylki = baza.Dodaj(new InsERT.Moria.ModelDanych.TypAdresu { Nazwa = "Do wysyłki", Klucz = "DoWysylki" });
+            var polska = baza.Dodaj(new InsERT.Moria.ModelDanych.Panstwo { Nazwa = "Polska", KodPanstwaUE = "PL", CzlonekUE = true });
+            var konfiguracja = baza.Dodaj(new InsERT.Moria.ModelDanych.KonfiguracjaDokumentow { Klucz = "ZamowienieOdKlienta", Symbol = "ZK", Nazwa = "Zamówienie od klienta" });
+            var adres = new InsERT.Moria.ModelDanych.AdresPodmiotu { Nazwa = "Jan Nowak", TypAdresu = glowny, Panstwo = polska, Szczegoly = new InsERT.Moria.ModelDanych.AdresSzczegoly { Ulica = "Polna", NrDomu = "1", NrLokalu = "", KodPocztowy = "00-001", Miejscowosc = "Lublin", Adres = new InsERT.Moria.ModelDanych.AdresHistoria { Panstwo = polska } } };
+            var dostawa = new InsERT.Moria.ModelDanych.AdresPodmiotu { Nazwa = "Jan Nowak", TypAdresu = doWysylki, Panstwo = polska, Aktualny = new InsERT.Moria.ModelDanych.AdresHistoria { Nazwa = "Jan Nowak", Linia1 = "Leśna 2", Linia2 = "00-002 Lublin" } };
+            var osoba = new InsERT.Moria.ModelDanych.Podmiot { NazwaSkrocona = "Jan Nowak", Osoba = new InsERT.Moria.ModelDanych.Osoba { Imie = "Jan", Nazwisko = "Nowak" } };
+            osoba.Adresy.Add(adres);
+            osoba.Adresy.Add(dostawa);
+            osoba.AdresPodstawowy = adres;
+            baza.Dodaj(osoba);
+            var zk = baza.Dodaj(new InsERT.Moria.ModelDanych.DokumentZK { Konfiguracja = konfiguracja });
+            var uchwyt = new InsERT.Moria.Sfera.MenedzerPolaczen().Polacz(InsERT.Moria.Sfera.DanePolaczenia.Jawne("local", "nexo_adres_zamowienia", true), InsERT.Mox.Product.ProductId.Subiekt);
+            Assert.True(uchwyt.ZalogujOperatora("Szef", "haslo"));
+
+            iKontrahent klient = lormeVan.Set.Fabryka.GetKlient(2);
+            klient.Conn = uchwyt;
+            bool wynik = klient.ZmienAdres(osoba.Id, new Adres { Nazwa = "Jan Nowak", PelnaNazwa = "Jan Nowak", Ulica = "Polna", NrDomu = "1", NrLokalu = "", KodPocztowy = "00-001", Miasto = "Lublin", Kraj = "PL", Wojewodztwo = "", OrderID = zk.Id }, TypAdresu.glowny);
+
+            Assert.True(wynik, klient.ErrMsg);
+            var zamowienie = baza.Wszystkie<InsERT.Moria.ModelDanych.DokumentZK>().Single(d => d.Id == zk.Id);
+            Assert.Same(dostawa.Aktualny, zamowienie.MiejsceDostawyZewnetrzne);
+        }
+
         // A one-time customer through the web API (code 7): looked up by symbol, added when not found.
         [Fact]
         public void Web_api_one_time_customer_is_looked_up_by_symbol_and_added_when_missing()
