@@ -305,16 +305,8 @@ namespace lormeVan.Set.PZ
                     }).ToList())
                     {
 
-                        // Lines are picked by OrderNumber, Distributor, Warehouse and Waluta only.
-                        // Any line matching those four fields lands in this document, whatever its
-                        // other key fields hold.
-                        var __lines = lines.Where(a =>
-                                                    a.OrderNumber == _l.Key.OrderNumber 
-                                                    && a.Distributor == _l.Key.Distributor
-                                                    && a.Warehouse == _l.Key.Warehouse
-                                                    && a.Waluta == _l.Key.Waluta
-                                                )
-                                           .ToList();
+                        // The lines of this document are the members of the group.
+                        var __lines = _l.ToList();
 
                         var firstLine = __lines.FirstOrDefault();
                         Message result_pz = AddPrzyjecie(__lines
@@ -1059,13 +1051,7 @@ namespace lormeVan.Set.PZ
                     }).ToList())
                     {
 
-                        var __lines = lines.Where(a =>
-                                                    a.OrderNumber == _l.Key.OrderNumber
-                                                    && a.Distributor == _l.Key.Distributor
-                                                    && a.Warehouse == _l.Key.Warehouse
-                                                    && a.Waluta == _l.Key.Waluta
-                                                )
-                                           .ToList();
+                        var __lines = _l.ToList();
 
                         // A new Guid per group keeps concurrent or repeated runs from reading each
                         // other's files.
@@ -1225,12 +1211,7 @@ namespace lormeVan.Set.PZ
                     }).ToList())
                     {
 
-                        var __lines = lines.Where(a =>
-                                                    a.Distributor == _l.Key.Distributor
-                                                    && a.Warehouse == _l.Key.Warehouse
-                                                    && a.Waluta == _l.Key.Waluta
-                                                )
-                                           .ToList();
+                        var __lines = _l.ToList();
 
                         // This holds one line per SKU. Later lines with an SKU already present add
                         // their Qty to that first line object. The object is shared with the
