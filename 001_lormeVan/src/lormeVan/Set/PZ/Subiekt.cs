@@ -1224,7 +1224,10 @@ namespace lormeVan.Set.PZ
                             doc.DataMagazynowa = DateTime.Now;
                             doc.DataOtrzymania = DateTime.Now;
                             doc.WalutaSymbol = waluta;
-                            doc.WalutaKurs = 1;
+                            if (doc.WalutaSymbol != "PLN")
+                                doc.PobierzKursWalutyWgParametrow();
+                            else
+                                doc.WalutaKurs = 1;
                             doc.TerminRealizacji = DateTime.Now;
                             var customer = GetCustomer(taxID, oSub);
                             if (customer == null)
@@ -1464,7 +1467,10 @@ namespace lormeVan.Set.PZ
                             doc.DataMagazynowa = DateTime.Now;
                             doc.DataOtrzymania = DateTime.Now;
                             doc.WalutaSymbol = waluta;
-                            doc.WalutaKurs = 1;
+                            if (doc.WalutaSymbol != "PLN")
+                                doc.PobierzKursWalutyWgParametrow();
+                            else
+                                doc.WalutaKurs = 1;
                             doc.TerminRealizacji = DateTime.Now;
 
                             var customer = GetCustomer(taxID, oSub);
@@ -1673,7 +1679,7 @@ namespace lormeVan.Set.PZ
                     {
                         // The sales document and the purchase document share this list. The sales
                         // call trims it to what was in stock before the purchase call reads it.
-                        var lns = lines.Where(a => a.OrderNumber == k.Key.OrderNumber && a.Distributor == k.Key.Distributor && a.Warehouse == k.Key.Warehouse && a.Waluta == k.Key.Waluta).ToList();
+                        var lns = k.ToList();
 
                         Message result;
                         if (dane.TypeDoc == 2)
@@ -1714,7 +1720,7 @@ namespace lormeVan.Set.PZ
                 {
                     foreach (var k in lines.GroupBy(a => new { a.Distributor, a.DistributoraTaxID, a.DistributorId, a.Warehouse, a.SkutekMagazynowy, a.Cennik, a.CenyNetto, a.Waluta }).ToList())
                     {
-                        var lns = lines.Where(a => a.Distributor == k.Key.Distributor && a.Warehouse == k.Key.Warehouse && a.Waluta == k.Key.Waluta).ToList();
+                        var lns = k.ToList();
                         var productsToUpdate = new List<DropShippingOrder>();
 
                         // Quantities per SKU are summed onto the first line object, which changes
