@@ -1105,7 +1105,7 @@ public partial class ImportDokumentu : IDisposable
                                 if (getWarehouse > 0)
                                 {
                                     Magazyn = getWarehouse;
-                                    string[] splitAtr = item.Symbol.Split(Convert.ToChar(d.SeparatorAtrybutu));
+                                    string[] splitAtr = item.Symbol.Split(new[] { d.SeparatorAtrybutu }, StringSplitOptions.None);
                                     cecha.Symbol = splitAtr[0];
                                     item.Symbol = splitAtr[0];
                                 }
@@ -2015,7 +2015,7 @@ public partial class ImportDokumentu : IDisposable
                         if (!wynik.Ok)
           {
                             IsErrorKontrahent = true;
-                            ErrorDocumentId = danNew.Id;
+                            ErrorDocumentId = ErrorDocumentId > 0 ? ErrorDocumentId : danNew.Id;
                             kontynuacja = danNew.NrPelnyOryg;
                             EventIdBlock = o.EventID;
                             // The loop stops at the first failure. Orders that were already added
