@@ -771,11 +771,18 @@ public partial class ImportDokumentu : IDisposable
                     {
                         var platnik = new Kontrahent.Dane { NIP = zDok.Platnik.NIP, Firma = zDok.Platnik.Nazwa, CzyFirma = true, Symbol = zDok.Platnik.NIP, ConnStr = Conn.ConnStr, AddressWithOutAPI = d.AddressWithOutAPI, SearchAll = d.SearchAll, WyszukajPoSymbolu = false, ISOVIES = $"", NIPVIES = $"", VeriefiedVIES = false, UzyjMiejsceUzyciaKontaktu = false, ChangeEmail = false, ChangeEmailAsDefualtToContact = false, Kraj = zDok.Platnik.Kraj, LoginAllegro = $"", Waluta = zDok.Waluta, Mail = $"", PESEL = $"", Platnosci = this.dtPlatnosci, REGON = $"", Telefon = $"", Imie = $"", Nazwisko = $"", CzyAdresDostawy = false, Ustawienia = new Kontrahent.Opcja { OnlyCompany = d.OnlyCompany,DefaultReport = d.DefaultReport, DefaultCurency = d.DefaultCurrency, CustomerField = d.CustomerField, FirstName = false, Pracownik = 0, nowyDetal = d.NowyDetal, PracownikName = $"", pustyNipDetal = d.PustyNipDetal, NieZaznaczajJakoDetalJesliNIPPusty = d.NieZaznaczajJakoDetalJesliNIPPusty, czyNIPEU = false, Grupa = 0, FormaPlatnosci = FormaPlatnosciId, GiftCard = 0, PoziomCeny = 0 }, SymbolAutoSubiekt = d.SymbolAutoSubiekt, FirmaId = (d.DaneW2S == null ? new DaneW2S() : d.DaneW2S).FirmaId, DostawcaOdbiorca = false, CennikKontrahenta = d.CennikKontrahenta, AlwaysAddPerson = false, AddCustomerKSEF = d.AddCustomerKSEF, UstawAdresEmailJakoDomyslnyDlaWysylkiDokumentow = d.UstawAdresEmailJakoDomyslnyDlaWysylkiDokumentow };
                         var adrPl = new Kontrahent.Adres { KodPocztowy = zDok.Platnik.Kod, Kraj = zDok.Platnik.Kraj, Miasto = zDok.Platnik.Miasto, Nazwa = zDok.Platnik.Nazwa, PelnaNazwa = zDok.Platnik.Nazwa, NIP = zDok.Platnik.NIP, NrDomu = zDok.Platnik.Numer, NrLokalu = zDok.Platnik.Lokal, Ulica = zDok.Platnik.Ulica, Telefon = zDok.Platnik.Telefon };
-                        // A payer that cannot be added is not treated as an error; the buyer stays
-                        // the payer. The payer address is used as both main and delivery address.
+                        // A payer that cannot be added stops the import with the customer
+                        // layer's message. The payer address is used as both main and delivery
+                        // address.
                         if (klient.Dodaj(platnik, adrPl, adrPl))
                         {
                             idPlatnik = platnik.Id;
+                        }
+                        else
+                        {
+                            IsErrorKontrahent = true;
+                            ErrMsg = klient.ErrMsg;
+                            return false;
                         }
                     }
 
