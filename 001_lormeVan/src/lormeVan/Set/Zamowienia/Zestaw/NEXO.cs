@@ -230,7 +230,7 @@ namespace lormeVan.Set.Zamowienia.Zestaw
                             // Gross is derived from net only when the query gave no gross value.
                             if (cenaBrutto == decimal.Zero)
                             {
-                                cenaBrutto = Math.Round(cenaNetto * (decimal.One + (vat / 100)), 2);
+                                cenaBrutto = Math.Round(cenaNetto * (decimal.One + vat), 2);
                             }
 
                             result.Add(new ZestawProdukt
