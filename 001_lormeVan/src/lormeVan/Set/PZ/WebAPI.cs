@@ -98,9 +98,10 @@ namespace lormeVan.Set.PZ
                         {
                             // One document per order. With two orders for one distributor,
                             // warehouse and currency, two groups are posted.
-                            foreach (var k in lines.GroupBy(a => new { a.OrderNumber, a.ShopId, a.Distributor, a.DistributoraTaxID, a.DistributorId, a.Warehouse, a.SkutekMagazynowy, a.Cennik, a.CenyNetto, a.Waluta }).Select(a => a.Key).ToList())
+                            foreach (var g in lines.GroupBy(a => new { a.OrderNumber, a.ShopId, a.Distributor, a.DistributoraTaxID, a.DistributorId, a.Warehouse, a.SkutekMagazynowy, a.Cennik, a.CenyNetto, a.Waluta }).ToList())
                             {
-                                List<DropShippingOrder> orderLines = lines.Where(a => a.OrderNumber == k.OrderNumber && a.Distributor == k.Distributor && a.Warehouse == k.Warehouse && a.Waluta == k.Waluta).ToList();
+                                var k = g.Key;
+                                List<DropShippingOrder> orderLines = g.ToList();
                                 // The same SessionId is sent only with the sales invoice request
                                 // of this group.
                                 var guid = Guid.NewGuid().ToString();
@@ -252,9 +253,10 @@ namespace lormeVan.Set.PZ
                         {
                             // One document per distributor, warehouse and currency, spanning all
                             // orders.
-                            foreach (var k in lines.GroupBy(a => new { a.Distributor, a.DistributoraTaxID, a.DistributorId, a.Warehouse, a.SkutekMagazynowy, a.Cennik, a.CenyNetto, a.Waluta }).Select(a => a.Key).ToList())
+                            foreach (var g in lines.GroupBy(a => new { a.Distributor, a.DistributoraTaxID, a.DistributorId, a.Warehouse, a.SkutekMagazynowy, a.Cennik, a.CenyNetto, a.Waluta }).ToList())
                             {
-                                List<DropShippingOrder> orderLines = lines.Where(a => a.Distributor == k.Distributor && a.Warehouse == k.Warehouse && a.Waluta == k.Waluta).ToList();
+                                var k = g.Key;
+                                List<DropShippingOrder> orderLines = g.ToList();
                                 List<DropShippingOrder> commonLines = new List<DropShippingOrder>();
                                 int CennikID = 0;
                                 int.TryParse(dane.PriceList, out CennikID);
