@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using InsERT.Moria.ModelDanych;
 using InsERT.Moria.Sfera;
 using InsERT.Mox.Product;
@@ -71,6 +75,45 @@ namespace Tests
         public void ImportChecksTaxNumber(string nip, bool poprawny)
         {
             Assert.Equal(poprawny, ImportDokumentu.IsValidNIP(nip));
+        }
+
+        // The order discount is spread so that the lines add up to the total after discount: in a
+        // culture with a dot decimal separator the rate read back from Rabat keeps its fraction, and
+        // with the discount folded into the prices the gap left by rounding goes onto a line of
+        // quantity 1.
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ImportSpreadsOrderDiscountToTotal(bool bezRabatu)
+        {
+            var kultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+            try
+            {
+                var zDok = new bralaVik.web.dok { WartoscPoRabacieBrutto = 100.00M };
+                zDok.Linie.Add(new bralaVik.web.dok_line { Symbol = "A", CenaBrutto = 33.33M, Ilosc = 3, VatW = 0.23M, Rabat = "0" });
+                zDok.Linie.Add(new bralaVik.web.dok_line { Symbol = "B", CenaBrutto = 10.00M, Ilosc = 1, VatW = 0.23M, Rabat = "0" });
+                var args = new object[] { zDok, false, bezRabatu };
+                typeof(ImportDokumentu).GetMethod("PrzeliczRabatBezUslug", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(new ImportDokumentu(), args);
+
+                var linie = ((bralaVik.web.dok)args[0]).Linie.Cast<bralaVik.web.dok_line>().ToList();
+                var suma = linie.Sum(l => Math.Round(l.CenaBrutto * (1 - decimal.Parse(l.Rabat, CultureInfo.InvariantCulture) / 100), 2) * l.Ilosc);
+                Assert.Equal(100.00M, suma);
+                Assert.All(linie, l => Assert.True(l.CenaBrutto > 0));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = kultura;
+            }
+        }
+
+        // A separator of several characters splits the symbol on its first character, and an
+        // exclusion entry of spaces excludes no line.
+        [Fact]
+        public void ImportSplitsSymbolAndSkipsBlankExclusions()
+        {
+            Assert.Equal("ABC", pomoc.CheckSymbol("ABC--12", "--"));
+            Assert.True(pomoc.CheckWyjatkiWykluczenia("Kabel USB", new[] { "zestaw", " " }));
         }
     }
 }
