@@ -115,5 +115,61 @@ namespace Tests
             Assert.Equal("ABC", pomoc.CheckSymbol("ABC--12", "--"));
             Assert.True(pomoc.CheckWyjatkiWykluczenia("Kabel USB", new[] { "zestaw", " " }));
         }
+        // Nexo goods receipts for drop-shipping lines in merged mode: two groups that differ only
+        // in the net flag each get a receipt with their own line, not with every line of the
+        // supplier, warehouse and currency.
+        [Fact]
+        public void NexoReceiptsTakeEachLineOnce()
+        {
+            var (pz, m1, m2, kubek) = NexoPZ("nexo_pz_grupy");
+            var linie = new List<DropShippingOrder>
+            {
+                new DropShippingOrder { OrderNumber = "Z1", Distributor = "D", Warehouse = m1.Id, OrderWarehouse = m2.Id, Waluta = "PLN", Item = kubek.Id, SKU = "KUBEK", Qty = 1, PurchasePrice = 10, CenyNetto = true },
+                new DropShippingOrder { OrderNumber = "Z2", Distributor = "D", Warehouse = m1.Id, OrderWarehouse = m2.Id, Waluta = "PLN", Item = kubek.Id, SKU = "KUBEK", Qty = 2, PurchasePrice = 10, CenyNetto = false },
+            };
+
+            var wynik = pz.AddPZ(linie, false);
+
+            Assert.All(wynik, m => Assert.True(m.Result, m.Msg));
+            var przyjecia = BazaDanych.Podaj("localhost", "nexo_pz_grupy").Wszystkie<DokumentPZ>().ToList();
+            Assert.Equal(2, przyjecia.Count);
+            Assert.Equal(new decimal[] { 1, 2 }, przyjecia.Select(d => d.Pozycje.Sum(p => p.Ilosc)).OrderBy(i => i));
+        }
+
+        // When the transfer from one warehouse fails, the receipts are removed and the failure is
+        // reported, even though the transfer from a later warehouse is saved.
+        [Fact]
+        public void NexoReceiptsAreUndoneWhenATransferFails()
+        {
+            var (pz, m1, m2, kubek) = NexoPZ("nexo_pz_mm");
+            var linie = new List<DropShippingOrder>
+            {
+                new DropShippingOrder { OrderNumber = "Z1", Distributor = "D", Warehouse = m2.Id, OrderWarehouse = m2.Id, Waluta = "PLN", Item = kubek.Id, SKU = "KUBEK", Qty = 1, PurchasePrice = 10 },
+                new DropShippingOrder { OrderNumber = "Z1", Distributor = "D", Warehouse = m1.Id, OrderWarehouse = m2.Id, Waluta = "PLN", Item = kubek.Id, SKU = "KUBEK", Qty = 2, PurchasePrice = 10 },
+            };
+
+            var wynik = pz.AddPZ(linie, true);
+
+            Assert.Contains(wynik, m => !m.Result);
+            Assert.DoesNotContain(wynik, m => m.Result);
+            Assert.Empty(BazaDanych.Podaj("localhost", "nexo_pz_mm").Wszystkie<DokumentPZ>());
+        }
+
+        private static (lormeVan.Set.PZ.IPZ, Magazyn, Magazyn, Asortyment) NexoPZ(string nazwaBazy)
+        {
+            var baza = BazaDanych.Podaj("localhost", nazwaBazy);
+            baza.DodajOperatora("Szef", "");
+            baza.Dodaj(new KonfiguracjaDokumentow { Klucz = "PrzyjecieZewnetrzne", Symbol = "PZ", Nazwa = "Przyjęcie zewnętrzne" });
+            baza.Dodaj(new KonfiguracjaDokumentow { Klucz = "PrzyjecieMiedzymagazynowe", Symbol = "MMP", Nazwa = "Przyjęcie międzymagazynowe" });
+            baza.Dodaj(new Waluta { Symbol = "PLN" });
+            var m1 = baza.Dodaj(new Magazyn { Symbol = "M1", Nazwa = "Dostawcy" });
+            var m2 = baza.Dodaj(new Magazyn { Symbol = "M2", Nazwa = "Sklep" });
+            var kubek = baza.Dodaj(new Asortyment { Symbol = "KUBEK", Nazwa = "Kubek" });
+            var uchwyt = new MenedzerPolaczen().Polacz(DanePolaczenia.Jawne("localhost", nazwaBazy, true), ProductId.Subiekt);
+            Assert.True(uchwyt.ZalogujOperatora("Szef", ""));
+            var pz = Fabryka.GetPZ(2);
+            pz.Conn = uchwyt;
+            return (pz, m1, m2, kubek);
+        }
     }
 }
