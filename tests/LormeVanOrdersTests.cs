@@ -155,6 +155,31 @@ namespace Tests
             Assert.Empty(BazaDanych.Podaj("localhost", "nexo_pz_mm").Wszystkie<DokumentPZ>());
         }
 
+        // The web API order writer (ERP code 7) sends each line's own order field with an order
+        // (ZD) or a transfer (MM), and reports the service's 200 answer as a success.
+        [Fact]
+        public void WebApiOrderWriterSendsLineOrderAndReportsSuccess()
+        {
+            using (var serwer = new Serwer((p, z) => (200, "{\"Linias\":[]}")))
+            {
+                IZamowienia zamowienia = Fabryka.GetZamowienia(7);
+                zamowienia.Conn = "sesja-1";
+                zamowienia.UrlAPI = serwer.Api;
+                var dokumenty = new List<emo.SharedCode.webAPI.Order.Dokumenty.Dokument>
+                {
+                    new emo.SharedCode.webAPI.Order.Dokumenty.Dokument { Linie = new List<Linia> { new Linia { Symbol = "KUBEK", Ilosc = 1, JM = 2, Order = 5 } } }
+                };
+
+                var zd = zamowienia.DodajZD(dokumenty, null);
+                var mm = zamowienia.DodajMM(dokumenty, null);
+
+                Assert.True(zd.Result, zamowienia.ErrMsg);
+                Assert.True(mm.Result, zamowienia.ErrMsg);
+                Assert.Contains("\"Order\":5", serwer.Do("/api/order/addZD").Single());
+                Assert.Contains("\"Order\":5", serwer.Do("/api/order/addMM").Single());
+            }
+        }
+
         private static (lormeVan.Set.PZ.IPZ, Magazyn, Magazyn, Asortyment) NexoPZ(string nazwaBazy)
         {
             var baza = BazaDanych.Podaj("localhost", nazwaBazy);
