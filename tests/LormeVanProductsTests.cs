@@ -112,5 +112,25 @@ namespace Tests
                     Assert.True(System.Text.RegularExpressions.Regex.IsMatch(tekst, $@"\b{kolumna}\b"), $"{nazwa}: {kolumna}");
             }
         }
+        // The web API product writer (ERP code 7) sends the configured maximum margin field as
+        // the maximum margin source, and asks for the virtual stock reset only when the caller
+        // wants it when hiding products that were not updated.
+        [Fact]
+        public void WebApiProductWriterSendsMaxMarginFieldAndResetFlag()
+        {
+            using (var serwer = new Serwer((p, z) => (p.EndsWith("hideNotUpdated") ? 500 : 200, "{\"Result\":true,\"TowarId\":5}")))
+            {
+                iProdukty produkty = Fabryka.GetProdukt(7);
+                produkty.Conn = "sesja-1";
+                produkty.UrlAPI = serwer.Api;
+                produkty.Konfiguracja = new Ustawienia { MarginFromField = "Marza1", MarginMaxFromField = "Marza2" };
+
+                Assert.True(produkty.Dodaj(new Produkt { Symbol = "KUBEK", Ceny = new Cena(), Atrybuty = new System.Collections.Generic.List<Atrybut>() }), produkty.ErrMsg);
+                lormeVan.Set.Produkty.WebAPI.UkryjNieaktualizowane("sesja-1", serwer.Api, false, null, null);
+
+                Assert.Contains("\"MarginMaxFromField\":\"Marza2\"", serwer.Do("/api/Product/addProduct").Single());
+                Assert.Contains("\"ResetVirtualStock\":false", serwer.Do("/api/Jobs/hideNotUpdated").Single());
+            }
+        }
     }
 }
