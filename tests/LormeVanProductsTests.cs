@@ -132,5 +132,26 @@ namespace Tests
                 Assert.Contains("\"ResetVirtualStock\":false", serwer.Do("/api/Jobs/hideNotUpdated").Single());
             }
         }
+        // The nexo quick price update reports each price-list position of the product: the one of
+        // the retail level is saved and reported as such, the others as not concerned.
+        [Fact]
+        public void NexoQuickPriceUpdateReportsEachPriceListPosition()
+        {
+            var baza = BazaDanych.Podaj("localhost", "nexo_ceny");
+            var detal = baza.Dodaj(new Cennik { Tytul = "Detal", PoziomCen = baza.Dodaj(new PoziomCen { Nazwa = "Detaliczna" }) });
+            var hurt = baza.Dodaj(new Cennik { Tytul = "Hurt", PoziomCen = baza.Dodaj(new PoziomCen { Nazwa = "Hurtowa" }) });
+            var kubek = baza.Dodaj(new Asortyment { Symbol = "KUB-2", Nazwa = "Kubek" });
+            foreach (var cennik in new[] { detal, hurt })
+                kubek.PozycjeCennika.Add(baza.Dodaj(new PozycjaCennika { Cennik = cennik, Asortyment = kubek, CenaNetto = 10M }));
+
+            var wynik = lormeVan.Set.Produkty.Nexo.UpdatePrice(Zaloguj("nexo_ceny"), new lormeVan.Set.Produkty.Nexo.UpdProductPrice
+            {
+                ID = kubek.Id, Ceny = new Cena { Detal = 20M }, CzyAktualizowac = true, PoziomCenyDetal = detal.Id.ToString()
+            });
+
+            Assert.Equal(new[] { "OK. Cena: Detaliczna", "Nie dotyczy. Cena :Hurtowa" }, wynik.Select(w => w.Message));
+            Assert.All(wynik, w => Assert.True(w.Result));
+            Assert.Equal(20M, kubek.PozycjeCennika.Single(p => p.Cennik == detal).CenaNetto);
+        }
     }
 }
