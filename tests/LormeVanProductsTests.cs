@@ -153,5 +153,35 @@ namespace Tests
             Assert.All(wynik, w => Assert.True(w.Result));
             Assert.Equal(20M, kubek.PozycjeCennika.Single(p => p.Cennik == detal).CenaNetto);
         }
+        // The nexo product writer imports a model product again: each property of an existing
+        // variant keeps only its own feature, and the variant name is not extended again.
+        [Fact]
+        public void NexoModelVariantKeepsItsFeaturesOnReimport()
+        {
+            var baza = BazaDanych.Podaj("localhost", "nexo_modele");
+            baza.Dodaj(new StawkaVat { Symbol = "23", Stawka = 0.23M });
+            baza.Dodaj(new Waluta { Symbol = "PLN" });
+            iProdukty produkty = Fabryka.GetProdukt(2);
+            produkty.Conn = Zaloguj("nexo_modele");
+            produkty.Konfiguracja = new Ustawienia { Typ = TypAktualizacji.DodajAktualizuj, MultiWarianty = true };
+            Produkt Model() => new Produkt
+            {
+                Symbol = "KUB-M", Nazwa = "Kubek", Opis = "Kubek", JM = "szt", StawkaVAT = 23, Dostawca = string.Empty, Producent = string.Empty,
+                EAN = string.Empty, Ceny = new Cena { Detal = 20M },
+                Atrybuty = new System.Collections.Generic.List<Atrybut>
+                {
+                    new Atrybut { Symbol = "KUB-M-R", Cecha = "Kolor", Wartosc = "Czerwony", Cecha2 = "Rozmiar", Wartosc2 = "Duzy", Cena = new Cena() },
+                    new Atrybut { Symbol = "KUB-M-N", Cecha = "Kolor", Wartosc = "Niebieski", Cecha2 = "Rozmiar", Wartosc2 = "Maly", Cena = new Cena() },
+                }
+            };
+
+            Assert.True(produkty.Dodaj(Model()), produkty.ErrMsg);
+            string nazwa = baza.Wszystkie<Asortyment>().Single(a => a.Symbol == "KUB-M-R").Nazwa;
+            Assert.True(produkty.Dodaj(Model()), produkty.ErrMsg);
+
+            var wariant = baza.Wszystkie<Asortyment>().Single(a => a.Symbol == "KUB-M-R");
+            Assert.Equal(nazwa, wariant.Nazwa);
+            Assert.Equal(new[] { "Czerwony", "Duzy" }, wariant.WlasciwosciAsortymentu.OrderBy(w => w.LP).Select(w => w.CechyAsortymentu.Single().Nazwa));
+        }
     }
 }
