@@ -256,8 +256,8 @@ namespace lormeVan.Set.Zamowienia
                                 currentLine.Ob_TowId = IdProdukt;
                             }
 
-                            if (itm.Opis.Length>255) currentLine.Ob_Opis = itm.Opis.Substring(0,254);
-                            else currentLine.Ob_Opis = itm.Opis;
+                            if (itm.Opis?.Length>255) currentLine.Ob_Opis = itm.Opis.Substring(0,254);
+                            else currentLine.Ob_Opis = itm.Opis ?? string.Empty;
 
                             // The CN/PKWiU columns are filled only if this database schema has the
                             // ob_TowKodCN column.
@@ -308,7 +308,7 @@ namespace lormeVan.Set.Zamowienia
 								string opis = string.Format("{0}{2}{1}{2}{2}",itm.Symbol.Trim(),itm.Nazwa.Trim(),(char)10);
 								if(Ustawienia.JednorazowaSymboldoOpisu || string.IsNullOrEmpty(itm.Symbol))
 									opis = string.Format("{0}{2}{1}{2}{2}",itm.Nazwa.Trim(),itm.Symbol.Trim(),(char)10);
-								if(itm.Opis.Trim().Length >0)
+								if(!string.IsNullOrWhiteSpace(itm.Opis))
 								{
 									if(Ustawienia.JednorazowaSymboldoOpisu) 
 										opis = string.Format("{0}{3}{1}{3}{2}{3}{3}",itm.Nazwa.Trim(),itm.Symbol.Trim(),itm.Opis.Trim(),(char)10);
@@ -388,7 +388,7 @@ namespace lormeVan.Set.Zamowienia
                                     // example, 123.00 at 23 gives 100.00.
                                     currentLine.Ob_CenaNetto = Math.Round(itm.CenaBrutto / (1 + VatSWartosc / 100), 2);
                                     currentLine.Ob_CenaWaluta = currentLine.Ob_CenaBrutto;                                    
-                                    currentLine.Ob_Rabat = Math.Round((currentLine.Ob_CenaBrutto - leoRabat) / currentLine.Ob_CenaBrutto * 100, 4);                                    
+                                    currentLine.Ob_Rabat = currentLine.Ob_CenaBrutto == 0 ? currentLine.Ob_Rabat : Math.Round((currentLine.Ob_CenaBrutto - leoRabat) / currentLine.Ob_CenaBrutto * 100, 4);                                    
                                     tempBrutto = Math.Round(currentLine.Ob_CenaBrutto * (1 - currentLine.Ob_Rabat / 100), 2) * currentLine.Ob_Ilosc;
                                     tempNetto = Math.Round(tempBrutto / (1 + VatSWartosc / 100), 2);
                                 }
