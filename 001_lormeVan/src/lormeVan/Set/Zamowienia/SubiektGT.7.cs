@@ -556,9 +556,10 @@ namespace lormeVan.Set.Zamowienia
                                     // The LEO price list gives a target price, which is stored as
                                     // a percentage discount off the shop price; net 100.00 with
                                     // LEO price 80.00 gives a 20.0000 discount.
-                                    Pozycja.Ob_Rabat = Math.Round((Pozycja.Ob_CenaNetto - rabatLEO) / Pozycja.Ob_CenaNetto * 100, 4);
+                                    Pozycja.Ob_Rabat = Pozycja.Ob_CenaNetto == 0 ? Pozycja.Ob_Rabat : Math.Round((Pozycja.Ob_CenaNetto - rabatLEO) / Pozycja.Ob_CenaNetto * 100, 4);
 
                                     wndsLEO = Math.Round(Pozycja.Ob_CenaNetto * Pozycja.Ob_Ilosc, 2);
+                                    wndsLEO = Math.Round(wndsLEO - (wndsLEO * Pozycja.Ob_Rabat / 100), 2);
                                     // Gross value is left unrounded here; it is rounded only after
                                     // currency conversion or carried as is into the totals.
                                     wnbsLEO = wndsLEO * (1 + VATProc / 100);
@@ -571,9 +572,9 @@ namespace lormeVan.Set.Zamowienia
                                     Pozycja.Ob_CenaNetto = Math.Round(itm.CenaBrutto / (1 + VATProc / 100), 2);
                                     Pozycja.Ob_CenaWaluta = Pozycja.Ob_CenaBrutto;
 
-                                    Pozycja.Ob_Rabat = Math.Round((Pozycja.Ob_CenaBrutto - rabatLEO) / Pozycja.Ob_CenaBrutto * 100, 4);
+                                    Pozycja.Ob_Rabat = Pozycja.Ob_CenaBrutto == 0 ? Pozycja.Ob_Rabat : Math.Round((Pozycja.Ob_CenaBrutto - rabatLEO) / Pozycja.Ob_CenaBrutto * 100, 4);
 
-                                    wnbsLEO = Math.Round(Pozycja.Ob_CenaBrutto * Pozycja.Ob_Ilosc, 2);
+                                    wnbsLEO = (Math.Round((Pozycja.Ob_CenaBrutto * (1 - Pozycja.Ob_Rabat / 100)), 2)) * Pozycja.Ob_Ilosc;
                                     wndsLEO = Math.Round(wnbsLEO / (1 + VATProc / 100), 2);
                                 }
                                 else if (Ustawienia.CzyBrutto)
