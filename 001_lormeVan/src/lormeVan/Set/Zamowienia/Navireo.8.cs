@@ -83,15 +83,15 @@ namespace lormeVan.Set.Zamowienia
                             // its remarks embed the issue's full number to link the two.
                             if (message.Result)
                             {
-                                SuDokument pw = gt.SuDokumentyManager.DodajPW();
-                                pw.Uwagi = string.Format("s2s - Kompletacja. Do: *{0}*", rwNr);
-
-                                // The receipt queue is only dequeued when the issue document
-                                // succeeded; if the issue failed, the receipt queue keeps its
-                                // items.
-                                TowarDoPW twPW = TowaryDoPW.Dequeue();
                                 try
                                 {
+                                    SuDokument pw = gt.SuDokumentyManager.DodajPW();
+                                    pw.Uwagi = string.Format("s2s - Kompletacja. Do: *{0}*", rwNr);
+
+                                    // The receipt queue is only dequeued when the issue document
+                                    // succeeded; if the issue failed, the receipt queue keeps its
+                                    // items.
+                                    TowarDoPW twPW = TowaryDoPW.Dequeue();
                                     do
                                     {
                                         if (zamDodane.Where(a => a.ID == twPW.SklepId).Count() > 0)
