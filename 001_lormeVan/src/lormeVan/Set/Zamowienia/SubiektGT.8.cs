@@ -141,7 +141,7 @@ namespace lormeVan.Set.Zamowienia
         }
 
         /// <summary>
-        /// _magazyn, _ilosc and _trans are not used. Rows come back for every warehouse, and
+        /// _magazyn and _ilosc are not used. Rows come back for every warehouse, and
         /// SortOrder carries the priority from warehouseOrder.
         /// </summary>
         public static List<MagazynyStan> CheckStan(string _symbol, int _magazyn, decimal _ilosc, SqlConnection _conn, SqlTransaction _trans, string poleSymbol, List<WarehouseOrder> warehouseOrder)
@@ -151,6 +151,7 @@ namespace lormeVan.Set.Zamowienia
             {
                 using (var DB = new emo.Context.dcDataContext(_conn))
                 {
+                    DB.Transaction = _trans;
                     // Cost is the average price of open stock movements (mr_DoId is null) for this
                     // product in this warehouse. When that average is 0 or there are none, the net
                     // list price is used. The column name in the WHERE clause is put straight into
