@@ -196,5 +196,20 @@ namespace Tests
             pz.Conn = uchwyt;
             return (pz, m1, m2, kubek);
         }
+
+        // Navireo (ERP code 6): when the program object for the queued rotation transfer can't be
+        // started (here there is no COM), the run reports the failure instead of ending the process.
+        [Fact]
+        public void NavireoRotationTransferThatCannotStartReportsFailure()
+        {
+            IZamowienia zamowienia = Fabryka.GetZamowienia(6);
+            zamowienia.ConnectionInfo = new ConnectionInfo { Przekazano = true, Server = "localhost", DatabaseName = "navireo_mm", AppUserName = "Szef", AppPassword = "haslo", IsWindowsAuthentication = true };
+            zamowienia.DodajMMDoKolejki(new emo.SharedCode.webAPI.Order.Dokumenty.WspolczynnikRotacji { TowarId = 1, Magazyn = 2, MagazynOdbiorczy = 1, StanPrzeliczonyPodMM = 3 });
+            var ustawienia = new Opcje.MM();
+            ustawienia.KolejnoscMagazynow.Add(new ImportDokumentu.WarehouseOrder { Magazyn = 2, Order = 1 });
+
+            Assert.False(zamowienia.WykonajMMPoRotacji(ustawienia, "ZAM 1/2026"));
+            Assert.False(string.IsNullOrEmpty(zamowienia.ErrMsg));
+        }
     }
 }
