@@ -329,7 +329,7 @@ namespace lormeVan.Set.Zamowienia
                                     }
                                 }
                             }
-                            if (Ustawienia.PobierzZamiennik)
+                            if (Ustawienia.PobierzZamiennik && item != null)
                             {
                                 StanMagazynowy stan = item.StanyMagazynowe.Where(a => a.Magazyn.Id == Ustawienia.Magazyn).FirstOrDefault();
                                 // With no stock record, or no available stock, in the chosen
