@@ -11,6 +11,8 @@ using lormeVan.Set;
 using lormeVan.Set.Zamowienia;
 using Xunit;
 using Linia = emo.SharedCode.webAPI.Order.Dokumenty.Linia;
+using Dokument = emo.SharedCode.webAPI.Order.Dokumenty.Dokument;
+using Naglowek = emo.SharedCode.webAPI.Order.Dokumenty.Naglowek;
 using SetPaczka = emo.SharedCode.webAPI.Order.Dokumenty.SetPaczka;
 
 namespace Tests
@@ -37,6 +39,49 @@ namespace Tests
             Assert.Equal("ZK 7/2026", numer);
             Assert.Equal("A1, B2", baza.Wszystkie<DokumentZK>().Single(d => d.Id == zk.Id).NumerPrzesylki);
             Assert.Equal(1, baza.Wszystkie<SposobDostawy>().Count(s => s.Nazwa == "Kurier B1" && s.WidocznyNumerPrzesylki == 1));
+        }
+
+        // The nexo transfer builder (ERP code 2) moves a product missing from the order's main
+        // warehouse from the other warehouses in priority order. A single excluded warehouse written
+        // without ';' is not used, and a warehouse whose stock is all reserved gives no line.
+        [Fact]
+        public void NexoTransferSkipsExcludedAndFullyReservedWarehouses()
+        {
+            var baza = BazaDanych.Podaj("localhost", "nexo_mm");
+            baza.DodajOperatora("Szef", "");
+            baza.Dodaj(new KonfiguracjaDokumentow { Klucz = "PrzyjecieMiedzymagazynowe", Symbol = "MM", Nazwa = "Przesunięcie MM" });
+            var glowny = baza.Dodaj(new Magazyn { Symbol = "GL", Nazwa = "Główny" });
+            var wykluczony = baza.Dodaj(new Magazyn { Symbol = "WY", Nazwa = "Wykluczony" });
+            var zarezerwowany = baza.Dodaj(new Magazyn { Symbol = "ZR", Nazwa = "Zarezerwowany" });
+            var zapasowy = baza.Dodaj(new Magazyn { Symbol = "ZA", Nazwa = "Zapasowy" });
+            var towar = new Asortyment { Symbol = "KUB", Nazwa = "Kubek", Rodzaj = RodzajAsortymentu.Towar, StawkaVatSprzedaz = baza.Dodaj(new StawkaVat { Symbol = "23", Stawka = 0.23M }) };
+            towar.StanyMagazynowe.Add(new StanMagazynowy { Asortyment = towar, Magazyn = wykluczony, IloscDostepna = 10 });
+            towar.StanyMagazynowe.Add(new StanMagazynowy { Asortyment = towar, Magazyn = zarezerwowany, IloscDostepna = 4, IloscZarezerwowanaIlosciowo = 4 });
+            towar.StanyMagazynowe.Add(new StanMagazynowy { Asortyment = towar, Magazyn = zapasowy, IloscDostepna = 10 });
+            baza.Dodaj(towar);
+            var uchwyt = new MenedzerPolaczen().Polacz(DanePolaczenia.Jawne("localhost", "nexo_mm", true), ProductId.Subiekt);
+            Assert.True(uchwyt.ZalogujOperatora("Szef", ""));
+
+            IZamowienia zamowienia = Fabryka.GetZamowienia(2);
+            zamowienia.Conn = uchwyt;
+            var ustawienia = new Opcje.MM { poCzymSzykacProduktu = "a.Symbol" };
+            ustawienia.KolejnoscMagazynow.Add(new ImportDokumentu.WarehouseOrder { Magazyn = glowny.Id, Order = 0, Wykluczenia = wykluczony.Id.ToString() });
+            ustawienia.KolejnoscMagazynow.Add(new ImportDokumentu.WarehouseOrder { Magazyn = wykluczony.Id, Order = 1 });
+            ustawienia.KolejnoscMagazynow.Add(new ImportDokumentu.WarehouseOrder { Magazyn = zarezerwowany.Id, Order = 2 });
+            ustawienia.KolejnoscMagazynow.Add(new ImportDokumentu.WarehouseOrder { Magazyn = zapasowy.Id, Order = 3 });
+            var zamowienie = new Dokument
+            {
+                Naglowek = new Naglowek { OrderId = "1", Numer = "ZK 1/2026", GUID = string.Empty, Magazyn = glowny.Id.ToString() },
+                Linie = new List<Linia> { new Linia { Symbol = "KUB", EAN = string.Empty, Ilosc = 3 } },
+            };
+
+            var wynik = zamowienia.DodajMM(new List<Dokument> { zamowienie }, ustawienia);
+
+            Assert.True(wynik.Result, zamowienia.ErrMsg);
+            var linia = Assert.Single(wynik.Linias);
+            Assert.Equal(zapasowy.Id, linia.Magazyn);
+            Assert.Equal(3, linia.Ilosc);
+            Assert.True(linia.IsMM);
         }
 
         // Shop lines with the same symbol, gross price, discount and VAT become one line with the
