@@ -84,6 +84,47 @@ namespace Tests
             Assert.True(linia.IsMM);
         }
 
+        // The nexo order import (ERP code 2) looks up the VAT map by the rate's percentage: a line at
+        // the 23% rate, with a map entry for "23", gets the rate the entry points to.
+        [Fact]
+        public void NexoOrderImportMapsVatRateByValue()
+        {
+            var baza = BazaDanych.Podaj("localhost", "nexo_zk_vat");
+            baza.DodajOperatora("Szef", "");
+            baza.Dodaj(new KonfiguracjaDokumentow { Klucz = "ZamowienieOdKlienta", Symbol = "ZK", Nazwa = "Zamówienie od klienta" });
+            baza.Dodaj(new Waluta { Symbol = "PLN" });
+            var pl = baza.Dodaj(new Panstwo { Nazwa = "Polska", KodPanstwaUE = "PL", CzlonekUE = true });
+            baza.Dodaj(new TypAdresu { Klucz = "DoWysylki", Nazwa = "Do wysyłki" });
+            baza.Dodaj(new StatusDokumentu { Klucz = "ZamowienieOdKlienta_BezRezerwacji", Nazwa = "Bez rezerwacji" });
+            baza.Dodaj(new StatusDokumentu { Klucz = "ZamowienieOdKlienta_RezerwacjaDostawy", Nazwa = "Rezerwacja dostawy" });
+            baza.Dodaj(new Magazyn { Symbol = "MAG", Nazwa = "Główny" });
+            var vat23 = baza.Dodaj(new StawkaVat { Symbol = "23", Stawka = 0.23M });
+            var vat8 = baza.Dodaj(new StawkaVat { Symbol = "8", Stawka = 0.08M });
+            var szt = baza.Dodaj(new JednostkaMiary { Symbol = "szt", Nazwa = "sztuka" });
+            var jm = new JednostkaMiaryAsortymentu { JednostkaMiary = szt };
+            var towar = new Asortyment { Symbol = "KUB", Nazwa = "Kubek", Rodzaj = RodzajAsortymentu.Towar, StawkaVatSprzedaz = vat23, JednostkaSprzedazy = jm, PodstawowaJednostkaMiaryAsortymentu = jm };
+            towar.JednostkiMiar.Add(jm);
+            baza.Dodaj(towar);
+            var klient = baza.Dodaj(new Podmiot { NazwaSkrocona = "Firma", Firma = new Firma { Nazwa = "Firma" }, AdresPodstawowy = new AdresPodmiotu { Nazwa = "Firma", Panstwo = pl } });
+            var uchwyt = new MenedzerPolaczen().Polacz(DanePolaczenia.Jawne("localhost", "nexo_zk_vat", true), ProductId.Subiekt);
+            Assert.True(uchwyt.ZalogujOperatora("Szef", ""));
+
+            IZamowienia zamowienia = Fabryka.GetZamowienia(2);
+            zamowienia.Conn = uchwyt;
+            var dane = new Dane
+            {
+                PlatnikId = klient.Id, NrPelnyOryg = "SKLEP-1", DataWyst = System.DateTime.Now, Waluta = "PLN",
+                Ustawienia = new Opcje.Dokument { bezPlatnosci = true },
+                UstawieniaLinia = new Opcje.Linia { poCzymSzykacProduktu = "a.Symbol" },
+                VatMaps = new List<VatMap> { new VatMap { VAT = "23", NewVAT = vat8.Id.ToString() } },
+                Linie = new List<Linia> { new Linia { Symbol = "KUB", JMs = "szt", Ilosc = 1, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" } },
+            };
+
+            Assert.True(zamowienia.Dodaj(dane, null), zamowienia.ErrMsg);
+            var pozycja = baza.Wszystkie<DokumentZK>().Single().Pozycje.Single();
+            Assert.Same(vat8, pozycja.StawkaVat);
+        }
+
         // Shop lines with the same symbol, gross price, discount and VAT become one line with the
         // summed quantity and a recomputed value; skipped lines are never merged.
         [Fact]
