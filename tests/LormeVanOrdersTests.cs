@@ -84,12 +84,11 @@ namespace Tests
             Assert.True(linia.IsMM);
         }
 
-        // The nexo order import (ERP code 2) looks up the VAT map by the rate's percentage: a line at
-        // the 23% rate, with a map entry for "23", gets the rate the entry points to.
-        [Fact]
-        public void NexoOrderImportMapsVatRateByValue()
+        // A nexo database for the order import: Poland, one warehouse, the 23% and 8% rates and the
+        // product KUB at 23%, bought by a firm. Gives the logged-in order writer (ERP code 2).
+        private static IZamowienia NexoImportZamowien(string nazwaBazy, out BazaDanych baza, out Podmiot klient)
         {
-            var baza = BazaDanych.Podaj("localhost", "nexo_zk_vat");
+            baza = BazaDanych.Podaj("localhost", nazwaBazy);
             baza.DodajOperatora("Szef", "");
             baza.Dodaj(new KonfiguracjaDokumentow { Klucz = "ZamowienieOdKlienta", Symbol = "ZK", Nazwa = "Zamówienie od klienta" });
             baza.Dodaj(new Waluta { Symbol = "PLN" });
@@ -99,30 +98,67 @@ namespace Tests
             baza.Dodaj(new StatusDokumentu { Klucz = "ZamowienieOdKlienta_RezerwacjaDostawy", Nazwa = "Rezerwacja dostawy" });
             baza.Dodaj(new Magazyn { Symbol = "MAG", Nazwa = "Główny" });
             var vat23 = baza.Dodaj(new StawkaVat { Symbol = "23", Stawka = 0.23M });
-            var vat8 = baza.Dodaj(new StawkaVat { Symbol = "8", Stawka = 0.08M });
+            baza.Dodaj(new StawkaVat { Symbol = "8", Stawka = 0.08M });
             var szt = baza.Dodaj(new JednostkaMiary { Symbol = "szt", Nazwa = "sztuka" });
             var jm = new JednostkaMiaryAsortymentu { JednostkaMiary = szt };
             var towar = new Asortyment { Symbol = "KUB", Nazwa = "Kubek", Rodzaj = RodzajAsortymentu.Towar, StawkaVatSprzedaz = vat23, JednostkaSprzedazy = jm, PodstawowaJednostkaMiaryAsortymentu = jm };
             towar.JednostkiMiar.Add(jm);
             baza.Dodaj(towar);
-            var klient = baza.Dodaj(new Podmiot { NazwaSkrocona = "Firma", Firma = new Firma { Nazwa = "Firma" }, AdresPodstawowy = new AdresPodmiotu { Nazwa = "Firma", Panstwo = pl } });
-            var uchwyt = new MenedzerPolaczen().Polacz(DanePolaczenia.Jawne("localhost", "nexo_zk_vat", true), ProductId.Subiekt);
+            klient = baza.Dodaj(new Podmiot { NazwaSkrocona = "Firma", Firma = new Firma { Nazwa = "Firma" }, AdresPodstawowy = new AdresPodmiotu { Nazwa = "Firma", Panstwo = pl } });
+            var uchwyt = new MenedzerPolaczen().Polacz(DanePolaczenia.Jawne("localhost", nazwaBazy, true), ProductId.Subiekt);
             Assert.True(uchwyt.ZalogujOperatora("Szef", ""));
 
             IZamowienia zamowienia = Fabryka.GetZamowienia(2);
             zamowienia.Conn = uchwyt;
-            var dane = new Dane
+            return zamowienia;
+        }
+
+        private static Dane NexoZamowienie(Podmiot klient, string numer, params Linia[] linie)
+        {
+            return new Dane
             {
-                PlatnikId = klient.Id, NrPelnyOryg = "SKLEP-1", DataWyst = System.DateTime.Now, Waluta = "PLN",
+                PlatnikId = klient.Id, NrPelnyOryg = numer, DataWyst = System.DateTime.Now, Waluta = "PLN",
                 Ustawienia = new Opcje.Dokument { bezPlatnosci = true },
                 UstawieniaLinia = new Opcje.Linia { poCzymSzykacProduktu = "a.Symbol" },
-                VatMaps = new List<VatMap> { new VatMap { VAT = "23", NewVAT = vat8.Id.ToString() } },
-                Linie = new List<Linia> { new Linia { Symbol = "KUB", JMs = "szt", Ilosc = 1, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" } },
+                Linie = linie.ToList(),
             };
+        }
+
+        // The nexo order import looks up the VAT map by the rate's percentage: a line at the 23%
+        // rate, with a map entry for "23", gets the rate the entry points to.
+        [Fact]
+        public void NexoOrderImportMapsVatRateByValue()
+        {
+            var zamowienia = NexoImportZamowien("nexo_zk_vat", out var baza, out var klient);
+            var vat8 = baza.Wszystkie<StawkaVat>().Single(v => v.Symbol == "8");
+            var dane = NexoZamowienie(klient, "SKLEP-1", new Linia { Symbol = "KUB", JMs = "szt", Ilosc = 1, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" });
+            dane.VatMaps = new List<VatMap> { new VatMap { VAT = "23", NewVAT = vat8.Id.ToString() } };
 
             Assert.True(zamowienia.Dodaj(dane, null), zamowienia.ErrMsg);
             var pozycja = baza.Wszystkie<DokumentZK>().Single().Pozycje.Single();
             Assert.Same(vat8, pozycja.StawkaVat);
+        }
+
+        // Updating an order while keeping its positions: two positions of one product and a single
+        // shop line for it leave one position with the line's quantity; the other is removed.
+        [Fact]
+        public void NexoOrderUpdateBindsOneShopLineToOnePosition()
+        {
+            var zamowienia = NexoImportZamowien("nexo_zk_aktualizacja", out var baza, out var klient);
+            var dane = NexoZamowienie(klient, "SKLEP-2",
+                new Linia { Symbol = "KUB", JMs = "szt", Ilosc = 1, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" },
+                new Linia { Symbol = "KUB", JMs = "szt", Ilosc = 1, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" });
+            Assert.True(zamowienia.Dodaj(dane, null), zamowienia.ErrMsg);
+            Assert.Equal(2, baza.Wszystkie<DokumentZK>().Single().Pozycje.Count);
+
+            var zmiana = NexoZamowienie(klient, "SKLEP-2", new Linia { Symbol = "KUB", JMs = "szt", Ilosc = 3, IlePozostalo = 3, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" });
+            zmiana.Id = dane.Id;
+            zmiana.CzyAktualizowac = true;
+            zmiana.OrdersOnlyUpdateWithoutRemoveLines = true;
+            Assert.True(zamowienia.Dodaj(zmiana, null), zamowienia.ErrMsg);
+
+            var pozycja = baza.Wszystkie<DokumentZK>().Single().Pozycje.Single();
+            Assert.Equal(3, pozycja.Ilosc);
         }
 
         // Shop lines with the same symbol, gross price, discount and VAT become one line with the
