@@ -161,6 +161,23 @@ namespace Tests
             Assert.Equal(3, pozycja.Ilosc);
         }
 
+        // With substitutes on and new products not added, a shop line whose product is not in nexo
+        // is skipped and the rest of the order is imported.
+        [Fact]
+        public void NexoOrderImportSkipsUnknownProductWhenLookingForSubstitutes()
+        {
+            var zamowienia = NexoImportZamowien("nexo_zk_zamienniki", out var baza, out var klient);
+            var dane = NexoZamowienie(klient, "SKLEP-3",
+                new Linia { Symbol = "BRAK", JMs = "szt", Ilosc = 1, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" },
+                new Linia { Symbol = "KUB", JMs = "szt", Ilosc = 2, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" });
+            dane.UstawieniaLinia.PobierzZamiennik = true;
+            dane.UstawieniaLinia.niedodawajProZam = true;
+
+            Assert.True(zamowienia.Dodaj(dane, null), zamowienia.ErrMsg);
+            var pozycja = baza.Wszystkie<DokumentZK>().Single().Pozycje.Single();
+            Assert.Equal("KUB", pozycja.AsortymentAktualny.Symbol);
+        }
+
         // Shop lines with the same symbol, gross price, discount and VAT become one line with the
         // summed quantity and a recomputed value; skipped lines are never merged.
         [Fact]
