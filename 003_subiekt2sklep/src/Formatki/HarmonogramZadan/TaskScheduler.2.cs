@@ -457,8 +457,10 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
                     {
                         StartBoundary = startAt,
                         ExecutionTimeLimit = interwal,
-                        DaysInterval = 1,
-                        Repetition = new RepetitionPattern(interwal, TimeSpan.FromDays(1), false)
+                        DaysInterval = interwal >= TimeSpan.FromDays(1) ? (short)interwal.TotalDays : (short)1,
+                        Repetition = interwal < TimeSpan.FromDays(1)
+                            ? new RepetitionPattern(interwal, TimeSpan.FromDays(1), false)
+                            : new RepetitionPattern(TimeSpan.Zero, TimeSpan.Zero, false)
                     };
                     td.Triggers.Add(dt);
                 }
