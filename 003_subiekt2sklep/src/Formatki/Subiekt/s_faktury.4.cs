@@ -529,7 +529,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 														if (array4.Length > 1)
 														{
 															adres2.Imie = array4[0];
-															adres2.Nazwisko = adres2.Nazwa.Replace(adres2.Imie, string.Empty).Trim();
+															adres2.Nazwisko = adres2.Nazwa.Substring(adres2.Imie.Length).Trim();
 														}
 													}
 													dokument.Adresy.Add(adres2);
