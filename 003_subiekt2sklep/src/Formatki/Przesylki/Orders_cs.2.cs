@@ -147,7 +147,7 @@ namespace subiekt2sklep.Formatki.Przesylki
                             {
                                 sprzedawca.Linia3 = sprzedawca.Linia3.Replace(postalCode, "");
                             }
-                            city = sprzedawca.Linia3.Replace(sprzedawca.Kraj, "")
+                            city = (string.IsNullOrEmpty(sprzedawca.Kraj) ? sprzedawca.Linia3 : sprzedawca.Linia3.Replace(sprzedawca.Kraj, ""))
                                 .Replace("Polska", "")
                                 .Trim();
                         }
@@ -158,8 +158,8 @@ namespace subiekt2sklep.Formatki.Przesylki
                         if (split.Length > 0)
                         {
                             postalCode = split[0];
-                            city = sprzedawca.Linia2.Replace(postalCode, "")
-                                .Replace(sprzedawca.Kraj, "")
+                            city = (string.IsNullOrEmpty(sprzedawca.Kraj) ? sprzedawca.Linia2.Replace(postalCode, "") : sprzedawca.Linia2.Replace(postalCode, "")
+                                .Replace(sprzedawca.Kraj, ""))
                                 .Trim();
                         }
                     }
