@@ -85,6 +85,36 @@ namespace Tests
             }
         }
 
+        // Shipping addresses (PrepereAddress, as Orders_cs and the packing window call it): a delivery place with no city
+        // field and no country takes its postal code and city from the address line.
+        [Fact]
+        public void ShippingAddressWithoutCountryTakesCityFromAddressLine()
+        {
+            var z3 = Orders_cs.PrepereAddress(new UniversalControl.MiejsceDostawy { Nazwa = "Jan Kowalski", Ulica = "Polna", NrDomu = "1", Linia3 = "00-950 Warszawa" }, null);
+            Assert.Equal("00-950", z3.KodPocztowy);
+            Assert.Equal("Warszawa", z3.Miejscowosc);
+            var z2 = Orders_cs.PrepereAddress(new UniversalControl.MiejsceDostawy { Nazwa = "Jan Kowalski", Ulica = "Polna", NrDomu = "1", Kraj = string.Empty, Linia2 = "00-950 Warszawa" }, null);
+            Assert.Equal("00-950", z2.KodPocztowy);
+            Assert.Equal("Warszawa", z2.Miejscowosc);
+        }
+
+        // Couriers (account settings, spedytorzy_cs): the DHL page shows the user name field with the password, so the
+        // DHL login can be entered and tested.
+        [Fact]
+        public void CourierDhlPageShowsTheUserNameField()
+        {
+            using (var okno = new spedytorzy_cs(BrakBazy) { uDelivery = BezBazy<bralaVik.Rejestry.Helpers.Delivery>() })
+            {
+                var nawigacja = Pole<RadNavigationView>(okno, "rNVSpedytorzy");
+                var dhl = Pole<RadPageViewPage>(okno, "rPVPDHL");
+                nawigacja.SelectedPage = dhl;
+                Wywolaj(okno, "rNVSpedytorzy_SelectedPageChanged", nawigacja, EventArgs.Empty);
+                var pola = dhl.Controls.Cast<System.Windows.Forms.Control>().SelectMany(p => p.Controls.Cast<System.Windows.Forms.Control>()).Select(c => c.Name).ToList();
+                Assert.Contains("tbDHLPassword", pola);
+                Assert.Contains("tbDHLUser", pola);
+            }
+        }
+
         // Marketplaces (accounts, as tSMIMarketPlaceAccount_Click opens it): without the database no account is listed;
         // loaded accounts show the name of their marketplace type, by which the main window builds its menus.
         [Fact]
