@@ -202,6 +202,20 @@ namespace Tests
             }
         }
 
+        // Features (Subiekt - cechy) run unattended, as the scheduled job runs them: a load that failed closes the
+        // window, so the run ends instead of waiting on a window nobody sees.
+        [Fact]
+        public void FeaturesUnattendedLoadFailureClosesTheWindow()
+        {
+            using (var form = new s_cechy { IdUstawienia = 1, IdProgramu = 1, wTle = true, uProdukty = Ustawienia<Produkty>() })
+            {
+                Assert.NotEqual(IntPtr.Zero, form.Handle);
+                Ustaw(form, "errMsg", "Login failed for user 'emo2'.");
+                Wywolaj(form, "bWload_RunWorkerCompleted", form, new RunWorkerCompletedEventArgs(null, null, false));
+                Assert.True(form.IsDisposed);
+            }
+        }
+
         // Shop categories (Subiekt - grupy): the path of a category runs from the root through its
         // parents; an unknown category gives an empty path.
         [Fact]
