@@ -97,6 +97,35 @@ namespace Tests
             Assert.StartsWith("Produkt nie może mieć pustego symbolu!", (string)wyniki[2]["Msg"]);
             File.Delete(sciezka);
         }
+
+        [Fact]
+        public void EmoNexoDocuments_ADocumentThatThrowsIsReportedAfterTheEarlierResults()
+        {
+            // The example database under its own name, so that the other run's invoices are not numbered on from here.
+            Directory.CreateDirectory(BazyNexo.Folder);
+            File.Copy(Path.Combine(BazyNexo.Przyklady, "nexo_faktury@localhost.json"), Path.Combine(BazyNexo.Folder, "nexo_faktury_bledy@localhost.json"), true);
+            string logi = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "lormeVan Serwer", "emo.Nexo.Documents", "Logs");
+            Directory.CreateDirectory(logi);
+            string plik = Guid.NewGuid() + ".json";
+            string sciezka = logi + "\\" + plik;
+            var dokumenty = JArray.Parse(File.ReadAllText(Path.Combine(BazyNexo.Przyklady, "faktury.json")));
+            // The second invoice comes without its customer, which the invoice procedure reads before its own error handling.
+            var bezKlienta = (JObject)dokumenty[0].DeepClone();
+            bezKlienta["InvoiceId"] = 104;
+            bezKlienta.Remove("Customer");
+            File.WriteAllText(sciezka, new JArray(dokumenty[0], bezKlienta).ToString());
+
+            Uruchom("emo.Nexo.Documents", "-Server=localhost", "-DatabaseName=nexo_faktury_bledy", "-UserName=sa", "-Password=x", "-AppUserName=Szef", "-AppPassword=haslo",
+                "-IsWindowsAuthentication=false", "-inputFilePath=" + plik, "-TypeDoc=FV");
+
+            var wyniki = JArray.Parse(File.ReadAllText(sciezka));
+            Assert.Equal(2, wyniki.Count);
+            Assert.True((bool)wyniki[0]["Result"], (string)wyniki[0]["Msg"]);
+            Assert.Equal("FS 1/" + DateTime.Now.Year, (string)wyniki[0]["Msg"]);
+            Assert.False((bool)wyniki[1]["Result"]);
+            Assert.StartsWith("ERR: ", (string)wyniki[1]["Msg"]);
+            File.Delete(sciezka);
+        }
     }
 }
 
