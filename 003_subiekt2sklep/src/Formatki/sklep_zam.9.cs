@@ -80,13 +80,13 @@ namespace subiekt2sklep.Formatki
 
 		private void dGVzam_KeyDown(object sender, KeyEventArgs e)
 		{
-			if (e.KeyCode == Keys.F5)
+			if (e.KeyCode == Keys.F5 && !bWload.IsBusy)
 			{
 				radWaitingBar1.Text = "Odświeżanie..";
 				radWaitingBar1.AssociatedControl = panel;
 				radWaitingBar1.StartWaiting();
-				// RunWorkerAsync throws if the worker is still busy, so pressing F5 again during a
-				// refresh raises an exception here.
+				// RunWorkerAsync throws if the worker is still busy, so F5 is ignored during a
+				// refresh.
 				bWload.RunWorkerAsync();
 			}
 		}
