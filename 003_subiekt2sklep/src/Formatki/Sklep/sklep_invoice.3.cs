@@ -64,9 +64,10 @@ namespace subiekt2sklep.Formatki.Sklep
                     Downloaded = GetPayments(IdUstawienia, ConnStrEmo);
                 }
 
-                // The start date reaches five days past the configured order window, so invoices
-                // and advance invoices near the edge are still found.
-                DateTime d1 = DateTime.Now.AddDays(-1 * (uProdukty.ZamowieniaZPrzed + 5));
+                // The start date reaches five days past the longer of the configured order window
+                // and the requested range, so invoices and advance invoices near the edge are
+                // still found.
+                DateTime d1 = DateTime.Now.AddDays(-1 * (Math.Max(uProdukty.ZamowieniaZPrzed, days == 0 ? 3 : days) + 5));
                 List<long> Zaliczkowe = GetInvoicesZal(d1, IdUstawienia, ConnStrEmo);
                 emoToolKit.Eksport.zamowienia Zam = new emoToolKit.Eksport.zamowienia("Zam", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo);
                 emoToolKit.Eksport.zamowienia.Dane dane = new emoToolKit.Eksport.zamowienia.Dane()
