@@ -1243,6 +1243,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                 }
                                 catch (Exception ex3)
                                 {
+                                    isError = true;
                                     iConnection.Rollback();
                                     xReport.Add(new Raport
                                     {
