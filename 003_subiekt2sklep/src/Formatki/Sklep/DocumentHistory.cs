@@ -167,6 +167,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         var id = sr.Cells["doc_Id"].Value != null ? (int)sr.Cells["doc_Id"].Value : 0;
 
                         using (var db = new ralrotro(ConnStrEmo))
+                        using (var tx = db.Database.BeginTransaction())
                         {
                             var doc = db.Documents.Where(x => x.doc_SklepId == IdUstawienia && x.doc_Id == id).FirstOrDefault();
                             // The entity keeps its values in memory after the delete. Those values
@@ -192,6 +193,7 @@ namespace subiekt2sklep.Formatki.Sklep
                             rem.TypeDoc = doc.doc_TypeId;
                             rem.Setting = IdUstawienia;
                             db.SingleInsert(rem);
+                            tx.Commit();
                         }
 
                         // Reloads so the grid no longer shows the removed row.
