@@ -114,6 +114,24 @@ namespace Tests
                 }
                 Assert.Contains(serwer.Do("/api/Customer/find"), z => z.Contains("c@x.pl"));
             }
+            // A customer flagged as having a delivery address but given only its general one does not end the export:
+            // the customers after it are still looked up and added.
+            string bezDostawy = J("[{'Symbol':'K5','Mail':'e@x.pl','Eksport':true,'CzyAdresDostawy':true,'Adresy':[{'Typ':1,'Miasto':'Leszno'}]}," +
+                "{'Symbol':'K6','Mail':'f@x.pl','Eksport':true,'CzyAdresDostawy':true,'Adresy':[{'Typ':1,'Miasto':'Konin'},{'Typ':2,'Miasto':'Koło'}]}]");
+            using (var serwer = new Serwer(Lub500((p, z) => p == "/klienci" ? bezDostawy : p == "/api/Customer/find" ? J("{'Id':0}")
+                : J("{'Result':true,'Id':56,'AddressId':3,'DeliveryAddressId':4}"))))
+            {
+                var uProdukty = Ustawienia<Produkty>();
+                uProdukty.PoziomCenowy = "Cena 2";
+                using (var okno = new sklep_klient(BrakBazy, BrakBazy) { IdProgramu = 7, IdUstawienia = 7, uProdukty = uProdukty, uWebserwis = serwer.Sklep, UrlAPI = serwer.Api, wTle = true })
+                {
+                    okno.Download();
+                    okno.EksportKlientow(new BackgroundWorker { WorkerReportsProgress = true });
+                }
+                Assert.Equal(2, serwer.Do("/api/Customer/find").Count);
+                string dodany = Assert.Single(serwer.Do("/api/Customer/add"));
+                Assert.True(dodany.Contains("f@x.pl") && dodany.Contains("Koło"), dodany);
+            }
         }
 
         // Shop features -> ERP: a load the shop refuses keeps its message for the screen; otherwise each ticked feature whose
