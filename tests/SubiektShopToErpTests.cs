@@ -61,6 +61,25 @@ namespace Tests
             }
         }
 
+        // Shop receipts -> ERP in the background (the window as the command line opens it): a load without error starts
+        // the export by itself.
+        [Fact]
+        public void BackgroundReceiptWindowStartsExportAfterLoad()
+        {
+            using (var okno = new sklep_receipt(BrakBazy, BrakBazy) { IdUstawienia = 7, IdProgramu = 7, uProdukty = Ustawienia<Produkty>(), wTle = true })
+            {
+                Wywolaj(okno, "bWload_RunWorkerCompleted", okno, null);
+                Assert.True(okno.bWexport.IsBusy);
+                var czas = System.Diagnostics.Stopwatch.StartNew();
+                while (okno.bWexport.IsBusy && czas.Elapsed.TotalSeconds < 30)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.False(okno.bWexport.IsBusy);
+            }
+        }
+
         // Shop invoices -> ERP, run as the headless command runs it: the shop is asked for invoices of the invoice statuses,
         // one order id before the id list, 0 days as 3; then reading the automation rules without a database ends the load.
         [Fact]
