@@ -104,10 +104,9 @@ namespace lormeVan.Set.Zamowienia
                         {
                             string[] wyk = KolejnoscMagazynowObiekt.Wykluczenia.Split(';');
 
-                            // A single name with no ';' gives a one-element array and excludes
-                            // nothing; at least two entries are needed. A name with no match
+                            // A single name with no ';' is excluded too. A name with no match
                             // yields null and Remove(null) leaves the list unchanged.
-                            if(wyk.Length > 1)
+                            if(wyk.Length > 0)
                             {
                                 foreach(var z in wyk)
                                 {
