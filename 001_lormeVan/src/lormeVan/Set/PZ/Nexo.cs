@@ -1121,6 +1121,7 @@ namespace lormeVan.Set.PZ
                             // if the helper is still running, and the code goes on regardless.
                             // Success is judged only by whether the output file exists.
                             int WaitB2BTimeoutMiliseconds = 1200000;
+                            process.BeginOutputReadLine();
                             process.WaitForExit(WaitB2BTimeoutMiliseconds);
                         }
 
@@ -1302,6 +1303,7 @@ namespace lormeVan.Set.PZ
                         using (Process process = Process.Start(start))
                         {
                             int WaitB2BTimeoutMiliseconds = 1200000;
+                            process.BeginOutputReadLine();
                             process.WaitForExit(WaitB2BTimeoutMiliseconds);
                         }
 
