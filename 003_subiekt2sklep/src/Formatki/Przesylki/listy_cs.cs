@@ -76,8 +76,8 @@ namespace subiekt2sklep.Formatki.Przesylki
         private bool error = false;
         /// <summary>
         /// Set by the menu handlers before bwExport starts and read by bwExport_DoWork. A second
-        /// click while the worker is busy makes RunWorkerAsync throw, which keeps the running
-        /// action's values from changing underneath it.
+        /// click while the worker is busy is ignored, so the running action's values don't change
+        /// underneath it.
         /// </summary>
         private long ShipmentId;
         private Action ActionId = Action.Drukuj;
@@ -198,6 +198,7 @@ namespace subiekt2sklep.Formatki.Przesylki
 
         private void drukujTSMI_Click(object sender, EventArgs e)
         {
+            if (bwExport.IsBusy) return;
 
             GridViewSelectedRowsCollection row = dGVWaybill.SelectedRows;
             if (dGVWaybill.SelectedRows.Count > 0)
@@ -220,6 +221,7 @@ namespace subiekt2sklep.Formatki.Przesylki
 
         private void removeTSMI_Click(object sender, EventArgs e)
         {
+            if (bwExport.IsBusy) return;
             GridViewSelectedRowsCollection row = dGVWaybill.SelectedRows;
             if (dGVWaybill.SelectedRows.Count > 0)
             {
@@ -450,6 +452,7 @@ namespace subiekt2sklep.Formatki.Przesylki
 
         private void sprawdToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (bwExport.IsBusy) return;
             GridViewSelectedRowsCollection row = dGVWaybill.SelectedRows;
             if (dGVWaybill.SelectedRows.Count > 0)
             {
