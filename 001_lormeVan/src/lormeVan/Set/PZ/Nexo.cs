@@ -339,19 +339,9 @@ namespace lormeVan.Set.PZ
                     }).ToList())
                     {
 
-                        // Lines are picked by every key field of the group. Lines from different
-                        // orders are therefore merged into one PZ.
-                        var __lines = lines.Where(a =>                                                   
-                                                    a.Distributor == _l.Key.Distributor
-                                                    && a.DistributoraTaxID == _l.Key.DistributoraTaxID
-                                                    && a.DistributorId == _l.Key.DistributorId
-                                                    && a.Warehouse == _l.Key.Warehouse
-                                                    && a.SkutekMagazynowy == _l.Key.SkutekMagazynowy
-                                                    && a.Cennik == _l.Key.Cennik
-                                                    && a.CenyNetto == _l.Key.CenyNetto
-                                                    && a.Waluta == _l.Key.Waluta
-                                                )
-                                           .ToList();
+                        // The lines of this document are the members of the group. Lines from
+                        // different orders are therefore merged into one PZ.
+                        var __lines = _l.ToList();
 
                         var firstLine = __lines.FirstOrDefault();
                         Message result_pz = AddPrzyjecie(__lines

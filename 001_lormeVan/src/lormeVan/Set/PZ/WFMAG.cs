@@ -511,13 +511,14 @@ namespace lormeVan.Set.PZ
                                     a.Cennik,
                                     a.CenyNetto,
                                     a.Waluta
-                                }).Select(a => a.Key).ToList();
+                                }).ToList();
 
-                    foreach (var k in orders)
+                    foreach (var g in orders)
                     {
-                        // Lines are selected by every field of the key, so each line goes to
-                        // exactly one document pair.
-                        var polecamLinie = lines.Where(a => a.OrderNumber == k.OrderNumber && a.ShopId == k.ShopId && a.Distributor == k.Distributor && a.DistributoraTaxID == k.DistributoraTaxID && a.DistributorId == k.DistributorId && a.Warehouse == k.Warehouse && a.SkutekMagazynowy == k.SkutekMagazynowy && a.Cennik == k.Cennik && a.CenyNetto == k.CenyNetto && a.Waluta == k.Waluta).ToList();
+                        var k = g.Key;
+                        // The lines are the members of the group, so each line goes to exactly one
+                        // document pair.
+                        var polecamLinie = g.ToList();
                         Message wz;
                         if (dane.TypeDoc == 2)
                         {
@@ -565,11 +566,12 @@ namespace lormeVan.Set.PZ
                                     a.Cennik,
                                     a.CenyNetto,
                                     a.Waluta
-                                }).Select(a => a.Key).ToList();
+                                }).ToList();
 
-                    foreach (var k in orders)
+                    foreach (var g in orders)
                     {
-                        var polecamLinie = lines.Where(a => a.Distributor == k.Distributor && a.DistributoraTaxID == k.DistributoraTaxID && a.DistributorId == k.DistributorId && a.Warehouse == k.Warehouse && a.SkutekMagazynowy == k.SkutekMagazynowy && a.Cennik == k.Cennik && a.CenyNetto == k.CenyNetto && a.Waluta == k.Waluta).ToList();
+                        var k = g.Key;
+                        var polecamLinie = g.ToList();
                         var ilosciPierwotne = polecamLinie.Select(a => new { Linia = a, a.Qty }).ToList();
                         var newOneOrderLines = new List<DropShippingOrder>();
                         foreach (var line in polecamLinie)
