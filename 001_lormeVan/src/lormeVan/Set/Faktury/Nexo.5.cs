@@ -48,6 +48,9 @@ namespace lormeVan.Set.Faktury
                     if (orgDokumentWZ == null)
                         return new Message() { Result = false, Msg = string.Format("Korygowanie dokumentu WZ : {2}. Nie znaleziono dokumentu źródłowego. Zródło ID = {0}. {1} ", doc.CurrentWZ, doc.CurrentWZ == 0 ? "Nie wystawiono WZ dla tego zamówienia." : string.Empty, doc.InvoiceId), StackTrace = string.Empty };
 
+                    // The invoice's delivery-cost SKU is renamed to the WZ symbol before either
+                    // branch is chosen; this mutates doc.Lines, and both the match below and the
+                    // edit branch rely on the new name.
                     foreach (var line in doc.Lines)
                     {
                         if (line.SKU == "KOSZTYDOSTAWY")
@@ -74,14 +77,6 @@ namespace lormeVan.Set.Faktury
                     {
                         foreach (var item in doc.Lines)
                         {
-                            // The invoice's delivery-cost SKU is renamed to the WZ symbol; this
-                            // mutates doc.Lines, and the edit branch relies on the new name to
-                            // match it too.
-                            if (item.SKU == "KOSZTYDOSTAWY")
-                            {
-                                item.SKU = "Koszty Dostawy";
-                            }
-
                             // Each invoice line needs a WZ line with the same symbol and quantity;
                             // the WZ line need not be distinct, so duplicate invoice lines can
                             // match one WZ line.
