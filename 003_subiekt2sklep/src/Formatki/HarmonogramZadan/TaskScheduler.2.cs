@@ -158,16 +158,7 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
                         #region CoDzienETC
                         else
                         {
-                            DailyTrigger dt = new DailyTrigger
-                            {
-                                StartBoundary = startAt,
-                                ExecutionTimeLimit = interwal,
-                                DaysInterval = interwal >= TimeSpan.FromDays(1) ? (short)interwal.TotalDays : (short)1,
-                                Repetition = interwal < TimeSpan.FromDays(1)
-                                    ? new RepetitionPattern(interwal, TimeSpan.FromDays(1), false)
-                                    : new RepetitionPattern(TimeSpan.Zero, TimeSpan.Zero, false)
-                            };
-                            td.Triggers.Add(dt);
+                            td.Triggers.Add(TriggerDzienny(startAt, interwal));
                         }
                         #endregion
 
@@ -385,6 +376,23 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
         }
 
         /// <summary>
+        /// The daily trigger that saving and the XML export both build: an interval under a day
+        /// repeats within each day, a longer one fires every whole number of days.
+        /// </summary>
+        private static DailyTrigger TriggerDzienny(DateTime startAt, TimeSpan interwal)
+        {
+            return new DailyTrigger
+            {
+                StartBoundary = startAt,
+                ExecutionTimeLimit = interwal,
+                DaysInterval = interwal >= TimeSpan.FromDays(1) ? (short)interwal.TotalDays : (short)1,
+                Repetition = interwal < TimeSpan.FromDays(1)
+                    ? new RepetitionPattern(interwal, TimeSpan.FromDays(1), false)
+                    : new RepetitionPattern(TimeSpan.Zero, TimeSpan.Zero, false)
+            };
+        }
+
+        /// <summary>
         /// Builds a task definition only to export its XML; nothing is registered here. Unlike
         /// saving, an unknown unit falls back to 2 hours instead of 24.
         /// </summary>
@@ -453,16 +461,7 @@ namespace subiekt2sklep.Formatki.HarmonogramZadan
                 }
                 else
                 {
-                    DailyTrigger dt = new DailyTrigger
-                    {
-                        StartBoundary = startAt,
-                        ExecutionTimeLimit = interwal,
-                        DaysInterval = interwal >= TimeSpan.FromDays(1) ? (short)interwal.TotalDays : (short)1,
-                        Repetition = interwal < TimeSpan.FromDays(1)
-                            ? new RepetitionPattern(interwal, TimeSpan.FromDays(1), false)
-                            : new RepetitionPattern(TimeSpan.Zero, TimeSpan.Zero, false)
-                    };
-                    td.Triggers.Add(dt);
+                    td.Triggers.Add(TriggerDzienny(startAt, interwal));
                 }
 
                 // Tworzenie wielu akcji
