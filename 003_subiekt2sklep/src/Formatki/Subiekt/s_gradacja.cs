@@ -58,7 +58,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             uHelpProvider.HelpNamespace = "Gradacja.chm";
             uHelpProvider.SetHelpNavigator(this, HelpNavigator.Topic);
             uHelpProvider.SetHelpKeyword(this, "Eksportuj/importuj ceny wg. grup klienta.");
-            this.butExport.Enabled = true;
+            this.butExport.Enabled = false;
 
             this.radWaitingBar1.AssociatedControl = this.panel;
             this.radWaitingBar1.StartWaiting();
@@ -68,6 +68,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         private void butExport_Click(object sender, EventArgs e)
         {
             this.przerwij = false;
+            this.errMsg = string.Empty;
             this.radWaitingBar1.AssociatedControl = this.dGProdukty;
             this.radWaitingBar1.StartWaiting();
             this.butExport.Enabled = false;
@@ -159,7 +160,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             catch (Exception ex)
             {
                 // Loading errors are kept in errMsg, not thrown, and the completion handler shows
-                // them. With an error the grid is never bound and the background export does not
+                // or logs them. With an error the grid is never bound and the background export does not
                 // start.
                 this.errMsg = ex.Message;
             }
@@ -185,11 +186,24 @@ namespace subiekt2sklep.Formatki.Subiekt
             }
             if (this.errMsg != string.Empty)
             {
-                MessageBox.Show(this, this.errMsg, "Gradacja", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.radWaitingBar1.StopWaiting();
+                if (!this.wTle)
+                {
+                    MessageBox.Show(this, this.errMsg, "Gradacja", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    if (this.evLog != null)
+                    {
+                        evLog.WriteEntry("Gradacja" + Environment.NewLine + this.errMsg, System.Diagnostics.EventLogEntryType.Error);
+                    }
+                    this.Close();
+                }
             }
             else
             {
                 this.dGProdukty.DataSource = this.ds.Tables["Gradacja"].DefaultView;
+                this.butExport.Enabled = !this.wTle;
 
                 if (this.wTle)
                 {
