@@ -635,9 +635,10 @@ public class s_grupa : RadForm
                 using (ralrotro db = new ralrotro(ConnStrEmo))
                 {
                     // The row is found by the same category, group and feature triple used when
-                    // adding.
+                    // adding. The grid shows a missing feature as 0, and the group export stores
+                    // it as null, so feature 0 also finds a null one.
                     var mapc = db.kategorie_mapas.Where(x => x.km_Kategoria == idKategorii && x.kat_GrupaSubiekt == idGroup &&
-                                                             x.km_Cecha == idFeature).FirstOrDefault();
+                                                             (x.km_Cecha == idFeature || (idFeature == 0 && x.km_Cecha == null))).FirstOrDefault();
                     db.SingleDelete(mapc);
                     ZaladujMapowanie(txKatId.Text);
                 }
@@ -992,7 +993,7 @@ public class s_grupa : RadForm
 
                                     var mapa = db.kategorie_mapas.Where(x => x.km_Kategoria == newKat.kat_Id &&
                                                                              x.kat_GrupaSubiekt == dr.grt_Id &&
-                                                                             x.km_Cecha == 0).FirstOrDefault();
+                                                                             (x.km_Cecha == 0 || x.km_Cecha == null)).FirstOrDefault();
                                     if (mapa == null)
                                     {
                                         kategorie_mapa doMapy = new kategorie_mapa
@@ -1244,7 +1245,7 @@ public class s_grupa : RadForm
 
     /// <summary>
     /// Marks every descendant whose text contains the search text, ignoring case. It returns true
-    /// only when a direct child matched. Branches holding a match at any depth below are expanded,
+    /// when any descendant matched. Branches holding a match at any depth below are expanded,
     /// and others are collapsed.
     /// </summary>
     private bool FindRecursive(RadTreeNode treeNode)
@@ -1274,6 +1275,7 @@ public class s_grupa : RadForm
                 {
                     // A child leading to a match is treated as found so that it stays expanded.
                     found = true;
+                    success = true;
                     node.Expanded = true;
                 }
                 else
