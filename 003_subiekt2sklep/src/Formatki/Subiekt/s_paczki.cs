@@ -301,6 +301,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                     else if (value.ToLower().Contains("WHERE".ToLower()))
                                     {
                                         isSelect = true;
+                                        isWhere = true;
                                     }
                                     else if (value.ToLower().Contains("WHERE".ToLower()))
                                     {
@@ -375,6 +376,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                     else if (value.ToLower().Contains("WHERE".ToLower()))
                                     {
                                         isSelect = true;
+                                        isWhere = true;
                                     }
                                     else if (value.ToLower().Contains("WHERE".ToLower()))
                                     {
@@ -426,7 +428,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                             sql = string.Format(LanceSql,
                                                 string.IsNullOrEmpty(uProdukty.PolePaczki) || uProdukty.PolePaczki == "[wzm_SposobDostawy]" ? "[wzm_SposobDostawy]" : uProdukty.PolePaczki, //nazwa pola z paczkami
                                                 string.IsNullOrEmpty(uProdukty.PoleData) || uProdukty.PoleData == "[wzm_SposobDostawa]" ? "[wzm_SposobDostawa]" : uProdukty.PoleData, //nazwa pola z data wysylki
-                                                string.IsNullOrEmpty(uProdukty.PoleSpedytor) || uProdukty.PoleSpedytor == "[adr_Poczta]" ? "[adr_Poczta" : uProdukty.PoleSpedytor, //nazwa pola ze spedytorem
+                                                string.IsNullOrEmpty(uProdukty.PoleSpedytor) || uProdukty.PoleSpedytor == "[adr_Poczta]" ? "[adr_Poczta]" : uProdukty.PoleSpedytor, //nazwa pola ze spedytorem
                                                 x,  //obsluga zamnienników
                                                 1,  //obsługa wg pól w zewnętrzenj tabeli
                                                 daysPaczka,
@@ -668,8 +670,8 @@ namespace subiekt2sklep.Formatki.Subiekt
             }
             catch (Exception ex)
             {
-                // A load error is only logged, errMsg stays empty, and the grid shows whatever DS
-                // holds at that point.
+                // A load error is logged and kept in errMsg, so the form reports it.
+                errMsg = ex.Message;
                 evLog.WriteEntry("s_paczki.Load;x:" + ex.Message, EventType.Error);
                 return;
             }
@@ -800,7 +802,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         /// <summary>
         /// Sends the ticked parcels to the store and, when a packing status is configured, notifies
         /// buyers. Every result goes into raport and, for accepted parcels, into wyslane. Any
-        /// exception ends the export and is only logged; errMsg stays empty, so the UI reports no
+        /// exception ends the export, is logged and is kept in errMsg, so the UI reports the
         /// error.
         /// </summary>
         public void Export(BackgroundWorker bw)
@@ -1133,6 +1135,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             }
             catch (Exception ex)
             {
+                errMsg = ex.Message;
                 evLog.WriteEntry("Paczki.Export: " + ex.Message, EventType.Error);
             }
         }
