@@ -79,8 +79,15 @@ namespace subiekt2sklep.Formatki.Subiekt
                         }
 
 
-                        // If no template was found and there is no usable default, delTemplate is
-                        // still null here and this line throws.
+                        // If no template was found and there is no usable default, the order is
+                        // added as a job without a carrier.
+                        if (delTemplate == null)
+                        {
+                            pushOrder.OrderNumber = order.lz_NumerERP;
+                            pushOrder.Type = JobType.NoCarrier;
+                            Jobs.Add(pushOrder);
+                            continue;
+                        }
                         var delShipping = dc.Shippings.FirstOrDefault(x => x.Id == delTemplate.delivery_Shipping);
                         
                         // A template without a matching shipping row gives Flag 0 and
@@ -267,10 +274,9 @@ namespace subiekt2sklep.Formatki.Subiekt
                         else
                         {
                             var pTypeSSC = emoToolKit.Parcel.Shipping.GetPackageTypes(ConnStrEmo).FirstOrDefault(x => x.asInteger == delTemplate.delivery_PackageSize);
-                            // The template id is known to have a value here, since
-                            // delivery_Shipping passed the check above. Value throws if
-                            // delivery_Template is null.
-                            pushOrder.CheckService = lTemplates.FirstOrDefault(x => x.Id == delTemplate.delivery_Template.Value);
+                            // The template id may be null here even though delivery_Shipping
+                            // passed the check above; a null id is treated as 0.
+                            pushOrder.CheckService = lTemplates.FirstOrDefault(x => x.Id == delTemplate.delivery_Template.GetValueOrDefault());
                             pushOrder.CheckSKU = pTypeSSC;
 
 
