@@ -320,7 +320,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                             contactPerson = recevierAddress.Nazwa,
                                             contactPhone = job.Phone,
                                             country = address.Kraj,
-                                            IsCompany = string.IsNullOrEmpty(job.TaxID) ? true : false,
+                                            IsCompany = string.IsNullOrEmpty(job.TaxID) ? false : true,
                                             postalCode = recevierAddress.KodPocztowy,
                                             street = recevierAddress.Ulica,
                                             isPackstation = false,
