@@ -135,7 +135,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 					}
 					else
 					{
-						evLog.WriteEntry("Pakowanie anulowane przez operatora - " + jobOrder.OrderNumber, EventType.WARNING);
+						evLog?.WriteEntry("Pakowanie anulowane przez operatora - " + jobOrder.OrderNumber, EventType.WARNING);
 						// A cancelled order is marked ERROR, so it is left out of the FINAL count
 						// that decides whether the report is printed.
 						jobOrder.Type = JobType.ERROR;
