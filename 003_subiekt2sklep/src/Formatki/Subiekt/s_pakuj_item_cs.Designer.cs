@@ -171,7 +171,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             gridViewTextBoxColumn9.Width = 109;
             gridViewTextBoxColumn10.FieldName = "GtinEan";
             gridViewTextBoxColumn10.HeaderText = "GTIN";
-            gridViewTextBoxColumn10.Name = "column2";
+            gridViewTextBoxColumn10.Name = "column17";
             gridViewTextBoxColumn10.Width = 120;
             this.dGVItem.MasterTemplate.Columns.Add(gridViewTextBoxColumn1);
             this.dGVItem.MasterTemplate.Columns.Add(gridViewImageColumn1);
