@@ -271,9 +271,9 @@ namespace subiekt2sklep.Formatki.Subiekt
 
                 PackState packState = PackState.Red;
                 ListViewDataItem item1 = new ListViewDataItem(code);
-                // Only the first item whose identifiers equal the code is taken; if two lines
-                // share a code, later ones are counted only through this first one.
-                var findItem = lItems.Where(x => x.EAN == code || x.ISBN == code || x.SKU == code || x.Code == code || x.Name == code || x.MPN == code || x.Ean128 == code).FirstOrDefault();
+                // The first item whose identifiers equal the code and which is not yet complete is
+                // taken; only when every such line is complete is the first one taken.
+                var findItem = lItems.Where(x => x.EAN == code || x.ISBN == code || x.SKU == code || x.Code == code || x.Name == code || x.MPN == code || x.Ean128 == code).OrderBy(x => x.QtyIn >= x.Qty).FirstOrDefault();
 
                 if (findItem != null)
                 {
