@@ -295,6 +295,12 @@ namespace Telerik.WinControls.UI
             HeaderText = fieldName;
         }
 
+        public GridViewTextBoxColumn(string uniqueName, string fieldName)
+            : this(fieldName)
+        {
+            Name = uniqueName;
+        }
+
         internal GridViewTextBoxColumn(DataGridViewColumn column)
             : base(column)
         {

@@ -254,7 +254,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                 {
                     new GridViewTextBoxColumn("Symbol")      { HeaderText = "Symbol",      Width = 120, MinWidth = 80 },
                     new GridViewTextBoxColumn("Nazwa")       { HeaderText = "Nazwa",       Width = 320, MinWidth = 100 },
-                    new GridViewTextBoxColumn("Status")      { HeaderText = "Status",      Width = 120, MinWidth = 90 },
+                    new GridViewTextBoxColumn("Status", "StatusTekst") { HeaderText = "Status", Width = 120, MinWidth = 90 },
                     new GridViewTextBoxColumn("Informacja")  { HeaderText = "Informacja",  Width = 220, MinWidth = 120 },
                     new GridViewTextBoxColumn("IDSklepu")    { HeaderText = "ID Sklepu",   Width = 80,  MinWidth = 60 },
                     new GridViewTextBoxColumn("Czas")        { HeaderText = "Czas",        Width = 70,  MinWidth = 60 },
@@ -562,12 +562,13 @@ namespace subiekt2sklep.Formatki.Subiekt
 
         private void DgvRaport_KeyDown(object sender, KeyEventArgs e)
         {
-            // Copies only the current cell's raw value, and a null value gives an empty string.
+            // Copies only the current cell's raw value, and a null or empty value clears the clipboard.
             // Marking the event handled stops the grid's own copy handling.
             if (e.Control && e.KeyCode == Keys.C && dgvRaport.CurrentCell != null)
             {
                 object val = dgvRaport.CurrentCell.Value;
-                Clipboard.SetText(val != null ? val.ToString() : string.Empty);
+                string tekst = val != null ? val.ToString() : string.Empty;
+                if (tekst.Length > 0) Clipboard.SetText(tekst); else Clipboard.Clear();
                 e.Handled = true;
             }
         }
