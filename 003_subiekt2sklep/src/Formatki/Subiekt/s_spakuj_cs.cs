@@ -316,6 +316,8 @@ namespace subiekt2sklep.Formatki.Subiekt
 
 			dGVzam.DataSource = lPacking;
 
+			dGVzam.Relations.Clear();
+			dGVzam.MasterTemplate.Templates.Clear();
 			Telerik.WinControls.UI.GridViewTemplate template1 = new Telerik.WinControls.UI.GridViewTemplate();
 			template1.DataSource = AllItems;
 			foreach (Telerik.WinControls.UI.GridViewDataColumn column in template1.Columns)
@@ -362,6 +364,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 			dGVzam.MasterTemplate.Templates.Add(template1);
 			// Saved column layout is applied after all columns and the child template exist.
 			emoToolKit.formatki.FormVisibilityColumns.LoadTableOrder("", "s_spakuj_cs", dGVzam, evLog);
+			dGVzam.ContextMenuOpening -= emoToolKit.formatki.FormVisibilityColumns.ContextMenuOpening;
 			dGVzam.ContextMenuOpening += emoToolKit.formatki.FormVisibilityColumns.ContextMenuOpening;
 			dGVzam.MasterTemplate.Refresh();
 			radWaitingBar1.StopWaiting();
