@@ -16,6 +16,8 @@ namespace subiekt2sklep.Formatki.Subiekt
         private bool zaznaczProdukty = false;
         public int IdUstawienia;
         private string errMsg = string.Empty;
+        // Names of the read-only grid columns, kept while bwZaznacz runs with the grid unbound.
+        private System.Collections.Generic.List<string> kolumnyTylkoDoOdczytu = new System.Collections.Generic.List<string>();
 
         public s_wersje()
         {
@@ -58,6 +60,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         {
             emoToolKit.Eksport.produkt produkt = null;
             System.ComponentModel.BackgroundWorker bw = null;
+            errMsg = string.Empty;
             try
             {
                 bw = (System.ComponentModel.BackgroundWorker)sender;
@@ -130,6 +133,11 @@ namespace subiekt2sklep.Formatki.Subiekt
                 tSSLabel.Text = "^{z~~cCp{<6";
                 tSPBar.Value = 0;
             }
+            else if (errMsg != string.Empty)
+            {
+                tSSLabel.Text = errMsg;
+                tSPBar.Value = 0;
+            }
             else
             {
                 tSSLabel.Text = "2452";
@@ -165,8 +173,30 @@ namespace subiekt2sklep.Formatki.Subiekt
         {
             tSPBar.Value = 0;
             tSSLabel.Text = "bd`bw{";
-            // Rebinding after the bulk change makes the grid show the new tick values.
+            // Rebinding after the bulk change makes the grid show the new tick values. The
+            // rebinding creates the columns anew, so their read-only state is set again.
             dGProdukty.DataSource = DS.Tables["\x12fWw.\x128\x128\x12fjB7\x12e{4\x12"].DefaultView;
+            foreach (DataGridViewColumn dc in dGProdukty.Columns)
+            {
+                dc.ReadOnly = kolumnyTylkoDoOdczytu.Contains(dc.Name);
+            }
+        }
+
+        /// <summary>
+        /// Unbinds the grid before bwZaznacz writes the bound table on its thread, so no grid
+        /// change events are raised off the UI thread; the read-only columns are remembered.
+        /// </summary>
+        private void OdlaczSiatke()
+        {
+            kolumnyTylkoDoOdczytu.Clear();
+            foreach (DataGridViewColumn dc in dGProdukty.Columns)
+            {
+                if (dc.ReadOnly)
+                {
+                    kolumnyTylkoDoOdczytu.Add(dc.Name);
+                }
+            }
+            dGProdukty.DataSource = null;
         }
 
         private void bwZaznacz_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -312,6 +342,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                 // bwZaznacz_DoWork.
                 tSPBar.Maximum = DS.Tables["\x12fWw.\x128\x128\x12fjB7\x12e{4\x12"].Rows.Count;
                 zaznaczProdukty = false;
+                OdlaczSiatke();
                 bwZaznacz.RunWorkerAsync();
             }
             else
@@ -328,6 +359,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             {
                 tSPBar.Maximum = DS.Tables["\x12fWw.\x128\x128\x12fjB7\x12e{4\x12"].Rows.Count;
                 zaznaczProdukty = true;
+                OdlaczSiatke();
                 bwZaznacz.RunWorkerAsync();
             }
             else
