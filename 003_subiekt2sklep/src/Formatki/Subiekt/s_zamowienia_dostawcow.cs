@@ -411,7 +411,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 // The EAN is written as ="..." so spreadsheet programs keep it as
                                 // text, with its leading zeros. The quantity written is Wymagane,
                                 // while the totals below use the recomputed quantity.
-                                ContentFile = ContentFile + string.Format("{0}\"{1}\";=\"{2}\";\"{3}\";\"{4}\";PLN", Environment.NewLine, item2.Nazwa, item2.EAN, item2.Wymagane.ToString("N2", nfi), item2.Dostawca);
+                                ContentFile = ContentFile + string.Format("{0}\"{1}\";=\"{2}\";\"{3}\";\"{4}\";\"{5}\";PLN", Environment.NewLine, item2.Dostawca, item2.EAN, item2.Nazwa, item2.Wymagane.ToString("N2", nfi), item2.CenaZakupu.ToString("N2", nfi));
                                 cnt++;
 
                                 symbolID = item2.SymbolDostawcy;
@@ -559,6 +559,9 @@ namespace subiekt2sklep.Formatki.Subiekt
         {
             butExport.Enabled = true;
             butPrzerwij.Enabled = false;
+
+            if (errMsg != string.Empty)
+                MessageBox.Show(this, "Wystąpił błąd " + errMsg, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             // After a cancel, no file is saved, no report is shown and the list is not reloaded.
             if (!przerwij)
