@@ -87,7 +87,7 @@ namespace subiekt2sklep.Formatki
             DateTime dataSprawdzenia = DateTime.Now;
             DateTime dzis = DateTime.Now;
             DateTime.TryParse(uProdukty.UpdateSoftData, out dataSprawdzenia);
-            if (aktualizuj || (dataSprawdzenia.Year <= dzis.Year && dataSprawdzenia.Month <= dzis.Month && dataSprawdzenia.Day < dzis.Day))
+            if (aktualizuj || dataSprawdzenia.Date < dzis.Date)
             {
                 uProdukty.UpdateSoftData = DateTime.Now.ToShortDateString();
 
@@ -143,7 +143,7 @@ namespace subiekt2sklep.Formatki
 
                     if ((Convert.ToInt32(czesciWersji[0]) >= mojaWersja.Major) && ((Convert.ToInt32(czesciWersji[1]) >= mojaWersja.Minor) || Convert.ToInt32(czesciWersji[0]) > mojaWersja.Major))
                     {
-                        if (Convert.ToInt32(czesciWersji[2]) > mojaWersja.Build || Convert.ToInt32(czesciWersji[1]) > mojaWersja.Minor)
+                        if (Convert.ToInt32(czesciWersji[0]) > mojaWersja.Major || Convert.ToInt32(czesciWersji[1]) > mojaWersja.Minor || Convert.ToInt32(czesciWersji[2]) > mojaWersja.Build)
                         {
                             var licInstall = new emoToolKit.objekty.licencje(uLicencja);
                             licInstall.Wersja = wersja;
