@@ -120,6 +120,10 @@ namespace subiekt2sklep.Formatki
 								{
 									continue;
 								}
+								if (!PT.Stan.HasValue || !PT.Brutto.HasValue || !PT.Brutto2.HasValue || !PT.Brutto3.HasValue || !PT.Brutto4.HasValue || !PT.Brutto5.HasValue || !PT.Brutto6.HasValue || !PT.Brutto7.HasValue || !PT.Brutto8.HasValue || !PT.Brutto9.HasValue || !PT.CenaPromoB.HasValue || !PT.CenaPromoHurtB.HasValue || !PT.CenaSRPB.HasValue || !PT.CenaZakupu.HasValue || !PT.StawkaVAT.HasValue)
+								{
+									continue;
+								}
 								PT.JM = u2.UnitName;
 								PT.Przelicznik = iSztuka;
 								decimal? stanDefault = PT.Stan;
