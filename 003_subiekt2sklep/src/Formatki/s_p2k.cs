@@ -78,7 +78,8 @@ namespace subiekt2sklep.Formatki
                         // The tree is replaced on the UI thread because nodes can only be attached
                         // to the control there; the worker builds them detached in nodkat.
                         tVkat.Nodes.Clear();
-                        tVkat.Nodes.Add(nodkat);
+                        if (nodkat != null)
+                                tVkat.Nodes.Add(nodkat);
                         radWaitingBar1.StopWaiting();
                 }
 
@@ -132,14 +133,18 @@ namespace subiekt2sklep.Formatki
 
                 private void tVkat_NodeMouseClick(object sender, RadTreeViewEventArgs e)
                 {
-                        gBKategorie.Text = e.Node.FullPath.ToString();
                         const int intData = 0;
-                        kategoriaShopId = 0;
-                        int.TryParse(e.Node.Tag.ToString(), out kategoriaShopId);
+                        int nowyShopId = 0;
+                        int.TryParse(e.Node.Tag.ToString(), out nowyShopId);
+                        if (!bWSzukaj.IsBusy)
+                        {
+                                gBKategorie.Text = e.Node.FullPath.ToString();
+                                kategoriaShopId = nowyShopId;
+                        }
                         // Only nodes whose tag parses to a positive number start a listing; the
                         // root node carries tag "0" and an unparsable tag leaves the id at 0, so
                         // both do nothing.
-                        if (Convert.ToInt32(kategoriaShopId) > intData)
+                        if (Convert.ToInt32(nowyShopId) > intData)
                         {
                                 // A listing is not queued while the worker is busy, so the user is
                                 // told to wait instead of having a category switch mixed into
@@ -334,12 +339,12 @@ namespace subiekt2sklep.Formatki
                         {
                                 if (e.Row != null && e.Row is GridViewDataRowInfo)
                                 {
-                                        // The message is only a warning; the code does not return
-                                        // here, so the job below is still queued with the current
-                                        // kategoriaErpId, which may be 0 or less.
+                                        // Without a resolved kategoriaErpId the user is told and
+                                        // no job is queued.
                                         if (kategoriaErpId <= 0)
                                         {
                                                 MessageBox.Show("Nie zamontowano kategorii na produkcie. Operację przerywa się.", "Ups !", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                                return;
                                         }
                                         string db = dgvProdukty.Columns[e.ColumnIndex].Name;
                                         if (db == "Sklep" || db == "Kategoria")
@@ -516,7 +521,7 @@ namespace subiekt2sklep.Formatki
                         this.dgvProdukty.MasterTemplate.AllowDragToGroup = false;
                         this.dgvProdukty.MasterTemplate.AllowRowHeaderContextMenu = false;
                         gridViewTextBoxColumn1.DataType = typeof(int);
-                        gridViewTextBoxColumn1.FieldName = "erpID";
+                        gridViewTextBoxColumn1.FieldName = "ID";
                         gridViewTextBoxColumn1.HeaderText = "ID";
                         gridViewTextBoxColumn1.Name = "erpID";
                         gridViewTextBoxColumn1.ReadOnly = true;
@@ -533,7 +538,7 @@ namespace subiekt2sklep.Formatki
                         gridViewTextBoxColumn3.Width = 250;
                         gridViewCheckBoxColumn1.CheckFilteredRows = false;
                         gridViewCheckBoxColumn1.EnableHeaderCheckBox = true;
-                        gridViewCheckBoxColumn1.FieldName = "Kategoria";
+                        gridViewCheckBoxColumn1.FieldName = "Zaznacz";
                         gridViewCheckBoxColumn1.HeaderText = "W kategorii";
                         gridViewCheckBoxColumn1.Name = "Kategoria";
                         gridViewCheckBoxColumn1.Width = 200;
