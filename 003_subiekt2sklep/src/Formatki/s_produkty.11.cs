@@ -254,8 +254,8 @@ namespace subiekt2sklep.Formatki
 
                     // Relations pass: a left join adds rows missing from storage. For rows with
                     // Target_type Relacja it also takes stored matches whose update flag is not
-                    // true. New rows get Id 0; matched ones keep the stored Id. Everything
-                    // selected here goes through BulkInsert, not BulkUpdate.
+                    // true. New rows get Id 0; matched ones keep the stored Id. New rows go
+                    // through BulkInsert, matched ones through BulkUpdate.
                     updateTmp = (from a in cacheShops_Relacje
                                  join b in db.CacheShops.Where(x => x.Settings == idUstawienia)
                                  on new { a.Settings, a.TowarId, a.Target_type, a.Value, a.Value_parent }
@@ -311,9 +311,12 @@ namespace subiekt2sklep.Formatki
                             }
                         }
 
-                        // Rows with a nonzero Id taken from storage are sent to BulkInsert as
-                        // well.
-                        db.BulkInsert(updateTmp, options => options.UseTableLock = true);
+                        // Rows with a nonzero Id taken from storage are sent to BulkUpdate;
+                        // the rest go through BulkInsert.
+                        var existingRows = updateTmp.Where(x => x.Id != 0).ToList();
+                        if (existingRows.Count > 0)
+                            db.BulkUpdate(existingRows, options => options.UseTableLock = true);
+                        db.BulkInsert(updateTmp.Where(x => x.Id == 0).ToList(), options => options.UseTableLock = true);
                     }
                 }
             }
