@@ -259,12 +259,12 @@ namespace subiekt2sklep.Formatki
 					opcjeEksportuProduktu.CzyAktualizowac.Priorytet = false;
                     opcjeEksportuProduktu.CzyAktualizowac.Wymiary = false;
                     opcjeEksportuProduktu.CzyAktualizowac.AdditionalOptions = false;
-                    // Because these are substring checks, "KrotkiOpis" also turns on Opis,
-                    // "CenaSRP" and "CenaSzybka" also turn on Cena, "StanSzybka" turns on Stan,
+                    // Because these are substring checks, "StanSzybka" turns on Stan,
                     // "VATSzybka" turns on VAT, "WidocznoscSzybka" turns on Widocznosc, and
-                    // "CzasDostepnosci" turns on Dostepnosc.
+                    // "CzasDostepnosci" turns on Dostepnosc. Opis and Cena skip the longer names
+                    // that contain them.
                     if (CoAktualizowac.Contains("Nazwa")) { opcjeEksportuProduktu.CzyAktualizowac.Nazwa = true; } else { }
-					if (CoAktualizowac.Contains("Opis")) { opcjeEksportuProduktu.CzyAktualizowac.Opis = true; } else { }
+					if (CoAktualizowac.Replace("KrotkiOpis", "").Contains("Opis")) { opcjeEksportuProduktu.CzyAktualizowac.Opis = true; } else { }
 					if (CoAktualizowac.Contains("KrotkiOpis")) { opcjeEksportuProduktu.CzyAktualizowac.KrotkiOpis = true; } else { }
 					if (CoAktualizowac.Contains("SEO")) { opcjeEksportuProduktu.CzyAktualizowac.SEO = true; } else { }
 					if (CoAktualizowac.Contains("Producent")) { opcjeEksportuProduktu.CzyAktualizowac.Producent = true; } else { }
@@ -272,7 +272,7 @@ namespace subiekt2sklep.Formatki
 					if (CoAktualizowac.Contains("UsunKategorie")) { opcjeEksportuProduktu.CzyAktualizowac.UsunKategorie = true; } else { }
 					if (CoAktualizowac.Contains("VAT")) { opcjeEksportuProduktu.CzyAktualizowac.VAT = true; } else { }
 					if (CoAktualizowac.Contains("JM")) { opcjeEksportuProduktu.CzyAktualizowac.JM = true; } else { }
-					if (CoAktualizowac.Contains("Cena")) { opcjeEksportuProduktu.CzyAktualizowac.Cena = true; } else { }
+					if (CoAktualizowac.Replace("CenaSRP", "").Replace("CenaSzybka", "").Contains("Cena")) { opcjeEksportuProduktu.CzyAktualizowac.Cena = true; } else { }
 					if (CoAktualizowac.Contains("CenaSRP")) { opcjeEksportuProduktu.CzyAktualizowac.CenaSRP = true; } else { }
 					if (CoAktualizowac.Contains("Stan")) { opcjeEksportuProduktu.CzyAktualizowac.Stan = true; } else { }
 					// The flag Wage is turned on by the text "Waga".
