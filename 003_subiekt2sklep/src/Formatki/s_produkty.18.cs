@@ -321,7 +321,7 @@ namespace subiekt2sklep.Formatki
                                 int sm = 0;
                                 // Unparsable minimum stock values become 0 and are still written.
                                 int.TryParse(item.StanMinimalny, NumberStyles.Number, CultureInfo.InvariantCulture, out sm);
-                                int executed = context.Database.ExecuteSqlCommand("UPDATE [CDN].[TwrKarty] SET [TwC_GIIDGrupa]=@1 WHERE [TwC_TwrKod]=@p2", sm, item.Symbol, this.aktSymbolProduktu);
+                                int executed = context.Database.ExecuteSqlCommand("UPDATE [CDN].[TwrKarty] SET [TwC_GIIDGrupa]=@p0 WHERE [TwC_TwrKod]=@p1", sm, item.Symbol);
                                 // A zero row count means no card matched the symbol; it is logged
                                 // as a warning and the import continues.
                                 if (executed == 0)
