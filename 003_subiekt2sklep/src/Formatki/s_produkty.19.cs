@@ -456,7 +456,9 @@ namespace subiekt2sklep.Formatki
                 Nowosc = a.Nowosc,
                 NumerDostawcy = a.NumerDostawcy,
                 Opis = a.Opis,
-                OpisDostepnosci = FirstCzas.OpisDostepnosciNieMa,
+                OpisDostepnosci = FirstCzas != null
+                ? (a.Stan > 0 ? FirstCzas.OpisDostepnosci : FirstCzas.OpisDostepnosciNieMa)
+                : a.OpisDostepnosci,
                 OtherSKU = a.OtherSKU,
                 Parent = a.Parent,
                 PKWIU = a.PKWIU,
