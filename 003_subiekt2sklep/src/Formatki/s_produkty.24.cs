@@ -281,12 +281,11 @@ namespace subiekt2sklep.Formatki
 						bool flag2 = produktyGlowne.Count == 0;
 						if (!flag2)
 						{
-							// This selects every variant whose parent is one of the matched main
-							// products, including the source variant itself. When several variants
-							// of one parent qualify, the last one processed determines the values
-							// all of them keep.
+							// This selects the main products whose symbol is the source variant's
+							// parent. When several variants of one parent qualify, the last one
+							// processed determines the values the main product keeps.
 							List<ProductViewModel> warianty = (from a in products
-							where !string.IsNullOrEmpty(a.Parent) && produktyGlowne.Any((ProductViewModel b) => b.Symbol == a.Parent)
+							where a.Symbol == prodWariant.Parent
 							select a).ToList<ProductViewModel>();
 							bool flag3 = warianty.Count > 0;
 							if (flag3)
