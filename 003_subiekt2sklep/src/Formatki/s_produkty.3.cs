@@ -107,14 +107,18 @@ namespace subiekt2sklep.Formatki
         {
             try
             {
-                if (this.IdProgramu != 2 || this.IdProgramu != 7)
                 {
                     using (subiekt2sklep.model.ralrotro db = new subiekt2sklep.model.ralrotro(ConnStr))
                     {
                         using (var transactionScope = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions() { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted }))
                         {
-                            string query = ConfigurationManager.GetWartosc(this.IdProgramu, "CenaZakupu");
-                            lCenaZakupu = db.Database.SqlQuery<CenaZakupu>(query, 1).ToList();
+                            // Programs 2 and 7 skip the purchase price query; for them only the
+                            // batch cost below applies.
+                            if (this.IdProgramu != 2 && this.IdProgramu != 7)
+                            {
+                                string query = ConfigurationManager.GetWartosc(this.IdProgramu, "CenaZakupu");
+                                lCenaZakupu = db.Database.SqlQuery<CenaZakupu>(query, 1).ToList();
+                            }
 
                             // Batch cost from stock rows overrides the purchase price only when
                             // that option is set, so lStany must already be loaded.
@@ -158,7 +162,7 @@ namespace subiekt2sklep.Formatki
         {
             try
             {
-                if (this.IdProgramu != 2 || this.IdProgramu != 7)
+                if (this.IdProgramu != 2 && this.IdProgramu != 7)
                 {
                     using (subiekt2sklep.model.ralrotro db = new subiekt2sklep.model.ralrotro(ConnStr))
                     {
@@ -202,7 +206,7 @@ namespace subiekt2sklep.Formatki
                             query = query.Replace("Symbol", aktSymbolProduktu);
                         }
 
-                        string qr2 = query;
+                        string qr2 = query.Replace("{{where}}", " ");
                         if (SKUs.Count > 0)
                             qr2 = query.Replace("{{where}}", string.Format(" AND {0} IN ('{1}')", aktSymbolProduktu, string.Join("','", SKUs.Select(x => x == null ? x : x.Replace("'", "''")))));
 
