@@ -50,7 +50,7 @@ namespace subiekt2sklep.Formatki
 				// Errors are only logged, never rethrown, so callers carry on after a failed
 				// cleanup.
 				if (evLog != null)
-					evLog.WriteEntry("Błąd w kasowaniu duplikatów w tabeli produkty_sklep: " + w.Message, EventType.Error);
+					evLog.WriteEntry("Błąd w kasowaniu duplikatów w tabeli produkty_sklep: " + w.Message, EventLogEntryType.Error);
 			}
 		}
 		#endregion
