@@ -427,7 +427,7 @@ namespace subiekt2sklep.Formatki
             gridViewTextBoxColumn14.FieldName = "Id_Wizard";
             gridViewTextBoxColumn14.HeaderText = "Id_Wizard";
             gridViewTextBoxColumn14.IsVisible = false;
-            gridViewTextBoxColumn14.Name = "idWizard";
+            gridViewTextBoxColumn14.Name = "Id_Wizard";
             gridViewTextBoxColumn14.ReadOnly = true;
             gridViewTextBoxColumn14.Width = 150;
             gridViewTextBoxColumn15.FieldName = "Waga";
@@ -1164,7 +1164,7 @@ namespace subiekt2sklep.Formatki
             gridViewTextBoxColumn93.FieldName = "PlProduct";
             gridViewTextBoxColumn93.HeaderText = "PlProduct";
             gridViewTextBoxColumn93.IsVisible = false;
-            gridViewTextBoxColumn93.Name = "PlProduct";
+            gridViewTextBoxColumn93.Name = "PlProduct2";
             gridViewTextBoxColumn93.ReadOnly = true;
             gridViewTextBoxColumn93.Width = 188;
             gridViewTextBoxColumn94.FieldName = "PlPrice";
