@@ -22,6 +22,7 @@ namespace subiekt2sklep.Formatki
 
 		private int idUstawiania;
 		private int idProgramu;
+		private string poprzedniaZakladka;
 		private EventLogHelper evLogSf;
 		/// <summary>
 		/// IdProgramu must be set before the form loads, because ZaladujInne reads the query for
@@ -291,13 +292,15 @@ namespace subiekt2sklep.Formatki
 			TabControl TC = sender as TabControl;
 
 			
-			// Any tab other than tPsubiekt, including the "Inne" tab, is treated as "Sklep" here.
+			// Any tab other than tPsubiekt, including the "Inne" tab, is named "Sklep" in the prompt.
 			// Yes copies the tab being left into uObrazki, and then the target tab is reloaded
 			// from uObrazki. Nothing is written to file until uObrazki.Save().
 			DialogResult dr = MessageBox.Show(this,
 				string.Format("Czy zapisać ustawienia zakładki {0}?",
 					TC.SelectedTab.Name == "tPsubiekt"? "'Subiekt GT'": "'Sklep'"),
 				"Zapisywanie ustawień", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+			bool zSubiektu = poprzedniaZakladka == "tPsubiekt";
+			poprzedniaZakladka = TC.SelectedTab.Name;
 			if (TC.SelectedTab.Name == "tPsubiekt")
 			{
 				if (dr == DialogResult.Yes)
@@ -305,6 +308,13 @@ namespace subiekt2sklep.Formatki
 					Zapisz();
 				}
 				ZaladujSubiekt();
+			}
+			else if (!zSubiektu && TC.SelectedTab.Contains(cbInne))
+			{
+				if (dr == DialogResult.Yes)
+				{
+					Zapisz();
+				}
 			}
 			else
 			{
