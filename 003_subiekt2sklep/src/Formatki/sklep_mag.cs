@@ -438,6 +438,12 @@ namespace subiekt2sklep.Formatki
 
         private void bWeksport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                if (evLog != null) evLog.WriteEntry("bWeksport_DoWork - " + e.Error.Message, bralaVik.Helpers.New.EventType.Error);
+                MessageBox.Show(this, "Eksport nie został wykonany.\n" + e.Error.Message, "Eksport", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             if (MessageBox.Show(this, "Eksport został prawidłowo wykonany!\n"
                + "Czy chcesz zamknąć formę eksportu?", "Informacja", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
             {
@@ -448,6 +454,7 @@ namespace subiekt2sklep.Formatki
 
         private void butExport_Click(object sender, EventArgs e)
         {
+            if (bWeksport.IsBusy) return;
             errMsg = string.Empty;
             bWeksport.RunWorkerAsync();
         }
