@@ -324,7 +324,7 @@ namespace subiekt2sklep.Formatki
                                                 Eksport = true,
                                                 Id = IDPROD,
                                                 Ilosc = ILOSC,
-                                                JM = string.IsNullOrEmpty(dr.JM.Trim()) ? "szt." : dr.JM,
+                                                JM = string.IsNullOrWhiteSpace(dr.JM) ? "szt." : dr.JM,
                                                 Kategoria = tempInt,
                                                 Nazwa = System.Web.HttpUtility.HtmlDecode(dr.Nazwa.ToString()),
                                                 ProductUrl = dr.ProductUrl,
@@ -344,11 +344,9 @@ namespace subiekt2sklep.Formatki
                                             });
                                         }
                                         // Every warranty row whose CzyAtrybut equals expAtrybuty
-                                        // is paired against each product in the outer loop. These
-                                        // rows are not filtered by IdRekordu, so the same row is
-                                        // rewritten with atrw_Rodzic set to the last product
-                                        // processed.
-                                        foreach (var wq in ds.Warranty.Where(m => m.CzyAtrybut == expAtrybuty))
+                                        // and whose IdRekordu matches this product is paired
+                                        // against it.
+                                        foreach (var wq in ds.Warranty.Where(m => m.CzyAtrybut == expAtrybuty && m.IdRekordu == dr.Id))
                                         {
                                             var AtrybutSubiekt = 0;
                                             AtrybutSubiekt = exportProd.Szukaj(wq.Symbol, wq.EAN, _poCzymSzukacProduktu, wyszukajproduktEAN);
@@ -678,7 +676,7 @@ namespace subiekt2sklep.Formatki
                                                 // attached either when attribute export is on with a
                                                 // non-empty separator, or whenever MultiWarianty is
                                                 // on.
-                                                if (uProdukty.ExpAtrybut && !string.IsNullOrEmpty(uProdukty.SeparatorAtrybutu) || uProdukty.MultiWarianty)
+                                                if (uProdukty.ExpAtrybut && !string.IsNullOrEmpty(uProdukty.SeparatorAtrybutu) || MultiWarianty)
                                                 {
                                                     var warianty = ds.Warranty.Where(x => x.IdRekordu == dr.Id);
                                                     foreach (var wq in warianty)
