@@ -33,7 +33,7 @@ namespace subiekt2sklep.Formatki
                 var data = new List<ProductModelView>();
                 foreach (Produkty item in ds.Products.Where(x => x.Eksport == true))
                 {
-                    if (!bw.CancellationPending) break;
+                    if (bw.CancellationPending) break;
 
                     ProductModelView pm = new ProductModelView();
                     var export = item.Eksport;
@@ -89,7 +89,7 @@ namespace subiekt2sklep.Formatki
                     pm.PoleDodatkowe3 = !string.IsNullOrWhiteSpace(item.PoleDodatkowe3) ? item.PoleDodatkowe3 : string.Empty;
                     pm.PoleDodatkowe4 = !string.IsNullOrWhiteSpace(item.PoleDodatkowe4) ? item.PoleDodatkowe4 : string.Empty;
                     data.Add(pm);
-                    return;
+                    continue;
                 }
             }
             else
@@ -217,9 +217,9 @@ namespace subiekt2sklep.Formatki
             bool? setval = null;
             string DescrState = "";
 
-            // The row count is taken once for the progress text. Cell values are written from the
-            // worker thread into the Telerik grid.
-            int total = dgProdukty.SelectedRows.Count();
+            // The row count for the progress text is taken, and the cell values are written into
+            // the Telerik grid, on the UI thread.
+            int total = 0;
 
             // The argument must be a boxed bool. Any other type throws on the cast.
             if ((Boolean)e.Argument == true)
@@ -235,13 +235,17 @@ namespace subiekt2sklep.Formatki
 
             if (setval.HasValue)
             {
-                foreach (GridViewRowInfo item in dgProdukty.SelectedRows)
+                Invoke((MethodInvoker)delegate
                 {
-                    item.Cells["Eksport"].Value = setval;
-                    // The counter starts at 0, so the last message shows total minus one.
-                    bwZaznaczRekordy.ReportProgress(i, string.Format("{0} zaznaczonych produktów - iteracja {1} na {2}", DescrState, i, total));
-                    i++;
-                }
+                    total = dgProdukty.SelectedRows.Count();
+                    foreach (GridViewRowInfo item in dgProdukty.SelectedRows)
+                    {
+                        item.Cells["Eksport"].Value = setval;
+                        // The counter starts at 0, so the last message shows total minus one.
+                        bwZaznaczRekordy.ReportProgress(i, string.Format("{0} zaznaczonych produktów - iteracja {1} na {2}", DescrState, i, total));
+                        i++;
+                    }
+                });
             }
         }
 
@@ -548,14 +552,13 @@ namespace subiekt2sklep.Formatki
         private void dgProdukty_CellDoubleClick(object sender, GridViewCellEventArgs e)
         {
             // Column index 0 is ignored. The column name then decides which detail dialog opens.
-            if (e.ColumnIndex > 0)
+            if (e.ColumnIndex > 0 && e.RowIndex >= 0)
             {
                 if (e.Column.Name == "Eksport")
                 {
-                    // The Symbol and EAN cells must be non-null here, because ToString is called
-                    // on them directly.
-                    String Symbol = dgProdukty.Rows[e.RowIndex].Cells["Symbol"].Value.ToString();
-                    String EAN = dgProdukty.Rows[e.RowIndex].Cells["EAN"].Value.ToString();
+                    // Empty Symbol or EAN cells are passed on as empty text.
+                    String Symbol = Convert.ToString(dgProdukty.Rows[e.RowIndex].Cells["Symbol"].Value);
+                    String EAN = Convert.ToString(dgProdukty.Rows[e.RowIndex].Cells["EAN"].Value);
                     var Dupa = ds.Warranty;
                     var atrybutyFormatka = new sklep_atrybuty(Dupa, Symbol, EAN);
                     atrybutyFormatka.ShowDialog();
