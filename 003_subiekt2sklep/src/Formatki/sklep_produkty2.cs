@@ -227,6 +227,10 @@ namespace subiekt2sklep.Formatki
 		private void butExport_Click(object sender, EventArgs e)
 		{
 			DialogResult dialogResult;
+			if (bWexport.IsBusy)
+			{
+				return;
+			}
 			if (dodajPW)
 			{
 				dialogResult = MessageBox.Show(this, 27 + "MGWJspJPsFRKKDIjyMMHiBZWRvZwQZy" + '>' + 215924914 + (char)7 + "l" + 'h' + "s" + 0x56 + 'f' + (char)0x6D + (char)0x59 + 'j' + 0x52 + 'G' + (char)0x78 + 'm', 6 + (char)0xD + 'o' + 'Y' + "jwlDy" + 'U' + 'H' + 0x37 + "c", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
@@ -420,10 +424,11 @@ namespace subiekt2sklep.Formatki
 		List<Produkty> produktyProste = ds.Products.Where(p => !ds.Warranty.Any(w => w.product_id == p.PublicID)).ToList();
 		List<Produkty> produktyWarianty = ds.Products.Where(p => ds.Warranty.Any(w => w.product_id == p.PublicID)).ToList();
 		// The join returns the product p once for every variant row whose product_id matches its
-		// PublicID. A product with several variants is therefore added several times, and products
-		// with no variant row are dropped.
+		// PublicID. Distinct then keeps each product once, and products with no variant row are
+		// dropped.
 		List<Produkty> warianty = ds.Warranty
 			.Join(produktyWarianty, w => w.product_id, p => p.PublicID, (w, p) => p)
+			.Distinct()
 			.ToList();
 
 		// ds.Products is rebuilt in this order: simple products first, then the joined variant
@@ -458,6 +463,10 @@ namespace subiekt2sklep.Formatki
 		private void bWload_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			radWaitingBar1.StopWaiting();
+			if (e.Error != null)
+			{
+				errMsg = e.Error.Message;
+			}
 
 			if (errMsg == string.Empty)
 			{
@@ -470,7 +479,7 @@ namespace subiekt2sklep.Formatki
 					AutoSizeColumns();
 					BuildDuplicateSets();
 					// The title shows the product count and the variant count.
-					Text = $"{"Eksport produktów"} [{ds.Products.Count}/{ds.Warranty.Count}]";
+					Text = $"{"Eksport produktów"} [{ds.Products.Count}/{ds.Warranty?.Count ?? 0}]";
 					// In background mode the export starts without the user. dodajPW is cleared so
 					// the confirmation dialog in butExport_Click is never reached, and the form is
 					// disabled for the whole run.
@@ -545,6 +554,7 @@ namespace subiekt2sklep.Formatki
 					// Image.FromStream needs its stream to stay open while the image is used,
 					// which is why both are in the same nested using.
 					memoryStream.Write(myByteArray, 0, myByteArray.Length);
+					memoryStream.Position = 0;
 					using (Image image = Image.FromStream(memoryStream))
 					{
 						int[] array2 = wielkosc(image.Width, image.Height, size);
