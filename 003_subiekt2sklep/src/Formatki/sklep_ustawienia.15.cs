@@ -577,7 +577,7 @@ namespace subiekt2sklep.Formatki
                                         });
                                     }
                                 }
-                                text2 = string.Format("SELECT DISTINCT nazwa FROM OPENDATASOURCE( 'SQLNCLI', 'Data Source={0};Integrated Security=SSPI').{0}.dbo.KONFIGURACJA_SERWISU", Form1.GetERPDatabase());
+                                text2 = string.Format("SELECT DISTINCT nazwa FROM OPENDATASOURCE( 'SQLNCLI', 'Data Source={0};Integrated Security=SSPI').{1}.dbo.KONFIGURACJA_SERWISU", this.uProdukty.EmoDostawca.Replace("'", "''"), Form1.GetERPDatabase());
                                 foreach (string g in ralrotro2.Database.SqlQuery<string>(text2, Array.Empty<object>()).ToList<string>())
                                 {
                                     if ((from f in ralrotro2.czas_realizacji
@@ -597,7 +597,7 @@ namespace subiekt2sklep.Formatki
                                         });
                                     }
                                 }
-                                text2 = string.Format("SELECT DISTINCT nazwa FROM OPENDATASOURCE( 'SQLNCLI', 'Data Source={0};Integrated Security=SSPI').{0}.dbo.KONFIGURACJA_SKLEPU", Form1.GetERPDatabase());
+                                text2 = string.Format("SELECT DISTINCT nazwa FROM OPENDATASOURCE( 'SQLNCLI', 'Data Source={0};Integrated Security=SSPI').{1}.dbo.KONFIGURACJA_SKLEPU", this.uProdukty.EmoDostawca.Replace("'", "''"), Form1.GetERPDatabase());
                                 foreach (string g2 in ralrotro2.Database.SqlQuery<string>(text2, Array.Empty<object>()).ToList<string>())
                                 {
                                     if ((from f in ralrotro2.czas_realizacji
