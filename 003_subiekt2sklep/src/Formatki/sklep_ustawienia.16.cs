@@ -40,14 +40,14 @@ namespace subiekt2sklep.Formatki
             gridViewComboBoxColumn2.DataSource = lDeliveries;
             gridViewComboBoxColumn2.DisplayMember = "delivery_Name";
             gridViewComboBoxColumn2.ValueMember = "id";
-            // The filtered source list is built but not bound. Both branches show all of
+            // With a marketplace selected only its delivery maps are shown; otherwise all of
             // lDeliveryMaps.
             if (MarketPlaceId > 0)
             {
                 List<DeliveryMap> source = (from x in lDeliveryMaps
                     where CzyMapaMarketplace(x)
                     select x).ToList();
-                RGVDeliveryMap.DataSource = lDeliveryMaps;
+                RGVDeliveryMap.DataSource = source;
             }
             else
             {
