@@ -82,9 +82,9 @@ namespace subiekt2sklep.Formatki
                 // clamped to 0 and 0 itself stays valid.
                 cbSposobLiczenieKompletow.SelectedValue = uProdukty.SposobLiczeniaKompletow <= 0 ? 0 : uProdukty.SposobLiczeniaKompletow;
 
-                // Shares lWarehouseEffect with the invoice effect combo; both read the same list
-                // and only their selected values differ.
-                cbSkutekMagazynowyReceipt.DataSource = lWarehouseEffect;
+                // Reads lWarehouseEffect like the invoice effect combo, but through its own
+                // BindingSource, so the two combos keep separate selections.
+                cbSkutekMagazynowyReceipt.DataSource = new BindingSource(lWarehouseEffect, null);
                 cbSkutekMagazynowyReceipt.DisplayMember =  SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1028414572 >> 1 ^ -514209298);
                 cbSkutekMagazynowyReceipt.ValueMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(-1461349054)) ^ 1461352718);
                 cbSkutekMagazynowyReceipt.SelectedValue = uProdukty.ReceiptPostponeEffect <= 0 ? 1 : uProdukty.ReceiptPostponeEffect;
