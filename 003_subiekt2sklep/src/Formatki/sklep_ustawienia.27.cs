@@ -156,8 +156,8 @@ namespace subiekt2sklep.Formatki
                         using (var x = new subiekt2sklep.model.ralrotro(ConnStrEmo))
                         {
                             // A row that has not been saved yet must still carry an integer here;
-                            // a null cell makes this cast throw, and the empty catch below then
-                            // skips the whole save without any message.
+                            // a null cell makes this cast throw, and the catch below then logs
+                            // the error and skips the whole save.
                             int id = (int)row.Cells["pmap_Id"].Value;
 
                             var map = x.PaymentMaps.FirstOrDefault(p => p.pmap_Id == id);
@@ -231,8 +231,9 @@ namespace subiekt2sklep.Formatki
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    if (evLog != null) evLog.WriteEntry("Blad: " + ex.Message, EventLogEntryType.Error);
                 }
             }
         }
