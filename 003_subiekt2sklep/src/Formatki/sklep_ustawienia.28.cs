@@ -41,7 +41,7 @@ namespace subiekt2sklep.Formatki
                     {
                         using (ralrotro ec = new ralrotro(ConnStrEmo))
                         {
-                            int deliveryId = (int)(rowInfo.Cells["delivery_Id"].Value);
+                            int deliveryId = (int)(rowInfo.Cells["delivery_Id"].Value ?? 0);
                             Delivery tObject = ec.Deliveries.Where(x => x.delivery_Id == deliveryId).FirstOrDefault();
                             // A removed row carries its old cells, so the delivery is found by the
                             // id still held in the row. When a matching row exists and the action
