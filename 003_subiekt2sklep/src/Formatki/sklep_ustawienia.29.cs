@@ -46,12 +46,12 @@ public partial class sklep_ustawienia : RadForm
 							// The other remark takes over the edited remark's previous position,
 							// both in the in-memory list and in the database, before the edited
 							// one is given the new position.
-							lUwagi.Where((uwagi z) => z.u_Id == id && z.u_Sklep == IdUstawienia).FirstOrDefault().u_Kolejnosc = uwagi.u_Kolejnosc;
+							lUwagi.Where((uwagi z) => z.u_Id == oldOrder.u_Id && z.u_Sklep == IdUstawienia).FirstOrDefault().u_Kolejnosc = uwagi.u_Kolejnosc;
 							oldOrder.u_Kolejnosc = uwagi.u_Kolejnosc;
 							ralrotro.SingleUpdate(oldOrder);
 							flag = true;
 						}
-						lUwagi.Where((uwagi z) => z.u_Kolejnosc == order && z.u_Sklep == IdUstawienia).FirstOrDefault().u_Kolejnosc = order;
+						lUwagi.Where((uwagi z) => z.u_Id == id && z.u_Sklep == IdUstawienia).FirstOrDefault().u_Kolejnosc = order;
 						// An empty checkbox cell (null) is stored as false, and an empty text cell
 						// is stored as an empty string.
 						uwagi.u_All = (gridViewDataRowInfo.Cells[Class1.info_grupa_all].Value != null && (bool)gridViewDataRowInfo.Cells[Class1.info_grupa_all].Value);
