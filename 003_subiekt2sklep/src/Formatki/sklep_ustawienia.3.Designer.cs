@@ -234,7 +234,7 @@ namespace subiekt2sklep.Formatki
                 return;
 
             }
-            if (((Telerik.WinControls.UI.RadCheckBox)sender).Checked)
+            if (!((Telerik.WinControls.UI.RadCheckBox)sender).Checked)
             {
                 if (System.Windows.Forms.MessageBox.Show("Czy chcesz aktywować rejestrowanie użytkowników?", "Informacja", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.Yes)
                 {
