@@ -16,18 +16,20 @@ namespace subiekt2sklep.Formatki
         /// </summary>
         private void dgvRotacja_RowsChanged(object sender, Telerik.WinControls.UI.GridViewCollectionChangedEventArgs e)
         {
-            // Handles only the first item of NewItems; any further rows in the same change
-            // notification are not written to the database.
+            // Handles every item of NewItems in turn, so all rows in the same change
+            // notification are written to the database.
             if (e.NewItems != null && e.NewItems.Count > 0)
             {
+                foreach (var item in e.NewItems)
+                {
                 try
                 {
-                    var row = (e.NewItems[0] as Telerik.WinControls.UI.GridViewDataRowInfo);
-                    if (row is null) return;
+                    var row = (item as Telerik.WinControls.UI.GridViewDataRowInfo);
+                    if (row is null) continue;
                     using (var ctx = new ralrotro(ConnStrEmo))
                     {
                         // IdTemp must already hold an int; a null or non-int value throws here and
-                        // the whole change is only logged, never saved.
+                        // that row's change is only logged, never saved.
                         var tempId = (int)row.Cells["IdTemp"].Value;
                         var flaga = ctx.rotacja_mapas
                             .FirstOrDefault(f => f.rotm_Id == tempId);
@@ -81,6 +83,7 @@ namespace subiekt2sklep.Formatki
                     // All errors are swallowed; the grid keeps the user's edit even when the
                     // database write failed, so grid and database can differ.
                     if (evLog != null) evLog.WriteEntry("sklep_ustawienia::dgvRotacja_RowsChanged: " + ex.Message, System.Diagnostics.EventLogEntryType.Error);
+                }
                 }
             }
         }
