@@ -37,7 +37,7 @@ namespace subiekt2sklep.Formatki
                                     tax_Sklep = IdUstawienia,
                                     tax_VatId = row.Cells["VatId"].Value == null ? "" : row.Cells["VatId"].Value.ToString(),
                                     tax_NewVatId = row.Cells["NewVatId"].Value == null ? "" : row.Cells["NewVatId"].Value.ToString(),
-                                    tax_Kraj = (int)row.Cells["tax_Country"].Value,
+                                    tax_Kraj = row.Cells["tax_Country"].Value == null ? 0 : (int)row.Cells["tax_Country"].Value,
                                     tax_IsCompany = row.Cells["tax_IsCompany"].Value == null ? false : (bool)row.Cells["tax_IsCompany"].Value,
                                     tax_TypeTransaction = row.Cells["tax_TypeTransaction"].Value == null ? "" : row.Cells["tax_TypeTransaction"].Value.ToString(),
                                     tax_Category = (int?)(row.Cells["tax_Category"].Value ?? (int?)null),
@@ -69,7 +69,7 @@ namespace subiekt2sklep.Formatki
                                     // silently ignored.
                                     if (tax_Map != null)
                                     {
-                                        // Unlike the insert path, an empty country is stored as 0
+                                        // As on the insert path, an empty country is stored as 0
                                         // here instead of throwing.
                                         tax_Map.tax_Kraj = row.Cells["tax_Country"].Value == null ? 0 : (int)row.Cells["tax_Country"].Value;
                                         tax_Map.tax_VatId = row.Cells["VatId"].Value == null ? "" : row.Cells["VatId"].Value?.ToString();
