@@ -38,11 +38,10 @@ namespace subiekt2sklep.Formatki
                             {
                                 var id = row.Cells["saId"].Value == null ? 0 : (int)row.Cells["saId"].Value;
                                 // A row is inserted only when no source with the same name exists
-                                // for this store and saId is already greater than 0. A row with
-                                // empty saId (0) or a duplicate name gets an error text instead. A
-                                // null saName throws here, before its null default below is ever
-                                // reached.
-                                if (modelRalroTro.sources.Where(x => x.source_Name == row.Cells["saName"].Value.ToString() && x.source_Sklep == IdUstawienia).Count() == 0 && id>0)
+                                // for this store. A row with a duplicate name gets an error text
+                                // instead. A null saName throws here, before its null default below
+                                // is ever reached.
+                                if (modelRalroTro.sources.Where(x => x.source_Name == row.Cells["saName"].Value.ToString() && x.source_Sklep == IdUstawienia).Count() == 0)
                                 {
                                     // Empty cells map to defaults: -1 for reservation warehouse
                                     // and KSEF, 0 for ids, categories and price level, false for
