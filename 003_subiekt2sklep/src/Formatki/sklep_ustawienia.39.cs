@@ -235,9 +235,9 @@ namespace subiekt2sklep.Formatki
                     // The shop name goes into the file name unchanged, so characters not allowed
                     // in file names make the save fail and land in the catch below.
                     IWshRuntimeLibrary.IWshShortcut shortcut = ws.CreateShortcut(Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + $"\\Simple-{ko}.lnk") as IWshRuntimeLibrary.IWshShortcut;
-                    // The argument has no quotes, so a shop name with spaces reaches the program
-                    // split into several arguments.
-                    shortcut.Arguments = $"-PodajKonf={ko}";
+                    // The shop name is quoted, so a name with spaces reaches the program as one
+                    // argument.
+                    shortcut.Arguments = $"-PodajKonf=\"{ko}\"";
                     shortcut.TargetPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
                     shortcut.WindowStyle = 1;
                     shortcut.Description = "Shortcut to bosses file" + ko;
