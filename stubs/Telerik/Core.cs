@@ -159,8 +159,8 @@ namespace Telerik.WinControls
     public class VisualElement : RadItem
     {
         public static readonly RadProperty BackColorProperty = new RadProperty("BackColor", Color.Empty);
-        internal static readonly RadProperty ForeColorProperty = new RadProperty("ForeColor", Color.Empty);
-        internal static readonly RadProperty FontProperty = new RadProperty("Font", null);
+        public static readonly RadProperty ForeColorProperty = new RadProperty("ForeColor", Color.Empty);
+        public static readonly RadProperty FontProperty = new RadProperty("Font", null);
 
         public Color BackColor
         {

@@ -73,6 +73,8 @@ namespace subiekt2sklep.Formatki
         {
             if (e.CellElement == null || e.CellElement.ColumnInfo == null) return;
             var colName = e.CellElement.ColumnInfo.Name;
+            e.CellElement.ResetValue(Telerik.WinControls.VisualElement.ForeColorProperty, Telerik.WinControls.ValueResetFlags.Local);
+            e.CellElement.ResetValue(Telerik.WinControls.VisualElement.FontProperty, Telerik.WinControls.ValueResetFlags.Local);
             // Only the status and memory columns are formatted here; every other column keeps its
             // default rendering.
             if (colName != "cieServisu" && colName != "pamiec") return;
