@@ -161,10 +161,10 @@ namespace subiekt2sklep.Formatki
                 {
                     string vhostName = "/" + (string.IsNullOrWhiteSpace(serverIp) ? Environment.MachineName : serverIp);
                     // The user to delete is taken from the stored decrypted login. If decryption
-                    // failed or nothing was stored, it is the management login from the dialog. It
+                    // failed or nothing was stored, it is null and no user is deleted. It
                     // is null when the dialog did not ask for deletion.
                     string oldUserToDelete = dlg.DeleteOldUser
-                        ? (currentUser ?? dlg.MgmtAuthUser)
+                        ? currentUser
                         : null;
                     var r = WebAPIInstaller.EnsureRabbitUser(vhostName, dlg.MgmtAuthUser, dlg.MgmtAuthPass, dlg.NewUser, dlg.NewPass, oldUserToDelete);
                     if (!r.Success)
@@ -309,7 +309,7 @@ namespace subiekt2sklep.Formatki
                         // The service name is SWA plus the id, the app name and "I", and it must
                         // be the same in all three commands. The text to copy holds create, start
                         // and delete, one per line.
-                        command = $"sc create SWA{webID}{app.Name}I start=auto binpath= \"{string_path}\"";
+                        command = $"sc create SWA{webID}{app.Name}I start= auto binpath= \"{string_path}\"";
                         command += Environment.NewLine;
                         command += $"sc start SWA{webID}{app.Name}I";
                         command += Environment.NewLine;
