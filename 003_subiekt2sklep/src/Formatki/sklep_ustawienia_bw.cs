@@ -64,11 +64,11 @@ namespace subiekt2sklep.Formatki
                                 {
                                     HostsHelper.EnsureHostsEntry(api.web_HostName, api.web_ServerIP);
                                     serviceCheck.IsError = false;
-                                    serviceCheck.Msg = $"Wpis w hosts ok: {api.web_URL}";
+                                    serviceCheck.Msg += Environment.NewLine + $"Wpis w hosts ok: {api.web_URL}";
                                 }
                                 else
                                 {
-                                    serviceCheck.Msg = "Brak hostname/IP – pomijam /etc/hosts";
+                                    serviceCheck.Msg += Environment.NewLine + "Brak hostname/IP – pomijam /etc/hosts";
                                 }
                             }
                             else
@@ -400,7 +400,7 @@ namespace subiekt2sklep.Formatki
                                     // "uruchomiona" here means the service exists.
                                     bool serviceExist = WindowsServiceInstaller.ServiceExists(apiAppName.MultiInstance ? string.Format("{0}{1}", apiAppName.Name, webID) : apiAppName.Name);
                                     //read web.ver
-                                    string fileVersion = System.IO.Path.Combine(WebAPIInstaller.GetPathEmo(), apiAppName.WithOutWebId ? apiAppName.Folder : string.Format("\\web\\{0}{1}", apiAppName.Folder, webID), "web.ver");
+                                    string fileVersion = System.IO.Path.Combine(WebAPIInstaller.GetPathEmo(), apiAppName.WithOutWebId ? apiAppName.Folder : string.Format("web\\{0}{1}", apiAppName.Folder, webID), "web.ver");
                                     // A missing web.ver is shown as text in the message rather
                                     // than treated as an error.
                                     string ver = System.IO.File.Exists(fileVersion) ? System.IO.File.ReadAllText(fileVersion).Trim() : "Plik web.ver nie istnieje lub niemożliwe do odczytania!";
