@@ -50,9 +50,9 @@ namespace subiekt2sklep.Formatki
             // reported before querying.
             s_produkty.GuardAnyWarehouseResolved(input.IdUstawienia, iloscMagazynow, wszystkieMagazyny, input.evLog);
 
-            // This loop walks wieleBaz as given, so a repeated name is queried again and its rows
-            // are added to lstan a second time.
-            foreach (var baza in input.wieleBaz)
+            // This loop walks the distinct names of wieleBaz, compared case-insensitively, so a
+            // repeated name is queried only once.
+            foreach (var baza in input.wieleBaz.Distinct(StringComparer.OrdinalIgnoreCase))
             {
                 try
                 {
@@ -384,6 +384,7 @@ namespace subiekt2sklep.Formatki
                         UpdateOrderOnlyFlag = UpdateOrderOnlyFlag,
                         UpdateOrderOnlyPayment = UpdateOrderOnlyPayment,
                         UpdateOrderOnlyPackage = UpdateOrderOnlyPackage,
+                        UpdateOrderShopStatus = UpdateOrderShopStatus,
                         ZamUpdate = zamUpdate,
                         worker = (System.ComponentModel.BackgroundWorker)sender,
                         evLog = evLog,
