@@ -83,8 +83,8 @@ namespace subiekt2sklep.Formatki
 
 
         /// <summary>
-        /// Defaults to 1 when the guid is malformed, the query fails or no row matches, since
-        /// FirstOrDefault of int gives 0 only when a row exists with that value.
+        /// Defaults to 1 when the guid is malformed, the query fails or no row matches; a row
+        /// whose zam_Typ is 0 still gives 0.
         /// </summary>
         public static int GetTypDokumentu(string guid, string ConnStr)
         {
@@ -94,7 +94,7 @@ namespace subiekt2sklep.Formatki
             {
                 using (ralrotro db = new ralrotro(ConnStr))
                 {
-                    sourceTypZamowienia = db.Database.SqlQuery<int>(sql, new Guid(guid)).FirstOrDefault();
+                    sourceTypZamowienia = db.Database.SqlQuery<int>(sql, new Guid(guid)).DefaultIfEmpty(1).First();
                 }
             }
             catch (Exception)
