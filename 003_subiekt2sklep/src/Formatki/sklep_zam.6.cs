@@ -216,16 +216,16 @@ namespace subiekt2sklep.Formatki
                     // The 64-bit registry view under wow6432Node is tried first, then the native
                     // key. Registry.GetValue returns null when the key is missing, and
                     // IsNullOrEmpty covers that.
-                    string OneRegPath = (string)Microsoft.Win32.Registry.GetValue(OneWow, nKeyIn, strEmptyVal);
+                    string OneRegPath = (string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + OneWow, nKeyIn, strEmptyVal);
                     if (string.IsNullOrEmpty(OneRegPath))
                     {
-                        OneRegPath = (string)Microsoft.Win32.Registry.GetValue(KeyBest, nKeyIn, strEmptyVal);
+                        OneRegPath = (string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\" + KeyBest, nKeyIn, strEmptyVal);
                     }
                     if (!string.IsNullOrEmpty(OneRegPath))
                     {
-                        // The instance name comes first, then the data path. For example, instance
-                        // "SQLEXPRESS" with path "D:\Data" gives "SQLEXPRESS\D:\Data\Wdrozenia".
-                        returnPath = string.Format(@"{0}\{1}\Wdrozenia", OneRegPath, NexoPath);
+                        // A relative data path goes under the instance name, while an absolute one is
+                        // used alone. For example, path "D:\Data" gives "D:\Data\Wdrozenia".
+                        returnPath = Path.Combine(OneRegPath, NexoPath, "Wdrozenia");
                     }
                     else
                     {
