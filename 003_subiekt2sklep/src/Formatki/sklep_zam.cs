@@ -354,9 +354,9 @@ public partial class sklep_zam : RadForm
 		RemoveProcessing(IdUstawienia, ConnStrEmo);
 		// Flag-only or package-only updates are passed on as WithOutProcessing.
 		bool flag = UpdateOrderOnlyPackage || UpdateOrderOnlyFlag;
-		// Whenever specific order IDs are requested, the load is forced, regardless of the
-		// ForceUpdate property.
-		bool flag2 = OneOrderID.HasValue || OneOrderIDs.Count > 0;
+		// The load is forced when the ForceUpdate property is set or specific order IDs are
+		// requested.
+		bool flag2 = ForceUpdate || OneOrderID.HasValue || OneOrderIDs.Count > 0;
 		// Days falls back to the store's ZamowieniaZPrzed setting in both branches. In the
 		// marketplace branch that fallback still comes from the form-level uProdukty, not the
 		// per-place settings.
