@@ -141,13 +141,6 @@ namespace subiekt2sklep.Formatki
 
         private void bwQuery_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The selected database is read only after a run finishes, so a new choice takes
-            // effect on the next run. The first run always uses the default set in the
-            // constructor.
-            if (cbBaza.SelectedText != string.Empty)
-            {
-                sql_db = cbBaza.SelectedText;
-            }
             // The grid is rebound only on a successful show run. After an error or a non-query run
             // it keeps the previous result.
             if (sql_show && errMsg == string.Empty)
@@ -200,6 +193,10 @@ namespace subiekt2sklep.Formatki
             // disabled until RunWorkerCompleted enables it again.
             if (!bwQuery.IsBusy && SQL_query != string.Empty)
             {
+                if (cbBaza.Text != string.Empty)
+                {
+                    sql_db = cbBaza.Text;
+                }
                 tSSLabel.Text = StringTable.Get(137976);
                 tSPBar.Style = ProgressBarStyle.Marquee;
                 butWykonaj.Enabled = false;
