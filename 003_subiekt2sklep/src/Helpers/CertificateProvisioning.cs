@@ -146,16 +146,17 @@ namespace subiekt2sklep.Helpers
             if (string.IsNullOrWhiteSpace(dnsName))
                 throw new ArgumentException("dnsName is required", nameof(dnsName));
 
+            var rootCa = EnsureTrustedRootCa();
+
             // 1. Reuse istniejącego certyfikatu dla tego host (z matching CN = "CN=dnsName")
             var existing = FindBySubject(StoreName.My, StoreLocation.LocalMachine, "CN=" + dnsName)
-                           .FirstOrDefault(c => c.HasPrivateKey && IsServerAuthCertificate(c));
+                           .FirstOrDefault(c => c.HasPrivateKey && IsServerAuthCertificate(c) && ChainsToRoot(c, rootCa));
             // Matching is by substring, so a name contained in a longer subject can return that
             // other certificate.
             if (existing != null)
                 return (existing, NormalizeThumbprint(existing.Thumbprint));
 
             // 2. Generuj nowy server cert podpisany przez root CA
-            var rootCa = EnsureTrustedRootCa();
 
             X509Certificate2 serverCert;
             // This key pair belongs to the server certificate only; the signature comes from the
@@ -242,6 +243,19 @@ namespace subiekt2sklep.Helpers
                 return store.Certificates.OfType<X509Certificate2>()
                     .Where(c => c.Subject.IndexOf(subjectContains, StringComparison.OrdinalIgnoreCase) >= 0)
                     .ToArray();
+            }
+        }
+
+        private static bool ChainsToRoot(X509Certificate2 cert, X509Certificate2 rootCa)
+        {
+            var now = DateTime.Now;
+            if (now < cert.NotBefore || now >= cert.NotAfter) return false;
+            using (var chain = new X509Chain())
+            {
+                chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+                if (!chain.Build(cert)) return false;
+                var root = chain.ChainElements[chain.ChainElements.Count - 1].Certificate;
+                return NormalizeThumbprint(root.Thumbprint) == NormalizeThumbprint(rootCa.Thumbprint);
             }
         }
 
