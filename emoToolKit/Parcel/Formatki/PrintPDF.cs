@@ -34,7 +34,8 @@ namespace emoToolKit.Parcel.Formatki
         {
             try
             {
-                string file = Path.ChangeExtension(Path.GetTempFileName(), "pdf");
+                string pdfTempFile = Path.GetTempFileName();
+                string file = Path.ChangeExtension(pdfTempFile, "pdf");
                 File.WriteAllBytes(file, content);
                 string tempFile = Path.GetTempFileName();
                 string imagePath = Path.ChangeExtension(tempFile, "png");
@@ -79,6 +80,9 @@ namespace emoToolKit.Parcel.Formatki
 
                 if (File.Exists(imagePath))
                     File.Delete(imagePath);
+
+                if (File.Exists(pdfTempFile))
+                    File.Delete(pdfTempFile);
             }
             catch (Exception serviceError)
             {
@@ -126,31 +130,40 @@ namespace emoToolKit.Parcel.Formatki
                         RawPrinterHelper.SendStringToPrinter(printerName, zpl);
                         break;
                     default:
-                        string file = Path.ChangeExtension(Path.GetTempFileName(), "pdf");
-                        File.WriteAllBytes(file, content);
-                        PrinterName = printerName;
-                        DocName = new FileInfo(file).Name;
-                        RadPdfViewer pdfViewer = new RadPdfViewer();
-                        pdfViewer.DocumentLoaded += RViewer_DocumentLoaded;
-                        pdfViewer.LoadDocument(file);
-                        pdfViewer.LoadElementTree();
-                        pdfViewer.IsAccessible = false;
-                        RadPdfViewerElement pdfElement = pdfViewer.PdfViewerElement;
-                        BackgroundWorker renderingWorker = (BackgroundWorker)pdfElement.GetType().GetField("renderingWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pdfElement);
-
-                        // Unlike the ZPL path, this loop waits one second between message pumps.
-                        // The fastest possible print therefore still takes at least that long once
-                        // rendering is busy.
-                        while (renderingWorker.IsBusy)
+                        string pdfTempFile = Path.GetTempFileName();
+                        string file = Path.ChangeExtension(pdfTempFile, "pdf");
+                        try
                         {
-                            Thread.Sleep(1000);
-                            Application.DoEvents();
-                        }
+                            File.WriteAllBytes(file, content);
+                            PrinterName = printerName;
+                            DocName = new FileInfo(file).Name;
+                            RadPdfViewer pdfViewer = new RadPdfViewer();
+                            pdfViewer.DocumentLoaded += RViewer_DocumentLoaded;
+                            pdfViewer.LoadDocument(file);
+                            pdfViewer.LoadElementTree();
+                            pdfViewer.IsAccessible = false;
+                            RadPdfViewerElement pdfElement = pdfViewer.PdfViewerElement;
+                            BackgroundWorker renderingWorker = (BackgroundWorker)pdfElement.GetType().GetField("renderingWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pdfElement);
 
-                        // The PDF is deleted only after rendering stops. Printing happens inside
-                        // DocumentLoaded while the file is still present.
-                        if (File.Exists(file))
-                            File.Delete(file);
+                            // Unlike the ZPL path, this loop waits one second between message pumps.
+                            // The fastest possible print therefore still takes at least that long once
+                            // rendering is busy.
+                            while (renderingWorker.IsBusy)
+                            {
+                                Thread.Sleep(1000);
+                                Application.DoEvents();
+                            }
+                        }
+                        finally
+                        {
+                            // The PDF is deleted only after rendering stops. Printing happens inside
+                            // DocumentLoaded while the file is still present.
+                            if (File.Exists(file))
+                                File.Delete(file);
+
+                            if (File.Exists(pdfTempFile))
+                                File.Delete(pdfTempFile);
+                        }
                         break;
                 }
             }
