@@ -117,6 +117,7 @@ namespace subiekt2sklep.Helpers
                 //plus ten kod 10 ma aktualne info o ilości terminali akurat na oknie z historii informacji
                 //i jak by uruchomić bez tego opóźnienia to okno ma podaną chwilową wartość
                 await Task.Delay(1500);
+                if (form.IsDisposed || cts.IsCancellationRequested) return;
                 // The 1.5 s delay runs before the first load so the list and title show the
                 // terminal count that the installation reports at startup, not a momentary value.
                 await LoadAsync();
