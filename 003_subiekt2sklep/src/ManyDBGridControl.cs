@@ -243,7 +243,8 @@ public class ManyDBGridControl : RadForm
     {
         if (e.KeyCode == System.Windows.Forms.Keys.F5)
         {
-            ReloadDataAsync();
+            if (!string.IsNullOrWhiteSpace(ConnStrEmo))
+                ReloadDataAsync();
             e.Handled = true;
             return;
         }
