@@ -7,6 +7,7 @@ using emoToolKit.objekty;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 
 
 namespace subiekt2sklep
@@ -185,8 +186,8 @@ namespace subiekt2sklep
                             // stays a real number in the sheet.
                             row.AppendChild(new Cell { CellReference = $"E{index}", CellValue = new CellValue(Math.Round(ilosc, 0).ToString()), DataType = new EnumValue<CellValues>(CellValues.Number) });
                             row.AppendChild(new Cell { CellReference = $"F{index}", CellValue = new CellValue(zleZnaki.XmlString(item.OpisDostepnosci == null ? String.Empty : item.OpisDostepnosci.ToString())), DataType = new EnumValue<CellValues>(CellValues.String) });
-                            row.AppendChild(new Cell { CellReference = $"G{index}", CellValue = new CellValue(zleZnaki.XmlString(!item.Netto.HasValue ? String.Empty : item.Netto.ToString())), DataType = new EnumValue<CellValues>(CellValues.Number) });
-                            row.AppendChild(new Cell { CellReference = $"H{index}", CellValue = new CellValue(zleZnaki.XmlString(!item.CenaZakupu.HasValue ? String.Empty : item.CenaZakupu.ToString())), DataType = new EnumValue<CellValues>(CellValues.Number) });
+                            row.AppendChild(new Cell { CellReference = $"G{index}", CellValue = new CellValue(zleZnaki.XmlString(!item.Netto.HasValue ? String.Empty : item.Netto.Value.ToString(CultureInfo.InvariantCulture))), DataType = new EnumValue<CellValues>(CellValues.Number) });
+                            row.AppendChild(new Cell { CellReference = $"H{index}", CellValue = new CellValue(zleZnaki.XmlString(!item.CenaZakupu.HasValue ? String.Empty : item.CenaZakupu.Value.ToString(CultureInfo.InvariantCulture))), DataType = new EnumValue<CellValues>(CellValues.Number) });
                             row.AppendChild(new Cell { CellReference = $"I{index}", CellValue = new CellValue(zleZnaki.XmlString(item.Symbol.ToString())), DataType = new EnumValue<CellValues>(CellValues.String) });
                             row.AppendChild(new Cell { CellReference = $"J{index}", CellValue = new CellValue(zleZnaki.XmlString(item.Nazwa == null ? String.Empty : item.Nazwa.ToString())), DataType = new EnumValue<CellValues>(CellValues.String) });
 
