@@ -22,14 +22,14 @@ namespace subiekt2sklep.model
         /// alone can use the index, but queries by document alone cannot.
         /// </summary>
         [ForeignKey("sklepy")]
-        [Index(IsUnique = true, Order = 1)]
+        [Index("IX_doce_Sklep_doce_Document", 1, IsUnique = true)]
         public Nullable<int> doce_Sklep { get; set; }
 
         /// <summary>
         /// This column is unique only together with doce_Sklep. The same document id may appear
         /// once for each shop.
         /// </summary>
-        [Index(IsUnique = true, Order = 2)]
+        [Index("IX_doce_Sklep_doce_Document", 2, IsUnique = true)]
         public Nullable<int> doce_Document { get; set; }
         /// <summary>
         /// These flags are nullable, so readers must treat null separately from false.
