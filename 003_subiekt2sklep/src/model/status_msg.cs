@@ -14,9 +14,9 @@ namespace subiekt2sklep.model
         /// shop.
         /// </summary>
         [ForeignKey("sklepy")]
-        [Index(Order = 2, IsUnique = true)]
+        [Index("IX_msgs_Message_Sklep", 2, IsUnique = true)]
         public Nullable<int> msgs_Sklep { get; set; }
-        [Index(Order = 1, IsUnique = true)]
+        [Index("IX_msgs_Message_Sklep", 1, IsUnique = true)]
         public Nullable<int> msgs_Message { get; set; }
         public Nullable<int> msgs_Status { get; set; }
         public virtual sklepy sklepy { get; set; }
