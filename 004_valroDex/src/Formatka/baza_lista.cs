@@ -199,6 +199,8 @@ namespace valroDex.Formatka
         /// </summary>
         private void dgvBaza_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
             foreach (DataGridViewRow row in this.dgvBaza.SelectedRows)
             {
                 this.dbName = row.Cells["Baza danych"].Value.ToString();
