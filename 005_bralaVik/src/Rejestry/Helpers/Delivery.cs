@@ -384,21 +384,21 @@ namespace bralaVik.Rejestry.Helpers
         };
 
         /// <summary>
-        /// Fills only the private fields; the public properties that Save writes stay at their
-        /// defaults after this constructor. ConnStr and Rejestry are left null here.
+        /// Fills the private fields and the matching public properties that Save writes.
+        /// ConnStr and Rejestry are left null here.
         /// </summary>
         public FTP(string host,string pwd,string user,string type,int port,bool passive, String pathSetup = "",String path = "",String pathMin = "", String pathAvg = "")
         {
-            this.host = host;
-            this.pwd = pwd;
-            this.user = user;
-            this.type = type;
-            this.port = port;
-            this.pathSetup = pathSetup;
-            this.path = path;
-            this.pathMin = pathMin;
-            this.pathAvg = pathAvg;
-            this.passive = passive;
+            this.Host = this.host = host;
+            this.Pwd = this.pwd = pwd;
+            this.User = this.user = user;
+            this.Type = this.type = type;
+            this.Port = this.port = port;
+            this.PathSetup = this.pathSetup = pathSetup;
+            this.Path = this.path = path;
+            this.PathMin = this.pathMin = pathMin;
+            this.PathAvg = this.pathAvg = pathAvg;
+            this.Pasive = this.passive = passive;
         }
 
 
