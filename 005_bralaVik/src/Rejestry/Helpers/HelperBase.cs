@@ -219,9 +219,9 @@ namespace bralaVik.Rejestry.Helpers
                         xValue.SetValue(RegistryClass, 0.0M);
                     break;
                 case "DateTime?":
-                    // The null check is the only guard. An empty or bad date leaves TryParse at
+                    // A null or empty value gives null. A bad date leaves TryParse at
                     // DateTime.MinValue, which is then stored instead of null.
-                    if (currentValue != null)
+                    if (!string.IsNullOrEmpty(currentValue))
                     {
                         var date = new DateTime();
                         DateTime.TryParse(currentValue, out date);
@@ -313,6 +313,8 @@ namespace bralaVik.Rejestry.Helpers
 
                 if (input.IdUstawienia != null)
                     items = items.Where(a => a.su_Sklep == input.IdUstawienia.Value);
+                else
+                    items = items.Where(a => a.su_Sklep == null);
 
                 var allItems = items.ToList();
 
