@@ -557,6 +557,8 @@ namespace bralaVik.Rejestry.Helpers
                         if (old != baza)
                             Conn.ChangeDatabase(baza);
 
+                        try
+                        {
                         using (var cmd = new SqlCommand("set @Value = ISNULL((Select TOP 1 su_Value  from sklepy_ustawienia Where su_Sklep=@Sklep and su_Path=@Path and su_Name=@Name), '')", Conn))
                         {
                             cmd.Parameters.Add("@Sklep", SqlDbType.Int).Value = IdUstawienia;
@@ -582,8 +584,12 @@ namespace bralaVik.Rejestry.Helpers
                             }
                         }
 
+                        }
+                        finally
+                        {
                         if (old != baza)
                             Conn.ChangeDatabase(old);
+                        }
                     }
                 }
                 catch (Exception)
@@ -610,6 +616,8 @@ namespace bralaVik.Rejestry.Helpers
                         if (old != baza)
                             Conn.ChangeDatabase(baza);
 
+                        try
+                        {
                         using (var cmd = new SqlCommand("if exists (Select 1 from sklepy_ustawienia Where su_Sklep=@Sklep and su_Path=@Path and su_Name=@Name) Update sklepy_ustawienia set su_Value=@Wartosc Where su_Sklep=@Sklep and su_Path=@Path and su_Name=@Name; ELSE INSERT INTO sklepy_ustawienia(su_Value,su_Sklep,su_Path,su_Name) VALUES (@Wartosc,@Sklep,@Path,@Name); ", Conn))
                         {
                             cmd.Parameters.Add("@Sklep", SqlDbType.Int).Value = IdUstawienia;
@@ -619,12 +627,17 @@ namespace bralaVik.Rejestry.Helpers
                             cmd.ExecuteNonQuery();
                         }
 
+                        }
+                        finally
+                        {
                         if (old != baza)
                             Conn.ChangeDatabase(old);
+                        }
                     }
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
         }
