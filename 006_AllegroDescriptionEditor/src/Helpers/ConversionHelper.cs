@@ -22,7 +22,7 @@ namespace AllegroDescriptionEditor.Helpers
         {
             var serializer = new XmlSerializer(typeof(T));
 
-            using (var stream = new FileStream(path, FileMode.Open))
+            using (var stream = new FileStream(path, FileMode.Open, FileAccess.Read))
             {
                 return (T)serializer.Deserialize(stream);
             }
