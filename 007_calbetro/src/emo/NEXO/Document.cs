@@ -217,14 +217,14 @@ namespace emo.NEXO
                                     var cenniki = nexoConn.PodajObiektTypu<InsERT.Moria.CennikiICeny.IPozycjeCennika>();
 
                                     // Scans every price-list entry of the product. The last entry
-                                    // whose price list Id equals line.Cennik wins, and its net
-                                    // price is taken whether the document is net or gross.
+                                    // whose price list Id equals line.Cennik wins, and its net or
+                                    // gross price is taken to match the document.
                                     foreach (var cennikItem in asortymenty.Znajdz(line.SKU).Dane.PozycjeCennika)
                                     {
                                         var xxcennik = cenniki.Znajdz(cennikItem);
                                         if (xxcennik.Dane.Cennik.Id == line.Cennik)
                                         {
-                                            price = xxcennik.Dane.CenaNetto;
+                                            price = isNetto ? xxcennik.Dane.CenaNetto : xxcennik.Dane.CenaBrutto;
                                         }
                                     }
 
@@ -559,13 +559,13 @@ namespace emo.NEXO
                                     var cenniki = nexoConn.PodajObiektTypu<InsERT.Moria.CennikiICeny.IPozycjeCennika>();
 
                                     // As in AddInvoice, the last matching price-list entry wins
-                                    // and its net price is used.
+                                    // and its net or gross price is used to match the document.
                                     foreach (var cennikItem in asortymenty.Znajdz(line.SKU).Dane.PozycjeCennika)
                                     {
                                         var xxcennik = cenniki.Znajdz(cennikItem);
                                         if (xxcennik.Dane.Cennik.Id == line.Cennik)
                                         {
-                                            price = xxcennik.Dane.CenaNetto;
+                                            price = isNetto ? xxcennik.Dane.CenaNetto : xxcennik.Dane.CenaBrutto;
                                         }
                                     }
 
