@@ -164,8 +164,8 @@ namespace erp_api.wapro.dokumenty.zamowienia
                     if (context.DOSTAWAs.Where(a => a.ID_DOK_MAGAZYNOWEGO == idDokMagazynowego && a.ID_MIEJSCA_DOSTAWY == idMiejscaDostawy && a.ID_ZAMOWIENIA == idZamowienia && a.ID_FORMY_DOSTAWY == idFormyDostawy).ToList().Count == 0)
                     {
 
-                        // DATA_PLANOWANA and DATA_ODBIORU are not set here, so the values in
-                        // dataPlanowana and dataOdbioru are not written.
+                        // DATA_PLANOWANA and DATA_ODBIORU are taken from dataPlanowana and
+                        // dataOdbioru.
                         DOSTAWA d = new DOSTAWA()
                         {
                             ID_DOSTAWY = GetLicznik(),
@@ -173,6 +173,8 @@ namespace erp_api.wapro.dokumenty.zamowienia
                             ID_MIEJSCA_DOSTAWY = idMiejscaDostawy,
                             ID_ZAMOWIENIA = idZamowienia,
                             ID_FORMY_DOSTAWY = idFormyDostawy,
+                            DATA_PLANOWANA = dataPlanowana,
+                            DATA_ODBIORU = dataOdbioru,
                             GODZINA_ODBIORU = godzinaOdbioru,
                             ODEBRANO = (byte)odebrano,                                                        
                         };
