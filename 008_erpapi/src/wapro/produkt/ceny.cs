@@ -79,6 +79,7 @@ namespace erp_api.wapro.produkt
                     }
                     catch (Exception e)
                     {
+                        db.CENA_ARTYKULUs.DeleteOnSubmit(yy);
                         ErrMsg = e.Message;
                         result = false;
                     }
@@ -120,7 +121,7 @@ namespace erp_api.wapro.produkt
                     yy.SYM_WAL = Tc_walutajedn;
                     db.CENA_ARTYKULUs.InsertOnSubmit(yy);
                     // Here Tc_id is advanced before saving, so a failed insert still consumes the
-                    // id. The failed row also stays pending in the context and is sent again on
+                    // id. The failed row is taken out of the context so it is not sent again on
                     // the next SubmitChanges.
                     Tc_id = Tc_id + 1;
                     try
@@ -129,6 +130,7 @@ namespace erp_api.wapro.produkt
                     }
                     catch (Exception e)
                     {
+                        db.CENA_ARTYKULUs.DeleteOnSubmit(yy);
                         ErrMsg = e.Message;
                         result = false;
                     }
@@ -355,9 +357,13 @@ namespace erp_api.wapro.produkt
             }
             catch (Exception ex)
             {
-                // _ErrMsg is passed by value, so the message does not reach the caller, and errors
-                // are otherwise swallowed.
+                // _ErrMsg is passed by value, so the message is also stored in _cena.ErrMsg for
+                // the caller.
                 _ErrMsg = ex.Message;
+                if (_cena != null)
+                {
+                    _cena.ErrMsg = ex.Message;
+                }
             }
             finally
             {
