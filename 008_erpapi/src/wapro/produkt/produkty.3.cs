@@ -270,6 +270,10 @@ namespace erp_api.wapro.produkt
                                 // If anything in the ARTYKUL8 path throws, the same copy is tried
                                 // through the ARTYKUL table. That entity is built without
                                 // PRG_ILOSC and PRG_LOJAL.
+                                foreach (var pending in dbc.GetChangeSet().Inserts.OfType<ARTYKUL8>().ToList())
+                                {
+                                    dbc.ARTYKUL8s.DeleteOnSubmit(pending);
+                                }
                                 try
                                 {
                                     var checkQ = dbc.ARTYKULs.Where(a => a.INDEKS_KATALOGOWY == Tw_symbol && a.ID_MAGAZYNU == (decimal?)magazyn.ID_MAGAZYNU).Count();
