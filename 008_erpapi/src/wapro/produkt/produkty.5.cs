@@ -206,7 +206,7 @@ namespace erp_api.wapro.produkt
                     db.Transaction = trans;
                     // Rows that already hold the requested index are skipped, so an unchanged
                     // value produces no UPDATE.
-                    var props = db.ARTYKULs.Where(artykul => artykul.ID_ARTYKULU == data._ID_ARTYKULU && artykul.INDEKS_KATALOGOWY != data._IndeksKatalogowy);
+                    var props = db.ARTYKULs.Where(artykul => artykul.ID_ARTYKULU == data._ID_ARTYKULU && (artykul.INDEKS_KATALOGOWY == null || artykul.INDEKS_KATALOGOWY != data._IndeksKatalogowy));
                     foreach (var p in props)
                     {
                         p.INDEKS_KATALOGOWY = data._IndeksKatalogowy;
@@ -235,7 +235,7 @@ namespace erp_api.wapro.produkt
                 using (WaproDataContext db = new WaproDataContext(conn))
                 {
                     db.Transaction = trans;
-                    var props = db.ARTYKULs.Where(artykul => artykul.ID_ARTYKULU == data._ID_ARTYKULU && artykul.INDEKS_HANDLOWY != data._IndeksHandlowy);
+                    var props = db.ARTYKULs.Where(artykul => artykul.ID_ARTYKULU == data._ID_ARTYKULU && (artykul.INDEKS_HANDLOWY == null || artykul.INDEKS_HANDLOWY != data._IndeksHandlowy));
                     foreach (var p in props)
                     {
                         p.INDEKS_HANDLOWY = data._IndeksHandlowy;
@@ -264,7 +264,7 @@ namespace erp_api.wapro.produkt
                 using (WaproDataContext db = new WaproDataContext(conn))
                 {
                     db.Transaction = trans;
-                    var props = db.ARTYKUL8s.Where(artykul => artykul.ID_ARTYKULU == data._ID_ARTYKULU && artykul.INDEKS_HANDLOWY != data._IndeksHandlowy);
+                    var props = db.ARTYKUL8s.Where(artykul => artykul.ID_ARTYKULU == data._ID_ARTYKULU && (artykul.INDEKS_HANDLOWY == null || artykul.INDEKS_HANDLOWY != data._IndeksHandlowy));
                     foreach (var p in props)
                     {
                         p.INDEKS_HANDLOWY = data._IndeksHandlowy;
