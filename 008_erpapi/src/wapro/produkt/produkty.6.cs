@@ -343,13 +343,18 @@ namespace erp_api.wapro.produkt
                     // spliced into the text. First throws when no row matches, and the catch below
                     // turns that into 0. An unrecognised _szukajPo leaves the command empty, so
                     // the query fails and 0 is also returned.
-                    decimal idArtykuluPom = db.ExecuteQuery<decimal>(command, parametry).First();
+                    try
+                    {
+                        decimal idArtykuluPom = db.ExecuteQuery<decimal>(command, parametry).First();
 
-                    // ID_ARTYKULU comes back as decimal and is narrowed to int here. Only the
-                    // first matching row is used when several share the same index.
-                    idArtykulu = (int)idArtykuluPom;
-
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                        // ID_ARTYKULU comes back as decimal and is narrowed to int here. Only the
+                        // first matching row is used when several share the same index.
+                        idArtykulu = (int)idArtykuluPom;
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception)
