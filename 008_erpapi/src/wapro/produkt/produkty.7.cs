@@ -307,11 +307,12 @@ namespace erp_api.wapro.produkt
                             // left as the caller passed it.
                             if (wapro.ARTYKUL8s.Where(a => a.INDEKS_KATALOGOWY == this.Tw_symbol && a.ID_MAGAZYNU == _MagazynGlownyId).Count() == 0)
                             {
+                                int _idGlowny = sys.IdentityTw(conn, trans);
                                 ARTYKUL8 _new_produktGlowny = new ARTYKUL8()
                                     {
-                                        ID_ARTYKULU = this.Tw_id + 1,
+                                        ID_ARTYKULU = _idGlowny,
                                         ID_MAGAZYNU = _MagazynGlownyId,
-                                        ID_ARTYKULU_PROD = this.Tw_id + 1,
+                                        ID_ARTYKULU_PROD = _idGlowny,
                                         ID_KATEGORII = tw_IdKategorii,
                                         ID_KATEGORII_TREE = Tw_IdKategoriiTree,
                                         ID_CENY_DOM = tw_IdCenyDom,
