@@ -83,7 +83,7 @@ namespace erp_api.wapro.produkt
                     // warehouse id. The stock value goes through double, so a decimal with more
                     // significant digits than a double can hold, more than about 15, loses
                     // precision before it reaches the database.
-                    sql = string.Format("UPDATE ARTYKUL SET STAN ='{0}' WHERE ID_ARTYKULU ={2} and ID_MAGAZYNU ={1}", (double)_stan, _magazynID, _IdProduktu);
+                    sql = string.Format("UPDATE ARTYKUL SET STAN ='{0}' WHERE ID_ARTYKULU ={2} and ID_MAGAZYNU ={1}", ((double)_stan).ToString(System.Globalization.CultureInfo.InvariantCulture), _magazynID, _IdProduktu);
 
                         // ExecuteCommand returns the number of rows affected. Zero means no
                         // ARTYKUL row matches this product and warehouse pair, and that is
@@ -144,10 +144,8 @@ namespace erp_api.wapro.produkt
                     }
 
                     db.ExecuteCommand("SET ANSI_WARNINGS ON");
-                    // This sets status back to true after the row-count check, so the method
-                    // returns true even when no row was updated. In that case only ErrMsg carries
-                    // the error text.
-                    status = true;
+                    // The status from the row-count check is returned, so the method returns
+                    // false when no row was updated, with ErrMsg carrying the error text.
                     }
                 }
             catch (Exception e)
