@@ -28,8 +28,10 @@ namespace erp_api.wapro.produkt
                     dc.Transaction = trans;
                     // Turns off ANSI_WARNINGS on this connection so SQL Server truncates a value
                     // longer than the POLE column instead of raising an error. It is switched back
-                    // on only after SubmitChanges succeeds.
+                    // on when this pass ends, whether or not SubmitChanges succeeds.
                     dc.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     foreach (var artykul in (from p in dc.ARTYKUL8s where (p.ID_ARTYKULU_PROD == this.Tw_id && p.ID_MAGAZYNU == _magazynID || p.ID_MAGAZYNU == _magazynEmo) && p.ID_ARTYKULU_PROD == NumerNaMagazynieGlownym select p))
                     {
                         // Field names are matched case-insensitively. A name outside pole1..pole10
@@ -70,7 +72,11 @@ namespace erp_api.wapro.produkt
                     }
                     dc.SubmitChanges();
                     ok = true;
-                    dc.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        dc.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception ex)
@@ -243,9 +249,9 @@ namespace erp_api.wapro.produkt
                 using (WaproDataContext dc = new WaproDataContext(conn))
                 {
                     dc.Transaction = trans;
-                    // Size variants are found by a catalog index containing the symbol followed by
-                    // "#". Symbol "ABC" matches "ABC#40", and as a substring match also "XABC#40".
-                    foreach (var produkt in from p in dc.ARTYKULs where (p.INDEKS_KATALOGOWY.Contains(this.Tw_symbol + "#")) select p)
+                    // Size variants are found by a catalog index starting with the symbol followed by
+                    // "#". Symbol "ABC" matches "ABC#40", but not "XABC#40".
+                    foreach (var produkt in from p in dc.ARTYKULs where (p.INDEKS_KATALOGOWY.StartsWith(this.Tw_symbol + "#")) select p)
                     {
                         produkt.STAN = 0;
                         // Each row is submitted as soon as it is zeroed, so an exception leaves
@@ -270,7 +276,7 @@ namespace erp_api.wapro.produkt
                 using (WaproDataContext dc = new WaproDataContext(conn))
                 {
                     dc.Transaction = trans;
-                    foreach (var produkt in from p in dc.ARTYKUL8s where (p.INDEKS_KATALOGOWY.Contains(this.Tw_symbol + "#")) select p)
+                    foreach (var produkt in from p in dc.ARTYKUL8s where (p.INDEKS_KATALOGOWY.StartsWith(this.Tw_symbol + "#")) select p)
                     {
                         produkt.STAN = 0;
                         dc.SubmitChanges();
