@@ -184,8 +184,8 @@ namespace erp_api.wapro.produkt
                     // disturb an open reader.
                     foreach (ARTYKUL_BLOB zdj in ctx.ARTYKUL_BLOBs.Where(symbol => symbol.INDEKS_KATALOGOWY == Zd_Symbol).ToList())
                     {
-                        dataZdj = zdj.ZDJECIE.ToArray();
-                        if (dataZdj.SequenceEqual(Zd_zdjecie))
+                        dataZdj = zdj.ZDJECIE == null ? null : zdj.ZDJECIE.ToArray();
+                        if (dataZdj != null && dataZdj.SequenceEqual(Zd_zdjecie))
                         {
                             // No break here, so the scan goes on to remove empty rows; if several
                             // rows match, the last one's id wins.
@@ -240,7 +240,7 @@ namespace erp_api.wapro.produkt
                         {
                             // Trailing separators are trimmed from sciezka so only one lies
                             // between the parts.
-                            string imgToSearch = sciezka.Trim(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar + zdj.INDEKS_KATALOGOWY + System.IO.Path.DirectorySeparatorChar + zdj.NAZWA;
+                            string imgToSearch = sciezka.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar + zdj.INDEKS_KATALOGOWY + System.IO.Path.DirectorySeparatorChar + zdj.NAZWA;
                             if (System.IO.File.Exists(imgToSearch))
                             {
                                 byte[] tmp = System.IO.File.ReadAllBytes(imgToSearch);
