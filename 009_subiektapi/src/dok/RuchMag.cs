@@ -184,9 +184,8 @@ namespace subiekt_api.dok
                 cmd.Transaction = trans;
                 cmd.CommandType = CommandType.StoredProcedure;
 
-                // Unlike the other methods, a null warehouse id is sent as a typed parameter with
-                // no explicit DBNull branch.
-                cmd.Parameters.Add("@MagId", SqlDbType.Int).Value = mr_MagId;
+                // A null warehouse id is sent as DBNull in the typed parameter.
+                cmd.Parameters.Add("@MagId", SqlDbType.Int).Value = (object)mr_MagId ?? System.DBNull.Value;
                 cmd.Parameters.Add("@TowId", SqlDbType.Int).Value = mr_TowId;
                 cmd.Parameters.Add("@Delta", SqlDbType.Money).Value = mr_Ilosc;
 
@@ -320,14 +319,16 @@ namespace subiekt_api.dok
                     // 26.00, and the second batch keeps 2.
                     if (ilosc >= wartosc)
                     {
-                        RuchZdejmuj(mrId, (mrPozostalo - wartosc), 0);
+                        if (!RuchZdejmuj(mrId, (mrPozostalo - wartosc), 0))
+                            return false;
                         this.wartosc_magazynowa += (cena * wartosc);
                         wartosc = 0;
                         break;
                     }
                     else
                     {
-                        RuchZdejmuj(mrId, 0, 0);
+                        if (!RuchZdejmuj(mrId, 0, 0))
+                            return false;
                         this.wartosc_magazynowa += (cena * mrPozostalo);
                         wartosc -= mrPozostalo;
                     }
