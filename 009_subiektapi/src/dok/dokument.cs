@@ -226,7 +226,7 @@ namespace subiekt_api.dok
                         // Both country columns are added together, and only when the consumer
                         // country is set and the shipping-start country is above zero; otherwise
                         // the database default applies to both.
-                        if( dok_IdPanstwaRozpoczeciaWysylki.Value > 0 )
+                        if( dok_IdPanstwaRozpoczeciaWysylki > 0 )
                         {
                             // The leading comma matters because this text is appended after the
                             // last fixed column of the insert list; the value list below gets the
@@ -377,7 +377,7 @@ namespace subiekt_api.dok
                     {
                         // Because the consumer country is non-null here, the fallback to 1 on the
                         // next line applies only to the shipping-start value.
-                        if (dok_IdPanstwaRozpoczeciaWysylki.Value > 0)
+                        if (dok_IdPanstwaRozpoczeciaWysylki > 0)
                         {
                             cmp2.Parameters.Add("@dok_IdPanstwaKonsumenta", System.Data.SqlDbType.Int).Value = dok_IdPanstwaKonsumenta;
                             cmp2.Parameters.Add("@dok_IdPanstwaRozpoczeciaWysylki", System.Data.SqlDbType.Int).Value = dok_IdPanstwaRozpoczeciaWysylki ?? 1;
@@ -597,7 +597,7 @@ namespace subiekt_api.dok
                 {
                     if (dok_IdPanstwaKonsumenta != null)
                     {
-                        if (dok_IdPanstwaRozpoczeciaWysylki.Value > 0)
+                        if (dok_IdPanstwaRozpoczeciaWysylki > 0)
                         {
                             any = " dok_IdPanstwaRozpoczeciaWysylki=@dok_IdPanstwaRozpoczeciaWysylki, dok_IdPanstwaKonsumenta=@dok_IdPanstwaKonsumenta, ";
                         }
@@ -720,7 +720,7 @@ namespace subiekt_api.dok
                 {
                     if (dok_IdPanstwaKonsumenta != null)
                     {
-                        if (dok_IdPanstwaRozpoczeciaWysylki.Value > 0)
+                        if (dok_IdPanstwaRozpoczeciaWysylki > 0)
                         {
                             cmp3.Parameters.Add("@dok_IdPanstwaKonsumenta", System.Data.SqlDbType.Int).Value = dok_IdPanstwaKonsumenta;
                             cmp3.Parameters.Add("@dok_IdPanstwaRozpoczeciaWysylki", System.Data.SqlDbType.Int).Value = dok_IdPanstwaRozpoczeciaWysylki ?? 1;
