@@ -1273,6 +1273,7 @@ namespace subiekt_api.kontr
 			    sprCmd = new SqlCommand(sqlKod, conn);
 			    sprCmd.Transaction = trans;
 			    sprCmd.Parameters.Add("@kh_Symbol", SqlDbType.VarChar, 20);
+			    sprCmd.Parameters.Add("@kh_Pole8", SqlDbType.VarChar, 50);
 			    // SqlCommand.Prepare requires every parameter to have an explicit type and size,
 			    // so these are declared before it is called.
 			    sprCmd.Prepare();
