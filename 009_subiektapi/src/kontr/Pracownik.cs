@@ -187,7 +187,7 @@ namespace subiekt_api.kontr
                 cmd.Parameters.Add("@pk_IdKh", System.Data.SqlDbType.Int).Value = _kontrahent;
                 // If several contacts of the customer share the e-mail, only the first row's id is
                 // used. A value that does not parse leaves 0.
-                Int32.TryParse(cmd.ExecuteScalar().ToString(), out result);
+                Int32.TryParse(Convert.ToString(cmd.ExecuteScalar()), out result);
 
             }
             catch (Exception e)
@@ -218,7 +218,7 @@ namespace subiekt_api.kontr
                 cmd.Parameters.Add("@pk_Imie", System.Data.SqlDbType.VarChar, 20).Value = _imie;
                 cmd.Parameters.Add("@pk_Nazwisko", System.Data.SqlDbType.VarChar, 30).Value = _nazwisko;
                 cmd.Parameters.Add("@pk_IdKh", System.Data.SqlDbType.Int).Value = _kontrahent;
-                Int32.TryParse(cmd.ExecuteScalar().ToString(), out result);
+                Int32.TryParse(Convert.ToString(cmd.ExecuteScalar()), out result);
 
             }
             catch (Exception e)
