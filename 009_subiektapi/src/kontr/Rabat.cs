@@ -122,7 +122,7 @@ namespace subiekt_api.kontr
 				cmd.Parameters.Add("@nazwa", SqlDbType.NVarChar, 35).Value = _nazwa;
 
 
-				Int32.TryParse(cmd.ExecuteScalar().ToString(),out result);
+				Int32.TryParse(Convert.ToString(cmd.ExecuteScalar()),out result);
 			}
 			catch (Exception err)
 			{
