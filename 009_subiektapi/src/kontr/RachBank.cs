@@ -172,7 +172,7 @@ namespace subiekt_api.kontr
 				cmd.Parameters.Add("@numer", SqlDbType.NVarChar, 50).Value = _numer;
 				cmd.Parameters.Add("@idobiektu", SqlDbType.Int).Value = _idobiektu;
 
-				Int32.TryParse(cmd.ExecuteScalar().ToString(),out result);
+				Int32.TryParse(Convert.ToString(cmd.ExecuteScalar()),out result);
 			}
 			catch (Exception err)
 			{
