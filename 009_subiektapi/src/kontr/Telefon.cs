@@ -218,7 +218,7 @@ namespace subiekt_api.kontr
                 cmd.CommandType = CommandType.Text;
                 cmd.Parameters.Add("@telefon", System.Data.SqlDbType.NVarChar, 35).Value = _telefon;
                 cmd.Parameters.Add("@adres", System.Data.SqlDbType.Int).Value = _adres;
-                Int32.TryParse(cmd.ExecuteScalar().ToString(), out result);
+                Int32.TryParse(Convert.ToString(cmd.ExecuteScalar()), out result);
 
             }
             catch (Exception e)
