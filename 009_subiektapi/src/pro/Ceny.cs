@@ -1829,8 +1829,8 @@ namespace subiekt_api.pro {
                     // and when its query fails. Only in that case is the customer's discount
                     // tried. A promotion with a level but a zero discount still takes the
                     // promotion branch, so the customer's discount is not used.
-                    if (!withoutDiscout && promoSprawdzenie.Level == 0 && promoSprawdzenie.Discount == decimal.Zero) {
-                        DiscountLevel kcSprawdzenie = Ceny.GetLevelCustomer(kontrahent, _conn, _trans);
+                    if (promoSprawdzenie.Level == 0 && promoSprawdzenie.Discount == decimal.Zero) {
+                        DiscountLevel kcSprawdzenie = withoutDiscout ? new DiscountLevel() { Discount = decimal.Zero, Level = 0 } : Ceny.GetLevelCustomer(kontrahent, _conn, _trans);
                         // The customer's discount is used only when both a level and a positive
                         // percentage are set. Otherwise the zero result from the first lookup is
                         // returned.
