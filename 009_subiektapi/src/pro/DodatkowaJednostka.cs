@@ -56,9 +56,9 @@ namespace subiekt_api.pro
             }
             catch (Exception ex)
             {
-                // The method still returns true after an exception, so callers must check ErrMsg
-                // to detect failure.
+                // The method returns false after an exception and ErrMsg holds the reason.
                 ErrMsg = ex.Message;
+                r = false;
             }
 
             return r;
@@ -74,8 +74,8 @@ namespace subiekt_api.pro
                 using (var db = new dcSubiektDataContext(Conn))
                 {
                     db.Transaction = Transaction;
-                    // Single throws when no product has this id; that lands in the catch and only
-                    // sets ErrMsg.
+                    // Single throws when no product has this id; that lands in the catch, which
+                    // sets ErrMsg and returns false.
                     var _towar = db.tw__Towars.Where(a => a.tw_Id == produkt).Single();
                     // The flag marks that the product sells in a unit other than its base one; it
                     // is set together with the unit name.
@@ -89,6 +89,7 @@ namespace subiekt_api.pro
             catch (Exception ex)
             {
                 ErrMsg = ex.Message;
+                r = false;
             }
 
             return r;
