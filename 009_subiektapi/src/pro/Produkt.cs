@@ -793,12 +793,12 @@ namespace subiekt_api.pro
             try
             {
                 //pobierz id modelu
-                tw_id = sys.Identity("sl_ModelTw",conn,transaction);
+                int mdt_id = sys.Identity("sl_ModelTw",conn,transaction);
 
                 SqlCommand addCmdDef = new SqlCommand(commandText, conn);
                 addCmdDef.Transaction = transaction;
 
-                addCmdDef.Parameters.Add("@tw_id", SqlDbType.Int).Value = tw_id;
+                addCmdDef.Parameters.Add("@tw_id", SqlDbType.Int).Value = mdt_id;
                 addCmdDef.Parameters.Add("@tw_symbol", SqlDbType.NVarChar,50).Value = model;
 
                 addCmdDef.ExecuteNonQuery();
@@ -2229,7 +2229,7 @@ namespace subiekt_api.pro
 
                 // For example, symbol "ABC" gives the pattern "ABC#%". Any "%" or "_" in the
                 // symbol also act as wildcards.
-                updCmdDef.Parameters.Add("@tw_symbol", SqlDbType.NVarChar,20).Value = string.Format(@"{0}#%",tw_symbol);
+                updCmdDef.Parameters.Add("@tw_symbol", SqlDbType.NVarChar).Value = string.Format(@"{0}#%",tw_symbol);
 
                 updCmdDef.ExecuteNonQuery();
 

@@ -1214,7 +1214,7 @@ namespace lormeVan.Set.Produkty
                     {
                         if (p.DodajModel(produkt.Symbol))
                         {
-                            ModelId = p.Tw_id;
+                            ModelId = p.znajdzModel(produkt.Symbol);
                         }
                         else
                         {
