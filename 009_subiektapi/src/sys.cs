@@ -1990,8 +1990,7 @@ INNER  JOIN dok__Dokument on (dok_Id=ob_DokHanId and dok_Typ=1)
         }
 
         /// <summary>
-        /// ExecuteNonQuery only runs the query and ignores its rows, so true reports that the query
-        /// ran without error, not that the column exists.
+        /// true reports that at least one matching column was found for the table.
         /// </summary>
         public static bool isExistTableColumn(string table, string column, SqlConnection _conn, SqlTransaction _trans)
         {
@@ -2005,8 +2004,8 @@ INNER  JOIN dok__Dokument on (dok_Id=ob_DokHanId and dok_Typ=1)
                 cmd.Transaction = _trans;
                 cmd.Parameters.Add("@column", SqlDbType.NVarChar, 128).Value = (object)column ?? DBNull.Value;
                 cmd.Parameters.Add("@table", SqlDbType.NVarChar, 256).Value = (object)table ?? DBNull.Value;
-                cmd.ExecuteNonQuery();
-                result = true;
+                var resp = cmd.ExecuteScalar();
+                result = resp != null && resp != DBNull.Value;
             }
             catch
             {
