@@ -128,6 +128,7 @@ namespace allegro_api.Formatki.Allegro
 					// values. For ids 12, 15 and 20 this gives "12,15,20". The shop id is passed
 					// as the first query parameter.
 					string sql = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(this.IdProgramu, "GetNumber"), this.ErpBaza, string.Join(",", (from a in this.lWayBills
+					where a.ErpId != null
 					select a.ErpId).ToArray<int?>()));
 					List<a_przesylki.ErpNumber> list4 = dbContext.Database.SqlQuery<a_przesylki.ErpNumber>(sql, new object[] { this.IdUstawienia }).ToList<a_przesylki.ErpNumber>();
 					if (list4.Any<a_przesylki.ErpNumber>())
@@ -186,7 +187,7 @@ namespace allegro_api.Formatki.Allegro
 				this.radWaitingBar1.StartWaiting();
 				// bwExport is shared by every action. BackgroundWorker throws
 				// InvalidOperationException if RunWorkerAsync is called while a previous action is
-				// still running.
+				// still running, so the menu does not open while one runs.
 				this.bwExport.RunWorkerAsync();
 				return;
 			}
@@ -255,6 +256,11 @@ namespace allegro_api.Formatki.Allegro
 
 		private void contextMenuStrip1_Opening(object sender, global::System.ComponentModel.CancelEventArgs e)
 		{
+			if (this.bwExport.IsBusy)
+			{
+				e.Cancel = true;
+				return;
+			}
 			// Clearing PrintName on every menu open means Check, Cancel, Remove and Save find no
 			// printer row and use the default print format and size. It also means Print fails
 			// unless a printer submenu item sets the name.
@@ -332,7 +338,7 @@ namespace allegro_api.Formatki.Allegro
 										currierId = "ALLEGRO";
 									}
 									allegro_api.obiekty.Interfejs.Message statuses = zamowienia.GetStatuses(xWaybill.abill_Number, currierId);
-									if (statuses.IsError)
+									if (!statuses.IsError)
 									{
 										this.error = false;
 										if (statuses.Statusies.Count > 0)
@@ -390,7 +396,10 @@ namespace allegro_api.Formatki.Allegro
 										this.errMsg = string.Format("Etykieta {0} została wycofana z Allegro.", xWaybill.abill_Number);
 										dbContext.SingleDelete<allegro_api.Models.allegro_waybill>(xWaybill);
 										allegro_api.Models.allegro_waybill entity = dbContext.allegro_waybills.Where((allegro_api.Models.allegro_waybill a) => a.abill_Id == xWaybill.abill_Id).FirstOrDefault<allegro_api.Models.allegro_waybill>();
-										dbContext.SingleDelete<allegro_api.Models.allegro_waybill>(entity);
+										if (entity != null)
+										{
+											dbContext.SingleDelete<allegro_api.Models.allegro_waybill>(entity);
+										}
 									}
 									else
 									{
