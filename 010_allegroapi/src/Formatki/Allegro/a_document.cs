@@ -131,12 +131,15 @@ namespace allegro_api.Formatki.Allegro
             radWaitingBar1.AssociatedControl = dGVDocuments;
             radWaitingBar1.StartWaiting();
             butExport.Enabled = false;
+            butPrzerwa.Enabled = true;
             przerwij = true;
             bwExport.RunWorkerAsync();
         }
         private void butPrzerwa_Click(object sender, EventArgs e)
         {
             przerwij = true;
+            bwExport.WorkerSupportsCancellation = true;
+            bwExport.CancelAsync();
             butPrzerwa.Enabled = false;
         }
         #endregion
@@ -373,7 +376,7 @@ namespace allegro_api.Formatki.Allegro
                                     if (wzorzec != null && wzorzec.Wzorzec.HasValue && wzorzec.Wzorzec.Value > 0)
                                         tIdRaportu = wzorzec.Wzorzec.Value;
                                     else
-                                        tIdRaportu = wzorce.FirstOrDefault().Wzorzec.Value;
+                                        tIdRaportu = wzorce.FirstOrDefault().Wzorzec.GetValueOrDefault();
                                 }
 
                                 lormeVan.Set.Faktury.Message msg = iFaktura.PrintInvoice(new lormeVan.Set.Faktury.IvoicePrintInput
