@@ -280,8 +280,9 @@ namespace allegro_api.Formatki.Allegro
                     // below would swap the bindings.
                     _query = _query.Replace("@kategoria", "@p0").Replace("@sklep", "@p1");
 
-                    // Products are fetched only while the cached list is empty. Once filled, later
-                    // category clicks reuse the same list until it is cleared.
+                    // A new list is started on every load, so each category click fetches the
+                    // products of that category.
+                    lProducts = new List<AllegroProduktyKategorieViewModel>();
                     if (lProducts == null || lProducts.Count == 0)
                     {
                         if (IdProgramu != 4)
@@ -437,7 +438,7 @@ namespace allegro_api.Formatki.Allegro
                                 }
                                 else
                                 {
-                                    if (xD.dysts_PNJakoSymbol == 1)
+                                    if (xD != null && xD.dysts_PNJakoSymbol == 1)
                                     {
                                         avVe.Symbol = avVe.PartNo;
                                     }
@@ -450,7 +451,7 @@ namespace allegro_api.Formatki.Allegro
                                     }
                                 }
 
-                                if(xD.dysts_CenaZakupuFiltr > 0)
+                                if(xD != null && xD.dysts_CenaZakupuFiltr > 0)
                                 {
                                     // A product is excluded when its purchase price is at or below
                                     // the supplier threshold and it has no auction, either null or
@@ -522,7 +523,7 @@ namespace allegro_api.Formatki.Allegro
         private void bwProducts_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Binding the cached list replaces the grid rows. That raises RowsChanged, which
-            // writes a category for the first added row.
+            // writes a category for the first added row when its checkbox is set.
             dgvProdukty.DataSource = lProducts;
 
             radWaitingBar1.StopWaiting();
@@ -536,13 +537,19 @@ namespace allegro_api.Formatki.Allegro
             // rekurencja set one.
             if (!string.IsNullOrEmpty(e.Node.Tag.ToString()))
             {
+                // RunWorkerAsync throws if the worker is still busy, so a second click before the
+                // first load finishes is refused here.
+                if (bwProducts.IsBusy)
+                {
+                    MessageBox.Show(this, "Wątek zajęty, proszę czekać", "Wątek", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
                 this.rPanel.Text = e.Node.FullPath;
-                // KategoriaId takes _idKategoria, which this handler sets to "0".
+                // KategoriaId takes _idKategoria, which this handler sets from the clicked node's Tag.
+                _idKategoria = e.Node.Tag.ToString();
                 KategoriaId = _idKategoria;
                 radWaitingBar1.AssociatedControl = rGridPanel;
                 radWaitingBar1.StartWaiting();
-                // RunWorkerAsync throws if the worker is still busy, so a second click before the
-                // first load finishes raises an exception.
                 bwProducts.RunWorkerAsync();
             }
         }
@@ -562,6 +569,7 @@ namespace allegro_api.Formatki.Allegro
                         produktId = (int)_insertedRow.Cells["Id"].Value;
                         var _zaznaczony = (bool)_insertedRow.Cells["Zaznacz"].Value; 
 
+                        if (_zaznaczony)
                         using (var dc = new AllegroContext(ConnStrEmo))
                         {
                             // The product is looked up by shop and source id. FirstOrDefault
