@@ -542,7 +542,7 @@ namespace allegro_api.Formatki.Allegro
                                     // a case-insensitive name match with a deliverer, then the
                                     // OTHER deliverer. If none of these exist, the carrier stays
                                     // null.
-                                    allegro_deliverer defDelivery = deliverer.FirstOrDefault(a => a.Name.ToUpper() == xPack.Shipper.ToUpper());
+                                    allegro_deliverer defDelivery = deliverer.FirstOrDefault(a => a.Name.ToUpper() == xPack.Shipper?.ToUpper());
 
                                     if(checkMap != null)
                                     {
@@ -756,9 +756,10 @@ namespace allegro_api.Formatki.Allegro
 
                         if (row != null)
                         {
-                            // The casts assume the Id and Spedytor cells are non-null ints. An
-                            // exception here is logged and the edit is not saved.
-                            int id = (int)row.Cells["Id"].Value;
+                            // The conversions assume the Id cell is a non-null number and the
+                            // Spedytor cell a non-null int. An exception here is logged and the
+                            // edit is not saved.
+                            int id = Convert.ToInt32(row.Cells["Id"].Value);
                             int spedytor = (int)row.Cells["Spedytor"].Value;
 
                             allegro_shipping ship = context.allegro_shippings.Where(a => a.Id == id && a.Send == false).FirstOrDefault();
