@@ -363,6 +363,8 @@ namespace allegro_api.Formatki.Allegro
                                 d.NumberERP = p.NumberERP;
                                 d.Waybill = string.Empty;
 
+                                try
+                                {
                                 OrderPackageType orderPackage = OrdersPackages.Where(a => a.GUID == p.GUID).FirstOrDefault();
                                 // Only orders whose sizes were confirmed in the size dialog are
                                 // sent; others are reported as not configured.
@@ -445,7 +447,7 @@ namespace allegro_api.Formatki.Allegro
                                     // calculated package count (or 1), not from how many packs
                                     // were chosen, so every chosen pack must fit inside it; with a
                                     // count of 2 and three chosen packs, the third write runs past
-                                    // the array and the exception ends the whole export loop.
+                                    // the array and the exception fails that order.
                                     int NumberOfPackage = allegroOrder.delivery.calculatedNumberOfPackages ?? allegroOrder.delivery.calculatedNumberOfPackages ?? 1;
 
                                     np.input.packages = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Request.Package[NumberOfPackage];
@@ -547,16 +549,15 @@ namespace allegro_api.Formatki.Allegro
                                         }
 
 
-                                        // delivery is dereferenced here and below, so an order
-                                        // whose method is missing from the delivery list throws
-                                        // into the outer catch and stops the rest of the batch.
+                                        // For an order whose method is missing from the delivery
+                                        // list, the carrier name and id are left empty.
                                         bool isOKNumer = zam.ZmienNumerPrzesylki(
                                                             new SetPaczka()
                                                             {
                                                                 DokId = p.ErpID.Value,
                                                                 NumerPaczki = pckg.Number,
                                                                 IdProgramu = IdProgramu,
-                                                                Dostawca = delivery.name
+                                                                Dostawca = delivery?.name
                                                             }, out Msg);
 
                                         if (!isOKNumer)
@@ -584,7 +585,7 @@ namespace allegro_api.Formatki.Allegro
                                                 abill_Data = DateTime.Now,
                                                 abill_Number = pckg.Number,
                                                 abill_Transaction = at.aut_Id,
-                                                abill_CurrierId = delivery.carrierId
+                                                abill_CurrierId = delivery?.carrierId
                                             };
 
 
@@ -629,6 +630,18 @@ namespace allegro_api.Formatki.Allegro
                                     if (evLog != null)
                                     {
                                         evLog.WriteEntry(string.Format("Przesyłka nie została skonfigurowana poprawnie. Opis : ", p.GUID, p.NumberERP), bralaVik.Helpers.New.EventType.Warning);
+                                    }
+                                }
+                                }
+                                catch (Exception excOrder)
+                                {
+                                    if (d.IsError)
+                                    {
+                                        d.ErrMsg = excOrder.Message;
+                                    }
+                                    if (evLog != null)
+                                    {
+                                        evLog.WriteEntry(string.Format("Błąd przy wystawianiu listu. Numer allegro:{0}. Numer ERP:{1}. Opis: {2} ", p.GUID, p.NumberERP, excOrder.Message), bralaVik.Helpers.New.EventType.Error);
                                     }
                                 }
 
