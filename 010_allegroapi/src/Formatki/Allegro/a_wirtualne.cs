@@ -196,9 +196,11 @@ namespace allegro_api.Formatki.Allegro
                     // onto its own setting; with no other settings the copy menu is hidden.
                     lUstawienia = lUstawienia.Where(x => !(x.Id == IdUstawienia)).ToList();
 
+                    this.Invoke((MethodInvoker)delegate
+                    {
                     if (lUstawienia != null && lUstawienia.Count > 0)
                     {
-                        // These menu changes run on the worker thread, not the UI thread.
+                        // These menu changes are passed to the UI thread.
                         powielObecneWirtualneDoNowegoUstawieniaToolStripMenuItem.Enabled = true;
                         powielObecneWirtualneDoNowegoUstawieniaToolStripMenuItem.Visible = true;
                         powielObecneWirtualneDoNowegoUstawieniaToolStripMenuItem.DropDownItems.Clear();
@@ -217,6 +219,7 @@ namespace allegro_api.Formatki.Allegro
                         powielObecneWirtualneDoNowegoUstawieniaToolStripMenuItem.Visible = false;
                         powielObecneWirtualneDoNowegoUstawieniaToolStripMenuItem.DropDownItems.Clear();
                     }
+                    });
                 }
             }
             catch (Exception g)
@@ -294,9 +297,8 @@ namespace allegro_api.Formatki.Allegro
                 {
                     decimal iIlosc = 0, iCena = 0, iCenaSprzedazy = 0;
                     int idWirt = 0;
-                    // Only the quantity has its comma turned into a dot before parsing; the other
-                    // two fields are parsed as typed, under the current culture.
-                    bool isIlosc = decimal.TryParse(txtIlosc.Text.Trim().Replace(',', '.'), out iIlosc);
+                    // All three fields are parsed as typed, under the current culture.
+                    bool isIlosc = decimal.TryParse(txtIlosc.Text.Trim(), out iIlosc);
                     if (!isIlosc)
                         MessageBox.Show("Proszę wpisać prawidłową wartość w komórce \"Ilość\"");
 
@@ -947,16 +949,15 @@ namespace allegro_api.Formatki.Allegro
                                     wirt.aw_Cena = r.Cells["aw_Cena"].Value == null ? 0 : (decimal)r.Cells["aw_Cena"].Value;
                                     wirt.aw_EAN = r.Cells["aw_EAN"].Value == null ? string.Empty : r.Cells["aw_EAN"].Value.ToString();
                                     wirt.aw_CenaSprzedazy = r.Cells["aw_CenaSprzedazy"].Value == null ? 0 : (decimal)r.Cells["aw_CenaSprzedazy"].Value;
-                                    // The lower-case names must match the column names declared in
-                                    // InitializeComponent; aw_bezOpisu matches, but aw_bezKonca
-                                    // and aw_bezNazwy have no column with that exact name.
-                                    wirt.aw_BezKonca = r.Cells["aw_bezKonca"].Value != null && (bool)r.Cells["aw_bezKonca"].Value;
+                                    // The names must match the column names declared in
+                                    // InitializeComponent.
+                                    wirt.aw_BezKonca = r.Cells["aw_BezKonca"].Value != null && (bool)r.Cells["aw_BezKonca"].Value;
                                     wirt.aw_Opis = r.Cells["aw_Opis"].Value == null ? string.Empty : r.Cells["aw_Opis"].Value.ToString();
                                     // This checks the cell, not its Value, so a null value throws
                                     // on the int cast.
                                     wirt.aw_Produkt = r.Cells["aw_Produkt"] == null ? 0 : (int)r.Cells["aw_Produkt"].Value;
                                     wirt.aw_SklepInternetowy = r.Cells["aw_SklepInternetowy"].Value != null && (bool)r.Cells["aw_SklepInternetowy"].Value;
-                                    wirt.aw_BezNazwy = r.Cells["aw_bezNazwy"].Value != null && (bool)r.Cells["aw_bezNazwy"].Value;
+                                    wirt.aw_BezNazwy = r.Cells["aw_BezNazwy"].Value != null && (bool)r.Cells["aw_BezNazwy"].Value;
                                     wirt.aw_BezOpisu = r.Cells["aw_bezOpisu"].Value != null && (bool)r.Cells["aw_bezOpisu"].Value;
                                     wirt.aw_Poziom = r.Cells["aw_Poziom"].Value == null ? string.Empty : r.Cells["aw_Poziom"].Value.ToString();
                                     g.SingleUpdate(wirt);
