@@ -66,7 +66,7 @@ namespace allegro_api.Formatki
 
         /// <summary>
         /// With packages present, every package gets the amount currently in txtCOD, overwriting
-        /// what LoadData brought in.
+        /// what LoadData brought in; an empty txtCOD keeps the amounts as they are.
         /// </summary>
         public List<PackagePack> GetManyPackages()
         {
@@ -74,7 +74,8 @@ namespace allegro_api.Formatki
             {
                 foreach (PackagePack pack in ManyPackages)
                 {
-                    pack.Amount = Convert.ToDecimal(txtCOD.Text);
+                    if (!string.IsNullOrEmpty(txtCOD.Text))
+                        pack.Amount = Convert.ToDecimal(txtCOD.Text);
                 }
                 return ManyPackages;
             }
@@ -211,12 +212,12 @@ namespace allegro_api.Formatki
                     eT = eT + eH + 10;
                 }
 
-                size = AllegroTypes.Length;
+                size = AllegroTypes?.Length ?? 0;
                 eW = w - 60;
-                eH = (rPPackages.Height - (10 * (size + 1))) / size;
+                eH = size > 0 ? (rPPackages.Height - (10 * (size + 1))) / size : 0;
                 eT = 10;
                 frst = false;
-                foreach (var a in AllegroTypes)
+                foreach (var a in AllegroTypes ?? new string[0])
                 {
                     // The first type in AllegroTypes becomes the default selection and is drawn
                     // highlighted; later types are drawn plain.
