@@ -64,7 +64,7 @@ namespace allegro_api.Formatki
                 // now. AktualizacjaStan and AktualizacjaCeny stamp that column, so it reflects the
                 // most recent write.
                 var aktualnaData = DateTime.Now;
-                var roznica = aktualnaData - dataAktualizacji.Value;
+                var roznica = aktualnaData - (dataAktualizacji ?? aktualnaData);
                 string tempCzasTryb = ((long)roznica.TotalMilliseconds).GetTime();
                 // Rounded to two decimals, for example 90.456 s becomes 90.46.
                 double tempTotalSec = Math.Round(roznica.TotalSeconds, 2);
@@ -513,7 +513,8 @@ namespace allegro_api.Formatki
 
                 foreach (GridViewRowInfo item in dGProdukty.Rows)
                 {
-                    item.Cells["ap_Wystaw"].Value = TypeAction == Action.Odznacz ? false : true;
+                    bool tempWartosc = TypeAction == Action.Odznacz ? false : true;
+                    dGProdukty.Invoke((MethodInvoker)(() => { item.Cells["ap_Wystaw"].Value = tempWartosc; }));
                     bwZaznacz.ReportProgress(tempInex, $"Krok {tempInex}/{tempSize}.");
                     tempInex++;
                 }
