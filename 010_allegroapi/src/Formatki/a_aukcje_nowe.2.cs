@@ -68,19 +68,20 @@ namespace allegro_api.Formatki
                             CurrentRecord = Auctions.Where(a => a.ap_Subiekt == currentSubiekt && a.ap_Wirtualny == currentWirtualny).FirstOrDefault();
                         }
 
-                        // This compares the record's stored quantity with program stock and writes
-                        // the record's own value back to the cell. When the record is behind
-                        // stock, the typed cell value is replaced by the rounded stored quantity.
+                        // This compares the record's stored quantity with program stock. When the
+                        // quantity exceeds stock, the cell and the record are capped at the
+                        // stock, rounded down. Offers with virtual stock may list more than
+                        // program stock and are not capped.
                         if (column.Name == "ap_Ilosc")
                         {
                             decimal stanProgramu = CurrentRecord.StanProgram ?? 0;
 
                             decimal qunatity = CurrentRecord.ap_Ilosc ?? 0;
 
-                            if (qunatity < stanProgramu)
+                            if (qunatity > stanProgramu && CurrentRecord.ap_VirtualStock != true)
                             {
-                                dGProdukty.Rows[e.RowIndex].Cells["ap_Ilosc"].Value = (int)Math.Round(qunatity, 0);
-                                CurrentRecord.ap_Ilosc = (int)Math.Round(qunatity, 0);
+                                dGProdukty.Rows[e.RowIndex].Cells["ap_Ilosc"].Value = (int)Math.Floor(stanProgramu);
+                                CurrentRecord.ap_Ilosc = (int)Math.Floor(stanProgramu);
                             }
                             // Every branch below repeats this rule: if the quantity was 0 before
                             // the edit and no auction is attached, WznowAukcje is called for the
