@@ -91,7 +91,7 @@ namespace allegro_api.Formatki
                     if (notInProduct.Count > 0)
                     {
                         bool IsAdding = notInProduct.Count > 0;
-                        if (uAllegro.AddNewProduct == true || IsAdding)
+                        if (uAllegro.AddNewProduct == true && IsAdding)
                         {                           
                             // Every required default is checked in turn and each missing one is
                             // logged, so a single run reports all of them. Any one missing default
@@ -317,7 +317,7 @@ namespace allegro_api.Formatki
                                 DateTime dateEnd = endDate.AddDays(-30);
 
                                 var aukcje = c.allegro_aukcje.Where(a => a.au_Sklep == IdUstawienia && a.au_Zakonczona == true && a.au_DataKoniec != null && a.au_DataKoniec.Value > dateEnd)
-                                   .OrderByDescending(a => a.au_DataKoniec).OrderBy(a=>a.au_Aukcja)
+                                   .OrderByDescending(a => a.au_DataKoniec).ThenBy(a=>a.au_Aukcja)
                                    .ToList();
 
                                 foreach (var nItem in aukcje)
