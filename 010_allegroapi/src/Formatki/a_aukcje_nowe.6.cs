@@ -151,7 +151,7 @@ namespace allegro_api.Formatki
                         }
                     }
                     //Sprawdzanie danych aukcji
-                    if (string.IsNullOrEmpty(auction.ap_LvlKupTeraz))
+                    if (string.IsNullOrEmpty(auction.ap_LvlPoziomCenowy))
                     {
                         first = true;
                         auction.ap_LvlPoziomCenowy = uAllegro.DefaultPoziomCenowy;
@@ -393,10 +393,10 @@ namespace allegro_api.Formatki
                 {
                     delAuctions = Auctions.Where(a => a.ap_KupTeraz == a.au_AktCena).ToList();
                 }
-                foreach (var delitem in delAuctions)
-                {
-                    Auctions.Remove(delitem);
-                }
+            }
+            foreach (var delitem in delAuctions)
+            {
+                Auctions.Remove(delitem);
             }
         }
         /// <summary>
@@ -462,10 +462,10 @@ namespace allegro_api.Formatki
             }
             // For program 2 this branch runs even when real stock exists. For program 7 it runs
             // only with zero stock or virtual-only stock. Supplier names are compared trimmed and
-            // case-insensitively, and a null Supplier throws.
+            // case-insensitively, and a null Supplier matches no supplier.
             if (IdProgramu == 2 || (IdProgramu == 7 && (auction.StanProgram.GetValueOrDefault() == 0 || auction.ap_OnlyVirtualStock == true)))
             {
-                var exist = lSupplier.Where(a => a.sup_Name.ToLower().Trim() == auction.Supplier.ToLower().Trim()).FirstOrDefault();
+                var exist = auction.Supplier == null ? null : lSupplier.Where(a => a.sup_Name.ToLower().Trim() == auction.Supplier.ToLower().Trim()).FirstOrDefault();
                 if (exist != null)
                 {
                     // Supplier shipping overrides the offer's values only when sup_ShippingWithin
