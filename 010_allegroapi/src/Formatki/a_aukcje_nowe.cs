@@ -261,11 +261,11 @@ namespace allegro_api.Formatki
                                 // the shop setting they locate the stored offer.
                                 int subiekt = (int)e.Row.Cells["ap_Subiekt"].Value; wirtualny = (int)e.Row.Cells["ap_Wirtualny"].Value;
 
-                                long? na = (long)e.Value; long? nas = (long)e.OldValue;
-                                // This runs when the row already had an offer number, or when the
-                                // new value is null. Otherwise an error message is shown and
-                                // nothing is written.
-                                if (nas > 0 || na == null)
+                                long? na = (long?)e.Value; long? nas = (long?)e.OldValue;
+                                // This runs when the row already had an offer number (0 when not
+                                // yet linked), or when the new value is null. Otherwise an error
+                                // message is shown and nothing is written.
+                                if (nas >= 0 || na == null)
                                 {
                                     // A positive new number relinks the product. Zero or null ends
                                     // the old offer instead.
