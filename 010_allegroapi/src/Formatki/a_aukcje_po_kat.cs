@@ -123,14 +123,14 @@ namespace allegro_api.Formatki
             }
         }
         /// <summary>
-        /// Closing is refused while the load worker runs, because its completion handler still
-        /// binds data to this form's grid.
+        /// Closing is refused while the load or catalogue worker runs, because their completion
+        /// handlers still use this form's controls.
         /// </summary>
         private void a_aukcje_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (bWload != null)
             {
-                if (bWload.IsBusy)
+                if (bWload.IsBusy || bwProduktyzacja.IsBusy)
                 {
                     e.Cancel = true;
                     MessageBox.Show(this, "Proszę o chwilę cierpliwości. Program pracuje w tle.", "Proszę o chwilkę ...", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -166,7 +166,7 @@ namespace allegro_api.Formatki
                         if (checkFID != null)
                         {
                             string fid = checkFID.FID;
-                            if (chkAktualizujKolumne.Checked)
+                            if (chkAktualizujKolumne.Checked && !bWUpdate.IsBusy)
                             {
                                 // The filter state is captured here on the UI thread. The worker
                                 // then uses only the visible rows, or every loaded row when no
@@ -312,7 +312,7 @@ namespace allegro_api.Formatki
             {
                 //poszukaj wartości combo po dopasowaniu wartości ze sklepu do wartości z pól dodatkowych
                 ret = "0";
-                var valuecombo = lPolaWartosci.Where(a => a.pd_Allegro == fid && a.pdw_Nazwa.ToLower() == ERPWartosc.ToLower()).FirstOrDefault();
+                var valuecombo = lPolaWartosci.Where(a => a.pd_Allegro == fid && a.pdw_Nazwa != null && ERPWartosc != null && a.pdw_Nazwa.ToLower() == ERPWartosc.ToLower()).FirstOrDefault();
                 if (valuecombo != null)
                 {
                     ret = valuecombo.pdw_ParamValues; //ustaw wartość na combo pola
@@ -802,7 +802,7 @@ namespace allegro_api.Formatki
 
         private void a_aukcje_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.F5)
+            if (e.KeyCode == Keys.F5 && !bWload.IsBusy)
                 a_produkty_Load(this, e);
         }
 
@@ -1030,9 +1030,9 @@ namespace allegro_api.Formatki
                                         cat.ap_Category = newCategory.Id;
                                         updatePUList.Add(cat);
                                     }
-                                    else
+                                    else if (evLog != null)
                                     {
-                                        cat.ap_Category = newCategory.Id;
+                                        evLog.WriteEntry(string.Format("Nie znaleziono produktu o Id: {0} w bazie programu.", auction.Id), EventType.Information);
                                     }
                                     auction.Kategoria = newCategory.Id;
                                     var getPWW = context.allegro_produkty_pola_wartosci.Where(a => a.apw_Produkt == auction.Id).ToList();
