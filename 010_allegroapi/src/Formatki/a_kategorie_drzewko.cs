@@ -53,13 +53,15 @@ namespace allegro_api.Formatki
             Nazwa = e.Node.Text;
             // Tag is expected to hold the category id; a node without a tag throws here.
             Id = e.Node.Tag.ToString();
+            Rodzic = string.Empty;
+            Rodzic2 = string.Empty;
 
             if(e.Node.Parent != null)
             {
                 Rodzic = e.Node.Parent.Tag.ToString();
             }
-            // Rodzic and Rodzic2 are only overwritten when the parents exist, so after picking a
-            // shallower node they can still hold values from an earlier click.
+            // Rodzic and Rodzic2 are only filled when the parents exist; otherwise they stay empty
+            // after the reset above.
             if(e.Node.Parent != null && e.Node.Parent.Parent != null)
             {
                 Rodzic2 = e.Node.Parent.Parent.Tag.ToString();
