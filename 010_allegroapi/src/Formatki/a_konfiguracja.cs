@@ -1538,6 +1538,7 @@ namespace allegro_api.Formatki
                     cBStatusDownload.Visible = true;
                     lbChangeStatus.Visible = true;
                     cbStatusChange.Visible = true;
+                    cbStatusChange.SelectedValue = this.uAllegro.StatusChange;
                     lbPaczkomat.Visible = true;
                     chkWithOutDeliveryPoint.Visible = true;
                     lbDownloadLastAuction.Visible = true;
