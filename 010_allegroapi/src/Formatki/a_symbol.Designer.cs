@@ -102,7 +102,7 @@ namespace allegro_api.Formatki
             gridViewTextBoxColumn1.Name = "tw_Symbol";
             gridViewTextBoxColumn1.ReadOnly = true;
             gridViewTextBoxColumn1.Width = 125;
-            gridViewTextBoxColumn3.DataType = typeof(int);
+            gridViewTextBoxColumn3.DataType = typeof(string);
             gridViewTextBoxColumn3.FieldName = "tw_Nazwa";
             gridViewTextBoxColumn3.HeaderText = "Nazwa";
             gridViewTextBoxColumn3.Name = "tw_Nazwa";
