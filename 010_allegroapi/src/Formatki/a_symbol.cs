@@ -121,7 +121,10 @@ namespace allegro_api.Formatki
                     res.TwNazwa = row.Cells["tw_Nazwa"].Value.ToString();
                     res.TwRodzaj = TwRodzaj;
                     res.TwSymbol = row.Cells["tw_Symbol"].Value.ToString();
-                    wieleZaznaczen.Add(res);
+                    if (!wieleZaznaczen.Exists(x => x.TwId == res.TwId && x.TwRodzaj == res.TwRodzaj))
+                    {
+                        wieleZaznaczen.Add(res);
+                    }
 
                 }
                 else
@@ -161,8 +164,7 @@ namespace allegro_api.Formatki
             try
             {
                 // Iterates SelectedRows, not the clicked row, so with multi-select on every
-                // selected row is appended to wieleZaznaczen on each double-click, and repeated
-                // clicks add duplicates.
+                // selected row not already in wieleZaznaczen is appended on each double-click.
                 foreach (Telerik.WinControls.UI.GridViewRowInfo row in dgvSymbole.SelectedRows)
                 {
                     int TwId;
@@ -179,7 +181,10 @@ namespace allegro_api.Formatki
                         res.TwNazwa = row.Cells["tw_Nazwa"].Value.ToString();
                         res.TwRodzaj = TwRodzaj;
                         res.TwSymbol = row.Cells["tw_Symbol"].Value.ToString();
-                        wieleZaznaczen.Add(res);
+                        if (!wieleZaznaczen.Exists(x => x.TwId == res.TwId && x.TwRodzaj == res.TwRodzaj))
+                        {
+                            wieleZaznaczen.Add(res);
+                        }
 
                     }
                     else
