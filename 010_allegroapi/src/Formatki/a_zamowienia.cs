@@ -624,9 +624,8 @@ namespace allegro_api.Formatki
                                                 string tax = zDok.F_NIP.Replace("-", String.Empty).Trim().ToUpper().TrimStart(xInvoice.Kraj.ToUpper().ToCharArray());
                                                 TAXEU.TAXResult result = TAXEU.CheckVAT(xInvoice.Kraj, tax, uProdukty.ViesIdentifier, uProdukty.ViesKey);
                                                 // With VIESFlag 0 a VIES failure skips the order and
-                                                // writes a report row, but the transaction opened
-                                                // above is neither committed nor rolled back before
-                                                // continue.
+                                                // writes a report row, and the transaction opened
+                                                // above is rolled back before continue.
                                                 if (uProdukty.VIESFlag == 0 && result.Exception)
                                                 {
                                                     evLog.WriteEntry($"Błąd przy sprawdzaniu VIES. Zamówienie: {zDok.Id}.{System.Environment.NewLine} Opis: {result.Message}", EventType.Verbose);
@@ -643,6 +642,7 @@ namespace allegro_api.Formatki
                                                     allegroReport1.Aktualizacja = dane.ZamUpdate;
                                                     allegroReport1.Komunikat = ErrMsg == String.Empty ? "OK" : ErrMsg;
                                                     showReport.Add(allegroReport1);
+                                                    dbsb.Rollback();
                                                     continue;
                                                 }
                                                 else if (uProdukty.VIESFlag > 0 && result.Exception)
@@ -746,6 +746,7 @@ namespace allegro_api.Formatki
                                                     bWexport.ReportProgress(nr);
                                                     showReport.Add(allegroReport);
                                                     nr++;
+                                                    dbsb.Rollback();
                                                     continue;
                                                 }
 
@@ -967,8 +968,8 @@ namespace allegro_api.Formatki
                                                                 pc = listPC.FirstOrDefault();
 
                                                             // An EAN lookup is tried only when no price row was
-                                                            // found; a row found this way is not turned into an
-                                                            // order line in this pass.
+                                                            // found; a row found this way is turned into an
+                                                            // order line like any other.
                                                             if (pc == null && !String.IsNullOrEmpty(itm.EAN))
                                                             {
                                                                 pc = ctxA2C.produkty_Ceny.Where(a => a.produkty.p_Ean == itm.EAN).FirstOrDefault();
@@ -980,7 +981,6 @@ namespace allegro_api.Formatki
                                                                         pc = null;
                                                                 }
                                                             }
-                                                            else
                                                             {
                                                                 if (pc != null)
                                                                 {
@@ -1028,6 +1028,9 @@ namespace allegro_api.Formatki
                                             {
                                                 if (evLog != null)
                                                     evLog.WriteEntry($"Błąd przy dodawaniu zamówienia z allegro. Transakcja:{zDok.GUID} Opis:{ex.Message}", zDok.GUID, EventType.Error);
+                                                error = true;
+                                                if (String.IsNullOrEmpty(ErrMsg))
+                                                    ErrMsg = ex.Message;
                                             }
                                         }
                                     }
@@ -1125,7 +1128,11 @@ namespace allegro_api.Formatki
                                                         evLog.WriteEntry($"Błąd przy dodawaniu zamówienia z allegro. Transakcja:{zDok.GUID} Opis:{importDokumentu.ErrMsg}", zDok.GUID, EventType.Warning);
                                                 }
                                             }
+                                            else
+                                                dbsb.Commit();
                                         }
+                                        else
+                                            dbsb.Commit();
                                     }
                                 }
                                 catch (Exception ex)
@@ -1585,7 +1592,7 @@ namespace allegro_api.Formatki
                 using (var ctx = new AllegroContext(ConnStrEmo))
                 {
                     allegro_aukcje_trans atran = (from a in ctx.allegro_aukcje_trans
-                                                  where a.aut_Transakcja.ToString() == _transakcja
+                                                  where a.aut_TransakcjaGuid.ToString() == _transakcja
                                                   select a).FirstOrDefault();
                     if (atran != null)
                     {
@@ -1719,6 +1726,7 @@ namespace allegro_api.Formatki
         public void zaladuj(System.ComponentModel.BackgroundWorker worker)
         {
             ErrMsg = string.Empty;
+            RemoveCurrentOrders(lOrders, IdUstawienia, evLog, ConnStrEmo);
             lOrders = new List<bralaVik.web.dok>();
             showOrder = new List<OrderViewModel>();
             try
