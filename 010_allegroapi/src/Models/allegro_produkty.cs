@@ -84,10 +84,10 @@ namespace allegro_api.Models
         public string ap_Category { get; set; }
         public Nullable<bool> ap_OnlyVirtualStock { get; set; }
         /// <summary>
-        /// A money column type on a long property; the database type and the CLR type do not line
+        /// A bigint column type on a long property; the database type and the CLR type line
         /// up.
         /// </summary>
-        [Column(TypeName = "money")]
+        [Column(TypeName = "bigint")]
         public Nullable<long> ap_BestOfferID { get; set; }
         /// <summary>
         /// Non-nullable, unlike the nullable field of the same name above, so every row must store
