@@ -21,8 +21,8 @@ namespace allegro_api.obiekty.Allegro
         public bool OnlySelected { get; set; }
         /// <summary>
         /// Format slots used with string.Format in GetImages: {0} app setting, {1} symbol, {3}
-        /// stockist id, {4} product id or program id, depending on the query. TOP 10 caps each
-        /// product at ten photos.
+        /// stockist id, {4} ERP product id (the _programId argument of GetImages, which the caller
+        /// fills with the ERP product id). TOP 10 caps each product at ten photos.
         /// </summary>
         public string Query
         {
@@ -119,7 +119,8 @@ namespace allegro_api.obiekty.Allegro
                     //Sprawdzam czy znajdują się one dalej na liście zdjęć dla produktu
                     //To czy jest na liście można sprawdzić przy pomocy HASH
                     var currentImageList = db.allegro_zdjecias.Where(a => a.Produkt == _productId).ToList();
-                    currentImageList.ForEach(a => { a.Aktywny = false; a.Kolejnosc = 255; });
+                    // Catalogue photos (hash "allegro.pl") do not come from the ERP and stay as they are.
+                    currentImageList.Where(a => a.Hash != "allegro.pl").ToList().ForEach(a => { a.Aktywny = false; a.Kolejnosc = 255; });
 
                     using (var context = new AllegroContext(ERPConnectionString))
                     {
@@ -172,6 +173,8 @@ namespace allegro_api.obiekty.Allegro
                                 if (SendHelperREST.LastStatusCode != 200)
                                 {
                                     db.SingleDelete(zdjecieREST);
+                                    db.Entry(zdjecieREST).State = System.Data.Entity.EntityState.Detached;
+                                    zdjecieREST = new allegro_zdjecia { Produkt = _productId, Aktywny = true, Hash = hash };
                                     isValid = false;
                                 }
                             }
@@ -215,7 +218,7 @@ namespace allegro_api.obiekty.Allegro
                             }
 
                             // Order follows the query's row order, starting at 1. Existing rows
-                            // are changed only in the tracked entity, and only new rows are
+                            // are saved with the context after the loop, and new rows are
                             // inserted.
                             zdjecieREST.Kolejnosc = i;
                             if (zdjecieREST.Id == 0)
@@ -226,6 +229,7 @@ namespace allegro_api.obiekty.Allegro
                             i++;
                         }
                     }
+                    db.SaveChanges();
                 }
             }
             catch (Exception ex)
