@@ -109,9 +109,8 @@ namespace allegro_api.obiekty.Allegro
             try { color = System.Drawing.ColorTranslator.FromHtml(kolor); } catch { color = System.Drawing.Color.White; }
             Bitmap imgGfx;
             decimal ratio = 1;
-            // Integer division happens before the cast, so 1200 by 800 gives ratio 1, not 1.5; a
-            // taller-than-wide target below twice the width keeps the square-strip branch.
-            if (wysokosc > szerokosc) { ratio = (decimal)(wysokosc / szerokosc); }
+            // The division is done in decimal, so 1200 by 800 gives ratio 1.5.
+            if (wysokosc > szerokosc) { ratio = (decimal)wysokosc / szerokosc; }
             float size = czcionka.Size;
             int imageW = imgPhoto.Width;
             int border = 0;
@@ -182,19 +181,19 @@ namespace allegro_api.obiekty.Allegro
             {
                 nPercent = nPercentH;
                 destX = System.Convert.ToInt16((Width - (oldWidth * nPercent)) / 2);
-                // Only one side is scaled: the width uses the factor and the height stays at its
-                // original value. ToInt16 throws if an offset falls outside the Int16 range.
-                destY = System.Convert.ToInt16((Height - (oldHeight)) / 2);
+                // Both sides are scaled by the same factor. ToInt16 throws if an offset falls
+                // outside the Int16 range.
+                destY = System.Convert.ToInt16((Height - (oldHeight * nPercent)) / 2);
             }
             else
             {
                 nPercent = nPercentW;
                 destY = System.Convert.ToInt16((Height - (oldHeight * nPercent)) / 2);
-                destX = System.Convert.ToInt16((Width - (oldWidth)) / 2);
+                destX = System.Convert.ToInt16((Width - (oldWidth * nPercent)) / 2);
             }
 
             int destWidth = (int)(oldWidth * nPercent);
-            int destHeight = oldHeight;
+            int destHeight = (int)(oldHeight * nPercent);
 
             //init
             Bitmap imgGfx = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
@@ -343,9 +342,8 @@ namespace allegro_api.obiekty.Allegro
                     else
                     { newLogoSize = (imgPhoto.Width / 3); } // 1/3 szerokości oryginału
 
-                    // The logo is resized by going through temporary files. These files are not
-                    // deleted here, and the file opened by FromFile stays locked while the image
-                    // is in use.
+                    // The logo is resized by going through temporary files. The file opened by
+                    // FromFile stays locked while the image is in use.
                     string newFileName1 = System.IO.Path.GetTempFileName();
                     string newFileName2 = System.IO.Path.GetTempFileName();
                     imgLogo.Save(newFileName2);
@@ -356,7 +354,10 @@ namespace allegro_api.obiekty.Allegro
 
                     int x = imgPhoto.Width / 2 - image.Width / 2;
                     int y = imgPhoto.Height / 2 - image.Height / 2;
-                    gfx.DrawImage(image, new Rectangle(x, y, x + image.Width, y + image.Height), 0, 0, (float)(imgPhoto.Width), (float)(imgPhoto.Height), GraphicsUnit.Pixel, imgAttributes);
+                    gfx.DrawImage(image, new Rectangle(x, y, image.Width, image.Height), 0, 0, (float)(image.Width), (float)(image.Height), GraphicsUnit.Pixel, imgAttributes);
+                    image.Dispose();
+                    File.Delete(newFileName1);
+                    File.Delete(newFileName2);
                     gfx.Save();
                 }
 
