@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace allegro_api.obiekty.Allegro
 {
@@ -44,10 +45,10 @@ namespace allegro_api.obiekty.Allegro
             else if (typ == typeof(float))
             {
 
-                // The comma is replaced with a dot before parsing, so "1,5" becomes "1.5". Whether
-                // that parses as 1.5 depends on the current culture's decimal separator.
-                float.TryParse(dFirst.ToString().Replace(",", "."), out float e);
-                float.TryParse(dSecond.ToString().Replace(",", "."), out float f);
+                // The comma is replaced with a dot before parsing, so "1,5" becomes "1.5". It is
+                // parsed with the invariant culture, so it gives 1.5 whatever the current culture.
+                float.TryParse(dFirst.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float e);
+                float.TryParse(dSecond.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float f);
                 // Exact float equality, so values that differ only in the last bits are not equal.
                 if (e == f)
                     i = 1;
