@@ -825,6 +825,7 @@ namespace allegro_api.obiekty.Allegro
                     // Each set member is looked up separately, by EAN first and then by SKU as
                     // MPN. The first catalogue result is used no matter what its category is.
                     ProductId = string.Empty;
+                    Products = null;
                     if (!string.IsNullOrWhiteSpace(item.EAN))
                     {
                         Products = AllegroRESTObject.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.Products>(IdUstawienia, $"sale/products?phrase={item.EAN}&mode=GTIN", emoToolKit.Eksport.SendHelperREST.TypeREST.Get, null, true);
@@ -852,9 +853,10 @@ namespace allegro_api.obiekty.Allegro
                     }
                     // The sections of the set members' descriptions are appended in set order,
                     // giving one combined description.
-                    if (RepairedDescription == null)
+                    bool found = Products != null && Products.products != null && Products.products.Count() > 0;
+                    if (found && RepairedDescription == null)
                         RepairedDescription = Products.products[0].description;
-                    else
+                    else if (found)
                     {
                         var DescriptionRepaired = (emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.Description)RepairedDescription;
                         DescriptionRepaired.sections = DescriptionRepaired.sections.Concat(Products.products[0].description.sections).ToArray();
@@ -865,7 +867,7 @@ namespace allegro_api.obiekty.Allegro
                         product = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale2022.Product
                         {
                             id = ProductId,
-                            name = Products.products[0].name,
+                            name = found ? Products.products[0].name : null,
                         },
                         quantity = new Quantity
                         {
@@ -1072,7 +1074,7 @@ namespace allegro_api.obiekty.Allegro
             if (Aukcja == 0)
             {
                 EveryThingsAllRight data = AllegroRESTObject.DoRequest<EveryThingsAllRight>(IdUstawienia, $"/sale/product-offers", emoToolKit.Eksport.SendHelperREST.TypeREST.Post, requestOffer);
-                if (string.IsNullOrWhiteSpace(data.id))
+                if (data == null || string.IsNullOrWhiteSpace(data.id))
                 {
                     var err = AllegroRESTObject.Serialize<ResponseError>(emoToolKit.Eksport.SendHelperREST.LastResponseBody);
                     if (err != null && err.errors != null && err.errors.Length > 0)
@@ -1421,7 +1423,7 @@ namespace allegro_api.obiekty.Allegro
                                         // While BestOffer is still 0, the first qualifying rival
                                         // is always taken as the best. A rival whose price parses
                                         // to 0 therefore does not block later ones.
-                                        if ((parsedValue + deliveryMin) < BestOffer || BestOffer == 0)
+                                        if ((parsedValue + deliveryMin) < (BestOffer + DeliveryMinPrice) || BestOffer == 0)
                                         {
                                             long realOffer = 0;
                                             long.TryParse(item.id, out realOffer);
@@ -1447,7 +1449,7 @@ namespace allegro_api.obiekty.Allegro
                                         decimal deliveryMin = 0;
                                         decimal.TryParse(item.sellingMode.price.amount.ToString(), style, culture, out parsedValue);
                                         decimal.TryParse(item.delivery.lowestPrice.ToString(), style, culture, out deliveryMin);
-                                        if ((parsedValue + deliveryMin) < BestOffer || BestOffer == 0)
+                                        if ((parsedValue + deliveryMin) < (BestOffer + DeliveryMinPrice) || BestOffer == 0)
                                         {
                                             long realOffer = 0;
                                             long.TryParse(item.id, out realOffer);
