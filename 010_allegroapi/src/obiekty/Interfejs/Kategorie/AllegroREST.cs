@@ -88,8 +88,8 @@ namespace allegro_api.obiekty.Interfejs.Kategorie
 
         /// <summary>
         /// Fetches one level of the category tree and recurses into every non-leaf child, so the
-        /// result is the whole subtree flattened into one list. A category whose request or mapping
-        /// throws is left out silently, together with everything below it.
+        /// result is the whole subtree flattened into one list. If a category's request fails or
+        /// its mapping throws, the error is passed on to the caller.
         /// </summary>
         private List<allegro_category> ParseCategories(List<Category> current, global::emoToolKit.Eksport.Shops.AllegroREST client, string parent_id = "")
         {
@@ -149,7 +149,7 @@ namespace allegro_api.obiekty.Interfejs.Kategorie
                                     }
                                 }
                             }
-                            catch (Exception) { }
+                            catch (Exception) { throw; }
                         });
 
                         i++;
@@ -176,6 +176,10 @@ namespace allegro_api.obiekty.Interfejs.Kategorie
                 }
 
                 global::emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.Categories.Categories response = client.DoRequest<global::emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.Categories.Categories>(IdUstawienia, get_params);
+                // A failed request gives no response; it is passed on to the caller like an
+                // exception, so the subtree is not dropped silently.
+                if (response == null)
+                    throw new Exception(client.ErrMsg);
 
                 if (response != null && response.categories != null && response.categories.Count > 0)
                 {
@@ -207,7 +211,7 @@ namespace allegro_api.obiekty.Interfejs.Kategorie
                                 }
                             }
                         }
-                        catch (Exception) { }
+                        catch (Exception) { throw; }
                     }
                 }
 
