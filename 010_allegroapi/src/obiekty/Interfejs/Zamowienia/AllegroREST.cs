@@ -944,7 +944,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                                                 _prod = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.ProductsNew.Products>(IdUstawienia, "sale/product-offers/" + _item.offer.id, emoToolKit.Eksport.SendHelperREST.TypeREST.GET,
                                                     null, true);
 
-                                                if (_prod.productSet != null && _prod.productSet[0].product.parameters.Count() > 0)
+                                                if (_prod != null && _prod.productSet != null && _prod.productSet.Count() > 0 && _prod.productSet[0].product.parameters.Count() > 0)
                                                 {
                                                     foreach (var param in _prod.productSet[0].product.parameters)
                                                     {
@@ -1013,7 +1013,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                                             _prod = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.ProductsNew.Products>(IdUstawienia, "sale/product-offers/" + _item.offer.id, emoToolKit.Eksport.SendHelperREST.TypeREST.GET,
                                                         null, true);
 
-                                            if (_prod.productSet != null && _prod.productSet[0].product.parameters.Count() > 0)
+                                            if (_prod != null && _prod.productSet != null && _prod.productSet.Count() > 0 && _prod.productSet[0].product.parameters.Count() > 0)
                                             {
                                                 foreach (var param in _prod.productSet[0].product.parameters)
                                                 {
