@@ -578,10 +578,11 @@ public class s_grupa : RadForm
                 if ((_katNavi && grupaS > 0) || (!_katNavi && (grupaS > 0 || cechaS > 0)))
                 {
                     // The same category, group and feature triple is never inserted twice.
-                    // Repeated clicks only refresh the grid.
+                    // Repeated clicks only refresh the grid. A null feature, as the group export
+                    // stores it, counts as feature 0.
                     var mapa = db.kategorie_mapas.Where(x => x.km_Kategoria == kat.kat_Id &&
                                                              x.kat_GrupaSubiekt == grupaS &&
-                                                             x.km_Cecha == cechaS).FirstOrDefault();
+                                                             (x.km_Cecha == cechaS || (cechaS == 0 && x.km_Cecha == null))).FirstOrDefault();
 
                     if (mapa == null)
                     {
