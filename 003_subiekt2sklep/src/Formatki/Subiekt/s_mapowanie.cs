@@ -124,7 +124,8 @@ namespace subiekt2sklep.Formatki.Subiekt
                 {
                     Telerik.WinControls.UI.GridViewDataRowInfo row = e.NewItems[0] as Telerik.WinControls.UI.GridViewDataRowInfo;
                     // Only a removal deletes anything. The removed row arrives in NewItems and is
-                    // matched on all three keys: category, group and feature.
+                    // matched on all three keys: category, group and feature. Feature 0 also
+                    // matches a null feature, as the group export stores it.
                     if (row != null && e.Action == Telerik.WinControls.Data.NotifyCollectionChangedAction.Remove)
                     {
                         // int.Parse throws on an empty cell, which the catch below logs, and in
@@ -132,7 +133,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         var ul = new { idKategorii = int.Parse(row.Cells["idKategorii"].Value.ToString()), idGroup = int.Parse(row.Cells["sklepGrupaId"].Value.ToString()), idFeature = int.Parse(row.Cells["featureId"].Value.ToString()) };
                         using (var _model = new ralrotro(ConnStrEmo))
                         {
-                            var mp = _model.kategorie_mapas.Where(x => x.km_Kategoria == ul.idKategorii && x.kat_GrupaSubiekt == ul.idGroup && x.km_Cecha == ul.idFeature).FirstOrDefault();
+                            var mp = _model.kategorie_mapas.Where(x => x.km_Kategoria == ul.idKategorii && x.kat_GrupaSubiekt == ul.idGroup && (x.km_Cecha == ul.idFeature || (ul.idFeature == 0 && x.km_Cecha == null))).FirstOrDefault();
                             _model.SingleDelete(mp);
                         }
                     }
