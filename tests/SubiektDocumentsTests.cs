@@ -191,5 +191,33 @@ namespace Tests
                 Assert.Equal(new[] { "boxError|Paczki.Export: brak" }, ZamykajacOkna(() => Wywolaj(okno, "dgvEV_CellDoubleClick", okno, args)));
             }
         }
+
+        // Packing: two lines with the same code are packed one after the other; once the first is complete, the next
+        // scan counts for the second, and when both are packed the end is offered.
+        [Fact]
+        public void PackingScansOfSharedCodeFillTheNextUnpackedLine()
+        {
+            // Each scan is logged to the program's database: here a local port that hangs up at once.
+            var serwer = new TcpListener(IPAddress.Loopback, 0);
+            serwer.Start();
+            new Thread(() => { try { while (true) serwer.AcceptTcpClient().Close(); } catch (Exception) { } }) { IsBackground = true }.Start();
+            subiekt2sklep.DbConfigParameters.cmdServer = "127.0.0.1," + ((IPEndPoint)serwer.LocalEndpoint).Port;
+            var pierwszy = new ItemPack { OrderID = 10, Name = "Kubek", EAN = "590", Qty = 1 };
+            var drugi = new ItemPack { OrderID = 11, Name = "Kubek", EAN = "590", Qty = 1 };
+            var okno = new s_pakuj_item_cs(string.Empty, NoSql, NoSql, string.Empty, string.Empty, false, false) { uDeliveryMain = BezBazy<Delivery>() };
+            Ustaw(okno, "lItems", new List<ItemPack> { pierwszy, drugi });
+            try
+            {
+                okno.Packing("590");
+                okno.Packing("590");
+                Assert.Equal(new[] { true, true, true }, new[] { pierwszy.Pack, drugi.Pack, Pole<RadButton>(okno, "butEnd").Enabled });
+            }
+            finally
+            {
+                subiekt2sklep.DbConfigParameters.cmdServer = null;
+                serwer.Stop();
+                okno.Dispose();
+            }
+        }
     }
 }
