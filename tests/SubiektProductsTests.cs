@@ -241,5 +241,23 @@ namespace Tests
             Assert.True(wynik.Error);
             Assert.StartsWith("Sprawdzenie kategorii:", wynik.Msg);
         }
+
+        // The export report (Subiekt - raport eksportu): each row shows its status as text, which
+        // also picks the row's colour.
+        [Fact]
+        public void ExportReportRowsShowTheirStatus()
+        {
+            var pozycje = new List<s_produkty_raport.RaportItem>
+            {
+                new s_produkty_raport.RaportItem { Symbol = "A1", StatusKod = 1 },
+                new s_produkty_raport.RaportItem { Symbol = "B2", StatusKod = 2 }
+            };
+            using (var okno = new s_produkty_raport { Items = pozycje })
+            {
+                Wywolaj(okno, "s_produkty_raport_Load", okno, EventArgs.Empty);
+                var siatka = Pole<RadGridView>(okno, "dgvRaport");
+                Assert.Equal(new[] { "OK", "Błąd" }, siatka.Rows.Select(r => r.Cells["Status"].Value as string).ToArray());
+            }
+        }
     }
 }
