@@ -259,5 +259,23 @@ namespace Tests
                 Assert.Equal(new[] { "OK", "Błąd" }, siatka.Rows.Select(r => r.Cells["Status"].Value as string).ToArray());
             }
         }
+
+        // Price tiers in the background (--clozeBSW): a load error is logged, not shown in a box
+        // nobody answers, and the window closes.
+        [Fact]
+        public void PriceTiersLoadErrorInBackgroundClosesWithoutMessage()
+        {
+            new subiekt2sklep.DbConfigParameters();
+            string baza = subiekt2sklep.Properties.Settings.Default.sqlBaza;
+            subiekt2sklep.Properties.Settings.Default.sqlBaza = string.Empty;
+            var okno = new s_gradacja("tw_Symbol") { wTle = true };
+            subiekt2sklep.Properties.Settings.Default.sqlBaza = baza;
+            Assert.NotEqual(IntPtr.Zero, okno.Handle);
+            Ustaw(okno, "errMsg", "brak bazy");
+            var okna = ZamykajacOkna(() => Wywolaj(okno, "bWload_RunWorkerCompleted", okno, new RunWorkerCompletedEventArgs(null, null, false)),
+                (f, _) => f.Modal, f => f.Text);
+            Assert.Empty(okna);
+            Assert.True(okno.IsDisposed);
+        }
     }
 }
