@@ -114,9 +114,9 @@ namespace subiekt2sklep.Formatki
         private void dGVrap_Copying(object sender, GridViewClipboardEventArgs e)
         {
             // The grid's own copy is always cancelled, so only the current cell's value reaches
-            // the clipboard. Nothing is copied when that value is null.
+            // the clipboard. Nothing is copied when that value is null or empty.
             e.Cancel = true;
-            if ((this.dGVrap.CurrentCell as GridCellElement)?.Value != null)
+            if (!string.IsNullOrEmpty((this.dGVrap.CurrentCell as GridCellElement)?.Value?.ToString()))
             {
                 Clipboard.SetText((((this.dGVrap.CurrentCell as GridCellElement)?.Value)).ToString());
             }
