@@ -151,7 +151,7 @@ namespace subiekt2sklep.Formatki
 
                         if (Convert.ToInt32(tver[0]) >= v.Major &&
                             (Convert.ToInt32(tver[1]) >= v.Minor || Convert.ToInt32(tver[0]) > v.Major) &&
-                            (Convert.ToInt32(tver[2]) > v.Build || Convert.ToInt32(tver[1]) > v.Minor))
+                            (Convert.ToInt32(tver[0]) > v.Major || Convert.ToInt32(tver[1]) > v.Minor || Convert.ToInt32(tver[2]) > v.Build))
                         { 
                             clicencje = new emoToolKit.objekty.licencje(uLicencja);
                             clicencje.Wersja = wersja;
