@@ -277,5 +277,21 @@ namespace Tests
             Assert.Empty(okna);
             Assert.True(okno.IsDisposed);
         }
+
+        // Products of a shop category (Subiekt - kategorie): the listed products show in the grid with
+        // their ERP id and their category tick, which the jobs of a ticked box take.
+        [Fact]
+        public void CategoryProductsShowTheirIdAndCategoryTick()
+        {
+            using (var okno = new s_p2k(NoServer, NoServer))
+            {
+                Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                Ustaw(okno, "lProducts", new List<s_p2k.ProductCat> { new s_p2k.ProductCat { ID = 42, Symbol = "A1", Nazwa = "Grabie", Zaznacz = true } });
+                Wywolaj(okno, "bWSzukaj_RunWorkerCompleted", okno, new RunWorkerCompletedEventArgs(null, null, false));
+                var wiersz = Pole<RadGridView>(okno, "dgvProdukty").Rows[0];
+                Assert.Equal(42, Convert.ToInt32(wiersz.Cells["erpID"].Value));
+                Assert.True(Convert.ToBoolean(wiersz.Cells["Kategoria"].Value));
+            }
+        }
     }
 }
