@@ -245,5 +245,18 @@ namespace Tests
         {
             Assert.False(subiekt2sklep.Helpers.KontrahenciIdentityHelper.BumpIdentityByOffset(NoSql, null, 10000));
         }
+
+        // Warehouses for the stock export (Sklep - magazyny): an export whose save failed tells the user so
+        // instead of reporting that it was done.
+        [Fact]
+        public void WarehouseExportThatFailedIsNotReportedAsDone()
+        {
+            using (var okno = new sklep_mag(NoSql, NoSql))
+            {
+                Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                var blad = new RunWorkerCompletedEventArgs(null, new InvalidOperationException("brak bazy"), false);
+                Assert.Equal(new[] { "Eksport" }, ZamykajacOkna(() => Wywolaj(okno, "bWeksport_RunWorkerCompleted", okno, blad), (f, _) => f.Modal, f => f.Text));
+            }
+        }
     }
 }
