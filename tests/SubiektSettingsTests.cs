@@ -258,5 +258,20 @@ namespace Tests
                 Assert.Equal(new[] { "Eksport" }, ZamykajacOkna(() => Wywolaj(okno, "bWeksport_RunWorkerCompleted", okno, blad), (f, _) => f.Modal, f => f.Text));
             }
         }
+
+        // Image settings: moving from the Sklep tab to the Inne tab keeps what was typed on the Sklep tab.
+        [Fact]
+        public void ImageSettingsKeepTheShopTabEditsOnTheOtherTab()
+        {
+            using (var okno = new sklep_img(NoSql, Ustawienia<bralaVik.Rejestry.Helpers.Obrazki>()))
+            {
+                Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                Pole<RadCheckBox>(okno, "chkDelete").Checked = true;
+                var zakladki = Pole<TabControl>(okno, "tabControl1");
+                zakladki.SelectedTab = Pole<TabPage>(okno, "tPInne");
+                Assert.Single(ZamykajacOkna(() => Wywolaj(okno, "tabControl1_SelectedIndexChanged", zakladki, EventArgs.Empty), (f, _) => f.Modal, f => f.Text));
+                Assert.True(Pole<RadCheckBox>(okno, "chkDelete").Checked);
+            }
+        }
     }
 }
