@@ -155,10 +155,9 @@ namespace subiekt2sklep.Formatki
                     {
                         using (var x = new subiekt2sklep.model.ralrotro(ConnStrEmo))
                         {
-                            // A row that has not been saved yet must still carry an integer here;
-                            // a null cell makes this cast throw, and the catch below then logs
-                            // the error and skips the whole save.
-                            int id = (int)row.Cells["pmap_Id"].Value;
+                            // A row that has not been saved yet may have an empty id cell; it is
+                            // read as 0, finds no mapping and is inserted below.
+                            int id = (int)(row.Cells["pmap_Id"].Value ?? 0);
 
                             var map = x.PaymentMaps.FirstOrDefault(p => p.pmap_Id == id);
 
@@ -248,7 +247,7 @@ namespace subiekt2sklep.Formatki
                     {
                         using (var x = new subiekt2sklep.model.ralrotro(ConnStrEmo))
                         {
-                            int id = (int)row.Cells["payment_Id"].Value;
+                            int id = (int)(row.Cells["payment_Id"].Value ?? 0);
 
                             var pay = x.Payments.FirstOrDefault(p => p.payment_Id == id);
 
