@@ -221,5 +221,22 @@ namespace Tests
                     Assert.Contains(J(pole), dodany);
             }
         }
+
+        // Shop products -> ERP: with variant mode off in the settings, a feed whose variant rows are not attributes still
+        // sends each product with its own variants.
+        [Fact]
+        public void FeedVariantsGoToErpWithTheirProduct()
+        {
+            using (var serwer = new Serwer(Lub500((p, z) => J("{'Result':true,'TowarId':5}"))))
+            using (var okno = new sklep_produkty2(BrakBazy, BrakBazy) { IdProgramu = 7, IdUstawienia = 7, UrlAPI = serwer.Api, CoAktualizowac = "Price",
+                uProdukty = Ustawienia<Produkty>(), uObrazki = Ustawienia<Obrazki>(), uWebserwis = serwer.Sklep, evLog = Log() })
+            {
+                Ustaw(okno, "ds", new bralaVik.web.Contener { Products = new List<Produkt> { new Produkt { Id = 1, Symbol = "A1", Nazwa = "Kubek", PrestaShopRootProd = true } },
+                    Warranty = new List<bralaVik.web.ProduktyPomoc.Wariant> { new bralaVik.web.ProduktyPomoc.Wariant { IdRekordu = 1, Symbol = "A1-R" } },
+                    Bundles = new List<bralaVik.web.ProduktyPomoc.Bundle>() });
+                okno.EksportDoSubiekta(new BackgroundWorker { WorkerReportsProgress = true });
+                Assert.Contains(J("'Symbol':'A1-R'"), Assert.Single(serwer.Do("/api/Product/addProduct")));
+            }
+        }
     }
 }
