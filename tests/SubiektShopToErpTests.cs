@@ -238,5 +238,20 @@ namespace Tests
                 Assert.Contains(J("'Symbol':'A1-R'"), Assert.Single(serwer.Do("/api/Product/addProduct")));
             }
         }
+
+        // Shop products -> ERP: with variants turned into simple products, a product with two variants is listed once.
+        [Fact]
+        public void ProductWithSeveralVariantsIsListedOnce()
+        {
+            string produkty = J("{'Products':[{'Id':1,'PublicID':'P1','Symbol':'A'},{'Id':2,'PublicID':'P2','Symbol':'B'}]," +
+                "'Warranty':[{'product_id':'P1','Symbol':'A-1'},{'product_id':'P1','Symbol':'A-2'}]}");
+            using (var serwer = new Serwer(Lub500((p, z) => p == "/produkty/pobierz" ? produkty : null)))
+            using (var okno = new sklep_produkty2(BrakBazy, BrakBazy) { IdUstawienia = 7, uProdukty = Ustawienia<Produkty>(), uObrazki = Ustawienia<Obrazki>(), uWebserwis = serwer.Sklep })
+            {
+                okno.uProdukty.ZamienWariantyJakoProduktyProste = true;
+                okno.Download();
+                Assert.Single(Pole<bralaVik.web.Contener>(okno, "ds").Products, x => x.Symbol == "A");
+            }
+        }
     }
 }
