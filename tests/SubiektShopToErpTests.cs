@@ -253,5 +253,17 @@ namespace Tests
                 Assert.Single(Pole<bralaVik.web.Contener>(okno, "ds").Products, x => x.Symbol == "A");
             }
         }
+
+        // Shop products -> ERP: a download that fails with an exception shows that error, not "no data".
+        [Fact]
+        public void FailedProductDownloadShowsItsError()
+        {
+            using (var okno = new sklep_produkty2(BrakBazy, BrakBazy))
+            {
+                var okna = ZamykajacOkna(() => Wywolaj(okno, "bWload_RunWorkerCompleted", okno, new RunWorkerCompletedEventArgs(null, new Exception("awaria"), false)),
+                    (f, _) => f.Modal, f => Pole<string>(f, "msgbox_text"));
+                Assert.Contains("awaria", Assert.Single(okna));
+            }
+        }
     }
 }
