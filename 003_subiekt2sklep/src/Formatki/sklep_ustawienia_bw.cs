@@ -162,8 +162,8 @@ namespace subiekt2sklep.Formatki
                                 {
                                     // Apps without a version endpoint report the contents of
                                     // web.ver. The folder is Folder itself when WithOutWebId is
-                                    // set, otherwise "\web\" + Folder + webID.
-                                    string verFile = System.IO.Path.Combine(WebAPIInstaller.GetPathEmo(), apiAppName.WithOutWebId ? apiAppName.Folder : string.Format("\\web\\{0}{1}", apiAppName.Folder, webID), "web.ver");
+                                    // set, otherwise "web\" + Folder + webID.
+                                    string verFile = System.IO.Path.Combine(WebAPIInstaller.GetPathEmo(), apiAppName.WithOutWebId ? apiAppName.Folder : string.Format("web\\{0}{1}", apiAppName.Folder, webID), "web.ver");
                                     // A missing or empty web.ver only drops the version from the
                                     // message; it does not count as a failure.
                                     string verContent = System.IO.File.Exists(verFile) ? System.IO.File.ReadAllText(verFile).Trim() : "";
@@ -207,7 +207,7 @@ namespace subiekt2sklep.Formatki
                                     serviceCheck.Msg = $"Uslugi {serviceCheck.App} zainstalowana i uruchomiona! - Wersja: {WebAPIInstaller.GetAPIVersion(atpApi.web_URL)}";
                                 else
                                 {
-                                    string verFile = System.IO.Path.Combine(WebAPIInstaller.GetPathEmo(), apiAppName.WithOutWebId ? apiAppName.Folder : string.Format("\\web\\{0}{1}", apiAppName.Folder, webID), "web.ver");
+                                    string verFile = System.IO.Path.Combine(WebAPIInstaller.GetPathEmo(), apiAppName.WithOutWebId ? apiAppName.Folder : string.Format("web\\{0}{1}", apiAppName.Folder, webID), "web.ver");
                                     string verContent = System.IO.File.Exists(verFile) ? System.IO.File.ReadAllText(verFile).Trim() : "";
                                     serviceCheck.Msg = string.IsNullOrEmpty(verContent)
                                         ? $"Uslugi {serviceCheck.App} zainstalowana i uruchomiona!"
