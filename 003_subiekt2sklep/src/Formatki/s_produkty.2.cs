@@ -106,7 +106,7 @@ namespace subiekt2sklep.Formatki
                 GuardAnyWarehouseResolved(IdUstawienia, totalResolved, resolvableCount, evLog);
 
                 ///stany
-                foreach (string baza in bazy)
+                foreach (string baza in bazy.Distinct(StringComparer.OrdinalIgnoreCase))
                 {
                     try
                     {
