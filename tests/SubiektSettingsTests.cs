@@ -273,5 +273,27 @@ namespace Tests
                 Assert.True(Pole<RadCheckBox>(okno, "chkDelete").Checked);
             }
         }
+
+        // The SQL window runs its first query on the database chosen in its list, not on the default one (the run
+        // itself fails here, without a server, and its message is closed).
+        [Fact]
+        public void SqlQueryRunsOnTheChosenDatabase()
+        {
+            using (var okno = new sql_query())
+            {
+                Pole<RadDropDownList>(okno, "cbBaza").SelectedIndex = 1;
+                Pole<RadTextBox>(okno, "txtQuery").Text = "SELECT 1";
+                var przycisk = Pole<RadButton>(okno, "butWykonaj");
+                string baza = null;
+                ZamykajacOkna(() =>
+                {
+                    Wywolaj(okno, "butWykonaj_Click", okno, EventArgs.Empty);
+                    baza = Pole<string>(okno, "sql_db");
+                    for (var koniec = DateTime.Now.AddSeconds(30); !przycisk.Enabled && DateTime.Now < koniec; )
+                        Application.DoEvents();
+                }, (f, _) => f.Modal, f => f.Text);
+                Assert.Equal("HDN", baza);
+            }
+        }
     }
 }
