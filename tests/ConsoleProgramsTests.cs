@@ -126,6 +126,33 @@ namespace Tests
             Assert.StartsWith("ERR: ", (string)wyniki[1]["Msg"]);
             File.Delete(sciezka);
         }
+
+        [Fact]
+        public void CalbetroNexo_GrossInvoiceTakesTheGrossPriceOfTheMatchingPriceListEntry()
+        {
+            // The example database under its own name, its product with an entry of price list 7 (net 10, gross 12.30).
+            var baza = JObject.Parse(File.ReadAllText(Path.Combine(BazyNexo.Przyklady, "nexo_b2b@localhost.json")));
+            var kubek = baza["Encje"].First(e => (string)e["Symbol"] == "KUBEK-01");
+            ((JArray)kubek["PozycjeCennika"]).Add(JObject.Parse("{ '$type': 'InsERT.Moria.ModelDanych.PozycjaCennika, InsERT', 'Id': 1, 'CenaNetto': 10.0, 'CenaBrutto': 12.30, "
+                + "'Cennik': { '$type': 'InsERT.Moria.ModelDanych.Cennik, InsERT', 'Id': 7 } }"));
+            Directory.CreateDirectory(BazyNexo.Folder);
+            File.WriteAllText(Path.Combine(BazyNexo.Folder, "nexo_b2b_brutto@localhost.json"), baza.ToString());
+            string b2b = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "calbetro.pl", "subiekt2sklep", "B2B");
+            Directory.CreateDirectory(b2b);
+            string id = Guid.NewGuid().ToString();
+            var dokument = JObject.Parse(File.ReadAllText(Path.Combine(BazyNexo.Przyklady, "input-1.json")));
+            dokument["CenyNetto"] = false;
+            dokument["Lines"][0]["Cennik"] = 7;
+            File.WriteAllText(Path.Combine(b2b, "input-" + id + ".json"), dokument.ToString());
+
+            Uruchom("calbetro.NEXO", "-sqlNT=False", "-sqlServer=localhost", "-sqlSchema=nexo_b2b_brutto", "-sqlUser=sa", "-sqlPwd=x", "-AppUser=Szef", "-AppPwd=haslo", "-ID=" + id, "-typeDoc=1");
+
+            var ok = JObject.Parse(File.ReadAllText(Path.Combine(b2b, "output-" + id + ".json")));
+            Assert.True((bool)ok["Result"], (string)ok["Msg"]);
+            Assert.Equal(12.30M, (decimal)ok["Lines"][0]["PurchasePrice"]);
+            File.Delete(Path.Combine(b2b, "input-" + id + ".json"));
+            File.Delete(Path.Combine(b2b, "output-" + id + ".json"));
+        }
     }
 }
 
