@@ -190,5 +190,16 @@ namespace Tests
             Assert.Equal(2m, ((dok_line)copy.Linie[0]).Ilosc);
             Assert.NotSame(source.Linie[0], copy.Linie[0]);
         }
+
+        // Open resets a mapped setting without a stored row from an empty string: a date comes out unset, not as the minimum date.
+        [Fact]
+        public void Settings_DateWithoutStoredRowStaysUnset()
+        {
+            var webserwis = ZMapami<Webserwis>();
+            webserwis.UpdateToken = DateTime.Now;
+            object map = Pole<IEnumerable>(webserwis, "Maps").Cast<object>().Single(m => (string)Cecha(m, "Name") == "UpdateToken");
+            Wywolaj(new HelperBase(), "SetValue", map, typeof(Webserwis).GetProperty("UpdateToken"), string.Empty, webserwis);
+            Assert.Null(webserwis.UpdateToken);
+        }
     }
 }
