@@ -98,12 +98,12 @@ namespace subiekt2sklep.model
         [System.ComponentModel.DataAnnotations.KeyAttribute()]
         public int payment_Id { get; set; }
 
-    	[global::System.ComponentModel.DataAnnotations.Schema.IndexAttribute(IsUnique=true, Order=1)]
+    	[global::System.ComponentModel.DataAnnotations.Schema.IndexAttribute("IX_payment_Name_Setting", IsUnique=true, Order=1)]
         [global::System.ComponentModel.DataAnnotations.StringLengthAttribute(255)]
         public string payment_Name { get; set; }
 
     	[global::System.ComponentModel.DataAnnotations.Schema.ForeignKeyAttribute("sklepy")]
-        [global::System.ComponentModel.DataAnnotations.Schema.IndexAttribute(IsUnique=true, Order=2)]
+        [global::System.ComponentModel.DataAnnotations.Schema.IndexAttribute("IX_payment_Name_Setting", IsUnique=true, Order=2)]
         public Nullable<int> payment_Setting { get; set; }
         public Nullable<int> payment_Fiscal { get; set; }
         public Nullable<int> payment_OrderType { get; set; }
