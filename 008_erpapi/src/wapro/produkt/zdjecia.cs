@@ -145,7 +145,7 @@ namespace erp_api.wapro.produkt
                     {
                         // Byte-by-byte comparison of the stored image with Zd_zdjecie; stops at
                         // the first match.
-                        if (zdj.ZDJECIE.ToArray().SequenceEqual(Zd_zdjecie))
+                        if (zdj.ZDJECIE != null && zdj.ZDJECIE.ToArray().SequenceEqual(Zd_zdjecie))
                         {
                             isEquals = 1;
                             break;
