@@ -27,5 +27,15 @@ namespace Tests
             Assert.False(string.IsNullOrEmpty(kh.ErrMsg));
             Assert.True(kh.WybierzAkcje(21.8202M, TrybPracy.Usun));
         }
+
+        // Adding a product model must leave the product's own id alone, or later updates of the
+        // product go to the model's id.
+        [Fact]
+        public void AddingAModelKeepsTheProductId()
+        {
+            var produkt = new subiekt_api.pro.Produkt { Conn = new SqlConnection(), Tw_id = 5 };
+            Assert.False(produkt.DodajModel("Buty"));
+            Assert.Equal(5, produkt.Tw_id);
+        }
     }
 }
