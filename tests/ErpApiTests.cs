@@ -37,5 +37,15 @@ namespace Tests
             Assert.False(produkt.DodajModel("Buty"));
             Assert.Equal(5, produkt.Tw_id);
         }
+
+        // A failed save of an extra unit of measure reports failure, not success.
+        [Fact]
+        public void FailedExtraUnitSaveReportsFailure()
+        {
+            var jednostka = new subiekt_api.pro.DodatkowaJednostka { Conn = new SqlConnection() };
+            Assert.False(jednostka.Dodaj(5, "op.", 10M));
+            Assert.False(jednostka.ZmienProdukt(5, "op."));
+            Assert.False(string.IsNullOrEmpty(jednostka.ErrMsg));
+        }
     }
 }
