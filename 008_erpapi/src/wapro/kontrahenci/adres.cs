@@ -146,9 +146,11 @@ namespace erp_api.wapro.kontrahenci
                     db.Transaction = trans;
                     // With ANSI_WARNINGS off, SQL Server cuts strings that are too long for a
                     // column instead of failing the statement. The same applies to some arithmetic
-                    // errors. The ON at the end restores this only on the path without an
+                    // errors. The ON in the finally block restores it, also after an
                     // exception.
                     db.ExecuteCommand(@"SET ANSI_WARNINGS OFF");
+                    try
+                    {
 
                     // przypadek 16.7714
                     if (this.Adr_TypAdresu == 1)
@@ -277,7 +279,11 @@ namespace erp_api.wapro.kontrahenci
                         }
                     }
 
-                    db.ExecuteCommand(@"SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand(@"SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception exc)
@@ -329,6 +335,8 @@ namespace erp_api.wapro.kontrahenci
                 {
                     db.Transaction = trans;
                     db.ExecuteCommand(@"SET ANSI_WARNINGS OFF");
+                    try
+                    {
 
                     if (this.Adr_TypAdresu == 1)
                     {
@@ -405,7 +413,11 @@ namespace erp_api.wapro.kontrahenci
                         db.ExecuteCommand(@"Update MIEJSCE_DOSTAWY SET KOD_PUNKTU = @p0, KOD_OPERATORA = 'SHIPX' Where ID_MIEJSCA_DOSTAWY = @p1;", DeliveryPoint, this.miejsceDostawyId);
                     }
 
-                    db.ExecuteCommand(@"SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand(@"SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception exc)
@@ -431,6 +443,8 @@ namespace erp_api.wapro.kontrahenci
                 {
                     db.Transaction = trans;
                     db.ExecuteCommand(@"SET ANSI_WARNINGS OFF");
+                    try
+                    {
 
                     if (this.Adr_TypAdresu == 1)
                     {
@@ -497,7 +511,11 @@ namespace erp_api.wapro.kontrahenci
                         db.ExecuteCommand(@"Update MIEJSCE_DOSTAWY SET KOD_PUNKTU = @p0, KOD_OPERATORA = 'SHIPX' Where ID_MIEJSCA_DOSTAWY = @p1;", DeliveryPoint, this.miejsceDostawyId);
                     }
 
-                    db.ExecuteCommand(@"SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand(@"SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception exc)
@@ -522,6 +540,8 @@ namespace erp_api.wapro.kontrahenci
                 {
                     db.Transaction = trans;
                     db.ExecuteCommand(@"SET ANSI_WARNINGS OFF");
+                    try
+                    {
 
                     if (this.Adr_TypAdresu == 1)
                     {
@@ -604,7 +624,11 @@ namespace erp_api.wapro.kontrahenci
                         }
                         db.SubmitChanges();
                     }
-                    db.ExecuteCommand(@"SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand(@"SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception exc)
