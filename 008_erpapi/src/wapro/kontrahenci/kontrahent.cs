@@ -78,6 +78,8 @@ namespace erp_api.wapro.kontrahenci
                     db.Transaction = trans;
                     // Over-long texts are cut to the column instead of failing the insert.
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     string kolumny = "ID_KONTRAHENTA, ID_FIRMY, ID_GRUPY, NAZWA, NAZWA_PELNA, ODBIORCA, DOSTAWCA, NIP, PLATNIK_VAT, SYM_KRAJU, ADRES_EMAIL, FORMA_PLATNOSCI, " +
                         "POLE1, POLE2, POLE3, POLE4, POLE5, POLE6, POLE7, POLE8, POLE9, POLE10";
                     string wartosci = "{0}, {1}, {2}, {3}, {4}, 1, 0, {5}, {6}, {7}, {8}, (Select TOP 1 NAZWA from dbo.FORMA_PLATNOSCI Where ID_FORMY = {9}), " +
@@ -97,7 +99,11 @@ namespace erp_api.wapro.kontrahenci
                         Kh_Nip, Kh_PlatnikVat ? 1 : 0, SymbolKraju(), Kh_EMail, Kh_IdFormaP,
                         Kh_Pole1, Kh_Pole2, Kh_Pole3, Kh_Pole4, Kh_Pole5, Kh_Pole6, Kh_Pole7, Kh_Pole8, Kh_Pole9, Kh_Pole10,
                         LoginAllegro ?? string.Empty, string.IsNullOrEmpty(Waluta) ? null : Waluta, Kh_Telefon);
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception exc)
@@ -121,17 +127,23 @@ namespace erp_api.wapro.kontrahenci
                 {
                     db.Transaction = trans;
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     string sql = "Update dbo.KONTRAHENT set NAZWA = case when {1} = '' then NAZWA else {1} end, NAZWA_PELNA = case when {2} = '' then NAZWA_PELNA else {2} end, " +
                         "NIP = case when {3} = '' then NIP else {3} end, PLATNIK_VAT = {4}, ADRES_EMAIL = case when {5} = '' then ADRES_EMAIL else {5} end";
                     if (wersja >= 21.8202M)
                         sql += ", LOGIN_ALLEGRO = case when {6} = '' then LOGIN_ALLEGRO else {6} end";
                     int ile = db.ExecuteCommand(sql + " Where ID_KONTRAHENTA = {0}", (decimal)Kh_Id, Kh_Symbol ?? string.Empty, Kh_PelnaNazwa ?? string.Empty,
                         Kh_Nip ?? string.Empty, Kh_PlatnikVat ? 1 : 0, Kh_EMail ?? string.Empty, LoginAllegro ?? string.Empty);
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
                     if (ile == 0)
                     {
                         ok = false;
                         errMsg = string.Format("Brak kontrahenta o id {0}.", Kh_Id);
+                    }
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
                     }
                 }
             }
