@@ -25,16 +25,22 @@ namespace erp_api.wapro.kontrahenci {
                 using (WaproDataContext db = new WaproDataContext(conn)) {
                     db.Transaction = trans;
                     // ANSI_WARNINGS is switched off for the insert, so an over-long value is cut
-                    // to fit rather than raising an error. If the insert throws, the ON command is
-                    // skipped and the setting stays off on this connection.
+                    // to fit rather than raising an error. The ON in the finally block restores it
+                    // even when the insert throws.
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     KONTAKT kontakt = new KONTAKT {
                         ID_KONTAKTU = Pk_Id, ID_KONTRAHENTA = Pk_khId, IMIE = Pk_Imie, NAZWISKO = Pk_Nazwisko,
                         TEL = Pk_Telefon, TEL_KOM = Pk_TelKomorka, E_MAIL = Pk_EMail, DOMYSLNY = 0
                     };
                     db.KONTAKTs.InsertOnSubmit(kontakt);
                     db.SubmitChanges();
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             } catch {
                 // Any exception gives false; the caller's transaction is neither committed nor
