@@ -39,10 +39,11 @@ namespace erp_api.wapro.produkt
                     dc.Transaction = trans;
                     // With ANSI_WARNINGS off, SQL Server truncates strings that are too long for
                     // their column instead of raising an error, which matters for the name,
-                    // description and index fields below. It is switched back on only at the end
-                    // of the success path; an exception skips that command and leaves the setting
-                    // off on this connection.
+                    // description and index fields below. It is switched back on in the finally
+                    // block, also when an exception is thrown.
                     dc.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     string nazwa1 = string.Empty;
                     string nazwa2 = string.Empty;
                     // Names longer than 40 characters are split on spaces so that NAZWA holds
@@ -426,8 +427,11 @@ namespace erp_api.wapro.produkt
                             }
                         }
                     }
-                    // Reached only when every insert has succeeded.
-                    dc.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        dc.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception ex)
