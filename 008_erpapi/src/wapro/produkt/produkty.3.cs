@@ -38,6 +38,8 @@ namespace erp_api.wapro.produkt
                     // the insert. The setting stays for this connection until it is switched back
                     // on.
                     dbc.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
 
                     string nameLine1 = String.Empty;
                     string nameLine2 = String.Empty;
@@ -373,9 +375,13 @@ namespace erp_api.wapro.produkt
 
 
                     }
-                    // ANSI warnings are turned back on only on this normal path. An early return
-                    // or an exception skips this line.
-                    dbc.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    // ANSI warnings are turned back on in the finally block, also after an early
+                    // return or an exception.
+                    }
+                    finally
+                    {
+                        dbc.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception er)
