@@ -24,9 +24,11 @@ namespace erp_api.wapro.produkt
                 {
                     db.Transaction = trans;
                     // With ANSI_WARNINGS off, SQL Server truncates strings that are too long for a
-                    // column instead of raising an error. It is switched back on only after
-                    // SubmitChanges succeeds.
+                    // column instead of raising an error. It is switched back on in the finally
+                    // block, whether or not SubmitChanges succeeds.
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
 
                         string tmp1 = string.Empty;
                         string tmp2 = string.Empty;
@@ -107,7 +109,11 @@ namespace erp_api.wapro.produkt
                         rtn = false;
                         ErrMsg = "Nie znaleziono produktu o identyfikatorze: " + this.Tw_id.ToString();
                     }
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception e)
@@ -126,6 +132,8 @@ namespace erp_api.wapro.produkt
                     {
                         db.Transaction = trans;
                         db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                        try
+                        {
 
                         string tmp1 = string.Empty;
                         string tmp2 = string.Empty;
@@ -185,7 +193,11 @@ namespace erp_api.wapro.produkt
                             rtn = false;
                             ErrMsg = "Nie znaleziono produktu o identyfikatorze: " + this.Tw_id.ToString();
                         }
-                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                        }
+                        finally
+                        {
+                            db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                        }
                     }
                 }
                 catch (Exception e)
@@ -238,10 +250,16 @@ namespace erp_api.wapro.produkt
                 {
                     db.Transaction = trans;
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     db.ARTYKUL8s.Single(artykuly => artykuly.ID_ARTYKULU == this.Tw_id).OPIS = this.Tw_charakter;
                     db.SubmitChanges();
                     rtn = true;
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception e)
