@@ -27,16 +27,22 @@ namespace erp_api.wapro.produkt
                     db.Transaction = trans;
 
                     // With ANSI_WARNINGS off, SQL Server cuts an overlong OPIS down to the column
-                    // size instead of raising a truncation error. If the update throws, the reset
-                    // below is skipped and the setting stays off on this connection.
+                    // size instead of raising a truncation error. The reset in the finally block
+                    // restores it even when the update throws.
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     string sql = "UPDATE ARTYKUL SET OPIS = {0} WHERE ID_ARTYKULU_PROD = {1} AND ID_MAGAZYNU = {2}";
                     db.ExecuteCommand(sql, _opis, _ID_ARTYKULU_PROD, _magazynID);
                     // The update already ran through ExecuteCommand, so there are no tracked
                     // changes left to submit here.
                     db.SubmitChanges();
                     res = true;
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception ex)
