@@ -30,9 +30,11 @@ namespace erp_api.wapro.produkt
                 {
                     wapro.Transaction = trans;
                     // With ANSI_WARNINGS OFF, SQL Server truncates strings that are too long for a
-                    // column instead of failing the insert. It is switched back ON only after a
-                    // successful submit.
+                    // column instead of failing the insert. It is switched back ON in the finally
+                    // block, also after an error.
                     wapro.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     var itemsToChange = wapro.ExecuteQuery<ARTYKUL84>("Select * from ARTYKUL Where ID_ARTYKULU=@p0 and ID_MAGAZYNU=@p1", _NumerNaMagaznieWirtualnym, _MagazynEmoWirtualny).ToList();
                     // Only the first matching row is copied when the query returns more than one.
                     if (itemsToChange != null && itemsToChange.Count() > 0)
@@ -112,7 +114,6 @@ namespace erp_api.wapro.produkt
                            };
                         wapro.ARTYKUL84s.InsertOnSubmit( _new_produkt );
                         wapro.SubmitChanges();
-                        wapro.ExecuteCommand("SET ANSI_WARNINGS ON");
                     }
                     else
                     {
@@ -120,6 +121,11 @@ namespace erp_api.wapro.produkt
                         return false;
                     }
 
+                    }
+                    finally
+                    {
+                        wapro.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch( Exception ex )
@@ -146,14 +152,20 @@ namespace erp_api.wapro.produkt
                 {
                     wapro.Transaction = trans;
                     wapro.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                      qry = "SELECT TOP 1 ID_CENY from CENA where ID_FIRMY ={0} order by KOLEJNOSC";
                     var cena= wapro.ExecuteQuery<CENA>(qry, FirmaId).FirstOrDefault();
                     if(cena != null)
                     {
                         _idCeny = (int)cena.ID_CENY;
                     }
-                    wapro.ExecuteCommand("SET ANSI_WARNINGS ON");
                     return (int)_idCeny;
+                    }
+                    finally
+                    {
+                        wapro.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch( Exception )
@@ -178,6 +190,8 @@ namespace erp_api.wapro.produkt
                 {
                     wapro.Transaction = trans;
                     wapro.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     String _new_nazwa = String.Empty;
                     String _new_nazwa2 = String.Empty;
                     // Names over 40 characters are split at a word boundary into NAZWA and NAZWA2.
@@ -391,7 +405,11 @@ namespace erp_api.wapro.produkt
                         {
                         }
                     }
-                    wapro.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        wapro.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch( Exception ex )
@@ -418,6 +436,8 @@ namespace erp_api.wapro.produkt
                 {
                     wapro.Transaction = trans;
                     wapro.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     qry = "SELECT * from ARTYKUL where ID_ARTYKULU ={0} and ID_MAGAZYNU={1}";
                     // First() throws when the article is absent. The outer catch then returns
                     // false with the database message in ErrMsg.
@@ -458,9 +478,13 @@ namespace erp_api.wapro.produkt
                         artykulKodKreskowy.KOD_KRESKOWY = _kodKreskowy;
                     }
                     wapro.SubmitChanges();
-                    wapro.ExecuteCommand("SET ANSI_WARNINGS ON");
                     
                     return true;
+                    }
+                    finally
+                    {
+                        wapro.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch( Exception ex )
@@ -500,6 +524,8 @@ namespace erp_api.wapro.produkt
                 {
                     wapro.Transaction = trans;
                     wapro.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     qry = "SELECT * from ARTYKUL where ID_ARTYKULU = {0} and ID_MAGAZYNU={1}";
                     var _produktDoZmiany = wapro.ExecuteQuery<ARTYKUL8>(qry, _IdProduktu, _magazynID).First();
                     string _new_nazwa = string.Empty;
@@ -536,9 +562,13 @@ namespace erp_api.wapro.produkt
                         _produktDoZmiany.NAZWA2 = _new_nazwa2;
                     }
                     wapro.SubmitChanges();
-                    wapro.ExecuteCommand("SET ANSI_WARNINGS ON");
                     return true;
                    
+                    }
+                    finally
+                    {
+                        wapro.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch( Exception ex )
