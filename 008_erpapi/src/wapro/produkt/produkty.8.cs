@@ -32,6 +32,8 @@ namespace erp_api.wapro.produkt
                     // shared connection, so the ON call further down is what restores it for later
                     // commands in the same transaction.
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     string sql = string.Empty;
 
                     // Only the column name is spliced into the SQL text: upper-cased, wrapped in
@@ -48,9 +50,12 @@ namespace erp_api.wapro.produkt
 
                     db.SubmitChanges();
 
-                    // This is skipped when an exception is thrown, and the connection is then left
-                    // with warnings off.
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    // The finally block restores warnings also when an exception is thrown.
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
 
                     status = true;
                 }
@@ -79,6 +84,8 @@ namespace erp_api.wapro.produkt
                     {
                     db.Transaction = trans;
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     // The format arguments are not in order: {2} is the product id and {1} is the
                     // warehouse id. The stock value goes through double, so a decimal with more
                     // significant digits than a double can hold, more than about 15, loses
@@ -99,7 +106,11 @@ namespace erp_api.wapro.produkt
                             this.ErrMsg = "Błąd podczas aktualizacji stanu na magazynie Wirtualnym (EMO)";
                         }
 
+                    }
+                    finally
+                    {
                         db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                     }
                 }
             catch (Exception e)
@@ -125,6 +136,8 @@ namespace erp_api.wapro.produkt
                     {
                     db.Transaction = trans;
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
 
 
                     // Single quotes in the producer name are doubled so the name stays inside its
@@ -143,7 +156,11 @@ namespace erp_api.wapro.produkt
                         this.ErrMsg = "Błąd podczas aktualizacji producenta do produktu na magazynie Wirtualnym / Głównym";
                     }
 
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                     // The status from the row-count check is returned, so the method returns
                     // false when no row was updated, with ErrMsg carrying the error text.
                     }
@@ -168,6 +185,8 @@ namespace erp_api.wapro.produkt
 
                     db.Transaction = trans;
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     string sql = string.Empty;
 
                     // The ids are in the order product {0}, warehouse {1}, supplier {2}, and the
@@ -180,7 +199,11 @@ namespace erp_api.wapro.produkt
                     // to write here.
                     db.SubmitChanges();
 
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                     status = true;
                     }
                 }
@@ -203,6 +226,8 @@ namespace erp_api.wapro.produkt
                     {
                     db.Transaction = trans;
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
 
 
                     decimal CenaZakBrutto = new decimal();
@@ -227,7 +252,11 @@ namespace erp_api.wapro.produkt
 
                     db.SubmitChanges();
 
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                     status = true;
                     }
                 }
@@ -339,6 +368,8 @@ namespace erp_api.wapro.produkt
                     {
                         db.Transaction = trans;
                         db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                        try
+                        {
                         string name = string.Empty;
                         string name2 = string.Empty;
 
@@ -378,7 +409,7 @@ namespace erp_api.wapro.produkt
 
                         // Symbols over 20 characters are rejected only after the name has been
                         // split, and before any write. The new id has already been taken at that
-                        // point. This early return leaves ANSI_WARNINGS OFF on the connection.
+                        // point. The finally block switches ANSI_WARNINGS back on after this return.
                         if (this.Tw_symbol.Length > 20)
                         {
                             this.ErrMsg = string.Format("SKU *{0}* zawiera zbyt duża ilosć znaków : {1}. Maksymalna ilość to 20.", this.Tw_symbol, this.Tw_symbol.Length);
@@ -461,7 +492,11 @@ namespace erp_api.wapro.produkt
                         db.ARTYKUL84s.InsertOnSubmit(obj);
                         
                         db.SubmitChanges();
-                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                        }
+                        finally
+                        {
+                            db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                        }
                     }
                           
                     status = true;
@@ -492,6 +527,8 @@ namespace erp_api.wapro.produkt
                     {
                         db.Transaction = trans;
                         db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                        try
+                        {
                     string name = string.Empty;
                     string name2 = string.Empty;
 
@@ -629,7 +666,11 @@ namespace erp_api.wapro.produkt
                         _MagazynID
                         );
 
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                        }
+                        finally
+                        {
+                            db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                        }
                     }
                 }
             catch (Exception e)
