@@ -96,6 +96,8 @@ namespace erp_api.wapro.produkt
                     // long for a column, instead of failing the insert. The setting applies to the
                     // connection, so it also affects the later SubmitChanges.
                     db.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
 
                     var Nazwa = string.Empty;
                     var NazwaII = string.Empty;
@@ -373,9 +375,13 @@ namespace erp_api.wapro.produkt
                     // This is the only write to the database. A key clash on ID_ARTYKULU or any
                     // constraint error surfaces here and is caught below.
                     db.SubmitChanges();
-                    // Restores the setting only after a successful submit; this line is not
-                    // reached when an exception is thrown.
-                    db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    // The finally block below restores the setting, also when an exception is
+                    // thrown.
+                    }
+                    finally
+                    {
+                        db.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception e)
