@@ -45,10 +45,11 @@ namespace erp_api.wapro.produkt
                     // already has an open transaction fail, so each method sets it before any
                     // query.
                     ctx.Transaction = trans;
-                    // Warnings stay off only until the matching ON; if an exception skips that
-                    // line, the session keeps ANSI_WARNINGS OFF for whatever runs next on this
-                    // connection.
+                    // Warnings stay off only until the matching ON in the finally block, which
+                    // also runs after an exception.
                     ctx.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     // Clearing DOMYSLNE on every existing picture of the product first leaves the
                     // new one as the only main picture.
                     if (Zd_glowne)
@@ -71,7 +72,11 @@ namespace erp_api.wapro.produkt
                     // One SubmitChanges sends both the cleared flags and the insert, so they
                     // succeed or fail together within the caller's transaction.
                     ctx.SubmitChanges();
-                    ctx.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        ctx.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception exc)
@@ -117,12 +122,18 @@ namespace erp_api.wapro.produkt
                 {
                     ctx.Transaction = trans;
                     ctx.ExecuteCommand("SET ANSI_WARNINGS OFF");
+                    try
+                    {
                     // The {0} placeholder is sent as a SQL parameter, not pasted into the text. A
                     // null symbol becomes an empty string, which only deletes rows whose index is
                     // empty.
                     string polecenie= "DELETE FROM ARTYKUL_BLOB WHERE INDEKS_KATALOGOWY = {0}";
                     ctx.ExecuteCommand(polecenie, Zd_Symbol ?? string.Empty);
-                    ctx.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
+                    finally
+                    {
+                        ctx.ExecuteCommand("SET ANSI_WARNINGS ON");
+                    }
                 }
             }
             catch (Exception exc)
