@@ -2122,7 +2122,13 @@ namespace subiekt_api.pro
             }
             catch (Exception ex)
             {
+                // _errMsg is passed by value, so the message is also kept in the product's ErrMsg
+                // for the caller.
                 _errMsg = ex.Message;
+                if (_produkt != null)
+                {
+                    _produkt.errMsg = ex.Message;
+                }
             }
             finally { ds = null; }
         }
