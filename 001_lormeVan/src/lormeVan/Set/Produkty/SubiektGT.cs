@@ -1345,6 +1345,7 @@ namespace lormeVan.Set.Produkty
                         // Existing data is loaded into p first, so DodajProdukt changes only the
                         // fields it sets and keeps the rest.
                         Towar.Przypisz(TowarId, p, (SqlConnection)Conn, (SqlTransaction)Trans, CenaOrg);
+                        CenaOrg = p.ErrMsg;
 
                         if (!string.IsNullOrWhiteSpace(CenaOrg))
                         {
