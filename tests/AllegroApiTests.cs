@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using allegro_api.Formatki;
 using allegro_api.Formatki.Allegro;
 using allegro_api.obiekty;
 using allegro_api.obiekty.Allegro;
@@ -75,6 +77,20 @@ namespace Tests
             Assert.Equal(new[] { true, true, false }, pary.ConvertAll(p => p.Paruj).ToArray());
 
             Assert.Equal(1, a_parowanie.Dopasuj(offers, products, false)[0].ProduktId);
+        }
+
+        // The parcel window opened for an order with sizes but no shipment types (quick mode, the
+        // amount box left empty) opens, and the packages come back with the amount they had.
+        [Fact]
+        public void PackageSizesOpenWithoutShipmentTypesAndKeepTheAmount()
+        {
+            using (var okno = new PackageSizes_cs("s2s", string.Empty, 1, null))
+            {
+                okno.lPackages = PackageSizes_cs.PackageTypes.GetRange(0, 3);
+                okno.LoadData(new List<emoToolKit.Parcel.Formatki.UniversalControl.PackagePack> { new emoToolKit.Parcel.Formatki.UniversalControl.PackagePack { Amount = 120m } });
+                Wywolaj(okno, "PackageSizes_cs_Load", okno, EventArgs.Empty);
+                Assert.Equal(120m, okno.GetManyPackages()[0].Amount);
+            }
         }
     }
 }
