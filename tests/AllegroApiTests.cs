@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Threading;
 using allegro_api.Formatki;
 using allegro_api.Formatki.Allegro;
 using allegro_api.obiekty;
@@ -90,6 +92,39 @@ namespace Tests
                 okno.LoadData(new List<emoToolKit.Parcel.Formatki.UniversalControl.PackagePack> { new emoToolKit.Parcel.Formatki.UniversalControl.PackagePack { Amount = 120m } });
                 Wywolaj(okno, "PackageSizes_cs_Load", okno, EventArgs.Empty);
                 Assert.Equal(120m, okno.GetManyPackages()[0].Amount);
+            }
+        }
+
+        // A command-line run leaves out the offers that lack return terms and have no default
+        // for them; complete offers stay.
+        [Fact]
+        public void CommandLineRunLeavesOutOffersWithoutReturnTerms()
+        {
+            var kultura = Thread.CurrentThread.CurrentCulture;
+            var kulturaUI = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                using (var okno = new a_aukcje_nowe(null, string.Empty, string.Empty, string.Empty, string.Empty, "s2s")
+                {
+                    uAllegro = Ustawienia<bralaVik.Rejestry.Helpers.Allegro>(),
+                    wTle = true,
+                    evLog = new bralaVik.Helpers.EventLogHelper(string.Empty, 1, "s2s", false, false)
+                })
+                {
+                    Func<string, string, lormeVan.Get.Produkty.AllegroViewModel> oferta = (symbol, zwroty) => new lormeVan.Get.Produkty.AllegroViewModel
+                    {
+                        Symbol = symbol, ap_WysylkaWCiagu = 1, ap_LvlPoziomCenowy = "1", ap_LvlKupTeraz = "1", ap_Gwarancja = "G",
+                        ap_WarunkiReklamacji = "R", ap_WarunkiZwrotow = zwroty, ap_CzasTrwania = "7", StanProgram = 5
+                    };
+                    okno.Auctions = new List<lormeVan.Get.Produkty.AllegroViewModel> { oferta("PELNA", "Z"), oferta("BEZ-ZWROTOW", null) };
+                    Wywolaj(okno, "RetrieveRecords", new BackgroundWorker { WorkerReportsProgress = true });
+                    Assert.Equal(new[] { "PELNA" }, okno.Auctions.ConvertAll(a => a.Symbol).ToArray());
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = kultura;
+                Thread.CurrentThread.CurrentUICulture = kulturaUI;
             }
         }
     }
