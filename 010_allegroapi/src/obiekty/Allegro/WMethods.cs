@@ -99,8 +99,8 @@ namespace allegro_api.obiekty.Allegro
             else if (typ == typeof(float))
             {
 
-                float.TryParse(dFirst.ToString().Replace(",", "."), out float e);
-                float.TryParse(dSecond.ToString().Replace(",", "."), out float f);
+                float.TryParse(dFirst.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float e);
+                float.TryParse(dSecond.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float f);
                 if (e != f)
                     i = 1;
                 else i = 0;
@@ -147,8 +147,8 @@ namespace allegro_api.obiekty.Allegro
             else if (typ == typeof(float))
             {
 
-                float.TryParse(dFirst.ToString().Replace(",", "."), out float e);
-                float.TryParse(dSecond.ToString().Replace(",", "."), out float f);
+                float.TryParse(dFirst.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float e);
+                float.TryParse(dSecond.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float f);
                 if (e >= f)
                     i = 1;
                 else i = 0;
@@ -186,8 +186,8 @@ namespace allegro_api.obiekty.Allegro
             else if (typ == typeof(float))
             {
 
-                float.TryParse(dFirst.ToString().Replace(",", "."), out float e);
-                float.TryParse(dSecond.ToString().Replace(",", "."), out float f);
+                float.TryParse(dFirst.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float e);
+                float.TryParse(dSecond.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float f);
                 if (e <= f)
                     i = 1;
                 else i = 0;
@@ -223,8 +223,8 @@ namespace allegro_api.obiekty.Allegro
             else if (typ == typeof(float))
             {
 
-                float.TryParse(dFirst.ToString().Replace(",", "."), out float e);
-                float.TryParse(dSecond.ToString().Replace(",", "."), out float f);
+                float.TryParse(dFirst.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float e);
+                float.TryParse(dSecond.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float f);
                 if (e > f)
                     i = 1;
                 else i = 0;
@@ -260,8 +260,8 @@ namespace allegro_api.obiekty.Allegro
             else if (typ == typeof(float))
             {
 
-                float.TryParse(dFirst.ToString().Replace(",", "."), out float e);
-                float.TryParse(dSecond.ToString().Replace(",", "."), out float f);
+                float.TryParse(dFirst.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float e);
+                float.TryParse(dSecond.ToString().Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out float f);
                 if (e < f)
                     i = 1;
                 else i = 0;
