@@ -127,5 +127,25 @@ namespace Tests
                 Thread.CurrentThread.CurrentUICulture = kulturaUI;
             }
         }
+
+        // Filter rules compare prices as floats: under the Polish culture the operands must keep
+        // their fraction, so 1,5 and 2,5 are different and 2,5 is the larger.
+        [Fact]
+        public void FilterRulesCompareFloatPricesUnderPolishCulture()
+        {
+            var kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
+            try
+            {
+                var wm = new WMethods();
+                Assert.Equal(0, wm.TakieSame(1.5f, 2.5f, typeof(float)));
+                Assert.Equal(1, wm.Wieksze(2.5f, 1.5f, typeof(float)));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = kultura;
+            }
+        }
+
     }
 }
