@@ -147,5 +147,22 @@ namespace Tests
             }
         }
 
+        // A photo framed on a square canvas keeps its proportions: a 100x50 photo on 200x200 fills
+        // the middle band 200x100, centred.
+        [Fact]
+        public void FramingScalesBothSidesOfThePhoto()
+        {
+            using (var photo = new System.Drawing.Bitmap(100, 50))
+            {
+                photo.SetResolution(96, 96);
+                using (var g = System.Drawing.Graphics.FromImage(photo))
+                    g.Clear(System.Drawing.Color.Red);
+                using (var framed = (System.Drawing.Bitmap)RamkiDraw.AddStrips(photo, System.Drawing.Color.White, 200, 200))
+                {
+                    Assert.Equal(System.Drawing.Color.Red.ToArgb(), framed.GetPixel(20, 120).ToArgb());
+                    Assert.Equal(System.Drawing.Color.White.ToArgb(), framed.GetPixel(100, 30).ToArgb());
+                }
+            }
+        }
     }
 }
