@@ -332,7 +332,7 @@ namespace subiekt2sklep.Formatki
         private void dgProdukty_Copying(object sender, GridViewClipboardEventArgs e)
         {
             e.Cancel = true;
-            if (dgProdukty.CurrentCell?.Value != null)
+            if (!string.IsNullOrEmpty(dgProdukty.CurrentCell?.Value?.ToString()))
                 Clipboard.SetText(dgProdukty.CurrentCell.Value.ToString());
         }
 
