@@ -70,9 +70,9 @@ namespace subiekt2sklep.Formatki
 		private void dGVzam_Copying(object sender, GridViewClipboardEventArgs e)
 		{
 			// The grid's own copy is cancelled, so the clipboard receives only the current cell's
-			// text and nothing at all when that value is null.
+			// text and nothing at all when that value is null or empty.
 			e.Cancel = true;
-			if (((GridCellElement)dGVzam.CurrentCell)?.Value != null)
+			if (!string.IsNullOrEmpty(((GridCellElement)dGVzam.CurrentCell)?.Value?.ToString()))
 			{
 				System.Windows.Forms.Clipboard.SetText(dGVzam.CurrentCell.Value.ToString());
 			}
