@@ -582,7 +582,7 @@ public class s_grupa : RadForm
                     // stores it, counts as feature 0.
                     var mapa = db.kategorie_mapas.Where(x => x.km_Kategoria == kat.kat_Id &&
                                                              x.kat_GrupaSubiekt == grupaS &&
-                                                             (x.km_Cecha == cechaS || (cechaS == 0 && x.km_Cecha == null))).FirstOrDefault();
+                                                             (x.km_Cecha ?? 0) == cechaS).FirstOrDefault();
 
                     if (mapa == null)
                     {
@@ -639,7 +639,7 @@ public class s_grupa : RadForm
                     // adding. The grid shows a missing feature as 0, and the group export stores
                     // it as null, so feature 0 also finds a null one.
                     var mapc = db.kategorie_mapas.Where(x => x.km_Kategoria == idKategorii && x.kat_GrupaSubiekt == idGroup &&
-                                                             (x.km_Cecha == idFeature || (idFeature == 0 && x.km_Cecha == null))).FirstOrDefault();
+                                                             (x.km_Cecha ?? 0) == idFeature).FirstOrDefault();
                     db.SingleDelete(mapc);
                     ZaladujMapowanie(txKatId.Text);
                 }
@@ -994,7 +994,7 @@ public class s_grupa : RadForm
 
                                     var mapa = db.kategorie_mapas.Where(x => x.km_Kategoria == newKat.kat_Id &&
                                                                              x.kat_GrupaSubiekt == dr.grt_Id &&
-                                                                             (x.km_Cecha == 0 || x.km_Cecha == null)).FirstOrDefault();
+                                                                             (x.km_Cecha ?? 0) == 0).FirstOrDefault();
                                     if (mapa == null)
                                     {
                                         kategorie_mapa doMapy = new kategorie_mapa

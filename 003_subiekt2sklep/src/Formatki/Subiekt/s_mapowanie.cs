@@ -133,7 +133,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                         var ul = new { idKategorii = int.Parse(row.Cells["idKategorii"].Value.ToString()), idGroup = int.Parse(row.Cells["sklepGrupaId"].Value.ToString()), idFeature = int.Parse(row.Cells["featureId"].Value.ToString()) };
                         using (var _model = new ralrotro(ConnStrEmo))
                         {
-                            var mp = _model.kategorie_mapas.Where(x => x.km_Kategoria == ul.idKategorii && x.kat_GrupaSubiekt == ul.idGroup && (x.km_Cecha == ul.idFeature || (ul.idFeature == 0 && x.km_Cecha == null))).FirstOrDefault();
+                            var mp = _model.kategorie_mapas.Where(x => x.km_Kategoria == ul.idKategorii && x.kat_GrupaSubiekt == ul.idGroup && (x.km_Cecha ?? 0) == ul.idFeature).FirstOrDefault();
                             _model.SingleDelete(mp);
                         }
                     }
