@@ -16,8 +16,6 @@ namespace subiekt2sklep.Formatki.Subiekt
         private bool zaznaczProdukty = false;
         public int IdUstawienia;
         private string errMsg = string.Empty;
-        // Names of the read-only grid columns, kept while bwZaznacz runs with the grid unbound.
-        private System.Collections.Generic.List<string> kolumnyTylkoDoOdczytu = new System.Collections.Generic.List<string>();
 
         public s_wersje()
         {
@@ -173,30 +171,29 @@ namespace subiekt2sklep.Formatki.Subiekt
         {
             tSPBar.Value = 0;
             tSSLabel.Text = "bd`bw{";
-            // Rebinding after the bulk change makes the grid show the new tick values. The
-            // rebinding creates the columns anew, so their read-only state is set again.
-            dGProdukty.DataSource = DS.Tables["\x12fWw.\x128\x128\x12fjB7\x12e{4\x12"].DefaultView;
-            foreach (DataGridViewColumn dc in dGProdukty.Columns)
-            {
-                dc.ReadOnly = kolumnyTylkoDoOdczytu.Contains(dc.Name);
-            }
+            // Rebinding after the bulk change makes the grid show the new tick values.
+            PodlaczSiatke();
         }
 
         /// <summary>
-        /// Unbinds the grid before bwZaznacz writes the bound table on its thread, so no grid
-        /// change events are raised off the UI thread; the read-only columns are remembered.
+        /// Binds the grid to the loaded table. Binding creates the columns anew, so their
+        /// read-only state is set each time.
         /// </summary>
-        private void OdlaczSiatke()
+        private void PodlaczSiatke()
         {
-            kolumnyTylkoDoOdczytu.Clear();
+            dGProdukty.DataSource = DS.Tables["\x12fWw.\x128\x128\x12fjB7\x12e{4\x12"].DefaultView;
+            // Only the tick column is editable; all other data is read-only in the grid.
             foreach (DataGridViewColumn dc in dGProdukty.Columns)
             {
-                if (dc.ReadOnly)
+                if (dc.Name == "&.y{")
                 {
-                    kolumnyTylkoDoOdczytu.Add(dc.Name);
+                    dc.ReadOnly = false;
+                }
+                else
+                {
+                    dc.ReadOnly = true;
                 }
             }
-            dGProdukty.DataSource = null;
         }
 
         private void bwZaznacz_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -264,19 +261,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         {
             if (errMsg == string.Empty)
             {
-                dGProdukty.DataSource = DS.Tables["\x12fWw.\x128\x128\x12fjB7\x12e{4\x12"].DefaultView;
-                // Only the tick column is editable; all other data is read-only in the grid.
-                foreach (DataGridViewColumn dc in dGProdukty.Columns)
-                {
-                    if (dc.Name == "&.y{")
-                    {
-                        dc.ReadOnly = false;
-                    }
-                    else
-                    {
-                        dc.ReadOnly = true;
-                    }
-                }
+                PodlaczSiatke();
 
                     butExport.Enabled = true;
                 tSSLabel.Text = "\x12|mza|ls";
@@ -342,7 +327,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                 // bwZaznacz_DoWork.
                 tSPBar.Maximum = DS.Tables["\x12fWw.\x128\x128\x12fjB7\x12e{4\x12"].Rows.Count;
                 zaznaczProdukty = false;
-                OdlaczSiatke();
+                dGProdukty.DataSource = null;
                 bwZaznacz.RunWorkerAsync();
             }
             else
@@ -359,7 +344,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             {
                 tSPBar.Maximum = DS.Tables["\x12fWw.\x128\x128\x12fjB7\x12e{4\x12"].Rows.Count;
                 zaznaczProdukty = true;
-                OdlaczSiatke();
+                dGProdukty.DataSource = null;
                 bwZaznacz.RunWorkerAsync();
             }
             else
