@@ -187,18 +187,7 @@ namespace subiekt2sklep.Formatki.Subiekt
             if (this.errMsg != string.Empty)
             {
                 this.radWaitingBar1.StopWaiting();
-                if (!this.wTle)
-                {
-                    MessageBox.Show(this, this.errMsg, "Gradacja", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-                else
-                {
-                    if (this.evLog != null)
-                    {
-                        evLog.WriteEntry("Gradacja" + Environment.NewLine + this.errMsg, System.Diagnostics.EventLogEntryType.Error);
-                    }
-                    this.Close();
-                }
+                this.ZglosBlad("Gradacja");
             }
             else
             {
@@ -394,24 +383,33 @@ namespace subiekt2sklep.Formatki.Subiekt
             }
         }
 
+        /// <summary>
+        /// Shows errMsg under the given title, or in background mode writes it to the event log
+        /// and closes the form.
+        /// </summary>
+        private void ZglosBlad(string tytul)
+        {
+            if (!this.wTle)
+            {
+                MessageBox.Show(this, this.errMsg, tytul, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            else
+            {
+                if (this.evLog != null)
+                {
+                    evLog.WriteEntry(tytul + Environment.NewLine + this.errMsg, System.Diagnostics.EventLogEntryType.Error);
+                }
+                this.Close();
+            }
+        }
+
         private void bWexport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // In background mode an error is written to the event log instead of being shown, and
             // the form then closes.
             if (this.errMsg != string.Empty)
             {
-                if (!this.wTle)
-                {
-                    MessageBox.Show(this, this.errMsg, "Eksport cen / gradacji", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-                else
-                {
-                    if (this.evLog != null)
-                    {
-                        evLog.WriteEntry("Eksport cen / gradacji" + Environment.NewLine + this.errMsg, System.Diagnostics.EventLogEntryType.Error);
-                    }
-                    this.Close();
-                }
+                this.ZglosBlad("Eksport cen / gradacji");
             }
             this.butExport.Enabled = true;
             this.butPrzerwij.Enabled = false;
