@@ -181,7 +181,7 @@ namespace allegro_api.obiekty.Interfejs.Kategorie
                 if (response == null)
                     throw new Exception(client.ErrMsg);
 
-                if (response != null && response.categories != null && response.categories.Count > 0)
+                if (response.categories != null && response.categories.Count > 0)
                 {
                     foreach (var _category in response?.categories ?? new List<global::emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale.Categories.Category>())
                     {
