@@ -61,7 +61,7 @@ public class EventMessage
 }
 
 /// <summary>
-/// Called as <c>Access.DecryptText("encoded" + suffix)</c> (003 Form1.9): the obfuscator's decryptor of
+/// Called as <c>Access.DecryptText("encoded" + suffix)</c> (subiekt2sklep Form1.BSWDocs): the obfuscator's decryptor of
 /// encoded texts. Returns the encoded text itself as its token; nothing is decrypted.
 /// </summary>
 public static class Access
