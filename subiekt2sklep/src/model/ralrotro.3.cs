@@ -1,8 +1,0 @@
-namespace subiekt2sklep.model
-{
-    using System.Data.Entity;
-    
-    public partial class ralrotro : DbContext
-    {
-    }
-}
