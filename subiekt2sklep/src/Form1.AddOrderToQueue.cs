@@ -37,7 +37,7 @@ namespace subiekt2sklep
             // Lambdas read the parameters from this one captured object.
             var asc = new { ustawienieId, typeDoc, state };
 
-            List<int> errors = new List<int>();
+            List<int> orderIds = new List<int>();
             try
             {
 
@@ -122,12 +122,12 @@ namespace subiekt2sklep
                                 var registered = (from q in db.Documents_Processing where q.proc_SklepId == asc.ustawienieId && q.proc_TypeId == asc.typeDoc && q.proc_NumberId == item select q).FirstOrDefault();
                                 // An order is returned only when no processing row exists for it
                                 // with this shop and type, and only once.
-                                if ((registered == null) && (errors.Where(x => x == item).Count() == 0))
+                                if ((registered == null) && (orderIds.Where(x => x == item).Count() == 0))
                                 {
                                     // Zero and negative order IDs are never returned.
                                     if (item > 0)
                                     {
-                                        errors.Add((int)item);
+                                        orderIds.Add((int)item);
                                     }
 
                                 }
@@ -144,7 +144,7 @@ namespace subiekt2sklep
                 evLog().WriteEntry($"AddOrderToQueue(): {ex.Message}", EventType.Error);
             }
 
-            return errors;
+            return orderIds;
         }
 
     }

@@ -65,7 +65,7 @@ namespace subiekt2sklep
 						}
 						else
 						{
-							var list2 = s2s.BSW_Configs.Select(s => new emoToolKit.formatki.firma_licencja.BWSConfig
+							var configsFromDb = s2s.BSW_Configs.Select(s => new emoToolKit.formatki.firma_licencja.BWSConfig
 							{
 								API = s.API,
 								ApplicationSource = s.ApplicationSource,
@@ -86,9 +86,9 @@ namespace subiekt2sklep
 								UpdateOrders = s.UpdateOrders ?? false
 							}).ToList();
 
-							if(list2.Count > 0)
+							if(configsFromDb.Count > 0)
 							{
-								File.WriteAllText(filePath, JsonConvert.SerializeObject(list2));
+								File.WriteAllText(filePath, JsonConvert.SerializeObject(configsFromDb));
 								return true;
 							}
 							else

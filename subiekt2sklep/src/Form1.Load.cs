@@ -42,23 +42,23 @@ namespace subiekt2sklep
 			try
 			{
 				using ralrotro ralrotro = new ralrotro(GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-47209503 ^ -47203721), 10));
-				List<AppAccess> item = (from x in ralrotro.AppAccesses
+				List<AppAccess> accesses = (from x in ralrotro.AppAccesses
 										where x.UserId == appUser.Id
 										select x).ToList();
 				string[] values = new string[1] { SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(1031827399 ^ 1031828811) };
-				foreach (ToolStripItem item2 in mSmain.Items)
+				foreach (ToolStripItem menuItem in mSmain.Items)
 				{
-					if (!values.Contains(item2.Name))
+					if (!values.Contains(menuItem.Name))
 					{
-						string sK = emoToolKit.objekty.AB.plik.HashString(item2.Name);
-						AppAccess appAccess = (from x in item
+						string sK = emoToolKit.objekty.AB.plik.HashString(menuItem.Name);
+						AppAccess appAccess = (from x in accesses
 											   where x.MenuId == sK
 											   select x).FirstOrDefault();
-						item2.Enabled = appAccess != null ? appAccess.IsEnable : appUser.IsAdmin;
-						foreach (ToolStripItem dropDownItem in ((ToolStripMenuItem)item2).DropDownItems)
+						menuItem.Enabled = appAccess != null ? appAccess.IsEnable : appUser.IsAdmin;
+						foreach (ToolStripItem dropDownItem in ((ToolStripMenuItem)menuItem).DropDownItems)
 						{
 							string sK2 = emoToolKit.objekty.AB.plik.HashString(dropDownItem.Name);
-							AppAccess appAccess2 = (from x in item
+							AppAccess appAccess2 = (from x in accesses
 													where x.MenuId == sK2
 													select x).FirstOrDefault();
 							dropDownItem.Enabled = appAccess2 != null ? appAccess2.IsEnable : appUser.IsAdmin;
@@ -66,7 +66,7 @@ namespace subiekt2sklep
 					}
 					else
 					{
-						item2.Visible = true;
+						menuItem.Visible = true;
 					}
 				}
 			}
@@ -81,9 +81,9 @@ namespace subiekt2sklep
 			try
 			{
 				using ralrotro ralrotro = new ralrotro(GetConnStr(SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(-1803491861)) ^ 1803486083), 10));
-				List<AppMenu> list = new List<AppMenu>();
-				List<ViewModelAppMenuCheck> list2 = new List<ViewModelAppMenuCheck>();
-				List<ViewModelAppMenuCheck> list3 = (from x in ralrotro.AppMenus
+				List<AppMenu> newMenus = new List<AppMenu>();
+				List<ViewModelAppMenuCheck> updatedMenus = new List<ViewModelAppMenuCheck>();
+				List<ViewModelAppMenuCheck> savedMenus = (from x in ralrotro.AppMenus
 													 select new ViewModelAppMenuCheck
 													 {
 														 Id = x.Id,
@@ -99,10 +99,10 @@ namespace subiekt2sklep
 						continue;
 					}
 					string sK = emoToolKit.objekty.AB.plik.HashString(item.Name);
-					ViewModelAppMenuCheck viewModelAppMenuCheck = list3.Where((ViewModelAppMenuCheck x) => x.Id == sK).FirstOrDefault();
+					ViewModelAppMenuCheck viewModelAppMenuCheck = savedMenus.Where((ViewModelAppMenuCheck x) => x.Id == sK).FirstOrDefault();
 					if (viewModelAppMenuCheck == null)
 					{
-						list.Add(new AppMenu
+						newMenus.Add(new AppMenu
 						{
 							Id = sK,
 							Name = item.Text,
@@ -114,15 +114,15 @@ namespace subiekt2sklep
 					{
 						viewModelAppMenuCheck.IsExist = true;
 						viewModelAppMenuCheck.Name = item.Text;
-						list2.Add(viewModelAppMenuCheck);
+						updatedMenus.Add(viewModelAppMenuCheck);
 					}
 					foreach (ToolStripItem dropDownItem in ((ToolStripMenuItem)item).DropDownItems)
 					{
 						string sK2 = emoToolKit.objekty.AB.plik.HashString(dropDownItem.Name);
-						ViewModelAppMenuCheck viewModelAppMenuCheck2 = list3.Where((ViewModelAppMenuCheck x) => x.Id == sK2).FirstOrDefault();
+						ViewModelAppMenuCheck viewModelAppMenuCheck2 = savedMenus.Where((ViewModelAppMenuCheck x) => x.Id == sK2).FirstOrDefault();
 						if (viewModelAppMenuCheck2 == null)
 						{
-							list.Add(new AppMenu
+							newMenus.Add(new AppMenu
 							{
 								Id = sK2,
 								Name = dropDownItem.Text,
@@ -134,17 +134,17 @@ namespace subiekt2sklep
 						{
 							viewModelAppMenuCheck2.IsExist = true;
 							viewModelAppMenuCheck2.Name = dropDownItem.Text;
-							list2.Add(viewModelAppMenuCheck2);
+							updatedMenus.Add(viewModelAppMenuCheck2);
 						}
 					}
 				}
-				if (list.Count > 0)
+				if (newMenus.Count > 0)
 				{
-					ralrotro.BulkInsert(list);
+					ralrotro.BulkInsert(newMenus);
 				}
-				if (list2.Count > 0)
+				if (updatedMenus.Count > 0)
 				{
-					ralrotro.BulkUpdate(list2.Select((ViewModelAppMenuCheck x) => x));
+					ralrotro.BulkUpdate(updatedMenus.Select((ViewModelAppMenuCheck x) => x));
 				}
 			}
 			catch (Exception ex)
@@ -183,14 +183,14 @@ namespace subiekt2sklep
 		private void Form1_Load(object sender, EventArgs e)
 		{
 			IDbConnectionConfigurationParameters dbConnectionConfigurationParameters = new DbConfigParameters();
-			bool flag = false;
+			bool connectionDialogShown = false;
 			if (!parametryLiniiPolecen.Exit)
 			{
 				if (!IsConnection || dbConnectionConfigurationParameters.DatabaseName == string.Empty || dbConnectionConfigurationParameters.Server == string.Empty)
 				{
 					if (!sqlCmd)
 					{
-						flag = true;
+						connectionDialogShown = true;
 						ApplicationParameters @params = new ApplicationParameters
 						{
 							AppName = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1765373311 ^ -1765371097),
@@ -241,7 +241,7 @@ namespace subiekt2sklep
 			if (IsConnection)
 			{
 				mSmain.Enabled = true;
-				if (SklepId == 0 || flag)
+				if (SklepId == 0 || connectionDialogShown)
 				{
 					SklepId = ZaladujUstawieniaDomyslne();
 					SetUstawienieId(SklepId);
@@ -341,11 +341,11 @@ namespace subiekt2sklep
 			string checkTriggery = uProdukty.CheckTriggery;
 			DateTime result = DateTime.Now;
 			DateTime.TryParse(checkTriggery, out result);
-			bool flag = new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
+			bool isAdministrator = new WindowsPrincipal(WindowsIdentity.GetCurrent()).IsInRole(WindowsBuiltInRole.Administrator);
 			if (result.ToShortDateString() != DateTime.Now.ToShortDateString() || isDebugging)
 			{
 				int program = GetProgram();
-				if (!(flag || program == 1 || program == 6 || isDebugging))
+				if (!(isAdministrator || program == 1 || program == 6 || isDebugging))
 				{
 					if (program == 2)
 					{

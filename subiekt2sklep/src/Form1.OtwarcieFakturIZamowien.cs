@@ -325,9 +325,9 @@ namespace subiekt2sklep
                     List<string> list = new List<string>();
                     // Entries are split on ',' and ';' without trimming, so "12, 13" yields " 13".
                     // Empty pieces from "12,,13" are kept as empty strings too.
-                    foreach (string item1 in value.Split(new char[] { ',', ';' }))
+                    foreach (string numer in value.Split(new char[] { ',', ';' }))
                     {
-                        list.Add(item1);
+                        list.Add(numer);
                     }
 
                     if (list.Count > 0)
