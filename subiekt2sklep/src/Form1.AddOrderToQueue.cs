@@ -89,7 +89,7 @@ namespace subiekt2sklep
                         // This runs before the document-matched jobs below are marked ended, so
                         // those jobs can still appear in the result. GroupBy removes repeated
                         // order IDs.
-                        query = (from q in db.Queues where q.Setting == asc.ustawienieId && q.Block == false && q.DocType == asc.typeDoc && q.State == asc.state where q.Date > (DateTime)rDate where q.Ended == null || q.Ended == false select q.OrderID)
+                        query = (from q in db.Queues where q.Setting == asc.ustawienieId && q.Block == false && q.DocType == asc.typeDoc && q.State == asc.state where q.Date > rDate where q.Ended == null || q.Ended == false select q.OrderID)
                                     .GroupBy(g => g.Value)
                                     .Select(s => s.Key)
                                     .ToList();
@@ -127,7 +127,7 @@ namespace subiekt2sklep
                                     // Zero and negative order IDs are never returned.
                                     if (item > 0)
                                     {
-                                        orderIds.Add((int)item);
+                                        orderIds.Add(item);
                                     }
 
                                 }

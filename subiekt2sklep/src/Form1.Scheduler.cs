@@ -66,7 +66,7 @@ namespace subiekt2sklep
 
                         wyslaneNew =
                             (from w in input.OneOrderIDs
-                             join s in model.wyslane.Where(el => el.log_Sklep == (int)input.IdUstawienia && el.log_IsScheduled == true) on w equals s.log_Dokument
+                             join s in model.wyslane.Where(el => el.log_Sklep == input.IdUstawienia && el.log_IsScheduled == true) on w equals s.log_Dokument
                              select s)
                             .ToList();
                     }
@@ -78,7 +78,7 @@ namespace subiekt2sklep
                         wyslaneNew =
                             (from s in model.wyslane
                              where
-                                s.log_Sklep == (int)input.IdUstawienia
+                                s.log_Sklep == input.IdUstawienia
                                 && s.log_IsScheduled == true
                              select s)
                             .ToList();
@@ -219,7 +219,7 @@ namespace subiekt2sklep
                                                         // fixed values. rozmiarBufora is filled by
                                                         // ZmienFlage through out and is only logged, when
                                                         // ErrorCmd is on.
-                                                        if (!d.ZmienFlage(log.log_Dokument, 0, (int)input.IdUstawienia, input.UserID, string.Empty, string.Empty, parStr.FlagID.Value, (string.IsNullOrEmpty(parStr.Msg) ? string.Empty : parStr.Msg), out rozmiarBufora))
+                                                        if (!d.ZmienFlage(log.log_Dokument, 0, input.IdUstawienia, input.UserID, string.Empty, string.Empty, parStr.FlagID.Value, (string.IsNullOrEmpty(parStr.Msg) ? string.Empty : parStr.Msg), out rozmiarBufora))
                                                         {
                                                             //błąd komunikatu w programie
                                                             bool IsProgramError = d.EventID == 9;
@@ -362,7 +362,7 @@ namespace subiekt2sklep
                                         si.uFTP = input.uFTP;
                                         si.wTle = true;
                                         si.evLog = input.evLog;
-                                        si.IdProgramu = (int)input.IdProgramu;
+                                        si.IdProgramu = input.IdProgramu;
                                         si.CurrentStates = parametryLiniiPolecen.CurrentStates;
                                         si.Days = parametryLiniiPolecen.Days;
                                         si.IsErpOrder = true;
@@ -544,8 +544,8 @@ namespace subiekt2sklep
                                             bw = null,
                                             evLog = input.evLog,
                                             lOrders = lorder,
-                                            IdProgramu = (int)input.IdProgramu,
-                                            IdUstawienia = (int)input.IdUstawienia,
+                                            IdProgramu = input.IdProgramu,
+                                            IdUstawienia = input.IdUstawienia,
                                             ERPDB = input.ErpDB,
                                             EmoProgramName = input.EmoProgramName,
                                             PolePaczki = input.PolePaczki,
