@@ -787,11 +787,11 @@ namespace subiekt2sklep
                                 // FlagsBeforeDays setting, and 0 from both falls back to 7. For
                                 // example, no Days and FlagsBeforeDays = 0 gives 7; Days = 2 gives
                                 // 2.
-                                var d3 = uProdukty.FlagsBeforeDays;
-                                if (parametryLiniiPolecen.Days > 0) d3 = parametryLiniiPolecen.Days;
-                                if (d3 == 0) d3 = 7;
+                                var flagDays = uProdukty.FlagsBeforeDays;
+                                if (parametryLiniiPolecen.Days > 0) flagDays = parametryLiniiPolecen.Days;
+                                if (flagDays == 0) flagDays = 7;
 
-                                zpr = new s_flagi(GetConnStr(), GetConnStr(App.ConnectionEmo.Baza), d3);
+                                zpr = new s_flagi(GetConnStr(), GetConnStr(App.ConnectionEmo.Baza), flagDays);
                                 zpr.IdUstawienia = SklepId;
                                 zpr.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(App.ConnectionEmo.Baza), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, wersjaNexo);
                                 uProdukty.Save();
@@ -953,11 +953,11 @@ namespace subiekt2sklep
                             {
                                 // Invoice day window. The command line Days comes first, then the
                                 // InvoicesFromBefore setting, else 7.
-                                var d2 = 7;
-                                if (parametryLiniiPolecen.Days > 0) d2 = parametryLiniiPolecen.Days;
-                                else if (uProdukty.InvoicesFromBefore > 0) d2 = uProdukty.InvoicesFromBefore;
+                                var invoiceDays = 7;
+                                if (parametryLiniiPolecen.Days > 0) invoiceDays = parametryLiniiPolecen.Days;
+                                else if (uProdukty.InvoicesFromBefore > 0) invoiceDays = uProdukty.InvoicesFromBefore;
                                 zpr = new s_faktury(GetConnStr(), GetConnStr(App.ConnectionEmo.Baza), GetProgram(), uProdukty.UsunFaktury, uProdukty.BlokujFaktZamBezPDF, uProdukty.UsunWygenerowanePDFDok, uProdukty.WylaczRaportDokumentowFaktur,
-                                    parametryLiniiPolecen.OnlyInvoice, parametryLiniiPolecen.OnlyInvoiceEmail, d2, parametryLiniiPolecen.OnlyReceipt, parametryLiniiPolecen.OnlyReceiptEmail, parametryLiniiPolecen.NotSent);
+                                    parametryLiniiPolecen.OnlyInvoice, parametryLiniiPolecen.OnlyInvoiceEmail, invoiceDays, parametryLiniiPolecen.OnlyReceipt, parametryLiniiPolecen.OnlyReceiptEmail, parametryLiniiPolecen.NotSent);
                                 zpr.IdUstawienia = SklepId;
                                 zpr.UrlAPI = GetURL(GetERPDatabase(), GetConnStr(App.ConnectionEmo.Baza), uProdukty.ErrorLogCmd, evLog(), SklepId, uProdukty, wersjaNexo);
                                 uProdukty.Save();
