@@ -20,10 +20,10 @@ namespace erp_api.wapro.produkt
         /// </summary>
         public bool Dodaj2(int magazynDrugi)
         {
-            // fd is written to PRZELICZNIK_PROD of every inserted row, so each row gets the factor
+            // przelicznikProd is written to PRZELICZNIK_PROD of every inserted row, so each row gets the factor
             // 1.
-            int fd = 1;
-            bool p = true;
+            int przelicznikProd = 1;
+            bool ok = true;
             try
             {
                 using (WaproDataContext dc = new WaproDataContext(conn))
@@ -115,7 +115,7 @@ namespace erp_api.wapro.produkt
                             DATA_CERTYFIKATU = 0,
                             POKAZUJ_OSTRZEZENIE = 0,
                             FLAGA_STANU = 0,
-                            PRZELICZNIK_PROD = fd,
+                            PRZELICZNIK_PROD = przelicznikProd,
                             ILOSC_PROD = 0,
                             WAGA = 0,
                             WYMIAR_G = 0,
@@ -210,7 +210,7 @@ namespace erp_api.wapro.produkt
                                         DATA_CERTYFIKATU = 0,
                                         POKAZUJ_OSTRZEZENIE = 0,
                                         FLAGA_STANU = 0,
-                                        PRZELICZNIK_PROD = fd,
+                                        PRZELICZNIK_PROD = przelicznikProd,
                                         ILOSC_PROD = 0,
                                         WAGA = 0,
                                         WYMIAR_G = 0,
@@ -292,7 +292,7 @@ namespace erp_api.wapro.produkt
                             DATA_CERTYFIKATU = 0,
                             POKAZUJ_OSTRZEZENIE = 0,
                             FLAGA_STANU = 0,
-                            PRZELICZNIK_PROD = fd,
+                            PRZELICZNIK_PROD = przelicznikProd,
                             ILOSC_PROD = 0,
                             WAGA = 0,
                             WYMIAR_G = 0,
@@ -376,7 +376,7 @@ namespace erp_api.wapro.produkt
                                         DATA_CERTYFIKATU = 0,
                                         POKAZUJ_OSTRZEZENIE = 0,
                                         FLAGA_STANU = 0,
-                                        PRZELICZNIK_PROD = fd,
+                                        PRZELICZNIK_PROD = przelicznikProd,
                                         ILOSC_PROD = 0,
                                         WAGA = 0,
                                         WYMIAR_G = 0,
@@ -436,11 +436,11 @@ namespace erp_api.wapro.produkt
             }
             catch (Exception ex)
             {
-                p = false;
+                ok = false;
                 // Only the exception message is kept; the exception type and stack trace are not.
                 ErrMsg = ex.Message;
             }
-            return p;
+            return ok;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace erp_api.wapro.produkt
             // every copy.
             int ilosc_prod = 1;
             // True means success and is the value returned. Only the outer catch sets it to false.
-            bool errorOccured = true;
+            bool ok = true;
             try
             {
                 using (WaproDataContext dbc = new WaproDataContext(conn))
@@ -171,9 +171,9 @@ namespace erp_api.wapro.produkt
                         // Only a warehouse with the given ID that belongs to the same company
                         // qualifies. If magazynDrugi belongs to another company, or does not
                         // exist, nothing is copied and the method still succeeds.
-                        var wzosObieky = dbc.MAGAZYNs.Where(m => m.ID_MAGAZYNU == magazynDrugi && m.ID_FIRMY== (decimal)this.FirmaId);
+                        var magazyny = dbc.MAGAZYNs.Where(m => m.ID_MAGAZYNU == magazynDrugi && m.ID_FIRMY== (decimal)this.FirmaId);
 
-                        foreach (var magazyn in wzosObieky)
+                        foreach (var magazyn in magazyny)
                         {
                             decimal magId = magazyn.ID_MAGAZYNU;
 
@@ -389,10 +389,10 @@ namespace erp_api.wapro.produkt
                 // Any exception from the main insert, the SET commands or the warehouse query ends
                 // here. The database message is passed on through ErrMsg and the caller gets
                 // false.
-                errorOccured = false;
+                ok = false;
                 ErrMsg = er.Message;
             }
-            return errorOccured;
+            return ok;
         }
     }
 }

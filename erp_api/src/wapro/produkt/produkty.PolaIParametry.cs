@@ -201,7 +201,7 @@ namespace erp_api.wapro.produkt
         }
         public int GetDefaultKat(int _magID)
         {
-            decimal? magID;
+            decimal? kategoriaID;
             try
             {
                 using (WaproDataContext dc = new WaproDataContext(conn))
@@ -210,8 +210,8 @@ namespace erp_api.wapro.produkt
                     // Returns the first category found for the warehouse. The order is not
                     // specified, so with several categories the pick is up to the database. No
                     // category gives -1.
-                    magID = (from kat in dc.KATEGORIA_ARTYKULUs where kat.ID_MAGAZYNU == _magID select kat.ID_KATEGORII).First();
-                    return (int)magID;
+                    kategoriaID = (from kat in dc.KATEGORIA_ARTYKULUs where kat.ID_MAGAZYNU == _magID select kat.ID_KATEGORII).First();
+                    return (int)kategoriaID;
                 }
             }
             catch

@@ -417,7 +417,7 @@ namespace erp_api.wapro.produkt
                             return false;
                         }
 
-                        var obj = new ARTYKUL84()
+                        var artykul = new ARTYKUL84()
                         {
                             ID_ARTYKULU = _produktNowyIdMagazynGlowny,
                             ID_MAGAZYNU = new decimal?(_MagazynID),
@@ -489,7 +489,7 @@ namespace erp_api.wapro.produkt
                             KRAJ_POCHODZENIA = "PL",
                         };
 
-                        db.ARTYKUL84s.InsertOnSubmit(obj);
+                        db.ARTYKUL84s.InsertOnSubmit(artykul);
                         
                         db.SubmitChanges();
                         }

@@ -30,17 +30,17 @@ namespace erp_api.wapro.produkt
                     try
                     {
 
-                        string tmp1 = string.Empty;
-                        string tmp2 = string.Empty;
+                        string nazwa1 = string.Empty;
+                        string nazwa2 = string.Empty;
 
                         // Splits the name at a word boundary so that NAZWA gets the whole words
                         // that fit in the first 40 characters and NAZWA2 gets the rest. The word
                         // cut at position 40 moves whole into NAZWA2. Example: "aaaaaaaaaa
-                        // bbbbbbbbbb cccccccccc dddddddddd eeee" (48 chars) gives tmp1 =
-                        // "aaaaaaaaaa bbbbbbbbbb cccccccccc " (33 chars, 3 words) and tmp2 =
+                        // bbbbbbbbbb cccccccccc dddddddddd eeee" (48 chars) gives nazwa1 =
+                        // "aaaaaaaaaa bbbbbbbbbb cccccccccc " (33 chars, 3 words) and nazwa2 =
                         // "dddddddddd eeee ". Both parts keep a trailing space. If there is no
-                        // space in the first 40 characters, tmp1 stays empty and the whole name
-                        // goes to tmp2.
+                        // space in the first 40 characters, nazwa1 stays empty and the whole name
+                        // goes to nazwa2.
                         if (this.Tw_nazwa.Length > 40)
                         {
                             int dlugosc = 0;
@@ -51,17 +51,17 @@ namespace erp_api.wapro.produkt
                             // resumes at the same word in the full name.
                             for (int i = 0; i < tab.Length - 1; i++)
                             {
-                                tmp1 += string.Format("{0} ", tab[i]);
+                                nazwa1 += string.Format("{0} ", tab[i]);
                                 dlugosc++;
                             }
                             for (int i = 0; i < tab1.Length; i++)
                             {
                                 if (i >= dlugosc)
-                                    tmp2 += string.Format("{0} ", tab1[i]);
+                                    nazwa2 += string.Format("{0} ", tab1[i]);
                             }
                         }
                         else
-                            tmp1 = this.Tw_nazwa;
+                            nazwa1 = this.Tw_nazwa;
 
                     // Single throws when no row or more than one row matches. That exception sends
                     // control to the catch, and from there to the ARTYKULs fallback.
@@ -79,8 +79,8 @@ namespace erp_api.wapro.produkt
                             art.ID_KATEGORII_TREE = this.tw_IdKategoriiTree;
                         art.ID_CENY_DOM = tw_IdCenyDom;
                         art.ID_JEDNOSTKI = tw_IdJednostki;
-                        art.NAZWA = tmp1;
-                        art.NAZWA2 = tmp2;
+                        art.NAZWA = nazwa1;
+                        art.NAZWA2 = nazwa2;
                         art.NAZWA_ORYG = this.Tw_nazwa;
                         art.VAT_ZAKUPU = this.Tw_idvatzak.ToString();
                         art.VAT_SPRZEDAZY = this.Tw_idvatsp.ToString();
@@ -135,8 +135,8 @@ namespace erp_api.wapro.produkt
                         try
                         {
 
-                        string tmp1 = string.Empty;
-                        string tmp2 = string.Empty;
+                        string nazwa1 = string.Empty;
+                        string nazwa2 = string.Empty;
 
                         if (this.Tw_nazwa.Length > 40)
                         {
@@ -145,17 +145,17 @@ namespace erp_api.wapro.produkt
                             string[] tab1 = this.Tw_nazwa.Split(' ');
                             for (int i = 0; i < tab.Length - 1; i++)
                             {
-                                tmp1 += string.Format("{0} ", tab[i]);
+                                nazwa1 += string.Format("{0} ", tab[i]);
                                 dlugosc++;
                             }
                             for (int i = 0; i < tab1.Length; i++)
                             {
                                 if (i >= dlugosc)
-                                    tmp2 += string.Format("{0} ", tab1[i]);
+                                    nazwa2 += string.Format("{0} ", tab1[i]);
                             }
                         }
                         else
-                            tmp1 = this.Tw_nazwa;
+                            nazwa1 = this.Tw_nazwa;
 
                         ARTYKUL art = db.ARTYKULs.Single(artykuly => artykuly.ID_ARTYKULU == this.Tw_id);
 
@@ -169,8 +169,8 @@ namespace erp_api.wapro.produkt
                                 art.ID_KATEGORII_TREE = this.tw_IdKategoriiTree;
                             art.ID_CENY_DOM = tw_IdCenyDom;
                             art.ID_JEDNOSTKI = tw_IdJednostki;
-                            art.NAZWA = tmp1;
-                            art.NAZWA2 = tmp2;
+                            art.NAZWA = nazwa1;
+                            art.NAZWA2 = nazwa2;
                             art.NAZWA_ORYG = this.Tw_nazwa;
                             art.VAT_ZAKUPU = this.Tw_idvatzak.ToString();
                             art.VAT_SPRZEDAZY = this.Tw_idvatsp.ToString();
