@@ -123,7 +123,7 @@ namespace allegro_api.Formatki
                             }
                             dGProdukty.Rows[e.RowIndex].Cells["ap_Ilosc"].Value = (int)stanProgramu;
                             CurrentRecord.ap_Ilosc = (int)stanProgramu;
-                            CurrentRecord.ap_IloscProcent = (int)procIlosc;
+                            CurrentRecord.ap_IloscProcent = procIlosc;
 
                             if(quantity == 0)
                             {
@@ -253,7 +253,7 @@ namespace allegro_api.Formatki
                                 int procIlosc = ((int?)e.Row.Cells["ap_IloscProcent"].Value).GetValueOrDefault();
                                 dGProdukty.Rows[e.RowIndex].Cells["ap_Ilosc"].Value = (int)stanProgramu;
                                 CurrentRecord.ap_Ilosc = (int)stanProgramu;
-                                CurrentRecord.ap_IloscProcent = (int)procIlosc;
+                                CurrentRecord.ap_IloscProcent = procIlosc;
                                 
 
                                 if (quantity == 0)

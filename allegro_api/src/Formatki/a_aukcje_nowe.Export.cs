@@ -1727,7 +1727,7 @@ namespace allegro_api.Formatki
 
                     // The progress call goes through bWexport, not the bw parameter; k also counts
                     // rows that were only reported, not changed.
-                    bWexport.ReportProgress(k, (object)string.Format("Krok {0}/{1}", (object)k, (object)ileProduktow));
+                    bWexport.ReportProgress(k, string.Format("Krok {0}/{1}", k, ileProduktow));
                     k++;
                 }
 
