@@ -88,7 +88,7 @@ namespace erp_api.wapro.produkt
                     ARTYKUL8 product = new ARTYKUL8
                     {
 
-                        ID_ARTYKULU = (decimal)Tw_id,
+                        ID_ARTYKULU = Tw_id,
                         ID_MAGAZYNU = Tw_IdMagazynu,
                         ID_ARTYKULU_PROD = tw_IdProd,
                         ID_KATEGORII = tw_IdKategorii,

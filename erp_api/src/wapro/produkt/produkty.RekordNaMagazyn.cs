@@ -235,7 +235,7 @@ namespace erp_api.wapro.produkt
 
                     // The gross price is net multiplied by (1 + vat/100). For example, 100 net at
                     // 23 gives 100 × 1.23 = 123.00.
-                    CenaZakBrutto = _cenaZakupu * ((decimal)1 + (_vat / (decimal)(100)));
+                    CenaZakBrutto = _cenaZakupu * (1 + (_vat / 100));
 
                     // decimal.ToString uses the current culture, which can give a decimal comma
                     // such as "123,45". Replacing the comma with a dot gives a literal SQL Server
@@ -440,7 +440,7 @@ namespace erp_api.wapro.produkt
                             DATA_CERTYFIKATU = 0,
                             POKAZUJ_OSTRZEZENIE = (byte)0,
                             FLAGA_STANU = (byte)0,
-                            PRZELICZNIK_PROD = (decimal)productDivisor,
+                            PRZELICZNIK_PROD = productDivisor,
                             ILOSC_PROD = 0,
                             WAGA = this.Tw_masa,
                             WYMIAR_G = 0,
