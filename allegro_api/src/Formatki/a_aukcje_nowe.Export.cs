@@ -98,13 +98,13 @@ namespace allegro_api.Formatki
                     // Modes 6, 7 and 9 act on every row regardless of ap_Wystaw, mode 8
                     // (comparison) also needs an existing offer number, and all other modes need
                     // ap_Wystaw set.
-                    if (TrybPracy == 6 || TrybPracy == 7 || TrybPracy == 9)
+                    if (TrybPracy == (int)szablon.TrybPracy.SprawdzAukcje || TrybPracy == (int)szablon.TrybPracy.Wznawianie || TrybPracy == (int)szablon.TrybPracy.Produktyzacja)
                     {
                         exportAuctions = (from a in selectedId
                                           join t in Auctions.ToList() on a equals t.ap_Id
                                           select new { a, t }).Select(a => a.t).ToList();
                     }
-                    else if (TrybPracy == 8)
+                    else if (TrybPracy == (int)szablon.TrybPracy.Porownywanie)
                     {
                         exportAuctions = (from a in selectedId
                                           join t in Auctions.ToList().Where(a => a.ap_Wystaw == true && a.au_Aukcja > 0) on a equals t.ap_Id
@@ -119,11 +119,11 @@ namespace allegro_api.Formatki
                 }
                 else
                 {
-                    if (TrybPracy == 6 || TrybPracy == 7 || TrybPracy == 9)
+                    if (TrybPracy == (int)szablon.TrybPracy.SprawdzAukcje || TrybPracy == (int)szablon.TrybPracy.Wznawianie || TrybPracy == (int)szablon.TrybPracy.Produktyzacja)
                     {
                         exportAuctions = Auctions.ToList();
                     }
-                    else if (TrybPracy == 8)
+                    else if (TrybPracy == (int)szablon.TrybPracy.Porownywanie)
                     {
                         exportAuctions = Auctions.ToList().Where(a => a.ap_Wystaw == true && a.au_Aukcja > 0).ToList();
                         // Only the all-rows branch logs the skipped rows; with a grid selection
@@ -143,7 +143,7 @@ namespace allegro_api.Formatki
 
                 // Modes 1 and 2 only touch existing offers, so export_all skips fetching category
                 // parameters and becomes the default for Resume below.
-                if (TrybPracy == 2 || TrybPracy == 1)
+                if (TrybPracy == (int)szablon.TrybPracy.AktualizacjaStanow || TrybPracy == (int)szablon.TrybPracy.AktualizacjaCen)
                 {
                     export_all = true;
                 }
@@ -159,7 +159,7 @@ namespace allegro_api.Formatki
                 // Category parameters are fetched once for all distinct non-empty categories of
                 // the batch, and only for modes that can create offers; in other modes parameters
                 // stays empty.
-                if (TrybPracy != 6 && TrybPracy != 7 && TrybPracy != 8 && TrybPracy != 9 && !export_all)
+                if (TrybPracy != (int)szablon.TrybPracy.SprawdzAukcje && TrybPracy != (int)szablon.TrybPracy.Wznawianie && TrybPracy != (int)szablon.TrybPracy.Porownywanie && TrybPracy != (int)szablon.TrybPracy.Produktyzacja && !export_all)
                 {
                     var source = exportAuctions.ToList().GroupBy(a => a.Kategoria).Select(a => a.Key).ToList();
                     var cater = new List<string>();
@@ -644,7 +644,7 @@ namespace allegro_api.Formatki
                             {
                                 #region Aktualizacja cen
 
-                                if (TrybPracy == 1)
+                                if (TrybPracy == (int)szablon.TrybPracy.AktualizacjaCen)
                                 {
                                     // Drafts and offers taking part in the lowest-price programme
                                     // are refused before any price call.
@@ -721,7 +721,7 @@ namespace allegro_api.Formatki
 
                                 #region Wznowienie ofert
 
-                                else if (TrybPracy == 2)
+                                else if (TrybPracy == (int)szablon.TrybPracy.AktualizacjaStanow)
                                 {
                                     // In mode 2 a row flagged for resume is resumed with its
                                     // current quantity instead of getting a stock update.
@@ -809,7 +809,7 @@ namespace allegro_api.Formatki
 
                                 #region Przyrostowa aktualizacja cen i ilości
 
-                                else if (TrybPracy == 5 && _aukcje.Aukcja > 0)
+                                else if (TrybPracy == (int)szablon.TrybPracy.AktualizacjaPrzyrostowa && _aukcje.Aukcja > 0)
                                 {
                                     if (drv.au_Szkic ?? false)
                                     {
@@ -901,7 +901,7 @@ namespace allegro_api.Formatki
 
                                 #region newFastMethod
 
-                                else if (TrybPracy == 10)
+                                else if (TrybPracy == (int)szablon.TrybPracy.AktualizacjaPrzyrostowaBatch)
                                 {
                                     // Mode 10 resumes flagged offers right away; other rows are
                                     // checked here and buffered for a single batch call after the
@@ -973,7 +973,7 @@ namespace allegro_api.Formatki
 
                                 #endregion
 
-                                else if (TrybPracy == 7)
+                                else if (TrybPracy == (int)szablon.TrybPracy.Wznawianie)
                                 {
                                     var result = _aukcje.WznowienieOferty(_aukcje.Aukcja, IdUstawienia, uAllegro, nowaIlosc);
 

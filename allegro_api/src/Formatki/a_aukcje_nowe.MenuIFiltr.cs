@@ -13,7 +13,7 @@ namespace allegro_api.Formatki
         private void porownajCenyToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             this.Text = "Wystaw aukcje - [Porównywanie aukcji]";
-            this.TrybPracy = 8;
+            this.TrybPracy = (int)obiekty.Allegro.szablon.TrybPracy.Porownywanie;
 
             // The load starts only while Auctions is empty, so switching between modes after data
             // has loaded reuses it instead of starting bWload again, which would throw while the
@@ -30,7 +30,7 @@ namespace allegro_api.Formatki
         private void produktyzacjaToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
             this.Text = "Wystaw aukcje - [Produktyzacja]";
-            this.TrybPracy = 9;
+            this.TrybPracy = (int)obiekty.Allegro.szablon.TrybPracy.Produktyzacja;
 
             if (this.Auctions.Count == 0)
             {

@@ -162,7 +162,7 @@ namespace allegro_api.Formatki
         private void sprawdźAukcjeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Text = "Wystaw aukcje - [Sprawdzanie aukcji]";
-            TrybPracy = 6;
+            TrybPracy = (int)obiekty.Allegro.szablon.TrybPracy.SprawdzAukcje;
             // Data loads only when no auctions are loaded yet; otherwise the mode switches on the
             // already loaded rows.
             if (Auctions.Count == 0)
@@ -262,7 +262,7 @@ namespace allegro_api.Formatki
         private void wznówAukcjeToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Text = "Wystaw aukcje - [Wznawianie aukcji]";
-            TrybPracy = 7;
+            TrybPracy = (int)obiekty.Allegro.szablon.TrybPracy.Wznawianie;
             radWaitingBar1.Text = "Trwa ładowanie danych...";
             radWaitingBar1.AssociatedControl = panel;
             radWaitingBar1.StartWaiting();

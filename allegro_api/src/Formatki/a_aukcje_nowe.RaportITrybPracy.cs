@@ -352,25 +352,25 @@ namespace allegro_api.Formatki
         {
             switch (id)
             {
-                case 1:
+                case (int)szablon.TrybPracy.AktualizacjaCen:
                     return "Aktualizacja cen";
-                case 2:
+                case (int)szablon.TrybPracy.AktualizacjaStanow:
                     return "Aktualizacja stanów";
-                case 3:
+                case (int)szablon.TrybPracy.AktualizacjaCalejOferty:
                     return "Pełna aktualizacja oferty - metoda dokładna";
-                case 4:
+                case (int)szablon.TrybPracy.ZakonczPrzedCzasem:
                     return "Zakończenie aukcji przed czasem";
-                case 5:
+                case (int)szablon.TrybPracy.AktualizacjaPrzyrostowa:
                     return "Aktualizacja przyrostowa";
-                case 6:
+                case (int)szablon.TrybPracy.SprawdzAukcje:
                     return "Sprawdzenie aukcji";
-                case 7:
+                case (int)szablon.TrybPracy.Wznawianie:
                     return "Wznawianie aukcji";
-                case 8:
+                case (int)szablon.TrybPracy.Porownywanie:
                     return "Porównywanie oferty";
-                case 9:
+                case (int)szablon.TrybPracy.Produktyzacja:
                     return "Produktyzacja danych";
-                case 10:
+                case (int)szablon.TrybPracy.AktualizacjaPrzyrostowaBatch:
                     // Both flags false means price plus quantity together, which is the batch
                     // incremental mode.
                     if (WithoutPrice)
@@ -554,7 +554,7 @@ namespace allegro_api.Formatki
             // Each menu handler sets the title and the TrybPracy id described by GetTrybPracyOpis,
             // then starts the load.
             Text = "Wystaw aukcje - [Aktualizacja cen]";
-            TrybPracy = 1;
+            TrybPracy = (int)szablon.TrybPracy.AktualizacjaCen;
             radWaitingBar1.Text = "Trwa ładowanie danych...";
             radWaitingBar1.AssociatedControl = panel;
             radWaitingBar1.StartWaiting();
@@ -564,7 +564,7 @@ namespace allegro_api.Formatki
         private void ilośćPrzedmiotówToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Text = "Wystaw aukcje - [Aktualizacja ilości]";
-            TrybPracy = 2;
+            TrybPracy = (int)szablon.TrybPracy.AktualizacjaStanow;
             radWaitingBar1.Text = "Trwa ładowanie danych...";
             radWaitingBar1.AssociatedControl = panel;
             radWaitingBar1.StartWaiting();
@@ -574,7 +574,7 @@ namespace allegro_api.Formatki
         private void calaOfertaToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Text = "Wystaw aukcje - [Aktualizacja dokładna]";
-            TrybPracy = 3;
+            TrybPracy = (int)szablon.TrybPracy.AktualizacjaCalejOferty;
             radWaitingBar1.Text = "Trwa ładowanie danych...";
             radWaitingBar1.AssociatedControl = panel;
             radWaitingBar1.StartWaiting();
@@ -584,7 +584,7 @@ namespace allegro_api.Formatki
         private void przyrostowaToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Text = "Wystaw aukcje - [Aktualizacja przyrostowa]";
-            TrybPracy = 5;
+            TrybPracy = (int)szablon.TrybPracy.AktualizacjaPrzyrostowa;
             radWaitingBar1.Text = "Trwa ładowanie danych...";
             radWaitingBar1.AssociatedControl = panel;
             radWaitingBar1.StartWaiting();
@@ -598,7 +598,7 @@ namespace allegro_api.Formatki
         private void przyrostowaBatchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Text = "Wystaw aukcje - [Cena + ilość (NewFast batch)]";
-            TrybPracy = 10;
+            TrybPracy = (int)szablon.TrybPracy.AktualizacjaPrzyrostowaBatch;
             WithoutPrice = false;
             WithoutQty = false;
             radWaitingBar1.Text = "Trwa ładowanie danych...";
@@ -611,7 +611,7 @@ namespace allegro_api.Formatki
         {
             // WithoutPrice true means quantity-only batch.
             Text = "Wystaw aukcje - [Ilość przedmiotów (NewFast batch)]";
-            TrybPracy = 10;
+            TrybPracy = (int)szablon.TrybPracy.AktualizacjaPrzyrostowaBatch;
             WithoutPrice = true;
             WithoutQty = false;
             radWaitingBar1.Text = "Trwa ładowanie danych...";
@@ -624,7 +624,7 @@ namespace allegro_api.Formatki
         {
             // WithoutQty true means price-only batch.
             Text = "Wystaw aukcje - [Ceny (NewFast batch)]";
-            TrybPracy = 10;
+            TrybPracy = (int)szablon.TrybPracy.AktualizacjaPrzyrostowaBatch;
             WithoutPrice = false;
             WithoutQty = true;
             radWaitingBar1.Text = "Trwa ładowanie danych...";

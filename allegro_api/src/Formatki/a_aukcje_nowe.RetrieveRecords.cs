@@ -385,11 +385,11 @@ namespace allegro_api.Formatki
             {
                 evLog.WriteEntry($"Procedura tylko róźnica", bralaVik.Helpers.New.EventType.Info);
                 //2 - ilość 1- cena
-                if (TrybPracy == 2)
+                if (TrybPracy == (int)obiekty.Allegro.szablon.TrybPracy.AktualizacjaStanow)
                 {
                     delAuctions = Auctions.Where(a => a.ap_Ilosc == a.au_AktIlosc).ToList();
                 }
-                else if (TrybPracy == 1)
+                else if (TrybPracy == (int)obiekty.Allegro.szablon.TrybPracy.AktualizacjaCen)
                 {
                     delAuctions = Auctions.Where(a => a.ap_KupTeraz == a.au_AktCena).ToList();
                 }

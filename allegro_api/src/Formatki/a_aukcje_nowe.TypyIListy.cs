@@ -36,7 +36,7 @@ namespace allegro_api.Formatki
         {
             // Row colouring applies only when TrybPracy is 8; in every other mode rows keep the
             // grid's default look.
-            if (TrybPracy == 8)
+            if (TrybPracy == (int)szablon.TrybPracy.Porownywanie)
             {
                 // Rows not bound to an AllegroViewModel are left unformatted.
                 AllegroViewModel LActualRow = e.RowElement.Data.DataBoundItem as AllegroViewModel;

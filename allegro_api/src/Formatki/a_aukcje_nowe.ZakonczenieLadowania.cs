@@ -169,30 +169,30 @@ namespace allegro_api.Formatki
 
             switch (TrybPracy)
             {
-                case 1:
+                case (int)obiekty.Allegro.szablon.TrybPracy.AktualizacjaCen:
                     this.Text = "Wystaw aukcje - [Aktualizacja cen]";
                     break;
-                case 5:
+                case (int)obiekty.Allegro.szablon.TrybPracy.AktualizacjaPrzyrostowa:
                     this.Text = "Wystaw aukcje - [Aktualizacja przyrostowa]";
                     break;
-                case 2:
+                case (int)obiekty.Allegro.szablon.TrybPracy.AktualizacjaStanow:
                     this.Text = "Wystaw aukcje - [Aktualizacja ilości]";
                     break;
-                case 6:
+                case (int)obiekty.Allegro.szablon.TrybPracy.SprawdzAukcje:
                     this.Text = "Sprawdzanie aukcji";
 
                     break;
-                case 7:
+                case (int)obiekty.Allegro.szablon.TrybPracy.Wznawianie:
                     this.Text = "Wznawianie aukcji";
 
                     break;
-                case 8:
+                case (int)obiekty.Allegro.szablon.TrybPracy.Porownywanie:
                     this.Text = "Porównywanie aukcji";
                     break;
-                case 9:
+                case (int)obiekty.Allegro.szablon.TrybPracy.Produktyzacja:
                     this.Text = "Produktyzacja";
                     break;
-                case 10:
+                case (int)obiekty.Allegro.szablon.TrybPracy.AktualizacjaPrzyrostowaBatch:
                     // WithoutPrice is checked first, so when both flags are set the title reads as
                     // quantity-only.
                     if (WithoutPrice)
@@ -343,7 +343,7 @@ namespace allegro_api.Formatki
                 // ChangePriceWithERP: the ERP set shows ap_LvlKupTeraz, ap_MyPriceisBest and a
                 // margin header, the other set shows the commission and best-offer comparison
                 // columns. Columns not named here are hidden.
-                if (this.TrybPracy == 8)//porównywanie ceny
+                if (this.TrybPracy == (int)obiekty.Allegro.szablon.TrybPracy.Porownywanie)//porównywanie ceny
                 {
                     foreach (GridViewDataColumn item in this.dGProdukty.Columns)
                     {

@@ -98,7 +98,7 @@ namespace allegro_api.Formatki {
             // is kept.
             if (TrybPracy == 0)
             {
-                TrybPracy = 3;
+                TrybPracy = (int)obiekty.Allegro.szablon.TrybPracy.AktualizacjaCalejOferty;
             }
 
             evLog.WriteEntry($"Rozpoczęcie pracy w tle.", EventType.Information);
