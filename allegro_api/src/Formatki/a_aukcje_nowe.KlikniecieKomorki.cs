@@ -40,7 +40,7 @@ namespace allegro_api.Formatki
                 try
                 {
                     currentRowIndex = e.RowIndex;
-                    GridDataCellElement x = (GridDataCellElement)sender;
+                    GridDataCellElement komorka = (GridDataCellElement)sender;
                     // "0" is the tree's root Id, so it also means no category was picked. For that
                     // reason a dialog returning "0" changes nothing.
                     string _kategoria = "0";
@@ -214,13 +214,13 @@ namespace allegro_api.Formatki
                     }
                     else if (e.Column.Name == "ap_BestOfferID")
                     {
-                        if (x.Value != null)
+                        if (komorka.Value != null)
                         {
 
                             long offerId = 0;
                             // If parsing fails, offerId stays 0 and the page for offer 0 is
                             // opened.
-                            long.TryParse(x.Value.ToString(), out offerId);
+                            long.TryParse(komorka.Value.ToString(), out offerId);
                             string adress = $@"https://allegro.pl/oferta/{offerId}";
 
                             if (uAllegro.RESTSandbox)
@@ -233,21 +233,21 @@ namespace allegro_api.Formatki
                     }
                     else if (e.Column.Name == "au_Aukcja")
                     {
-                        long auckja = 0;
-                        if (x.Value != null)
+                        long aukcja = 0;
+                        if (komorka.Value != null)
                         {
-                            long.TryParse(x.Value.ToString(), out auckja);
+                            long.TryParse(komorka.Value.ToString(), out aukcja);
                             // Zero or an unparsable value never shows the prompt.
-                            if (auckja > 0)
+                            if (aukcja > 0)
                             {
                                 DialogResult response = MessageBox.Show("Czy chcesz otworzyć stronę aukcji?", "Podgląd", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                 if (response == DialogResult.Yes)
                                 {
-                                    string adress = $@"https://allegro.pl/oferta/{auckja}";
+                                    string adress = $@"https://allegro.pl/oferta/{aukcja}";
 
                                     if (uAllegro.RESTSandbox)
                                     {
-                                        adress = $@"https://allegro.pl.allegrosandbox.pl/oferta/{auckja}";
+                                        adress = $@"https://allegro.pl.allegrosandbox.pl/oferta/{aukcja}";
                                     }
 
                                     Process.Start(adress);
@@ -266,12 +266,12 @@ namespace allegro_api.Formatki
                                             // FirstOrDefault returns null when nothing matches, so
                                             // the next line throws, is logged, and the cell keeps
                                             // its value.
-                                            var _a = db.allegro_aukcje.Where(a => a.au_Aukcja == auckja && a.au_Sklep == IdUstawienia).FirstOrDefault();
-                                            _a.au_Zakonczona = true;
-                                            _a.au_DataKoniec = DateTime.Now;
+                                            var rekord = db.allegro_aukcje.Where(a => a.au_Aukcja == aukcja && a.au_Sklep == IdUstawienia).FirstOrDefault();
+                                            rekord.au_Zakonczona = true;
+                                            rekord.au_DataKoniec = DateTime.Now;
                                             // The flag and end date are set just before the row is
                                             // deleted.
-                                            db.SingleDelete(_a);
+                                            db.SingleDelete(rekord);
 
                                             dGProdukty.Rows[e.RowIndex].Cells["au_Aukcja"].Value = null;
                                         }
@@ -283,7 +283,7 @@ namespace allegro_api.Formatki
                     else if (e.Column.ReadOnly == true)
                     {
                         // Any other read-only column copies its cell value to the clipboard.
-                        Clipboard.SetData(DataFormats.Text, x.Value);
+                        Clipboard.SetData(DataFormats.Text, komorka.Value);
                     }
                 }
                 catch (Exception g)
@@ -311,7 +311,7 @@ namespace allegro_api.Formatki
                 {
                     foreach (AllegroKategorieViewModel k in rekordy)
                     {
-                        RadTreeNode x = new RadTreeNode()
+                        RadTreeNode wezel = new RadTreeNode()
                         {
                             Name = string.Format("cat_{0}", k.Id),
                             Text = k.Name,
@@ -319,10 +319,10 @@ namespace allegro_api.Formatki
                         };
 
                         string _parent = k.Id;
-                        rekurencja(_parent, lInput, ref x);
+                        rekurencja(_parent, lInput, ref wezel);
                         // The child is attached after its own subtree is filled, so each node is
                         // added complete.
-                        _node.Nodes.Add(x);
+                        _node.Nodes.Add(wezel);
                     }
                 }
             }

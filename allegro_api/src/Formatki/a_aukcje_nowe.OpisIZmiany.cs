@@ -293,7 +293,7 @@ namespace allegro_api.Formatki
             List<allegro_api.Models.allegro_produkty> listUpdate = new List<allegro_api.Models.allegro_produkty>();
             try
             {
-                int x = 0;
+                int licznik = 0;
                 using (AllegroContext contextAlleProd = new AllegroContext(ConnStrEmo))
                 {
                     List<int> id = new List<int>();
@@ -498,8 +498,8 @@ namespace allegro_api.Formatki
                             // reach 100%.
                             evLog.WriteEntry(string.Format("Nie znaleziono produktu  o Symbolu *{0}* przy próbie masowej aktualizacji aukcji.", x2.ap_Subiekt), EventType.Warning);
                         }
-                        x++;
-                        worker.ReportProgress(x);
+                        licznik++;
+                        worker.ReportProgress(licznik);
                     }
                     // listInsert is never filled in this method, so only the update branch does
                     // work.
@@ -522,18 +522,18 @@ namespace allegro_api.Formatki
         private void bwChanges_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             decimal progress = 0.0M;
-            int v = Auctions.Count();
+            int size = Auctions.Count();
             if (dataView != null)
             {
-                v = dataView.Indexer.Items.Count;
+                size = dataView.Indexer.Items.Count;
             }
             // This guards against dividing by zero when nothing is loaded or the filter matches no
             // rows.
-            if (v > 0)
+            if (size > 0)
             {
                 // Progress is the count of processed rows over the row total of the same set
                 // chosen in DoWork. For example, 25 of 200 rows shows 12.5%.
-                progress = Math.Round(((decimal)e.ProgressPercentage / v) * 100, 2);
+                progress = Math.Round(((decimal)e.ProgressPercentage / size) * 100, 2);
                 radWaitingBar1.Text = string.Format("{0}%", progress);
             }
         }

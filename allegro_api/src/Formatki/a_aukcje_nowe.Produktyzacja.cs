@@ -30,14 +30,14 @@ namespace allegro_api.Formatki
             var errorMessage = new MessageProduckyzacja { Error = false, Message = "OK" };
             try
             {
-                var pdm = dc.allegro_produkty.FirstOrDefault(a =>
+                var produkt = dc.allegro_produkty.FirstOrDefault(a =>
                 a.ap_Subiekt == nItem.ap_Subiekt &&
                 a.ap_Wirtualny == nItem.ap_Wirtualny &&
                 a.ap_Sklep == IdUstawienia);
 
 				// A product missing from this store's list is skipped without any message; the
 				// result stays "OK".
-				if (pdm != null)
+				if (produkt != null)
                 {
 					var _aukcje = new allegro_api.obiekty.Allegro.szablon(ConnStrEmo)
 					{
@@ -128,26 +128,26 @@ namespace allegro_api.Formatki
 
 						if (!string.IsNullOrEmpty(_aukcje.NowaKategoria) && getCategory!=null)
 						{
-							var lof = new List<AdditionalField>();
+							var polaKategorii = new List<AdditionalField>();
 
 							// Category fields are cached in lNewParameters per category id, so
 							// PobierzPolaKat runs once per category across the products handled by
 							// this form.
-							var aux = lNewParameters.Where(a => a.Kategoria == getCategory.Id).FirstOrDefault();
-							lof = new List<AdditionalField>();
-							if (aux == null)
+							var parametryKategorii = lNewParameters.Where(a => a.Kategoria == getCategory.Id).FirstOrDefault();
+							polaKategorii = new List<AdditionalField>();
+							if (parametryKategorii == null)
 							{
-								lof = wystaw.PobierzPolaKat(new List<string> { getCategory.Id }, null);
-								aux = new NewParameters
+								polaKategorii = wystaw.PobierzPolaKat(new List<string> { getCategory.Id }, null);
+								parametryKategorii = new NewParameters
 								{
 									Kategoria = getCategory.Id,
-									Fields = lof
+									Fields = polaKategorii
 								};
-								lNewParameters.Add(aux);
+								lNewParameters.Add(parametryKategorii);
 							}
 							else
 							{
-								lof = aux.Fields;
+								polaKategorii = parametryKategorii.Fields;
 							}
 
 							if (nItem.Grupa.HasValue)
@@ -178,21 +178,21 @@ namespace allegro_api.Formatki
 							// and the lookup asked for it.
 							if (uAllegro.PermissionForCategory && _aukcje.ReplaceCategory)
 							{
-								var niip = dc.allegro_produkty.FirstOrDefault(a => a.ap_Id == nItem.ap_Id && a.ap_Sklep == IdUstawienia);
-								if (niip != null)
+								var produktDoZmiany = dc.allegro_produkty.FirstOrDefault(a => a.ap_Id == nItem.ap_Id && a.ap_Sklep == IdUstawienia);
+								if (produktDoZmiany != null)
 								{
-									niip.ap_Category = _aukcje.NowaKategoria;
-									dc.SingleUpdate(niip);
+									produktDoZmiany.ap_Category = _aukcje.NowaKategoria;
+									dc.SingleUpdate(produktDoZmiany);
 								}
 							}
 
-							if (lof.Count>0 && _apr.parameters != null && _apr.parameters.Length>0)
+							if (polaKategorii.Count>0 && _apr.parameters != null && _apr.parameters.Length>0)
 							{
 								var ldodaj = new List<allegro_produkty_pola_wartosci>();
 
 								// Only parameters whose id matches a field of the category are
 								// kept; parameters the category does not define are dropped here.
-								foreach (var x in _apr.parameters.Join(lof, c => c.checkFID.id, d => d.AllegroField.id, (c, d) => new { _parameter = c, field = d }).ToList())
+								foreach (var x in _apr.parameters.Join(polaKategorii, c => c.checkFID.id, d => d.AllegroField.id, (c, d) => new { _parameter = c, field = d }).ToList())
 								{
 									// The first parameter with a given id wins; later duplicates
 									// from the join are ignored.
@@ -259,20 +259,20 @@ namespace allegro_api.Formatki
 
 								// The field with this id gets the store's default value, only when
 								// that value appears in the field's dictionary.
-								var sizer = lof.Where(a => a.Allegro == "11323").FirstOrDefault();
-								if (sizer != null)
+								var poleStanu = polaKategorii.Where(a => a.Allegro == "11323").FirstOrDefault();
+								if (poleStanu != null)
 								{
 									var defaultStan = uAllegro.DefaultStan;
-									if (sizer.AllegroField != null)
+									if (poleStanu.AllegroField != null)
 									{
-										if (sizer.AllegroField.dictionary.Length > 0)
+										if (poleStanu.AllegroField.dictionary.Length > 0)
 										{
-											foreach (var x in sizer.AllegroField.dictionary.Where(x => x.id == defaultStan))
+											foreach (var x in poleStanu.AllegroField.dictionary.Where(x => x.id == defaultStan))
 											{
 												var inserts = new allegro_produkty_pola_wartosci
 												{
-													apw_Fid = sizer.Allegro,
-													apw_Pole = sizer.Nazwa,
+													apw_Fid = poleStanu.Allegro,
+													apw_Pole = poleStanu.Nazwa,
 													apw_Produkt = nItem.ap_Id,
 													apw_Wartosc = x.id
 												};

@@ -124,7 +124,7 @@ namespace allegro_api.Formatki
                 }
                 try
                 {
-                    bool x = false;
+                    bool dodanoDoUsuniecia = false;
                     bool first = false;
                     //Wyciągnięcie danych o wysyłce
                     if (auction.ap_WysylkaWCiagu == 0)
@@ -138,13 +138,13 @@ namespace allegro_api.Formatki
                         else
                         {
                             evLog.WriteEntry($"Symbol: {auction.Symbol}. Brak uzupełnionej domyślnej wysyłki w ciągu.", bralaVik.Helpers.New.EventType.Warn);
-                            // The x flag keeps an offer from being queued for removal more than
+                            // The dodanoDoUsuniecia flag keeps an offer from being queued for removal more than
                             // once. The warranty branch does not check it, so an offer can still
                             // be added twice. delAuctions is also replaced when OnlyDifference is
                             // set.
-                            if (wTle && !x)
+                            if (wTle && !dodanoDoUsuniecia)
                             {
-                                x = true;
+                                dodanoDoUsuniecia = true;
                                 delAuctions.Add(auction);
                                 evLog.WriteEntry($"Symbol: {auction.Symbol}. Linia poleceń usunięto symbol z aktualizacji ze względu na braki.", bralaVik.Helpers.New.EventType.Warn);
                             }
@@ -177,7 +177,7 @@ namespace allegro_api.Formatki
                             evLog.WriteEntry($"Symbol: {auction.Symbol}. Brak uzupełnionej domyślnej gwarancji.", bralaVik.Helpers.New.EventType.Warn);
                             if (wTle)
                             {
-                                x = true;
+                                dodanoDoUsuniecia = true;
                                 delAuctions.Add(auction);
                                 evLog.WriteEntry($"Symbol: {auction.Symbol}. Linia poleceń usunięto symbol z aktualizacji ze względu na braki.", bralaVik.Helpers.New.EventType.Warn);
                             }
@@ -194,9 +194,9 @@ namespace allegro_api.Formatki
                         else
                         {
                             evLog.WriteEntry($"Symbol: {auction.Symbol}. Brak uzupełnionych warunków reklamacji.", bralaVik.Helpers.New.EventType.Warn);
-                            if (wTle && !x)
+                            if (wTle && !dodanoDoUsuniecia)
                             {
-                                x = true;
+                                dodanoDoUsuniecia = true;
                                 delAuctions.Add(auction);
                                 evLog.WriteEntry($"Symbol: {auction.Symbol}. Linia poleceń usunięto symbol z aktualizacji ze względu na braki.", bralaVik.Helpers.New.EventType.Warn);
                             }
@@ -213,9 +213,9 @@ namespace allegro_api.Formatki
                         else
                         {
                             evLog.WriteEntry($"Symbol: {auction.Symbol}. Brak uzupełnionych warunków zwrotów.", bralaVik.Helpers.New.EventType.Warn);
-                            if (wTle && !x)
+                            if (wTle && !dodanoDoUsuniecia)
                             {
-                                x = true;
+                                dodanoDoUsuniecia = true;
                                 delAuctions.Add(auction);
                                 evLog.WriteEntry($"Symbol: {auction.Symbol}. Linia poleceń usunięto symbol z aktualizacji ze względu na braki.", bralaVik.Helpers.New.EventType.Warn);
                             }
@@ -232,9 +232,9 @@ namespace allegro_api.Formatki
                         else
                         {
                             evLog.WriteEntry($"Symbol: {auction.Symbol}. Brak uzupełnionych wartości Czasu trwania.", bralaVik.Helpers.New.EventType.Warn);
-                            if (wTle && !x)
+                            if (wTle && !dodanoDoUsuniecia)
                             {
-                                x = true;
+                                dodanoDoUsuniecia = true;
                                 delAuctions.Add(auction);
                                 evLog.WriteEntry($"Symbol: {auction.Symbol}. Linia poleceń usunięto symbol z aktualizacji ze względu na braki.", bralaVik.Helpers.New.EventType.Warn);
                             }
