@@ -1652,10 +1652,10 @@ namespace allegro_api.Formatki
                                 // when CzyZakonczyc allows it.
                                 if (nowaIlosc <= 0 && _aukcje.Aukcja > 0)
                                 {
-                                    var dcz = uAllegro.CzyZakonczyc;
+                                    var czyZakonczyc = uAllegro.CzyZakonczyc;
                                     var numerAukcji = drv.au_Aukcja ?? 0;
 
-                                    if (dcz == true)
+                                    if (czyZakonczyc == true)
                                     {
                                         var result = _aukcje.ZakonczenieOferty(_aukcje.Aukcja, IdUstawienia, uAllegro);
 
