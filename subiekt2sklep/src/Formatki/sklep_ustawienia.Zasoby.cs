@@ -3,7 +3,7 @@
 // Grid column names are those of the rows the grids are bound to; the texts are plain Polish captions.
 namespace subiekt2sklep.Formatki
 {
-    /// <summary>Column names of the remarks (uwagi) and shops (sklepy) grids, captions and log prefixes of sklep_ustawienia.29.</summary>
+    /// <summary>Column names of the remarks (uwagi) and shops (sklepy) grids, captions and log prefixes of sklep_ustawienia.UwagiRowsChanged.</summary>
     internal static class Class1
     {
         public const string info_grupa_id = "u_Id";
@@ -30,7 +30,7 @@ namespace subiekt2sklep.Formatki
         public const string log_pre3 = "Filtr dostawców: ";
     }
 
-    /// <summary>Captions of the bulk status-map change (sklep_ustawienia.49).</summary>
+    /// <summary>Captions of the bulk status-map change (sklep_ustawienia.ZmienMasowoMapaStatusow).</summary>
     internal static class sklep_invoices
     {
         public const string importConfAll = "(bez zmian)";
