@@ -156,7 +156,7 @@ namespace subiekt2sklep.Formatki
       }
       else
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, "Proszę zaznacz wiersz, który chcesz usunąć.", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show(this, "Proszę zaznacz wiersz, który chcesz usunąć.", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
     }
 
@@ -175,7 +175,7 @@ namespace subiekt2sklep.Formatki
         }
         catch (Exception ex)
         {
-          int num = (int) MessageBox.Show((IWin32Window) this, "Podczas zapisu Języka do bazy: " + ex.Message, "dGVJezyki_CellValueChanged", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          MessageBox.Show(this, "Podczas zapisu Języka do bazy: " + ex.Message, "dGVJezyki_CellValueChanged", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
       }
       else
@@ -189,7 +189,7 @@ namespace subiekt2sklep.Formatki
         }
         catch (Exception ex)
         {
-          int num = (int) MessageBox.Show((IWin32Window) this, "Podczas aktualizacji języka: " + ex.Message, "dGVJezyki_CellValueChanged", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          MessageBox.Show(this, "Podczas aktualizacji języka: " + ex.Message, "dGVJezyki_CellValueChanged", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
       }
     }
@@ -198,15 +198,14 @@ namespace subiekt2sklep.Formatki
     {
       baza_lista bazaLista = new baza_lista(Form1.GetConnStr(10), nameof (sklep_ustawienia));
       Button button = (Button) sender;
-      int num1 = (int) ((Form) bazaLista).ShowDialog();
+      bazaLista.ShowDialog();
       // An empty dbName means the user closed the picker without choosing a database.
       if (!(bazaLista.dbName != string.Empty))
         return;
       // The sender's name decides the target. Only butWyborBazyB2B fills the B2B field, and any
       // other button fills the main database field.
-      int num2 = button.Name == "butWyborBazyB2B" ? 1 : 0;
       string dbName = bazaLista.dbName;
-      if (num2 != 0)
+      if (button.Name == "butWyborBazyB2B")
         this.txtB2Bdb.Text = dbName;
       else
         this.txtDBname.Text = dbName;
@@ -222,11 +221,11 @@ namespace subiekt2sklep.Formatki
       // An empty ErrMsg is the only success signal from SendTest.
       if (!(email.ErrMsg == string.Empty))
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, "Test nie został wysłany: " + Environment.NewLine + email.ErrMsg, "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, "Test nie został wysłany: " + Environment.NewLine + email.ErrMsg, "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, "Test wysłany.", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show(this, "Test wysłany.", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
     }
 
@@ -237,11 +236,11 @@ namespace subiekt2sklep.Formatki
       emoToolKit.ERP.SMS sms = new emoToolKit.ERP.SMS(this.uSMS, this.IdUstawienia);
       if (sms.Send(this.txtSMSNumer.Text, "Wysłano z aplikacji subiekt2sklep. TEST", false))
       {
-        int num = (int) MessageBox.Show("Wiadomość wysłana", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show("Wiadomość wysłana", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       }
       else
       {
-        int num = (int) MessageBox.Show("Wiadomość nie została wysłana: " + sms.ErrMsg, "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show("Wiadomość nie została wysłana: " + sms.ErrMsg, "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -283,12 +282,12 @@ namespace subiekt2sklep.Formatki
             this.MdiParent.Text = string.Format("{0}- {1}", (object) strArray1[0].ToString().Trim(), (object) str);
             if (empty != string.Empty)
             {
-              int num = (int) MessageBox.Show((IWin32Window) this, empty, "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+              MessageBox.Show(this, empty, "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
               this.Close();
             }
             else
             {
-              int num = (int) MessageBox.Show((IWin32Window) this, "Ustawienia zastały załadowane.", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+              MessageBox.Show(this, "Ustawienia zastały załadowane.", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
               // The static category cache belongs to the previous shop profile. Clearing it forces
               // a reload for the new one.
               sklep_ustawienia.lDefaultCategory = (List<Category>) null;
@@ -306,7 +305,7 @@ namespace subiekt2sklep.Formatki
       }
       else
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, "Proszę zaznacz linię z ustawienimi do załadowania.", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, "Proszę zaznacz linię z ustawienimi do załadowania.", "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -315,7 +314,7 @@ namespace subiekt2sklep.Formatki
       // A null EmoUser is not blocked. Only a known non-admin user is refused.
       if (Form1.EmoUser != null && !Form1.EmoUser.IsAdmin)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, "Brak uprawnień do aktualizacji ustawień. Skontaktuj się z administratorem systemu.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, "Brak uprawnień do aktualizacji ustawień. Skontaktuj się z administratorem systemu.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else if (this.dGVustawienia.SelectedRows.Count == 1)
       {
@@ -328,18 +327,18 @@ namespace subiekt2sklep.Formatki
             int.TryParse(selectedRow.Cells["Id"].Value.ToString(), out result);
             if (empty != string.Empty)
             {
-              int num = (int) MessageBox.Show((IWin32Window) this, empty, "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+              MessageBox.Show(this, empty, "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else
             {
-              int num = (int) MessageBox.Show((IWin32Window) this, "Ustawienia zastały zaktualizowane.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+              MessageBox.Show(this, "Ustawienia zastały zaktualizowane.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
           }
         }
       }
       else
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, "Proszę zaznacz linię z ustawienimi do aktualizacji.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, "Proszę zaznacz linię z ustawienimi do aktualizacji.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -348,12 +347,12 @@ namespace subiekt2sklep.Formatki
       // The same permission rule applies: a null EmoUser may add profiles.
       if (Form1.EmoUser != null && !Form1.EmoUser.IsAdmin)
       {
-        int num1 = (int) MessageBox.Show((IWin32Window) this, "Brak uprawnień do aktualizacji ustawień. Skontaktuj się z administratorem systemu.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, "Brak uprawnień do aktualizacji ustawień. Skontaktuj się z administratorem systemu.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
         sklep_ust sklepUst = new sklep_ust(this.ConnStrEmo, this.IdUstawienia);
-        int num2 = (int) ((Form) sklepUst).ShowDialog();
+        sklepUst.ShowDialog();
         // An empty Nazwa means the dialog produced no new profile, so nothing is changed.
         if (string.IsNullOrEmpty(sklepUst.Nazwa))
           return;
@@ -377,7 +376,7 @@ namespace subiekt2sklep.Formatki
           // and the list must be materialised first.
           this.dGVustawienia.DataSource = (object) ralroTro.sklepy.ToList<sklepy>();
         }
-        int num3 = (int) MessageBox.Show((IWin32Window) this, "Ustawienia dla nowego sklepu zostały utworzone.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+        MessageBox.Show(this, "Ustawienia dla nowego sklepu zostały utworzone.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         // Open forms tied to the previous profile are closed, as after loading a profile.
         foreach (Form mdiChild in this.MdiParent.MdiChildren)
         {
