@@ -111,14 +111,14 @@ namespace subiekt2sklep.Formatki
                 col.DataSource = PaymentsErp.OrderBy(e => e.Name);
                 col.DisplayMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(653655217 >> 2 ^ 163407624);
                 col.ValueMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1150225528 ^ -1150230472);
-                GridViewComboBoxColumn col9 = (dgvPlatnosciSubiekta.Columns[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(-1435070091)) ^ 1435350915)] as GridViewComboBoxColumn);
-                col9.DataSource = lBankAccounts.OrderBy(e => e.Name);
-                col9.DisplayMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~958252065 ^ -958258182);
-                col9.ValueMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1008662170 ^ -1008657706);
-                GridViewComboBoxColumn col10 = (dgvPlatnosciSubiekta.Columns[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-995487063 ^ -995177595)] as GridViewComboBoxColumn);
-                col10.DataSource = lAssignmentOfContract;
-                col10.DisplayMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-270990801 >> 4 ^ -16939002);
-                col10.ValueMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1350030969 ^ -1350026697);
+                GridViewComboBoxColumn colBankAccount = (dgvPlatnosciSubiekta.Columns[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(unchecked(-(-1435070091)) ^ 1435350915)] as GridViewComboBoxColumn);
+                colBankAccount.DataSource = lBankAccounts.OrderBy(e => e.Name);
+                colBankAccount.DisplayMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(~958252065 ^ -958258182);
+                colBankAccount.ValueMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1008662170 ^ -1008657706);
+                GridViewComboBoxColumn colAssignmentOfContract = (dgvPlatnosciSubiekta.Columns[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-995487063 ^ -995177595)] as GridViewComboBoxColumn);
+                colAssignmentOfContract.DataSource = lAssignmentOfContract;
+                colAssignmentOfContract.DisplayMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-270990801 >> 4 ^ -16939002);
+                colAssignmentOfContract.ValueMember = SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1350030969 ^ -1350026697);
                 GridViewComboBoxColumn col2 = (RGVDeliveries.Columns[SG9KiyIbtdgGDf12qr.z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1350030969 ^ -1349717787)] as GridViewComboBoxColumn);
                 // Wrapped in a BindingSource over the table's DefaultView, so the column follows
                 // filtering and sorting applied to that view. A missing table name makes this line

@@ -44,8 +44,8 @@ namespace subiekt2sklep.Formatki
 					this.cb2sklepChangeStatus.DisplayMember = "st_Nazwa";
 					this.cb2sklepChangeStatus.ValueMember = "st_Id";
 					this.cb2sklepChangeStatus.SelectedValue = uProdukty.Sklep_ChangeStatus;
-                    List<statusy> list2 = ralrotro2.statusy.Where(m => m.st_Sklep == (int?)uProdukty.Sklep_Source).ToList();
-                    list2.Add(new statusy
+                    List<statusy> statusyZrodla = ralrotro2.statusy.Where(m => m.st_Sklep == (int?)uProdukty.Sklep_Source).ToList();
+                    statusyZrodla.Add(new statusy
                     {
                         st_Nazwa = "0. Has³o kupuj¹cego nie istnieje",
                         st_SklepId = 0
@@ -57,7 +57,7 @@ namespace subiekt2sklep.Formatki
 					gridViewComboBoxColumn.DisplayMember = "st_Nazwa";
 					gridViewComboBoxColumn.ValueMember = "st_Id";
 					GridViewComboBoxColumn gridViewComboBoxColumn2 = (this.rGVShopStateMap.Columns["skm_Status_Emo"] as GridViewComboBoxColumn);
-					gridViewComboBoxColumn2.DataSource = list2;
+					gridViewComboBoxColumn2.DataSource = statusyZrodla;
 					gridViewComboBoxColumn2.DisplayMember = "st_Nazwa";
 					gridViewComboBoxColumn2.ValueMember = "st_Id";
 					// ShopStateMaps holds all three mappings in one table, told apart by ssm_Type:
@@ -65,61 +65,61 @@ namespace subiekt2sklep.Formatki
 					this.rGVShopStateMap.DataSource = (from m in ralrotro2.ShopStateMaps
 					where m.ssm_Setting == (int?)this.IdUstawienia && m.ssm_Type == 1
 					 select m).ToList();
-					List<Payment> list3 = (from m in ralrotro2.Payments
+					List<Payment> platnosciSklepu = (from m in ralrotro2.Payments
 					where m.payment_Setting == (int?)this.IdUstawienia
 					 select m).ToList();
 					// The id-0 entry gives mapped value 0 a row to display in the dropdown.
-					list3.Add(new Payment
+					platnosciSklepu.Add(new Payment
 					{
 						payment_Name = "Has³o kupuj¹cego nie istnieje",
 						payment_Id = 0
 					});
-					List<Payment> list4 = (from m in ralrotro2.Payments
+					List<Payment> platnosciZrodla = (from m in ralrotro2.Payments
 					where m.payment_Setting == (int?)this.uProdukty.Sklep_Source
 					 select m).ToList();
-					list4.Add(new Payment
+					platnosciZrodla.Add(new Payment
 					{
 						payment_Name = "Has³o kupuj¹cego nie istnieje",
 						payment_Id = 0
 					});
 					GridViewComboBoxColumn gridViewComboBoxColumn3 = (this.rGVShopStateMap2.Columns["skm_Status_Sk"] as GridViewComboBoxColumn);
-					gridViewComboBoxColumn3.DataSource = list3;
+					gridViewComboBoxColumn3.DataSource = platnosciSklepu;
 					gridViewComboBoxColumn3.DisplayMember = "payment_Name";
 					gridViewComboBoxColumn3.ValueMember = "payment_Id";
 					GridViewComboBoxColumn gridViewComboBoxColumn4 = (this.rGVShopStateMap2.Columns["skm_Status_Emo"] as GridViewComboBoxColumn);
-					gridViewComboBoxColumn4.DataSource = list4;
+					gridViewComboBoxColumn4.DataSource = platnosciZrodla;
 					gridViewComboBoxColumn4.DisplayMember = "payment_Name";
 					gridViewComboBoxColumn4.ValueMember = "payment_Id";
 					this.rGVShopStateMap2.DataSource = (from m in ralrotro2.ShopStateMaps
 					where m.ssm_Setting == (int?)this.IdUstawienia && m.ssm_Type == 2
 					 select m).ToList();
-					List<Delivery> list5 = (from m in ralrotro2.Deliveries
+					List<Delivery> dostawySklepu = (from m in ralrotro2.Deliveries
 					where m.delivery_Setting == (int?)this.IdUstawienia
 					 select m).ToList();
-					list5.Add(new Delivery
+					dostawySklepu.Add(new Delivery
 					{
 						delivery_Name = "Has³o kupuj¹cego nie istnieje",
 						delivery_Id = 0
 					});
-					List<Delivery> list6 = (from m in ralrotro2.Deliveries
+					List<Delivery> dostawyZrodla = (from m in ralrotro2.Deliveries
 					where m.delivery_Setting == (int?)this.uProdukty.Sklep_Source
 					 select m).ToList();
-					list6.Add(new Delivery
+					dostawyZrodla.Add(new Delivery
 					{
 						delivery_Name = "Has³o kupuj¹cego nie istnieje",
 						delivery_Id = 0
 					});
 					GridViewComboBoxColumn gridViewComboBoxColumn5 = (this.rGVShopStateMap3.Columns["skm_Status_Sk"] as GridViewComboBoxColumn);
-					gridViewComboBoxColumn5.DataSource = list5;
+					gridViewComboBoxColumn5.DataSource = dostawySklepu;
 					gridViewComboBoxColumn5.DisplayMember = "delivery_Name";
 					gridViewComboBoxColumn5.ValueMember = "delivery_Id";
 					GridViewComboBoxColumn gridViewComboBoxColumn6 = (this.rGVShopStateMap3.Columns["skm_Status_Emo"] as GridViewComboBoxColumn);
-					gridViewComboBoxColumn6.DataSource = list6;
+					gridViewComboBoxColumn6.DataSource = dostawyZrodla;
 					gridViewComboBoxColumn6.DisplayMember = "delivery_Name";
 					gridViewComboBoxColumn6.ValueMember = "delivery_Id";
 					// The payment combo shares the same list instance as the source-side payment
 					// column, including its appended id-0 entry, so the saved COD value can be 0.
-					this.cb2SklepCOD.DataSource = list4;
+					this.cb2SklepCOD.DataSource = platnosciZrodla;
 					this.cb2SklepCOD.DisplayMember = "payment_Name";
 					this.cb2SklepCOD.ValueMember = "payment_Id";
 					this.cb2SklepCOD.SelectedValue = this.uProdukty.Sklep_COD;

@@ -69,11 +69,11 @@ namespace subiekt2sklep.Formatki
                 {
                     try
                     {
-                        List<Payment> list = new List<Payment>();
-                        List<Payment> list2 = new List<Payment>();
-                        List<subiekt2sklep.model.Delivery> list3 = new List<subiekt2sklep.model.Delivery>();
-                        List<subiekt2sklep.model.Source> list5 = new List<subiekt2sklep.model.Source>();
-                        List<subiekt2sklep.model.Source> list6 = new List<subiekt2sklep.model.Source>();
+                        List<Payment> nowePlatnosci = new List<Payment>();
+                        List<Payment> zmienionePlatnosci = new List<Payment>();
+                        List<subiekt2sklep.model.Delivery> noweDostawy = new List<subiekt2sklep.model.Delivery>();
+                        List<subiekt2sklep.model.Source> noweKanaly = new List<subiekt2sklep.model.Source>();
+                        List<subiekt2sklep.model.Source> zmienioneKanaly = new List<subiekt2sklep.model.Source>();
                         using (ralrotro ralrotro = new ralrotro(ConnStrEmo))
                         {
                             try
@@ -96,11 +96,11 @@ namespace subiekt2sklep.Formatki
                                         // stored name follows the shop.
                                         value.payment_Name = item.Name;
                                         value.payment_ShopId = item.Id;
-                                        list2.Add(value);
+                                        zmienionePlatnosci.Add(value);
                                     }
                                     else if (!hashSet.Contains(text))
                                     {
-                                        list.Add(new Payment
+                                        nowePlatnosci.Add(new Payment
                                         {
                                             payment_OrderType = null,
                                             payment_Name = item.Name,
@@ -111,13 +111,13 @@ namespace subiekt2sklep.Formatki
                                     }
                                 }
                                 // BulkInsert and BulkUpdate are only called with non-empty lists.
-                                if (list.Count > 0)
+                                if (nowePlatnosci.Count > 0)
                                 {
-                                    ralrotro.BulkInsert(list);
+                                    ralrotro.BulkInsert(nowePlatnosci);
                                 }
-                                if (list2.Count > 0)
+                                if (zmienionePlatnosci.Count > 0)
                                 {
-                                    ralrotro.BulkUpdate(list2);
+                                    ralrotro.BulkUpdate(zmienionePlatnosci);
                                 }
                             }
                             catch (Exception ex5)
@@ -137,16 +137,16 @@ namespace subiekt2sklep.Formatki
                                     // is queued more than once.
                                     if (ralrotro.Deliveries.Where((subiekt2sklep.model.Delivery x) => x.delivery_Setting == IdUstawienia && x.delivery_Name == d.Name).FirstOrDefault() == null)
                                     {
-                                        list3.Add(new subiekt2sklep.model.Delivery
+                                        noweDostawy.Add(new subiekt2sklep.model.Delivery
                                         {
                                             delivery_Name = d.Name,
                                             delivery_Setting = IdUstawienia
                                         });
                                     }
                                 }
-                                if (list3.Count > 0)
+                                if (noweDostawy.Count > 0)
                                 {
-                                    ralrotro.BulkInsert(list3);
+                                    ralrotro.BulkInsert(noweDostawy);
                                 }
                             }
                             catch (Exception ex6)
@@ -166,7 +166,7 @@ namespace subiekt2sklep.Formatki
                                     subiekt2sklep.model.Source source = ralrotro.sources.Where((subiekt2sklep.model.Source x) => x.source_Sklep == IdUstawienia && x.source_ShopId == c.SKU).FirstOrDefault();
                                     if (source == null)
                                     {
-                                        list5.Add(new subiekt2sklep.model.Source
+                                        noweKanaly.Add(new subiekt2sklep.model.Source
                                         {
                                             source_Sklep = IdUstawienia,
                                             source_Exclude = false,
@@ -183,7 +183,7 @@ namespace subiekt2sklep.Formatki
                                     else
                                     {
                                         source.source_Name = c.Name;
-                                        list6.Add(source);
+                                        zmienioneKanaly.Add(source);
                                     }
                                     // Every lightpink channel is added to lChannels, whether it
                                     // was inserted or updated. Channels of other colours are never
@@ -195,13 +195,13 @@ namespace subiekt2sklep.Formatki
                                         SKU = c.SKU
                                     });
                                 }
-                                if (list5.Count > 0)
+                                if (noweKanaly.Count > 0)
                                 {
-                                    ralrotro.BulkInsert(list5);
+                                    ralrotro.BulkInsert(noweKanaly);
                                 }
-                                if (list6.Count > 0)
+                                if (zmienioneKanaly.Count > 0)
                                 {
-                                    ralrotro.BulkUpdate(list6);
+                                    ralrotro.BulkUpdate(zmienioneKanaly);
                                 }
                             }
                             catch (Exception ex7)
@@ -288,17 +288,17 @@ namespace subiekt2sklep.Formatki
                 // the last match in list order wins.
                 foreach (subiekt2sklep.model.kategorie item in nodKategorie.Where((subiekt2sklep.model.kategorie x) => x.kat_SklepId == slave))
                 {
-                    long? num = item.kat_SklepId;
-                    long? num2 = item.kat_Rodzic;
-                    if (num == slave)
+                    long? sklepId = item.kat_SklepId;
+                    long? rodzic = item.kat_Rodzic;
+                    if (sklepId == slave)
                     {
                         string text = string.Empty;
                         // Recursion stops at a parent of zero or below, or a category pointing at
                         // itself. A longer cycle, such as A to B and back to A, is not stopped
                         // here.
-                        if (num2 > 0 && num2 != num)
+                        if (rodzic > 0 && rodzic != sklepId)
                         {
-                            text = RekurencjaPath(num2.Value, nodKategorie);
+                            text = RekurencjaPath(rodzic.Value, nodKategorie);
                         }
                         if (!string.IsNullOrEmpty(text))
                         {

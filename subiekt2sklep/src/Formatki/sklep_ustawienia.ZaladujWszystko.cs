@@ -118,18 +118,18 @@ namespace subiekt2sklep.Formatki
                         using (ralrotro ralrotro = new ralrotro(this.ConnStrEmo))
                         {
                             this.lAPIs = ralrotro.WebAPIs.ToList<subiekt2sklep.model.WebAPI>();
-                            // list2 collects every parameter row that should survive: rows that
+                            // zachowaneParametry collects every parameter row that should survive: rows that
                             // already existed and matched, plus rows inserted here. Any row of
-                            // this shop that is not in list2 is deleted afterwards.
-                            List<parametry> list2 = new List<parametry>();
-                            List<parametry> list3 = (from f in ralrotro.parametry
+                            // this shop that is not in zachowaneParametry is deleted afterwards.
+                            List<parametry> zachowaneParametry = new List<parametry>();
+                            List<parametry> zapisaneParametry = (from f in ralrotro.parametry
                                                      where f.par_Sklep == (int?)this.IdUstawienia
                                                      select f).ToList<parametry>();
                             foreach (lormeVan.Get.Ustawienia.AddProductParametr parametr in ustawienia.DodawanieParametrow())
                             {
                                 // Each parameter has its own try. A failed insert skips only that
-                                // parameter; the parameter stays out of list2, and since it was
-                                // never in list3 it is not deleted either.
+                                // parameter; the parameter stays out of zachowaneParametry, and since it was
+                                // never in zapisaneParametry it is not deleted either.
                                 try
                                 {
                                     int id = parametr.Id;
@@ -137,7 +137,7 @@ namespace subiekt2sklep.Formatki
                                     // ERP parameters are matched to stored rows by par_SubId. If
                                     // several stored rows share one SubId, only the first is kept
                                     // and the others are removed by the delete loop below.
-                                    parametry parametry = list3.FirstOrDefault((parametry f) => f.par_SubId == id);
+                                    parametry parametry = zapisaneParametry.FirstOrDefault((parametry f) => f.par_SubId == id);
                                     if (parametry == null)
                                     {
                                         // New parameters start as not exported with order 0.
@@ -149,11 +149,11 @@ namespace subiekt2sklep.Formatki
                                         parametry2.par_Sklep = new int?(this.IdUstawienia);
                                         parametry2.par_SubId = new int?(id);
                                         ralrotro.SingleInsert<parametry>(parametry2);
-                                        list2.Add(parametry2);
+                                        zachowaneParametry.Add(parametry2);
                                     }
                                     else
                                     {
-                                        list2.Add(parametry);
+                                        zachowaneParametry.Add(parametry);
                                     }
                                 }
                                 catch (Exception ex)
@@ -167,12 +167,12 @@ namespace subiekt2sklep.Formatki
                             try
                             {
                                 // Deletes this shop's stored parameters whose par_Id was not
-                                // collected in list2, which means the ERP no longer returned them.
+                                // collected in zachowaneParametry, which means the ERP no longer returned them.
                                 // If the delete loop fails partway, the rows already deleted stay
                                 // deleted.
-                                foreach (parametry rem in list3)
+                                foreach (parametry rem in zapisaneParametry)
                                 {
-                                    if (list2.FirstOrDefault((parametry f) => f.par_Id == rem.par_Id) == null)
+                                    if (zachowaneParametry.FirstOrDefault((parametry f) => f.par_Id == rem.par_Id) == null)
                                     {
                                         ralrotro.SingleDelete<parametry>(rem);
                                     }
@@ -309,13 +309,13 @@ namespace subiekt2sklep.Formatki
                         this.lFlags = (from f in ralrotro2.Flags
                                        where f.flag_Setting == (int?)this.IdUstawienia
                                        select f).ToList<Flag>();
-                        List<ErpOddzial> list4 = new List<ErpOddzial>();
+                        List<ErpOddzial> oddzialy = new List<ErpOddzial>();
                         // The (int) cast requires "Id" to be a non-null int column. Any other
                         // value throws, and that ends the whole block through the outer catch.
                         foreach (object obj2 in this.DSA.Tables["ErpOddzialy"].Rows)
                         {
                             DataRow dataRow2 = (DataRow)obj2;
-                            list4.Add(new ErpOddzial
+                            oddzialy.Add(new ErpOddzial
                             {
                                 Id = (int)dataRow2["Id"],
                                 Name = dataRow2["Name"].ToString()
@@ -378,9 +378,9 @@ namespace subiekt2sklep.Formatki
                                                                   where f.payment_Setting == (int?)this.IdUstawienia
                                                                   select f).ToDictionary((Payment f) => f.payment_Name.Trim(), StringComparer.OrdinalIgnoreCase);
                         // Type 1 payment maps are created only when this setting has no payment
-                        // maps at all. Otherwise list5 is null and the map step inside the loop is
+                        // maps at all. Otherwise mapyPlatnosci is null and the map step inside the loop is
                         // skipped for every row.
-                        List<PaymentMap> list5 = (ralrotro2.PaymentMaps.Count((PaymentMap f) => f.pmap_Setting == (int?)this.IdUstawienia) != 0) ? null :
+                        List<PaymentMap> mapyPlatnosci = (ralrotro2.PaymentMaps.Count((PaymentMap f) => f.pmap_Setting == (int?)this.IdUstawienia) != 0) ? null :
                             (from f in ralrotro2.PaymentMaps
                              where f.pmap_Setting == (int?)this.IdUstawienia && f.pmap_Type == new int?(1)
                              select f).ToList<PaymentMap>();
@@ -410,9 +410,9 @@ namespace subiekt2sklep.Formatki
                                     dictionary.Add(checkPay.payment_Name.Trim(), checkPay);
                                 }
                                 // At most one type 1 map is made for each currency and payment
-                                // pair. The new map is added to list5 so that repeated rows do not
+                                // pair. The new map is added to mapyPlatnosci so that repeated rows do not
                                 // insert it again.
-                                if (list5 != null && list5.FirstOrDefault((PaymentMap f) => f.pmap_Currency.Trim() == walutaName.Trim() && f.pmap_Payment == checkPay.payment_Id) == null)
+                                if (mapyPlatnosci != null && mapyPlatnosci.FirstOrDefault((PaymentMap f) => f.pmap_Currency.Trim() == walutaName.Trim() && f.pmap_Payment == checkPay.payment_Id) == null)
                                 {
                                     int erpId;
                                     // A "typ" value that does not parse as an integer leaves erpId
@@ -428,7 +428,7 @@ namespace subiekt2sklep.Formatki
                                         pmap_Type = new int?(1)
                                     };
                                     ralrotro2.SingleInsert<PaymentMap>(paymentMap);
-                                    list5.Add(paymentMap);
+                                    mapyPlatnosci.Add(paymentMap);
                                 }
                             }
                             catch (Exception ex4)
@@ -551,10 +551,10 @@ namespace subiekt2sklep.Formatki
                                 // so any single quotes in it are doubled. Each warehouse becomes a
                                 // "preorder_" entry; for example, warehouse MAG1 gives
                                 // "preorder_MAG1".
-                                string text2 = string.Format("SELECT mag FROM OPENDATASOURCE( 'SQLNCLI', 'Data Source={0};Integrated Security=SSPI').{1}.dbo.sl_Magazyn", this.uProdukty.EmoDostawca.Replace("'", "''"), Form1.GetERPDatabase());
-                                foreach (string text3 in ralrotro2.Database.SqlQuery<string>(text2, Array.Empty<object>()).ToList<string>())
+                                string zapytanie = string.Format("SELECT mag FROM OPENDATASOURCE( 'SQLNCLI', 'Data Source={0};Integrated Security=SSPI').{1}.dbo.sl_Magazyn", this.uProdukty.EmoDostawca.Replace("'", "''"), Form1.GetERPDatabase());
+                                foreach (string symbolMagazynu in ralrotro2.Database.SqlQuery<string>(zapytanie, Array.Empty<object>()).ToList<string>())
                                 {
-                                    string magazyn = string.Format("preorder_{0}", text3);
+                                    string magazyn = string.Format("preorder_{0}", symbolMagazynu);
                                     // czas_realizacji rows are identified by shop, type and
                                     // availability name. Warehouse entries and
                                     // service-configuration names use type 2, and
@@ -577,8 +577,8 @@ namespace subiekt2sklep.Formatki
                                         });
                                     }
                                 }
-                                text2 = string.Format("SELECT DISTINCT nazwa FROM OPENDATASOURCE( 'SQLNCLI', 'Data Source={0};Integrated Security=SSPI').{1}.dbo.KONFIGURACJA_SERWISU", this.uProdukty.EmoDostawca.Replace("'", "''"), Form1.GetERPDatabase());
-                                foreach (string g in ralrotro2.Database.SqlQuery<string>(text2, Array.Empty<object>()).ToList<string>())
+                                zapytanie = string.Format("SELECT DISTINCT nazwa FROM OPENDATASOURCE( 'SQLNCLI', 'Data Source={0};Integrated Security=SSPI').{1}.dbo.KONFIGURACJA_SERWISU", this.uProdukty.EmoDostawca.Replace("'", "''"), Form1.GetERPDatabase());
+                                foreach (string g in ralrotro2.Database.SqlQuery<string>(zapytanie, Array.Empty<object>()).ToList<string>())
                                 {
                                     if ((from f in ralrotro2.czas_realizacji
                                          where f.czasr_Sklep == (int?)this.IdUstawienia && f.czasr_Typ == new int?(2) && f.czasr_Dostepnosc == g
@@ -597,8 +597,8 @@ namespace subiekt2sklep.Formatki
                                         });
                                     }
                                 }
-                                text2 = string.Format("SELECT DISTINCT nazwa FROM OPENDATASOURCE( 'SQLNCLI', 'Data Source={0};Integrated Security=SSPI').{1}.dbo.KONFIGURACJA_SKLEPU", this.uProdukty.EmoDostawca.Replace("'", "''"), Form1.GetERPDatabase());
-                                foreach (string g2 in ralrotro2.Database.SqlQuery<string>(text2, Array.Empty<object>()).ToList<string>())
+                                zapytanie = string.Format("SELECT DISTINCT nazwa FROM OPENDATASOURCE( 'SQLNCLI', 'Data Source={0};Integrated Security=SSPI').{1}.dbo.KONFIGURACJA_SKLEPU", this.uProdukty.EmoDostawca.Replace("'", "''"), Form1.GetERPDatabase());
+                                foreach (string g2 in ralrotro2.Database.SqlQuery<string>(zapytanie, Array.Empty<object>()).ToList<string>())
                                 {
                                     if ((from f in ralrotro2.czas_realizacji
                                          where f.czasr_Sklep == (int?)this.IdUstawienia && f.czasr_Typ == new int?(1) && f.czasr_Dostepnosc == g2
