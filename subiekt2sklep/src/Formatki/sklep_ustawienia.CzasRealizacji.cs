@@ -151,7 +151,7 @@ namespace subiekt2sklep.Formatki
 
     private bool UsunCzasRealizacji()
     {
-      bool flag = true;
+      bool usunieto = true;
       try
       {
         using (ralrotro ralrotro = new ralrotro(this.ConnStrEmo))
@@ -167,9 +167,9 @@ namespace subiekt2sklep.Formatki
         // Errors are kept in ErrMsg and the flag goes false; the worker discards that result, so
         // the completed handler reloads regardless.
         this.ErrMsg = ex.Message;
-        flag = false;
+        usunieto = false;
       }
-      return flag;
+      return usunieto;
     }
 
     private void bWUsunCzasRealizacji_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)

@@ -25,7 +25,7 @@ public partial class sklep_ustawienia : RadForm
 	/// </summary>
 	private void dGVuwagi_RowsChanged(object sender, GridViewCollectionChangedEventArgs e)
 	{
-		bool flag = false;
+		bool zamieniono = false;
 		if (e.NewItems != null && e.NewItems.Count > 0)
 		{
 			try
@@ -49,7 +49,7 @@ public partial class sklep_ustawienia : RadForm
 							lUwagi.Where((uwagi z) => z.u_Id == oldOrder.u_Id && z.u_Sklep == IdUstawienia).FirstOrDefault().u_Kolejnosc = uwagi.u_Kolejnosc;
 							oldOrder.u_Kolejnosc = uwagi.u_Kolejnosc;
 							ralrotro.SingleUpdate(oldOrder);
-							flag = true;
+							zamieniono = true;
 						}
 						lUwagi.Where((uwagi z) => z.u_Id == id && z.u_Sklep == IdUstawienia).FirstOrDefault().u_Kolejnosc = order;
 						// An empty checkbox cell (null) is stored as false, and an empty text cell
@@ -81,7 +81,7 @@ public partial class sklep_ustawienia : RadForm
 			}
 		}
 		// The grid is refreshed only after a swap, because only then has a second row changed.
-		if (flag)
+		if (zamieniono)
 		{
 			dGVuwagi.Refresh();
 			dGVuwagi.MasterTemplate.Refresh();
@@ -109,7 +109,7 @@ public partial class sklep_ustawienia : RadForm
 
 	private void dGVustawienia_RowsChanged(object sender, GridViewCollectionChangedEventArgs e)
 	{
-		bool flag = false;
+		bool nowyDomyslny = false;
 		if (e.NewItems != null && e.NewItems.Count > 0)
 		{
 			// Only an administrator may change shops. A non-admin gets a message, and the grid
@@ -133,7 +133,7 @@ public partial class sklep_ustawienia : RadForm
 						sklepy.s_Default = (gridViewDataRowInfo.Cells[Class1.info_s_default].Value != null && (bool)gridViewDataRowInfo.Cells[Class1.info_s_default].Value);
 						if (sklepy.s_Default.GetValueOrDefault())
 						{
-							flag = true;
+							nowyDomyslny = true;
 							// Only one shop may be the default, so marking this one clears the
 							// flag on every other shop with a single bulk update.
 							ralrotro.sklepy.Where((sklepy z) => z.s_Id != id).UpdateFromQuery((sklepy o) => new sklepy
@@ -142,7 +142,7 @@ public partial class sklep_ustawienia : RadForm
 							});
 						}
 						ralrotro.SingleUpdate(sklepy);
-						if (flag)
+						if (nowyDomyslny)
 						{
 							// The list is reloaded from the database because the bulk update
 							// changed rows that the list still holds as default.
@@ -163,7 +163,7 @@ public partial class sklep_ustawienia : RadForm
 				}
 			}
 		}
-		if (flag)
+		if (nowyDomyslny)
 		{
 			dGVustawienia.DataSource = lShops;
 		}
