@@ -124,11 +124,11 @@ namespace subiekt2sklep.Formatki
       // source.
       if (this.lAvailability.Count > 0)
       {
-        this.cbProdDostCzas.DataSource = (object)this.lAvailabilityCB;
+        this.cbProdDostCzas.DataSource = this.lAvailabilityCB;
         this.cbProdDostCzas.DisplayMember = Teksty.Pobierz(2008260996 ^ 2008506670);
         this.cbProdDostCzas.ValueMember = Teksty.Pobierz(-1008662170 ^ -1008345228);
         this.cbProdDostCzas.DropDownStyle = ComboBoxStyle.DropDownList;
-        this.cbProdNieCzas.DataSource = (object)this.lAvailabilityCB2;
+        this.cbProdNieCzas.DataSource = this.lAvailabilityCB2;
         this.cbProdNieCzas.DisplayMember = Teksty.Pobierz(1595347558 ^ 1595134668);
         this.cbProdNieCzas.ValueMember = Teksty.Pobierz(-408802824 << 6 ^ -393304046);
         this.cbProdNieCzas.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -137,11 +137,11 @@ namespace subiekt2sklep.Formatki
       // value 0.
       int result = 0;
       int.TryParse(this.uProdukty.cbProdDostCzas, out result);
-      this.cbProdDostCzas.SelectedValue = (object)result;
+      this.cbProdDostCzas.SelectedValue = result;
       // result is reused; TryParse overwrites it, setting 0 on failure rather than keeping the
       // previous value.
       int.TryParse(this.uProdukty.cbProdNieCzas, out result);
-      this.cbProdNieCzas.SelectedValue = (object)result;
+      this.cbProdNieCzas.SelectedValue = result;
     }
 
     private void bWUsunCzasRealizacji_DoWork(object sender, DoWorkEventArgs e)
@@ -243,16 +243,16 @@ namespace subiekt2sklep.Formatki
         // An as-cast yields null when the column is missing or of another type; the resulting
         // exception is logged and shown to the user.
         GridViewComboBoxColumn columnByName1 = this.dgvRotacja.Columns[Teksty.Pobierz(2033471087 ^ 2033227045)] as GridViewComboBoxColumn;
-        columnByName1.DataSource = (object)new BindingSource((object)this.lWarehouses, (string)null);
+        columnByName1.DataSource = new BindingSource(this.lWarehouses, null);
         columnByName1.DisplayMember = Teksty.Pobierz(216684636 ^ 216678520);
         columnByName1.ValueMember = Teksty.Pobierz(1110435163 >> 1 ^ 555213085);
         GridViewComboBoxColumn columnByName2 = this.dgvRotacja.Columns[Teksty.Pobierz(-1965716915 ^ -1965993675)] as GridViewComboBoxColumn;
         // Expects the table to be in DSA already; if it is missing, the indexer returns null and
         // the BindingSource cannot be built.
-        columnByName2.DataSource = (object)new BindingSource((object)this.DSA.Tables[Teksty.Pobierz(371107984 ^ 370832156)].DefaultView, (string)null);
+        columnByName2.DataSource = new BindingSource(this.DSA.Tables[Teksty.Pobierz(371107984 ^ 370832156)].DefaultView, null);
         columnByName2.DisplayMember = Teksty.Pobierz(-1965716915 ^ -1965579855);
         columnByName2.ValueMember = Teksty.Pobierz(1707421300 ^ 1707425220);
-        this.dgvRotacja.DataSource = (object)this.lRotMaps;
+        this.dgvRotacja.DataSource = this.lRotMaps;
       }
       catch (Exception ex)
       {

@@ -266,7 +266,7 @@ namespace subiekt2sklep.Formatki
         // The count is checked as exactly one, so this loop body runs at most once.
         foreach (GridViewRowInfo selectedRow in (ReadOnlyCollection<GridViewRowInfo>) this.dGVustawienia.SelectedRows)
         {
-          if (MessageBox.Show((IWin32Window) this, string.Format("Czy zaladować ustawienia dla sklepu: {0}?", (object) selectedRow.Cells["Name"].Value.ToString()), "Powiadomienie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+          if (MessageBox.Show(this, string.Format("Czy zaladować ustawienia dla sklepu: {0}?", selectedRow.Cells["Name"].Value.ToString()), "Powiadomienie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
           {
             string empty = string.Empty;
             int result;
@@ -278,8 +278,8 @@ namespace subiekt2sklep.Formatki
             // example, "subiekt2sklep - Sklep: woo (A)" becomes "subiekt2sklep - Sklep: woo (B)".
             // A dash inside the base title would truncate it there.
             string[] strArray1 = this.MdiParent.Text.Split(Convert.ToChar("-"));
-            string str = string.Format("Sklep: {0} ({1})", (object) "woo", (object) selectedRow.Cells["Name"].Value.ToString());
-            this.MdiParent.Text = string.Format("{0}- {1}", (object) strArray1[0].ToString().Trim(), (object) str);
+            string str = string.Format("Sklep: {0} ({1})", "woo", selectedRow.Cells["Name"].Value.ToString());
+            this.MdiParent.Text = string.Format("{0}- {1}", strArray1[0].ToString().Trim(), str);
             if (empty != string.Empty)
             {
               MessageBox.Show(this, empty, "Powiadomienie", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -320,7 +320,7 @@ namespace subiekt2sklep.Formatki
       {
         foreach (GridViewRowInfo selectedRow in (ReadOnlyCollection<GridViewRowInfo>) this.dGVustawienia.SelectedRows)
         {
-          if (MessageBox.Show((IWin32Window) this, string.Format("Czy aktualizować ustawienia dla sklepu: {0}?", (object) selectedRow.Cells["Name"].Value.ToString()), "Powiadomienie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+          if (MessageBox.Show(this, string.Format("Czy aktualizować ustawienia dla sklepu: {0}?", selectedRow.Cells["Name"].Value.ToString()), "Powiadomienie", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
           {
             string empty = string.Empty;
             int result;
@@ -360,8 +360,8 @@ namespace subiekt2sklep.Formatki
         // ChangeSklepId when ToList runs.
         this.ChangeSklepId = sklepUst.ChangeSklepId;
         string[] strArray1 = this.MdiParent.Text.Split(Convert.ToChar("-"));
-        string str = string.Format("Sklep: {0} ({1})", (object) "woo", (object) sklepUst.Nazwa);
-        this.MdiParent.Text = string.Format("{0}- {1}", (object) strArray1[0].ToString().Trim(), (object) str);
+        string str = string.Format("Sklep: {0} ({1})", "woo", sklepUst.Nazwa);
+        this.MdiParent.Text = string.Format("{0}- {1}", strArray1[0].ToString().Trim(), str);
         using (ralrotro ralroTro = new ralrotro(this.ConnStrEmo))
         {
           // Every admin user gets an AppSetting row linking them to the new profile, so admins can
@@ -374,7 +374,7 @@ namespace subiekt2sklep.Formatki
           })).ToList<AppSetting>());
           // The grid is refilled inside the using block, because the context is disposed after it
           // and the list must be materialised first.
-          this.dGVustawienia.DataSource = (object) ralroTro.sklepy.ToList<sklepy>();
+          this.dGVustawienia.DataSource = ralroTro.sklepy.ToList<sklepy>();
         }
         MessageBox.Show(this, "Ustawienia dla nowego sklepu zostały utworzone.", "Informacja", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         // Open forms tied to the previous profile are closed, as after loading a profile.
