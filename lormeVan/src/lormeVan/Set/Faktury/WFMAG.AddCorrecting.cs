@@ -207,11 +207,11 @@ namespace lormeVan.Set.Faktury
                      // This makes a PLN document start from known values.
                      wmdc.ExecuteCommand("update DOKUMENT_HANDLOWY set WYROZNIK = '', DOK_WAL_KRAJOWY = 0, ID_BANKU = 0, WEWNETRZNY = 0, PRZELICZNIK_WAL_PZ = 0, DATA_KURS_WAL_PZ = 0, ID_WYSTAWCY_GRUPAVAT = 0 where ID_DOKUMENTU_HANDLOWEGO = @p0", dokumentId);
 
-                    // num2 and num4 are the negated gross totals in PLN and in the currency. num3
-                    // is the advance payment and is always zero.
-                    decimal num2 = brutto2.Value;
-                    decimal num3 = 0;
-                    decimal num4 = bruttoWal.Value;
+                    // wplataBiezaca and wplataBiezacaWal are the negated gross totals in PLN and in the
+                    // currency. zaliczka is the advance payment and is always zero.
+                    decimal wplataBiezaca = brutto2.Value;
+                    decimal zaliczka = 0;
+                    decimal wplataBiezacaWal = bruttoWal.Value;
                     // For a foreign currency, the header is marked with kurs 1 and dataKursu 0.
                     // DOK_WAL_KRAJOWY is 1 only for the "FV" symbol, so it stays 0 for "FVk".
                     if (doc.Currency != "PLN")
@@ -243,9 +243,9 @@ namespace lormeVan.Set.Faktury
                             0,
                             (byte)2,
                             termin,
-                            num3,
-                            doc.Currency != "PLN" ? num4 : num2,
-                            num4,
+                            zaliczka,
+                            doc.Currency != "PLN" ? wplataBiezacaWal : wplataBiezaca,
+                            wplataBiezacaWal,
                             netto.GetValueOrDefault(),
                             (byte)2,
                             brutto2.GetValueOrDefault(),
@@ -283,7 +283,7 @@ namespace lormeVan.Set.Faktury
                     // the PLN gross total for PLN.
                     if (dataPlatnosci.GEN_AUTO_ROZLICZ > 0)
                     {
-                        wmdc.ExecuteCommand("DECLARE\t@return_value int EXEC\t@return_value = [dbo].[AP_GenerujRozliczenieDokumentuHandlowego]         @id_firmy = @p0,        @id_mag = @p1,        @id_dok_handl = @p2,        @wplata_biezaca = @p3,        @sym_wal = @p4,        @zaliczka = @p5,                @id_kasy = @p6,        @id_rachunku = @p7,        @id_uzytkownika = @p8,        @id_pracownika = @p9,        @znak_wn = @p10 SELECT\t'Return Value' = @return_value ", doc.FirmaId, mag, dokumentId, doc.Currency != "PLN" ? (decimal?)num4 : brutto2, doc.Currency != "PLN" ? doc.Currency : "", 0, doc.FiscalDevice, rachunek, doc.UserId, doc.PracownikId, 2);
+                        wmdc.ExecuteCommand("DECLARE\t@return_value int EXEC\t@return_value = [dbo].[AP_GenerujRozliczenieDokumentuHandlowego]         @id_firmy = @p0,        @id_mag = @p1,        @id_dok_handl = @p2,        @wplata_biezaca = @p3,        @sym_wal = @p4,        @zaliczka = @p5,                @id_kasy = @p6,        @id_rachunku = @p7,        @id_uzytkownika = @p8,        @id_pracownika = @p9,        @znak_wn = @p10 SELECT\t'Return Value' = @return_value ", doc.FirmaId, mag, dokumentId, doc.Currency != "PLN" ? (decimal?)wplataBiezacaWal : brutto2, doc.Currency != "PLN" ? doc.Currency : "", 0, doc.FiscalDevice, rachunek, doc.UserId, doc.PracownikId, 2);
                     }
 
                     // Custom fields are written only when a matching document field is found and
