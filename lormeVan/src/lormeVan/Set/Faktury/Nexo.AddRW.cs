@@ -404,32 +404,32 @@ namespace lormeVan.Set.Faktury
                                                        w);
                                                         break;
                                                     case TypSkalarnyZaawansowanegoPolaWlasnego.CalkowityNumerOsiadly:
-                                                        int lol = 0;
+                                                        int wartoscCalkowita = 0;
                                                         // A value that does not parse for an integer, date
                                                         // or decimal field is skipped without any error. The
                                                         // document is still saved without that field.
-                                                        if (int.TryParse(euwag.Wartosc, out lol))
+                                                        if (int.TryParse(euwag.Wartosc, out wartoscCalkowita))
                                                         {
                                                             u.UstawWartoscTypuLiczbaCalkowita(zawansowanepolewlasne.Nazwa,
 
-                                                           lol);
+                                                           wartoscCalkowita);
                                                         }
                                                         break;
                                                     case TypSkalarnyZaawansowanegoPolaWlasnego.Data:
-                                                        DateTime daja;
-                                                        if (DateTime.TryParse(euwag.Wartosc, out daja))
+                                                        DateTime wartoscData;
+                                                        if (DateTime.TryParse(euwag.Wartosc, out wartoscData))
                                                         {
                                                             u.UstawWartoscTypuData(zawansowanepolewlasne.Nazwa,
-                                                           daja);
+                                                           wartoscData);
                                                         }
                                                         break;
                                                     case TypSkalarnyZaawansowanegoPolaWlasnego.ZmiennoprzecinkowyNumerOsiadly:
-                                                        decimal lol2 = 0;
-                                                        if (decimal.TryParse(euwag.Wartosc, out lol2))
+                                                        decimal wartoscRzeczywista = 0;
+                                                        if (decimal.TryParse(euwag.Wartosc, out wartoscRzeczywista))
                                                         {
                                                             u.UstawWartoscTypuLiczbaRzeczywista(zawansowanepolewlasne.Nazwa,
 
-                                                           lol2);
+                                                           wartoscRzeczywista);
                                                         }
                                                         break;
                                                 }
