@@ -727,32 +727,32 @@ namespace lormeVan.Set.Produkty
 
                                         if (!string.IsNullOrEmpty(produkt.Wysokosc))
                                         {
-                                            int uScore = 0;
-                                            int.TryParse(produkt.Wysokosc, out uScore);
+                                            int rozmiar = 0;
+                                            int.TryParse(produkt.Wysokosc, out rozmiar);
                                             // Dimensions must parse as whole numbers above zero.
                                             // Text such as "12.5" or "0" leaves the stored size
                                             // unchanged.
-                                            if (uScore > 0)
+                                            if (rozmiar > 0)
                                             {
-                                                produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarWysokosc = uScore;
+                                                produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarWysokosc = rozmiar;
                                             }
                                         }
                                         if (!string.IsNullOrEmpty(produkt.Szerokosc))
                                         {
-                                            int uScore = 0;
-                                            int.TryParse(produkt.Szerokosc, out uScore);
-                                            if (uScore > 0)
+                                            int rozmiar = 0;
+                                            int.TryParse(produkt.Szerokosc, out rozmiar);
+                                            if (rozmiar > 0)
                                             {
-                                                produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarSzerokosc = uScore;
+                                                produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarSzerokosc = rozmiar;
                                             }
                                         }
                                         if (!string.IsNullOrEmpty(produkt.Dlugosc))
                                         {
-                                            int uScore = 0;
-                                            int.TryParse(produkt.Dlugosc, out uScore);
-                                            if (uScore > 0)
+                                            int rozmiar = 0;
+                                            int.TryParse(produkt.Dlugosc, out rozmiar);
+                                            if (rozmiar > 0)
                                             {
-                                                produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarDlugosc = uScore;
+                                                produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarDlugosc = rozmiar;
                                             }
                                         }
                                     }
@@ -768,29 +768,29 @@ namespace lormeVan.Set.Produkty
                                     }
                                     if (!string.IsNullOrEmpty(produkt.Wysokosc))
                                     {
-                                        int uScore = 0;
-                                        int.TryParse(produkt.Wysokosc, out uScore);
-                                        if (uScore > 0)
+                                        int rozmiar = 0;
+                                        int.TryParse(produkt.Wysokosc, out rozmiar);
+                                        if (rozmiar > 0)
                                         {
-                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarWysokosc = uScore;
+                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarWysokosc = rozmiar;
                                         }
                                     }
                                     if (!string.IsNullOrEmpty(produkt.Szerokosc))
                                     {
-                                        int uScore = 0;
-                                        int.TryParse(produkt.Szerokosc, out uScore);
-                                        if (uScore > 0)
+                                        int rozmiar = 0;
+                                        int.TryParse(produkt.Szerokosc, out rozmiar);
+                                        if (rozmiar > 0)
                                         {
-                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarSzerokosc = uScore;
+                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarSzerokosc = rozmiar;
                                         }
                                     }
                                     if (!string.IsNullOrEmpty(produkt.Dlugosc))
                                     {
-                                        int uScore = 0;
-                                        int.TryParse(produkt.Dlugosc, out uScore);
-                                        if (uScore > 0)
+                                        int rozmiar = 0;
+                                        int.TryParse(produkt.Dlugosc, out rozmiar);
+                                        if (rozmiar > 0)
                                         {
-                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarDlugosc = uScore;
+                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarDlugosc = rozmiar;
                                         }
                                     }
                                 }
@@ -1043,29 +1043,29 @@ namespace lormeVan.Set.Produkty
                                     }
                                     if (!string.IsNullOrEmpty(atr.Wysokosc))
                                     {
-                                        int uScore = 0;
-                                        int.TryParse(atr.Wysokosc, out uScore);
-                                        if (uScore > 0)
+                                        int rozmiar = 0;
+                                        int.TryParse(atr.Wysokosc, out rozmiar);
+                                        if (rozmiar > 0)
                                         {
-                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarWysokosc = uScore;
+                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarWysokosc = rozmiar;
                                         }
                                     }
                                     if (!string.IsNullOrEmpty(atr.Szerokosc))
                                     {
-                                        int uScore = 0;
-                                        int.TryParse(atr.Szerokosc, out uScore);
-                                        if (uScore > 0)
+                                        int rozmiar = 0;
+                                        int.TryParse(atr.Szerokosc, out rozmiar);
+                                        if (rozmiar > 0)
                                         {
-                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarSzerokosc = uScore;
+                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarSzerokosc = rozmiar;
                                         }
                                     }
                                     if (!string.IsNullOrEmpty(atr.Dlugosc))
                                     {
-                                        int uScore = 0;
-                                        int.TryParse(atr.Dlugosc, out uScore);
-                                        if (uScore > 0)
+                                        int rozmiar = 0;
+                                        int.TryParse(atr.Dlugosc, out rozmiar);
+                                        if (rozmiar > 0)
                                         {
-                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarDlugosc = uScore;
+                                            produktSubiekt.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarDlugosc = rozmiar;
                                         }
                                     }
 
@@ -1693,32 +1693,32 @@ namespace lormeVan.Set.Produkty
                                         if(!string.IsNullOrEmpty(variant.Wysokosc)
                                             && variant.Wysokosc != "0")
                                         {
-                                            int uScore = 0;
-                                            int.TryParse(variant.Wysokosc, out uScore);
-                                            if (uScore > 0)
+                                            int rozmiar = 0;
+                                            int.TryParse(variant.Wysokosc, out rozmiar);
+                                            if (rozmiar > 0)
                                             {
-                                                asortymenty.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarWysokosc = uScore;
+                                                asortymenty.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarWysokosc = rozmiar;
                                             }
                                         }
 
                                         if (!string.IsNullOrEmpty(variant.Szerokosc)
                                             && variant.Szerokosc != "0")
                                         {
-                                            int uScore = 0;
-                                            int.TryParse(variant.Szerokosc, out uScore);
-                                            if (uScore > 0)
+                                            int rozmiar = 0;
+                                            int.TryParse(variant.Szerokosc, out rozmiar);
+                                            if (rozmiar > 0)
                                             {
-                                                asortymenty.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarSzerokosc = uScore;
+                                                asortymenty.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarSzerokosc = rozmiar;
                                             }
                                         }
                                         if (!string.IsNullOrEmpty(variant.Dlugosc)
                                             && variant.Dlugosc != "0")
                                         {
-                                            int uScore = 0;
-                                            int.TryParse(variant.Dlugosc, out uScore);
-                                            if (uScore > 0)
+                                            int rozmiar = 0;
+                                            int.TryParse(variant.Dlugosc, out rozmiar);
+                                            if (rozmiar > 0)
                                             {
-                                                asortymenty.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarDlugosc = uScore;
+                                                asortymenty.Dane.PodstawowaJednostkaMiaryAsortymentu.RozmiarDlugosc = rozmiar;
                                             }
                                         }
 
