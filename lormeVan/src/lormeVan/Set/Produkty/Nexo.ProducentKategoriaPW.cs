@@ -242,14 +242,14 @@ namespace lormeVan.Set.Produkty
             var A = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Asortymenty.IAsortymenty>();
             var JM = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Asortymenty.IJednostkiMiar>();
             var P = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Klienci.IPodmioty>();
-            var SDyST = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IStatusyDokumentow>();
-            InsERT.Moria.ModelDanych.StatusDokumentu stD = SDyST.DaneDomyslne.Przychod_PrzyjetyTowar;
-            var MY = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.ModelOrganizacyjny.IMagazyny>();
+            var statusyDokumentow = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IStatusyDokumentow>();
+            InsERT.Moria.ModelDanych.StatusDokumentu stD = statusyDokumentow.DaneDomyslne.Przychod_PrzyjetyTowar;
+            var magazyny = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.ModelOrganizacyjny.IMagazyny>();
             // If no warehouse matches the configured id, Magazyn is null and the document is
             // created without one; saving then reports the failure.
-            InsERT.Moria.ModelDanych.Magazyn Magazyn = MY.Dane.Wszystkie().Where(m => m.Id == Konfiguracja.magazynPW).FirstOrDefault();
-            var DyD = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IKonfiguracje>();
-            InsERT.Moria.ModelDanych.Konfiguracja us = DyD.DaneDomyslne.PrzychodWewnetrzny;
+            InsERT.Moria.ModelDanych.Magazyn Magazyn = magazyny.Dane.Wszystkie().Where(m => m.Id == Konfiguracja.magazynPW).FirstOrDefault();
+            var konfiguracje = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IKonfiguracje>();
+            InsERT.Moria.ModelDanych.Konfiguracja us = konfiguracje.DaneDomyslne.PrzychodWewnetrzny;
             using (var PD = ((InsERT.Moria.Sfera.Uchwyt)this.Conn).PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IPrzychodyWewnetrzne>().Utworz(us))
             {
                 PD.Dane.Magazyn = Magazyn;
