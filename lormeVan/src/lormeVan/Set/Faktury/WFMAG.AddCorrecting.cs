@@ -51,7 +51,7 @@ namespace lormeVan.Set.Faktury
                     doc.FiscalDevice = GetKasaId(doc.FirmaId, (SqlConnection)Conn, (SqlTransaction)Trans);
                 }
 
-                decimal? dokumentId = new decimal?(0);
+                decimal? dokumentId = 0;
                 using (WaproDataContext wmdc = new WaproDataContext((SqlConnection)Conn))
                 {
                     wmdc.Transaction = (SqlTransaction)Trans;
@@ -75,15 +75,15 @@ namespace lormeVan.Set.Faktury
                     int dataKursu = 0;
                     // symbol is fixed to "FVk", so the document type always resolves to the
                     // correction type for this company.
-                    decimal? typ = new decimal?((decimal)GetTypeId(firma, symbol, (SqlConnection)Conn, (SqlTransaction)Trans));
+                    decimal? typ = GetTypeId(firma, symbol, (SqlConnection)Conn, (SqlTransaction)Trans);
                     var dokVal = (from el in doc.Lines select el.Gross * el.Qty).Sum();
-                    decimal? idDok = new decimal?();
-                    int? bank = new int?();
+                    decimal? idDok = null;
+                    int? bank = null;
                     string error = string.Empty;
                     // The header is created against IdFAZal, which is passed as both the corrected
                     // document and the source document. If the return value is not positive, the
                     // id returned through idDok is used instead.
-                    dokumentId = new decimal?((decimal)wmdc.JL_DodajDokumentKorekty_Server(new decimal?((decimal)doc.IdFAZal), new decimal?((decimal)doc.IdFAZal), dataWystawienia, kontrahent, kontrahent, firma, mag, typ, doc.UserId, dataWystawienia, new byte?((byte)0), new int?(0), new byte?((byte)0), ref idDok, ref bank, ref error));
+                    dokumentId = wmdc.JL_DodajDokumentKorekty_Server(doc.IdFAZal, doc.IdFAZal, dataWystawienia, kontrahent, kontrahent, firma, mag, typ, doc.UserId, dataWystawienia, (byte)0, 0, (byte)0, ref idDok, ref bank, ref error);
                     if (dokumentId <= 0 && idDok.HasValue)
                     {
                         dokumentId = new decimal?((decimal)(int)idDok.Value);
@@ -177,7 +177,7 @@ namespace lormeVan.Set.Faktury
                     // Pending LINQ changes are flushed before the raw SQL commands below, which
                     // work on the same rows.
                     wmdc.SubmitChanges();
-                    wmdc.JL_SumujDokumentHandlowy_Server(dokumentId, new char?('s'), brutto, new byte?((byte)4), ref netto, ref brutto2, ref nettoWal, ref bruttoWal);
+                    wmdc.JL_SumujDokumentHandlowy_Server(dokumentId, 's', brutto, (byte)4, ref netto, ref brutto2, ref nettoWal, ref bruttoWal);
                     // The stored procedure returns positive sums. They are multiplied by c (-1) so
                     // that a correction carries negated totals. If c is changed, every value
                     // posted to the approval procedure below changes with it.
@@ -186,21 +186,21 @@ namespace lormeVan.Set.Faktury
                     nettoWal = nettoWal * c;
                     bruttoWal = bruttoWal * c;
                     string numer = string.Empty;
-                    byte? format = new byte?();
-                    byte? okres = new byte?();
-                    byte? auto = new byte?();
+                    byte? format = null;
+                    byte? okres = null;
+                    byte? auto = null;
                     // With automatic numbering, the format is read for this company, type and
                     // warehouse, and "<auto>" is later passed as the number. With manual
                     // numbering, the shop invoice number is used with format 1.
                     if (!doc.NumeracjaReczna)
                     {
-                        wmdc.JL_PobierzFormatNumeracji_Server(new int?(doc.FirmaId), new byte?((byte)4), new int?((int)typ.Value), new int?(mag), ref numer, ref format, ref okres, ref auto);
+                        wmdc.JL_PobierzFormatNumeracji_Server(doc.FirmaId, (byte)4, (int)typ.Value, mag, ref numer, ref format, ref okres, ref auto);
                         wmdc.SubmitChanges();
                     }
                     else
                     {
                         numer = doc.NumerSklepowyFaktury;
-                        format = new byte?((byte)1);
+                        format = (byte)1;
                     }
 
                      // The currency and VAT-group fields of the header are reset to zero first.
