@@ -86,7 +86,7 @@ namespace lormeVan.Set.Faktury
                     dokumentId = wmdc.JL_DodajDokumentKorekty_Server(doc.IdFAZal, doc.IdFAZal, dataWystawienia, kontrahent, kontrahent, firma, mag, typ, doc.UserId, dataWystawienia, (byte)0, 0, (byte)0, ref idDok, ref bank, ref error);
                     if (dokumentId <= 0 && idDok.HasValue)
                     {
-                        dokumentId = new decimal?((decimal)(int)idDok.Value);
+                        dokumentId = (int)idDok.Value;
                     }
 
                     decimal? netto = 0;

@@ -55,7 +55,7 @@ namespace lormeVan.Set.Faktury
 
                 decimal? returnIdFa;
 
-                returnIdFa = new decimal?(0);
+                returnIdFa = 0;
 
                 // All writes go through the caller's connection and transaction. Nothing here
                 // commits, so a failure return leaves rollback to the caller.

@@ -1796,7 +1796,7 @@ namespace lormeVan.Set.Produkty
                                                     {
                                                         hash = new WlasciwoscAsortymentu();
                                                         asortymenty.Dane.WlasciwosciAsortymentu.Add(hash);
-                                                        hash.LP = new int?(i);
+                                                        hash.LP = i;
                                                         hash.Wlasciwosc = currentProp;
                                                         hash.Wymagana = true;
                                                         hash.Unikalna = true;
@@ -2088,7 +2088,7 @@ namespace lormeVan.Set.Produkty
                                                 {
                                                     hash = new WlasciwoscAsortymentu();
                                                     asortymenty.Dane.WlasciwosciAsortymentu.Add(hash);
-                                                    hash.LP = new int?(i);
+                                                    hash.LP = i;
                                                     hash.Wlasciwosc = currentProp;
                                                     hash.Wymagana = true;
                                                     hash.Unikalna = true;
