@@ -161,8 +161,8 @@ namespace lormeVan.Set.Faktury
                     // keep the plain OA day count.
                     int dataWystawienia1 = Convert.ToInt32(Math.Floor(r.ToOADate())) + 36161;
                     int datasprzedazy = Convert.ToInt32(Math.Floor(r.ToOADate()));
-                    var cnali = GetDniNaleznosci(doc.PaymentId, doc.Payment, (System.Data.SqlClient.SqlConnection)Conn, (System.Data.SqlClient.SqlTransaction)Trans);
-                    DateTime terminPlatnosci = r.AddDays(cnali.Dni);
+                    var dniNaleznosci = GetDniNaleznosci(doc.PaymentId, doc.Payment, (System.Data.SqlClient.SqlConnection)Conn, (System.Data.SqlClient.SqlTransaction)Trans);
+                    DateTime terminPlatnosci = r.AddDays(dniNaleznosci.Dni);
                     int terminPlatnosci1 = Convert.ToInt32(Math.Floor(terminPlatnosci.ToOADate()));
 
                     decimal q = 1;
