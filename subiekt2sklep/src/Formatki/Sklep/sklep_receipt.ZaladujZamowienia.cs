@@ -185,7 +185,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                 // order.
                                 if (uProdukty.RecoveryOrders && inv.OrderEmo != null && zamowienie == null)
                                 {
-                                    int num2 = 0;
+                                    int erpOrderId = 0;
                                     try
                                     {
                                         string sqlstr = $"SELECT lz_Zamowienie FROM [{erpDatabase}].[dbo].[zrealizowaneZamowieniaSklepy] WHERE lz_IdSklepu = @idSklepu";
@@ -200,10 +200,10 @@ namespace subiekt2sklep.Formatki.Sklep
 
                                         // SqlQuery with FirstOrDefault gives 0 when no row
                                         // matches. Only a positive id counts as a found order.
-                                        int num3 = ralrotro.Database.SqlQuery<int>(sqlstr, new SqlParameter("@idSklepu", inv.OrderEmo.Id)).FirstOrDefault();
-                                        if (num3 > 0)
+                                        int foundOrderId = ralrotro.Database.SqlQuery<int>(sqlstr, new SqlParameter("@idSklepu", inv.OrderEmo.Id)).FirstOrDefault();
+                                        if (foundOrderId > 0)
                                         {
-                                            num2 = num3;
+                                            erpOrderId = foundOrderId;
                                         }
 
                                         if (uProdukty.ErrorLogCmd && evLog != null)
@@ -217,11 +217,11 @@ namespace subiekt2sklep.Formatki.Sklep
                                             "Nie odnaleziono numeru w bazie danych! Szczegoly bledu: " + ex.Message, bralaVik.Helpers.New.EventType.Error);
                                     }
 
-                                    if (num2 > 0)
+                                    if (erpOrderId > 0)
                                     {
                                         zamowienie = new subiekt2sklep.model.zamowienia
                                         {
-                                            lz_Zamowienie = num2,
+                                            lz_Zamowienie = erpOrderId,
                                             lz_Sklep = IdUstawienia,
                                             lz_IdSklepu = inv.OrderEmo.Id,
                                             lz_NumerSklepu = inv.OrderEmo.Numer,
@@ -237,11 +237,11 @@ namespace subiekt2sklep.Formatki.Sklep
                                         ralrotro.SingleInsert(new wyslane
                                         {
                                             log_Data = DateTime.Now,
-                                            log_Dokument = num2,
+                                            log_Dokument = erpOrderId,
                                             log_Sklep = IdUstawienia,
                                             log_Typ = 54,
                                             log_ShopStatus = 0,
-                                            log_Msg = $"Pobranie faktury ze sklepu dla zamowienia w subiekcie Id: {num2}"
+                                            log_Msg = $"Pobranie faktury ze sklepu dla zamowienia w subiekcie Id: {erpOrderId}"
                                         });
                                     }
                                 }
