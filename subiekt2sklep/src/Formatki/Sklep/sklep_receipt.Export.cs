@@ -770,7 +770,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                     log_Data = DateTime.Now,
                                                     log_Dokument = result.OrderERP,
                                                     log_Sklep = env.IdUstawienia,
-                                                    log_Typ = 38,
+                                                    log_Typ = (int)TypEventStatus.OrderPrinter,
                                                     log_ShopStatus = null,
                                                     log_Msg = $"Wydrukowano wydruk: {result.Msg}"
                                                 });
