@@ -1271,8 +1271,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 															wyslane2.log_Typ = 21;
 															wyslane2.log_ShopStatus = null;
 															wyslane2.log_Msg = $"Dodano nową fakturę {document.dok_NrPelny}";
-															wyslane inserted = wyslane2;
-															DbContextExtensions.SingleInsert<wyslane>(ralrotro, inserted);
+															DbContextExtensions.SingleInsert<wyslane>(ralrotro, wyslane2);
 															// A second log row, type 31, records the status
 															// change, but only when a status was set.
 															if (status > 0)
@@ -1286,8 +1285,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 																wyslane3.log_Typ = 31;
 																wyslane3.log_ShopStatus = null;
 																wyslane3.log_Msg = message;
-																inserted = wyslane3;
-																DbContextExtensions.SingleInsert<wyslane>(ralrotro, inserted);
+																DbContextExtensions.SingleInsert<wyslane>(ralrotro, wyslane3);
 															}
 														}
 														else
