@@ -12,11 +12,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gpp;
+					return _adrhKod;
 				}
 				set
 				{
-					gpp = value;
+					_adrhKod = value;
 				}
 			}
 
@@ -24,11 +24,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gpq;
+					return _dostawaKod;
 				}
 				set
 				{
-					gpq = value;
+					_dostawaKod = value;
 				}
 			}
 
@@ -36,11 +36,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gpr;
+					return _dostawaKraj;
 				}
 				set
 				{
-					gpr = value;
+					_dostawaKraj = value;
 				}
 			}
 
@@ -48,11 +48,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gps;
+					return _adrhKraj;
 				}
 				set
 				{
-					gps = value;
+					_adrhKraj = value;
 				}
 			}
 
@@ -60,11 +60,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gpt;
+					return _adrhMiejscowosc;
 				}
 				set
 				{
-					gpt = value;
+					_adrhMiejscowosc = value;
 				}
 			}
 
@@ -72,11 +72,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gpu;
+					return _dostawaMiejscowosc;
 				}
 				set
 				{
-					gpu = value;
+					_dostawaMiejscowosc = value;
 				}
 			}
 
@@ -84,11 +84,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gpv;
+					return _adrhNip;
 				}
 				set
 				{
-					gpv = value;
+					_adrhNip = value;
 				}
 			}
 
@@ -96,11 +96,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gpw;
+					return _dostawaNip;
 				}
 				set
 				{
-					gpw = value;
+					_dostawaNip = value;
 				}
 			}
 
@@ -112,11 +112,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gpx;
+					return _fpTermin;
 				}
 				set
 				{
-					gpx = value;
+					_fpTermin = value;
 				}
 			}
 
@@ -124,11 +124,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gpy;
+					return _fpNazwa;
 				}
 				set
 				{
-					gpy = value;
+					_fpNazwa = value;
 				}
 			}
 
@@ -136,11 +136,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gpz;
+					return _dokWaluta;
 				}
 				set
 				{
-					gpz = value;
+					_dokWaluta = value;
 				}
 			}
 
@@ -152,11 +152,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqa;
+					return _dokCenyKurs;
 				}
 				set
 				{
-					gqa = value;
+					_dokCenyKurs = value;
 				}
 			}
 
@@ -164,11 +164,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqb;
+					return _data;
 				}
 				set
 				{
-					gqb = value;
+					_data = value;
 				}
 			}
 
@@ -176,11 +176,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqc;
+					return _sk;
 				}
 				set
 				{
-					gqc = value;
+					_sk = value;
 				}
 			}
 
@@ -191,11 +191,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqd;
+					return _lastUpdate;
 				}
 				set
 				{
-					gqd = value;
+					_lastUpdate = value;
 				}
 			}
 
@@ -207,11 +207,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqe;
+					return _shopOrderId;
 				}
 				set
 				{
-					gqe = value;
+					_shopOrderId = value;
 				}
 			}
 
@@ -219,11 +219,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqf;
+					return _shopOrderNumber;
 				}
 				set
 				{
-					gqf = value;
+					_shopOrderNumber = value;
 				}
 			}
 
@@ -231,11 +231,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqg;
+					return _shopOrderGuid;
 				}
 				set
 				{
-					gqg = value;
+					_shopOrderGuid = value;
 				}
 			}
 
@@ -243,11 +243,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqh;
+					return _paymentId;
 				}
 				set
 				{
-					gqh = value;
+					_paymentId = value;
 				}
 			}
 
@@ -255,11 +255,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqi;
+					return _eksport;
 				}
 				set
 				{
-					gqi = value;
+					_eksport = value;
 				}
 			}
 
@@ -267,11 +267,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqj;
+					return _khPole8;
 				}
 				set
 				{
-					gqj = value;
+					_khPole8 = value;
 				}
 			}
 
@@ -279,11 +279,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqk;
+					return _khSymbol;
 				}
 				set
 				{
-					gqk = value;
+					_khSymbol = value;
 				}
 			}
 
@@ -291,11 +291,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gql;
+					return _typTekst;
 				}
 				set
 				{
-					gql = value;
+					_typTekst = value;
 				}
 			}
 
@@ -303,11 +303,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqm;
+					return _uwagi;
 				}
 				set
 				{
-					gqm = value;
+					_uwagi = value;
 				}
 			}
 
@@ -315,11 +315,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqn;
+					return _dokMagId;
 				}
 				set
 				{
-					gqn = value;
+					_dokMagId = value;
 				}
 			}
 
@@ -327,11 +327,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqo;
+					return _magazyn;
 				}
 				set
 				{
-					gqo = value;
+					_magazyn = value;
 				}
 			}
 
@@ -339,11 +339,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqp;
+					return _toMagazyn;
 				}
 				set
 				{
-					gqp = value;
+					_toMagazyn = value;
 				}
 			}
 
@@ -351,11 +351,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqq;
+					return _magazynSku;
 				}
 				set
 				{
-					gqq = value;
+					_magazynSku = value;
 				}
 			}
 
@@ -363,11 +363,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqr;
+					return _toMagazynSku;
 				}
 				set
 				{
-					gqr = value;
+					_toMagazynSku = value;
 				}
 			}
 
@@ -375,11 +375,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqs;
+					return _zrealizowano;
 				}
 				set
 				{
-					gqs = value;
+					_zrealizowano = value;
 				}
 			}
 
@@ -387,11 +387,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqt;
+					return _ekszData;
 				}
 				set
 				{
-					gqt = value;
+					_ekszData = value;
 				}
 			}
 
@@ -403,11 +403,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqu;
+					return _invoiceId;
 				}
 				set
 				{
-					gqu = value;
+					_invoiceId = value;
 				}
 			}
 
@@ -415,11 +415,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqv;
+					return _numerZewnetrzny;
 				}
 				set
 				{
-					gqv = value;
+					_numerZewnetrzny = value;
 				}
 			}
 
@@ -427,11 +427,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqw;
+					return _eOrder;
 				}
 				set
 				{
-					gqw = value;
+					_eOrder = value;
 				}
 			}
 
@@ -443,11 +443,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqx;
+					return _shopState;
 				}
 				set
 				{
-					gqx = value;
+					_shopState = value;
 				}
 			}
 
@@ -455,11 +455,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqy;
+					return _erpOrderId;
 				}
 				set
 				{
-					gqy = value;
+					_erpOrderId = value;
 				}
 			}
 
@@ -467,11 +467,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gqz;
+					return _dokFormaDokumentowania;
 				}
 				set
 				{
-					gqz = value;
+					_dokFormaDokumentowania = value;
 				}
 			}
 
@@ -479,11 +479,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 			{
 				get
 				{
-					return gra;
+					return _numerKsef;
 				}
 				set
 				{
-					gra = value;
+					_numerKsef = value;
 				}
 			}
 
@@ -492,7 +492,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 				// eOrder starts as an empty string, not null, so callers can compare or
 				// concatenate it before any value is assigned; every other string property here
 				// starts as null.
-				gqw = string.Empty;
+				_eOrder = string.Empty;
 			}
 		}
 

@@ -973,81 +973,81 @@ namespace subiekt2sklep.Formatki.Subiekt
 
 			private string _dostawaUlica;
 
-			private string gpp;
+			private string _adrhKod;
 
-			private string gpq;
+			private string _dostawaKod;
 
-			private string gpr;
+			private string _dostawaKraj;
 
-			private string gps;
+			private string _adrhKraj;
 
-			private string gpt;
+			private string _adrhMiejscowosc;
 
-			private string gpu;
+			private string _dostawaMiejscowosc;
 
-			private string gpv;
+			private string _adrhNip;
 
-			private string gpw;
+			private string _dostawaNip;
 
-			private int? gpx;
+			private int? _fpTermin;
 
-			private string gpy;
+			private string _fpNazwa;
 
-			private string gpz;
+			private string _dokWaluta;
 
-			private decimal gqa;
+			private decimal _dokCenyKurs;
 
-			private DateTime gqb;
+			private DateTime _data;
 
-			private string gqc;
+			private string _sk;
 
-			private DateTime? gqd;
+			private DateTime? _lastUpdate;
 
-			private long? gqe;
+			private long? _shopOrderId;
 
-			private string gqf;
+			private string _shopOrderNumber;
 
-			private string gqg;
+			private string _shopOrderGuid;
 
-			private int? gqh;
+			private int? _paymentId;
 
-			private bool gqi;
+			private bool _eksport;
 
-			private string gqj;
+			private string _khPole8;
 
-			private string gqk;
+			private string _khSymbol;
 
-			private string gql;
+			private string _typTekst;
 
-			private string gqm;
+			private string _uwagi;
 
-			private int gqn;
+			private int _dokMagId;
 
-			private string gqo;
+			private string _magazyn;
 
-			private string gqp;
+			private string _toMagazyn;
 
-			private string gqq;
+			private string _magazynSku;
 
-			private string gqr;
+			private string _toMagazynSku;
 
-			private bool gqs;
+			private bool _zrealizowano;
 
-			private DateTime? gqt;
+			private DateTime? _ekszData;
 
-			private long? gqu;
+			private long? _invoiceId;
 
-			private string gqv;
+			private string _numerZewnetrzny;
 
-			private string gqw;
+			private string _eOrder;
 
-			private int? gqx;
+			private int? _shopState;
 
-			private int? gqy;
+			private int? _erpOrderId;
 
-			private int gqz;
+			private int _dokFormaDokumentowania;
 
-			private string gra;
+			private string _numerKsef;
 
 			public int MarketPlaceID
 			{
