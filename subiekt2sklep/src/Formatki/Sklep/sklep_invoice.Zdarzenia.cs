@@ -25,10 +25,10 @@ namespace subiekt2sklep.Formatki.Sklep
         {
             // Any exception from building or sending the order counts as a failure, so callers
             // only see false.
-            bool ll = false;
+            bool sent = false;
             try
             {
-                ll = new emoToolKit.Eksport.zamowienia(Message.Strings.Get(0), IdUstawienia, uWebserwis, uProdukty, ConnStrEmo)
+                sent = new emoToolKit.Eksport.zamowienia(Message.Strings.Get(0), IdUstawienia, uWebserwis, uProdukty, ConnStrEmo)
              .SetInvoice(input, new emoToolKit.Eksport.Interface.inputFTP()
              {
                  Host = uFTP.Host,
@@ -41,16 +41,16 @@ namespace subiekt2sklep.Formatki.Sklep
             }
             catch (Exception ex)
             {
-                ll = false;
+                sent = false;
             }
-            return ll;
+            return sent;
         }
 
         private void bWexport_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             var bw = (BackgroundWorker)sender;
 
-            decimal tmp = new decimal();
+            decimal percent = new decimal();
             int max = xInvoice.Count();
 
             // An empty invoice list leaves the label untouched instead of dividing by zero.
@@ -58,8 +58,8 @@ namespace subiekt2sklep.Formatki.Sklep
             {
                 // ProgressPercentage carries a count of processed invoices, not a percent; it is
                 // scaled against the list size here, e.g. 3 of 12 gives 25.00.
-                tmp = Math.Round(((decimal)e.ProgressPercentage / (decimal)max) * 100, 2);
-                radWaitingBar1.Text = string.Format(Message.Strings.Get(1), tmp);
+                percent = Math.Round(((decimal)e.ProgressPercentage / (decimal)max) * 100, 2);
+                radWaitingBar1.Text = string.Format(Message.Strings.Get(1), percent);
             }
         }
 
@@ -73,19 +73,19 @@ namespace subiekt2sklep.Formatki.Sklep
                 em.Subject = Message.Strings.Get(2);
                 em.isHTML = true;
 
-                string td = Message.Strings.Get(3);
-                td += string.Format(Message.Strings.Get(4), Message.Strings.Get(5));
+                string body = Message.Strings.Get(3);
+                body += string.Format(Message.Strings.Get(4), Message.Strings.Get(5));
 
                 foreach (Raport z in report)
                 {
                     // Each report row is appended in one row template; the body is built as HTML,
                     // matching isHTML.
-                    td += string.Format(Message.Strings.Get(6), z.Id, z.Faktura, z.Klient, z.Komunikat, Message.Strings.Get(19), z.Sklep);
+                    body += string.Format(Message.Strings.Get(6), z.Id, z.Faktura, z.Klient, z.Komunikat, Message.Strings.Get(19), z.Sklep);
                 }
 
-                td += Message.Strings.Get(7);
+                body += Message.Strings.Get(7);
 
-                em.HTML = td;
+                em.HTML = body;
                 // A send failure is only written to the event log, and only when a log is set.
                 if (!em.Send(uSMTP.To))
                 {
@@ -107,10 +107,10 @@ namespace subiekt2sklep.Formatki.Sklep
             // a stopped run or a background run skips both.
             if (!przerwij && !wTle)
             {
-                var aj4 = new sklep_rap();
-                aj4.MdiParent = MdiParent;
-                aj4.xReport = xReport;
-                aj4.Show();
+                var rap = new sklep_rap();
+                rap.MdiParent = MdiParent;
+                rap.xReport = xReport;
+                rap.Show();
 
                 this.dGVzam.DataSource = null;
                 this.dGVzam.Rows.Clear();
