@@ -277,7 +277,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 										{
 											orderEntry.Wyslano = true;
 											List<MultipleEmail> emails = multipleEmails.Where(m => m.DocumentId == document.dok_Id).ToList();
-											string failureReason2 = string.Empty;
+											string failureReason = string.Empty;
 											if (emails != null && emails.Count > 0)
 											{
 												// Each additional address is sent in turn, and only
@@ -286,14 +286,14 @@ namespace subiekt2sklep.Formatki.Subiekt
 												// decides success.
 												foreach (MultipleEmail multipleEmail in emails)
 												{
-													emailSent = SendEmail(printResult.ContentFile, document.dok_NrPelny, document.dok_WartBrutto, document.dok_Waluta, multipleEmail.Email, ref failureReason2);
+													emailSent = SendEmail(printResult.ContentFile, document.dok_NrPelny, document.dok_WartBrutto, document.dok_Waluta, multipleEmail.Email, ref failureReason);
 												}
 											}
-											emailSent = SendEmail(printResult.ContentFile, document.dok_NrPelny, document.dok_WartBrutto, document.dok_Waluta, document.kh_Email, ref failureReason2);
+											emailSent = SendEmail(printResult.ContentFile, document.dok_NrPelny, document.dok_WartBrutto, document.dok_Waluta, document.kh_Email, ref failureReason);
 											if (emailSent == false)
 											{
 												orderEntry.Odebrano = false;
-												orderEntry.Msg = failureReason2;
+												orderEntry.Msg = failureReason;
 											}
 											else
 											{
@@ -508,7 +508,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 													{
 														nazwa = document.adrh_NazwaPelna;
 													}
-													adres adres2 = new adres
+													adres adresDostawy = new adres
 													{
 														Typ = "Dostawa",
 														Id = dokument.Id,
@@ -525,14 +525,14 @@ namespace subiekt2sklep.Formatki.Subiekt
 													};
 													if (string.IsNullOrEmpty(document.adrh_NIP))
 													{
-														string[] array4 = adres2.Nazwa.Split(' ');
+														string[] array4 = adresDostawy.Nazwa.Split(' ');
 														if (array4.Length > 1)
 														{
-															adres2.Imie = array4[0];
-															adres2.Nazwisko = adres2.Nazwa.Substring(adres2.Imie.Length).Trim();
+															adresDostawy.Imie = array4[0];
+															adresDostawy.Nazwisko = adresDostawy.Nazwa.Substring(adresDostawy.Imie.Length).Trim();
 														}
 													}
-													dokument.Adresy.Add(adres2);
+													dokument.Adresy.Add(adresDostawy);
 												}
 												// A count of exactly 2 means no delivery place was
 												// added, so the document's own delivery fields are
@@ -805,31 +805,31 @@ namespace subiekt2sklep.Formatki.Subiekt
 													orderEntry.TypTekst = document.TypTekst.ToString();
 													orderEntry.Mag_id = document.dok_MagId.ToString();
 													orderEntry.Zrealizowano = (document.Zrealizowano ? 1 : 0);
-													DataTable dataTable2 = new DataTable();
-													new SqlDataAdapter(string.Format(ConfigurationManager.GetWartosc(IdProgramu, "DOKUMENTY_ELEMENTY"), IdUstawienia, document.dok_Id, uProdukty.ProduktyLokalizacja), conn.GetSQLConn()).Fill(dataTable2);
-													foreach (DataRow dataRow in dataTable2.Rows)
+													DataTable dataTable = new DataTable();
+													new SqlDataAdapter(string.Format(ConfigurationManager.GetWartosc(IdProgramu, "DOKUMENTY_ELEMENTY"), IdUstawienia, document.dok_Id, uProdukty.ProduktyLokalizacja), conn.GetSQLConn()).Fill(dataTable);
+													foreach (DataRow dataRow in dataTable.Rows)
 													{
-														linie linie2 = new linie();
-														linie2.CenaBrutto = dataRow["CenaBrutto"].ToString();
-														linie2.CenaNetto = dataRow["CenaNetto"].ToString();
-														linie2.CenaZakupu = dataRow["CenaZakupu"].ToString();
-														linie2.DokId = int.Parse(dataRow["DokumentId"].ToString());
-														linie2.Ilosc = dataRow["Ilosc"].ToString();
-														linie2.Indeks = dataRow["Kod"].ToString();
-														linie2.Pole8 = dataRow["Vat"].ToString();
-														linie2.VatProcent = dataRow["StawkaVat"].ToString();
+														linie linie = new linie();
+														linie.CenaBrutto = dataRow["CenaBrutto"].ToString();
+														linie.CenaNetto = dataRow["CenaNetto"].ToString();
+														linie.CenaZakupu = dataRow["CenaZakupu"].ToString();
+														linie.DokId = int.Parse(dataRow["DokumentId"].ToString());
+														linie.Ilosc = dataRow["Ilosc"].ToString();
+														linie.Indeks = dataRow["Kod"].ToString();
+														linie.Pole8 = dataRow["Vat"].ToString();
+														linie.VatProcent = dataRow["StawkaVat"].ToString();
 														// The second assignment, with the percent sign
 														// added, is the one that is kept.
-														linie2.VatProcent = dataRow["StawkaVat"].ToString() + "%";
-														linie2.WartoscNetto = dataRow["Wartosc"].ToString();
-														linie2.WartoscBrutto = dataRow["WartoscVAT"].ToString();
-														linie2.WartoscVAT = dataRow["StawkaVat"].ToString();
-														linie2.Nazwa = dataRow["Towar"].ToString();
-														linie2.JM = dataRow["JednPodPodst"].ToString();
-														linie2.Rabat = dataRow["Rabat"].ToString();
-														orderEntry.Linia.Add(linie2);
+														linie.VatProcent = dataRow["StawkaVat"].ToString() + "%";
+														linie.WartoscNetto = dataRow["Wartosc"].ToString();
+														linie.WartoscBrutto = dataRow["WartoscVAT"].ToString();
+														linie.WartoscVAT = dataRow["StawkaVat"].ToString();
+														linie.Nazwa = dataRow["Towar"].ToString();
+														linie.JM = dataRow["JednPodPodst"].ToString();
+														linie.Rabat = dataRow["Rabat"].ToString();
+														orderEntry.Linia.Add(linie);
 													}
-													dataTable2.Dispose();
+													dataTable.Dispose();
 													if (exporter.Export(orderEntry, null, null))
 													{
 														orderEntry.Wyslano = true;
@@ -1204,16 +1204,16 @@ namespace subiekt2sklep.Formatki.Subiekt
 															status = document.ShopState.Value;
 														}
 														message = $"Status oplacawszy zmieniono w sklepie automatycznie zmianą statusu na: {status} dla {document.dok_NrPelny}";
-														statusy statusy2 = lShopState.Where(m => m.st_SklepId == status).FirstOrDefault();
-														if (statusy2 != null)
+														statusy statusy = lShopState.Where(m => m.st_SklepId == status).FirstOrDefault();
+														if (statusy != null)
 														{
-															if (statusy2.st_SklepId == 0)
+															if (statusy.st_SklepId == 0)
 															{
 																message = $"Status zmieniono w sklepie z {document.ShopState} na {status} automatycznie. ID dokumentu ERP: {document.dok_NrPelny}";
 															}
 															else
 															{
-																message = $"Status oplacawszy zmieniono w sklepie automatycznie zmianą statusu na: {status} ({statusy2.st_Nazwa}). ID dokumentu ERP: {document.dok_NrPelny}";
+																message = $"Status oplacawszy zmieniono w sklepie automatycznie zmianą statusu na: {status} ({statusy.st_Nazwa}). ID dokumentu ERP: {document.dok_NrPelny}";
 															}
 														}
 														InputInvoice inputInvoice = new InputInvoice
@@ -1262,30 +1262,30 @@ namespace subiekt2sklep.Formatki.Subiekt
 																eksz_SK = document.SK,
 																eksz_Sklep = IdUstawienia
 															});
-															wyslane wyslane2 = new wyslane
+															wyslane wyslane = new wyslane
 															{
 																log_Data = DateTime.Now
 															};
-															wyslane2.log_Dokument = document.ErpOrderId ?? document.dok_DoDokId ?? document.dok_Id;
-															wyslane2.log_Sklep = IdUstawienia;
-															wyslane2.log_Typ = 21;
-															wyslane2.log_ShopStatus = null;
-															wyslane2.log_Msg = $"Dodano nową fakturę {document.dok_NrPelny}";
-															DbContextExtensions.SingleInsert<wyslane>(ralrotro, wyslane2);
+															wyslane.log_Dokument = document.ErpOrderId ?? document.dok_DoDokId ?? document.dok_Id;
+															wyslane.log_Sklep = IdUstawienia;
+															wyslane.log_Typ = 21;
+															wyslane.log_ShopStatus = null;
+															wyslane.log_Msg = $"Dodano nową fakturę {document.dok_NrPelny}";
+															DbContextExtensions.SingleInsert<wyslane>(ralrotro, wyslane);
 															// A second log row, type 31, records the status
 															// change, but only when a status was set.
 															if (status > 0)
 															{
-																wyslane wyslane3 = new wyslane
+																wyslane wyslaneStatus = new wyslane
 																{
 																	log_Data = DateTime.Now
 																};
-																wyslane3.log_Dokument = document.ErpOrderId ?? document.dok_DoDokId ?? document.dok_Id;
-																wyslane3.log_Sklep = IdUstawienia;
-																wyslane3.log_Typ = 31;
-																wyslane3.log_ShopStatus = null;
-																wyslane3.log_Msg = message;
-																DbContextExtensions.SingleInsert<wyslane>(ralrotro, wyslane3);
+																wyslaneStatus.log_Dokument = document.ErpOrderId ?? document.dok_DoDokId ?? document.dok_Id;
+																wyslaneStatus.log_Sklep = IdUstawienia;
+																wyslaneStatus.log_Typ = 31;
+																wyslaneStatus.log_ShopStatus = null;
+																wyslaneStatus.log_Msg = message;
+																DbContextExtensions.SingleInsert<wyslane>(ralrotro, wyslaneStatus);
 															}
 														}
 														else
