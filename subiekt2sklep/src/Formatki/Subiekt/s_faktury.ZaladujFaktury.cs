@@ -107,19 +107,19 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 // In eOrder mode a document stays only if its Uwagi text contains
                                 // one of Numbers. When several numbers match, the last one in
                                 // Numbers is stored in eOrder.
-                                bool fa = true;
+                                bool noMatch = true;
 
                                 foreach (string s in Numbers)
                                 {
                                     if (d.Uwagi.Contains(s))
                                     {
-                                        fa = false;
+                                        noMatch = false;
 
                                         d.eOrder = s;
                                     }
                                 }
 
-                                if (fa)
+                                if (noMatch)
                                 {
                                     lRemove.Add(d);
                                 }
