@@ -16,11 +16,11 @@ namespace subiekt2sklep.Formatki.Sklep
             List<model.Source> source = new List<model.Source>();
             try
             {
-                using (model.ralrotro ent2 = new model.ralrotro(ConnStrEmo))
+                using (model.ralrotro db = new model.ralrotro(ConnStrEmo))
                 {
                     // Only sources with a positive invoice category are loaded; any database error
                     // yields an empty list instead of an exception.
-                    source = ent2.sources.Where(r => r.source_Sklep == idUstawienia && r.source_CategoryInv > 0).ToList();
+                    source = db.sources.Where(r => r.source_Sklep == idUstawienia && r.source_CategoryInv > 0).ToList();
                 }
             }
             catch (Exception ex)
@@ -49,11 +49,11 @@ namespace subiekt2sklep.Formatki.Sklep
         {
             try
             {
-                using (model.ralrotro ent2 = new model.ralrotro(ConnStrEmo))
+                using (model.ralrotro db = new model.ralrotro(ConnStrEmo))
                 {
                     // Names are compared trimmed and lowercased, so " Kurier " matches "kurier". A
                     // null formaDostawy throws here and is returned unchanged.
-                    var dostawa = ent2.Deliveries.Where(r => r.delivery_Setting == idUstawienia && r.delivery_Name.ToLower().Trim() == formaDostawy.ToLower().Trim()).FirstOrDefault();
+                    var dostawa = db.Deliveries.Where(r => r.delivery_Setting == idUstawienia && r.delivery_Name.ToLower().Trim() == formaDostawy.ToLower().Trim()).FirstOrDefault();
                     if (dostawa != null)
                     {
                         // An empty shop code keeps the original delivery name rather than sending
@@ -80,13 +80,13 @@ namespace subiekt2sklep.Formatki.Sklep
         {
             try
             {
-                using (model.ralrotro ent2 = new model.ralrotro(ConnStr))
+                using (model.ralrotro db = new model.ralrotro(ConnStr))
                 {
 
                     foreach (var field in fields)
                     {
                         string queryfieldsIn = @"SELECT pwp_Select FROM [dbo].[proWlasnePola] WHERE pwp_Typ = {0} and pwp_Pole = {1}";
-                        List<PoleDodatkowe> fieldQuery = ent2.Database.SqlQuery<PoleDodatkowe>(queryfieldsIn, typeField, field.Pole).ToList();
+                        List<PoleDodatkowe> fieldQuery = db.Database.SqlQuery<PoleDodatkowe>(queryfieldsIn, typeField, field.Pole).ToList();
                         if (fieldQuery != null && fieldQuery.Count > 0)
                         {
                             PoleDodatkowe fieldPwp = fieldQuery.FirstOrDefault();
@@ -106,7 +106,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                     queryfieldsIn = queryfieldsIn.Replace(match.Groups[1].Value.Trim(), string.Format("dbo.[{0}].Id", match.Groups[1].Value.Trim()))
                                                                  .Replace(match.Groups[2].Value.Trim(), string.Format("dbo.[{0}].[Wartosc]", match.Groups[2].Value.Trim()));
 
-                                    List<PoleDodatkoweWynik> fieldFields = ent2.Database.SqlQuery<PoleDodatkoweWynik>(queryfieldsIn).ToList();
+                                    List<PoleDodatkoweWynik> fieldFields = db.Database.SqlQuery<PoleDodatkoweWynik>(queryfieldsIn).ToList();
                                     if (fieldFields != null)
                                     {
                                         // Matching is exact and case-sensitive; with duplicate

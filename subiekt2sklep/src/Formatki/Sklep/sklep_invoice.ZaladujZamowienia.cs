@@ -67,8 +67,8 @@ namespace subiekt2sklep.Formatki.Sklep
                 // The start date reaches five days past the longer of the configured order window
                 // and the requested range, so invoices and advance invoices near the edge are
                 // still found.
-                DateTime d1 = DateTime.Now.AddDays(-1 * (Math.Max(uProdukty.ZamowieniaZPrzed, days == 0 ? 3 : days) + 5));
-                List<long> Zaliczkowe = GetInvoicesZal(d1, IdUstawienia, ConnStrEmo);
+                DateTime fromDate = DateTime.Now.AddDays(-1 * (Math.Max(uProdukty.ZamowieniaZPrzed, days == 0 ? 3 : days) + 5));
+                List<long> Zaliczkowe = GetInvoicesZal(fromDate, IdUstawienia, ConnStrEmo);
                 emoToolKit.Eksport.zamowienia Zam = new emoToolKit.Eksport.zamowienia("Zam", IdUstawienia, uWebserwis, uProdukty, ConnStrEmo);
                 emoToolKit.Eksport.zamowienia.Dane dane = new emoToolKit.Eksport.zamowienia.Dane()
                 {
@@ -128,7 +128,7 @@ namespace subiekt2sklep.Formatki.Sklep
                 List<Invoice> invoices = new List<Invoice>();
                 if (!uProdukty.InvoiceOnlyFile)
                 {
-                    dane.Downloaded = GetInvoices(d1, IdUstawienia, ConnStrEmo);
+                    dane.Downloaded = GetInvoices(fromDate, IdUstawienia, ConnStrEmo);
                     invoices = new List<Invoice>();
 
                     List<ERPOrders> erpOrders = new List<ERPOrders>();
@@ -139,14 +139,14 @@ namespace subiekt2sklep.Formatki.Sklep
                         {
                             dane.OnlyReturns = true;
                             if (uWebserwis != null && uWebserwis.typWebserwisu == "8")
-                                erpOrders = sklep_receipt.GetErpOrders(d1, IdUstawienia, evLog, ConnStrEmo);
+                                erpOrders = sklep_receipt.GetErpOrders(fromDate, IdUstawienia, evLog, ConnStrEmo);
                             Zam.GetReturns(dane, erpOrders);
                         }
                     }
                     else
                     {
                         if (uWebserwis != null && uWebserwis.typWebserwisu == "8")
-                            erpOrders = sklep_receipt.GetErpOrders(d1, IdUstawienia, evLog, ConnStrEmo);
+                            erpOrders = sklep_receipt.GetErpOrders(fromDate, IdUstawienia, evLog, ConnStrEmo);
                         invoices = Zam.GetInvoice(dane, erpOrders);
 
                         // With the shop's file queue (BWS) in use, requested orders without an

@@ -138,10 +138,10 @@ namespace subiekt2sklep.Formatki.Sklep
             }
 
             // A fresh BindingSource is bound so the grid shows the changed Import flags.
-            var source1 = new BindingSource();
-            source1.DataSource = xViewer;
+            var source = new BindingSource();
+            source.DataSource = xViewer;
 
-            this.dGVzam.DataSource = source1;
+            this.dGVzam.DataSource = source;
         }
 
         private void odznaczWszystkieToolStripMenuItem_Click(object sender, EventArgs e)
@@ -151,9 +151,9 @@ namespace subiekt2sklep.Formatki.Sklep
                 v.Import = false;
             }
 
-            var source1 = new BindingSource();
-            source1.DataSource = xViewer;
-            this.dGVzam.DataSource = source1;
+            var source = new BindingSource();
+            source.DataSource = xViewer;
+            this.dGVzam.DataSource = source;
         }
 
         private void dGVzam_Copying(object sender, GridViewClipboardEventArgs e)
@@ -216,11 +216,11 @@ namespace subiekt2sklep.Formatki.Sklep
                     {
                         // Takes every type 2 marker for this shop, not only the rows in this grid,
                         // so it also frees documents held by other sessions.
-                        List<model.Document_Processing> test = ctx.Documents_Processing.Where(c => c.proc_SklepId == (int?)IdUstawienia && c.proc_TypeId == 2).ToList();
+                        List<model.Document_Processing> markers = ctx.Documents_Processing.Where(c => c.proc_SklepId == (int?)IdUstawienia && c.proc_TypeId == 2).ToList();
 
-                        ctx.Documents_Processing.RemoveRange(test);
+                        ctx.Documents_Processing.RemoveRange(markers);
 
-                        ctx.BulkDelete(test);
+                        ctx.BulkDelete(markers);
                     }
                     radWaitingBar1.Text = Message.Strings.Get(12);
                     radWaitingBar1.AssociatedControl = this.panel;
