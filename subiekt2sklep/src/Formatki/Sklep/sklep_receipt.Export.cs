@@ -199,11 +199,11 @@ namespace subiekt2sklep.Formatki.Sklep
             List<MapWarehouseViewModel> maps = zamConf.GetDeliveryWarehouseMap();
             var statuses = zamConf.GetStatusWarehouseMap();
             var sources = zamConf.GetSourceWarehouseMap();
-            var iust = lormeVan.Get.Fabryka.GetUstawienia(IdProgramu, ConnStr, ConnStrEmo);
-            iust.IdUstawienia=env.IdUstawienia;
+            var ustawienia = lormeVan.Get.Fabryka.GetUstawienia(IdProgramu, ConnStr, ConnStrEmo);
+            ustawienia.IdUstawienia=env.IdUstawienia;
             // This is the list of fiscal devices. It is used later to put the device name into the
             // print log.
-            var urzadzenieFiskalne = iust.LadowanieUrzadzenFiskalnych();
+            var urzadzenieFiskalne = ustawienia.LadowanieUrzadzenFiskalnych();
 
 
             // These are the configured fiscal events. A failed AddReceipt can return an EventID
@@ -615,9 +615,9 @@ namespace subiekt2sklep.Formatki.Sklep
 
                             // The viewer flag is checked again, because the Invoice list contains
                             // only orders that passed pass one.
-                            var w0 = xViewer.FirstOrDefault(a => a.Id == zDok.InvoiceId);
+                            var viewer = xViewer.FirstOrDefault(a => a.Id == zDok.InvoiceId);
                             receiptChangeStatus = env.uProdukty.ReceiptChangeStatus;
-                            if (w0 != null && w0.Import)
+                            if (viewer != null && viewer.Import)
                             {
                                 if (worker.CancellationPending)
                                     break;
@@ -901,7 +901,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                     }
                                     else
                                     {
-                                        int ids = 0;
+                                        int erpOrderId = 0;
                                         // On failure, a returned event that has a positive status
                                         // pushes that status to the shop. fclID is set so the
                                         // queue logic below can confirm instead of requeue. zamOut
@@ -959,14 +959,14 @@ namespace subiekt2sklep.Formatki.Sklep
                                         // The error log is attached to the ERP order id, or the
                                         // shop order id when there is none. When neither is
                                         // positive, no log row is written.
-                                        if ((ids = result.OrderERP) <= 0)
-                                            ids = zDok.OrderID.GetValueOrDefault();
-                                        if (ids > 0)
+                                        if ((erpOrderId = result.OrderERP) <= 0)
+                                            erpOrderId = zDok.OrderID.GetValueOrDefault();
+                                        if (erpOrderId > 0)
                                         {
                                             context.SingleInsert(new subiekt2sklep.model.wyslane()
                                             {
                                                 log_Data = DateTime.Now,
-                                                log_Dokument = ids,
+                                                log_Dokument = erpOrderId,
                                                 log_Sklep = env.IdUstawienia,
                                                 log_Typ = (int)(TypEventStatus.OrderError),
                                                 log_ShopStatus = null,
@@ -1082,11 +1082,11 @@ namespace subiekt2sklep.Formatki.Sklep
                         foreach (var zDok in xInvoice)
                         {
 
-                            var w1 = xViewer.Where(a => a.Id == zDok.receipt_id).FirstOrDefault();
-                            // w1 is not checked for null here, unlike in pass one. A missing
+                            var viewer = xViewer.Where(a => a.Id == zDok.receipt_id).FirstOrDefault();
+                            // viewer is not checked for null here, unlike in pass one. A missing
                             // viewer entry throws, which stops the loop, and the rest is only
                             // logged as cancelled.
-                            if (w1.Import)
+                            if (viewer.Import)
                             {
                                 var getWn = new sklep_zam.WhatNumber() { GUID = string.Empty, OrderId = (int) zDok.OrderEmo.Id, OrderNumber = zDok.OrderEmo.Numer, Webserwis = uWebserwis.typWebserwisu };
                                 var sendFile = sklep_zam.getOrderID(getWn);
