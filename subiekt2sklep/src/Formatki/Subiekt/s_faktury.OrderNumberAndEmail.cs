@@ -29,7 +29,7 @@ namespace subiekt2sklep.Formatki.Subiekt {
         /// </summary>
         private ShopNumber GetOrderNumber(int ErpOrder, ralrotro dc)
         {
-            ShopNumber x = new ShopNumber { Id = 0, Number = string.Empty };
+            ShopNumber shopNumber = new ShopNumber { Id = 0, Number = string.Empty };
 
             try
             {
@@ -39,7 +39,7 @@ namespace subiekt2sklep.Formatki.Subiekt {
                 zamowienia chkp = dc.zamowienia.Where(w => w.lz_Zamowienie == ErpOrder && w.lz_Sklep == IdUstawienia).FirstOrDefault();
                 if (chkp != null)
                 {
-                    x = new ShopNumber
+                    shopNumber = new ShopNumber
                     {
                         Id = (int)chkp.lz_IdSklepu.GetValueOrDefault(),
                         Number = chkp.lz_NumerSklepu,
@@ -50,9 +50,9 @@ namespace subiekt2sklep.Formatki.Subiekt {
             catch (Exception ex)
             {
                 if (evLog != null) evLog.WriteEntry($"SELECT MS SQL ERROR ERP ORDER {ErpOrder}: {ex.Message}", EventType.Error);
-                x = new ShopNumber { Id = 0, Number = string.Empty };
+                shopNumber = new ShopNumber { Id = 0, Number = string.Empty };
             }
-            return x;
+            return shopNumber;
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace subiekt2sklep.Formatki.Subiekt {
         /// </summary>
         private ShopNumber GetOrderFaktura (int? id)
         {
-            ShopNumber x = new ShopNumber { Id = 0, Number = string.Empty };
+            ShopNumber shopNumber = new ShopNumber { Id = 0, Number = string.Empty };
             try
             {
                 using (ralrotro dc = new ralrotro(Form1.GetConnStr(10)))
@@ -73,15 +73,15 @@ namespace subiekt2sklep.Formatki.Subiekt {
                     List<ShopNumber> list = dc.Database.SqlQuery<ShopNumber>(query).ToList();
                     if (list != null && list.Count > 0)
                     {
-                        x = list.FirstOrDefault();
+                        shopNumber = list.FirstOrDefault();
                     }
                 }
             }
             catch (Exception)
             {
-                x = new ShopNumber { Id = 0, Number = string.Empty };
+                shopNumber = new ShopNumber { Id = 0, Number = string.Empty };
             }
-            return x;
+            return shopNumber;
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace subiekt2sklep.Formatki.Subiekt {
         /// </summary>
         private ShopNumber GetOrderFaktura(int? id, string numerDokumentu)
         {
-            ShopNumber x = new ShopNumber { Id = 0, Number = string.Empty };
+            ShopNumber shopNumber = new ShopNumber { Id = 0, Number = string.Empty };
             try
             {
                 using (ralrotro dc = new ralrotro(Form1.GetConnStr(10)))
@@ -101,15 +101,15 @@ namespace subiekt2sklep.Formatki.Subiekt {
                     List<ShopNumber> list = dc.Database.SqlQuery<ShopNumber>(query, numerDokumentu ?? string.Empty).ToList();
                     if (list != null && list.Count > 0)
                     {
-                        x = list.FirstOrDefault();
+                        shopNumber = list.FirstOrDefault();
                     }
                 }
             }
             catch (Exception)
             {
-                x = new ShopNumber { Id = 0, Number = string.Empty };
+                shopNumber = new ShopNumber { Id = 0, Number = string.Empty };
             }
-            return x;
+            return shopNumber;
         }
 
         private void bWload_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
