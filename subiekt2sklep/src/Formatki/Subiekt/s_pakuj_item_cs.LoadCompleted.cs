@@ -146,9 +146,9 @@ namespace subiekt2sklep.Formatki.Subiekt
 		void chkManual_ToggleStateChanged(object sender, StateChangedEventArgs args)
 		{
 			// The cast assumes this handler is attached only to a RadCheckBox.
-			RadCheckBox uRad = (RadCheckBox)sender;
-			this.butSaveScan.Visible = uRad.Checked;
-			this.butSaveScan.Enabled = uRad.Checked;
+			RadCheckBox checkBox = (RadCheckBox)sender;
+			this.butSaveScan.Visible = checkBox.Checked;
+			this.butSaveScan.Enabled = checkBox.Checked;
 		}
 	}
 }

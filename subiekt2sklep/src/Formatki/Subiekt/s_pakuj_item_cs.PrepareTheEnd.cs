@@ -43,10 +43,10 @@ namespace subiekt2sklep.Formatki.Subiekt
                         var order = dc.zamowienia.FirstOrDefault(x => x.lz_Sklep == IdUstawienia && x.lz_Zamowienie == group.Key);
                         if (order == null)
                         {
-                            // If Orders has no Packing with this LOrderId, o1 is null and the
+                            // If Orders has no Packing with this LOrderId, packing is null and the
                             // initializer below throws. That lands in the catch and stops every
                             // later group.
-                            s_spakuj_cs.Packing o1 = Orders.Where(x => x.LOrderId == group.Key).FirstOrDefault();
+                            s_spakuj_cs.Packing packing = Orders.Where(x => x.LOrderId == group.Key).FirstOrDefault();
                             order = new zamowienia
                             {
                                 lz_NumerSklepu = dc.zamowienia.Count(x => x.lz_Sklep == -1).ToString(),
@@ -54,9 +54,9 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 lz_Zamowienie = group.Key,
                                 lz_Sklep = IdUstawienia,
                                 lz_Data = DateTime.Now,
-                                lz_Dostawa = o1.DeliveryMethod,
-                                lz_NumerERP = o1.Number,
-                                lz_Platnosc = o1.PaymentName,
+                                lz_Dostawa = packing.DeliveryMethod,
+                                lz_NumerERP = packing.Number,
+                                lz_Platnosc = packing.PaymentName,
                             };
 
                             // The insert happens at once, outside any transaction. A later failure

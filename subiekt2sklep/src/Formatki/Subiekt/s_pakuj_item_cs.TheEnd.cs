@@ -458,7 +458,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                                 curMsg = string.Format("List przewozowy {0} dla {1}", item.ShipmentId, currier);
                                             if (!string.IsNullOrEmpty(curMsg))
                                             {
-                                                var curLog1 = new model.wyslane()
+                                                var itemLog = new model.wyslane()
                                                 {
                                                     log_Data = DateTime.Now,
                                                     log_Dokument = job.OrderID,
@@ -468,7 +468,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                                     log_Msg = curMsg
                                                 };
 
-                                                mgr.SingleInsert<wyslane>(curLog1);
+                                                mgr.SingleInsert<wyslane>(itemLog);
                                             }
 
                                             // A printer named "PDF" or an empty name means no
