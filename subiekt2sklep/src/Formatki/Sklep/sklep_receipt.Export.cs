@@ -606,10 +606,8 @@ namespace subiekt2sklep.Formatki.Sklep
 
                     using (var context = new ralrotro(ConnStrEmo))
                     {
-                        foreach (var xZam in iInvoice)
+                        foreach (var zDok in iInvoice)
                         {
-                            var zDok = xZam;
-
                             bool isError = false;
                             int fclID = 0;
 
@@ -999,24 +997,24 @@ namespace subiekt2sklep.Formatki.Sklep
                                     // so the report row and event-log entry above are not lost.
                                     isError = true;
                                     connection.Rollback();
-                                    results.Report.Add(new RaportReceipt() { Id = 0, OrderId = xZam.OrderID.GetValueOrDefault(), Potwierdzenie = false, Drukarka = false, ERP = string.Empty, Faktura = string.Empty, Sklep = xZam.Numer, Klient = xZam.Customer.FullName, Error = true, Komunikat = $"Error: {ex.Message}{System.Environment.NewLine} StackTrace: {System.Environment.NewLine} {ex.StackTrace}", Shop = ConversionHelper.JsonSerializator.SerializeObject(xZam) });
+                                    results.Report.Add(new RaportReceipt() { Id = 0, OrderId = zDok.OrderID.GetValueOrDefault(), Potwierdzenie = false, Drukarka = false, ERP = string.Empty, Faktura = string.Empty, Sklep = zDok.Numer, Klient = zDok.Customer.FullName, Error = true, Komunikat = $"Error: {ex.Message}{System.Environment.NewLine} StackTrace: {System.Environment.NewLine} {ex.StackTrace}", Shop = ConversionHelper.JsonSerializator.SerializeObject(zDok) });
                                     if (evLog != null)
-                                        evLog.WriteEntry($"Dla dokumentu: {xZam.Numer} zarejestowano błąd: {ex.Message}", EventLogEntryType.Error);
+                                        evLog.WriteEntry($"Dla dokumentu: {zDok.Numer} zarejestowano błąd: {ex.Message}", EventLogEntryType.Error);
 
-                                    if (xZam.OrderID != null)
+                                    if (zDok.OrderID != null)
                                     {
-                                        if (xZam.OrderID > 0)
+                                        if (zDok.OrderID > 0)
                                         {
                                             try
                                             {
                                                 context.SingleInsert(new subiekt2sklep.model.wyslane()
                                                 {
                                                     log_Data = DateTime.Now,
-                                                    log_Dokument = (int)xZam.OrderID,
+                                                    log_Dokument = (int)zDok.OrderID,
                                                     log_Sklep = env.IdUstawienia,
                                                     log_Typ = (int)(TypEventStatus.OrderError),
                                                     log_ShopStatus = null,
-                                                    log_Msg = $"{xZam.Numer} error: {ex.Message}"
+                                                    log_Msg = $"{zDok.Numer} error: {ex.Message}"
                                                 });
                                             }
                                             catch (Exception)
@@ -1033,7 +1031,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                 // for ReceiptSell.
                                 if (CzyCheckFileBWS)
                                 {
-                                    var wn = new sklep_zam.WhatNumber() { GUID = string.Empty, OrderId = xZam.OrderID.GetValueOrDefault(), OrderNumber = xZam.Numer, Webserwis = uWebserwis.typWebserwisu };
+                                    var wn = new sklep_zam.WhatNumber() { GUID = string.Empty, OrderId = zDok.OrderID.GetValueOrDefault(), OrderNumber = zDok.Numer, Webserwis = uWebserwis.typWebserwisu };
                                     var sendFile = sklep_zam.getOrderID(wn);
                                     if (isError)
                                     {
@@ -1054,17 +1052,17 @@ namespace subiekt2sklep.Formatki.Sklep
                             }//Import
                             else
                             {
-                                results.Report.Add(new RaportReceipt() { Id = 0, OrderId = xZam.OrderID.GetValueOrDefault(), Potwierdzenie = false, Drukarka = false, ERP = string.Empty, Faktura = string.Empty, Sklep = xZam.Numer, Klient = xZam.Customer.FullName, Error = false, Komunikat = $"Wykluczono eksport: {xZam.Numer}", Shop = ConversionHelper.JsonSerializator.SerializeObject(xZam) });
+                                results.Report.Add(new RaportReceipt() { Id = 0, OrderId = zDok.OrderID.GetValueOrDefault(), Potwierdzenie = false, Drukarka = false, ERP = string.Empty, Faktura = string.Empty, Sklep = zDok.Numer, Klient = zDok.Customer.FullName, Error = false, Komunikat = $"Wykluczono eksport: {zDok.Numer}", Shop = ConversionHelper.JsonSerializator.SerializeObject(zDok) });
                             }
 
                             // The processing marker is removed for every document reached in pass
                             // two, including excluded and failed ones, so they can be picked up
                             // again.
                             context.BulkDelete(context.Documents_Processing.Where(a =>
-                                a.proc_Number == xZam.Numer &&
+                                a.proc_Number == zDok.Numer &&
                                 a.proc_SklepId == env.IdUstawienia &&
                                 a.proc_TypeId == (int)ProcessingType.Receipt &&
-                                a.proc_NumberId == xZam.InvoiceId).ToList());
+                                a.proc_NumberId == zDok.InvoiceId).ToList());
 
 
                             worker.ReportProgress(max);
