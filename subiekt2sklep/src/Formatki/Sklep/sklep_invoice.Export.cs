@@ -1346,7 +1346,7 @@ namespace subiekt2sklep.Formatki.Sklep
                             // The processing marker for this invoice is deleted after every
                             // attempt, including skips and failures, so the invoice can be picked
                             // up again.
-                            List<Document_Processing> processing = db.Documents_Processing.Where((xW)=> xW.proc_Number == zDok.Numer && xW.proc_SklepId == this.IdUstawienia && xW.proc_TypeId == 2 && xW.proc_NumberId == zDok.InvoiceId).ToList<Document_Processing>();
+                            List<Document_Processing> processing = db.Documents_Processing.Where((xW)=> xW.proc_Number == zDok.Numer && xW.proc_SklepId == this.IdUstawienia && xW.proc_TypeId == (int)ProcessingType.Invoice && xW.proc_NumberId == zDok.InvoiceId).ToList<Document_Processing>();
                             db.BulkDelete(processing);
                             progress++;
                         }

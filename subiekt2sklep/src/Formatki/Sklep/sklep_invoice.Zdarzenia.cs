@@ -216,7 +216,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     {
                         // Takes every type 2 marker for this shop, not only the rows in this grid,
                         // so it also frees documents held by other sessions.
-                        List<model.Document_Processing> markers = ctx.Documents_Processing.Where(c => c.proc_SklepId == (int?)IdUstawienia && c.proc_TypeId == 2).ToList();
+                        List<model.Document_Processing> markers = ctx.Documents_Processing.Where(c => c.proc_SklepId == (int?)IdUstawienia && c.proc_TypeId == (int)ProcessingType.Invoice).ToList();
 
                         ctx.Documents_Processing.RemoveRange(markers);
 

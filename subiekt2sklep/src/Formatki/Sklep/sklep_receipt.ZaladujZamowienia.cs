@@ -170,7 +170,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                 // present only under type id 1.
                                 subiekt2sklep.model.zamowienia zamowienie = ralrotro.zamowienia.Where(o => o.lz_Sklep == IdUstawienia && o.lz_IdSklepu == inv.OrderEmo.Id).FirstOrDefault();
                                 Document doc = ralrotro.Documents.Where(o => o.doc_SklepId == IdUstawienia && o.dok_NumberId == inv.receipt_id && o.doc_TypeId == 1).FirstOrDefault();
-                                Document_Processing document_Processing = ralrotro.Documents_Processing.Where(o => o.proc_SklepId == IdUstawienia && o.proc_NumberId == inv.receipt_id && o.proc_TypeId == 1).FirstOrDefault();
+                                Document_Processing document_Processing = ralrotro.Documents_Processing.Where(o => o.proc_SklepId == IdUstawienia && o.proc_NumberId == inv.receipt_id && o.proc_TypeId == (int)ProcessingType.Receipt).FirstOrDefault();
 
                                 if (inv.OrderEmo == null)
                                 {
@@ -347,7 +347,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                         {
                                             proc_Number = inv.receipt_full_nr,
                                             proc_SklepId = IdUstawienia,
-                                            proc_TypeId = 1,
+                                            proc_TypeId = (int)ProcessingType.Receipt,
                                             proc_Date = DateTime.Now,
                                             proc_NumberId = inv.receipt_id
                                         }

@@ -192,7 +192,7 @@ namespace subiekt2sklep.Formatki.Sklep
                 {
                     // Only type-1 locks of this shop dated 30 minutes ago or earlier are removed,
                     // so locks held by a run still in progress stay in place.
-                    List<Document_Processing> proc = ralrotro.Documents_Processing.Where(w => w.proc_TypeId == 1 && w.proc_SklepId == IdUstawienia && w.proc_Date <= TerazOd1godzin30).ToList();
+                    List<Document_Processing> proc = ralrotro.Documents_Processing.Where(w => w.proc_TypeId == (int)ProcessingType.Receipt && w.proc_SklepId == IdUstawienia && w.proc_Date <= TerazOd1godzin30).ToList();
                     if (proc.Count > 0)
                     {
                         ralrotro.BulkDelete(proc);
@@ -212,7 +212,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     {
                         // A lock is matched on number, receipt id, shop and type together, so
                         // locks on receipts this window did not load are left alone.
-                        List<Document_Processing> proc = ralrotro.Documents_Processing.Where(w => w.proc_Number == zDok.receipt_full_nr && w.proc_SklepId == IdUstawienia && w.proc_TypeId == 1 && w.proc_NumberId == zDok.receipt_id).ToList();
+                        List<Document_Processing> proc = ralrotro.Documents_Processing.Where(w => w.proc_Number == zDok.receipt_full_nr && w.proc_SklepId == IdUstawienia && w.proc_TypeId == (int)ProcessingType.Receipt && w.proc_NumberId == zDok.receipt_id).ToList();
                         ralrotro.BulkDelete(proc);
                     }
                 }
@@ -236,7 +236,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         // shop regardless of its age. The list is then reloaded so that receipts
                         // locked until now can appear again.
                         List<Document_Processing> proc = ralrotro.Documents_Processing
-                            .Where(w => w.proc_SklepId == IdUstawienia && w.proc_TypeId == 1).ToList();
+                            .Where(w => w.proc_SklepId == IdUstawienia && w.proc_TypeId == (int)ProcessingType.Receipt).ToList();
                         ralrotro.BulkDelete(proc);
                     }
                     radWaitingBar1.Text = @"Pobieram zamówienia";
