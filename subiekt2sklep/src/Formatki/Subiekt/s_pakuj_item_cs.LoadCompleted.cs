@@ -75,7 +75,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 				this.dGVItem.AutoSizeRows = true;
 			} else { this.dGVItem.Columns["Image"].IsVisible = false; }
 			
-			//#6953 - edycja przycisku - jak nie widzimy licznika to nie mamy szansy zobaczyć, że wszystko zaksięgowane i nawet Wyjście trzeba wcisnąć
+			//edycja przycisku - jak nie widzimy licznika to nie mamy szansy zobaczyć, że wszystko zaksięgowane i nawet Wyjście trzeba wcisnąć
 			if(NotPrinted > 0) this.butEnd.Text = "Koniec";
 
 			this.dGVItem.BestFitColumns();
