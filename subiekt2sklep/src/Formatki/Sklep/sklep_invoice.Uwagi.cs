@@ -177,7 +177,7 @@ namespace subiekt2sklep.Formatki.Sklep
         /// </summary>
         public static UwagiDokumentu Uwagi(dok dok, SqlConnection conn, SqlTransaction trans, int IdUstawienia, bool invoice, bool receipt, bool KontrahentFirmaImieNazwisko, object numerFaktury = null, bool UwagiWithoutNewLine = false)
         {
-            UwagiDokumentu u = new UwagiDokumentu()
+            UwagiDokumentu result = new UwagiDokumentu()
             {
                 Uwagi = String.Empty,
                 UwagiPoleWlasne = new List<UwagiPolaWlasne>()
@@ -333,10 +333,10 @@ namespace subiekt2sklep.Formatki.Sklep
                 uwagi.DodajElement("Pole_dodatkowe_18", numerFaktury.ToString());
             }
 
-            u.Uwagi = uwagi.Stworz(IdUstawienia, UwagiWithoutNewLine, receipt, invoice);
-            u.UwagiPoleWlasne = uwagi.UwagiPoleWlasne;
+            result.Uwagi = uwagi.Stworz(IdUstawienia, UwagiWithoutNewLine, receipt, invoice);
+            result.UwagiPoleWlasne = uwagi.UwagiPoleWlasne;
 
-            return u;
+            return result;
         }
 
         /// <summary>
@@ -367,7 +367,7 @@ namespace subiekt2sklep.Formatki.Sklep
         /// </summary>
         public static List<VAT_Marza> GetPodlegaObrotowiVATMarza(string[] skus, int IdProgramu, string ConnStr)
         {
-            List<VAT_Marza> p = new List<VAT_Marza>();
+            List<VAT_Marza> result = new List<VAT_Marza>();
             try
             {
                 using (ralrotro dc = new ralrotro(ConnStr))
@@ -386,14 +386,14 @@ namespace subiekt2sklep.Formatki.Sklep
                                     WHERE sab_ProduktSymbol IN ({0}) AND sab_ModulNazwa = 'WF/Sklep' AND tw_PodlegaObrotowiVATMarza = 1", listaParametrow);
                     }
 
-                    p = dc.Database.SqlQuery<VAT_Marza>(sqlComm, parametry).ToList();
+                    result = dc.Database.SqlQuery<VAT_Marza>(sqlComm, parametry).ToList();
                 }
             }
             catch (Exception ex)
             {
-                p = new List<VAT_Marza>();
+                result = new List<VAT_Marza>();
             }
-            return p;
+            return result;
         }
 
         public static List<documents_map> GetDocumentMap(int IdUstawienia, int inputDoc, bool inErpDok, string ConnStrEmo)
