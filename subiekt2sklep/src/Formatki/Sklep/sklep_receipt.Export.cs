@@ -258,8 +258,8 @@ namespace subiekt2sklep.Formatki.Sklep
                         // Only orders marked for import in the viewer are prepared. Orders with no
                         // viewer entry, or not marked, are reported as excluded with Error set to
                         // false.
-                        var w = xViewer.Where(a => a.Id == zDok.receipt_id).FirstOrDefault();
-                        if (w != null && w.Import)
+                        var viewer = xViewer.Where(a => a.Id == zDok.receipt_id).FirstOrDefault();
+                        if (viewer != null && viewer.Import)
                         {
 
                             // Cancellation is checked only for importable orders. The orders
@@ -276,7 +276,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                     // carry over to the next.
                                     int prCh = env.uProdukty.ReceiptChangeStatus;
                                     receiptChangeStatus = env.uProdukty.ReceiptChangeStatus;
-                                    var o = sklep_invoice.Uwagi(zDok.OrderEmo, conn, transaction, env.IdUstawienia,false, true, env.uProdukty.KontrahentFirmaImieNazwisko, null, env.uProdukty.UwagiWithoutNewLine);
+                                    var uwagiDokumentu = sklep_invoice.Uwagi(zDok.OrderEmo, conn, transaction, env.IdUstawienia,false, true, env.uProdukty.KontrahentFirmaImieNazwisko, null, env.uProdukty.UwagiWithoutNewLine);
                                     //jesli jest preferowana waluta z zamówienia
                                     string currency = "PLN";
                                     if (env.uProdukty.ReceiptCurrencyFromOrder)
@@ -297,13 +297,13 @@ namespace subiekt2sklep.Formatki.Sklep
                                     // For program 1, the custom field "IntegratorSerialNo." is
                                     // removed from the receipt's own fields. Its value is split
                                     // later into one serial number per product line.
-                                    if (IdProgramu == 1 && o.UwagiPoleWlasne.Count > 0 && IdProgramu == 1)
+                                    if (IdProgramu == 1 && uwagiDokumentu.UwagiPoleWlasne.Count > 0 && IdProgramu == 1)
                                     {
-                                        var selected = o.UwagiPoleWlasne.Where(a => a.Pole == "IntegratorSerialNo.").FirstOrDefault();
+                                        var selected = uwagiDokumentu.UwagiPoleWlasne.Where(a => a.Pole == "IntegratorSerialNo.").FirstOrDefault();
                                         if (selected != null)
                                         {
                                             zamUpdate = selected.Wartosc;
-                                            o.UwagiPoleWlasne.Remove(selected);
+                                            uwagiDokumentu.UwagiPoleWlasne.Remove(selected);
                                         }
 
 
@@ -423,7 +423,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                 PriceId = env.uProdukty.ReceiptPriceId,
                                                 EndState = prCh,
                                                 ErpId = zDok.ErpId,
-                                                Message = o.Uwagi,
+                                                Message = uwagiDokumentu.Uwagi,
                                                 ReceiptType = typeDoc > 0 ? typeDoc : env.uProdukty.ReceiptType,
                                                 Payment = zDok.payment_method,
                                                 PaymentId = idmetodaplatnosci,
@@ -451,7 +451,7 @@ namespace subiekt2sklep.Formatki.Sklep
                                                     Email = zDok.OrderEmo.F_Mail,
                                                 },
                                                 Lines = new List<Lines>(),
-                                                PolaWlasne = o.UwagiPoleWlasne
+                                                PolaWlasne = uwagiDokumentu.UwagiPoleWlasne
                                             }
                                         };
                                         foreach (var l in zDok.products)
