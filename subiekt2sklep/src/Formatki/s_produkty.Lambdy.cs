@@ -9,7 +9,7 @@ namespace subiekt2sklep.Formatki
 {
     /// <summary>
     /// Warunki wyboru produktów i pomocnicy równoległego przetwarzania, z których korzystają
-    /// SubiektAtrybuty (s_produkty.7), PowielDane i PoliczIloscProduktowGlownych (s_produkty.6).
+    /// SubiektAtrybuty (s_produkty.SubiektAtrybuty), PowielDane i PoliczIloscProduktowGlownych (s_produkty.AktualizacjaRoznicowa).
     /// </summary>
     public partial class s_produkty : RadForm
     {
