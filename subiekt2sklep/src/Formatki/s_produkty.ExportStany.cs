@@ -104,7 +104,7 @@ namespace subiekt2sklep.Formatki
 				int count = stany.Count;
 				// Reservations are summed per symbol across all products. For example, 2 and 3
 				// give 5.
-				Dictionary<string, decimal> dictionary = (from w in produkty
+				Dictionary<string, decimal> rezerwacje = (from w in produkty
 				where w.Rezerwacja != null
 				group w by w.Symbol).ToDictionary((IGrouping<string, ProductViewModel> g) => g.Key, (IGrouping<string, ProductViewModel> g) => g.Sum((ProductViewModel v) => v.Rezerwacja.Value));
 				// Only stock rows whose symbol matches a product are kept. A symbol shared by two
@@ -133,13 +133,13 @@ namespace subiekt2sklep.Formatki
 							}
 							// IloscAll is the symbol's stock over all warehouses. For example, 10
 							// and 5 give 15. This scans the whole list for every row.
-							decimal num = list.Where((sub_stany.ExportStany w) => w.Symbol == xst.Symbol).Sum((sub_stany.ExportStany w) => w.Stan);
+							decimal stanWszystkie = list.Where((sub_stany.ExportStany w) => w.Symbol == xst.Symbol).Sum((sub_stany.ExportStany w) => w.Stan);
 							emoToolKit.ERP.wyslij.stany.produkt p = new emoToolKit.ERP.wyslij.stany.produkt();
 							p.Id = xst.Id.ToString();
 							p.Magazyn = xst.Magazyn.ToString();
 							p.Ilosc = xst.Stan;
 							p.Mag_Glowny = xst.MagazynGlowny;
-							p.IloscAll = num;
+							p.IloscAll = stanWszystkie;
 							p.Cena = xst.Cena.ToString();
 							p.CenaZakupu = xst.CenaZakupu.ToString();
 							p.NazwaMagazynu = xst.NazwaMagazynu;
@@ -147,16 +147,16 @@ namespace subiekt2sklep.Formatki
 							p.IdSklepu = xst.SklepId.ToString();
 							p.SymbolMagazynu = xst.SymbolMagazynu;
 							p.AtrybutId = xst.AtrybutId.ToString();
-							decimal num2;
-							if (!dictionary.TryGetValue(xst.Symbol, out num2))
+							decimal rezerwacja;
+							if (!rezerwacje.TryGetValue(xst.Symbol, out rezerwacja))
 							{
-								num2 = 0m;
+								rezerwacja = 0m;
 							}
-							p.StanWirtualny = new decimal?(num2);
+							p.StanWirtualny = new decimal?(rezerwacja);
 							// The whole per-symbol reservation is subtracted from this warehouse's
 							// stock and clamped at zero. For example, stock 3 with 5 reserved
 							// gives 0.
-							p.StanFizyczny = new decimal?(Math.Max(decimal.Zero, xst.Stan - num2));
+							p.StanFizyczny = new decimal?(Math.Max(decimal.Zero, xst.Stan - rezerwacja));
 							xml.Produkty.Add(p);
 							r.Produkty.Add(p);
 							// Every 200th row sends the batch and clears xml only. r keeps

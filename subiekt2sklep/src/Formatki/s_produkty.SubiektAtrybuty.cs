@@ -55,20 +55,20 @@ namespace subiekt2sklep.Formatki
 				});
 				// All variant rows are loaded into memory once. Every grouping and lookup below
 				// runs on this list, not against the database.
-				List<SubiektWariant> list2 = ralrotro.Database.SqlQuery<SubiektWariant>(format, 1).ToList();
-				if (list2.Count() > 0)
+				List<SubiektWariant> warianty = ralrotro.Database.SqlQuery<SubiektWariant>(format, 1).ToList();
+				if (warianty.Count() > 0)
 				{
 					// The flag is set only when the ERP returned at least one variant row.
 					isAttributeERP = true;
 					// First pass: for each distinct ParentSymbol, at most one matching product is
 					// removed from lProdukty, since FirstOrDefault takes only the first match. The
 					// removal is logged when a log is available.
-					foreach (string item2 in (from t in list2
+					foreach (string symbolRodzica in (from t in warianty
 						group t by t.ParentSymbol into p
 						select p.Key).ToList())
 					{
 						sa lambdaClass = new sa();
-						lambdaClass.checkModel = item2;
+						lambdaClass.checkModel = symbolRodzica;
 						ProductViewModel item = lProdukty.Where(lambdaClass.gag).FirstOrDefault();
 						if (item != null)
 						{
@@ -80,18 +80,18 @@ namespace subiekt2sklep.Formatki
 						}
 					}
 				}
-				// Second pass over the same groups. When list2 is empty there are no groups, and
+				// Second pass over the same groups. When warianty is empty there are no groups, and
 				// the loops below do nothing.
-				foreach (IGrouping<string, SubiektWariant> item3 in from t in list2
+				foreach (IGrouping<string, SubiektWariant> grupa in from t in warianty
 					group t by t.ParentSymbol)
 				{
 					sb lambdaClass2 = new sb();
-					lambdaClass2.g = item3;
-					// num is the position of the row within its group and picks the attribute
+					lambdaClass2.g = grupa;
+					// pozycja is the position of the row within its group and picks the attribute
 					// slot. Position 0 goes to Atrybut/Wartosc, position 1 to Atrybut2/Wartosc2,
 					// and so on up to position 11 for Atrybut12/Wartosc12. Rows after the twelfth
-					// match no case, so num still grows but nothing is written for them.
-					int num = 0;
+					// match no case, so pozycja still grows but nothing is written for them.
+					int pozycja = 0;
 					ProductViewModel productViewModel = lProdukty.Where(lambdaClass2.gai).FirstOrDefault();
 					// A group with no matching product is skipped completely. No parent is created
 					// for it, and none of its rows are applied.
@@ -99,19 +99,19 @@ namespace subiekt2sklep.Formatki
 					{
 						continue;
 					}
-					IEnumerator<SubiektWariant> enumerator2 = list2.Where(lambdaClass2.gaj).GetEnumerator();
+					IEnumerator<SubiektWariant> enumerator2 = warianty.Where(lambdaClass2.gaj).GetEnumerator();
 					while (enumerator2.MoveNext())
 					{
 						sc lambdaClass3 = new sc();
 						lambdaClass3.war = enumerator2.Current;
 						long? sklepId;
-						switch (num)
+						switch (pozycja)
 						{
 						// Only the first row of a group builds the parent and fills the base
 						// attribute slot.
 						case 0:
 						{
-							string text = string.Empty;
+							string opis = string.Empty;
 							string skrot = string.Empty;
 							string nazwa = string.Empty;
 							List<ProductViewModel> list3 = lProdukty.Where(lambdaClass3.gak).ToList();
@@ -123,9 +123,9 @@ namespace subiekt2sklep.Formatki
 									// 1, each from the first matching product that has a non-empty
 									// value. For other programs they stay empty here, but every
 									// matched product is still removed from the list.
-									if (IdProgramu == 1 && string.IsNullOrEmpty(text))
+									if (IdProgramu == 1 && string.IsNullOrEmpty(opis))
 									{
-										text = item6.Opis;
+										opis = item6.Opis;
 									}
 									if (IdProgramu == 1 && string.IsNullOrEmpty(skrot))
 									{
@@ -141,13 +141,13 @@ namespace subiekt2sklep.Formatki
 							// The variant row's own Opis wins when it is not empty. Otherwise any
 							// description collected above is kept, and only when that is also
 							// empty is the product's Opis used.
-							if (string.IsNullOrEmpty(text) && string.IsNullOrEmpty(lambdaClass3.war.Opis))
+							if (string.IsNullOrEmpty(opis) && string.IsNullOrEmpty(lambdaClass3.war.Opis))
 							{
-								text = productViewModel.Opis;
+								opis = productViewModel.Opis;
 							}
 							else if (!string.IsNullOrEmpty(lambdaClass3.war.Opis))
 							{
-								text = lambdaClass3.war.Opis;
+								opis = lambdaClass3.war.Opis;
 							}
 							if (string.IsNullOrEmpty(skrot) && IdProgramu == 1)
 							{
@@ -245,7 +245,7 @@ namespace subiekt2sklep.Formatki
 									Netto9 = productViewModel.Netto9,
 									Nowosc = productViewModel.Nowosc,
 									NumerDostawcy = productViewModel.NumerDostawcy,
-									Opis = text,
+									Opis = opis,
 									OpisDostepnosci = productViewModel.OpisDostepnosci,
 									OtherSKU = productViewModel.OtherSKU,
 									Parent = string.Empty,
@@ -687,7 +687,7 @@ namespace subiekt2sklep.Formatki
 							}
 							break;
 						}
-						num++;
+						pozycja++;
 					}
 				}
 				// Only parents created in this run are listed here, each symbol once per creation.
@@ -698,21 +698,21 @@ namespace subiekt2sklep.Formatki
 					lambdaClass4.p = enumerator.Current;
 					ProductViewModel productViewModel3 = lProdukty.Where(lambdaClass4.gam).FirstOrDefault();
 					// Sum over nullable decimals skips nulls and yields 0 when nothing matches, so
-					// num2 always has a value. The parent's Stan and StanPole are replaced only
+					// stanWariantow always has a value. The parent's Stan and StanPole are replaced only
 					// when the total is above zero; otherwise they keep the 0 set when the parent
 					// was built.
-					decimal? num2 = lProdukty.Where(lambdaClass4.gan).Sum((ProductViewModel m) => m.Stan);
-					decimal? num3 = lProdukty.Where(lambdaClass4.gao).Sum((ProductViewModel m) => m.StanPole);
+					decimal? stanWariantow = lProdukty.Where(lambdaClass4.gan).Sum((ProductViewModel m) => m.Stan);
+					decimal? stanPoleWariantow = lProdukty.Where(lambdaClass4.gao).Sum((ProductViewModel m) => m.StanPole);
 					ProductViewModel productViewModel4 = lProdukty.Where(lambdaClass4.gap).FirstOrDefault();
 					// The variant with the lowest Brutto supplies both Brutto and Netto, so the
 					// two prices always come from the same product.
 					ProductViewModel productViewModel5 = (from m in lProdukty.Where(lambdaClass4.gaq)
 						orderby m.Brutto
 						select m).FirstOrDefault();
-					if (num2.HasValue && num2 > 0m)
+					if (stanWariantow.HasValue && stanWariantow > 0m)
 					{
-						productViewModel3.Stan = num2;
-						productViewModel3.StanPole = num3;
+						productViewModel3.Stan = stanWariantow;
+						productViewModel3.StanPole = stanPoleWariantow;
 					}
 					if (productViewModel5 != null)
 					{

@@ -20,14 +20,14 @@ namespace subiekt2sklep.Formatki
 		/// </summary>
 		private static string GetTree(long id, List<kategorie> lkat)
 		{
-			string text = string.Empty;
+			string sciezka = string.Empty;
 			foreach (kategorie item in lkat.Where((kategorie p) => p.kat_Rodzic.GetValueOrDefault() == id))
 			{
-				text += "\\";
-				text += GetTree(item.kat_Rodzic.GetValueOrDefault(), lkat);
-				text += item.kat_Nazwa;
+				sciezka += "\\";
+				sciezka += GetTree(item.kat_Rodzic.GetValueOrDefault(), lkat);
+				sciezka += item.kat_Nazwa;
 			}
-			return text;
+			return sciezka;
 		}
 
 		private static void ProduktZaktualizowany(DataTable produktyWsklepie, string symbolProduktu, int kluczObcy)
@@ -70,14 +70,14 @@ namespace subiekt2sklep.Formatki
 		private void bWexport_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			BackgroundWorker backgroundWorker = (BackgroundWorker)sender;
-			decimal num = default(decimal);
-			int num2 = lProdukty.Where((ProductViewModel p) => p.Eksport).Count();
-			if (num2 > 0)
+			decimal procent = default(decimal);
+			int doEksportu = lProdukty.Where((ProductViewModel p) => p.Eksport).Count();
+			if (doEksportu > 0)
 			{
 				// ProgressPercentage here carries a count of processed products, not a percentage;
 				// for example 25 of 200 ticked products shows 12.50%.
-				num = Math.Round((decimal)e.ProgressPercentage / (decimal)num2 * 100m, 2);
-				radWaitingBar1.Text = $"exportuję produkt {num}%";
+				procent = Math.Round((decimal)e.ProgressPercentage / (decimal)doEksportu * 100m, 2);
+				radWaitingBar1.Text = $"exportuję produkt {procent}%";
 			}
 		}
 
@@ -117,24 +117,24 @@ namespace subiekt2sklep.Formatki
 
 		private void bwZaznaczRekordy_DoWork(object sender, DoWorkEventArgs e)
 		{
-			int num = 0;
-			bool? flag = null;
-			string text = "";
+			int licznik = 0;
+			bool? zaznacz = null;
+			string czynnosc = "";
 			// Only the rows selected in the grid are changed; the argument decides whether they
 			// are ticked or unticked.
 			GridViewSelectedRowsCollection selectedRows = dGProdukty.SelectedRows;
 			int count = selectedRows.Count;
 			if ((bool)e.Argument)
 			{
-				flag = true;
-				text = "zaznaczam";
+				zaznacz = true;
+				czynnosc = "zaznaczam";
 			}
 			else if (!(bool)e.Argument)
 			{
-				flag = false;
-				text = "odznaczam";
+				zaznacz = false;
+				czynnosc = "odznaczam";
 			}
-			if (flag.HasValue)
+			if (zaznacz.HasValue)
 			{
 				using (IEnumerator<GridViewRowInfo> enumerator = selectedRows.GetEnumerator())
 				{
@@ -145,9 +145,9 @@ namespace subiekt2sklep.Formatki
 						ProductViewModel productViewModel = lProdukty.Where((ProductViewModel p) => p.Produkt_Id == id).FirstOrDefault();
 						// The lookup assumes every grid row has a matching view model; a row with
 						// no match would throw here.
-						productViewModel.Eksport = flag.Value;
-						bwZaznaczRekordy.ReportProgress(num, $"{text} {num}/{count} produktów");
-						num++;
+						productViewModel.Eksport = zaznacz.Value;
+						bwZaznaczRekordy.ReportProgress(licznik, $"{czynnosc} {licznik}/{count} produktów");
+						licznik++;
 					}
 				}
 			}
