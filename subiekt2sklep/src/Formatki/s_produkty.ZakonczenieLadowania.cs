@@ -111,7 +111,7 @@ namespace subiekt2sklep.Formatki
                                   CenaPrzeliczniki = null,
                                   PriceLevel = null,
                                   Przelicznik = 1.0m,
-                                  ProductUnitId = ((warehouse.mag_UnitOfMeasureId != null) ? ((string)warehouse.mag_UnitOfMeasureId) : null),
+                                  ProductUnitId = ((warehouse.mag_UnitOfMeasureId != null) ? warehouse.mag_UnitOfMeasureId : null),
                                   MultiWarehouseCapacityLeft = warehouse.mag_CapacityLeft
                               });
             }
@@ -280,7 +280,7 @@ namespace subiekt2sklep.Formatki
                     {
                         dGProdukty.DataSource = lProdukty;
                         GridViewComboBoxColumn gridViewComboBoxColumn = dGProdukty.Columns["WyliczKompleta"] as GridViewComboBoxColumn;
-                        gridViewComboBoxColumn.DataSource = (object)sposobLiczeniaKompletow;
+                        gridViewComboBoxColumn.DataSource = sposobLiczeniaKompletow;
                         gridViewComboBoxColumn.DisplayMember = "Name";
                         gridViewComboBoxColumn.ValueMember = "Id";
                         List<SortAndVisible> list = LoadTableOrder("Bazowa", dGProdukty.Columns);
