@@ -54,18 +54,18 @@ namespace subiekt2sklep.Formatki
           zamowienia zamLog = null;
           // Status text for the log. In the no-status mode only the current status is shown;
           // otherwise both the selected and the current state are included.
-          string str1 = bezStatusu ? string.Format(StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("⃐⃌›≞≆⍡⧭⃗\u2B09∘≇≳⑇⾾₿廠伒┎✪┷♲堤┻❆⌖⏣╌◻┈❘┝╤┚♦┾⿨┯╾╠⬲◰┸⍋⾮⥢⃄⦩⍯", '벐', '뼐'), (object) msg.CurrentStatus, (object) msg.CurrentStateName) : string.Format(StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("⼪⡱ⴌⵕⶦ━≢╅≷⻩╶╵╨╒╉╁╬╇╵╹╛╰╌╵◫◂◭◊◭◍┷⬌♏♂⾩㨒⼠㤪⼚㤬", unchecked ((char) -907823)), (object) msg.SelectedState, (object) msg.SelectedStateName, (object) msg.CurrentStatus, (object) msg.CurrentStateName);
-          string str2 = string.Empty;
+          string tekstStatusu = bezStatusu ? string.Format(StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("⃐⃌›≞≆⍡⧭⃗\u2B09∘≇≳⑇⾾₿廠伒┎✪┷♲堤┻❆⌖⏣╌◻┈❘┝╤┚♦┾⿨┯╾╠⬲◰┸⍋⾮⥢⃄⦩⍯", '벐', '뼐'), (object) msg.CurrentStatus, (object) msg.CurrentStateName) : string.Format(StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("⼪⡱ⴌⵕⶦ━≢╅≷⻩╶╵╨╒╉╁╬╇╵╹╛╰╌╵◫◂◭◊◭◍┷⬌♏♂⾩㨒⼠㤪⼚㤬", unchecked ((char) -907823)), (object) msg.SelectedState, (object) msg.SelectedStateName, (object) msg.CurrentStatus, (object) msg.CurrentStateName);
+          string tekstDodatkowy = string.Empty;
           // Extra log text is built only from the parts present: an event when EventID is above
           // zero, MMs and ZDs when not empty, and automatic actions when the list has items.
           if (msg.EventID > 0)
-            str2 = str2 + string.Format(StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("❳❈❆╾╂┱┥┳╶╯╵┰┰❔┲╈╳╉╶╯╵┰┰♖╹◣◢◚◔◿◃▉◫▮◰╴◲◥◴◵◷◦♊╱◇◅██◻♃◽♈◧◸◢◈◀▻◭◇◌◘▶▸◣◰▮◱◴◯◃◲◪∖▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦", '되', '됑'), (object) msg.EventName, (object) msg.EventID, (object) Environment.NewLine);
+            tekstDodatkowy = tekstDodatkowy + string.Format(StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("❳❈❆╾╂┱┥┳╶╯╵┰┰❔┲╈╳╉╶╯╵┰┰♖╹◣◢◚◔◿◃▉◫▮◰╴◲◥◴◵◷◦♊╱◇◅██◻♃◽♈◧◸◢◈◀▻◭◇◌◘▶▸◣◰▮◱◴◯◃◲◪∖▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦▦", '되', '됑'), (object) msg.EventName, (object) msg.EventID, (object) Environment.NewLine);
           if (!string.IsNullOrEmpty(msg.MMs))
-            str2 = str2 + string.Format(StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("▿◴◠◅◫◃▵▾▇◤◻◃◈├░╮╸│┼███", '\uC848', '\uCD4C'), (object) msg.MMs, (object) Environment.NewLine);
+            tekstDodatkowy = tekstDodatkowy + string.Format(StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("▿◴◠◅◫◃▵▾▇◤◻◃◈├░╮╸│┼███", '\uC848', '\uCD4C'), (object) msg.MMs, (object) Environment.NewLine);
           if (!string.IsNullOrEmpty(msg.ZDs))
-            str2 = str2 + string.Format(StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("◺◢◔◽◨█", '\uCE90', '\uD344'), (object) msg.ZDs, (object) Environment.NewLine);
+            tekstDodatkowy = tekstDodatkowy + string.Format(StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("◺◢◔◽◨█", '\uCE90', '\uD344'), (object) msg.ZDs, (object) Environment.NewLine);
           if (automatActions != null && automatActions.Count > 0)
-            str2 = str2 + Environment.NewLine + StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("▍█ƢƿƬ", '\uD44D', '\uD02F') + Environment.NewLine + StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("▍█ƢƿƬ", '\uD04F', '\uC051') + string.Join(Environment.NewLine + StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("▍█Ƣƿƫ", '\uC049', '\uD032'), (IEnumerable<string>) automatActions) + Environment.NewLine;
+            tekstDodatkowy = tekstDodatkowy + Environment.NewLine + StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("▍█ƢƿƬ", '\uD44D', '\uD02F') + Environment.NewLine + StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("▍█ƢƿƬ", '\uD04F', '\uC051') + string.Join(Environment.NewLine + StringDecryptor.z2jc63LZPl5kWWzdgo.z2jc63fLkugS1X8Q9("▍█Ƣƿƫ", '\uC049', '\uD032'), (IEnumerable<string>) automatActions) + Environment.NewLine;
           // A non-empty manyOrders means one order split into several shop orders. Each part gets
           // its own row keyed by its own ID and number, and each receives the same lines and the
           // same sum.
@@ -87,7 +87,7 @@ namespace subiekt2sklep.Formatki
                   log_Dokument = msg.extId,
                   log_Sklep = new int?(IdUstawienia),
                   log_Typ = new int?(59),
-                  log_Msg = str2
+                  log_Msg = tekstDodatkowy
                 });
                 ralroTro.SingleInsert<wyslane>(new wyslane()
                 {
@@ -95,7 +95,7 @@ namespace subiekt2sklep.Formatki
                   log_Dokument = msg.extId,
                   log_Sklep = new int?(IdUstawienia),
                   log_Typ = new int?(msg.EventID > 0 ? 44 : 6),
-                  log_Msg = str1 + str2
+                  log_Msg = tekstStatusu + tekstDodatkowy
                 });
                 zamLog = new zamowienia();
                 zamLog.lz_Data = new DateTime?(DateTime.Now);
@@ -153,7 +153,7 @@ namespace subiekt2sklep.Formatki
                   log_Dokument = msg.extId,
                   log_Sklep = new int?(IdUstawienia),
                   log_Typ = new int?(msg.EventID > 0 ? 44 : 7),
-                  log_Msg = str2
+                  log_Msg = tekstDodatkowy
                 });
                 // An update leaves lz_Data, lz_Version and lz_HostName as first recorded, so they
                 // keep describing the first insert. In this split branch lz_Sklep and
@@ -235,7 +235,7 @@ namespace subiekt2sklep.Formatki
                 log_Dokument = msg.extId,
                 log_Sklep = new int?(IdUstawienia),
                 log_Typ = new int?(59),
-                log_Msg = str2
+                log_Msg = tekstDodatkowy
               });
               ralroTro.SingleInsert<wyslane>(new wyslane()
               {
@@ -243,7 +243,7 @@ namespace subiekt2sklep.Formatki
                 log_Dokument = msg.extId,
                 log_Sklep = new int?(IdUstawienia),
                 log_Typ = new int?(msg.EventID > 0 ? 44 : 6),
-                log_Msg = str1 + str2
+                log_Msg = tekstStatusu + tekstDodatkowy
               });
               zamLog = new zamowienia()
               {
@@ -296,7 +296,7 @@ namespace subiekt2sklep.Formatki
                 log_Dokument = msg.extId,
                 log_Sklep = new int?(IdUstawienia),
                 log_Typ = new int?(msg.EventID > 0 ? 44 : 7),
-                log_Msg = str2
+                log_Msg = tekstDodatkowy
               });
               // Unlike the split branch, this update rewrites the shop setting and ERP document ID
               // too. Creation time, version and host name stay unchanged.

@@ -24,18 +24,18 @@ namespace subiekt2sklep.Formatki
             List<dok> list = new List<dok>();
             try
             {
-                string text = z2jc63fLkugS1X8Q9N.tE1kD1vbB(150038);
+                string folderImportu = z2jc63fLkugS1X8Q9N.tE1kD1vbB(150038);
                 // A missing import folder gives an empty list rather than an error.
-                if (!Directory.Exists(text))
+                if (!Directory.Exists(folderImportu))
                 {
                     return list;
                 }
-                string[] files = Directory.GetFiles(text, z2jc63fLkugS1X8Q9N.tE1kD1vbB(150140));
+                string[] files = Directory.GetFiles(folderImportu, z2jc63fLkugS1X8Q9N.tE1kD1vbB(150140));
                 for (int i = 0; i < files.Length; i++)
                 {
-                    List<emoToolKit.objekty.Excel.ReportHelper.Import> list2 = ReportHelper.ImportData(files[i]);
+                    List<emoToolKit.objekty.Excel.ReportHelper.Import> wiersze = ReportHelper.ImportData(files[i]);
                     // Files that yield null or no rows are skipped without logging.
-                    if (list2 == null || list2.Count <= 0)
+                    if (wiersze == null || wiersze.Count <= 0)
                     {
                         continue;
                     }

@@ -436,16 +436,16 @@ namespace subiekt2sklep.Formatki
         private bool CheckMagazyn(string _jakieMag, string _magazyn)
         {
             var _tab = _jakieMag.Split(',');
-            var flag = false;
+            var znaleziony = false;
             foreach (var _m in _tab)
             {
                 if (_m == _magazyn)
                 {
-                    flag = true;
+                    znaleziony = true;
                     break;
                 }
             }
-            return flag;
+            return znaleziony;
         }
 
         /// <summary>

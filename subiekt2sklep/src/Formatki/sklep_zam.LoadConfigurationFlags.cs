@@ -150,28 +150,28 @@ namespace subiekt2sklep.Formatki
                 List<sklep_zam.LoadConfiguration.Panstwa> result = new List<sklep_zam.LoadConfiguration.Panstwa>();
                 try
                 {
-                    string text = string.Empty;
+                    string zapytanie = string.Empty;
                     // Only program ids 1 and 6 or 2 and 7 have a country table. Any other id
-                    // leaves the query text empty, no query runs, and an empty list comes back.
+                    // leaves the query zapytanie empty, no query runs, and an empty list comes back.
                     switch (ProgramId)
                     {
                         case 1:
                         case 6:
                             // The column aliases must match the Panstwa property names, because
                             // SqlQuery maps result columns by name.
-                            text = "SELECT ntsp_Id as 'IdPanstwa', ntsp_Nazwa as 'Nazwa', ntsp_Kod as 'KodISO' FROM dbo.tsp__Panstwa";
+                            zapytanie = "SELECT ntsp_Id as 'IdPanstwa', ntsp_Nazwa as 'Nazwa', ntsp_Kod as 'KodISO' FROM dbo.tsp__Panstwa";
                             break;
                         case 2:
                         case 7:
-                            text = "SELECT spk_kod as 'IdPanstwa', spk_nazwa as 'Nazwa', spk_iso as 'KodISO' FROM dbo.sl_PanstwoKod";
+                            zapytanie = "SELECT spk_kod as 'IdPanstwa', spk_nazwa as 'Nazwa', spk_iso as 'KodISO' FROM dbo.sl_PanstwoKod";
                             break;
                     }
-                    if (!string.IsNullOrWhiteSpace(text))
+                    if (!string.IsNullOrWhiteSpace(zapytanie))
                     {
                         // The country list comes from the ERP database, a different context from
                         // the one holding the VAT mappings, so the two cannot be joined in one
                         // query. Each mapping's ISO code is filled in memory afterwards.
-                        result = this._dbERP.Database.SqlQuery<sklep_zam.LoadConfiguration.Panstwa>(text, new object[0]).ToList<sklep_zam.LoadConfiguration.Panstwa>();
+                        result = this._dbERP.Database.SqlQuery<sklep_zam.LoadConfiguration.Panstwa>(zapytanie, new object[0]).ToList<sklep_zam.LoadConfiguration.Panstwa>();
                     }
                 }
                 catch (Exception ex)
