@@ -68,10 +68,10 @@ namespace subiekt2sklep.Formatki
                         }
                         // Start and result are logged only when ErrorLogCmd is on, so a failed
                         // price change is otherwise silent.
-                        bool flag = produkt.ChangePrice(lista);
+                        bool zmieniono = produkt.ChangePrice(lista);
                         if (uProdukty.ErrorLogCmd)
                         {
-                            evLog.WriteEntry(flag ? ("Wykonałem zmianę " + nazwaPoziomu + " powiązaną z Subiektem.") : ("Podczas wykonywania zamiany " + nazwaPoziomu + " " + produkt.ErrMsg), flag ? EventType.Information : EventType.Error);
+                            evLog.WriteEntry(zmieniono ? ("Wykonałem zmianę " + nazwaPoziomu + " powiązaną z Subiektem.") : ("Podczas wykonywania zamiany " + nazwaPoziomu + " " + produkt.ErrMsg), zmieniono ? EventType.Information : EventType.Error);
                         }
                     }
                 }
@@ -179,44 +179,44 @@ namespace subiekt2sklep.Formatki
                             {
                                 item.Wyprzedaz = true;
                             }
-                            string[] array = dr.Cecha.ToString().Split(':');
-                            if (array.Length == 2 || array.Length == 3)
+                            string[] czesciCechy = dr.Cecha.ToString().Split(':');
+                            if (czesciCechy.Length == 2 || czesciCechy.Length == 3)
                             {
                                 // The amount after the first colon drives the discount. A value
                                 // containing "zł" is a flat gross amount, anything else is a
                                 // percentage. Dots are stripped as thousands separators, so "1.000
                                 // zł" parses as 1000. If parsing fails, the discount is 0 and the
                                 // promo price equals the gross price.
-                                decimal.TryParse(array[1].Replace(".", string.Empty).Replace("zł", string.Empty)
-                                    .Trim(), out var result);
-                                decimal.TryParse(item.Brutto.ToString(), out var result2);
-                                decimal.TryParse(item.Brutto.ToString(), out result2);
-                                decimal.TryParse(item.StawkaVAT.ToString(), out var result3);
-                                decimal num;
-                                if (array[1].Contains("zł"))
+                                decimal.TryParse(czesciCechy[1].Replace(".", string.Empty).Replace("zł", string.Empty)
+                                    .Trim(), out var rabat);
+                                decimal.TryParse(item.Brutto.ToString(), out var brutto);
+                                decimal.TryParse(item.Brutto.ToString(), out brutto);
+                                decimal.TryParse(item.StawkaVAT.ToString(), out var stawkaVat);
+                                decimal cenaPromoBrutto;
+                                if (czesciCechy[1].Contains("zł"))
                                 {
                                     // Flat discount example: with a gross price of 100, "20 zł"
                                     // and 23% VAT, CenaPromoB is 80 and CenaPromo is 80 / 1.23 =
                                     // 65.0407. This gross value is not rounded.
-                                    num = result2 - result;
-                                    item.CenaPromoB = num;
-                                    item.CenaPromo = Math.Round(num / (1m + result3 / 100m), 4);
+                                    cenaPromoBrutto = brutto - rabat;
+                                    item.CenaPromoB = cenaPromoBrutto;
+                                    item.CenaPromo = Math.Round(cenaPromoBrutto / (1m + stawkaVat / 100m), 4);
                                 }
                                 else
                                 {
                                     // Percentage discount example: with a gross price of 100 and
                                     // "15", CenaPromoB is 85.00 and the net value is rounded to 4
                                     // places.
-                                    num = Math.Round(result2 - result2 * result / 100m, 2);
-                                    item.CenaPromoB = num;
-                                    item.CenaPromo = Math.Round(num / (1m + result3 / 100m), 4);
+                                    cenaPromoBrutto = Math.Round(brutto - brutto * rabat / 100m, 2);
+                                    item.CenaPromoB = cenaPromoBrutto;
+                                    item.CenaPromo = Math.Round(cenaPromoBrutto / (1m + stawkaVat / 100m), 4);
                                 }
                                 // The promotion defaults to ending 4 days from now. An optional
                                 // third field that parses as a date overrides this.
                                 item.DataPromocji = DateTime.Now.AddDays(4.0);
-                                if (array.Length == 3)
+                                if (czesciCechy.Length == 3)
                                 {
-                                    if (DateTime.TryParse(array[2], out var result4))
+                                    if (DateTime.TryParse(czesciCechy[2], out var result4))
                                     {
                                         item.DataPromocji = result4;
                                     }
@@ -249,26 +249,26 @@ namespace subiekt2sklep.Formatki
 
         private void bWload_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            string text = string.Empty;
+            string opis = string.Empty;
             if (lProdukty != null)
             {
                 switch (metodaAktualizacji)
                 {
                     case 1:
-                        text = string.Format("{0}, {1} pozycji, dla {2}", "Aktualizacja stanów", lProdukty.Count(), (MarketPlaceId == 0) ? "wszystkich pozycji." : MarketPlaceName);
+                        opis = string.Format("{0}, {1} pozycji, dla {2}", "Aktualizacja stanów", lProdukty.Count(), (MarketPlaceId == 0) ? "wszystkich pozycji." : MarketPlaceName);
                         break;
                     case 2:
-                        text = string.Format("{0}, {1} pozycji, dla {2}", "Aktualizacja cen", lProdukty.Count(), (MarketPlaceId == 0) ? "wszystkich pozycji." : MarketPlaceName);
+                        opis = string.Format("{0}, {1} pozycji, dla {2}", "Aktualizacja cen", lProdukty.Count(), (MarketPlaceId == 0) ? "wszystkich pozycji." : MarketPlaceName);
                         break;
                     case 3:
-                        text = string.Format("{0}, {1} pozycji, dla {2}", "Wstrzymywanie aukcji", lProdukty.Count(), (MarketPlaceId == 0) ? "wszystkich pozycji." : MarketPlaceName);
+                        opis = string.Format("{0}, {1} pozycji, dla {2}", "Wstrzymywanie aukcji", lProdukty.Count(), (MarketPlaceId == 0) ? "wszystkich pozycji." : MarketPlaceName);
                         break;
                 }
-                int num = 0;
-                int num2 = 0;
-                num = lProdukty.Where((ProductViewModel p) => p.AktualizujStan).Count();
-                num2 = lProdukty.Where((ProductViewModel p) => p.AktualizujCena).Count();
-                Text = $"{text}, {num} do zmiany stanu, {num2} do zmiany cen";
+                int doZmianyStanu = 0;
+                int doZmianyCen = 0;
+                doZmianyStanu = lProdukty.Where((ProductViewModel p) => p.AktualizujStan).Count();
+                doZmianyCen = lProdukty.Where((ProductViewModel p) => p.AktualizujCena).Count();
+                Text = $"{opis}, {doZmianyStanu} do zmiany stanu, {doZmianyCen} do zmiany cen";
             }
             try
             {
