@@ -19,7 +19,7 @@ namespace subiekt2sklep.Formatki
             System.Collections.Generic.List<lormeVan.Get.Produkty.ProductViewModel> lProdukty, bool changeProductTax, System.Collections.Generic.List<s_produkty.StanyN> stanyMagazynowe, string webserwis, System.Collections.Generic.List<subiekt2sklep.model.magazyny_kolejnosc> shopWarehouse, System.Collections.Generic.List<emoToolKit.Eksport.Interface.Produkt.UomOption> uomOptions,
             System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<lormeVan.Get.Produkty.CustomFieldValue>> productCustomFields = null)
         {
-            bool flag = false;
+            bool wSklepie = false;
             bool bJestAtrybut = false;
             decimal produktStan = default;
             decimal produktRezerwacja = default;
@@ -83,7 +83,7 @@ namespace subiekt2sklep.Formatki
             }
 
             string produkt_xml = string.Empty;
-            flag = dr.Wsklepie;
+            wSklepie = dr.Wsklepie;
 
             var atrybutNazwa = string.Empty;
             var atrybutNazwa2 = string.Empty;
@@ -97,7 +97,7 @@ namespace subiekt2sklep.Formatki
                 // from the parent product. The parent symbol is the part before the separator:
                 // with "-", "ABC-RED" gives "ABC". Convert.ToChar requires the separator to be
                 // exactly one character. If several parents match, the last one wins.
-                if (!flag && input.separatorAtrybutu != string.Empty)
+                if (!wSklepie && input.separatorAtrybutu != string.Empty)
                 {
                     if (dr.Symbol.Contains(input.separatorAtrybutu))
                     {
@@ -106,7 +106,7 @@ namespace subiekt2sklep.Formatki
 
                         foreach (var item in input.lProdukty.Where(x => x.SymbolRodzica == symbolRodzica && x.IsProductParent == true))
                         {
-                            flag = item.WSklepie;
+                            wSklepie = item.WSklepie;
                             produkt_xml = item.SklepId.ToString();
                         }
                     }
@@ -154,7 +154,7 @@ namespace subiekt2sklep.Formatki
             {
                 // Slim when method 2 is set, or method 3 is set and the product (or its parent,
                 // found above) is already in the shop. Otherwise Full.
-                if (input.metodaAktualizacji == 2 || (input.metodaAktualizacji == 3 && flag == true))
+                if (input.metodaAktualizacji == 2 || (input.metodaAktualizacji == 3 && wSklepie == true))
                 {
                     typAktualizacji = emoToolKit.Eksport.produkt.TypAktualizacji.Slim;
                 }

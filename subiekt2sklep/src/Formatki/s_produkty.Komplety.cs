@@ -137,11 +137,11 @@ namespace subiekt2sklep.Formatki
             {
                 // Only components that also have an active row in xWirtualneZestawy, matched on
                 // symbol and set id, take part in the "Z" calculation.
-                var temp5 = nKomplety.Where(x => x.KompletId == komp.IdP).Where(p => p.SposobLiczeniaKompletow >= 0).Join(xWirtualneZestawy.Where(p => p.Stan == true), p => new { p.SymbolProduktu, p.KompletId }, p => new { SymbolProduktu = p.Symbol, KompletId = p.Produkt ?? 0 }, (separate, filled) => new { Distinct = filled, X = separate }).Select(p => p.X).DeepClone().ToList();
+                var skladniki = nKomplety.Where(x => x.KompletId == komp.IdP).Where(p => p.SposobLiczeniaKompletow >= 0).Join(xWirtualneZestawy.Where(p => p.Stan == true), p => new { p.SymbolProduktu, p.KompletId }, p => new { SymbolProduktu = p.Symbol, KompletId = p.Produkt ?? 0 }, (separate, filled) => new { Distinct = filled, X = separate }).Select(p => p.X).DeepClone().ToList();
                 // For each component, sets that can be built from it = floor(stock / qty per set),
                 // e.g. stock 7 with 2 per set gives 3. A component with no stock row drops out of
                 // the join instead of counting as zero.
-                var getQty = nStany.Join(temp5, p => p.Symbol, p => p.SymbolProduktu, (stan, komponent) => new { komponent, stan }).Select(xx => new { maxQty = (decimal)Math.Floor((xx.stan.Qty - xx.stan.QtyRez) / (decimal)xx.komponent.qty), put = xx.komponent.NazwaProduktu + "|" + xx.stan.Qty + "/" + xx.komponent.qty, sumaMagazynow = xx.stan.Wirtualny + xx.stan.Qty + xx.stan.Pole, SymbolProduktu = xx.komponent.SymbolProduktu }).ToList();
+                var getQty = nStany.Join(skladniki, p => p.Symbol, p => p.SymbolProduktu, (stan, komponent) => new { komponent, stan }).Select(xx => new { maxQty = (decimal)Math.Floor((xx.stan.Qty - xx.stan.QtyRez) / (decimal)xx.komponent.qty), put = xx.komponent.NazwaProduktu + "|" + xx.stan.Qty + "/" + xx.komponent.qty, sumaMagazynow = xx.stan.Wirtualny + xx.stan.Qty + xx.stan.Pole, SymbolProduktu = xx.komponent.SymbolProduktu }).ToList();
                 if (getQty.Count > 0)
                 {
                     // The smallest per-component count limits the set: components allowing 3, 5
@@ -181,8 +181,8 @@ namespace subiekt2sklep.Formatki
                         {
                             List<StanyN> ks = new List<StanyN>();
                             ks.Add(wQty);
-                            var temp54 = nKomplety.Where(x => x.KompletId == komp.IdP).DeepClone().ToList();
-                            var getQty2 = ks.Join(temp54, p => p.Symbol, p => p.SymbolProduktu, (stan, komponent) => new { komponent, stan }).Select(xx => new { maxQty = (decimal)Math.Floor((xx.stan.Qty - xx.stan.QtyRez) / (decimal)xx.komponent.qty), put = xx.komponent.NazwaProduktu + "|" + xx.stan.Qty + "/" + xx.komponent.qty, sumaMagazynow = xx.stan.Wirtualny + xx.stan.Qty + xx.stan.Pole, SymbolProduktu = xx.komponent.SymbolProduktu }).ToList();
+                            var skladnikiKopia = nKomplety.Where(x => x.KompletId == komp.IdP).DeepClone().ToList();
+                            var getQty2 = ks.Join(skladnikiKopia, p => p.Symbol, p => p.SymbolProduktu, (stan, komponent) => new { komponent, stan }).Select(xx => new { maxQty = (decimal)Math.Floor((xx.stan.Qty - xx.stan.QtyRez) / (decimal)xx.komponent.qty), put = xx.komponent.NazwaProduktu + "|" + xx.stan.Qty + "/" + xx.komponent.qty, sumaMagazynow = xx.stan.Wirtualny + xx.stan.Qty + xx.stan.Pole, SymbolProduktu = xx.komponent.SymbolProduktu }).ToList();
 
                             if (getQty2 != null)
                             {

@@ -17,7 +17,7 @@ namespace subiekt2sklep.Formatki
         {
             internal ProductViewModel ftl((ProductViewModel multi, model.produkty_sklep shop) a)
             {
-                ProductViewModel obj = new ProductViewModel
+                ProductViewModel produkt = new ProductViewModel
                 {
                     VirtualField = a.multi.VirtualField,
                     ERPType = a.multi.ERPType,
@@ -165,7 +165,7 @@ namespace subiekt2sklep.Formatki
                     Wysokosc = a.multi.Wysokosc,
                     Zapowiedz = a.multi.Zapowiedz
                 };
-                return obj;
+                return produkt;
             }
 
             internal bool ftm(ProductViewModel x)
