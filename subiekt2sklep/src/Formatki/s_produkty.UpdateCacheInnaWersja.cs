@@ -181,7 +181,7 @@ namespace subiekt2sklep.Formatki
                     // If currentCache holds no inventory entries, every such row for the profile
                     // is deleted. The stored rows are loaded with ToList first, so the left join
                     // runs in memory.
-                    deleteTmp = (from a in db.CacheShops.Where(x => x.Settings == idUstawienia && x.Typ == 15 && x.update == false).ToList()
+                    deleteTmp = (from a in db.CacheShops.Where(x => x.Settings == idUstawienia && x.Typ == (int)CacheType.Inwentaryzacja && x.update == false).ToList()
                                  join b in cacheShops_Inwentaryzacja
                                      on new { a.Settings, a.TowarId, a.Target_type, a.Value, a.Value_parent }
                                      equals new { b.Settings, b.TowarId, b.Target_type, b.Value, b.Value_parent } into bGroup

@@ -160,7 +160,7 @@ namespace subiekt2sklep.Formatki
 
                             // Only records of type 0 for this setting are removed, so records of
                             // other types or other settings stay in Documents_Processing.
-                            var s2sDocstoDelete = contextSubiekt2Sklep.Documents_Processing.Where(w => w.proc_SklepId == IdUstawienia && w.proc_TypeId == 0 && w.proc_NumberId == zDok.Id).ToList();
+                            var s2sDocstoDelete = contextSubiekt2Sklep.Documents_Processing.Where(w => w.proc_SklepId == IdUstawienia && w.proc_TypeId == (int)ProcessingType.Document_Order && w.proc_NumberId == zDok.Id).ToList();
                             if (s2sDocstoDelete != null && s2sDocstoDelete.Count > 0)
                             {
                                 contextSubiekt2Sklep.BulkDelete(s2sDocstoDelete);
@@ -230,7 +230,7 @@ namespace subiekt2sklep.Formatki
                         // Unlike RemoveCurrentOrders, this clears type 0 records for every order
                         // of this setting, not only the loaded ones, so every unfinished order is
                         // checked and updated again on the next load.
-                        var resultCount = context.Documents_Processing.Where(w => w.proc_SklepId == IdUstawienia && w.proc_TypeId == 0).ToList();
+                        var resultCount = context.Documents_Processing.Where(w => w.proc_SklepId == IdUstawienia && w.proc_TypeId == (int)ProcessingType.Document_Order).ToList();
                         context.BulkDelete(resultCount);
                     }
                     radWaitingBar1.Text = "Wczytywanie  zamówień - (0%)";
