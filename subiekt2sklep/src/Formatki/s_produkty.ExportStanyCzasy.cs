@@ -35,8 +35,8 @@ namespace subiekt2sklep.Formatki
 		{
 			sender.ReportProgress(0, "");
 			// A null or empty list only reports progress 0 and changes nothing.
-			bool flag = products == null || products.Count == 0;
-			if (!flag)
+			bool brakProduktow = products == null || products.Count == 0;
+			if (!brakProduktow)
 			{
 				List<czas_realizacji> lCzasDostepnosc;
 				List<sl_czas_realizacji> lCzasRealizacji;

@@ -265,23 +265,23 @@ namespace subiekt2sklep.Formatki
 				int maxQty = uProdukty.MaxQty;
 				int replaceMaxQty = uProdukty.ReplaceMaxQty;
 				int productReserve = uProdukty.ProductReserve;
-				string text = string.Empty;
+				string zasady = string.Empty;
 				if (maxQty > 0)
 				{
-					text = $"Maksymalna ilość produktu do sprzedaży {maxQty}{Environment.NewLine}";
+					zasady = $"Maksymalna ilość produktu do sprzedaży {maxQty}{Environment.NewLine}";
 				}
 				if (replaceMaxQty > 0)
 				{
-					text += $"Jeżeli w magazynie jest wyższy stan od maksymalnego to będziewstawione {replaceMaxQty}{Environment.NewLine}";
+					zasady += $"Jeżeli w magazynie jest wyższy stan od maksymalnego to będziewstawione {replaceMaxQty}{Environment.NewLine}";
 				}
 				if (productReserve > 0)
 				{
-					text += $"Stan, jest pomniejszany o rezerwację magazynu {productReserve}{Environment.NewLine}";
+					zasady += $"Stan, jest pomniejszany o rezerwację magazynu {productReserve}{Environment.NewLine}";
 				}
 				// The stock rules are shown only when at least one of them has a value above zero.
-				if (!string.IsNullOrEmpty(text))
+				if (!string.IsNullOrEmpty(zasady))
 				{
-					MessageBox.Show(this, "Zasady eksportowania stanów zawierają uwzględnienie:" + Environment.NewLine + text, "Zasady stanu w sklepie", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					MessageBox.Show(this, "Zasady eksportowania stanów zawierają uwzględnienie:" + Environment.NewLine + zasady, "Zasady stanu w sklepie", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 				List<StanyN> lstanych = nStany.Where((StanyN x) => x.Tw_Symbol == symbol).ToList();
 				new Stany
