@@ -256,13 +256,10 @@ namespace subiekt2sklep.Formatki
 										p.HourQty = item2.HourQty;
 										p.CzasNiedostepny = item2.CzasNiedostepny;
 										p.IdCzasNieMa = new int?(item2.IdCzasNieMa);
-										ProductViewModel productViewModel = p;
-										decimal? stan = p.Stan;
-										decimal num = default(decimal);
 										// The "in stock" description is used only when Stan has a
 										// value greater than 0. A null or zero stock gets the "out
 										// of stock" description.
-										productViewModel.OpisDostepnosci = ((stan.GetValueOrDefault() > num & stan != null) ? item2.OpisDostepnosciJest : item2.OpisDostepnosciNieMa);
+										p.OpisDostepnosci = ((p.Stan > 0m) ? item2.OpisDostepnosciJest : item2.OpisDostepnosciNieMa);
 									}
 								}
 							}
