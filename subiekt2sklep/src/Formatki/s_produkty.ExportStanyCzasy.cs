@@ -519,8 +519,7 @@ namespace subiekt2sklep.Formatki
 		private void sendStanyProduktow_DoWork(object sender, DoWorkEventArgs e)
 		{
 			// When SendStanyProduktow is false, the worker finishes without computing times.
-			bool sendStanyProduktow = this.SendStanyProduktow;
-			if (sendStanyProduktow)
+			if (this.SendStanyProduktow)
 			{
 				BackgroundWorker _sender = (BackgroundWorker)sender;
 				s_produkty.ExportStanyCzasy(_sender, this.lProdukty, this.lStany, this.IdUstawienia, this.uProdukty, this.uWebserwis, this.ConnStrEmo);
