@@ -73,7 +73,7 @@ namespace subiekt2sklep.Formatki
 				{
 					// Rows tagged with the current batch are set back to no batch, so a later run
 					// can pick them up again.
-					List<produkty_zmiana> list = ralrotro.produkty_zmiana.Where((produkty_zmiana x) => x.pz_Paczka == this.paczkaWczytaniaProduktow && x.pz_Sklep == (int?)this.IdUstawienia).ToList<produkty_zmiana>();
+					List<produkty_zmiana> list = ralrotro.produkty_zmiana.Where((produkty_zmiana x) => x.pz_Paczka == this.paczkaWczytaniaProduktow && x.pz_Sklep == this.IdUstawienia).ToList<produkty_zmiana>();
 					foreach (produkty_zmiana produkty_zmiana in list)
 					{
 						produkty_zmiana.pz_Paczka = null;

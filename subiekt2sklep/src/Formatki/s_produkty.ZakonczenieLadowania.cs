@@ -132,7 +132,7 @@ namespace subiekt2sklep.Formatki
                     // has a row under that exact Id. Copies built from the same source otherwise
                     // get null dates.
                     lProdukty = ((from x in list
-                                  join ps in ralrotro.produkty_sklep.Where((produkty_sklep s) => s.psk_Sklep == (int?)IdUstawienia) on x.Id equals ps.psk_Produkt into grouping
+                                  join ps in ralrotro.produkty_sklep.Where((produkty_sklep s) => s.psk_Sklep == IdUstawienia) on x.Id equals ps.psk_Produkt into grouping
                                   select new
                                   {
                                       Produkt = x,

@@ -62,7 +62,7 @@ namespace subiekt2sklep.Formatki
                     // UpdateFromQuery runs one set-based update in the database without loading
                     // the entities first.
                     db.Queues
-                        .Where(q => q.Setting == IdUstawienia && q.OrderID == (int?)DokId && q.Block == (bool?)true)
+                        .Where(q => q.Setting == IdUstawienia && q.OrderID == DokId && q.Block == true)
                         .UpdateFromQuery(qq => new queue { UnlockDate = (DateTime?)DateTime.Now });
                 }
             }
@@ -87,13 +87,13 @@ namespace subiekt2sklep.Formatki
                     // Only a queue row with no event yet can be stamped. When several match, the
                     // newest by Date wins, so older unstamped rows keep a null EventID.
                     queue qe = db.Queues
-                        .Where(q => q.Setting == IdUstawienia && q.OrderID == (int?)DokId && q.DocType == (int?)typeDoc && q.EventID == (int?)null)
+                        .Where(q => q.Setting == IdUstawienia && q.OrderID == DokId && q.DocType == typeDoc && q.EventID == null)
                         .OrderByDescending(qq => qq.Date)
                         .FirstOrDefault();
                     // No matching row is not an error, and the call silently does nothing.
                     if (qe != null)
                     {
-                        qe.EventID = (int?)EventId;
+                        qe.EventID = EventId;
                         db.SaveChanges();
                     }
                 }
