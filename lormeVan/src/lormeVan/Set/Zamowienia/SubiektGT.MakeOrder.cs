@@ -96,11 +96,11 @@ namespace lormeVan.Set.Zamowienia
         this.ErrMsg = string.Format("Magazyn o identyfikatorze *{0}* nie został znaleziony", (object) dokument.Dok_MagId);
         return false;
       }
-      int num1 = 0;
-      // num1 is the id of an existing document that already carries the shop's original number, or
+      int istniejacyDokId = 0;
+      // istniejacyDokId is the id of an existing document that already carries the shop's original number, or
       // 0 if there is none. NoCheckOryginal skips the lookup, so that duplicate check never fires.
       if (!dane.NoCheckOryginal)
-        num1 = dokument.SprawdzNumer(dane.NrPelnyOryg);
+        istniejacyDokId = dokument.SprawdzNumer(dane.NrPelnyOryg);
       // For updates, the document found by original number takes priority over dane.Id. If neither
       // one exists, the order was deleted in the ERP, and the import is refused with event 11
       // instead of silently creating the order again.
@@ -108,14 +108,14 @@ namespace lormeVan.Set.Zamowienia
       {
         if (dokument.Sprawdz(dane.Id) > 0)
         {
-          if (num1 > 0)
-            dokument.Dok_Id = num1;
+          if (istniejacyDokId > 0)
+            dokument.Dok_Id = istniejacyDokId;
           else
             dokument.Dok_Id = dane.Id;
         }
-        else if (num1 > 0)
+        else if (istniejacyDokId > 0)
         {
-          dokument.Dok_Id = num1;
+          dokument.Dok_Id = istniejacyDokId;
         }
         else
         {
@@ -124,7 +124,7 @@ namespace lormeVan.Set.Zamowienia
           return false;
         }
       }
-      else if (num1 > 0)
+      else if (istniejacyDokId > 0)
       {
         this.ErrMsg = string.Format("Dokument nie może zostać zaimportowany. W bazie danych znajduje się już dokument z numerem wewnętrzym *{0}*.", (object)  dane.NrPelnyOryg);
         this.EventID = 12;
@@ -139,11 +139,11 @@ namespace lormeVan.Set.Zamowienia
       }
       // A category id takes priority over a category name. The title is used only when neither one
       // resolves to a category.
-      int num2 = string.IsNullOrWhiteSpace(dane.Kategoria) ? 0 : this.GetKategoria(dane.Kategoria);
+      int idKategorii = string.IsNullOrWhiteSpace(dane.Kategoria) ? 0 : this.GetKategoria(dane.Kategoria);
       if (dane.KategoriaId > 0)
-        num2 = this.GetKategoriaId(dane.KategoriaId);
-      if (num2 > 0)
-        dokument.Dok_KatId = num2;
+        idKategorii = this.GetKategoriaId(dane.KategoriaId);
+      if (idKategorii > 0)
+        dokument.Dok_KatId = idKategorii;
       else
         dokument.Dok_Tytul = dane.Tytul;
       dokument.Dok_PlatnikId = dane.PlatnikId;
@@ -190,7 +190,7 @@ namespace lormeVan.Set.Zamowienia
         }
       }
 
-      int num3 = 0;
+      int rodzajOperacjiVat = 0;
       subiekt_api.kontr.Kontrahent.DaneTransakcji transaction = subiekt_api.kontr.Kontrahent.GetTransaction(dane.PlatnikId, (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans);
       // An explicit VAT operation type from the shop wins over the mapping. Types 22 and 23 also
       // need the consumer country, and the dispatch country is fixed to 1.
@@ -271,14 +271,14 @@ namespace lormeVan.Set.Zamowienia
                   }
                 }
               }
-              // A Transakcja value that cannot be parsed becomes 0. num3 is also passed to line
+              // A Transakcja value that cannot be parsed becomes 0. rodzajOperacjiVat is also passed to line
               // creation, so the lines use the same VAT type as the header.
               int result1;
               int.TryParse(vatMap.Transakcja, out result1);
-              num3 = result1;
-              dokument.Dok_RodzajOperacjiVat = num3;
+              rodzajOperacjiVat = result1;
+              dokument.Dok_RodzajOperacjiVat = rodzajOperacjiVat;
               dokument.Dok_KodRodzajuTransakcji = vatMap.KodTransakcji;
-              if (num3 == 23 || num3 == 22)
+              if (rodzajOperacjiVat == 23 || rodzajOperacjiVat == 22)
               {
                 dokument.dok_IdPanstwaKonsumenta = new int?(dane.Kraj);
                 dokument.dok_IdPanstwaRozpoczeciaWysylki = new int?(1);
@@ -289,41 +289,41 @@ namespace lormeVan.Set.Zamowienia
           }
         }
       }
-      int num4 = 0;
+      int poziomCen = 0;
       int priceLevel = 0;
       // Price level precedence is: the contractor's own level, then the configured level name,
-      // then the value from the order. num4 tracks the level that is used for line pricing.
+      // then the value from the order. poziomCen tracks the level that is used for line pricing.
       if (dane.Ustawienia.PoziomKontrahenta)
         priceLevel = subiekt_api.kontr.Kontrahent.GetPoziom((long) dane.PlatnikId, (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans);
       if (dane.Ustawienia.CenyPoziom != string.Empty)
-        num4 = subiekt_api.sys.znajdzPoziomCenowy(dane.Ustawienia.CenyPoziom, (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans);
+        poziomCen = subiekt_api.sys.znajdzPoziomCenowy(dane.Ustawienia.CenyPoziom, (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans);
       if (priceLevel > 0)
         dokument.Dok_CenyPoziom = priceLevel;
-      else if (num4 > 0)
-        dokument.Dok_CenyPoziom = num4;
+      else if (poziomCen > 0)
+        dokument.Dok_CenyPoziom = poziomCen;
       else
       {
         dokument.Dok_CenyPoziom = dane.CenyPoziom;
-        num4 = dane.CenyPoziom;
+        poziomCen = dane.CenyPoziom;
       }
       // When this option is on, each line's prices are replaced by the level or promo price. The
       // order currency is also overwritten with the currency of the last product that matched.
-      if (dane.UstawieniaLinia.DiscountPriceLevel && num4 > 0)
+      if (dane.UstawieniaLinia.DiscountPriceLevel && poziomCen > 0)
       {
-        int num5 = 1;
+        int lp = 1;
         foreach (Linia linia in dane.Linie)
         {
-          bool flag3 = false;
+          bool czyCecha = false;
           string jaki = string.Empty;
-          int towarId = this.SzukajSymbolu(num5, linia, dane.UstawieniaLinia, out flag3, out jaki);
+          int towarId = this.SzukajSymbolu(lp, linia, dane.UstawieniaLinia, out czyCecha, out jaki);
           if (towarId > 0)
           {
-            subiekt_api.pro.Ceny.PriceLevel priceLevelPromoDiscount = subiekt_api.pro.Ceny.GetPriceLevelPromoDiscount(towarId, dane.PlatnikId, num4, true, true, (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans);
+            subiekt_api.pro.Ceny.PriceLevel priceLevelPromoDiscount = subiekt_api.pro.Ceny.GetPriceLevelPromoDiscount(towarId, dane.PlatnikId, poziomCen, true, true, (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans);
             linia.CenaBrutto = priceLevelPromoDiscount.Gross;
             linia.CenaNetto = priceLevelPromoDiscount.Net;
             dane.Waluta = priceLevelPromoDiscount.Waluta;
           }
-          ++num5;
+          ++lp;
         }
       }
       SubiektGT.DaneDoKursu kurs = (SubiektGT.DaneDoKursu) null;
@@ -381,26 +381,26 @@ namespace lormeVan.Set.Zamowienia
         dokument.Dok_TerminRealizacji = dane.TerminRealizacji;
       else
         dokument.Dok_TerminRealizacji = dane.DataWyst;
-      int num6 = 0;
-      int num7 = 0;
+      int typPlatnosci = 0;
+      int terminPlatnosci = 0;
       subiekt_api.dok.FormaPlatnosci platnosci_frp = new subiekt_api.dok.FormaPlatnosci();
       subiekt_api.dok.KontrahentPlatnosc kontrahentPlatnosc = new subiekt_api.dok.KontrahentPlatnosc();
       if (dane.Ustawienia.PlatnoscKontrahenta && dane.PlatnikId > 0)
         kontrahentPlatnosc = subiekt_api.kontr.Kontrahent.GetIdFormaP((long) dane.PlatnikId, (global::System.Data.SqlClient.SqlConnection) this.Conn, (global::System.Data.SqlClient.SqlTransaction) this.Trans);
-      int num8 = 0;
+      int kontrahentPlatnosciId = 0;
       // The contractor's default payment form splits the gross value by its percentages. For
       // example, with a gross value of 100 and a card share of 40, dok_KwKarta becomes 40 if
-      // setPlatnosc had put the whole 100 there. num8 takes KontrahentId from the last matching
+      // setPlatnosc had put the whole 100 there. kontrahentPlatnosciId takes KontrahentId from the last matching
       // row.
       if (kontrahentPlatnosc.kh_IdFormaP > 0)
       {
         foreach (Opcje.PlatnosciDataTable platnosciDataTable in ((IEnumerable<Opcje.PlatnosciDataTable>) dane.Ustawienia.Platnosci).Where<Opcje.PlatnosciDataTable>((Func<Opcje.PlatnosciDataTable, bool>) (a => a.fp_Id == kontrahentPlatnosc.kh_IdFormaP)))
         {
-          num6 = platnosciDataTable.fp_Typ;
-          num7 = platnosciDataTable.fp_Termin;
-          num8 = platnosciDataTable.KontrahentId;
+          typPlatnosci = platnosciDataTable.fp_Typ;
+          terminPlatnosci = platnosciDataTable.fp_Termin;
+          kontrahentPlatnosciId = platnosciDataTable.KontrahentId;
         }
-        platnosci_frp.setPlatnosc(num6, kontrahentPlatnosc.kh_IdFormaP, dane.WartBrutto, num7);
+        platnosci_frp.setPlatnosc(typPlatnosci, kontrahentPlatnosc.kh_IdFormaP, dane.WartBrutto, terminPlatnosci);
         platnosci_frp.dok_KwGotowka = platnosci_frp.dok_KwGotowka * (kontrahentPlatnosc.kh_ProcGotowka / new Decimal(100));
         platnosci_frp.dok_KwKarta = platnosci_frp.dok_KwKarta * (kontrahentPlatnosc.kh_ProcKarta / new Decimal(100));
         platnosci_frp.dok_KwKredyt = platnosci_frp.dok_KwKredyt * (kontrahentPlatnosc.kh_ProcKredyt / new Decimal(100));
@@ -411,42 +411,42 @@ namespace lormeVan.Set.Zamowienia
       {
         foreach (Opcje.PlatnosciDataTable platnosciDataTable in ((IEnumerable<Opcje.PlatnosciDataTable>) dane.Ustawienia.Platnosci).Where<Opcje.PlatnosciDataTable>((Func<Opcje.PlatnosciDataTable, bool>) (a => a.fp_Id == dane.Ustawienia.FormaPlatnosciSklep)))
         {
-          num6 = platnosciDataTable.fp_Typ;
-          num7 = platnosciDataTable.fp_Termin;
-          num8 = platnosciDataTable.KontrahentId;
+          typPlatnosci = platnosciDataTable.fp_Typ;
+          terminPlatnosci = platnosciDataTable.fp_Termin;
+          kontrahentPlatnosciId = platnosciDataTable.KontrahentId;
         }
-        Decimal num9 = dane.WartBrutto;
+        Decimal kwotaPlatnosci = dane.WartBrutto;
         // The gift card amount is recorded as its own payment form, and only the remainder goes to
         // the shop's payment form. For example, 150 gross with 50 on the card leaves 100. The card
         // is used only if the gift card form exists in the settings.
         if (dane.PayGiftCard > 0M)
         {
-          bool flag2 = false;
+          bool czyJestKartaPodarunkowa = false;
           int giftCardTyp = 0;
           int giftCardTermin = 0;
           foreach (Opcje.PlatnosciDataTable platnosciDataTable2 in ((IEnumerable<Opcje.PlatnosciDataTable>) dane.Ustawienia.Platnosci).Where<Opcje.PlatnosciDataTable>((Func<Opcje.PlatnosciDataTable, bool>) (a => a.fp_Id == dane.Ustawienia.GiftCard)))
           {
-            flag2 = true;
+            czyJestKartaPodarunkowa = true;
             giftCardTyp = platnosciDataTable2.fp_Typ;
             giftCardTermin = platnosciDataTable2.fp_Termin;
           }
-          if (flag2)
+          if (czyJestKartaPodarunkowa)
           {
-            num9 = dane.WartBrutto - dane.PayGiftCard;
+            kwotaPlatnosci = dane.WartBrutto - dane.PayGiftCard;
             platnosci_frp.setPlatnosc(giftCardTyp, dane.Ustawienia.GiftCard, dane.PayGiftCard, giftCardTermin);
           }
         }
-        platnosci_frp.setPlatnosc(num6, dane.Ustawienia.FormaPlatnosciSklep, num9, num7);
+        platnosci_frp.setPlatnosc(typPlatnosci, dane.Ustawienia.FormaPlatnosciSklep, kwotaPlatnosci, terminPlatnosci);
       }
       else if (dane.Ustawienia.Platnosci != null)
       {
         foreach (Opcje.PlatnosciDataTable platnosciDataTable in ((IEnumerable<Opcje.PlatnosciDataTable>) dane.Ustawienia.Platnosci).Where<Opcje.PlatnosciDataTable>((Func<Opcje.PlatnosciDataTable, bool>) (a => a.fp_Id == dane.Ustawienia.FormaPlatnosci)))
         {
-          num6 = platnosciDataTable.fp_Typ;
-          num7 = platnosciDataTable.fp_Termin;
-          num8 = platnosciDataTable.KontrahentId;
+          typPlatnosci = platnosciDataTable.fp_Typ;
+          terminPlatnosci = platnosciDataTable.fp_Termin;
+          kontrahentPlatnosciId = platnosciDataTable.KontrahentId;
         }
-        platnosci_frp.setPlatnosc(num6, dane.Ustawienia.FormaPlatnosci, dane.WartBrutto, num7);
+        platnosci_frp.setPlatnosc(typPlatnosci, dane.Ustawienia.FormaPlatnosci, dane.WartBrutto, terminPlatnosci);
       }
       dokument.Dok_PlatId = platnosci_frp.dok_PlatId;
       dokument.Dok_KartaId = platnosci_frp.dok_KartaId;
@@ -481,9 +481,9 @@ namespace lormeVan.Set.Zamowienia
       {
         // An update is allowed only for status 6 or 7 with no extended status set. Anything else
         // is refused with event 1, and dane.Id ends up 0.
-        int num12 = dokument.SprawdzStatus(dokument.Dok_Id);
+        int statusDokumentu = dokument.SprawdzStatus(dokument.Dok_Id);
         dokument.SprawdzStatusEx(dokument.Dok_Id);
-        if (num12 != 6 && num12 != 7 || dokument.SprawdzStatusEx(dokument.Dok_Id) > 0)
+        if (statusDokumentu != 6 && statusDokumentu != 7 || dokument.SprawdzStatusEx(dokument.Dok_Id) > 0)
         {
           flag = false;
           this.ErrMsg = "Aktualizacja dokumentu: Status dokumentu nie pozwala na aktualizację. Dokument: " + dane.NrPelnyOryg;
@@ -507,7 +507,7 @@ namespace lormeVan.Set.Zamowienia
             this.ErrMsg = "Aktualizacja dokumentu (usuwanie): " + dokument.ErrMsg;
           }
           else
-            flag = this.DodawaniePozycjiDoZamowienia(dokument, num4, dane, kurs, transaction.Country > 0 ? transaction.Country : dane.Kraj, dane.OrderPurchisePrice, dane.GUID, true, dane.SklepId, dane.BruttoRabat, dane.Kompensata, true, num3, removeItemList);
+            flag = this.DodawaniePozycjiDoZamowienia(dokument, poziomCen, dane, kurs, transaction.Country > 0 ? transaction.Country : dane.Kraj, dane.OrderPurchisePrice, dane.GUID, true, dane.SklepId, dane.BruttoRabat, dane.Kompensata, true, rodzajOperacjiVat, removeItemList);
         }
         else
         {
@@ -531,7 +531,7 @@ namespace lormeVan.Set.Zamowienia
           this.EventID = 14;
       }
       else
-        flag = this.DodawaniePozycjiDoZamowienia(dokument, num4, dane, kurs, transaction.Country > 0 ? transaction.Country : dane.Kraj, dane.OrderPurchisePrice, dane.GUID, false, dane.SklepId, dane.BruttoRabat, dane.Kompensata, false, num3, null);
+        flag = this.DodawaniePozycjiDoZamowienia(dokument, poziomCen, dane, kurs, transaction.Country > 0 ? transaction.Country : dane.Kraj, dane.OrderPurchisePrice, dane.GUID, false, dane.SklepId, dane.BruttoRabat, dane.Kompensata, false, rodzajOperacjiVat, null);
       if (flag)
       {
         // Stock completion runs only after the header and lines have succeeded. Its warehouse
@@ -558,7 +558,7 @@ namespace lormeVan.Set.Zamowienia
         // A payment is recorded only for banking orders with a bank account, a payment form linked
         // to a contractor, and a paid amount above zero. A failed payment result is dropped
         // without changing the overall return value.
-        if (dane.IsBankingOperation && dane.BankAccount > 0 && num8 > 0)
+        if (dane.IsBankingOperation && dane.BankAccount > 0 && kontrahentPlatnosciId > 0)
         {
           Decimal? zaplacono = dane.Zaplacono;
           Decimal num10 = 0M;
@@ -573,7 +573,7 @@ namespace lormeVan.Set.Zamowienia
             };
             zaplacono = dane.Zaplacono;
             bankOperation.Amount = zaplacono.Value;
-            bankOperation.Cesja = num8;
+            bankOperation.Cesja = kontrahentPlatnosciId;
             bankOperation.Currency = dane.Waluta;
             bankOperation.Date = dane.DataWyst;
             bankOperation.TransactionId = dane.NumerTransakcji;
