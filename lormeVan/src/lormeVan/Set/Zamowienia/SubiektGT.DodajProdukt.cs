@@ -354,11 +354,9 @@ namespace lormeVan.Set.Zamowienia
 			bool flag2 = true;
 			string text = string.Empty;
 			string str = string.Empty;
-			bool flag3 = czyCecha;
-			if (flag3)
+			if (czyCecha)
 			{
-				bool flag4 = cechaSymbol != string.Empty;
-				if (flag4)
+				if (cechaSymbol != string.Empty)
 				{
 					text = cechaSymbol;
 				}
@@ -371,11 +369,9 @@ namespace lormeVan.Set.Zamowienia
 					subiektGT.Trans = (System.Data.SqlClient.SqlTransaction)this.Trans;
 					// Attribute ids are joined to the base symbol with the configured separator,
 					// e.g. symbol, separator, id1, separator, id2.
-					bool flag5 = itm.Atrybut.Wartosc != string.Empty && itm.Atrybut.Wartosc2 != string.Empty && Ustawienia.CzyAtrybuty;
-					if (flag5)
+					if (itm.Atrybut.Wartosc != string.Empty && itm.Atrybut.Wartosc2 != string.Empty && Ustawienia.CzyAtrybuty)
 					{
-						bool flag6 = subiektGT.Dodaj(string.Format("{0}:{1}", itm.Atrybut.Nazwa.Trim(), itm.Atrybut.Wartosc.Trim()), out idCecha) && subiektGT.Dodaj(string.Format("{0}:{1}", itm.Atrybut.Nazwa2.Trim(), itm.Atrybut.Wartosc2.Trim()), out idCecha2);
-						if (flag6)
+						if (subiektGT.Dodaj(string.Format("{0}:{1}", itm.Atrybut.Nazwa.Trim(), itm.Atrybut.Wartosc.Trim()), out idCecha) && subiektGT.Dodaj(string.Format("{0}:{1}", itm.Atrybut.Nazwa2.Trim(), itm.Atrybut.Wartosc2.Trim()), out idCecha2))
 						{
 							text = string.Format("{0}{3}{1}{3}{2}", new object[]
 							{
@@ -401,11 +397,9 @@ namespace lormeVan.Set.Zamowienia
 					}
 					else
 					{
-						bool flag7 = itm.Atrybut.Wartosc != string.Empty && itm.Atrybut.Wartosc2 == string.Empty && Ustawienia.CzyAtrybuty;
-						if (flag7)
+						if (itm.Atrybut.Wartosc != string.Empty && itm.Atrybut.Wartosc2 == string.Empty && Ustawienia.CzyAtrybuty)
 						{
-							bool flag8 = subiektGT.Dodaj(string.Format("{0}:{1}", itm.Atrybut.Nazwa.Trim(), itm.Atrybut.Wartosc.Trim()), out idCecha);
-							if (flag8)
+							if (subiektGT.Dodaj(string.Format("{0}:{1}", itm.Atrybut.Nazwa.Trim(), itm.Atrybut.Wartosc.Trim()), out idCecha))
 							{
 								text = string.Format("{0}{2}{1}", pomoc.CheckSymbol(itm.Symbol, Ustawienia.separatorAtrybutu), idCecha, Ustawienia.separatorAtrybutu);
 								str = string.Format("{0}: {1}", itm.Atrybut.Nazwa, itm.Atrybut.Wartosc);
@@ -418,8 +412,7 @@ namespace lormeVan.Set.Zamowienia
 						}
 						else
 						{
-							bool flag9 = subiektGT.Dodaj(string.Format("{0}:{1}", itm.Atrybut.Nazwa2.Trim(), itm.Atrybut.Wartosc2.Trim()), out idCecha2);
-							if (flag9)
+							if (subiektGT.Dodaj(string.Format("{0}:{1}", itm.Atrybut.Nazwa2.Trim(), itm.Atrybut.Wartosc2.Trim()), out idCecha2))
 							{
 								text = string.Format("{0}{2}{1}", pomoc.CheckSymbol(itm.Symbol, Ustawienia.separatorAtrybutu), idCecha2, Ustawienia.separatorAtrybutu);
 								str = string.Format("{0}: {1}", itm.Atrybut.Nazwa2, itm.Atrybut.Wartosc2);
@@ -495,22 +488,18 @@ namespace lormeVan.Set.Zamowienia
 			produkt.Tw_jednmiaryzak = itm.JMs;
 			produkt.Tw_kodtowaru = itm.Symbol;
 			produkt.Tw_nazwa = itm.Nazwa;
-			bool flag10 = Ustawienia.DefaultProductGroup > 0;
-			if (flag10)
+			if (Ustawienia.DefaultProductGroup > 0)
 			{
 				produkt.Tw_idgrupa = Ustawienia.DefaultProductGroup;
 			}
-			bool flag11 = itm.Volume != null;
-			if (flag11)
+			if (itm.Volume != null)
 			{
-				bool flag12 = itm.Volume.Value > 0m;
-				if (flag12)
+				if (itm.Volume.Value > 0m)
 				{
 					produkt.Tw_objetosc = itm.Volume.Value;
 				}
 			}
-			bool flag13 = string.IsNullOrEmpty(itm.ShortDescription);
-			if (flag13)
+			if (string.IsNullOrEmpty(itm.ShortDescription))
 			{
 				produkt.Tw_opis = string.Format("{0} {1}", itm.Nazwa, str);
 			}
@@ -519,15 +508,13 @@ namespace lormeVan.Set.Zamowienia
 				produkt.Tw_opis = itm.ShortDescription;
 			}
 			// With ZestawJezeliNieMa every new non-service product is created as kit type 8.
-			bool flag14 = Ustawienia.ZestawJezeliNieMa && !itm.CzyUsluga;
-			if (flag14)
+			if (Ustawienia.ZestawJezeliNieMa && !itm.CzyUsluga)
 			{
 				produkt.Tw_rodzaj = 8;
 			}
 			else
 			{
-				bool flag15 = itm.CzyUsluga || this.CzyUsluga(itm.Symbol.ToLower());
-				if (flag15)
+				if (itm.CzyUsluga || this.CzyUsluga(itm.Symbol.ToLower()))
 				{
 					produkt.Tw_rodzaj = 2;
 				}
@@ -536,15 +523,13 @@ namespace lormeVan.Set.Zamowienia
 					produkt.Tw_rodzaj = 1;
 				}
 			}
-			bool flag16 = !string.IsNullOrEmpty(itm.EAN);
-			if (flag16)
+			if (!string.IsNullOrEmpty(itm.EAN))
 			{
 				produkt.Tw_podstkodkresk = itm.EAN;
 			}
 			produkt.Tw_idpodstdostawca = 0;
 			produkt.Tw_urznazwa = itm.Nazwa;
-			bool flag17 = !string.IsNullOrEmpty(itm.Producent);
-			if (flag17)
+			if (!string.IsNullOrEmpty(itm.Producent))
 			{
 				produkt.Tw_idproducenta = this.GetProducent(itm.Producent);
 			}
@@ -553,19 +538,16 @@ namespace lormeVan.Set.Zamowienia
 			int num = subiekt_api.sys.znajdzTowar(produkt.Tw_symbol, (System.Data.SqlClient.SqlConnection)this.Conn, (System.Data.SqlClient.SqlTransaction)this.Trans);
 			// Dodaj runs only when the symbol does not exist yet; the result is success only when
 			// it did not exist and the insert succeeded.
-			bool flag18 = num < 1 && num != produkt.Tw_id && produkt.Dodaj();
-			if (flag18)
+			if (num < 1 && num != produkt.Tw_id && produkt.Dodaj())
 			{
 				towar = produkt.Tw_id;
 				remember.Add(new SubiektGT.RememberItem { Id = towar, Symbol = produkt.Tw_symbol });
 				// Each later step runs only if the previous ones succeeded.
-				bool flag19 = czyCecha && !this.InsertRozmiary(LP, czyCecha, towar, itm.Atrybut, Ustawienia, itm);
-				if (flag19)
+				if (czyCecha && !this.InsertRozmiary(LP, czyCecha, towar, itm.Atrybut, Ustawienia, itm))
 				{
 					flag2 = false;
 				}
-				bool flag20 = flag2;
-				if (flag20)
+				if (flag2)
 				{
 					bool flag21 = !this.InsertCeny(new SubiektGT.InputPrice
 					{
@@ -588,16 +570,14 @@ namespace lormeVan.Set.Zamowienia
 						flag2 = false;
 					}
 				}
-				bool flag22 = flag2 && !this.InsertStan(LP, towar, Ustawienia.Magazyn);
-				if (flag22)
+				if (flag2 && !this.InsertStan(LP, towar, Ustawienia.Magazyn))
 				{
 					flag2 = false;
 				}
 			}
 			else
 			{
-				bool flag23 = num > 0;
-				if (flag23)
+				if (num > 0)
 				{
 					towar = 0;
 					flag2 = false;
@@ -622,8 +602,7 @@ namespace lormeVan.Set.Zamowienia
 		{
 			this.ErrMsg = string.Empty;
 			bool flag = true;
-			bool flag2 = czyCecha;
-			if (flag2)
+			if (czyCecha)
 			{
 				string text = string.Format("{0}:{1}", atr.Nazwa, atr.Wartosc);
 				string text2 = string.Empty;
@@ -633,21 +612,18 @@ namespace lormeVan.Set.Zamowienia
 				subiektGT.Conn = (System.Data.SqlClient.SqlConnection)this.Conn;
 				subiektGT.Trans = (System.Data.SqlClient.SqlTransaction)this.Trans;
 				subiektGT.Dodaj(text, out idCecha);
-				bool flag3 = atr.Nazwa2 != string.Empty && atr.Wartosc2 != string.Empty;
-				if (flag3)
+				if (atr.Nazwa2 != string.Empty && atr.Wartosc2 != string.Empty)
 				{
 					text2 = string.Format("{0}:{1}", atr.Nazwa2, atr.Wartosc2);
 					subiektGT.Dodaj(text2, out idCecha2);
 				}
-				bool flag4 = atr.Wartosc != string.Empty;
-				if (flag4)
+				if (atr.Wartosc != string.Empty)
 				{
 					bool czyAtrybutyzPolaWlasnego = Ustawienia.CzyAtrybutyzPolaWlasnego;
 					if (czyAtrybutyzPolaWlasnego)
 					{
 						string text3 = subiekt_api.sys.znajdzPoleWlasne(atr.Nazwa, (System.Data.SqlClient.SqlConnection)this.Conn, (System.Data.SqlClient.SqlTransaction)this.Trans);
-						bool flag5 = !subiekt_api.sys.ustawPoleWlasneProduktu(towar, text3, atr.Wartosc, (System.Data.SqlClient.SqlConnection)this.Conn, (System.Data.SqlClient.SqlTransaction)this.Trans);
-						if (flag5)
+						if (!subiekt_api.sys.ustawPoleWlasneProduktu(towar, text3, atr.Wartosc, (System.Data.SqlClient.SqlConnection)this.Conn, (System.Data.SqlClient.SqlTransaction)this.Trans))
 						{
 							flag = false;
 							this.ErrMsg = string.Format("Błąd przy dodawaniu cech do produktów. Produkt: {0}. Kod: {1}. Cecha: {2}. IdCecha:{3}", new object[]
@@ -661,23 +637,20 @@ namespace lormeVan.Set.Zamowienia
 					}
 					else
 					{
-						bool flag6 = !subiektGT.DodajAtrybut(towar, idCecha);
-						if (flag6)
+						if (!subiektGT.DodajAtrybut(towar, idCecha))
 						{
 							flag = false;
 							this.ErrMsg = subiektGT.ErrMsg;
 						}
 					}
 				}
-				bool flag7 = atr.Wartosc2 != string.Empty;
-				if (flag7)
+				if (atr.Wartosc2 != string.Empty)
 				{
 					bool czyAtrybutyzPolaWlasnego2 = Ustawienia.CzyAtrybutyzPolaWlasnego;
 					if (czyAtrybutyzPolaWlasnego2)
 					{
 						string text3 = subiekt_api.sys.znajdzPoleWlasne(atr.Nazwa2, (System.Data.SqlClient.SqlConnection)this.Conn, (System.Data.SqlClient.SqlTransaction)this.Trans);
-						bool flag8 = !subiekt_api.sys.ustawPoleWlasneProduktu(towar, text3, atr.Wartosc2, (System.Data.SqlClient.SqlConnection)this.Conn, (System.Data.SqlClient.SqlTransaction)this.Trans);
-						if (flag8)
+						if (!subiekt_api.sys.ustawPoleWlasneProduktu(towar, text3, atr.Wartosc2, (System.Data.SqlClient.SqlConnection)this.Conn, (System.Data.SqlClient.SqlTransaction)this.Trans))
 						{
 							flag = false;
 							this.ErrMsg = string.Format("Błąd przy dodawaniu cech do produktów. Produkt: {0}. Kod: {1}. Cecha: {2}. IdCecha:{3}", new object[]
@@ -691,8 +664,7 @@ namespace lormeVan.Set.Zamowienia
 					}
 					else
 					{
-						bool flag9 = !subiektGT.DodajAtrybut(towar, idCecha2);
-						if (flag9)
+						if (!subiektGT.DodajAtrybut(towar, idCecha2))
 						{
 							flag = false;
 							this.ErrMsg = subiektGT.ErrMsg;
@@ -720,15 +692,13 @@ namespace lormeVan.Set.Zamowienia
 			stan.St_stanmin = 0m;
 			stan.St_stanrez = 0m;
 			List<int> magazyny = subiekt_api.pro.Stan.GetMagazyny((System.Data.SqlClient.SqlConnection)this.Conn, (System.Data.SqlClient.SqlTransaction)this.Trans);
-			bool flag2 = magazyny != null;
-			if (flag2)
+			if (magazyny != null)
 			{
 				foreach (int num in magazyny)
 				{
 					stan.St_towid = Towar;
 					stan.St_magid = num;
-					bool flag3 = stan.Sprawdz() == 0 && !stan.Dodaj();
-					if (flag3)
+					if (stan.Sprawdz() == 0 && !stan.Dodaj())
 					{
 						this.ErrMsg = stan.ErrMsg;
 						flag = false;
@@ -773,30 +743,26 @@ namespace lormeVan.Set.Zamowienia
 			lormeVan.Set.Produkty.SubiektGT.JakaCena(string.Format("CenaNetto{0}", input.Level1), input.Net1, input.Vat, ref ceny, input.Gross1);
 			// Wholesale level is written only for a non-empty level other than "0" with a positive
 			// net; gross is passed only when it is positive too.
-			bool flag2 = !string.IsNullOrEmpty(input.Level2) && input.Level2 != "0" && input.Net2 > 0m && input.Gross2 > 0m;
-			if (flag2)
+			if (!string.IsNullOrEmpty(input.Level2) && input.Level2 != "0" && input.Net2 > 0m && input.Gross2 > 0m)
 			{
 				lormeVan.Set.Produkty.SubiektGT.JakaCena(string.Format("CenaNetto{0}", input.Level2), input.Net2, input.Vat, ref ceny, input.Gross2);
 			}
 			else
 			{
-				bool flag3 = !string.IsNullOrEmpty(input.Level2) && input.Level2 != "0" && input.Net2 > 0m;
-				if (flag3)
+				if (!string.IsNullOrEmpty(input.Level2) && input.Level2 != "0" && input.Net2 > 0m)
 				{
 					lormeVan.Set.Produkty.SubiektGT.JakaCena(string.Format("CenaNetto{0}", input.Level2), input.Net2, input.Vat, ref ceny, 0m);
 				}
 			}
 			lormeVan.Set.Produkty.SubiektGT.JakaWaluta(string.Format("CenaNetto{0}", input.Level1), input.Currency1, ref ceny);
-			bool flag4 = !string.IsNullOrEmpty(input.Level2) && input.Level2 != "0";
-			if (flag4)
+			if (!string.IsNullOrEmpty(input.Level2) && input.Level2 != "0")
 			{
 				lormeVan.Set.Produkty.SubiektGT.JakaWaluta(string.Format("CenaNetto{0}", input.Level2), input.Currency2, ref ceny);
 			}
 			bool isNewProduct2 = input.IsNewProduct;
 			if (isNewProduct2)
 			{
-				bool flag5 = !ceny.Dodaj();
-				if (flag5)
+				if (!ceny.Dodaj())
 				{
 					result = false;
 					this.ErrMsg = string.Format("Błąd przy dodawaniu ceny dla produktu *{0}*. Opis: {1}", input.SKU, ceny.ErrMsg);
@@ -804,8 +770,7 @@ namespace lormeVan.Set.Zamowienia
 			}
 			else
 			{
-				bool flag6 = !ceny.Zmien();
-				if (flag6)
+				if (!ceny.Zmien())
 				{
 					result = false;
 					this.ErrMsg = string.Format("Błąd przy dodawaniu ceny dla produktu *{0}*. Opis: {1}", input.SKU, ceny.ErrMsg);
