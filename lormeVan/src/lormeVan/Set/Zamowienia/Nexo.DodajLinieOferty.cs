@@ -59,7 +59,7 @@ namespace lormeVan.Set.Zamowienia
         /// <summary>
         /// Adds the order lines to the sales document and accumulates their net, VAT and gross
         /// totals in wyjscie. It returns false when it stops early, and ErrMsg and sometimes
-        /// EventID then say why. An outer exception leaves flag1 false, but the trailing set and
+        /// EventID then say why. An outer exception leaves wynik false, but the trailing set and
         /// substitute steps still run.
         /// </summary>
         private bool DodajLinie(IOferta dok, List<Linia> Linie, Opcje.Linia Ustawienia, long dokumentSklepId, out Wartosci wyjscie, decimal totalWithRabat, bool kompensata, List<VatMap> VatMaps, int kraj, bool isUpdated, bool withoutRemoveLines, bool? veriefiedVIES, bool? deliveryToPoland, bool isCompany, bool orderMultiWarehouse, AspektWariantu aspekt)
@@ -67,8 +67,8 @@ namespace lormeVan.Set.Zamowienia
             Uchwyt Conn = (Uchwyt)this.Conn;
             wyjscie = new Wartosci();
             ErrMsg = string.Empty;
-            bool flag1 = true;
-            int num1 = 1;
+            bool wynik = true;
+            int lp = 1;
             ErrMsg = string.Empty;
             NoweLinie = new List<Linia>();
             // When sets are split, NoweLinie is a new list built from Linie. Otherwise NoweLinie
@@ -93,7 +93,7 @@ namespace lormeVan.Set.Zamowienia
             Asortyment item = null;
             if (ErrMsg == string.Empty)
             {
-                IAsortymenty objectOfType3 = null;
+                IAsortymenty asortymenty = null;
                 try
                 {
                     // On an update that keeps existing lines, each document position is matched
@@ -109,46 +109,46 @@ namespace lormeVan.Set.Zamowienia
                             // one whose ID equals the split component id wins. If that also fails,
                             // the fallback compares the line price with the position's discounted
                             // gross price.
-                            var item1 = (list.Count == 1 ? list.FirstOrDefault() : list.Where(a => a.ID == PelnyIDSkladnikaSplit(xLine.PelnyIDSkladnika)).FirstOrDefault()) ?? list.Where(a => a.Cena == xLine.Cena.BruttoPoRabacie).FirstOrDefault();
-                            if (item1 != null)
+                            var znalezionaLinia = (list.Count == 1 ? list.FirstOrDefault() : list.Where(a => a.ID == PelnyIDSkladnikaSplit(xLine.PelnyIDSkladnika)).FirstOrDefault()) ?? list.Where(a => a.Cena == xLine.Cena.BruttoPoRabacie).FirstOrDefault();
+                            if (znalezionaLinia != null)
                             {
-                                xLine.Ilosc = item1.Ilosc;
+                                xLine.Ilosc = znalezionaLinia.Ilosc;
                                 decimal cenaBrutto;
                                 decimal cenaNetto;
-                                decimal num2;
-                                decimal num3;
+                                decimal cenaNettoPoRabacie;
+                                decimal cenaBruttoPoRabacie;
                                 // Shop ids 1, 7 and 12 supply net prices, and gross is derived
                                 // from them. All other shops supply gross prices, and net is
                                 // derived. Example at a 0.23 rate: net 10.00 gives gross 12.30,
                                 // and gross 12.30 gives net 10.00.
                                 if (dokumentSklepId == 1 || dokumentSklepId == 7 || dokumentSklepId == 12)
                                 {
-                                    cenaNetto = item1.CenaNetto;
+                                    cenaNetto = znalezionaLinia.CenaNetto;
                                     cenaBrutto = Math.Round(cenaNetto * (1 + xLine.AsortymentAktualny.StawkaVatSprzedaz.Stawka), 2);
                                 }
                                 else
                                 {
-                                    cenaBrutto = item1.CenaBrutto;
+                                    cenaBrutto = znalezionaLinia.CenaBrutto;
                                     cenaNetto = Math.Round(cenaBrutto / (1 + xLine.AsortymentAktualny.StawkaVatSprzedaz.Stawka), 2);
                                 }
                                 if (Ustawienia.RabatUst)
                                 {
-                                    item1.Rabat = GetRabatKontrahenata(Ustawienia.Kontrahent);
+                                    znalezionaLinia.Rabat = GetRabatKontrahenata(Ustawienia.Kontrahent);
                                     if (Ustawienia.CzyPoleTresc)
-                                        item1.Rabat = Obnizka(item1.Rabat);
+                                        znalezionaLinia.Rabat = Obnizka(znalezionaLinia.Rabat);
                                 }
                                 // The discount is a percentage of both net and gross, each rounded
                                 // to 2 places on its own. Example at 10%: net 10.00 becomes 9.00,
                                 // and gross 12.30 becomes 11.07.
-                                if (item1.Rabat > 0)
+                                if (znalezionaLinia.Rabat > 0)
                                 {
-                                    num2 = Math.Round(cenaNetto - cenaNetto * item1.Rabat / 100m, 2);
-                                    num3 = Math.Round(cenaBrutto - cenaBrutto * item1.Rabat / 100m, 2);
+                                    cenaNettoPoRabacie = Math.Round(cenaNetto - cenaNetto * znalezionaLinia.Rabat / 100m, 2);
+                                    cenaBruttoPoRabacie = Math.Round(cenaBrutto - cenaBrutto * znalezionaLinia.Rabat / 100m, 2);
                                 }
                                 else
                                 {
-                                    num2 = cenaNetto;
-                                    num3 = cenaBrutto;
+                                    cenaNettoPoRabacie = cenaNetto;
+                                    cenaBruttoPoRabacie = cenaBrutto;
                                 }
                                 if (!Ustawienia.niePrzeliczajCen)
                                 {
@@ -158,16 +158,16 @@ namespace lormeVan.Set.Zamowienia
                                         // discounted price or the original price differs from what
                                         // the position already holds. Equal values leave the
                                         // position untouched.
-                                        if (cenaNetto != xLine.Cena.NettoPrzedRabatem || num2 != xLine.Cena.NettoPoRabacie || item1.CenaOryginalna != xLine.Cena.NettoPrzedRabatem)
+                                        if (cenaNetto != xLine.Cena.NettoPrzedRabatem || cenaNettoPoRabacie != xLine.Cena.NettoPoRabacie || znalezionaLinia.CenaOryginalna != xLine.Cena.NettoPrzedRabatem)
                                         {
-                                            xLine.Cena.NettoPrzedRabatem = Ustawienia.CzyCenaOryginalna ? item1.CenaOryginalna : cenaNetto;
-                                            xLine.Cena.NettoPoRabacie = num2;
+                                            xLine.Cena.NettoPrzedRabatem = Ustawienia.CzyCenaOryginalna ? znalezionaLinia.CenaOryginalna : cenaNetto;
+                                            xLine.Cena.NettoPoRabacie = cenaNettoPoRabacie;
                                         }
                                     }
-                                    else if (cenaBrutto != xLine.Cena.BruttoPrzedRabatem || num3 != xLine.Cena.BruttoPoRabacie || item1.CenaOryginalna != xLine.Cena.BruttoPrzedRabatem)
+                                    else if (cenaBrutto != xLine.Cena.BruttoPrzedRabatem || cenaBruttoPoRabacie != xLine.Cena.BruttoPoRabacie || znalezionaLinia.CenaOryginalna != xLine.Cena.BruttoPrzedRabatem)
                                     {
-                                        xLine.Cena.BruttoPrzedRabatem = Ustawienia.CzyCenaOryginalna ? item1.CenaOryginalna : cenaBrutto;
-                                        xLine.Cena.BruttoPoRabacie = num3;
+                                        xLine.Cena.BruttoPrzedRabatem = Ustawienia.CzyCenaOryginalna ? znalezionaLinia.CenaOryginalna : cenaBrutto;
+                                        xLine.Cena.BruttoPoRabacie = cenaBruttoPoRabacie;
                                     }
                                 }
                                 if (Ustawienia.sredniaCenaZakupu)
@@ -177,9 +177,9 @@ namespace lormeVan.Set.Zamowienia
                                 // Totals are rounded per line, and VAT is the line gross minus the
                                 // line net. Example: net 9.00, gross 11.07, quantity 3 gives VAT
                                 // 6.21, net 27.00 and gross 33.21.
-                                wyjscie.Vat += Math.Round((num3 - num2) * xLine.Ilosc, 2);
-                                wyjscie.Netto += Math.Round(num2 * xLine.Ilosc, 2);
-                                wyjscie.Brutto += Math.Round(num3 * xLine.Ilosc, 2);
+                                wyjscie.Vat += Math.Round((cenaBruttoPoRabacie - cenaNettoPoRabacie) * xLine.Ilosc, 2);
+                                wyjscie.Netto += Math.Round(cenaNettoPoRabacie * xLine.Ilosc, 2);
+                                wyjscie.Brutto += Math.Round(cenaBruttoPoRabacie * xLine.Ilosc, 2);
                             }
                             else
                             {
@@ -194,12 +194,12 @@ namespace lormeVan.Set.Zamowienia
 
                             // Marking the shop line as updated stops it from matching a second
                             // position here. It also skips the line in the add loop below.
-                            if (item1 != null)
-                                item1.IsUpdated = true;
+                            if (znalezionaLinia != null)
+                                znalezionaLinia.IsUpdated = true;
                         }
                     }
-                    objectOfType3 = ((Uchwyt)Conn).PodajObiektTypu<IAsortymenty>();
-                    List<Asortyment> list1 = ((IDane<Asortyment>)objectOfType3.Dane).Nieaktywne().ToList();
+                    asortymenty = ((Uchwyt)Conn).PodajObiektTypu<IAsortymenty>();
+                    List<Asortyment> nieaktywne = ((IDane<Asortyment>)asortymenty.Dane).Nieaktywne().ToList();
                     IPanstwa objectOfType4 = ((Uchwyt)Conn).PodajObiektTypu<IPanstwa>();
                     // An unknown country id falls back to Poland.
                     Panstwo panstwo = ((IDane<Panstwo>)objectOfType4.Dane).Wszystkie().Where(a => a.Id == kraj).FirstOrDefault();
@@ -211,7 +211,7 @@ namespace lormeVan.Set.Zamowienia
                     {
                         // A symbol that matches an inactive product is skipped and raises
                         // BlokujNowyProdukt, unless the symbol passes the "_H" check.
-                        if (list1.Where(a => a.Symbol == itm.Symbol && !Symbol(itm.Symbol, "_H")).FirstOrDefault() != null)
+                        if (nieaktywne.Where(a => a.Symbol == itm.Symbol && !Symbol(itm.Symbol, "_H")).FirstOrDefault() != null)
                         {
                             BlokujNowyProdukt = true;
                             continue;
@@ -219,14 +219,14 @@ namespace lormeVan.Set.Zamowienia
 
                         try
                         {
-                            var itemSymbol = SzukajSymbolu(num1, itm, objectOfType3, Ustawienia, out bool zpum, out string skorygowanySymbol);
+                            var itemSymbol = SzukajSymbolu(lp, itm, asortymenty, Ustawienia, out bool zpum, out string skorygowanySymbol);
                             item = itemSymbol;
                             StawkaVat iStawkaVat = null;
-                            bool flag3 = false;
+                            bool stawkaUstalona = false;
                             // This is a company buyer whose VIES check explicitly failed, with
                             // delivery not marked as Poland. It keeps the product's own sales
                             // rate, remapped through VatMaps for the office country code when a
-                            // mapping exists. flag3 stops the second VatMaps pass below.
+                            // mapping exists. stawkaUstalona stops the second VatMaps pass below.
                             if (deliveryToPoland != true && veriefiedVIES == false && isCompany)
                             {
                                 if (iStawkaVat == null)
@@ -234,13 +234,13 @@ namespace lormeVan.Set.Zamowienia
                                 var vatMap = VatMaps.Where(a => a.VAT.ToLower() == item.StawkaVatSprzedaz.Symbol.ToLower() && a.CountryISO == Ustawienia.KodKraju).FirstOrDefault();
                                 if (vatMap != null)
                                     iStawkaVat = getVAT(new Guid(vatMap.NewVAT), Conn, Ustawienia.IsInactiveVAT);
-                                flag3 = true;
+                                stawkaUstalona = true;
                             }
                             else if(deliveryToPoland == true)
                             {
                                 iStawkaVat = item.StawkaVatSprzedaz;
                                 VATzSupiekt = true;
-                                flag3 = true;
+                                stawkaUstalona = true;
                             }
                             else
                             {
@@ -302,7 +302,7 @@ namespace lormeVan.Set.Zamowienia
                             // The mapping from VatMaps here is keyed on the shop VAT symbol, not
                             // the product rate, and applies only when the VIES and delivery
                             // branches did not already handle it.
-                            if (!flag3 && VatMaps != null && VatMaps.Count > 0)
+                            if (!stawkaUstalona && VatMaps != null && VatMaps.Count > 0)
                             {
                                 var vatMap = VatMaps.Where(a => a.VAT.ToLower() == itm.VatS.ToLower() && a.CountryISO == Ustawienia.KodKraju).FirstOrDefault();
                                 if (vatMap != null)
@@ -318,7 +318,7 @@ namespace lormeVan.Set.Zamowienia
                                     {
                                         // A missing product is created unless niedodawajProZam is
                                         // set. A creation failure stops the whole import.
-                                        if (!DodajProdukt(num1, iStawkaVat, zpum, skorygowanySymbol, itm, Ustawienia, out item))
+                                        if (!DodajProdukt(lp, iStawkaVat, zpum, skorygowanySymbol, itm, Ustawienia, out item))
                                             return false;
                                     }
                                     else if (item == null && Ustawienia.blokujNowyProdukt)
@@ -339,7 +339,7 @@ namespace lormeVan.Set.Zamowienia
                                 // substitute symbol so it can be swapped back later.
                                 if (stan == null || (stan != null && stan.IloscDostepna <= 0M))
                                 {
-                                    var zamiennik = ((IDane<Asortyment>)objectOfType3.Dane).Wszystkie().Where(a => a.GrupaZamiennikow == item.GrupaZamiennikow && item.GrupaZamiennikow != Guid.Empty && a.Id != item.Id).SelectMany(a => a.StanyMagazynowe).Where(a => a.IloscDostepna > 0M && a.Magazyn.Id == Ustawienia.Magazyn).OrderByDescending(a => a.IloscDostepna).ToList();
+                                    var zamiennik = ((IDane<Asortyment>)asortymenty.Dane).Wszystkie().Where(a => a.GrupaZamiennikow == item.GrupaZamiennikow && item.GrupaZamiennikow != Guid.Empty && a.Id != item.Id).SelectMany(a => a.StanyMagazynowe).Where(a => a.IloscDostepna > 0M && a.Magazyn.Id == Ustawienia.Magazyn).OrderByDescending(a => a.IloscDostepna).ToList();
                                     if (zamiennik != null && zamiennik.Count > 0)
                                     {
                                         item = zamiennik.FirstOrDefault().Asortyment;
@@ -388,8 +388,8 @@ namespace lormeVan.Set.Zamowienia
                             {
                                 decimal cenaNetto = 0;
                                 decimal cenaBrutto = 0;
-                                decimal num6 = 0;
-                                decimal num7;
+                                decimal cenaNettoPoRabacie = 0;
+                                decimal cenaBruttoPoRabacie;
                                 // With gross prices, or with an unknown product that is not turned
                                 // into a one-off service, the gross price is leading and net is
                                 // derived. Otherwise net is leading. Both use the rate chosen
@@ -412,17 +412,17 @@ namespace lormeVan.Set.Zamowienia
                                 }
                                 if (itm.Rabat > 0)
                                 {
-                                    num6 = Math.Round(cenaNetto - cenaNetto * itm.Rabat / 100m, 2);
-                                    num7 = Math.Round(cenaBrutto - cenaBrutto * itm.Rabat / 100m, 2);
+                                    cenaNettoPoRabacie = Math.Round(cenaNetto - cenaNetto * itm.Rabat / 100m, 2);
+                                    cenaBruttoPoRabacie = Math.Round(cenaBrutto - cenaBrutto * itm.Rabat / 100m, 2);
                                 }
                                 else
                                 {
-                                    num6 = cenaNetto;
-                                    num7 = cenaBrutto;
+                                    cenaNettoPoRabacie = cenaNetto;
+                                    cenaBruttoPoRabacie = cenaBrutto;
                                 }
-                                wyjscie.Vat += Math.Round((num7 - num6) * itm.Ilosc, 2);
-                                wyjscie.Netto += Math.Round(num6 * itm.Ilosc, 2);
-                                wyjscie.Brutto += Math.Round(num7 * itm.Ilosc, 2);
+                                wyjscie.Vat += Math.Round((cenaBruttoPoRabacie - cenaNettoPoRabacie) * itm.Ilosc, 2);
+                                wyjscie.Netto += Math.Round(cenaNettoPoRabacie * itm.Ilosc, 2);
+                                wyjscie.Brutto += Math.Round(cenaBruttoPoRabacie * itm.Ilosc, 2);
                                 PozycjaDokumentu item2 = null;
                                 if (itm.CzyUslugaJednorazowa || (Ustawienia.UslugaJednorazowaJezeliNieMa && item == null))
                                 {
@@ -541,12 +541,12 @@ namespace lormeVan.Set.Zamowienia
                                     // rounded original shop price may replace it, and it is also
                                     // written back into the local variable.
                                     item2.Cena.BruttoPrzedRabatem = Ustawienia.CzyNoweCeny ? cenaBrutto : cenaBrutto = Ustawienia.CzyCenaOryginalna ? Math.Round(itm.CenaOryginalnaBrutto, 2) : cenaBrutto ;
-                                    item2.Cena.BruttoPoRabacie = num7;
+                                    item2.Cena.BruttoPoRabacie = cenaBruttoPoRabacie;
                                 }
                                 else
                                 {
                                     item2.Cena.NettoPrzedRabatem = Ustawienia.CzyNoweCeny ? cenaNetto : cenaNetto = Ustawienia.CzyCenaOryginalna ? Math.Round(itm.CenaOryginalnaNetto, 2) : cenaNetto;
-                                    item2.Cena.NettoPoRabacie = num6;
+                                    item2.Cena.NettoPoRabacie = cenaNettoPoRabacie;
                                 }
 
                                 if(Ustawienia.sredniaCenaZakupu)
@@ -571,12 +571,12 @@ namespace lormeVan.Set.Zamowienia
                 }
                 catch (Exception ex4)
                 {
-                    flag1 = false;
+                    wynik = false;
                     ErrMsg = ex4.Message;
                 }
                 finally
                 {
-                    objectOfType3 = null;
+                    asortymenty = null;
                     item = null;
                 }
             }
@@ -621,7 +621,7 @@ namespace lormeVan.Set.Zamowienia
                     return false;
                 }
             }
-            return flag1;
+            return wynik;
         }
     }
 }
