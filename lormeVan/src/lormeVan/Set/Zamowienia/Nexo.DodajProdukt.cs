@@ -117,14 +117,14 @@ namespace lormeVan.Set.Zamowienia
 					// code. A duplicate EAN is skipped without an error.
 					if (!string.IsNullOrEmpty(itm.EAN))
 					{
-						JednostkaMiaryAsortymentu obj = asortyment.JednostkiMiary.PobierzPodstawowaJednostkaMiary();
-						Asortyment obj2 = asortymenty.Dane.Wszystkie().Where((Asortyment a) => a.PodstawowaJednostkaMiaryAsortymentu.PodstawowyKodKreskowy.Kod == itm.EAN).FirstOrDefault();
-						if (obj.PodstawowyKodKreskowy == null && obj2 == null)
+						JednostkaMiaryAsortymentu jednostkaPodstawowa = asortyment.JednostkiMiary.PobierzPodstawowaJednostkaMiary();
+						Asortyment asortymentZTymEAN = asortymenty.Dane.Wszystkie().Where((Asortyment a) => a.PodstawowaJednostkaMiaryAsortymentu.PodstawowyKodKreskowy.Kod == itm.EAN).FirstOrDefault();
+						if (jednostkaPodstawowa.PodstawowyKodKreskowy == null && asortymentZTymEAN == null)
 						{
 							KodKreskowy kodKreskowy = new KodKreskowy();
 							kodKreskowy.Kod = itm.EAN;
-							obj.KodyKreskowe.Add(kodKreskowy);
-							obj.PodstawowyKodKreskowy = kodKreskowy;
+							jednostkaPodstawowa.KodyKreskowe.Add(kodKreskowy);
+							jednostkaPodstawowa.PodstawowyKodKreskowy = kodKreskowy;
 						}
 					}
 					if (itm.CenaZakupu > decimal.Zero)
@@ -214,7 +214,7 @@ namespace lormeVan.Set.Zamowienia
 					{
 						if (!Ustawienia.CzyAtrybutyModel)
 						{
-							Set.Produkty.Atrybut obj3 = new Set.Produkty.Atrybut
+							Set.Produkty.Atrybut atrybutRozmiaru = new Set.Produkty.Atrybut
 							{
 								Cecha = itm.Atrybut.Nazwa,
 								Cecha2 = itm.Atrybut.Nazwa2,
@@ -225,7 +225,7 @@ namespace lormeVan.Set.Zamowienia
 							};
 							// Size mode attaches the attribute pair to the product that was just
 							// saved.
-							if (!Set.Produkty.Nexo.DodajRozmiar(asortyment, obj3, Ustawienia.IdUstawienia, (Uchwyt)Conn, Ustawienia.ConnStr, ref errMsg))
+							if (!Set.Produkty.Nexo.DodajRozmiar(asortyment, atrybutRozmiaru, Ustawienia.IdUstawienia, (Uchwyt)Conn, Ustawienia.ConnStr, ref errMsg))
 							{
 								ErrMsg = errMsg;
 								result = false;
@@ -295,7 +295,7 @@ namespace lormeVan.Set.Zamowienia
 							}
 							if (result2)
 							{
-								string text4 = string.Empty;
+								string skuWlasciwosci = string.Empty;
 								List<Set.Produkty.Nexo.AddWlasciwosc> list = new List<Set.Produkty.Nexo.AddWlasciwosc>();
 								// Feature values are matched by name without regard to case.
 								// Missing ones are created, then read back by exact name to get
@@ -313,13 +313,13 @@ namespace lormeVan.Set.Zamowienia
 								// Property symbols come from the model signature plus a position
 								// suffix. The first pair gets "-00", the second "-002", and extra
 								// attributes get "-003", "-004" and so on, in list order.
-								text4 = $"{symbolRodzica}-00{string.Empty}";
-								if (list.Where((Set.Produkty.Nexo.AddWlasciwosc a) => a.Name == itm.Atrybut.Nazwa && a.SKU == text4).FirstOrDefault() == null)
+								skuWlasciwosci = $"{symbolRodzica}-00{string.Empty}";
+								if (list.Where((Set.Produkty.Nexo.AddWlasciwosc a) => a.Name == itm.Atrybut.Nazwa && a.SKU == skuWlasciwosci).FirstOrDefault() == null)
 								{
 									list.Add(new Set.Produkty.Nexo.AddWlasciwosc
 									{
 										Name = itm.Atrybut.Nazwa,
-										SKU = text4,
+										SKU = skuWlasciwosci,
 										CechaNexo = new List<CechaAsortymentu>
 										{
 										    cechaAsortymenty
@@ -338,13 +338,13 @@ namespace lormeVan.Set.Zamowienia
 									    }
 									    cechaAsortymenty2 = cechyAsortymentu.Dane.Wszystkie().Where(a => a.Nazwa == itm.Atrybut.Wartosc2).FirstOrDefault();
 									}
-									text4 = $"{symbolRodzica}-00{"2"}";
-									if (list.Where((Set.Produkty.Nexo.AddWlasciwosc a) => a.Name == itm.Atrybut.Nazwa2 && a.SKU == text4).FirstOrDefault() == null)
+									skuWlasciwosci = $"{symbolRodzica}-00{"2"}";
+									if (list.Where((Set.Produkty.Nexo.AddWlasciwosc a) => a.Name == itm.Atrybut.Nazwa2 && a.SKU == skuWlasciwosci).FirstOrDefault() == null)
 									{
 										list.Add(new Set.Produkty.Nexo.AddWlasciwosc
 										{
 											Name = itm.Atrybut.Nazwa2,
-											SKU = text4,
+											SKU = skuWlasciwosci,
 											CechaNexo = new List<CechaAsortymentu>
 											{
 											    cechaAsortymenty2
@@ -354,8 +354,8 @@ namespace lormeVan.Set.Zamowienia
 								}
 								if (itm.Atrybut.AdditionalAttribute != null && itm.Atrybut.AdditionalAttribute.Count > 0)
 								{
-									int num2 = 3;
-									// num2 goes up for every extra attribute, including ones
+									int numerAtrybutu = 3;
+									// numerAtrybutu goes up for every extra attribute, including ones
 									// skipped as duplicates, so the suffixes match the attribute
 									// positions.
 									foreach (emo.SharedCode.webAPI.Order.Dokumenty.Atrybuty xAdditionalAttribute in itm.Atrybut.AdditionalAttribute)
@@ -370,23 +370,23 @@ namespace lormeVan.Set.Zamowienia
 											}
 											cechaAsortymenty3 = cechyAsortymentu.Dane.Wszystkie().Where(a => a.Nazwa == xAdditionalAttribute.Wartosc).FirstOrDefault();
 										}
-										text4 = $"{symbolRodzica}-00{num2}";
-										if (list.Where((Set.Produkty.Nexo.AddWlasciwosc a) => a.Name == xAdditionalAttribute.Nazwa && a.SKU == text4).FirstOrDefault() == null)
+										skuWlasciwosci = $"{symbolRodzica}-00{numerAtrybutu}";
+										if (list.Where((Set.Produkty.Nexo.AddWlasciwosc a) => a.Name == xAdditionalAttribute.Nazwa && a.SKU == skuWlasciwosci).FirstOrDefault() == null)
 										{
 											list.Add(new Set.Produkty.Nexo.AddWlasciwosc
 											{
 												Name = xAdditionalAttribute.Nazwa,
-												SKU = text4,
+												SKU = skuWlasciwosci,
 												CechaNexo = new List<CechaAsortymentu>
 												{
 												    cechaAsortymenty3
 												}
 											});
 										}
-										num2++;
+										numerAtrybutu++;
 									}
 								}
-								int num3 = 1;
+								int lpWlasciwosci = 1;
 								foreach (Set.Produkty.Nexo.AddWlasciwosc item in list)
 								{
 									// Properties are reused by symbol and created only if missing.
@@ -422,12 +422,12 @@ namespace lormeVan.Set.Zamowienia
 									{
 										WlasciwoscModelu wlasciwoscModelu = new WlasciwoscModelu();
 										imodel.Dane.WlasciwosciModelu.Add(wlasciwoscModelu);
-										wlasciwoscModelu.LP = num3;
+										wlasciwoscModelu.LP = lpWlasciwosci;
 										wlasciwoscModelu.Unikalna = true;
 										wlasciwoscModelu.Wlasciwosc = prop4;
 										wlasciwoscModelu.Wymagana = true;
 									}
-									num3++;
+									lpWlasciwosci++;
 								}
 								// The result of this save is not checked. The model is read back
 								// by signature, so the product refers to the stored entity.
@@ -442,10 +442,10 @@ namespace lormeVan.Set.Zamowienia
 									{
 										wlasciwoscAsortymentu = new WlasciwoscAsortymentu();
 										asortyment.Dane.WlasciwosciAsortymentu.Add(wlasciwoscAsortymentu);
-										// num3 keeps counting from where the model loop stopped.
+										// lpWlasciwosci keeps counting from where the model loop stopped.
 										// Product property LP values therefore come after the
 										// model's.
-										wlasciwoscAsortymentu.LP = num3;
+										wlasciwoscAsortymentu.LP = lpWlasciwosci;
 										wlasciwoscAsortymentu.Wlasciwosc = prop4;
 										wlasciwoscAsortymentu.Wymagana = true;
 										wlasciwoscAsortymentu.Unikalna = true;
@@ -457,7 +457,7 @@ namespace lormeVan.Set.Zamowienia
 									{
 										wlasciwoscAsortymentu.CechyAsortymentu.Add(currentProp.CechaNexo.FirstOrDefault());
 									}
-									num3++;
+									lpWlasciwosci++;
 								}
 								// This second save stores the model link and the properties. Its
 								// errors are appended to ErrMsg, but towar is still returned.
