@@ -326,7 +326,7 @@ namespace lormeVan.Set.Zamowienia
           ++lp;
         }
       }
-      SubiektGT.DaneDoKursu kurs = (SubiektGT.DaneDoKursu) null;
+      SubiektGT.DaneDoKursu kurs = null;
       if (dane.Waluta != "PLN")
       {
         kurs = this.GetKurs(dane.Waluta, dane.DataWyst, dane.Ustawienia.IdProgramu);
@@ -588,7 +588,7 @@ namespace lormeVan.Set.Zamowienia
       }
       else
         dane.Id = 0;
-      dokument = (subiekt_api.dok.dokument) null;
+      dokument = null;
       return flag;
     }
   }

@@ -397,18 +397,18 @@ namespace lormeVan.Set.Zamowienia
                         // 20 left to spread. A negative remainder lowers the component prices.
                         foreach (emo.SharedCode.webAPI.Order.ZestawProdukt skladnikZestawu in skladnikiZestawu)
                         {
-                            decimal iloscskl = (decimal)skladnikZestawu.Ilosc * linia.Ilosc;
-                            decimal netto = (decimal)skladnikZestawu.CenaNetto;
-                            decimal brutto = (decimal)skladnikZestawu.CenaBrutto;
+                            decimal iloscskl = skladnikZestawu.Ilosc * linia.Ilosc;
+                            decimal netto = skladnikZestawu.CenaNetto;
+                            decimal brutto = skladnikZestawu.CenaBrutto;
                             // Component prices are in PLN. For another currency with a rate other
                             // than 1, they are converted to the document currency first.
                             if (waluta != "PLN" & jakiKursSubiekt.Kurs != 1)
                             {
-                                netto = PrzeliczNaWalute((decimal)skladnikZestawu.CenaNetto, jakiKursSubiekt.Kurs, jakiKursSubiekt.WalutaLiczbaJednostek);
-                                brutto = PrzeliczNaWalute(((decimal)skladnikZestawu.CenaBrutto), jakiKursSubiekt.Kurs, jakiKursSubiekt.WalutaLiczbaJednostek);
+                                netto = PrzeliczNaWalute(skladnikZestawu.CenaNetto, jakiKursSubiekt.Kurs, jakiKursSubiekt.WalutaLiczbaJednostek);
+                                brutto = PrzeliczNaWalute(skladnikZestawu.CenaBrutto, jakiKursSubiekt.Kurs, jakiKursSubiekt.WalutaLiczbaJednostek);
                             }
 
-                            decimal vat = (decimal)skladnikZestawu.VAT;
+                            decimal vat = skladnikZestawu.VAT;
                             if (Ustawienia.VATzZestawu)
                             {
                                 vat = linia.VatW * 100;
@@ -446,7 +446,7 @@ namespace lormeVan.Set.Zamowienia
                         {
                             foreach (emo.SharedCode.webAPI.Order.ZestawProdukt skladnikZestawu in skladnikiZestawu)
                             {
-                                decimal iloscskl = (decimal)skladnikZestawu.Ilosc * linia.Ilosc;
+                                decimal iloscskl = skladnikZestawu.Ilosc * linia.Ilosc;
                                 decimal proporcja = 1;
 
                                 if (czymzstaniejrealizacja)
@@ -455,11 +455,11 @@ namespace lormeVan.Set.Zamowienia
                                     if (waluta != "PLN" & jakiKursSubiekt.Kurs != 1)
                                     {
                                         wartoscwsk = skladnikiZestawu.Sum(a => a.Ilosc * PrzeliczNaWalute(a.CenaBrutto, jakiKursSubiekt.Kurs, jakiKursSubiekt.WalutaLiczbaJednostek));
-                                        proporcja = (PrzeliczNaWalute(skladnikZestawu.CenaBrutto,jakiKursSubiekt.Kurs,jakiKursSubiekt.WalutaLiczbaJednostek) * (decimal)skladnikZestawu.Ilosc) / wartoscwsk;
+                                        proporcja = (PrzeliczNaWalute(skladnikZestawu.CenaBrutto,jakiKursSubiekt.Kurs,jakiKursSubiekt.WalutaLiczbaJednostek) * skladnikZestawu.Ilosc) / wartoscwsk;
                                     }
                                     else
                                     {
-                                        proporcja = ((decimal)skladnikZestawu.CenaBrutto * (decimal)skladnikZestawu.Ilosc) / wartoscwsk;
+                                        proporcja = (skladnikZestawu.CenaBrutto * skladnikZestawu.Ilosc) / wartoscwsk;
                                     }
                                     // Example for the proportional spread: remainder 20,
                                     // components 30 and 50 (qty 1) → 20 × 30/80 = 7.50 and 20 ×
@@ -485,10 +485,10 @@ namespace lormeVan.Set.Zamowienia
                         {
                             decimal discount = 0;
                             decimal round = 0;
-                            decimal ilosc = (decimal)skladnikZestawu.Ilosc;
+                            decimal ilosc = skladnikZestawu.Ilosc;
                             decimal iloscskl = ilosc * linia.Ilosc; 
 
-                            decimal vat = (decimal)skladnikZestawu.VAT;
+                            decimal vat = skladnikZestawu.VAT;
                             string vatN = skladnikZestawu.VATNazwa;
                             if (Ustawienia.VATzZestawu)
                             {
@@ -513,14 +513,14 @@ namespace lormeVan.Set.Zamowienia
                                 {
                                     temp.Rabat = 0;
                                 }
-                                decimal netto = (decimal)skladnikZestawu.CenaNetto;
-                                decimal brutto = (decimal)skladnikZestawu.CenaBrutto;
+                                decimal netto = skladnikZestawu.CenaNetto;
+                                decimal brutto = skladnikZestawu.CenaBrutto;
                                 if (!Ustawienia.KompletPlus)
                                 {
                                     if (waluta != "PLN" & jakiKursSubiekt.Kurs != 1)
                                     {
-                                        netto = PrzeliczNaWalute((decimal)skladnikZestawu.CenaNetto, jakiKursSubiekt.Kurs, jakiKursSubiekt.WalutaLiczbaJednostek);
-                                        brutto = PrzeliczNaWalute(((decimal)skladnikZestawu.CenaBrutto), jakiKursSubiekt.Kurs, jakiKursSubiekt.WalutaLiczbaJednostek);
+                                        netto = PrzeliczNaWalute(skladnikZestawu.CenaNetto, jakiKursSubiekt.Kurs, jakiKursSubiekt.WalutaLiczbaJednostek);
+                                        brutto = PrzeliczNaWalute(skladnikZestawu.CenaBrutto, jakiKursSubiekt.Kurs, jakiKursSubiekt.WalutaLiczbaJednostek);
                                     }
                                 }
 
