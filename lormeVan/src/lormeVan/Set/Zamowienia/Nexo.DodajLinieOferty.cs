@@ -200,11 +200,11 @@ namespace lormeVan.Set.Zamowienia
                     }
                     asortymenty = ((Uchwyt)Conn).PodajObiektTypu<IAsortymenty>();
                     List<Asortyment> nieaktywne = ((IDane<Asortyment>)asortymenty.Dane).Nieaktywne().ToList();
-                    IPanstwa objectOfType4 = ((Uchwyt)Conn).PodajObiektTypu<IPanstwa>();
+                    IPanstwa panstwa = ((Uchwyt)Conn).PodajObiektTypu<IPanstwa>();
                     // An unknown country id falls back to Poland.
-                    Panstwo panstwo = ((IDane<Panstwo>)objectOfType4.Dane).Wszystkie().Where(a => a.Id == kraj).FirstOrDefault();
+                    Panstwo panstwo = ((IDane<Panstwo>)panstwa.Dane).Wszystkie().Where(a => a.Id == kraj).FirstOrDefault();
                     if (panstwo == null)
-                        panstwo = objectOfType4.DaneDomyslne.PL;
+                        panstwo = panstwa.DaneDomyslne.PL;
 
                     bool VATzSupiekt = false;
                     foreach (Linia itm in NoweLinie.Where(a => !a.Pomin && !a.IsUpdated))
@@ -249,7 +249,7 @@ namespace lormeVan.Set.Zamowienia
                                 // product rate stays. The shop rate is looked up by symbol first,
                                 // with "zw." normalised to "zw", and by numeric value when the
                                 // symbol does not match.
-                                if (objectOfType4.DaneDomyslne.PL.Id == panstwo.Id)
+                                if (panstwa.DaneDomyslne.PL.Id == panstwo.Id)
                                 {
                                     if (Ustawienia.VATzSubiektGT || itm.VatW == 0.0M)
                                     {
@@ -293,7 +293,7 @@ namespace lormeVan.Set.Zamowienia
                                 {
                                     if (itm.VatW == 0.0M)
                                         iStawkaVat = getVAT(itm.VatS.Replace("zw.", "zw"), Conn, Ustawienia.IsInactiveVAT);
-                                    if (objectOfType4.DaneDomyslne.PL.Id != panstwo.Id)
+                                    if (panstwa.DaneDomyslne.PL.Id != panstwo.Id)
                                         iStawkaVat = getVAT(itm.VatW, panstwo, Conn, Ustawienia.IsInactiveVAT);
                                     if (iStawkaVat == null)
                                         iStawkaVat = getVAT(Convert.ToDecimal(itm.VatW), Conn, Ustawienia.IsInactiveVAT);

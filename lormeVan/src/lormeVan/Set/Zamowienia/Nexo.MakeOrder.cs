@@ -1209,11 +1209,11 @@ namespace lormeVan.Set.Zamowienia
                                     {
                                         if (poz.Ilosc != poz.StanRealizacjiZamowienia.SkompletowanaIlosc)
                                         {
-                                            Linia x1 = dane.Linie.Where(a => a.Symbol == poz.AsortymentAktualny.Symbol
+                                            Linia liniaSklepu = dane.Linie.Where(a => a.Symbol == poz.AsortymentAktualny.Symbol
                                                                         && a.Ilosc == poz.Ilosc).FirstOrDefault();
-                                            if (x1 != null && !string.IsNullOrEmpty(x1.EAN))
+                                            if (liniaSklepu != null && !string.IsNullOrEmpty(liniaSklepu.EAN))
                                             {
-                                                braki += string.Format("Brak:{0}", !string.IsNullOrEmpty(x1.EAN) ? x1.EAN : x1.Symbol);
+                                                braki += string.Format("Brak:{0}", !string.IsNullOrEmpty(liniaSklepu.EAN) ? liniaSklepu.EAN : liniaSklepu.Symbol);
                                             }
                                             else
                                             {
