@@ -463,7 +463,7 @@ namespace lormeVan.Set.Zamowienia
                         }
                     }
 
-                    Wartosci wsss = new Wartosci();
+                    Wartosci wartosci = new Wartosci();
                     bool ncomplete = false;
                     dane.Kompletacja = false;
 
@@ -524,13 +524,13 @@ namespace lormeVan.Set.Zamowienia
                     }
                     // If line import fails, the method returns false and the document is disposed
                     // without being saved.
-                    if (!DodajLinie(doc, dane.Linie, dane.UstawieniaLinia, dane.SklepId, out wsss, dane.BruttoRabat, dane.Kompensata, dane.VatMaps, kraj.Id, updateOffer, dane.OrdersOnlyUpdateWithoutRemoveLines, dane.VeriefiedVIES, dane.VIESDeliverytoPoland, dane.IsCompany, dane.OrderMultiWarehouse,wariant))
+                    if (!DodajLinie(doc, dane.Linie, dane.UstawieniaLinia, dane.SklepId, out wartosci, dane.BruttoRabat, dane.Kompensata, dane.VatMaps, kraj.Id, updateOffer, dane.OrdersOnlyUpdateWithoutRemoveLines, dane.VeriefiedVIES, dane.VIESDeliverytoPoland, dane.IsCompany, dane.OrderMultiWarehouse,wariant))
                     {
                         ret = false;
                         return ret;
                     }
 
-                    ((Dokument)doc.Dane).KwotaDoZaplaty = wsss.Brutto;
+                    ((Dokument)doc.Dane).KwotaDoZaplaty = wartosci.Brutto;
 
                     FormaPlatnosci fp = null;
                     IFormyPlatnosci formyPlatnosci = ((Uchwyt)Conn).PodajObiektTypu<IFormyPlatnosci>();
@@ -700,7 +700,7 @@ namespace lormeVan.Set.Zamowienia
                         // A zero total quantity marks the order as needing completion and skips
                         // all shortage checks. Later, ncomplete also stops FlagIdInputAlternative
                         // from replacing FlagIdInput.
-                        if (wsss.SumaIlosci == (decimal)0)
+                        if (wartosci.SumaIlosci == (decimal)0)
                         {
                             ncomplete = true;
                             dane.Kompletacja = true;

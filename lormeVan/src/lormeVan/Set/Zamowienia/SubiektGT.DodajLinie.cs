@@ -542,8 +542,8 @@ namespace lormeVan.Set.Zamowienia
                                 Pozycja.Ob_Rabat = Math.Round(itm.Rabat, 4);
                             }
 
-                            decimal wndsLEO = 0;
-                            decimal wnbsLEO = 0;
+                            decimal wartoscNetto = 0;
+                            decimal wartoscBrutto = 0;
                             if (!itm.CzyUslugaJednorazowa && Ustawienia.CzyRabatLEO && Ustawienia.CennikLEO > 0 && T > 0)
                             {
                                 decimal rabatLEO = subiekt_api.pro.Ceny.GetLeoRabat(T, Ustawienia.Kontrahent, Ustawienia.CennikLEO, Ustawienia.Magazyn, Ustawienia.CzyBrutto ? 0 : 1, (SqlConnection)Conn, (SqlTransaction)Trans);
@@ -558,11 +558,11 @@ namespace lormeVan.Set.Zamowienia
                                     // LEO price 80.00 gives a 20.0000 discount.
                                     Pozycja.Ob_Rabat = Pozycja.Ob_CenaNetto == 0 ? Pozycja.Ob_Rabat : Math.Round((Pozycja.Ob_CenaNetto - rabatLEO) / Pozycja.Ob_CenaNetto * 100, 4);
 
-                                    wndsLEO = Math.Round(Pozycja.Ob_CenaNetto * Pozycja.Ob_Ilosc, 2);
-                                    wndsLEO = Math.Round(wndsLEO - (wndsLEO * Pozycja.Ob_Rabat / 100), 2);
+                                    wartoscNetto = Math.Round(Pozycja.Ob_CenaNetto * Pozycja.Ob_Ilosc, 2);
+                                    wartoscNetto = Math.Round(wartoscNetto - (wartoscNetto * Pozycja.Ob_Rabat / 100), 2);
                                     // Gross value is left unrounded here; it is rounded only after
                                     // currency conversion or carried as is into the totals.
-                                    wnbsLEO = wndsLEO * (1 + VATProc / 100);
+                                    wartoscBrutto = wartoscNetto * (1 + VATProc / 100);
                                 }
                                 else if (rabatLEO > 0 && Ustawienia.CzyBrutto)
                                 {
@@ -574,8 +574,8 @@ namespace lormeVan.Set.Zamowienia
 
                                     Pozycja.Ob_Rabat = Pozycja.Ob_CenaBrutto == 0 ? Pozycja.Ob_Rabat : Math.Round((Pozycja.Ob_CenaBrutto - rabatLEO) / Pozycja.Ob_CenaBrutto * 100, 4);
 
-                                    wnbsLEO = (Math.Round((Pozycja.Ob_CenaBrutto * (1 - Pozycja.Ob_Rabat / 100)), 2)) * Pozycja.Ob_Ilosc;
-                                    wndsLEO = Math.Round(wnbsLEO / (1 + VATProc / 100), 2);
+                                    wartoscBrutto = (Math.Round((Pozycja.Ob_CenaBrutto * (1 - Pozycja.Ob_Rabat / 100)), 2)) * Pozycja.Ob_Ilosc;
+                                    wartoscNetto = Math.Round(wartoscBrutto / (1 + VATProc / 100), 2);
                                 }
                                 else if (Ustawienia.CzyBrutto)
                                 {
@@ -583,8 +583,8 @@ namespace lormeVan.Set.Zamowienia
                                     Pozycja.Ob_CenaBrutto = Math.Round(itm.CenaBrutto, 2);
                                     Pozycja.Ob_CenaWaluta = Pozycja.Ob_CenaBrutto;
 
-                                    wnbsLEO = Math.Round(Pozycja.Ob_CenaBrutto * Pozycja.Ob_Ilosc, 2);
-                                    wndsLEO = Math.Round(wnbsLEO / (1 + VATProc / 100), 2);
+                                    wartoscBrutto = Math.Round(Pozycja.Ob_CenaBrutto * Pozycja.Ob_Ilosc, 2);
+                                    wartoscNetto = Math.Round(wartoscBrutto / (1 + VATProc / 100), 2);
                                 }
                                 else
                                 {
@@ -592,8 +592,8 @@ namespace lormeVan.Set.Zamowienia
                                     Pozycja.Ob_CenaBrutto = Math.Round(itm.CenaNetto * (1 + VATProc / 100), 2);
                                     Pozycja.Ob_CenaWaluta = Pozycja.Ob_CenaNetto;
 
-                                    wndsLEO = Math.Round(Pozycja.Ob_CenaNetto * Pozycja.Ob_Ilosc, 2);
-                                    wnbsLEO = wndsLEO * (1 + VATProc / 100);
+                                    wartoscNetto = Math.Round(Pozycja.Ob_CenaNetto * Pozycja.Ob_Ilosc, 2);
+                                    wartoscBrutto = wartoscNetto * (1 + VATProc / 100);
                                 }
                             }
                             else
@@ -607,8 +607,8 @@ namespace lormeVan.Set.Zamowienia
                                     Pozycja.Ob_CenaBrutto = Math.Round(itm.CenaBrutto, 2);
                                     Pozycja.Ob_CenaWaluta = Pozycja.Ob_CenaBrutto;
 
-                                    wnbsLEO = Math.Round(Pozycja.Ob_CenaBrutto * Pozycja.Ob_Ilosc, 2);
-                                    wndsLEO = Math.Round(wnbsLEO / (1 + VATProc / 100), 2);
+                                    wartoscBrutto = Math.Round(Pozycja.Ob_CenaBrutto * Pozycja.Ob_Ilosc, 2);
+                                    wartoscNetto = Math.Round(wartoscBrutto / (1 + VATProc / 100), 2);
                                 }
                                 else if (removeuslugajednorazowa && !Ustawienia.CzyBrutto)
                                 {
@@ -616,8 +616,8 @@ namespace lormeVan.Set.Zamowienia
                                     Pozycja.Ob_CenaBrutto = Math.Round(itm.CenaNetto * (1 + VATProc / 100), 2);
                                     Pozycja.Ob_CenaWaluta = Pozycja.Ob_CenaNetto;
 
-                                    wndsLEO = Math.Round(Pozycja.Ob_CenaNetto * Pozycja.Ob_Ilosc, 2);
-                                    wnbsLEO = wndsLEO * (1 + VATProc / 100);
+                                    wartoscNetto = Math.Round(Pozycja.Ob_CenaNetto * Pozycja.Ob_Ilosc, 2);
+                                    wartoscBrutto = wartoscNetto * (1 + VATProc / 100);
                                 }
                                 else if (Ustawienia.CzyBrutto)
                                 {
@@ -625,8 +625,8 @@ namespace lormeVan.Set.Zamowienia
                                     Pozycja.Ob_CenaBrutto = Math.Round(itm.CenaBrutto, 2);
                                     Pozycja.Ob_CenaWaluta = Pozycja.Ob_CenaBrutto;
 
-                                    wnbsLEO = Math.Round(Pozycja.Ob_CenaBrutto * Pozycja.Ob_Ilosc, 2);
-                                    wndsLEO = Math.Round(wnbsLEO / (1 + VATProc / 100), 2);
+                                    wartoscBrutto = Math.Round(Pozycja.Ob_CenaBrutto * Pozycja.Ob_Ilosc, 2);
+                                    wartoscNetto = Math.Round(wartoscBrutto / (1 + VATProc / 100), 2);
                                 }
                                 else
                                 {
@@ -634,8 +634,8 @@ namespace lormeVan.Set.Zamowienia
                                     Pozycja.Ob_CenaBrutto = Math.Round(Pozycja.Ob_CenaNetto * (1 + VATProc / 100), 2);
                                     Pozycja.Ob_CenaWaluta = Pozycja.Ob_CenaNetto;
 
-                                    wndsLEO = Math.Round(Pozycja.Ob_CenaNetto * Pozycja.Ob_Ilosc, 2);
-                                    wnbsLEO = wndsLEO * (1 + VATProc / 100);
+                                    wartoscNetto = Math.Round(Pozycja.Ob_CenaNetto * Pozycja.Ob_Ilosc, 2);
+                                    wartoscBrutto = wartoscNetto * (1 + VATProc / 100);
                                 }
 
                                 if (Pozycja.Ob_Rabat > 0 && Ustawienia.CzyBrutto)
@@ -644,16 +644,16 @@ namespace lormeVan.Set.Zamowienia
                                     // multiplies by quantity; e.g. 12.30 at 10% gives 11.07, times
                                     // 3 is 33.21, and net is derived from that, not discounted
                                     // separately.
-                                    wnbsLEO = (Math.Round((Pozycja.Ob_CenaBrutto * (1 - Pozycja.Ob_Rabat / 100)), 2)) * Pozycja.Ob_Ilosc;
-                                    wndsLEO = Math.Round(wnbsLEO / (1 + VATProc / 100), 2);
+                                    wartoscBrutto = (Math.Round((Pozycja.Ob_CenaBrutto * (1 - Pozycja.Ob_Rabat / 100)), 2)) * Pozycja.Ob_Ilosc;
+                                    wartoscNetto = Math.Round(wartoscBrutto / (1 + VATProc / 100), 2);
                                 }
                                 else if (Pozycja.Ob_Rabat > 0)
                                 {
                                     // Net mode discounts the line net value as a whole; 30.00 at
                                     // 10% gives 27.00, then gross is 27.00 times (1 + rate/100)
                                     // without rounding here.
-                                    wndsLEO = Math.Round(wndsLEO - (wndsLEO * Pozycja.Ob_Rabat / 100), 2);
-                                    wnbsLEO = wndsLEO * (1 + VATProc / 100);
+                                    wartoscNetto = Math.Round(wartoscNetto - (wartoscNetto * Pozycja.Ob_Rabat / 100), 2);
+                                    wartoscBrutto = wartoscNetto * (1 + VATProc / 100);
                                 }
                             }
 
@@ -666,16 +666,16 @@ namespace lormeVan.Set.Zamowienia
                                 Pozycja.Ob_CenaNetto = Math.Round(Pozycja.Ob_CenaNetto * (Dokument.Dok_WalutaKurs / (decimal)Dokument.dok_WalutaLiczbaJednostek), 2);
                                 Pozycja.Ob_CenaBrutto = Math.Round(Pozycja.Ob_CenaBrutto * (Dokument.Dok_WalutaKurs / (decimal)Dokument.dok_WalutaLiczbaJednostek), 2);
 
-                                Pozycja.Ob_WartBrutto = Math.Round(wnbsLEO * (Dokument.Dok_WalutaKurs / (decimal)Dokument.dok_WalutaLiczbaJednostek), 2);
-                                Pozycja.Ob_WartNetto = Math.Round(wndsLEO * (Dokument.Dok_WalutaKurs / (decimal)Dokument.dok_WalutaLiczbaJednostek), 2);
+                                Pozycja.Ob_WartBrutto = Math.Round(wartoscBrutto * (Dokument.Dok_WalutaKurs / (decimal)Dokument.dok_WalutaLiczbaJednostek), 2);
+                                Pozycja.Ob_WartNetto = Math.Round(wartoscNetto * (Dokument.Dok_WalutaKurs / (decimal)Dokument.dok_WalutaLiczbaJednostek), 2);
                                 // VAT value is always gross minus net after rounding, so net + VAT
                                 // equals gross exactly on each position.
                                 Pozycja.Ob_WartVat = Math.Round(Pozycja.Ob_WartBrutto - Pozycja.Ob_WartNetto, 2);
                             }
                             else
                             {
-                                Pozycja.Ob_WartBrutto = wnbsLEO;
-                                Pozycja.Ob_WartNetto = wndsLEO;
+                                Pozycja.Ob_WartBrutto = wartoscBrutto;
+                                Pozycja.Ob_WartNetto = wartoscNetto;
                                 Pozycja.Ob_WartVat = Math.Round(Pozycja.Ob_WartBrutto - Pozycja.Ob_WartNetto, 2);
                             }
 
