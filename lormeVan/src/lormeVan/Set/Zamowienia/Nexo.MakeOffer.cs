@@ -751,12 +751,12 @@ namespace lormeVan.Set.Zamowienia
                                         }
 
                                         bool complee = false;
-                                        // For a missing item, this lists every document of type 2
+                                        // For a missing item, this lists every supplier order (ZD)
                                         // with status "do realizacji" that holds it. Formatting
                                         // errors on any one of them are only logged, so the report
                                         // still completes. ",BRAK ZD;" marks items with no such
                                         // document.
-                                        foreach (PozycjaDokumentu ssss in poz.AsortymentAktualny.PozycjeDokumentu.Where(a => a.Dokument.StatusDokumentu.Nazwa.ToLower() == "do realizacji" && a.Dokument.PodajTypDokumentu() == (TypDokumentu)2))
+                                        foreach (PozycjaDokumentu ssss in poz.AsortymentAktualny.PozycjeDokumentu.Where(a => a.Dokument.StatusDokumentu.Nazwa.ToLower() == "do realizacji" && a.Dokument.PodajTypDokumentu() == TypDokumentu.ZamowienieDoDostawcy))
                                         {
 
                                             try
