@@ -756,13 +756,13 @@ namespace lormeVan.Set.Zamowienia
                                         // errors on any one of them are only logged, so the report
                                         // still completes. ",BRAK ZD;" marks items with no such
                                         // document.
-                                        foreach (PozycjaDokumentu ssss in poz.AsortymentAktualny.PozycjeDokumentu.Where(a => a.Dokument.StatusDokumentu.Nazwa.ToLower() == "do realizacji" && a.Dokument.PodajTypDokumentu() == TypDokumentu.ZamowienieDoDostawcy))
+                                        foreach (PozycjaDokumentu pozycjaZD in poz.AsortymentAktualny.PozycjeDokumentu.Where(a => a.Dokument.StatusDokumentu.Nazwa.ToLower() == "do realizacji" && a.Dokument.PodajTypDokumentu() == TypDokumentu.ZamowienieDoDostawcy))
                                         {
 
                                             try
                                             {
                                                 complee = true;
-                                                brakiZwrot += string.Format("Numer {0} {1}, {2}, {3}, flaga: {4};", ssss.Dokument.NumerWewnetrzny.SygnaturaPrzedNr, ssss.Dokument.NumerWewnetrzny.Numer, ssss.Ilosc.Formatuj(0), ssss.Termin != null ? ssss.Termin.Value.ToShortDateString() : "-", ssss.Dokument.FlagaWlasna != null ? ssss.Dokument.FlagaWlasna.Nazwa : "-");
+                                                brakiZwrot += string.Format("Numer {0} {1}, {2}, {3}, flaga: {4};", pozycjaZD.Dokument.NumerWewnetrzny.SygnaturaPrzedNr, pozycjaZD.Dokument.NumerWewnetrzny.Numer, pozycjaZD.Ilosc.Formatuj(0), pozycjaZD.Termin != null ? pozycjaZD.Termin.Value.ToShortDateString() : "-", pozycjaZD.Dokument.FlagaWlasna != null ? pozycjaZD.Dokument.FlagaWlasna.Nazwa : "-");
                                             }
                                             catch (Exception ex)
                                             {
