@@ -198,9 +198,9 @@ namespace lormeVan.Set.Zamowienia
                                 znalezionaLinia.IsUpdated = true;
                         }
                     }
-                    asortymenty = ((Uchwyt)Conn).PodajObiektTypu<IAsortymenty>();
+                    asortymenty = Conn.PodajObiektTypu<IAsortymenty>();
                     List<Asortyment> nieaktywne = ((IDane<Asortyment>)asortymenty.Dane).Nieaktywne().ToList();
-                    IPanstwa panstwa = ((Uchwyt)Conn).PodajObiektTypu<IPanstwa>();
+                    IPanstwa panstwa = Conn.PodajObiektTypu<IPanstwa>();
                     // An unknown country id falls back to Poland.
                     Panstwo panstwo = ((IDane<Panstwo>)panstwa.Dane).Wszystkie().Where(a => a.Id == kraj).FirstOrDefault();
                     if (panstwo == null)
