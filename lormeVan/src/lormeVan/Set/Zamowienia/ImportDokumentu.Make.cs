@@ -1287,8 +1287,8 @@ public partial class ImportDokumentu : IDisposable
                         _zestawy = new List<emo.SharedCode.webAPI.Order.Zestaw>();
                         if (item.Zestawy != null && item.Zestawy.Count > 0)
           {
-            emo.SharedCode.webAPI.Order.Zestaw zz = (emo.SharedCode.webAPI.Order.Zestaw)item.Zestawy[0];
-            _zestawy.Add(zz);
+            emo.SharedCode.webAPI.Order.Zestaw zestaw = (emo.SharedCode.webAPI.Order.Zestaw)item.Zestawy[0];
+            _zestawy.Add(zestaw);
           }
 
                         // A line without a symbol, or with an over-long symbol when ExceededSymbol

@@ -885,10 +885,10 @@ namespace lormeVan.Set.Zamowienia
             // Creates a zero stock record in every warehouse that lacks one, not only in the
             // configured one; the Magazyn argument is not used. It stops at the first failed
             // insert.
-            List<int> woods = subiekt_api.pro.Stan.GetMagazyny((SqlConnection)Conn, (SqlTransaction)Trans);
-            if (woods != null)
+            List<int> magazyny = subiekt_api.pro.Stan.GetMagazyny((SqlConnection)Conn, (SqlTransaction)Trans);
+            if (magazyny != null)
             {
-                foreach (int w in woods)
+                foreach (int w in magazyny)
                 {
                     stan.St_towid = Towar;
                     stan.St_magid = w;

@@ -427,8 +427,8 @@ namespace lormeVan.Set.Zamowienia
                             // mapping is used.
                             if (xVatMaps.Count > 1 && grouping != null && grouping.Count == 1)
                             {
-                                decimal ppp = grouping.FirstOrDefault();
-                                StawkaVat oldVat = getVAT(ppp, kraj, (Uchwyt)Conn, dane.UstawieniaLinia.IsInactiveVAT);
+                                decimal stawka = grouping.FirstOrDefault();
+                                StawkaVat oldVat = getVAT(stawka, kraj, (Uchwyt)Conn, dane.UstawieniaLinia.IsInactiveVAT);
                                 if (oldVat != null)
                                 {
                                     VatMap _xChecktra = dane.VatMaps.Where(a => a.Country == kraj.Id && a.IsCompany == isCompany && a.NegativeVerified == NegativeVerified && a.VAT.ToLower() == oldVat.Id.ToString()).FirstOrDefault();
@@ -475,12 +475,12 @@ namespace lormeVan.Set.Zamowienia
                     if (docOE != null)
                     {
                         updateOffer = true;
-                        ICollection<PozycjaDokumentu> cchh = doc.Dokument.Pozycje;
+                        ICollection<PozycjaDokumentu> pozycje = doc.Dokument.Pozycje;
                         List<PozycjaDokumentu> dr = new List<PozycjaDokumentu>();
                         List<PlatnoscDokumentu> dr2 = new List<PlatnoscDokumentu>();
                         if (!dane.OrdersOnlyUpdateWithoutRemoveLines)
                         {
-                            foreach (PozycjaDokumentu poz in cchh)
+                            foreach (PozycjaDokumentu poz in pozycje)
                             {
                                 dr.Add(poz);
                             }
@@ -738,9 +738,9 @@ namespace lormeVan.Set.Zamowienia
                                             JednostkaMiaryAsortymentu kk = poz.AsortymentAktualny.JednostkiMiar.Where(a => a.Id == poz.JednostkaMiaryAsId).FirstOrDefault();
                                             if (kk.KodyKreskowe.Count > 0)
                                             {
-                                                KodKreskowy kttt = kk.KodyKreskowe.FirstOrDefault();
-                                                if (kttt != null)
-                                                    brakiZwrot += string.Format("Brak: {0}, ", kttt.Kod);
+                                                KodKreskowy kodKreskowy = kk.KodyKreskowe.FirstOrDefault();
+                                                if (kodKreskowy != null)
+                                                    brakiZwrot += string.Format("Brak: {0}, ", kodKreskowy.Kod);
                                                 else
                                                     brakiZwrot += string.Format("Brak: {0}, ", poz.AsortymentAktualny.Symbol);
                                             }
@@ -831,10 +831,10 @@ namespace lormeVan.Set.Zamowienia
                                                         // The fallback price chain is the supplier's
                                                         // declared price, then the position's registered
                                                         // price when the declared price is zero or below.
-                                                        decimal zz = poz.AsortymentAktualny?.DaneAsortymentuDostawcyPodstawowego?.CenaDeklarowana ?? 0;
-                                                        if (zz <= 0)
+                                                        decimal cenaDeklarowana = poz.AsortymentAktualny?.DaneAsortymentuDostawcyPodstawowego?.CenaDeklarowana ?? 0;
+                                                        if (cenaDeklarowana <= 0)
                                                         {
-                                                            zz = poz.CenaEwidencyjna;
+                                                            cenaDeklarowana = poz.CenaEwidencyjna;
                                                         }
                                                         dane.PZ.Add(new DropShippingOrder() 
                                                         {
@@ -842,7 +842,7 @@ namespace lormeVan.Set.Zamowienia
                                                             Distributor = poz.AsortymentAktualny?.DaneAsortymentuDostawcyPodstawowego?.Podmiot?.NazwaSkrocona, 
                                                             DistributoraTaxID = poz.AsortymentAktualny?.DaneAsortymentuDostawcyPodstawowego?.Podmiot?.NIP, 
                                                             DistributorId = (poz.AsortymentAktualny?.DaneAsortymentuDostawcyPodstawowego?.Podmiot?.Id ?? 0), 
-                                                            PurchasePrice = xLine != null && xLine.CenaZakupu == 0 ? zz : xLine.CenaZakupu, 
+                                                            PurchasePrice = xLine != null && xLine.CenaZakupu == 0 ? cenaDeklarowana : xLine.CenaZakupu, 
                                                             Item = poz.AsortymentAktualny.Id, 
                                                             OrderNumber = ((Dokument)doc.Dane).NumerZewnetrzny, 
                                                             OrderWarehouse = dane.Magazyn, 

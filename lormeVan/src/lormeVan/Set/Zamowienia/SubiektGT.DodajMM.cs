@@ -403,8 +403,8 @@ vat_Stawka from tw__Towar Inner JOIN tw_Stan on (st_TowId=tw_Id) Inner JOIN sl_M
 
                 Thread thr = new Thread(() =>
                 {
-                    PodgladMMForm syf = new PodgladMMForm(result, Ustawienia.OpoznienieMM, _przedmioty, this, isExtendedField, Ustawienia.PoleOrderId, Ustawienia.KolejnoscMagazynow.OrderBy(ar => ar.Order).Select(ar => ar.Nazwa).ToList());
-                    syf.ShowDialog();
+                    PodgladMMForm podglad = new PodgladMMForm(result, Ustawienia.OpoznienieMM, _przedmioty, this, isExtendedField, Ustawienia.PoleOrderId, Ustawienia.KolejnoscMagazynow.OrderBy(ar => ar.Order).Select(ar => ar.Nazwa).ToList());
+                    podglad.ShowDialog();
                     source.TrySetResult(result);
                 });
                 thr.SetApartmentState(ApartmentState.STA);

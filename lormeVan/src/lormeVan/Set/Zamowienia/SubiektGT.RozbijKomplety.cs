@@ -597,45 +597,45 @@ namespace lormeVan.Set.Zamowienia
                                 // If no line has quantity 1, one unit is split off the first
                                 // component into its own line carrying the gap. Example: 3 × 9.99
                                 // with a gap of 0.02 → 2 × 9.99 plus 1 × 10.01.
-                                var temptemp = newLinieDokumentuTemp.FirstOrDefault();
-                                temptemp.Ilosc -= 1;
-                                decimal cenabruttotemptemp = temptemp.CenaBrutto + (nettoskladnikow - sumaSkladnikow);
-                                ERP.Dokumenty.Linia temptempTemp = new ERP.Dokumenty.Linia()
+                                var pierwszySkladnik = newLinieDokumentuTemp.FirstOrDefault();
+                                pierwszySkladnik.Ilosc -= 1;
+                                decimal cenaBruttoZRoznica = pierwszySkladnik.CenaBrutto + (nettoskladnikow - sumaSkladnikow);
+                                ERP.Dokumenty.Linia wydzielonaLinia = new ERP.Dokumenty.Linia()
                                 {
-                                    EAN = temptemp.EAN,
+                                    EAN = pierwszySkladnik.EAN,
                                     Ilosc = 1,
-                                    Dystrybutor = temptemp.Dystrybutor,
-                                    CenaBrutto = cenabruttotemptemp,
-                                    Atrybut = temptemp.Atrybut,
-                                    AktualnyStanMagazynowy = temptemp.AktualnyStanMagazynowy,
-                                    Aukcja = temptemp.Aukcja,
-                                    CenaNetto = Math.Round(cenabruttotemptemp / (1 + temptemp.VatW), 2),
-                                    CenaZakupu = temptemp.CenaZakupu,
-                                    Company = temptemp.Company,
-                                    CzyUsluga = temptemp.CzyUsluga,
-                                    CzyUslugaJednorazowa = temptemp.CzyUslugaJednorazowa,
-                                    CzyWirtualny = temptemp.CzyWirtualny,
-                                    erpId = temptemp.erpId,
-                                    Id = temptemp.Id,
-                                    JM = temptemp.JM,
-                                    JMs = temptemp.JMs,
-                                    Nazwa = temptemp.Nazwa,
-                                    Opis = temptemp.Opis,
-                                    Order = temptemp.Order,
-                                    Pomin = temptemp.Pomin,
-                                    Produkt = temptemp.Produkt,
+                                    Dystrybutor = pierwszySkladnik.Dystrybutor,
+                                    CenaBrutto = cenaBruttoZRoznica,
+                                    Atrybut = pierwszySkladnik.Atrybut,
+                                    AktualnyStanMagazynowy = pierwszySkladnik.AktualnyStanMagazynowy,
+                                    Aukcja = pierwszySkladnik.Aukcja,
+                                    CenaNetto = Math.Round(cenaBruttoZRoznica / (1 + pierwszySkladnik.VatW), 2),
+                                    CenaZakupu = pierwszySkladnik.CenaZakupu,
+                                    Company = pierwszySkladnik.Company,
+                                    CzyUsluga = pierwszySkladnik.CzyUsluga,
+                                    CzyUslugaJednorazowa = pierwszySkladnik.CzyUslugaJednorazowa,
+                                    CzyWirtualny = pierwszySkladnik.CzyWirtualny,
+                                    erpId = pierwszySkladnik.erpId,
+                                    Id = pierwszySkladnik.Id,
+                                    JM = pierwszySkladnik.JM,
+                                    JMs = pierwszySkladnik.JMs,
+                                    Nazwa = pierwszySkladnik.Nazwa,
+                                    Opis = pierwszySkladnik.Opis,
+                                    Order = pierwszySkladnik.Order,
+                                    Pomin = pierwszySkladnik.Pomin,
+                                    Produkt = pierwszySkladnik.Produkt,
                                     Rabat = 0,
-                                    ShortDescription = temptemp.ShortDescription,
-                                    Symbol = temptemp.Symbol,
-                                    Vat = temptemp.Vat,
-                                    VatS = temptemp.VatS,
-                                    VatW = temptemp.VatW,
-                                    Warehouse = temptemp.Warehouse,
-                                    Wartosc = cenabruttotemptemp,
-                                    WspolczynnikRotacji = temptemp.WspolczynnikRotacji,
-                                    Zestaw = temptemp.Zestaw
+                                    ShortDescription = pierwszySkladnik.ShortDescription,
+                                    Symbol = pierwszySkladnik.Symbol,
+                                    Vat = pierwszySkladnik.Vat,
+                                    VatS = pierwszySkladnik.VatS,
+                                    VatW = pierwszySkladnik.VatW,
+                                    Warehouse = pierwszySkladnik.Warehouse,
+                                    Wartosc = cenaBruttoZRoznica,
+                                    WspolczynnikRotacji = pierwszySkladnik.WspolczynnikRotacji,
+                                    Zestaw = pierwszySkladnik.Zestaw
                                 };
-                                newLinieDokumentuTemp.Add(temptempTemp);
+                                newLinieDokumentuTemp.Add(wydzielonaLinia);
                                 newLinieDokumentu.AddRange(newLinieDokumentuTemp);
                             }
                         }
