@@ -1518,10 +1518,10 @@ public partial class ImportDokumentu : IDisposable
             dok_Li.Ilosc = dok_Li.Ilosc - 1.0M;
             dok_Li.Wartosc = dok_Li.CenaBrutto * dok_Li.Ilosc;
 
-            decimal cy = item.CenaBrutto + value;
+            decimal cenaBruttoWydzielonej = item.CenaBrutto + value;
             // The net price of the split unit is taken from the unchanged gross price, so it does
             // not include the rounding gap that was added to its gross price.
-            decimal cy2 = Math.Round(item.CenaBrutto / (1.0M + item.VatW), 4);
+            decimal cenaNettoWydzielonej = Math.Round(item.CenaBrutto / (1.0M + item.VatW), 4);
 
             // The split unit keeps the same Order number as its source line, so both appear under
             // one position number.
@@ -1529,8 +1529,8 @@ public partial class ImportDokumentu : IDisposable
             {
               Order = attribut,
               Producent = !String.IsNullOrEmpty(item.Producent) ? item.Producent : String.Empty,
-              CenaBrutto = cy,
-              CenaNetto = cy2,
+              CenaBrutto = cenaBruttoWydzielonej,
+              CenaNetto = cenaNettoWydzielonej,
               CenaZakupu = item.CenaZakupu,
               CzyWirtualny = false,
               Aukcja = _auction,
@@ -1549,7 +1549,7 @@ public partial class ImportDokumentu : IDisposable
               Vat = item.Vat,
               VatS = item.VatS,
               VatW = item.VatW,
-              Wartosc = cy,
+              Wartosc = cenaBruttoWydzielonej,
               Atrybut = zatr,
               Zestaw = _zestawy,
               ShortDescription = string.IsNullOrEmpty(item.ShortDescription) ? string.Empty : item.ShortDescription, //PK-2318

@@ -133,7 +133,7 @@ namespace lormeVan.Set.Zamowienia
                         // True only when every component has a positive net price; then the
                         // remainder is split in proportion to component gross prices, otherwise it
                         // is split evenly.
-                        var brutto3bb = Produkty.Select(a => a).Count() == Produkty.Select(a => a).Where(a => a.CenaNetto > 0).Count();
+                        var wszystkieZCenaNetto = Produkty.Select(a => a).Count() == Produkty.Select(a => a).Where(a => a.CenaNetto > 0).Count();
 
                         // First pass: subtracts each component's own gross value (price × per-kit
                         // quantity × kit quantity) from the kit total, leaving the difference that
@@ -178,7 +178,7 @@ namespace lormeVan.Set.Zamowienia
                             decimal ilosc = p.Ilosc * l.Ilosc;
                             decimal percentPrice = 1;
 
-                            if (brutto3bb)
+                            if (wszystkieZCenaNetto)
                             {
                                 // Weight of a component = its gross × quantity per kit over the
                                 // sum for all components. For example, parts at 30 and 10 with
@@ -354,19 +354,19 @@ namespace lormeVan.Set.Zamowienia
                                 Linia temp = komponenty.FirstOrDefault();
 
                                 temp.Ilosc = temp.Ilosc - 1;
-                                decimal tempBrr = temp.CenaBrutto + (zestawBrutto2b - sumaSprawdz);
+                                decimal cenaBruttoZRoznica = temp.CenaBrutto + (zestawBrutto2b - sumaSprawdz);
 
                                 Linia newProdukt = new Linia();
                                 newProdukt.EAN = temp.EAN;
                                 newProdukt.Ilosc = 1;
                                 newProdukt.Dystrybutor = temp.Dystrybutor;
-                                newProdukt.CenaBrutto = tempBrr;
+                                newProdukt.CenaBrutto = cenaBruttoZRoznica;
                                 newProdukt.Atrybut = temp.Atrybut;
                                 newProdukt.AktualnyStanMagazynowy = temp.AktualnyStanMagazynowy;
                                 newProdukt.Aukcja = temp.Aukcja;
                                 // Net for the split-off unit is derived from its adjusted gross;
                                 // Wartosc is set to the gross here.
-                                newProdukt.CenaNetto = Math.Round(tempBrr / (1 + temp.VatW), 2);
+                                newProdukt.CenaNetto = Math.Round(cenaBruttoZRoznica / (1 + temp.VatW), 2);
                                 newProdukt.CenaZakupu = temp.CenaZakupu;
                                 newProdukt.Company = temp.Company;
                                 newProdukt.CzyUsluga = temp.CzyUsluga;
@@ -388,7 +388,7 @@ namespace lormeVan.Set.Zamowienia
                                 newProdukt.VatS = temp.VatS;
                                 newProdukt.VatW = temp.VatW;
                                 newProdukt.Warehouse = temp.Warehouse;
-                                newProdukt.Wartosc = tempBrr;
+                                newProdukt.Wartosc = cenaBruttoZRoznica;
                                 newProdukt.WspolczynnikRotacji = temp.WspolczynnikRotacji;
                                 newProdukt.Zestaw = temp.Zestaw;
                                 komponenty.Add(newProdukt);

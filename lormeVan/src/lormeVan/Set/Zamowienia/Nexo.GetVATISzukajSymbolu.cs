@@ -251,7 +251,7 @@ namespace lormeVan.Set.Zamowienia
         {
             cechaSymbol = string.Empty;
             czyCecha = false;
-            Asortyment cmk = null;
+            Asortyment asortyment = null;
 
             // A line with a blank symbol and an empty EAN cannot be matched. It sets ErrMsg and
             // EventID 22 and returns null. The symbol is trimmed but the EAN is not.
@@ -266,15 +266,15 @@ namespace lormeVan.Set.Zamowienia
             var cecha2 = string.Empty;
             var _symbolAtrybut = string.Empty;
             var IdSubiekta = 0;
-            var cml = 0;
+            var liczbaParAtrybutow = 0;
 
             if (Ustawienia.szukajPoEAN && itm.EAN != string.Empty)
             {
                 // Barcodes are searched only on the item's base unit of measure. The first item
                 // found is returned at once, so a barcode hit overrides every later rule.
-                cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where<InsERT.Moria.ModelDanych.Asortyment>(a => a.PodstawowaJednostkaMiaryAsortymentu.KodyKreskowe.Any<InsERT.Moria.ModelDanych.KodKreskowy>(b => b.Kod == itm.EAN))).FirstOrDefault<InsERT.Moria.ModelDanych.Asortyment>();
-                if (cmk != null)
-                    return cmk;
+                asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where<InsERT.Moria.ModelDanych.Asortyment>(a => a.PodstawowaJednostkaMiaryAsortymentu.KodyKreskowe.Any<InsERT.Moria.ModelDanych.KodKreskowy>(b => b.Kod == itm.EAN))).FirstOrDefault<InsERT.Moria.ModelDanych.Asortyment>();
+                if (asortyment != null)
+                    return asortyment;
             }
 
             if (Ustawienia.CzyAtrybuty && itm.Atrybut != null)
@@ -310,14 +310,14 @@ namespace lormeVan.Set.Zamowienia
                     // "Czerwony" gives "Kolor:Czerwony", which is then compared against the item's
                     // Cechy names.
                     cecha = string.Format("{0}:{1}", atrybut.Nazwa, atrybut.Wartosc);
-                    cml = 1;
+                    liczbaParAtrybutow = 1;
                 }
-                // cml ends at 2 whenever the second pair is filled, even if the first pair was
+                // liczbaParAtrybutow ends at 2 whenever the second pair is filled, even if the first pair was
                 // empty. In that case cecha stays empty while cecha2 is set.
                 if (atrybut.Nazwa2 != string.Empty && atrybut.Wartosc2 != string.Empty)
                 {
                     cecha2 = string.Format("{0}:{1}", atrybut.Nazwa2, atrybut.Wartosc2);
-                    cml = 2;
+                    liczbaParAtrybutow = 2;
                 }
             }
             else if (Ustawienia.CzyAtrybutyModel && itm.Atrybut != null)
@@ -347,49 +347,49 @@ namespace lormeVan.Set.Zamowienia
             // A positive SubiektId on the attribute takes precedence over every symbol-based rule.
             if (IdSubiekta > 0)
             {
-                cmk = ((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Id == IdSubiekta).FirstOrDefault();
+                asortyment = ((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Id == IdSubiekta).FirstOrDefault();
             }
             else if (Ustawienia.CzyAtrybutyModel && !string.IsNullOrWhiteSpace(cechaSymbol))
             {
                 // The value is copied into a local because a lambda cannot capture an out
                 // parameter.
                 string tmpCechaSymbol = cechaSymbol;
-                cmk = ((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == tmpCechaSymbol).FirstOrDefault();
+                asortyment = ((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == tmpCechaSymbol).FirstOrDefault();
             }
             else if (Ustawienia.CzyAtrybuty)
             {
                 if (cechaSymbol != string.Empty)
                 {
                     string tmpCechaSymbol = cechaSymbol;
-                    cmk = ((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == tmpCechaSymbol).FirstOrDefault();
+                    asortyment = ((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == tmpCechaSymbol).FirstOrDefault();
                 }
 
-                if (cmk == null)
+                if (asortyment == null)
                 {
-                    if (czyCecha == true && cml == 2)
+                    if (czyCecha == true && liczbaParAtrybutow == 2)
                     {
                         // When attributes come from a custom field, this branch does not search at
-                        // all and leaves cmk null.
+                        // all and leaves asortyment null.
                         if (Ustawienia.CzyAtrybutyzPolaWlasnego)
                         {
-                            cmk = null;
+                            asortyment = null;
                         }
                         else
                         {
                             // The item must have the base symbol and carry features named by both
                             // pairs.
-                            cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == _symbolAtrybut && a.Cechy.Contains(a.Cechy.Where(c => c.Nazwa == cecha).FirstOrDefault()) && a.Cechy.Contains(a.Cechy.Where(c => c.Nazwa == cecha2).FirstOrDefault()))).FirstOrDefault();
+                            asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == _symbolAtrybut && a.Cechy.Contains(a.Cechy.Where(c => c.Nazwa == cecha).FirstOrDefault()) && a.Cechy.Contains(a.Cechy.Where(c => c.Nazwa == cecha2).FirstOrDefault()))).FirstOrDefault();
                         }
                     }
-                    else if (czyCecha == true && cml == 1)
+                    else if (czyCecha == true && liczbaParAtrybutow == 1)
                     {
                         if (Ustawienia.CzyAtrybutyzPolaWlasnego)
                         {
-                            cmk = null;
+                            asortyment = null;
                         }
                         else
                         {
-                            cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == _symbolAtrybut && a.Cechy.Contains(a.Cechy.Where(c => c.Nazwa == cecha).FirstOrDefault()))).FirstOrDefault();
+                            asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == _symbolAtrybut && a.Cechy.Contains(a.Cechy.Where(c => c.Nazwa == cecha).FirstOrDefault()))).FirstOrDefault();
                         }
                     }
                     else
@@ -397,7 +397,7 @@ namespace lormeVan.Set.Zamowienia
 
                         // With no usable attribute values, the search falls back to an exact match
                         // on the full line symbol.
-                        cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == itm.Symbol)).FirstOrDefault();
+                        asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == itm.Symbol)).FirstOrDefault();
                     }
                 }
             }
@@ -421,42 +421,42 @@ namespace lormeVan.Set.Zamowienia
                     switch (poleWlasne)
                     {
                         case "PoleWlasne1":
-                            cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne1 == itm.Symbol)).FirstOrDefault();
+                            asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne1 == itm.Symbol)).FirstOrDefault();
                             break;
                         case "PoleWlasne2":
-                            cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne2 == itm.Symbol)).FirstOrDefault();
+                            asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne2 == itm.Symbol)).FirstOrDefault();
                             break;
                         case "PoleWlasne3":
-                            cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne3 == itm.Symbol)).FirstOrDefault();
+                            asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne3 == itm.Symbol)).FirstOrDefault();
                             break;
                         case "PoleWlasne4":
-                            cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne4 == itm.Symbol)).FirstOrDefault();
+                            asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne4 == itm.Symbol)).FirstOrDefault();
                             break;
                         case "PoleWlasne5":
-                            cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne5 == itm.Symbol)).FirstOrDefault();
+                            asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne5 == itm.Symbol)).FirstOrDefault();
                             break;
                         case "PoleWlasne6":
-                            cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne6 == itm.Symbol)).FirstOrDefault();
+                            asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne6 == itm.Symbol)).FirstOrDefault();
                             break;
                         case "PoleWlasne7":
-                            cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne7 == itm.Symbol)).FirstOrDefault();
+                            asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne7 == itm.Symbol)).FirstOrDefault();
                             break;
                         case "PoleWlasne8":
-                            cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne8 == itm.Symbol)).FirstOrDefault();
+                            asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(x => x.PolaWlasne.PoleWlasne8 == itm.Symbol)).FirstOrDefault();
                             break;
                         // A null setting, or one that names no field from 1 to 8, yields no item.
                         default:
-                            cmk = null;
+                            asortyment = null;
                             break;
                     }
                  
                 }
                 else
                 {
-                    cmk = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == itm.Symbol)).FirstOrDefault();
+                    asortyment = (((menedzerAsortymentow as InsERT.Mox.ObiektyBiznesowe.IObiektyBiznesowe<InsERT.Moria.ModelDanych.Asortyment, InsERT.Moria.Asortymenty.IAsortymentyDane>).Dane as InsERT.Mox.ObiektyBiznesowe.IDane<InsERT.Moria.ModelDanych.Asortyment>).Wszystkie().Where(a => a.Symbol == itm.Symbol)).FirstOrDefault();
                 }
             }
-            return cmk;
+            return asortyment;
         }
     }
 }
