@@ -404,12 +404,12 @@ namespace lormeVan.Set.Zamowienia
                         ((Dokument)doc.Dane).OperacjePrzeliczaniaPozycji = OperacjePrzeliczaniaPozycji.Netto_ID;
                     }
 
-                    ITransakcjeHandlowe dss = ((Uchwyt)Conn).PodajObiektTypu<ITransakcjeHandlowe>();
+                    ITransakcjeHandlowe transakcje = ((Uchwyt)Conn).PodajObiektTypu<ITransakcjeHandlowe>();
                     bool NegativeVerified = false;
 
                     // VAT mapping is skipped for delivery to Poland under VIES. A company that has
                     // not passed VIES uses the mappings marked NegativeVerified.
-                    if (dss != null && (dane.VIESDeliverytoPoland == false)) // not VIES to Poland
+                    if (transakcje != null && (dane.VIESDeliverytoPoland == false)) // not VIES to Poland
                     {
                         if (isCompany && dane.VeriefiedVIES == false)
                         {
@@ -453,11 +453,11 @@ namespace lormeVan.Set.Zamowienia
                             if (checkTransaction != null && !string.IsNullOrWhiteSpace(checkTransaction.Transakcja))
                             {
                                 // A Transakcja value that is not a GUID throws here.
-                                TransakcjaHandlowa th = dss.Dane.Wszystkie()
+                                TransakcjaHandlowa transakcjaHandlowa = transakcje.Dane.Wszystkie()
                                     .Where(a => a.Id == new Guid(checkTransaction.Transakcja)).FirstOrDefault();
-                                if (th != null)
+                                if (transakcjaHandlowa != null)
                                 {
-                                    ((Dokument)doc.Dane).TransakcjaHandlowa = th;
+                                    ((Dokument)doc.Dane).TransakcjaHandlowa = transakcjaHandlowa;
                                 }
                             }
                         }
