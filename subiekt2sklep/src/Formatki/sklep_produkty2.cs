@@ -557,12 +557,12 @@ namespace subiekt2sklep.Formatki
 					memoryStream.Position = 0;
 					using (Image image = Image.FromStream(memoryStream))
 					{
-						int[] array2 = wielkosc(image.Width, image.Height, size);
-						using (Bitmap bitmap = new Bitmap(array2[0], array2[1]))
+						int[] wymiary = wielkosc(image.Width, image.Height, size);
+						using (Bitmap bitmap = new Bitmap(wymiary[0], wymiary[1]))
 						{
 							using (Graphics graphics = Graphics.FromImage(bitmap))
 							{
-								Rectangle rect = new Rectangle(0, 0, array2[0], array2[1]);
+								Rectangle rect = new Rectangle(0, 0, wymiary[0], wymiary[1]);
 								graphics.SmoothingMode = SmoothingMode.HighQuality;
 								graphics.CompositingQuality = CompositingQuality.HighQuality;
 								graphics.InterpolationMode = InterpolationMode.High;

@@ -353,10 +353,10 @@ public partial class sklep_zam : RadForm
 		// up again.
 		RemoveProcessing(IdUstawienia, ConnStrEmo);
 		// Flag-only or package-only updates are passed on as WithOutProcessing.
-		bool flag = UpdateOrderOnlyPackage || UpdateOrderOnlyFlag;
+		bool withOutProcessing = UpdateOrderOnlyPackage || UpdateOrderOnlyFlag;
 		// The load is forced when the ForceUpdate property is set or specific order IDs are
 		// requested.
-		bool flag2 = ForceUpdate || OneOrderID.HasValue || OneOrderIDs.Count > 0;
+		bool forceUpdate = ForceUpdate || OneOrderID.HasValue || OneOrderIDs.Count > 0;
 		// Days falls back to the store's ZamowieniaZPrzed setting in both branches. In the
 		// marketplace branch that fallback still comes from the form-level uProdukty, not the
 		// per-place settings.
@@ -374,14 +374,14 @@ public partial class sklep_zam : RadForm
 				UpdateOrderOnlyPayment = UpdateOrderOnlyPayment,
 				CurrentStates = CurrentStates,
 				WithOutPaymentTransaction = WithOutPaymentTransaction,
-				WithOutProcessing = flag,
+				WithOutProcessing = withOutProcessing,
 				worker = bw,
 				ConnStrEmo = ConnStrEmo,
 				ConnStr = ConnStr,
 				ErpDB = Form1.GetERPDatabase(),
 				uSMS = uSMS,
 				uSMTP = uSMTP,
-				ForceUpdate = flag2,
+				ForceUpdate = forceUpdate,
 				IdProgramu = IdProgramu,
 				IdUstawienia = IdUstawienia,
 				OneOrder = OneOrder,
@@ -427,14 +427,14 @@ public partial class sklep_zam : RadForm
 					UpdateOrderOnlyPayment = UpdateOrderOnlyPayment,
 					CurrentStates = CurrentStates,
 					WithOutPaymentTransaction = WithOutPaymentTransaction,
-					WithOutProcessing = flag,
+					WithOutProcessing = withOutProcessing,
 					worker = bw,
 					ErpDB = Form1.GetERPDatabase(),
 					ConnStrEmo = ConnStrEmo,
 					ConnStr = ConnStr,
 					uSMS = uSMS,
 					uSMTP = uSMTP,
-					ForceUpdate = flag2,
+					ForceUpdate = forceUpdate,
 					IdProgramu = IdProgramu,
 					IdUstawienia = IdUstawienia,
 					OneOrder = OneOrder,

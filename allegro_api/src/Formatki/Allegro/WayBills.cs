@@ -98,27 +98,27 @@ namespace allegro_api.Formatki.Allegro
 					// Finds orders (Transakcja) that have more than one waybill. Only the first
 					// waybill of each such order stays in the list. For example, three waybills
 					// for one order leave one row and remove two.
-					List<Guid> list = (from a in this.lWayBills
+					List<Guid> transakcje = (from a in this.lWayBills
 					group a by a.Transakcja).Where(delegate (global::System.Linq.IGrouping<Guid, WayBills.WayBill> a)
 					{
 						return a.Count<WayBills.WayBill>() > 1;
 					}).Select((global::System.Linq.IGrouping<Guid, WayBills.WayBill> a) => a.Key).ToList<Guid>();
-					List<WayBills.WayBill> list2 = new List<WayBills.WayBill>();
-					foreach (Guid id in list)
+					List<WayBills.WayBill> doUsuniecia = new List<WayBills.WayBill>();
+					foreach (Guid id in transakcje)
 					{
 						// Skip(1) keeps the first waybill found for the order, in the order the
 						// query returned it.
-						List<WayBills.WayBill> list3 = (from a in this.lWayBills
+						List<WayBills.WayBill> nadmiarowe = (from a in this.lWayBills
 						where a.Transakcja == id
 						select a).Skip(1).ToList<WayBills.WayBill>();
-						if (list3.Any<WayBills.WayBill>())
+						if (nadmiarowe.Any<WayBills.WayBill>())
 						{
-							list2.AddRange(list3);
+							doUsuniecia.AddRange(nadmiarowe);
 						}
 					}
-					if (list2.Any<WayBills.WayBill>())
+					if (doUsuniecia.Any<WayBills.WayBill>())
 					{
-						foreach (WayBills.WayBill item in list2)
+						foreach (WayBills.WayBill item in doUsuniecia)
 						{
 							this.lWayBills.Remove(item);
 						}
@@ -130,10 +130,10 @@ namespace allegro_api.Formatki.Allegro
 					string sql = string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(this.IdProgramu, "GetNumber"), this.ErpBaza, string.Join(",", (from a in this.lWayBills
 					where a.ErpId != null
 					select a.ErpId).ToArray<int?>()));
-					List<a_przesylki.ErpNumber> list4 = dbContext.Database.SqlQuery<a_przesylki.ErpNumber>(sql, new object[] { this.IdUstawienia }).ToList<a_przesylki.ErpNumber>();
-					if (list4.Any<a_przesylki.ErpNumber>())
+					List<a_przesylki.ErpNumber> numeryErp = dbContext.Database.SqlQuery<a_przesylki.ErpNumber>(sql, new object[] { this.IdUstawienia }).ToList<a_przesylki.ErpNumber>();
+					if (numeryErp.Any<a_przesylki.ErpNumber>())
 					{
-						foreach (a_przesylki.ErpNumber number in list4)
+						foreach (a_przesylki.ErpNumber number in numeryErp)
 						{
 							// Only the first waybill with a matching ErpId receives the ERP
 							// document number. The others keep the empty default.

@@ -953,8 +953,8 @@ namespace subiekt2sklep.Formatki.Subiekt
                                     tel = emoToolKit.ERP.SMS.GetSubiektMail(dok, dodatki);
                                 }
                                 string text = string.Empty;
-                                string text2 = string.Empty;
-                                string text3 = string.Empty;
+                                string textHtml = string.Empty;
+                                string textSms = string.Empty;
                                 bool mm = false;
                                 emoToolKit.ERP.baza.Message mess = null;
                                 // The message text is built only when the status has an HTML
@@ -982,15 +982,15 @@ namespace subiekt2sklep.Formatki.Subiekt
                                     emoToolKit.ERP.baza.statusy.GetMail(dok, this.IdUstawienia, dodatki);
                                     mm = this.uProdukty.SendMail;
                                     text = mess.Komunikat;
-                                    text2 = mess.HTML;
-                                    text3 = mess.msgSMS;
+                                    textHtml = mess.HTML;
+                                    textSms = mess.msgSMS;
                                     // An SMS needs three things at once: the status allows SMS,
                                     // the SMS module is on, and a phone number is known. A failed
                                     // send is only logged and never stops the export.
                                     if (sms && uSMS.On && tel != string.Empty)
                                     {
                                         emoToolKit.ERP.SMS sms2 = new emoToolKit.ERP.SMS(this.uSMS, this.IdUstawienia);
-                                        if (!sms2.Send(tel, text3, false))
+                                        if (!sms2.Send(tel, textSms, false))
                                         {
                                             if (evLog != null)
                                             {
@@ -1021,9 +1021,9 @@ namespace subiekt2sklep.Formatki.Subiekt
                                     ml.Body = text;
                                     // The HTML part is attached only when the template produced
                                     // one; otherwise the mail stays plain text.
-                                    if (text2 != string.Empty)
+                                    if (textHtml != string.Empty)
                                     {
-                                        ml.HTML = text2;
+                                        ml.HTML = textHtml;
                                         ml.isHTML = true;
                                     }
                                     if (!ml.Send(mail, null))

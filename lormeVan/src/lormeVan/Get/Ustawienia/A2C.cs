@@ -918,15 +918,15 @@ namespace lormeVan.Get.Ustawienia
 
         public List<Record> RWIssueMethod()
         {
-            var list2 = new List<Record>();
-            list2.Add(new Record()
+            var list = new List<Record>();
+            list.Add(new Record()
             {
                 Id = 0,
                 SKU = 0.ToString(),
                 Name = "Wybór sposobu wyliczania ceny RW"
 
             });
-            return list2;
+            return list;
         }
 
         public List<Record> LadowanieFlagiWlasneProdukty(bool produktyPole = false)
