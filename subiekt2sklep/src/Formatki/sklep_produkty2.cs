@@ -253,7 +253,7 @@ namespace subiekt2sklep.Formatki
 				List<Produkty> list = (from x in ds.Products
 									   where x.Symbol == x.PublicID
 									   select x).ToList();
-				int num = list.Count();
+				int zlicz = list.Count();
 				if (dtImg != null && dtImg.Images != null)
 				{
 					foreach (Produkty p in list)
@@ -261,10 +261,10 @@ namespace subiekt2sklep.Formatki
 						IEnumerable<Images> enumerable = from x in dtImg.Images
 														 where x.id_product == p.PublicID
 														 select x;
-						num += enumerable.Count();
+						zlicz += enumerable.Count();
 					}
 				}
-				zlicz_wszystko = num;
+				zlicz_wszystko = zlicz;
 				// The buttons are swapped only after the worker has started, so during an export
 				// only butPrzerwa is enabled.
 				bWexport.RunWorkerAsync();
@@ -516,26 +516,26 @@ namespace subiekt2sklep.Formatki
 		/// </summary>
 		private int[] wielkosc(int _width, int _height, int _rozmiar)
 		{
-			int[] array = new int[2];
+			int[] wymiary = new int[2];
 			// This is the height-to-width ratio, kept as a decimal so the rounding happens only
 			// once, in Convert.ToInt32.
-			decimal num = Convert.ToDecimal(_height) / Convert.ToDecimal(_width);
+			decimal proporcja = Convert.ToDecimal(_height) / Convert.ToDecimal(_width);
 			if (_width <= _rozmiar && _height <= _rozmiar)
 			{
-				array[0] = _width;
-				array[1] = _height;
+				wymiary[0] = _width;
+				wymiary[1] = _height;
 			}
 			else if (_width < _height && _height > _rozmiar)
 			{
-				array[0] = Convert.ToInt32((decimal)_rozmiar / num);
-				array[1] = _rozmiar;
+				wymiary[0] = Convert.ToInt32((decimal)_rozmiar / proporcja);
+				wymiary[1] = _rozmiar;
 			}
 			else
 			{
-				array[0] = _rozmiar;
-				array[1] = Convert.ToInt32((decimal)_rozmiar * num);
+				wymiary[0] = _rozmiar;
+				wymiary[1] = Convert.ToInt32((decimal)_rozmiar * proporcja);
 			}
-			return array;
+			return wymiary;
 		}
 
 		/// <summary>

@@ -46,12 +46,12 @@ namespace lormeVan.Set.Zamowienia
 				{
 					sqlCommand.Transaction = (SqlTransaction)Trans;
 					sqlCommand.Parameters.Add("@nazwa", SqlDbType.NVarChar, 50).Value = Kategoria;
-					int num = 0;
+					int katId = 0;
 					// ISNULL makes the scalar 0 when no category matches, so 0 means both "not
 					// found" and "error"; ErrMsg is set only on error.
-					int.TryParse(sqlCommand.ExecuteScalar().ToString(), out num);
-					if (num > 0)
-						result = num;
+					int.TryParse(sqlCommand.ExecuteScalar().ToString(), out katId);
+					if (katId > 0)
+						result = katId;
 					else result = 0;
 				}
 			}
@@ -74,10 +74,10 @@ namespace lormeVan.Set.Zamowienia
 				{
 					sqlCommand.Transaction = (SqlTransaction)Trans;
 					sqlCommand.Parameters.Add("@id", SqlDbType.Int).Value = KategoriaId;
-					int num = 0;
-					int.TryParse(sqlCommand.ExecuteScalar().ToString(), out num);
-					if (num > 0)
-						result = num;
+					int katId = 0;
+					int.TryParse(sqlCommand.ExecuteScalar().ToString(), out katId);
+					if (katId > 0)
+						result = katId;
 					else result = 0;
 				}
 			}
@@ -92,8 +92,8 @@ namespace lormeVan.Set.Zamowienia
 		private DaneDoKursu GetKurs(string Waluta, DateTime data, int IdProgramu)
 		{
 			DaneDoKursu daneDoKursu = new DaneDoKursu();
-			decimal num;
-			num = default(decimal);
+			decimal kurs;
+			kurs = default(decimal);
 			int value = 0;
 			int value2 = 1;
 			try
@@ -121,14 +121,14 @@ namespace lormeVan.Set.Zamowienia
 								sqlDataAdapter.Fill(dataTable);
 								foreach (DataRow row in dataTable.Rows)
 								{
-									decimal.TryParse(row["wk_Sredni"].ToString(), out num);
+									decimal.TryParse(row["wk_Sredni"].ToString(), out kurs);
 									DateTime Data;
 									DateTime.TryParse(row["wtk_Data"].ToString(), out Data);
 									int.TryParse(row["wtk_IdBanku"].ToString(), out value);
 									int.TryParse(row["wl_LiczbaJednostek"].ToString(), out value2);
-									if (num > decimal.Zero)
+									if (kurs > decimal.Zero)
 									{
-										daneDoKursu.Kurs = num;
+										daneDoKursu.Kurs = kurs;
 										daneDoKursu.Data = Data;
 										daneDoKursu.IdBanku = value;
 										daneDoKursu.WalutaLiczbaJednostek = value2;
@@ -491,9 +491,9 @@ namespace lormeVan.Set.Zamowienia
 						sqlCommand2.Parameters["@flaga"].Direction = ParameterDirection.InputOutput;
 						sqlCommand2.Parameters["@flaga"].Value = 0;
 						sqlCommand2.ExecuteNonQuery();
-						int num = 0;
-						int.TryParse(sqlCommand2.Parameters["@flaga"].Value.ToString(), out num);
-						if (num > 0 && personelId > 0)
+						int idFlagi = 0;
+						int.TryParse(sqlCommand2.Parameters["@flaga"].Value.ToString(), out idFlagi);
+						if (idFlagi > 0 && personelId > 0)
 						{
 							using (SqlCommand sqlCommand3 = new SqlCommand("spFlaguj", Conn as SqlConnection))
 							{
@@ -502,12 +502,12 @@ namespace lormeVan.Set.Zamowienia
 								sqlCommand3.Parameters.Add("@IdGrupyFlag", SqlDbType.Int).Value = 8;
 								sqlCommand3.Parameters.Add("@IdUzytkownika", SqlDbType.Int).Value = personelId;
 								sqlCommand3.Parameters.Add("@IdObiektu", SqlDbType.Int).Value = dokId;
-								sqlCommand3.Parameters.Add("@IdFlagi", SqlDbType.Int).Value = num;
+								sqlCommand3.Parameters.Add("@IdFlagi", SqlDbType.Int).Value = idFlagi;
 								sqlCommand3.Parameters.Add("@Komentarz", SqlDbType.NVarChar, 50).Value = komentarz;
 								sqlCommand3.ExecuteNonQuery();
 							}
 						}
-						else if (num > 0 && personelId == 0)
+						else if (idFlagi > 0 && personelId == 0)
 						{
 							result = false;
 							ErrMsg = "W przypadku korzystania z flag należy ustawić pole \"Domyślny handlowiec\" w zakładce Sklep->Ustawienia->do Subiekt->Zamówienia.";
