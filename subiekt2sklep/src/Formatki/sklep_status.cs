@@ -371,15 +371,15 @@ namespace subiekt2sklep.Formatki
                                         ctx.SingleUpdate(row);
                                     }
 
-                                    string mD = emoToolKit.ERP.SMS.GetSubiektMail(dr.Id, ConnStr);
+                                    string tel = emoToolKit.ERP.SMS.GetSubiektTelefon(dr.Id, ConnStr);
                                     // An SMS goes out only when the status template enables it,
                                     // SMS is switched on, and a recipient was found for the
                                     // document. A failed send is only logged, and the report entry
                                     // is not changed.
-                                    if (exSMS == true && uSMS.On == true && mD != string.Empty)
+                                    if (exSMS == true && uSMS.On == true && tel != string.Empty)
                                     {
                                         var SMS = new emoToolKit.ERP.SMS(uSMS, IdUstawienia);
-                                        if (SMS.Send(mD, Message.msgSMS) == false)
+                                        if (SMS.Send(tel, Message.msgSMS) == false)
                                         {
                                             if (evLog != null)
                                             {
