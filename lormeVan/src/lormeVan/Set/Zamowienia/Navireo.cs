@@ -265,17 +265,16 @@ namespace lormeVan.Set.Zamowienia
 							// of an error.
 							if (ex.Message.Contains("zostało już zrealizowane") && ex.Message.Contains("Dokument FS"))
 							{
-								string[] array = ex.Message.Split(' ');
-								int num = 0;
-								string[] array2 = array;
-								foreach (string text in array2)
+								string[] slowa = ex.Message.Split(' ');
+								int indeks = 0;
+								foreach (string text in slowa)
 								{
-									// array[num + 1] throws IndexOutOfRange if "Dokument" is the
+									// slowa[indeks + 1] throws IndexOutOfRange if "Dokument" is the
 									// last word of the message; the outer catch then overwrites
 									// the message.
-									if (text.Contains("Dokument") && array[num + 1] == "FS")
+									if (text.Contains("Dokument") && slowa[indeks + 1] == "FS")
 									{
-										message.Msg = array[num + 2];
+										message.Msg = slowa[indeks + 2];
 										InsERT.SuDokument suDokument2 = navireo.SuDokumentyManager.Wczytaj($"FS {message.Msg}");
 										if (suDokument2 != null)
 										{
@@ -288,7 +287,7 @@ namespace lormeVan.Set.Zamowienia
 											message.Msg = ex.Message;
 										}
 									}
-									num++;
+									indeks++;
 								}
 							}
 							else if (ex.Message.Contains("0x"))
