@@ -984,16 +984,16 @@ namespace lormeVan.Set.Zamowienia
                             // 50 characters.
                             if (formaDostawy <= 0)
                             {
-                                var czyDodanoFormeDostawy = new erp_api.wapro.dokumenty.formaDostawy(sqlConn, sqlTrans);
-                                czyDodanoFormeDostawy.IdFirmy = idDziedziny;
+                                var nowaFormaDostawy = new erp_api.wapro.dokumenty.formaDostawy(sqlConn, sqlTrans);
+                                nowaFormaDostawy.IdFirmy = idDziedziny;
                                 if (dane.Ustawienia.DostawaTekst.Length > 50)
-                                    czyDodanoFormeDostawy.Nazwa = dane.Ustawienia.DostawaTekst.Substring(0, 50);
+                                    nowaFormaDostawy.Nazwa = dane.Ustawienia.DostawaTekst.Substring(0, 50);
                                 else
-                                    czyDodanoFormeDostawy.Nazwa = dane.Ustawienia.DostawaTekst;
+                                    nowaFormaDostawy.Nazwa = dane.Ustawienia.DostawaTekst;
 
-                                if (czyDodanoFormeDostawy.WybierzAkcje(dbWersja, TrybPracy.Dodaj))
+                                if (nowaFormaDostawy.WybierzAkcje(dbWersja, TrybPracy.Dodaj))
                                 {
-                                    formaDostawy = czyDodanoFormeDostawy.IdFormyDostawy;
+                                    formaDostawy = nowaFormaDostawy.IdFormyDostawy;
                                 }
                                 else
                                 {
