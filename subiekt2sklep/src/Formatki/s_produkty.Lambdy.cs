@@ -14,51 +14,51 @@ namespace subiekt2sklep.Formatki
     public partial class s_produkty : RadForm
     {
         /// <summary>Produkt modelu: ten, którego symbol jest symbolem rodzica wariantów.</summary>
-        private sealed class sa
+        private sealed class SzukanieModelu
         {
             public string checkModel;
 
-            internal bool gag(ProductViewModel p) => p.Symbol == checkModel;
+            internal bool JestModelem(ProductViewModel p) => p.Symbol == checkModel;
         }
 
         /// <summary>Grupa wierszy wariantów jednego rodzica.</summary>
-        private sealed class sb
+        private sealed class GrupaWariantow
         {
-            public IGrouping<string, SubiektWariant> g;
+            public IGrouping<string, SubiektWariant> grupa;
 
             /// <summary>Produkt, który jest jednym z wariantów grupy.</summary>
-            internal bool gai(ProductViewModel p) => g.Any(w => w.Symbol == p.Symbol);
+            internal bool JestWariantemGrupy(ProductViewModel p) => grupa.Any(w => w.Symbol == p.Symbol);
 
             /// <summary>Wiersze wariantów tego samego rodzica.</summary>
-            internal bool gaj(SubiektWariant w) => w.ParentSymbol == g.Key;
+            internal bool NalezyDoGrupy(SubiektWariant w) => w.ParentSymbol == grupa.Key;
         }
 
         /// <summary>Jeden wiersz wariantu.</summary>
-        private sealed class sc
+        private sealed class WierszWariantu
         {
             public SubiektWariant war;
 
             /// <summary>Produkty o symbolu rodzica wariantu (zastępowane przez rodzica).</summary>
-            internal bool gak(ProductViewModel p) => p.Symbol == war.ParentSymbol;
+            internal bool MaSymbolRodzica(ProductViewModel p) => p.Symbol == war.ParentSymbol;
 
             /// <summary>Rodzic wariantu już obecny na liście.</summary>
-            internal bool gal(ProductViewModel p) => p.Symbol == war.ParentSymbol;
+            internal bool JestRodzicem(ProductViewModel p) => p.Symbol == war.ParentSymbol;
         }
 
         /// <summary>Rodzic utworzony w bieżącym przebiegu i jego warianty.</summary>
-        private sealed class se
+        private sealed class NowyRodzic
         {
-            public string p;
+            public string symbolRodzica;
 
-            internal bool gam(ProductViewModel m) => m.Symbol == p;
+            internal bool JestRodzicem(ProductViewModel m) => m.Symbol == symbolRodzica;
 
-            internal bool gan(ProductViewModel m) => m.Parent == p;
+            internal bool JestWariantemDoStanu(ProductViewModel m) => m.Parent == symbolRodzica;
 
-            internal bool gao(ProductViewModel m) => m.Parent == p;
+            internal bool JestWariantemDoStanuPola(ProductViewModel m) => m.Parent == symbolRodzica;
 
-            internal bool gap(ProductViewModel m) => m.Parent == p && !string.IsNullOrEmpty(m.Opis);
+            internal bool JestWariantemZOpisem(ProductViewModel m) => m.Parent == symbolRodzica && !string.IsNullOrEmpty(m.Opis);
 
-            internal bool gaq(ProductViewModel m) => m.Parent == p;
+            internal bool JestWariantemDoCeny(ProductViewModel m) => m.Parent == symbolRodzica;
         }
 
         /// <summary>

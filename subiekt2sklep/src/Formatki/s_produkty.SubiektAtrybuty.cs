@@ -67,9 +67,9 @@ namespace subiekt2sklep.Formatki
 						group t by t.ParentSymbol into p
 						select p.Key).ToList())
 					{
-						sa lambdaClass = new sa();
+						SzukanieModelu lambdaClass = new SzukanieModelu();
 						lambdaClass.checkModel = symbolRodzica;
-						ProductViewModel item = lProdukty.Where(lambdaClass.gag).FirstOrDefault();
+						ProductViewModel item = lProdukty.Where(lambdaClass.JestModelem).FirstOrDefault();
 						if (item != null)
 						{
 							lProdukty.Remove(item);
@@ -85,24 +85,24 @@ namespace subiekt2sklep.Formatki
 				foreach (IGrouping<string, SubiektWariant> grupa in from t in warianty
 					group t by t.ParentSymbol)
 				{
-					sb lambdaClass2 = new sb();
-					lambdaClass2.g = grupa;
+					GrupaWariantow lambdaClass2 = new GrupaWariantow();
+					lambdaClass2.grupa = grupa;
 					// pozycja is the position of the row within its group and picks the attribute
 					// slot. Position 0 goes to Atrybut/Wartosc, position 1 to Atrybut2/Wartosc2,
 					// and so on up to position 11 for Atrybut12/Wartosc12. Rows after the twelfth
 					// match no case, so pozycja still grows but nothing is written for them.
 					int pozycja = 0;
-					ProductViewModel productViewModel = lProdukty.Where(lambdaClass2.gai).FirstOrDefault();
+					ProductViewModel productViewModel = lProdukty.Where(lambdaClass2.JestWariantemGrupy).FirstOrDefault();
 					// A group with no matching product is skipped completely. No parent is created
 					// for it, and none of its rows are applied.
 					if (productViewModel == null)
 					{
 						continue;
 					}
-					IEnumerator<SubiektWariant> enumerator2 = warianty.Where(lambdaClass2.gaj).GetEnumerator();
+					IEnumerator<SubiektWariant> enumerator2 = warianty.Where(lambdaClass2.NalezyDoGrupy).GetEnumerator();
 					while (enumerator2.MoveNext())
 					{
-						sc lambdaClass3 = new sc();
+						WierszWariantu lambdaClass3 = new WierszWariantu();
 						lambdaClass3.war = enumerator2.Current;
 						long? sklepId;
 						switch (pozycja)
@@ -114,7 +114,7 @@ namespace subiekt2sklep.Formatki
 							string opis = string.Empty;
 							string skrot = string.Empty;
 							string nazwa = string.Empty;
-							List<ProductViewModel> list3 = lProdukty.Where(lambdaClass3.gak).ToList();
+							List<ProductViewModel> list3 = lProdukty.Where(lambdaClass3.MaSymbolRodzica).ToList();
 							if (list3.Count > 0)
 							{
 								foreach (ProductViewModel item6 in list3)
@@ -160,7 +160,7 @@ namespace subiekt2sklep.Formatki
 							// The parent is added and its symbol queued in list only when no
 							// matching product is already present. Totals further down are
 							// therefore worked out only for parents created in this run.
-							if (lProdukty.Where(lambdaClass3.gal).Count() == 0)
+							if (lProdukty.Where(lambdaClass3.JestRodzicem).Count() == 0)
 							{
 								list.Add(lambdaClass3.war.ParentSymbol);
 								// The parent copies most fields from the matched product. Stock
@@ -694,19 +694,19 @@ namespace subiekt2sklep.Formatki
 				IEnumerator<string> enumerator = list.GetEnumerator();
 				while (enumerator.MoveNext())
 				{
-					se lambdaClass4 = new se();
-					lambdaClass4.p = enumerator.Current;
-					ProductViewModel productViewModel3 = lProdukty.Where(lambdaClass4.gam).FirstOrDefault();
+					NowyRodzic lambdaClass4 = new NowyRodzic();
+					lambdaClass4.symbolRodzica = enumerator.Current;
+					ProductViewModel productViewModel3 = lProdukty.Where(lambdaClass4.JestRodzicem).FirstOrDefault();
 					// Sum over nullable decimals skips nulls and yields 0 when nothing matches, so
 					// stanWariantow always has a value. The parent's Stan and StanPole are replaced only
 					// when the total is above zero; otherwise they keep the 0 set when the parent
 					// was built.
-					decimal? stanWariantow = lProdukty.Where(lambdaClass4.gan).Sum((ProductViewModel m) => m.Stan);
-					decimal? stanPoleWariantow = lProdukty.Where(lambdaClass4.gao).Sum((ProductViewModel m) => m.StanPole);
-					ProductViewModel productViewModel4 = lProdukty.Where(lambdaClass4.gap).FirstOrDefault();
+					decimal? stanWariantow = lProdukty.Where(lambdaClass4.JestWariantemDoStanu).Sum((ProductViewModel m) => m.Stan);
+					decimal? stanPoleWariantow = lProdukty.Where(lambdaClass4.JestWariantemDoStanuPola).Sum((ProductViewModel m) => m.StanPole);
+					ProductViewModel productViewModel4 = lProdukty.Where(lambdaClass4.JestWariantemZOpisem).FirstOrDefault();
 					// The variant with the lowest Brutto supplies both Brutto and Netto, so the
 					// two prices always come from the same product.
-					ProductViewModel productViewModel5 = (from m in lProdukty.Where(lambdaClass4.gaq)
+					ProductViewModel productViewModel5 = (from m in lProdukty.Where(lambdaClass4.JestWariantemDoCeny)
 						orderby m.Brutto
 						select m).FirstOrDefault();
 					if (stanWariantow.HasValue && stanWariantow > 0m)
