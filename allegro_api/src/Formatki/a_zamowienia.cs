@@ -346,7 +346,7 @@ namespace allegro_api.Formatki
         {
             try
             {
-                bool azz = CheckFlag();
+                bool flagInput = CheckFlag();
                 showReport = new List<AllegroReportViewModel>();
                 lormeVan.Set.Zamowienia.DaneInput dane = null;
                 int poziomCeny = 0;
@@ -400,7 +400,7 @@ namespace allegro_api.Formatki
                     CennikKontrahenta = cennikKontrahenta,
                     StatusRW = new List<int>(),
                     StatusRemove = new List<int>(),
-                    FlagInput = azz,
+                    FlagInput = flagInput,
                     FlagInputUpdateWithOut = uProdukty.FlagInputUpdateWithOut,
                     NoCheckOryginal = uProdukty.NoCheckOryginal,
                     UslugaJednorazowaJezeliNieMa = uAllegro.CzyUslugaJednorazowaJezeliNieMa,

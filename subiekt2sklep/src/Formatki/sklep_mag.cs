@@ -37,12 +37,12 @@ namespace subiekt2sklep.Formatki
         private string Reservation = string.Empty;
         private string errMsg = string.Empty;
         private bralaVik.Rejestry.Helpers.Produkty dig;
-        private bralaVik.Helpers.EventLogHelper dih;
+        private bralaVik.Helpers.EventLogHelper _evLog;
 
         public bralaVik.Helpers.EventLogHelper evLog
         {
-            get { return dih; }
-            set { dih = value; }
+            get { return _evLog; }
+            set { _evLog = value; }
         }
         public bralaVik.Rejestry.Helpers.Produkty uProdukty
         {

@@ -7,13 +7,13 @@ namespace subiekt2sklep.Formatki.Przesylki
 {
     public partial class Raport_cs : Telerik.WinControls.UI.RadForm
     {
-        List<Order> epp;
-        public List<Order> lOrders { get => epp; set => epp = value; }
+        List<Order> _lOrders;
+        public List<Order> lOrders { get => _lOrders; set => _lOrders = value; }
 
         public Raport_cs()
         {
             // Starts with an empty list so an unset lOrders shows an empty grid.
-            epp = new List<Order>(); 
+            _lOrders = new List<Order>(); 
             InitializeComponent();
         }
 

@@ -20,12 +20,12 @@ namespace subiekt2sklep.Formatki.Przesylki
         /// <summary>
         ///     Obiekt obsługi 
         /// </summary>
-        private EventLogHelper enr;
+        private EventLogHelper _evLog;
 
         /// <summary>
         ///     Obiekt obslugi uDelivery
         /// </summary>
-        private Delivery ens;
+        private Delivery _uDelivery;
 
         /// <summary>
         ///     Lista pomocnicza danych wyswietlanych na polach odziału
@@ -164,8 +164,8 @@ namespace subiekt2sklep.Formatki.Przesylki
         public EventLogHelper evLog
         {
             // This is passed on to MakeField each time a page's fields are built.
-            get { return enr; }
-            set { enr = value; }
+            get { return _evLog; }
+            set { _evLog = value; }
         }
 
         /// <summary>
@@ -175,8 +175,8 @@ namespace subiekt2sklep.Formatki.Przesylki
         {
             // This is passed to MakeField and UpdatePole and saved by the button, so it must be
             // set before the form is shown.
-            get { return ens; }
-            set { ens = value; }
+            get { return _uDelivery; }
+            set { _uDelivery = value; }
         }
 
         /// <summary>

@@ -21,13 +21,13 @@ namespace subiekt2sklep.Formatki.Sklep
         }
 
         List<Uwagi> listUwagi = new List<Uwagi>();
-        private EventLogHelper htc;
+        private EventLogHelper _evLog;
         private string ConnStrEmo;
 
         public EventLogHelper evLog
         {
-            get { return htc; }
-            set { htc = value; }
+            get { return _evLog; }
+            set { _evLog = value; }
         }
 
         public AddUwaga(string connStrEmo)

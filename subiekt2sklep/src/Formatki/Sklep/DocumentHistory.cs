@@ -17,15 +17,15 @@ namespace subiekt2sklep.Formatki.Sklep
         private int Dni = 0;
         private string errMsg = string.Empty;
         List<model.Document> lZamowienia = new List<model.Document>();
-        private bool htl = false;
+        private bool isCheckFileBWS = false;
 
         /// <summary>
         /// Set by the caller before the menu is used. AddRecord checks it.
         /// </summary>
         public bool IsCheckFileBWS
         {
-            get { return htl; }
-            set { htl = value; }
+            get { return isCheckFileBWS; }
+            set { isCheckFileBWS = value; }
         }
 
         public DocumentHistory(string connStrEmo, int idUstawienia, int dni)

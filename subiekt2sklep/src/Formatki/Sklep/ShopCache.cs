@@ -18,13 +18,13 @@ namespace subiekt2sklep.Formatki.Sklep
     {
         private string ConnStrEmo;
         private int IdUstawienia;
-        private EventLogHelper hwq;
+        private EventLogHelper _evLog;
         private List<model.ViewodelCacheShop> lCache;
 
         public EventLogHelper evLog
         {
-            get { return hwq; }
-            set { hwq = value; }
+            get { return _evLog; }
+            set { _evLog = value; }
         }
 
         public ShopCache(string connStrEmo, int idUstawienia)

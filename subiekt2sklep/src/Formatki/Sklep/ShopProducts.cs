@@ -18,8 +18,8 @@ namespace subiekt2sklep.Formatki.Sklep
     {
         string ConnStrEmo;
         int IdUstawienia;
-        EventLogHelper hwz;
-        public EventLogHelper evLog { get { return hwz; } set { hwz = value; } }
+        EventLogHelper _evLog;
+        public EventLogHelper evLog { get { return _evLog; } set { _evLog = value; } }
 
         List<ViewModelShopProducts> lShopProducts;
         List<ShopStatus> lTypes;

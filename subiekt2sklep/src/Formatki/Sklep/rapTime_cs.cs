@@ -17,7 +17,7 @@ namespace subiekt2sklep.Formatki.Sklep
     public class rapTime_cs : RadForm
     {
         public List<TimeDebug> lDebug;
-        private int hwo;
+        private int sessionId;
         private string errMsg;
         private global::System.ComponentModel.IContainer components;
         private global::Telerik.WinControls.UI.RadGridView dGVrap;
@@ -31,11 +31,11 @@ namespace subiekt2sklep.Formatki.Sklep
         {
             get
             {
-                return hwo;
+                return sessionId;
             }
             set
             {
-                hwo = value;
+                sessionId = value;
             }
         }
         public rapTime_cs()

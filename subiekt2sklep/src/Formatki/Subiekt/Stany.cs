@@ -15,9 +15,9 @@ namespace subiekt2sklep.Formatki.Subiekt
 
 		private string errMsg;
 
-		private int ggk;
+		private int idProduktu;
 
-		private int ggl;
+		private int idUstawienia;
 
 		public List<StanyN> lStany;
 
@@ -29,11 +29,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 		{
 			get
 			{
-				return ggk;
+				return idProduktu;
 			}
 			set
 			{
-				ggk = value;
+				idProduktu = value;
 			}
 		}
 
@@ -41,11 +41,11 @@ namespace subiekt2sklep.Formatki.Subiekt
 		{
 			get
 			{
-				return ggl;
+				return idUstawienia;
 			}
 			set
 			{
-				ggl = value;
+				idUstawienia = value;
 			}
 		}
 

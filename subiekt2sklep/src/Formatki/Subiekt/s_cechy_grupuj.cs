@@ -21,11 +21,11 @@ namespace subiekt2sklep.Formatki.Subiekt
         {
             get
             {
-                return gka;
+                return _evLog;
             }
             set
             {
-                gka = value;
+                _evLog = value;
             }
         }
         public int IdProgramu;
@@ -37,7 +37,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         string errMsg = string.Empty;
 
         internal List<subiekt2sklep.model.cechy_grupowanie> lGrupy = new List<cechy_grupowanie>();
-        EventLogHelper gka;
+        EventLogHelper _evLog;
         public Produkty uProdukty;
         readonly string ConnStr = string.Empty;
         public s_cechy_grupuj(string connStr)

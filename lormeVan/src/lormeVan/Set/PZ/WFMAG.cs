@@ -205,8 +205,8 @@ namespace lormeVan.Set.PZ
         /// </summary>
         private bool DodajLinieZamowienia(WaproDataContext WfMagContext, decimal? idDokumentu, decimal? idDokumentyMag, decimal? idDokumentuSU, int magazyn, List<DropShippingOrder> lines, int data, bool searchHandlowy, string obliczWedlugCen, bool searchEAN, string waluta, decimal kurs, int cennik, bool sprzedaz)
         {
-            // clu is passed as a constant 1 on every line, and i is counted but never read.
-            int clu = 1;
+            // przelicznik is passed as a constant 1 on every line, and i is counted but never read.
+            int przelicznik = 1;
             var wszystko = true;
 
             #region insert lines
@@ -281,7 +281,7 @@ namespace lormeVan.Set.PZ
                     WfMagContext.JL_ZatwierdzPozycje_Server((czyUsluga ? idDokumentuSU : idDokumentyMag), idDokumentu,
                         prod.ID_ARTYKULU, sprzedaz ? 'R' : 'P',
                             prod.RODZAJ.Substring(0, 1).ToCharArray().FirstOrDefault(), prod.JEDNOSTKA_PROD == "szt." && linia.Unit == "szt" ? prod.JEDNOSTKA_PROD : linia.Unit,
-                            clu, ref zatw, prod.VAT_SPRZEDAZY,
+                            przelicznik, ref zatw, prod.VAT_SPRZEDAZY,
                         (waluta != "PLN") ? Math.Round(cenaNetto, 4) * kurs : cenaNetto,
                         (waluta != "PLN") ? Math.Round(cenaBrutto * kurs, 2) : cenaBrutto,
                         (waluta != "PLN") ? cenaNetto : 0M,
