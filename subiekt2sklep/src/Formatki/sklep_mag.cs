@@ -36,7 +36,7 @@ namespace subiekt2sklep.Formatki
         private string Magazyn = string.Empty;
         private string Reservation = string.Empty;
         private string errMsg = string.Empty;
-        private bralaVik.Rejestry.Helpers.Produkty dig;
+        private bralaVik.Rejestry.Helpers.Produkty _uProdukty;
         private bralaVik.Helpers.EventLogHelper _evLog;
 
         public bralaVik.Helpers.EventLogHelper evLog
@@ -46,8 +46,8 @@ namespace subiekt2sklep.Formatki
         }
         public bralaVik.Rejestry.Helpers.Produkty uProdukty
         {
-            get { return dig; }
-            set { dig = value; }
+            get { return _uProdukty; }
+            set { _uProdukty = value; }
         }
         private readonly string ConnStr;
         private readonly string ConnStrEmo;
