@@ -327,7 +327,7 @@ namespace lormeVan.Fiscalization.Interface
         /// </summary>
         private int getVAT(int vatRate, string vatName, int[] stawkaVat)
         {
-            int num = 1;
+            int numerStawki = 1;
             foreach (int sv in stawkaVat)
             {
                 int stawka = 0;
@@ -335,10 +335,10 @@ namespace lormeVan.Fiscalization.Interface
                 int.TryParse(sv.ToString(), out stawka);
                 if ((sv == 10000 && vatName=="zw") || (vatName!="zw" && stawka == vatRate))
                     break;
-                num++;
+                numerStawki++;
             }
 
-            return num;
+            return numerStawki;
         }
 
         /// <summary>
