@@ -413,8 +413,7 @@ namespace subiekt2sklep
 		/// </summary>
 		private void SetMenu(int program)
         {
-			bool flag = program == 2;
-			if(flag)
+			if(program == 2)
 			{
 				this.gradacjaCenToolStripMenuItem.Visible = false;
 				this.fakturyIZamówieniaToolStripMenuItem.Visible = true;
@@ -451,8 +450,7 @@ namespace subiekt2sklep
         {
 			Form1.SklepId = _sklepID;
 			emoToolKit.objekty.rejestry.Reload = true;
-			bool flag = Form1.SklepId > 0;
-			if(flag)
+			if(Form1.SklepId > 0)
 			{
 				emoToolKit.objekty.EventLog.IdUstawienia = _sklepID;
 				this.SklepKonfiguracja = emoToolKit.ERP.baza.sklepy.GetName(Form1.SklepId, Form1.GetConnStr(ralrotroBD, 10));
@@ -468,8 +466,7 @@ namespace subiekt2sklep
         {
 			// The shop connection is rechecked only when the engine reports that the token was
 			// refreshed for this webservice type.
-			bool flag = emoToolKit.Eksport.getEngine.GetTokenRefresh(this.uWebserwis.typWebserwisu);
-			if(flag)
+			if(emoToolKit.Eksport.getEngine.GetTokenRefresh(this.uWebserwis.typWebserwisu))
 			{
 				this.checkWebConnection();
 			}
@@ -483,8 +480,7 @@ namespace subiekt2sklep
         {
 			string text = string.Empty;
 			DbConfigParameters dbConfigParameters = new DbConfigParameters();
-			bool flag = !string.IsNullOrEmpty(dbConfigParameters.SecondDatabaseName);
-			if(flag)
+			if(!string.IsNullOrEmpty(dbConfigParameters.SecondDatabaseName))
 			{
 				text = dbConfigParameters.SecondDatabaseName;
             }
@@ -520,8 +516,7 @@ namespace subiekt2sklep
 		public static string BuildConnectionString(int TimeOut, object DatabaseName = null)
         {
 			DbConfigParameters dbConfigParameters = new DbConfigParameters();
-			bool flag = string.IsNullOrWhiteSpace(dbConfigParameters.DatabaseName);
-			if(flag)
+			if(string.IsNullOrWhiteSpace(dbConfigParameters.DatabaseName))
 			{
 				return string.Empty;
             }
@@ -530,11 +525,9 @@ namespace subiekt2sklep
 			// PersistSecurityInfo keeps the user and password readable from an open connection's
 			// ConnectionString.
 			sqlConnectionStringBuilder.PersistSecurityInfo = true;
-			bool flag2 = DatabaseName == null;
-			if(flag2)
+			if(DatabaseName == null)
 			{
-				bool flag3 = !string.IsNullOrEmpty(dbConfigParameters.SecondDatabaseName);
-				if(flag3)
+				if(!string.IsNullOrEmpty(dbConfigParameters.SecondDatabaseName))
 				{
 					sqlConnectionStringBuilder.InitialCatalog = dbConfigParameters.SecondDatabaseName;
                 }
@@ -549,8 +542,7 @@ namespace subiekt2sklep
             }
 			sqlConnectionStringBuilder.ApplicationName = "LMMQMHKUHVSVONZZ";
 			sqlConnectionStringBuilder.ConnectTimeout = TimeOut;
-			bool isWindowsAuthentication = dbConfigParameters.IsWindowsAuthentication;
-			if(isWindowsAuthentication)
+			if(dbConfigParameters.IsWindowsAuthentication)
 			{
 				sqlConnectionStringBuilder.IntegratedSecurity = true;
             }
@@ -594,8 +586,7 @@ namespace subiekt2sklep
 			this.uDB = new bralaVik.Rejestry.Helpers.DB(connStr, "LMMQMHKUHVSVONZZ", Form1.SklepId);
 			// In multi-database mode the chosen database name is also saved into the user
 			// settings, as sqlBaza2.
-			bool flag = this.uDB.dbMultiple && !string.IsNullOrEmpty(this.uDB.dbName);
-			if(flag)
+			if(this.uDB.dbMultiple && !string.IsNullOrEmpty(this.uDB.dbName))
 			{
 				Settings.Default.sqlBaza2 = this.uDB.dbName;
 				Settings.Default.Save();
@@ -626,16 +617,13 @@ namespace subiekt2sklep
 			this.MyShippings = new List<Shipping>();
 			this._openDocument = OpenDocument.Orders;
 			this.InitializeComponent();
-			string[] commandLineArgs = Environment.GetCommandLineArgs();
-			this.OdpalanieParametrow(commandLineArgs);
-			bool flag = Form1.IsConnection && this.uInstall != null && !string.IsNullOrEmpty(this.uInstall.Sciezka);
-			if(flag)
+			this.OdpalanieParametrow(Environment.GetCommandLineArgs());
+			if(Form1.IsConnection && this.uInstall != null && !string.IsNullOrEmpty(this.uInstall.Sciezka))
 			{
 				this.sciezkaInstalacji = this.uInstall.Sciezka;
 				// This is always true here, because the condition above already requires a
 				// non-empty path.
-				bool flag2 = this.sciezkaInstalacji != string.Empty;
-				if(flag2)
+				if(this.sciezkaInstalacji != string.Empty)
 				{
 					this.nowaInstalacja = true;
 				}
