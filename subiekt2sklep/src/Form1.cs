@@ -478,17 +478,17 @@ namespace subiekt2sklep
 		/// </summary>
 		public static string GetERPDatabase()
         {
-			string text = string.Empty;
+			string databaseName = string.Empty;
 			DbConfigParameters dbConfigParameters = new DbConfigParameters();
 			if(!string.IsNullOrEmpty(dbConfigParameters.SecondDatabaseName))
 			{
-				text = dbConfigParameters.SecondDatabaseName;
+				databaseName = dbConfigParameters.SecondDatabaseName;
             }
 			else
 			{
-				text = dbConfigParameters.DatabaseName;
+				databaseName = dbConfigParameters.DatabaseName;
             }
-			return text;
+			return databaseName;
 		}
 
 		public bool checkWebConnection()
