@@ -145,7 +145,7 @@ namespace subiekt2sklep
             9 - Fedex
             */
             System.Drawing.Image obrazek_tmp = null;
-            switch ((int)typ)
+            switch (typ)
             {
                 case 1:
                     {
