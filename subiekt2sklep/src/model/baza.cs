@@ -351,20 +351,20 @@ namespace subiekt2sklep.model
                 {
                     // The match needs both ids. A document exported for another shop does not
                     // count as existing here.
-                    var aa = s2s.eksport_faktur.FirstOrDefault(l => l.eksz_Id == IdDokumentu && l.eksz_Sklep == IdUstawienia);
-                    if (aa != null)
+                    var istniejacyEksport = s2s.eksport_faktur.FirstOrDefault(l => l.eksz_Id == IdDokumentu && l.eksz_Sklep == IdUstawienia);
+                    if (istniejacyEksport != null)
                     {
-                        aa.eksz_Eksport = IsEksport;
+                        istniejacyEksport.eksz_Eksport = IsEksport;
                         // The timestamp is local machine time, refreshed on every call, even if
                         // IsEksport did not change.
-                        aa.eksz_Data = DateTime.Now;
+                        istniejacyEksport.eksz_Data = DateTime.Now;
                         // A null or empty SK is stored as an empty string, so the column never
                         // receives null from this method.
-                        aa.eksz_SK = !string.IsNullOrEmpty(SK) ? SK : string.Empty;
+                        istniejacyEksport.eksz_SK = !string.IsNullOrEmpty(SK) ? SK : string.Empty;
                         // SingleUpdate and SingleInsert from Z.EntityFramework.Extensions write
                         // straight to the database. No SaveChanges call follows, and none is
                         // needed.
-                        s2s.SingleUpdate(aa);
+                        s2s.SingleUpdate(istniejacyEksport);
                     }
                     else
                     {
