@@ -29,20 +29,20 @@ namespace subiekt2sklep.Helpers
             {
                 using (var dc = new ralrotro(connStrEmo))
                 {
-                    // Despite the name, these are whole rows, loaded in full before any install
+                    // These are whole rows, loaded in full before any install
                     // starts, so installs that change rows through the store do not disturb this
                     // enumeration.
-                    var ids = dc.WebAPIs
+                    var pendingRows = dc.WebAPIs
                         .Where(a => a.web_NeedsRegistration == true)
                         .ToList();
 
-                    if (ids.Count == 0)
+                    if (pendingRows.Count == 0)
                         return results;
 
                     // The store shares this context, so its inserts and lookups see the same
                     // database connection as the query above.
                     var store = new RalrotroWebApiStore(dc);
-                    foreach (WebAPI row in ids)
+                    foreach (WebAPI row in pendingRows)
                     {
                         ErrorService e = WebAPIInstaller.InstallSecondaryInstance(
                             store, row, evLog, errorLogCmd);
