@@ -58,11 +58,10 @@ namespace subiekt2sklep
                     foreach (var item in myPlaces)
                     {
                         var MarketPlaceName = string.Empty;
-                        var MarketPlace = TypesMarketPlace;
                         // TypesMarketPlace is the list of known marketplace types. A configured
                         // record whose MarketPlaceId has no match is skipped, so it gets no menu
                         // entry under any of the four menus.
-                        var curMarketPlace = MarketPlace.
+                        var curMarketPlace = TypesMarketPlace.
                                                 Where(f => f.Id == item.TypeMarketPlace)
                                                     .FirstOrDefault();
                         if (curMarketPlace != null)
@@ -287,8 +286,7 @@ namespace subiekt2sklep
                 foreach (var item in MyPlaces)
                 {
                     var MarketPlaceName = string.Empty;
-                    var MarketPlace = TypesMarketPlace;
-                    var curMarketPlace = MarketPlace.
+                    var curMarketPlace = TypesMarketPlace.
                                             Where(f => f.Id == item.TypeMarketPlace)
                                                 .FirstOrDefault();
                     var currentMarketPlaceInList = myPlacesList.
@@ -410,8 +408,7 @@ namespace subiekt2sklep
                 foreach (var item in MyPlaces)
                 {
                     var MarketPlaceName = string.Empty;
-                    var MarketPlace = TypesMarketPlace;
-                    var curMarketPlace = MarketPlace.
+                    var curMarketPlace = TypesMarketPlace.
                                             Where(f => f.Id == item.TypeMarketPlace)
                                                 .FirstOrDefault();
                     var currentMarketPlaceInList = myPlacesList.
