@@ -100,11 +100,11 @@ namespace emo.NEXO
                 var warehouse = nexoConn.PodajObiektTypu<InsERT.Moria.ModelOrganizacyjny.IMagazyny>().Dane.Wszystkie().Where(a => a.Id == magazyn).FirstOrDefault();
                 // The buyer is the first company whose NIP or EU NIP equals taxID. When several
                 // match, which one comes first depends on the query order.
-                var issuingEmployee = nexoConn.PodajObiektTypu<InsERT.Moria.Klienci.IPodmioty>().Dane.WszystkieFirmy().Where(a => a.NIP == taxID || a.NIPUE == taxID).FirstOrDefault();
+                var buyer = nexoConn.PodajObiektTypu<InsERT.Moria.Klienci.IPodmioty>().Dane.WszystkieFirmy().Where(a => a.NIP == taxID || a.NIPUE == taxID).FirstOrDefault();
 
                 // If no buyer is found, nothing is created and the method returns straight away
                 // with Result false. ShopId is not set in this case.
-                if (issuingEmployee == null)
+                if (buyer == null)
                 {
                     message = new Message()
                     {
@@ -147,7 +147,7 @@ namespace emo.NEXO
                         }
                     }
 
-                    document.Dane.Podmiot = issuingEmployee;
+                    document.Dane.Podmiot = buyer;
 
                     if (isNetto)
                     {
@@ -178,7 +178,7 @@ namespace emo.NEXO
 
                     //Pomocnicza
                     var ok = false;
-                    var wantedLines = new List<DropShippingOrder>();
+                    var droppedLines = new List<DropShippingOrder>();
 
                     foreach (var xline in lines)
                     {
@@ -263,22 +263,22 @@ namespace emo.NEXO
                             }
                             else
                             {
-                                wantedLines.Add(line);
+                                droppedLines.Add(line);
                             }
 
                         }
                         else
                         {
-                            wantedLines.Add(line);
+                            droppedLines.Add(line);
                         }
 
                     }
 
                     // Removal happens after the loop because changing a List while a foreach runs
                     // over it throws InvalidOperationException.
-                    if (wantedLines.Count > 0)
+                    if (droppedLines.Count > 0)
                     {
-                        foreach (var line in wantedLines)
+                        foreach (var line in droppedLines)
                         {
                             lines.Remove(line);
                         }
@@ -451,11 +451,11 @@ namespace emo.NEXO
                 var wzFactory = nexoConn.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IWydaniaZewnetrzne>();
                 var config = nexoConn.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IKonfiguracje>().DaneDomyslne.WydanieZewnetrzne;
                 var warehouse = nexoConn.PodajObiektTypu<InsERT.Moria.ModelOrganizacyjny.IMagazyny>().Dane.Wszystkie().Where(a => a.Id == magazyn).FirstOrDefault();
-                var issuingEmployee = nexoConn.PodajObiektTypu<InsERT.Moria.Klienci.IPodmioty>().Dane.WszystkieFirmy().Where(a => a.NIP == taxID || a.NIPUE == taxID).FirstOrDefault();
+                var buyer = nexoConn.PodajObiektTypu<InsERT.Moria.Klienci.IPodmioty>().Dane.WszystkieFirmy().Where(a => a.NIP == taxID || a.NIPUE == taxID).FirstOrDefault();
 
                 // The early failure here reports the numer parameter as OrderNumber, not the last
                 // line's order number.
-                if (issuingEmployee == null)
+                if (buyer == null)
                 {
                     message = new Message()
                     {
@@ -492,7 +492,7 @@ namespace emo.NEXO
                         }
                     }
 
-                    document.Dane.Podmiot = issuingEmployee;
+                    document.Dane.Podmiot = buyer;
 
                     if (isNetto)
                     {
@@ -525,7 +525,7 @@ namespace emo.NEXO
                     var ok = false;
                     // Collects lines without a product or without stock so they can be removed
                     // after the loop.
-                    var wantedLines = new List<DropShippingOrder>();
+                    var droppedLines = new List<DropShippingOrder>();
 
                     foreach (var xline in lines)
                     {
@@ -596,22 +596,22 @@ namespace emo.NEXO
                             }
                             else
                             {
-                                wantedLines.Add(line);
+                                droppedLines.Add(line);
                             }
 
                         }
                         else
                         {
-                            wantedLines.Add(line);
+                            droppedLines.Add(line);
                         }
 
                     }
 
                     // The caller's list is changed here. The skipped lines are gone from it after
                     // this call, whatever the outcome.
-                    if (wantedLines.Count > 0)
+                    if (droppedLines.Count > 0)
                     {
-                        foreach (var line in wantedLines)
+                        foreach (var line in droppedLines)
                         {
                             lines.Remove(line);
                         }
