@@ -221,10 +221,10 @@ namespace emo.NEXO
                                     // gross price is taken to match the document.
                                     foreach (var cennikItem in asortymenty.Znajdz(line.SKU).Dane.PozycjeCennika)
                                     {
-                                        var xxcennik = cenniki.Znajdz(cennikItem);
-                                        if (xxcennik.Dane.Cennik.Id == line.Cennik)
+                                        var pozycjaCennika = cenniki.Znajdz(cennikItem);
+                                        if (pozycjaCennika.Dane.Cennik.Id == line.Cennik)
                                         {
-                                            price = isNetto ? xxcennik.Dane.CenaNetto : xxcennik.Dane.CenaBrutto;
+                                            price = isNetto ? pozycjaCennika.Dane.CenaNetto : pozycjaCennika.Dane.CenaBrutto;
                                         }
                                     }
 
@@ -387,7 +387,7 @@ namespace emo.NEXO
         /// Adds one payment for the full amount due, using the form's deferred or immediate type.
         /// For any code other than exactly "PLN", the amounts are set in both currencies.
         /// </summary>
-        private static void PaymentFromShop(InsERT.Moria.Dokumenty.Logistyka.IDokumentSprzedazy dok, InsERT.Moria.ModelDanych.FormaPlatnosci xFormaPlatnosci, string Currency, InsERT.Moria.Sfera.Uchwyt Conn)
+        private static void PaymentFromShop(InsERT.Moria.Dokumenty.Logistyka.IDokumentSprzedazy dok, InsERT.Moria.ModelDanych.FormaPlatnosci formaPlatnosci, string Currency, InsERT.Moria.Sfera.Uchwyt Conn)
         {
 
             // The check is case-sensitive, so a code like "pln" also takes the foreign-currency
@@ -397,31 +397,31 @@ namespace emo.NEXO
                 dok.Dane.Waluta = getWaluta(Currency, Conn);
             }
 
-            if (xFormaPlatnosci.TypPlatnosci.Odroczony)
+            if (formaPlatnosci.TypPlatnosci.Odroczony)
             {
                 // For the deferred type the call returns a collection, and only its first entry is
                 // adjusted.
-                var Poz = dok.Platnosci.DodajPlatnoscOdroczona(xFormaPlatnosci, dok.Dane.KwotaDoZaplaty);
+                var platnosci = dok.Platnosci.DodajPlatnoscOdroczona(formaPlatnosci, dok.Dane.KwotaDoZaplaty);
                 if (Currency != "PLN")
                 {
-                    var pd = Poz.FirstOrDefault();
-                    pd.KwotaDokumentu = dok.Dane.KwotaDoZaplaty;
+                    var platnosc = platnosci.FirstOrDefault();
+                    platnosc.KwotaDokumentu = dok.Dane.KwotaDoZaplaty;
                     // The payment amount is the amount due times the normalised document rate,
                     // rounded to the payment currency's precision with halves away from zero. For
                     // example, 100.00 at a rate of 4.3215 gives 432.15, and 0.005 at two decimals
                     // rounds to 0.01.
-                    pd.KwotaPlatnosci =
-                        decimal.Round(pd.KursWalutyDokumentu.ZnormalizujKurs() * dok.Dane.KwotaDoZaplaty, pd.Waluta().Precyzja, MidpointRounding.AwayFromZero);
+                    platnosc.KwotaPlatnosci =
+                        decimal.Round(platnosc.KursWalutyDokumentu.ZnormalizujKurs() * dok.Dane.KwotaDoZaplaty, platnosc.Waluta().Precyzja, MidpointRounding.AwayFromZero);
                 }
             }
             else
             {
-                var Poz = dok.Platnosci.DodajPlatnoscNatychmiastowa(xFormaPlatnosci, dok.Dane.KwotaDoZaplaty);
+                var platnosc = dok.Platnosci.DodajPlatnoscNatychmiastowa(formaPlatnosci, dok.Dane.KwotaDoZaplaty);
                 if (Currency != "PLN")
                 {
-                    Poz.KwotaDokumentu = dok.Dane.KwotaDoZaplaty;
-                    Poz.KwotaPlatnosci =
-                        decimal.Round(Poz.KursWalutyDokumentu.ZnormalizujKurs() * dok.Dane.KwotaDoZaplaty, Poz.Waluta().Precyzja, MidpointRounding.AwayFromZero);
+                    platnosc.KwotaDokumentu = dok.Dane.KwotaDoZaplaty;
+                    platnosc.KwotaPlatnosci =
+                        decimal.Round(platnosc.KursWalutyDokumentu.ZnormalizujKurs() * dok.Dane.KwotaDoZaplaty, platnosc.Waluta().Precyzja, MidpointRounding.AwayFromZero);
                 }
             }
 
@@ -562,10 +562,10 @@ namespace emo.NEXO
                                     // and its net or gross price is used to match the document.
                                     foreach (var cennikItem in asortymenty.Znajdz(line.SKU).Dane.PozycjeCennika)
                                     {
-                                        var xxcennik = cenniki.Znajdz(cennikItem);
-                                        if (xxcennik.Dane.Cennik.Id == line.Cennik)
+                                        var pozycjaCennika = cenniki.Znajdz(cennikItem);
+                                        if (pozycjaCennika.Dane.Cennik.Id == line.Cennik)
                                         {
-                                            price = isNetto ? xxcennik.Dane.CenaNetto : xxcennik.Dane.CenaBrutto;
+                                            price = isNetto ? pozycjaCennika.Dane.CenaNetto : pozycjaCennika.Dane.CenaBrutto;
                                         }
                                     }
 
