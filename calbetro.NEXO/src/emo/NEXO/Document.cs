@@ -180,11 +180,10 @@ namespace emo.NEXO
                     var ok = false;
                     var droppedLines = new List<DropShippingOrder>();
 
-                    foreach (var xline in lines)
+                    foreach (var line in lines)
                     {
-                        // The copy is a reference to the same object, so the quantity and price
+                        // line is a reference to the caller's object, so the quantity and price
                         // changes below are seen in the caller's list.
-                        var line = xline;
 
                         InsERT.Moria.ModelDanych.PozycjaDokumentu pozycja = null;
 
@@ -527,10 +526,8 @@ namespace emo.NEXO
                     // after the loop.
                     var droppedLines = new List<DropShippingOrder>();
 
-                    foreach (var xline in lines)
+                    foreach (var line in lines)
                     {
-                        var line = xline;
-
                         InsERT.Moria.ModelDanych.PozycjaDokumentu pozycja = null;
 
                         var asortyment = asortymenty.Dane.Wszystkie().Where(a => a.Symbol == line.SKU).FirstOrDefault();
