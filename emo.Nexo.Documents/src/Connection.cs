@@ -21,7 +21,7 @@ namespace emo.Nexo.Documents
          public string      AppPassword { get; set; } = String.Empty;
 
          public SessionHandle Conn { get; set; }
-         private InsERT.Moria.Sfera.MenedzerPolaczen mp { get; set; }
+         private InsERT.Moria.Sfera.MenedzerPolaczen menedzerPolaczen { get; set; }
          private InsERT.Moria.Sfera.DanePolaczenia danePolaczenia { get; set; }
 
          public string      ErrMsg { get; set; } = String.Empty;
@@ -53,17 +53,17 @@ namespace emo.Nexo.Documents
 
                  // DostepDoUI is false so that the session can never show dialogs, since the tool
                  // runs unattended.
-                 mp = new InsERT.Moria.Sfera.MenedzerPolaczen()
+                 menedzerPolaczen = new InsERT.Moria.Sfera.MenedzerPolaczen()
                  {
                      DostepDoUI = false
                  };
 
-                 SessionHandle u = mp.Polacz(danePolaczenia, InsERT.Mox.Product.ProductId.gm);
+                 SessionHandle uchwyt = menedzerPolaczen.Polacz(danePolaczenia, InsERT.Mox.Product.ProductId.gm);
                  // The database connection can succeed while the operator login fails. The handle
                  // from Polacz is then dropped without being disposed.
-                 if (u.ZalogujOperatora(AppUserName, AppPassword))
+                 if (uchwyt.ZalogujOperatora(AppUserName, AppPassword))
                  {
-                     Conn = u;
+                     Conn = uchwyt;
                      ErrMsg = String.Empty;
                      ret = true;
                  }

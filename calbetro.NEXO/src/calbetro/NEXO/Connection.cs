@@ -127,7 +127,7 @@ namespace calbetro.NEXO
 			}
 		}
 
-		private MenedzerPolaczen mp
+		private MenedzerPolaczen menedzerPolaczen
 		{
 			get
 			{
@@ -185,13 +185,13 @@ namespace calbetro.NEXO
 				}
 				// DostepDoUI is false so the connection manager runs without showing any user
 				// interface.
-				this.mp = new MenedzerPolaczen
+				this.menedzerPolaczen = new MenedzerPolaczen
 				{
 					DostepDoUI = false
 				};
 				// Connects before any operator check; a failure here or in the login is caught
 				// below and reported with the exception text.
-				Uchwyt uchwyt = this.mp.Polacz(this.danePolaczenia, ProductId.Subiekt, null, null, null, null, null);
+				Uchwyt uchwyt = this.menedzerPolaczen.Polacz(this.danePolaczenia, ProductId.Subiekt, null, null, null, null, null);
 				if (uchwyt.ZalogujOperatora(this.AppUserName, this.AppPassword))
 				{
 					this.Conn = uchwyt;
