@@ -42,9 +42,9 @@ namespace emo.SharedCode.webAPI
         /// </summary>
         private object GetConnection(string sessionId)
         {
-            object c;
-            _connections.TryGetValue(sessionId, out c);
-            return c;
+            object connection;
+            _connections.TryGetValue(sessionId, out connection);
+            return connection;
         }
 
         /// <summary>
@@ -56,11 +56,11 @@ namespace emo.SharedCode.webAPI
         {
             // Cleared first, so every early return leaves the out value null.
             uchwyt = null;
-            object c = GetConnection(sessionId);
-            if (c == null) return null;
+            object connection = GetConnection(sessionId);
+            if (connection == null) return null;
             // The pool stores plain objects; an entry that is not a Uchwyt yields no lease rather
             // than a cast exception.
-            uchwyt = c as InsERT.Moria.Sfera.Uchwyt;
+            uchwyt = connection as InsERT.Moria.Sfera.Uchwyt;
             if (uchwyt == null) return null;
 
             // A fresh Guid makes a TryAdd collision practically impossible, but a failed add still
@@ -120,8 +120,8 @@ namespace emo.SharedCode.webAPI
         public SoftLeaseResult StartSoftLease(string sessionId)
         {
             SoftLeaseResult result = new SoftLeaseResult { LeaseId = null, IsReconnect = false };
-            object c = GetConnection(sessionId);
-            InsERT.Moria.Sfera.Uchwyt uchwyt = c as InsERT.Moria.Sfera.Uchwyt;
+            object connection = GetConnection(sessionId);
+            InsERT.Moria.Sfera.Uchwyt uchwyt = connection as InsERT.Moria.Sfera.Uchwyt;
             // A missing session and an entry of the wrong type are both reported as a reconnect.
             if (uchwyt == null)
             {
@@ -205,9 +205,9 @@ namespace emo.SharedCode.webAPI
 
         public object GetRawConnection(string sessionId)
         {
-            object c;
-            _connections.TryGetValue(sessionId, out c);
-            return c;
+            object connection;
+            _connections.TryGetValue(sessionId, out connection);
+            return connection;
         }
 
         /// <summary>Number of active leases across all sessions.</summary>
