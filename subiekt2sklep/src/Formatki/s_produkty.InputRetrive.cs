@@ -9,115 +9,115 @@ namespace subiekt2sklep.Formatki
             /// <summary>
             /// Identyfikator programu na stronie
             /// </summary>
-            public int IdProgramu { get => fax; set => fax = value; }
+            public int IdProgramu { get => _idProgramu; set => _idProgramu = value; }
             /// <summary>
             /// Odnośnik do ustawień programu
             /// </summary>
-            public int IdUstawienia { get => fay; set => fay = value; }
+            public int IdUstawienia { get => _idUstawienia; set => _idUstawienia = value; }
             /// <summary>
             /// Wybór domyślnej kategorii
             /// </summary>
-            public int KategoriaDomyslna { get => faz; set => faz = value; }
+            public int KategoriaDomyslna { get => _kategoriaDomyslna; set => _kategoriaDomyslna = value; }
             /// <summary>
             /// Śledzimy typ webserwisu
             /// </summary>
-            public string typWebserwisu { get => fba; set => fba = value; }
+            public string typWebserwisu { get => _typWebserwisu; set => _typWebserwisu = value; }
             /// <summary>
             /// stan bez rezerwacji
             /// </summary>
-            public bool stanBezRezerwacji { get => fbb; set => fbb = value; }
+            public bool stanBezRezerwacji { get => _stanBezRezerwacji; set => _stanBezRezerwacji = value; }
             /// <summary>
             /// Ukryj produkty niedostepne
             /// </summary>
-            public bool ukryjNiedostepne { get => fbc; set => fbc = value; }
+            public bool ukryjNiedostepne { get => _ukryjNiedostepne; set => _ukryjNiedostepne = value; }
             /// <summary>
             /// Czy domyślna wartość Widoczny jest zaznaczona
             /// </summary>
-            public bool CzyDomyslnaWartoscWidocznosc { get => fbd; set => fbd = value; }
+            public bool CzyDomyslnaWartoscWidocznosc { get => _czyDomyslnaWartoscWidocznosc; set => _czyDomyslnaWartoscWidocznosc = value; }
             /// <summary>
             /// Domyślna wartość Widoczny
             /// </summary>
-            public bool DomyslnaWartoscWidocznosc { get => fbe; set => fbe = value; }
+            public bool DomyslnaWartoscWidocznosc { get => _domyslnaWartoscWidocznosc; set => _domyslnaWartoscWidocznosc = value; }
             /// <summary>
             /// Stored as a flag beside the other export options. It is a plain bool with no logic
             /// attached.
             /// </summary>
-            public bool aktEksportBrutto { get => fbf; set => fbf = value; }
+            public bool aktEksportBrutto { get => _aktEksportBrutto; set => _aktEksportBrutto = value; }
             /// <summary>
             /// kategoria off
             /// </summary>
-            public bool kategoriaOff { get => fbg; set => fbg = value; }
+            public bool kategoriaOff { get => _kategoriaOff; set => _kategoriaOff = value; }
             /// <summary>
             /// Independent of kategoriaOff. Both flags can be true at the same time because nothing
             /// here ties them together.
             /// </summary>
-            public bool NowaKategoria { get => fbh; set => fbh = value; }
+            public bool NowaKategoria { get => _nowaKategoria; set => _nowaKategoria = value; }
             /// <summary>
             /// grupy off
             /// </summary>
-            public bool grupyOff { get => fbi; set => fbi = value; }
+            public bool grupyOff { get => _grupyOff; set => _grupyOff = value; }
             /// <summary>
             /// Synchronizacja bez zdjec
             /// </summary>
-            public bool bezZdjec { get => fbj; set => fbj = value; }
+            public bool bezZdjec { get => _bezZdjec; set => _bezZdjec = value; }
             /// <summary>
             /// Synchronizacja bez zdjec z opisu produktu
             /// </summary>
-            public bool bezZdjecZOpisuProduktu { get => fbk; set => fbk = value; }
+            public bool bezZdjecZOpisuProduktu { get => _bezZdjecZOpisuProduktu; set => _bezZdjecZOpisuProduktu = value; }
             /// <summary>
             /// Synchronizacja bez usuwania zdjec z opisu produktu
             /// </summary>
-            public bool bezUsuwaniaZdjecZOpisuProduktu { get => fbl; set => fbl = value; }
+            public bool bezUsuwaniaZdjecZOpisuProduktu { get => _bezUsuwaniaZdjecZOpisuProduktu; set => _bezUsuwaniaZdjecZOpisuProduktu = value; }
             /// <summary>
             /// Synchronizuj tylko wybrane zdjecia
             /// </summary>
-            public bool imgWybraneZdjecia { get => fbm; set => fbm = value; }
+            public bool imgWybraneZdjecia { get => _imgWybraneZdjecia; set => _imgWybraneZdjecia = value; }
             /// <summary>
             /// Synchronizuj wybrane zdjecia z atrybutem 1
             /// </summary>
-            public bool imgZdjeciaAtrybut { get => fbn; set => fbn = value; }
+            public bool imgZdjeciaAtrybut { get => _imgZdjeciaAtrybut; set => _imgZdjeciaAtrybut = value; }
             /// <summary>
             /// Czy uzyc logo w przezroczystosci
             /// </summary>
-            public bool przezroczystosc { get => fbo; set => fbo = value; }
+            public bool przezroczystosc { get => _przezroczystosc; set => _przezroczystosc = value; }
             /// <summary>
             /// Wartosc przezroczystosci
             /// </summary>
-            public int przezroczystoscWartosc { get => fbp; set => fbp = value; }
+            public int przezroczystoscWartosc { get => _przezroczystoscWartosc; set => _przezroczystoscWartosc = value; }
             /// <summary>
             /// Holds an int logo size next to the logo path in imgImage. Nothing here checks the
             /// range, so a zero or negative size passes through unchanged.
             /// </summary>
-            public int imgRozmiarLoga { get => fbq; set => fbq = value; }
+            public int imgRozmiarLoga { get => _imgRozmiarLoga; set => _imgRozmiarLoga = value; }
             /// <summary>
             /// Ścieżka do loga
             /// </summary>
-            public string imgImage { get => fbr; set => fbr = value; }
+            public string imgImage { get => _imgImage; set => _imgImage = value; }
             /// <summary>
             /// Tekst
             /// </summary>
-            public string tekstImage { get => fbs; set => fbs = value; }
+            public string tekstImage { get => _tekstImage; set => _tekstImage = value; }
             /// <summary>
             /// Source
             /// </summary>
-            public string Source { get => fbt; set => fbt = value; }
+            public string Source { get => _source; set => _source = value; }
             /// <summary>
             /// Symbol do przekazania do wysyłania
             /// </summary>
-            public string aktSymbolProduktu { get => fbu; set => fbu = value; }
+            public string aktSymbolProduktu { get => _aktSymbolProduktu; set => _aktSymbolProduktu = value; }
             /// <summary>
             /// Magazyny, na podstawie ktorych wyswietlany będzie na stronie
             /// </summary>
-            public string jakieMagazyny { get => fbv; set => fbv = value; }
+            public string jakieMagazyny { get => _jakieMagazyny; set => _jakieMagazyny = value; }
             /// <summary>
             /// SEOERP
             /// </summary>
-            public bool SEOERP { get => fbw; set => fbw = value; }
+            public bool SEOERP { get => _seoERP; set => _seoERP = value; }
             /// <summary>
             /// Kept as its own flag beside imgZdjeciaAtrybut. Setting it does not change
             /// imgZdjeciaAtrybut or any other flag.
             /// </summary>
-            public bool imgZdjeciaAtrybutTylkoJednoZdjecie { get => fbx; set => fbx = value; }
+            public bool imgZdjeciaAtrybutTylkoJednoZdjecie { get => _imgZdjeciaAtrybutTylkoJednoZdjecie; set => _imgZdjeciaAtrybutTylkoJednoZdjecie = value; }
             public bool dzieleniePomiedzyPoleZdjecia { get; set; }
 
             /// <summary>

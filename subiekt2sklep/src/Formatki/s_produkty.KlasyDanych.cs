@@ -1047,59 +1047,59 @@ namespace subiekt2sklep.Formatki
 			/// </summary>
 			private List<ProductViewModel> _lProdukty;
 
-			private int fax;
+			private int _idProgramu;
 
-			private int fay;
+			private int _idUstawienia;
 
-			private int faz;
+			private int _kategoriaDomyslna;
 
-			private string fba;
+			private string _typWebserwisu;
 
-			private bool fbb;
+			private bool _stanBezRezerwacji;
 
-			private bool fbc;
+			private bool _ukryjNiedostepne;
 
-			private bool fbd;
+			private bool _czyDomyslnaWartoscWidocznosc;
 
-			private bool fbe;
+			private bool _domyslnaWartoscWidocznosc;
 
-			private bool fbf;
+			private bool _aktEksportBrutto;
 
-			private bool fbg;
+			private bool _kategoriaOff;
 
-			private bool fbh;
+			private bool _nowaKategoria;
 
-			private bool fbi;
+			private bool _grupyOff;
 
-			private bool fbj;
+			private bool _bezZdjec;
 
-			private bool fbk;
+			private bool _bezZdjecZOpisuProduktu;
 
-			private bool fbl;
+			private bool _bezUsuwaniaZdjecZOpisuProduktu;
 
-			private bool fbm;
+			private bool _imgWybraneZdjecia;
 
-			private bool fbn;
+			private bool _imgZdjeciaAtrybut;
 
-			private bool fbo;
+			private bool _przezroczystosc;
 
-			private int fbp;
+			private int _przezroczystoscWartosc;
 
-			private int fbq;
+			private int _imgRozmiarLoga;
 
-			private string fbr;
+			private string _imgImage;
 
-			private string fbs;
+			private string _tekstImage;
 
-			private string fbt;
+			private string _source;
 
-			private string fbu;
+			private string _aktSymbolProduktu;
 
-			private string fbv;
+			private string _jakieMagazyny;
 
-			private bool fbw;
+			private bool _seoERP;
 
-			private bool fbx;
+			private bool _imgZdjeciaAtrybutTylkoJednoZdjecie;
 
 			public string wyborZnacznika
 			{
