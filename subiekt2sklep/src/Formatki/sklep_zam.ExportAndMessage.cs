@@ -44,7 +44,7 @@ namespace subiekt2sklep.Formatki {
             private string duw;
             private string dux;
             private DateTime duy;
-            private DateTime duz;
+            private DateTime _timeStart;
 
             public EventLogHelper evLog
             {
@@ -198,11 +198,11 @@ namespace subiekt2sklep.Formatki {
             {
                 get
                 {
-                    return duz;
+                    return _timeStart;
                 }
                 set
                 {
-                    duz = value;
+                    _timeStart = value;
                 }
             }
 
