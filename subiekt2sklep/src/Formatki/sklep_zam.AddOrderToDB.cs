@@ -85,35 +85,35 @@ namespace subiekt2sklep.Formatki
                 {
                   log_Data = new DateTime?(DateTime.Now),
                   log_Dokument = msg.extId,
-                  log_Sklep = new int?(IdUstawienia),
-                  log_Typ = new int?(59),
+                  log_Sklep = IdUstawienia,
+                  log_Typ = 59,
                   log_Msg = tekstDodatkowy
                 });
                 ralroTro.SingleInsert<wyslane>(new wyslane()
                 {
                   log_Data = new DateTime?(DateTime.Now),
                   log_Dokument = msg.extId,
-                  log_Sklep = new int?(IdUstawienia),
-                  log_Typ = new int?(msg.EventID > 0 ? 44 : 6),
+                  log_Sklep = IdUstawienia,
+                  log_Typ = msg.EventID > 0 ? 44 : 6,
                   log_Msg = tekstStatusu + tekstDodatkowy
                 });
                 zamLog = new zamowienia();
                 zamLog.lz_Data = new DateTime?(DateTime.Now);
                 zamLog.lz_NumerSklepu = o.Number;
-                zamLog.lz_Sklep = new int?(IdUstawienia);
-                zamLog.lz_Zamowienie = new int?(msg.extId);
+                zamLog.lz_Sklep = IdUstawienia;
+                zamLog.lz_Zamowienie = msg.extId;
                 zamLog.lz_eMail = msg.Mail;
                 zamLog.lz_Wyslano = new bool?(true);
                 zamLog.lz_Paczkomat = msg.Paczkomat;
                 zamLog.lz_Dostawa = msg.Dostawa;
                 zamLog.lz_Platnosc = msg.Platnosc;
                 zamLog.lz_Zaplacono = msg.Zaplacono;
-                zamLog.lz_IdSklepu = new long?(o.ID);
+                zamLog.lz_IdSklepu = o.ID;
                 // With BezStatusu on the products settings, the status passed in is stored;
                 // otherwise the state chosen in the message is stored. Note this reads
                 // uProdukty.BezStatusu, not the bezStatusu argument, which only picks the log
                 // text.
-                zamLog.lz_Status = new int?(uProdukty.BezStatusu ? status : msg.SelectedState);
+                zamLog.lz_Status = uProdukty.BezStatusu ? status : msg.SelectedState;
                 zamLog.lz_Suma = new Decimal?(suma);
                 zamLog.lz_NumerListu = msg.NumerListu;
                 zamLog.lz_GUID = msg.GUID;
@@ -136,7 +136,7 @@ namespace subiekt2sklep.Formatki
                 // objects are not tied to this context.
                 ralroTro.BulkInsert<zamowienia_lines>(lines.Select<zamowienia_lines, zamowienia_lines>(l => new zamowienia_lines()
                 {
-                  lzl_Document = new long?(zamLog.lz_Id),
+                  lzl_Document = zamLog.lz_Id,
                   lzl_Price = l.lzl_Price,
                   lzl_Product = l.lzl_Product,
                   lzl_Qty = l.lzl_Qty,
@@ -151,8 +151,8 @@ namespace subiekt2sklep.Formatki
                 {
                   log_Data = new DateTime?(DateTime.Now),
                   log_Dokument = msg.extId,
-                  log_Sklep = new int?(IdUstawienia),
-                  log_Typ = new int?(msg.EventID > 0 ? 44 : 7),
+                  log_Sklep = IdUstawienia,
+                  log_Typ = msg.EventID > 0 ? 44 : 7,
                   log_Msg = tekstDodatkowy
                 });
                 // An update leaves lz_Data, lz_Version and lz_HostName as first recorded, so they
@@ -166,8 +166,8 @@ namespace subiekt2sklep.Formatki
                 zamLog.lz_Dostawa = msg.Dostawa;
                 zamLog.lz_Platnosc = msg.Platnosc;
                 zamLog.lz_Zaplacono = msg.Zaplacono;
-                zamLog.lz_IdSklepu = new long?(o.ID);
-                zamLog.lz_Status = new int?(uProdukty.BezStatusu ? status : msg.SelectedState);
+                zamLog.lz_IdSklepu = o.ID;
+                zamLog.lz_Status = uProdukty.BezStatusu ? status : msg.SelectedState;
                 zamLog.lz_Suma = new Decimal?(suma);
                 zamLog.lz_GUID = msg.GUID;
                 zamLog.lz_NumerListu = msg.NumerListu;
@@ -202,7 +202,7 @@ namespace subiekt2sklep.Formatki
                   {
                     zamowienia_lines zamowieniaLines1 = new zamowienia_lines()
                     {
-                      lzl_Document = new long?(zamLog.lz_Id),
+                      lzl_Document = zamLog.lz_Id,
                       lzl_Price = l.lzl_Price,
                       lzl_Product = l.lzl_Product,
                       lzl_Qty = l.lzl_Qty,
@@ -233,32 +233,32 @@ namespace subiekt2sklep.Formatki
               {
                 log_Data = new DateTime?(DateTime.Now),
                 log_Dokument = msg.extId,
-                log_Sklep = new int?(IdUstawienia),
-                log_Typ = new int?(59),
+                log_Sklep = IdUstawienia,
+                log_Typ = 59,
                 log_Msg = tekstDodatkowy
               });
               ralroTro.SingleInsert<wyslane>(new wyslane()
               {
                 log_Data = new DateTime?(DateTime.Now),
                 log_Dokument = msg.extId,
-                log_Sklep = new int?(IdUstawienia),
-                log_Typ = new int?(msg.EventID > 0 ? 44 : 6),
+                log_Sklep = IdUstawienia,
+                log_Typ = msg.EventID > 0 ? 44 : 6,
                 log_Msg = tekstStatusu + tekstDodatkowy
               });
               zamLog = new zamowienia()
               {
                 lz_Data = new DateTime?(DateTime.Now),
                 lz_NumerSklepu = msg.numer,
-                lz_Sklep = new int?(IdUstawienia),
-                lz_Zamowienie = new int?(msg.extId),
+                lz_Sklep = IdUstawienia,
+                lz_Zamowienie = msg.extId,
                 lz_eMail = msg.Mail,
                 lz_Wyslano = new bool?(true),
                 lz_Paczkomat = msg.Paczkomat,
                 lz_Dostawa = msg.Dostawa,
                 lz_Platnosc = msg.Platnosc,
                 lz_Zaplacono = msg.Zaplacono,
-                lz_IdSklepu = new long?(msg.id),
-                lz_Status = new int?(uProdukty.BezStatusu ? status : msg.SelectedState),
+                lz_IdSklepu = msg.id,
+                lz_Status = uProdukty.BezStatusu ? status : msg.SelectedState,
                 lz_Suma = new Decimal?(suma),
                 lz_NumerListu = msg.NumerListu,
                 lz_GUID = msg.GUID,
@@ -280,7 +280,7 @@ namespace subiekt2sklep.Formatki
               ralroTro.SingleInsert<zamowienia>(zamLog);
               ralroTro.BulkInsert<zamowienia_lines>(lines.Select<zamowienia_lines, zamowienia_lines>(l => new zamowienia_lines()
               {
-                lzl_Document = new long?(zamLog.lz_Id),
+                lzl_Document = zamLog.lz_Id,
                 lzl_Price = l.lzl_Price,
                 lzl_Product = l.lzl_Product,
                 lzl_Qty = l.lzl_Qty,
@@ -294,23 +294,23 @@ namespace subiekt2sklep.Formatki
               {
                 log_Data = new DateTime?(DateTime.Now),
                 log_Dokument = msg.extId,
-                log_Sklep = new int?(IdUstawienia),
-                log_Typ = new int?(msg.EventID > 0 ? 44 : 7),
+                log_Sklep = IdUstawienia,
+                log_Typ = msg.EventID > 0 ? 44 : 7,
                 log_Msg = tekstDodatkowy
               });
               // Unlike the split branch, this update rewrites the shop setting and ERP document ID
               // too. Creation time, version and host name stay unchanged.
               zamLog.lz_NumerSklepu = msg.numer;
-              zamLog.lz_Sklep = new int?(IdUstawienia);
-              zamLog.lz_Zamowienie = new int?(msg.extId);
+              zamLog.lz_Sklep = IdUstawienia;
+              zamLog.lz_Zamowienie = msg.extId;
               zamLog.lz_eMail = msg.Mail;
               zamLog.lz_Wyslano = new bool?(true);
               zamLog.lz_Paczkomat = msg.Paczkomat;
               zamLog.lz_Dostawa = msg.Dostawa;
               zamLog.lz_Platnosc = msg.Platnosc;
               zamLog.lz_Zaplacono = msg.Zaplacono;
-              zamLog.lz_IdSklepu = new long?(msg.id);
-              zamLog.lz_Status = new int?(uProdukty.BezStatusu ? status : msg.SelectedState);
+              zamLog.lz_IdSklepu = msg.id;
+              zamLog.lz_Status = uProdukty.BezStatusu ? status : msg.SelectedState;
               zamLog.lz_Suma = new Decimal?(suma);
               zamLog.lz_NumerListu = msg.NumerListu;
               zamLog.lz_GUID = msg.GUID;
@@ -342,7 +342,7 @@ namespace subiekt2sklep.Formatki
                 {
                   zamowienia_lines zamowieniaLines1 = new zamowienia_lines()
                   {
-                    lzl_Document = new long?(zamLog.lz_Id),
+                    lzl_Document = zamLog.lz_Id,
                     lzl_Price = l.lzl_Price,
                     lzl_Product = l.lzl_Product,
                     lzl_Qty = l.lzl_Qty,
