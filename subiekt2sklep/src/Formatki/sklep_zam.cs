@@ -287,11 +287,11 @@ public partial class sklep_zam : RadForm
 	public static void AddDebug(InputDebug input)
 	{
 		TimeSpan timeSpan = DateTime.Now - input.Start;
-		double num = Math.Round(timeSpan.TotalSeconds, 2);
-		TotalTime += num;
+		double sekundy = Math.Round(timeSpan.TotalSeconds, 2);
+		TotalTime += sekundy;
 		Debugs.Add(new TimeDebug
 		{
-			Time = num,
+			Time = sekundy,
 			Total = TotalTime,
 			Description = input.Description
 		});
@@ -416,7 +416,7 @@ public partial class sklep_zam : RadForm
 			lPrzydzial = new List<Przydzial>();
 			foreach (MarketPlace myPlace in MyPlaces)
 			{
-				LoadResult loadResult2 = ZaladujZamowienia(new LoadInput
+				LoadResult placeResult = ZaladujZamowienia(new LoadInput
 				{
 					ReprocessOrderIDs = ReprocessOrderIDs,
 					ERP_DB = Form1.GetERPDatabase(),
@@ -450,26 +450,26 @@ public partial class sklep_zam : RadForm
 					License_Pwd = License_Pwd
 				});
 				// Error texts from all places are concatenated with no separator.
-				errMsg += loadResult2.errMsg;
+				errMsg += placeResult.errMsg;
 				// checkFlag ends up true if any single place set it.
-				if (loadResult2.checkFlag)
+				if (placeResult.checkFlag)
 				{
 					checkFlag = true;
 				}
-				iloscZamowien += loadResult2.iloscZamowien;
-				lOrders.AddRange(loadResult2.lOrders);
-				showOrder.AddRange(loadResult2.showOrder);
-				lPrzydzial.AddRange(loadResult2.lPrzydzial);
+				iloscZamowien += placeResult.iloscZamowien;
+				lOrders.AddRange(placeResult.lOrders);
+				showOrder.AddRange(placeResult.showOrder);
+				lPrzydzial.AddRange(placeResult.lPrzydzial);
 				// Assigned, not merged, so after the loop this holds the flags of the last place
 				// only.
-				lERPFlags = loadResult2.lERPFlags;
+				lERPFlags = placeResult.lERPFlags;
 				// A place's error is logged as information and does not stop the loop over the
 				// remaining places.
-				if (!string.IsNullOrEmpty(loadResult2.errMsg))
+				if (!string.IsNullOrEmpty(placeResult.errMsg))
 				{
 					if (evLog != null)
 					{
-						evLog.WriteEntry(string.Format(new EventMessage("2si_skypwa", "ASPEKT").GetEventMessage(28), myPlace.Name, loadResult2.errMsg), EventType.Informacja);
+						evLog.WriteEntry(string.Format(new EventMessage("2si_skypwa", "ASPEKT").GetEventMessage(28), myPlace.Name, placeResult.errMsg), EventType.Informacja);
 					}
 				}
 			}
@@ -486,9 +486,9 @@ public partial class sklep_zam : RadForm
 		List<SKUStatus> result = new List<SKUStatus>();
 		try
 		{
-			using (subiekt2sklep.model.ralrotro ralrotro = new subiekt2sklep.model.ralrotro(ConnStrEmo))
+			using (subiekt2sklep.model.ralrotro ctx = new subiekt2sklep.model.ralrotro(ConnStrEmo))
 			{
-				result = (from x in ralrotro.statusy
+				result = (from x in ctx.statusy
 					where x.st_Sklep == IdUstawienia
 					select new SKUStatus
 					{
@@ -510,13 +510,13 @@ public partial class sklep_zam : RadForm
 
 	public static List<ERPOrders> GetErpOrders(DateTime date, int IdProgramu, EventLogHelper evLog, string ConnStr)
 	{
-		List<ERPOrders> list = new List<ERPOrders>();
+		List<ERPOrders> orders = new List<ERPOrders>();
 		string sql = ConfigurationManager.GetWartosc(IdProgramu, "GetErpOrders");
 		try
 		{
-			using (subiekt2sklep.model.ralrotro ralrotro = new subiekt2sklep.model.ralrotro(ConnStr))
+			using (subiekt2sklep.model.ralrotro ctx = new subiekt2sklep.model.ralrotro(ConnStr))
 			{
-				list = ralrotro.Database.SqlQuery<ERPOrders>(sql, date).ToList();
+				orders = ctx.Database.SqlQuery<ERPOrders>(sql, date).ToList();
 			}
 		}
 		catch (Exception ex)
@@ -526,7 +526,7 @@ public partial class sklep_zam : RadForm
 				evLog.WriteEntry(new EventMessage("2si_skypwa", "ASPEKT").GetEventMessage(30) + ex.Message, EventLogEntryType.Error);
 			}
 		}
-		return list;
+		return orders;
 	}
 
 	public static bool ChangeOfLines(long id, ArrayList line, List<zamowienia_lines> docLines, string dostawa, List<subiekt2sklep.model.Delivery> SKUDostawa, string symbolDostawy = null)
@@ -534,26 +534,26 @@ public partial class sklep_zam : RadForm
 		bool result = false;
 		foreach (dok_line item in line)
 		{
-			zamowienia_lines zamowienia_lines = docLines.Where((zamowienia_lines x) => x.lzl_SKU == item.Symbol).FirstOrDefault();
+			zamowienia_lines docLine = docLines.Where((zamowienia_lines x) => x.lzl_SKU == item.Symbol).FirstOrDefault();
 			// A delivery line may be stored under a different SKU than the shop sends. When it has
 			// no direct match and is a service whose symbol contains the delivery name, or equals
 			// the delivery symbol from the settings (symbolDostawy), look up that delivery form's SKU and match on that instead.
-			if (zamowienia_lines == null && ((item.Symbol.Contains(dostawa) && item.CzyUsluga) || (!string.IsNullOrEmpty(symbolDostawy) && item.Symbol.ToLower() == symbolDostawy.ToLower())))
+			if (docLine == null && ((item.Symbol.Contains(dostawa) && item.CzyUsluga) || (!string.IsNullOrEmpty(symbolDostawy) && item.Symbol.ToLower() == symbolDostawy.ToLower())))
 			{
 				subiekt2sklep.model.Delivery kosztyDostawy = SKUDostawa.Where((subiekt2sklep.model.Delivery x) => x.delivery_Name == dostawa).FirstOrDefault();
 				// With no mapping, or a mapping with an empty SKU, the line stays unmatched and
 				// the method reports a change.
 				if (kosztyDostawy != null && !string.IsNullOrEmpty(kosztyDostawy.delivery_SKU))
 				{
-					zamowienia_lines = docLines.Where((zamowienia_lines x) => x.lzl_SKU == kosztyDostawy.delivery_SKU).FirstOrDefault();
+					docLine = docLines.Where((zamowienia_lines x) => x.lzl_SKU == kosztyDostawy.delivery_SKU).FirstOrDefault();
 				}
 			}
-			if (zamowienia_lines == null)
+			if (docLine == null)
 			{
 				return true;
 			}
 			// The comparison is exact, so a price of 10.00 against 9.999 counts as a change.
-			if (zamowienia_lines.lzl_Price != item.CenaBrutto || zamowienia_lines.lzl_Qty != item.Ilosc)
+			if (docLine.lzl_Price != item.CenaBrutto || docLine.lzl_Qty != item.Ilosc)
 			{
 				return true;
 			}
