@@ -226,9 +226,9 @@ namespace subiekt2sklep.Formatki
             // The total is taken once before the loop and is used only in the progress text.
             int iloscdok = lStatus.Count;
             int licznik = 1;
-            int tmpStatus = uProdukty.StatusZakonczenia;
+            int statusZakonczenia = uProdukty.StatusZakonczenia;
             int StatusUnii = uProdukty.StatusUniewaznienia;
-            int tmpTag = uProdukty.TagZakonczenia;
+            int tagZakonczenia = uProdukty.TagZakonczenia;
             int TagUnii = uProdukty.TagUniewaznienia;
             using (var conn = lormeVan.Set.Fabryka.GetConn(IdProgramu))
             {
@@ -259,13 +259,13 @@ namespace subiekt2sklep.Formatki
                             // An order in the Unified state is sent with the invalidation status
                             // and tag. Every other state is sent with the completion status and
                             // tag. The tag is chosen the same way below.
-                            statusID = dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified.ToString() ? StatusUnii : tmpStatus;
+                            statusID = dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified.ToString() ? StatusUnii : statusZakonczenia;
                             rSt.Status_zam = statusID;
                             rSt.Numer = dr.Numer;
 
                             try
                             {
-                                int tmpTag2 = dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified.ToString() ? TagUnii : tmpTag;
+                                int tagID = dr.StateID == emoToolKit.Eksport.Interface.Status.Statusy.Unified.ToString() ? TagUnii : tagZakonczenia;
                                 int idZrodlo = dr.Id;
                                 bool czySend = false;
                                 var HandlowiecId = 0;
@@ -321,7 +321,7 @@ namespace subiekt2sklep.Formatki
                                     DokumentSubiekt = idZrodlo,
                                     DokumnetSubiektNumer = dr.Numer,
                                     GUID = dr.GUID,
-                                    TagID = tmpTag2,
+                                    TagID = tagID,
                                     EnableURLEncode = uProdukty.EnableUrlEncode
                                 };
                                 exportstatus.SKUStatuses = skuStatuses;
