@@ -137,7 +137,6 @@ namespace subiekt2sklep.Formatki
 			cbImgAvg.DisplayMember = "Name";
 
 
-			int a;
 			
 				// If the current value is a Format object, the stored Id is looked up to find the
 				// matching Format. If no Format has that Id, the selection stays as it was.
@@ -182,8 +181,7 @@ namespace subiekt2sklep.Formatki
 			txtRozmiarMin.Text = uObrazki.RozmiarMin.ToString() ;
 			txtLogoRozmiar.Text = uObrazki.RozmiarLogo.ToString() ;
 			chkPrzezroczystosc.Checked = uObrazki.Przezroczysty;
-			a = uObrazki.PrzezroczystyWartosc;
-			nUDprzezroczystosc.Value = a;
+			nUDprzezroczystosc.Value = uObrazki.PrzezroczystyWartosc;
 			txtImage.Text = uObrazki.TekstImg;
 			txtLogo.Text = uObrazki.LogoImg;
 			chkUsunZbedneZdjeciaFTP.Checked = uObrazki.UsunZbedneZdjeciaFTP;
