@@ -258,10 +258,10 @@ namespace subiekt2sklep.Formatki
 				{
 					foreach (Produkty p in list)
 					{
-						IEnumerable<Images> enumerable = from x in dtImg.Images
+						IEnumerable<Images> zdjeciaProduktu = from x in dtImg.Images
 														 where x.id_product == p.PublicID
 														 select x;
-						zlicz += enumerable.Count();
+						zlicz += zdjeciaProduktu.Count();
 					}
 				}
 				zlicz_wszystko = zlicz;
@@ -546,7 +546,7 @@ namespace subiekt2sklep.Formatki
 		/// </summary>
 		private byte[] makeMiniatura2(byte[] myByteArray, int size, string _tmpPath)
 		{
-			byte[] array;
+			byte[] bytes;
 			try
 			{
 				using (MemoryStream memoryStream = new MemoryStream())
@@ -576,8 +576,8 @@ namespace subiekt2sklep.Formatki
 				// graphics objects have been disposed.
 				using (FileStream fileStream = new FileStream(_tmpPath, FileMode.Open, FileAccess.Read))
 				{
-					array = new byte[fileStream.Length];
-					fileStream.Read(array, 0, array.Length);
+					bytes = new byte[fileStream.Length];
+					fileStream.Read(bytes, 0, bytes.Length);
 				}
 			}
 			catch
@@ -585,18 +585,18 @@ namespace subiekt2sklep.Formatki
 				string text = Application.StartupPath + 4 + 'Q' + 'b' + '{' + 'E' + 'g' + (char)0x20 + (char)0x14 + 'Y' + '@' + 'N' + 'K' + 'Z' + (char)0x15;
 				if (File.Exists(text))
 				{
-					using (FileStream fileStream2 = new FileStream(text, FileMode.Open, FileAccess.Read))
+					using (FileStream fileStream = new FileStream(text, FileMode.Open, FileAccess.Read))
 					{
-						array = new byte[fileStream2.Length];
-						fileStream2.Read(array, 0, array.Length);
+						bytes = new byte[fileStream.Length];
+						fileStream.Read(bytes, 0, bytes.Length);
 					}
 				}
 				else
 				{
-					array = new byte[0];
+					bytes = new byte[0];
 				}
 			}
-			return array;
+			return bytes;
 		}
 		#endregion
 
