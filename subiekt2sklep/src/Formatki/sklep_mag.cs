@@ -407,21 +407,21 @@ namespace subiekt2sklep.Formatki
         /// </summary>
         private bool sprMagazyn(string _mag)
         {
-            bool b = false;
+            bool znaleziony = false;
             foreach (string s in Magazyn.Split(','))
             {
-                if (s == _mag) { b = true; break; }
+                if (s == _mag) { znaleziony = true; break; }
             }
-            return b;
+            return znaleziony;
         }
         private bool sprReservation(string _mag)
         {
-            bool b = false;
+            bool znaleziony = false;
             foreach (string s in Reservation.Split(','))
             {
-                if (s == _mag) { b = true; break; }
+                if (s == _mag) { znaleziony = true; break; }
             }
-            return b;
+            return znaleziony;
         }
         private void bWeksport_DoWork(object sender, DoWorkEventArgs e)
         {
