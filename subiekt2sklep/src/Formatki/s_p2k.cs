@@ -102,9 +102,9 @@ namespace subiekt2sklep.Formatki
                                 };
                                 rekurencja(0, nodkat);
                         }
-                        catch (Exception v)
+                        catch (Exception ex)
                         {
-                                errMsg = @"Błąd funkcji głównej" + v.Message;
+                                errMsg = @"Błąd funkcji głównej" + ex.Message;
                         }
                         klasa = null;
                 }
@@ -236,12 +236,12 @@ namespace subiekt2sklep.Formatki
                                                                 break;
 
                                                         case Action.Sklep:
-                                                                var pos2 = lormeVan.Set.Fabryka.GetProdukt(IdProgramu);
-                                                                pos2.Conn = dbConn.Dane.Conn;
-                                                                pos2.UrlAPI = dbConn.Dane.UrlAPI;
+                                                                var pSet = lormeVan.Set.Fabryka.GetProdukt(IdProgramu);
+                                                                pSet.Conn = dbConn.Dane.Conn;
+                                                                pSet.UrlAPI = dbConn.Dane.UrlAPI;
                                                                 // A false result is logged at Information level, and
                                                                 // the job is not retried.
-                                                                if (!pos2.SetSklepInternet(job.ProduktErpId, job.IsShop))
+                                                                if (!pSet.SetSklepInternet(job.ProduktErpId, job.IsShop))
                                                                 {
                                                                         evLog?.WriteEntry($"Dodawanie / usuwanie ze sklepu (sklepinternet, ewflaga) produktu o id: {job.ProduktErpId}", EventType.Information);
                                                                 }
