@@ -95,12 +95,12 @@ namespace subiekt2sklep.Formatki
                 {
                     using (var dc = new model.ralrotro(builder.ConnectionString))
                     {
-                        var params1 = new object[]
+                        var parametry = new object[]
                             {
                                 query,
                             };
                         var ids = new HashSet<int>();
-                        foreach (var row in dc.Database.SqlQuery<sklep_mag.Magazyny>(query, params1).ToList())
+                        foreach (var row in dc.Database.SqlQuery<sklep_mag.Magazyny>(query, parametry).ToList())
                         {
                             ids.Add(row.mag_Id);
                         }
