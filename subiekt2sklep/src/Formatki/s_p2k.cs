@@ -144,7 +144,7 @@ namespace subiekt2sklep.Formatki
                         // Only nodes whose tag parses to a positive number start a listing; the
                         // root node carries tag "0" and an unparsable tag leaves the id at 0, so
                         // both do nothing.
-                        if (Convert.ToInt32(nowyShopId) > intData)
+                        if (nowyShopId > intData)
                         {
                                 // A listing is not queued while the worker is busy, so the user is
                                 // told to wait instead of having a category switch mixed into
