@@ -144,8 +144,8 @@ namespace subiekt2sklep.Formatki
                     // Orders are matched by the hidden Id column, so that column must stay bound
                     // even though it is not shown.
                     long id = (long)e.Row.Cells["Id"].Value;
-                    var _o = xOrders.Where(x => x.Id == id).FirstOrDefault();
-                    new rapTime_cs() { lDebug = _o.Debugs }.ShowDialog();
+                    var zamowienie = xOrders.Where(x => x.Id == id).FirstOrDefault();
+                    new rapTime_cs() { lDebug = zamowienie.Debugs }.ShowDialog();
                 }
             }
             else
