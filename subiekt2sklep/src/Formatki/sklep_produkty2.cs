@@ -342,8 +342,6 @@ namespace subiekt2sklep.Formatki
 			bool nowyAlgorytmProdukty = uProdukty.NowyAlgorytmProdukty;
 			bool zamienWariantyJakoProduktyProste = uProdukty.ZamienWariantyJakoProduktyProste;
 			List<emoToolKit.Eksport.Interface.Produkt.DictionaryShop> cacheFromERP = s_produkty.CacheFromERP(IdUstawienia);
-			_ = new List<Produkty>();
-			_ = new List<bralaVik.web.ProduktyPomoc.Wariant>();
 			produkt produkty = new produkt("BlaBlaBla", IdUstawienia, cacheFromERP, null,
 				new Options
 				{
