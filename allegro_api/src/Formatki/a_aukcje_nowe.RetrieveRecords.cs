@@ -79,30 +79,30 @@ namespace allegro_api.Formatki
                         // Both prices are rounded only when both are set and positive. Level -1
                         // rounds whole units to tens after truncating the fraction, so 123.7 goes
                         // through 123.
-                        decimal netto = check.ap_CenaBrutto ?? 0, brutto = check.ap_KupTeraz ?? 0;
+                        decimal cenaBrutto = check.ap_CenaBrutto ?? 0, cenaKupTeraz = check.ap_KupTeraz ?? 0;
                         if (check.Zaokraglenie != null && check.ap_CenaBrutto != null && check.ap_CenaBrutto > 0 && check.ap_KupTeraz != null && check.ap_KupTeraz > 0)
                         {
                             switch (check.Zaokraglenie)
                             {
                                 case 2:
-                                    netto = Math.Round(netto, 2);
-                                    brutto = Math.Round(brutto, 2);
+                                    cenaBrutto = Math.Round(cenaBrutto, 2);
+                                    cenaKupTeraz = Math.Round(cenaKupTeraz, 2);
                                     break;
                                 case 1:
-                                    netto = Math.Round(netto, 1);
-                                    brutto = Math.Round(brutto, 1);
+                                    cenaBrutto = Math.Round(cenaBrutto, 1);
+                                    cenaKupTeraz = Math.Round(cenaKupTeraz, 1);
                                     break;
                                 case 0:
-                                    netto = Math.Round(netto, 0);
-                                    brutto = Math.Round(brutto, 0);
+                                    cenaBrutto = Math.Round(cenaBrutto, 0);
+                                    cenaKupTeraz = Math.Round(cenaKupTeraz, 0);
                                     break;
                                 case -1:
-                                    netto = IntHelper.RoundOff((int)netto, 10);
-                                    brutto = IntHelper.RoundOff((int)brutto, 10);
+                                    cenaBrutto = IntHelper.RoundOff((int)cenaBrutto, 10);
+                                    cenaKupTeraz = IntHelper.RoundOff((int)cenaKupTeraz, 10);
                                     break;
                             }
-                            check.ap_CenaBrutto = netto;
-                            check.ap_KupTeraz = brutto;
+                            check.ap_CenaBrutto = cenaBrutto;
+                            check.ap_KupTeraz = cenaKupTeraz;
                         }
                     }
                     catch (Exception ex)
