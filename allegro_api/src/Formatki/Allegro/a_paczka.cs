@@ -103,75 +103,75 @@ namespace allegro_api.Formatki.Allegro
                         if (!string.IsNullOrEmpty(sq.pwp_Select))
                         {
                             // Tokenizes pwp_Select on single spaces. The token after "select"
-                            // becomes the join column (ry). The token after a comma-bearing token
-                            // becomes the display column (rt). The token after "from" becomes the
-                            // table (qq). Every token after "where" is concatenated into ww with
+                            // becomes joinColumn. The token after a comma-bearing token
+                            // becomes displayColumn. The token after "from" becomes
+                            // joinTable. Every token after "where" is concatenated into joinCondition with
                             // no separators. For example, "Select a.Id, a.Nazwa from T where
-                            // a.X=1" gives ry="a.Id,", rt="a.Nazwa", qq="T", ww="a.X=1".
-                            string[] tst = sq.pwp_Select.ToString().Split(Convert.ToChar(" "));
-                            bool ab = false;
-                            bool bc = false;
-                            bool cd = false;
-                            bool de = false;
+                            // a.X=1" gives joinColumn="a.Id,", displayColumn="a.Nazwa", joinTable="T", joinCondition="a.X=1".
+                            string[] tokens = sq.pwp_Select.ToString().Split(Convert.ToChar(" "));
+                            bool expectDisplayColumn = false;
+                            bool expectJoinColumn = false;
+                            bool expectTable = false;
+                            bool inWhere = false;
 
-                            string rt = string.Empty;
-                            string ry = string.Empty;
-                            string qq = string.Empty;
-                            string ww = string.Empty;
+                            string displayColumn = string.Empty;
+                            string joinColumn = string.Empty;
+                            string joinTable = string.Empty;
+                            string joinCondition = string.Empty;
 
-                            foreach (string tstname in tst)
+                            foreach (string token in tokens)
                             {
                                 // The branch order matters. The pending-state flags are checked
                                 // before keyword detection, so the token that follows a keyword is
                                 // taken verbatim even if it contains a keyword itself.
-                                if (ab)
+                                if (expectDisplayColumn)
                                 {
-                                    rt = tstname.Trim();
-                                    ab = false;
+                                    displayColumn = token.Trim();
+                                    expectDisplayColumn = false;
                                 }
-                                else if (bc)
+                                else if (expectJoinColumn)
                                 {
-                                    ry = tstname.Trim();
-                                    bc = false;
+                                    joinColumn = token.Trim();
+                                    expectJoinColumn = false;
                                     // When the select column carries a trailing comma, the next
                                     // token is the display column.
-                                    if (tstname.Trim().Contains(","))
+                                    if (token.Trim().Contains(","))
                                     {
-                                        ab = true;
-                                        rt = rt.Replace(",", String.Empty);
+                                        expectDisplayColumn = true;
+                                        displayColumn = displayColumn.Replace(",", String.Empty);
                                     }
                                 }
-                                else if (cd)
+                                else if (expectTable)
                                 {
-                                    qq = tstname.Trim();
-                                    cd = false;
+                                    joinTable = token.Trim();
+                                    expectTable = false;
                                 }
-                                else if (de)
+                                else if (inWhere)
                                 {
-                                    ww += tstname.Trim();
+                                    joinCondition += token.Trim();
                                 }
-                                else if (tstname.Contains(","))
+                                else if (token.Contains(","))
                                 {
-                                    ab = true;
+                                    expectDisplayColumn = true;
                                 }
-                                else if (tstname.ToLower().Contains("Select".ToLower()))
+                                else if (token.ToLower().Contains("Select".ToLower()))
                                 {
-                                    bc = true;
+                                    expectJoinColumn = true;
                                 }
-                                else if (tstname.ToLower().Contains("from"))
+                                else if (token.ToLower().Contains("from"))
                                 {
-                                    cd = true;
+                                    expectTable = true;
                                 }
-                                else if (tstname.ToLower().Contains("where"))
+                                else if (token.ToLower().Contains("where"))
                                 {
-                                    de = true;
+                                    inWhere = true;
                                 }
                             }
                             // Each dictionary field appends its own LEFT JOIN. The resulting
                             // clause has the form "LEFT JOIN T on (a.Id=<field> and a.X=1)". From
-                            // here on the field is replaced by the joined display column rt.
-                            sqlTQuery += string.Format(" LEFT JOIN {0} on ({1}={2} and {3}) ", qq, ry.Replace(",", String.Empty), sqlField, ww);
-                            sqlField = rt;
+                            // here on the field is replaced by the joined displayColumn.
+                            sqlTQuery += string.Format(" LEFT JOIN {0} on ({1}={2} and {3}) ", joinTable, joinColumn.Replace(",", String.Empty), sqlField, joinCondition);
+                            sqlField = displayColumn;
                         }
                     }
                 }
@@ -190,64 +190,64 @@ namespace allegro_api.Formatki.Allegro
                         {
                             // Same tokenizer as above, applied to the invoice-side field. Its
                             // joins accumulate in sqlFQuery rather than sqlTQuery.
-                            string[] tst = sq.pwp_Select.ToString().Split(Convert.ToChar(" "));
-                            bool ab = false;
-                            bool bc = false;
-                            bool cd = false;
-                            bool de = false;
+                            string[] tokens = sq.pwp_Select.ToString().Split(Convert.ToChar(" "));
+                            bool expectDisplayColumn = false;
+                            bool expectJoinColumn = false;
+                            bool expectTable = false;
+                            bool inWhere = false;
 
-                            string rt = string.Empty;
-                            string ry = string.Empty;
-                            string qq = string.Empty;
-                            string ww = string.Empty;
+                            string displayColumn = string.Empty;
+                            string joinColumn = string.Empty;
+                            string joinTable = string.Empty;
+                            string joinCondition = string.Empty;
 
-                            foreach (string tstname in tst)
+                            foreach (string token in tokens)
                             {
-                                if (ab)
+                                if (expectDisplayColumn)
                                 {
-                                    rt = tstname.Trim();
-                                    ab = false;
+                                    displayColumn = token.Trim();
+                                    expectDisplayColumn = false;
                                 }
-                                else if (bc)
+                                else if (expectJoinColumn)
                                 {
-                                    ry = tstname.Trim();
-                                    bc = false;
-                                    if (tstname.Trim().Contains(","))
+                                    joinColumn = token.Trim();
+                                    expectJoinColumn = false;
+                                    if (token.Trim().Contains(","))
                                     {
-                                        ab = true;
-                                        rt = rt.Replace(",", String.Empty);
+                                        expectDisplayColumn = true;
+                                        displayColumn = displayColumn.Replace(",", String.Empty);
                                     }
                                 }
-                                else if (cd)
+                                else if (expectTable)
                                 {
-                                    qq = tstname.Trim();
-                                    cd = false;
+                                    joinTable = token.Trim();
+                                    expectTable = false;
                                 }
-                                else if (de)
+                                else if (inWhere)
                                 {
-                                    ww += tstname.Trim();
+                                    joinCondition += token.Trim();
                                 }
-                                else if (tstname.Contains(","))
+                                else if (token.Contains(","))
                                 {
-                                    ab = true;
+                                    expectDisplayColumn = true;
                                 }
-                                else if (tstname.ToLower().Contains("Select".ToLower()))
+                                else if (token.ToLower().Contains("Select".ToLower()))
                                 {
-                                    bc = true;
+                                    expectJoinColumn = true;
                                 }
-                                else if (tstname.ToLower().Contains("from"))
+                                else if (token.ToLower().Contains("from"))
                                 {
-                                    cd = true;
+                                    expectTable = true;
                                 }
-                                else if (tstname.ToLower().Contains("where"))
+                                else if (token.ToLower().Contains("where"))
                                 {
-                                    de = true;
+                                    inWhere = true;
                                 }
                             }
-                            sqlFQuery += string.Format(" LEFT JOIN {0} on ({1}={2} and {3}) ", qq, ry.Replace(",", String.Empty), sqlFField, ww);
+                            sqlFQuery += string.Format(" LEFT JOIN {0} on ({1}={2} and {3}) ", joinTable, joinColumn.Replace(",", String.Empty), sqlFField, joinCondition);
                             // Afterwards the invoice field refers to the joined display column
                             // instead of the raw stored value.
-                            sqlFField = rt;
+                            sqlFField = displayColumn;
                         }
                     }
                 }
