@@ -425,17 +425,17 @@ namespace allegro_api.Formatki.Allegro
 										string[] etykieta = new string[] { xWaybill.abill_Number };
 										// The size comes from the printer row or the shop default
 										// chosen above.
-										allegro_api.obiekty.Interfejs.Message message2 = zamowienia.GetLabel(etykieta, printSize, true);
-										if (!message2.IsError)
+										allegro_api.obiekty.Interfejs.Message labelMessage = zamowienia.GetLabel(etykieta, printSize, true);
+										if (!labelMessage.IsError)
 										{
-											emoToolKit.Parcel.Formatki.UniversalControl.SaveFile(this.uAllegro.PathToLabels, message2.Content, xWaybill.abill_Number, ".pdf");
-											emoToolKit.Parcel.Formatki.PrintPDF.PrintFile(message2.Content, this.PrintName, this.evLog, printFormat);
+											emoToolKit.Parcel.Formatki.UniversalControl.SaveFile(this.uAllegro.PathToLabels, labelMessage.Content, xWaybill.abill_Number, ".pdf");
+											emoToolKit.Parcel.Formatki.PrintPDF.PrintFile(labelMessage.Content, this.PrintName, this.evLog, printFormat);
 											this.error = false;
 											this.errMsg = string.Format("Etykieta {0} została wydrukowana na drukarce {1}.", xWaybill.abill_Number, this.PrintName);
 										}
 										else
 										{
-											this.errMsg = "Błąd podczas drukowania etykiety. Opis: " + message2.Msg;
+											this.errMsg = "Błąd podczas drukowania etykiety. Opis: " + labelMessage.Msg;
 											this.error = true;
 										}
 										break;
@@ -458,23 +458,23 @@ namespace allegro_api.Formatki.Allegro
 									}
 									else
 									{
-										string[] szablon = new string[] { xWaybill.abill_Number };
+										string[] etykieta = new string[] { xWaybill.abill_Number };
 										// Labels exported to a file are always requested in A4,
 										// whatever printer settings apply.
-										allegro_api.obiekty.Interfejs.Message message3 = zamowienia.GetLabel(szablon, "A4", true);
-										if (!message3.IsError)
+										allegro_api.obiekty.Interfejs.Message labelMessage = zamowienia.GetLabel(etykieta, "A4", true);
+										if (!labelMessage.IsError)
 										{
 											// The downloaded label is kept under PathToLabels as
 											// well as written to the chosen file, so a later save
 											// or print can find it locally.
-											emoToolKit.Parcel.Formatki.UniversalControl.SaveFile(this.uAllegro.PathToLabels, message3.Content, xWaybill.abill_Number, ".pdf");
-											File.WriteAllBytes(this.FileName, message3.Content);
+											emoToolKit.Parcel.Formatki.UniversalControl.SaveFile(this.uAllegro.PathToLabels, labelMessage.Content, xWaybill.abill_Number, ".pdf");
+											File.WriteAllBytes(this.FileName, labelMessage.Content);
 											this.error = false;
 											this.errMsg = string.Format("Etykieta {0} została zapisana w pliku: {1}.", xWaybill.abill_Number, this.FileName);
 										}
 										else
 										{
-											this.errMsg = "Błąd podczas zapisywania. Opis: " + message3.Msg;
+											this.errMsg = "Błąd podczas zapisywania. Opis: " + labelMessage.Msg;
 											this.error = true;
 										}
 									}
