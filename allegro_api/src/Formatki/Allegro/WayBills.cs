@@ -369,7 +369,7 @@ namespace allegro_api.Formatki.Allegro
 														waystate_Code = state.Code,
 														waystate_Date = state.Date,
 														waystate_Desc = state.Description,
-														waystate_Waybill = new long?(xWaybill.abill_Id)
+														waystate_Waybill = xWaybill.abill_Id
 													});
 												}
 											}
