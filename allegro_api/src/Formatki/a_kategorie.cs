@@ -329,7 +329,7 @@ namespace allegro_api.Formatki
                     pass = true;
                 }
                 string textMess = string.Empty;
-                string textMess2 = string.Empty;
+                string textMessSubiekt = string.Empty;
                 // In s2s mode a link can target a group, a feature, or both. The message suffix
                 // tells the user which one was missing.
                 if (AppName == "s2s")
@@ -339,21 +339,21 @@ namespace allegro_api.Formatki
                         int.TryParse(cBCecha.SelectedValue.ToString(), out cecha);
                         int.TryParse(cbGrupa.SelectedValue.ToString(), out mapa);
                         xMapaCategory.Add(new MapaCategory { CategoryId = mapa, CechaId = cecha });
-                        textMess2 = " / Cechę lub grupę z subiekta";
+                        textMessSubiekt = " / Cechę lub grupę z subiekta";
                     }
                     else if (cBCecha.SelectedValue == null && cbGrupa.SelectedValue != null)
                     {
                         cecha = 0;
                         int.TryParse(cbGrupa.SelectedValue.ToString(), out mapa);
                         xMapaCategory.Add(new MapaCategory { CategoryId = mapa, CechaId = 0 });
-                        textMess2 = " / Grupę z subiekta";
+                        textMessSubiekt = " / Grupę z subiekta";
                     }
                     else
                     {
                         mapa = 0;
                         int.TryParse(cBCecha.SelectedValue.ToString(), out cecha);
                         xMapaCategory.Add(new MapaCategory { CategoryId = 0, CechaId = cecha });
-                        textMess2 = " / Cechę z subiekta";
+                        textMessSubiekt = " / Cechę z subiekta";
                     }
                 }
                 else if (AppName == "Wapro2sklep")
@@ -394,7 +394,7 @@ namespace allegro_api.Formatki
                 // fires for an AppName that matches none of the branches above.
                 if (xMapaCategory.Count == 0)
                 {
-                    MessageBox.Show(this, $"Proszę wybrać {textMess} {textMess2} przed dodaniem.", "Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(this, $"Proszę wybrać {textMess} {textMessSubiekt} przed dodaniem.", "Komunikat", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     pass = true;
                 }
                 if (!pass)
@@ -1103,14 +1103,14 @@ namespace allegro_api.Formatki
         public static bool FindRecursive(RadTreeNode treeNode, Color originalNodeColor, string SearchText)
         {
             bool found = false;
-            bool found2 = false;
+            bool foundInChildren = false;
             foreach (RadTreeNode node in treeNode.Nodes)
             {
-                bool found3 = false;
+                bool nodeFound = false;
                 if (node.Text.ToLower().Contains(SearchText.ToLower()))
                 {
                     node.BackColor = Color.Yellow;
-                    found3 = true;
+                    nodeFound = true;
                     found = true;
                 }
                 else
@@ -1119,10 +1119,10 @@ namespace allegro_api.Formatki
                 }
                 if (node.Nodes != null && node.Nodes.Count > 0)
                 {
-                    found2 = FindRecursive(node, originalNodeColor, SearchText);
-                    if (found3 || found2)
+                    foundInChildren = FindRecursive(node, originalNodeColor, SearchText);
+                    if (nodeFound || foundInChildren)
                     {
-                        found3 = true;
+                        nodeFound = true;
                         found = true;
                         node.Expanded = true;
                     }
