@@ -344,20 +344,20 @@ namespace allegro_api.obiekty.Allegro
 
                     // The logo is resized by going through temporary files. The file opened by
                     // FromFile stays locked while the image is in use.
-                    string newFileName1 = System.IO.Path.GetTempFileName();
-                    string newFileName2 = System.IO.Path.GetTempFileName();
-                    imgLogo.Save(newFileName2);
+                    string resizedLogoFile = System.IO.Path.GetTempFileName();
+                    string originalLogoFile = System.IO.Path.GetTempFileName();
+                    imgLogo.Save(originalLogoFile);
 
-                    emoToolKit.ERP.pushImg.makeMiniatura2(newFileName2, newFileName1, newLogoSize, false);
+                    emoToolKit.ERP.pushImg.makeMiniatura2(originalLogoFile, resizedLogoFile, newLogoSize, false);
 
-                    Image image = Image.FromFile(newFileName1);
+                    Image image = Image.FromFile(resizedLogoFile);
 
                     int x = imgPhoto.Width / 2 - image.Width / 2;
                     int y = imgPhoto.Height / 2 - image.Height / 2;
                     gfx.DrawImage(image, new Rectangle(x, y, image.Width, image.Height), 0, 0, (float)(image.Width), (float)(image.Height), GraphicsUnit.Pixel, imgAttributes);
                     image.Dispose();
-                    File.Delete(newFileName1);
-                    File.Delete(newFileName2);
+                    File.Delete(resizedLogoFile);
+                    File.Delete(originalLogoFile);
                     gfx.Save();
                 }
 
