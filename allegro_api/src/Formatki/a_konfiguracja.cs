@@ -1328,11 +1328,11 @@ namespace allegro_api.Formatki
 
                 foreach (var item in this.cBStatusDownload.CheckedItems)
                 {
-                    int tempXX = 0;
+                    int statusId = 0;
                     if (item.Value != null)
                     {
-                        int.TryParse(item.Value.ToString(), out tempXX);
-                        status.Add(tempXX);
+                        int.TryParse(item.Value.ToString(), out statusId);
+                        status.Add(statusId);
                     }
                 }
                 this.uAllegro.StatusPobrania = status;
