@@ -250,7 +250,7 @@ namespace allegro_api.Formatki
 
         private bool CheckFlag()
         {
-            bool tak = false;
+            bool saAktywneFlagi = false;
             try
             {
                 // Program 3 never uses input flags.
@@ -258,11 +258,11 @@ namespace allegro_api.Formatki
                 {
                     using (var ctx = new AllegroContext(ConnStrEmo))
                     {
-                        int ii = (from a in ctx.flaga_wejscies
+                        int aktywneFlagi = (from a in ctx.flaga_wejscies
                                   where a.flagw_Aktywna == true && a.flagw_Sklep == IdUstawienia
                                   select a).Count();
-                        if (ii > 0)
-                            tak = true;
+                        if (aktywneFlagi > 0)
+                            saAktywneFlagi = true;
                     }
                 }
             }
@@ -271,7 +271,7 @@ namespace allegro_api.Formatki
                 if (evLog != null)
                     evLog.WriteEntry("Błąd przy sprawdzaniu flag przy allegro:" + ex.Message, bralaVik.Helpers.New.EventType.Error);
             }
-            return tak;
+            return saAktywneFlagi;
         }
 
         public class FlagInput
@@ -1630,14 +1630,14 @@ namespace allegro_api.Formatki
 
         private void bWexport_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            decimal tmp = 0;
-            int il = lOrders.Count();
-            if (il > 0)
+            decimal procent = 0;
+            int iloscZamowien = lOrders.Count();
+            if (iloscZamowien > 0)
             {
                 // ProgressPercentage carries the running order number nr, not a percentage, so it
                 // is scaled against lOrders.Count; for example nr 3 of 12 orders shows 25%.
-                tmp = Math.Round(Convert.ToDecimal(e.ProgressPercentage) / Convert.ToDecimal(il) * 100, 2);
-                radWaitingBar1.Text = $"{tmp}%";
+                procent = Math.Round(Convert.ToDecimal(e.ProgressPercentage) / Convert.ToDecimal(iloscZamowien) * 100, 2);
+                radWaitingBar1.Text = $"{procent}%";
             }
         }
 
