@@ -508,13 +508,12 @@ namespace allegro_api.Formatki
                 {
                     foreach (var column in lAdditionalColumns.Where(a => a.FID == fid))
                     {
-                        bool pn1 = column.PN;
                         if (column.Producer)
                         {
                             result.IsERPField = true;
                             result.Value = producer;
                         }
-                        else if (pn1)
+                        else if (column.PN)
                         {
                             result.IsERPField = true;
                             result.Value = pn;
