@@ -584,28 +584,28 @@ namespace allegro_api.Formatki.Allegro
                             // update only if some value changed.
                             if (!shipping.Send)
                             {
-                                bool emi = false;
+                                bool changed = false;
 
                                 if (shipping.DelivererId != spshp)
                                 {
                                     shipping.DelivererId = spshp;
-                                    emi = true;
+                                    changed = true;
                                 }
 
                                 if (shipping.OperatorName != opshp)
                                 {
                                     shipping.OperatorName = opshp;
-                                    emi = true;
+                                    changed = true;
                                 }
 
 
                                 if (shipping.PackageInfo != numbershp)
                                 {
                                     shipping.PackageInfo = numbershp;
-                                    emi = true;
+                                    changed = true;
                                 }
 
-                                if (emi)
+                                if (changed)
                                 {
                                     uship.Add(shipping);
                                 }
