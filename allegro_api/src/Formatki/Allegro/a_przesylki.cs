@@ -862,7 +862,6 @@ namespace allegro_api.Formatki.Allegro
                                 foreach (PackagePack slp in selectPackage)
                                 {
                                     slp.OrderID = OrderId;
-                                    int p1 = slp.IdPackage;
                                     // After the loop, IdPackage and SKUPackage keep the values of
                                     // the last chosen pack.
                                     ot.IdPackage = slp.IdPackage;
