@@ -1136,9 +1136,9 @@ namespace allegro_api.obiekty.Allegro
                             });
                         }
                     }
-                    var cos = new OfferWrapper<EveryThingsAllRight>(data);
+                    var wrappedOffer = new OfferWrapper<EveryThingsAllRight>(data);
                     CommissionFee = 0;
-                    var requestCost = AllegroRESTObject.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale2022.Response.Cost.CostAuctions>(IdUstawienia, "/pricing/offer-fee-preview", emoToolKit.Eksport.SendHelperREST.TypeREST.Post, cos);
+                    var requestCost = AllegroRESTObject.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale2022.Response.Cost.CostAuctions>(IdUstawienia, "/pricing/offer-fee-preview", emoToolKit.Eksport.SendHelperREST.TypeREST.Post, wrappedOffer);
                     if (requestCost != null)
                     {
                         if (requestCost.commissions != null && requestCost.commissions.Length > 0)
@@ -1819,8 +1819,8 @@ namespace allegro_api.obiekty.Allegro
                 {
                     emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale2022.ProductOffersOnlyShippinWithIn po = new emoToolKit.Eksport.Shops.Definitions.AllegroREST.Sale2022.ProductOffersOnlyShippinWithIn();
                     po.delivery = new DeliveryOnlyShippinWithIn() { handlingTime = GetWysylka(item.shipingWithIn) };
-                    var resultTwo = Connection.DoRequest<EveryThingsAllRight>(IdUstawienia, "/sale/product-offers/" + item.idOferty.ToString(),emoToolKit.Eksport.SendHelperREST.TypeREST.Patch, po);
-                    if (resultTwo != null && !string.IsNullOrEmpty(resultTwo.id) && resultTwo.id==item.idOferty.ToString())
+                    var handlingTimeResult = Connection.DoRequest<EveryThingsAllRight>(IdUstawienia, "/sale/product-offers/" + item.idOferty.ToString(),emoToolKit.Eksport.SendHelperREST.TypeREST.Patch, po);
+                    if (handlingTimeResult != null && !string.IsNullOrEmpty(handlingTimeResult.id) && handlingTimeResult.id==item.idOferty.ToString())
                     {
                         return true;
                     }
@@ -1934,8 +1934,8 @@ namespace allegro_api.obiekty.Allegro
                     {
                         ProductOffersOnlyShippinWithIn po = new ProductOffersOnlyShippinWithIn();
                         po.delivery = new DeliveryOnlyShippinWithIn() { handlingTime = GetWysylka(item.shipingWithIn) };
-                        var resultTwo = Connection.DoRequest<EveryThingsAllRight>(IdUstawienia,"/sale/product-offers/" + item.idOferty,emoToolKit.Eksport.SendHelperREST.TypeREST.Patch, po);
-                        if (resultTwo != null && !string.IsNullOrEmpty(resultTwo.id) && resultTwo.id==item.idOferty.ToString())
+                        var handlingTimeResult = Connection.DoRequest<EveryThingsAllRight>(IdUstawienia,"/sale/product-offers/" + item.idOferty,emoToolKit.Eksport.SendHelperREST.TypeREST.Patch, po);
+                        if (handlingTimeResult != null && !string.IsNullOrEmpty(handlingTimeResult.id) && handlingTimeResult.id==item.idOferty.ToString())
                         { continue; }
                         // If the bulk command already recorded an error for this offer, the
                         // handling-time error is added to it rather than replacing it. An empty
