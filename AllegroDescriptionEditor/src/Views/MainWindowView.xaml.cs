@@ -530,13 +530,13 @@ namespace AllegroDescriptionEditor.Views
             // has no Id, so saving it to the database updates no row.
             if (this.Descriptions.Count() > 0)
             {
-                var tmp = this.Descriptions.First();
+                var firstDescription = this.Descriptions.First();
 
                 // With First() this is always 0. LoadedIndex must point into Descriptions before
                 // SetWindowName and saving use it.
-                this.LoadedIndex = this.Descriptions.IndexOf(tmp);
+                this.LoadedIndex = this.Descriptions.IndexOf(firstDescription);
 
-                LoadSelectedDescription(tmp.Description);
+                LoadSelectedDescription(firstDescription.Description);
             }
             else
             {
@@ -567,7 +567,7 @@ namespace AllegroDescriptionEditor.Views
         /// <param name="e">Wykorzystywane atrybuty</param>
         private void SaveDescription_Click(object sender, RoutedEventArgs e)
         {
-            objekty.Allegro.NewDescription o = new objekty.Allegro.NewDescription();
+            objekty.Allegro.NewDescription newDescription = new objekty.Allegro.NewDescription();
 
             // Skip(1) leaves out the placeholder Grid declared in the XAML, which is always the
             // first child and is never a section. If that placeholder is removed from the XAML,
@@ -583,22 +583,22 @@ namespace AllegroDescriptionEditor.Views
                     if (grid.Name.Contains(GridIdent))
                     {
 
-                        foreach (object oo in grid.Children)
+                        foreach (object child in grid.Children)
                         {
                             //Sprawdz czy mamy do czynienia z estetyka polem tekstowym
-                            if (oo.GetType() == typeof(TextBox))
+                            if (child.GetType() == typeof(TextBox))
                             {
-                                TextBox textOptions = oo as TextBox;
+                                TextBox textOptions = child as TextBox;
 
-                                objekty.Allegro.NewDescription.Item t1 = new objekty.Allegro.NewDescription.Item();
-                                t1.type = "TEXT";
-                                t1.content = textOptions.Text;
+                                objekty.Allegro.NewDescription.Item textItem = new objekty.Allegro.NewDescription.Item();
+                                textItem.type = "TEXT";
+                                textItem.content = textOptions.Text;
 
-                                s.items.Add(t1);
+                                s.items.Add(textItem);
                             }//Sprawdz czy mamy do czynienia z obiektem ze sugestiami
-                            else if (oo.GetType() == typeof(ComboBox))
+                            else if (child.GetType() == typeof(ComboBox))
                             {
-                                ComboBox comboBox = oo as ComboBox;
+                                ComboBox comboBox = child as ComboBox;
 
                                 // An image placeholder with no selection is left out of the
                                 // section. A two-column row with one unselected combo box is
@@ -606,11 +606,11 @@ namespace AllegroDescriptionEditor.Views
                                 // row.
                                 if ((comboBox != null) && (comboBox.SelectedValue != null))
                                 {
-                                    objekty.Allegro.NewDescription.Item t2 = new objekty.Allegro.NewDescription.Item();
-                                    t2.type = "IMAGE";
-                                    t2.url = comboBox.SelectedValue.ToString();
+                                    objekty.Allegro.NewDescription.Item imageItem = new objekty.Allegro.NewDescription.Item();
+                                    imageItem.type = "IMAGE";
+                                    imageItem.url = comboBox.SelectedValue.ToString();
 
-                                    s.items.Add(t2);
+                                    s.items.Add(imageItem);
                                 }
                             }
                         }
@@ -623,10 +623,10 @@ namespace AllegroDescriptionEditor.Views
                 // its controls produced an item. Such a section has an empty items list, and
                 // LoadSelectedDescription skips sections with no items, so it never comes back as
                 // a row.
-                o.sections.Add(s);
+                newDescription.sections.Add(s);
             }
 
-            string desc = JsonSerializator.SerializeObject(o);
+            string desc = JsonSerializator.SerializeObject(newDescription);
 
             // LoadedIndex is set during load, so it is valid from that point on. The in-memory
             // copy is updated even when the database write is skipped or fails.
