@@ -595,7 +595,7 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                                 dok.Dok_PunktOdbioru = _zam?.delivery?.pickupPoint?.id ?? string.Empty;
                                 // Only pickup point ids in GUID form count for seller-point
                                 // pickup, checked on the last branch below.
-                                var IsThisPoz = Guid.TryParse(_zam?.delivery?.pickupPoint?.id ?? string.Empty, out Guid vv);
+                                var IsThisPoz = Guid.TryParse(_zam?.delivery?.pickupPoint?.id ?? string.Empty, out _);
                                 var delMethode = _zam?.delivery?.method?.name;
                                 var delID = _zam?.delivery?.pickupPoint?.id ?? string.Empty;
                                 var delName = _zam?.delivery?.pickupPoint?.name ?? string.Empty;
