@@ -182,7 +182,7 @@ namespace allegro_api.Formatki
                 // below the last, e.g. a height of 410 and 3 sizes gives (410 - 40) / 3 = 123.
                 int eH = (rPPackages.Height - (10 * (size + 1))) / size;
                 int eT = 10;
-                bool frst = false;
+                bool first = false;
 
                 foreach (var a in lPackages)
                 {
@@ -197,7 +197,7 @@ namespace allegro_api.Formatki
                     but.Top = eT;
                     but.Height = eH;
                     but.Text = a.Name;
-                    if (frst)
+                    if (first)
                     {
                         but.Font = new Font(but.Font.FontFamily, 20, FontStyle.Regular);
                         but.ForeColor = Color.Green;
@@ -216,18 +216,18 @@ namespace allegro_api.Formatki
                 eW = w - 60;
                 eH = size > 0 ? (rPPackages.Height - (10 * (size + 1))) / size : 0;
                 eT = 10;
-                frst = false;
+                first = false;
                 foreach (var a in AllegroTypes ?? new string[0])
                 {
                     // The first type in AllegroTypes becomes the default selection and is drawn
                     // highlighted; later types are drawn plain.
                     if (string.IsNullOrEmpty(AllegroPackage))
                     {
-                        frst = true;
+                        first = true;
                         AllegroPackage = a;
                     }
                     else
-                        frst = false;
+                        first = false;
 
                     EmoButton but = new EmoButton();
                     but.ThemeName = "windows8Theme1";
@@ -239,7 +239,7 @@ namespace allegro_api.Formatki
                     but.Top = eT;
                     but.Height = eH;
                     but.Text = GetAllegroName(a);
-                    if (frst)
+                    if (first)
                     {
                         but.Font = new Font(but.Font.FontFamily, 20, FontStyle.Bold);
                         but.ForeColor = Color.Green;
