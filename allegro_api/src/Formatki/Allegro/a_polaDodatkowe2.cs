@@ -50,17 +50,17 @@ namespace allegro_api.Formatki.Allegro
             try
             {
                 // Get the category fields
-                IAukcjeKategorie year = Fabryka.WybierzKategorie(uAllegro.Program);
+                IAukcjeKategorie kategorie = Fabryka.WybierzKategorie(uAllegro.Program);
 
-                year.AppName = AppName;
-                year.Login = uAllegro.User;
-                year.IdUstawienia = IdUstawienia;
-                year.ConnStrEmo = ConnEmoStr;
-                year.uAllegro = uAllegro;
+                kategorie.AppName = AppName;
+                kategorie.Login = uAllegro.User;
+                kategorie.IdUstawienia = IdUstawienia;
+                kategorie.ConnStrEmo = ConnEmoStr;
+                kategorie.uAllegro = uAllegro;
 
                 // Only the one Kategoria is requested. The list replaces the field and is bound to
                 // the grid only after the worker completes.
-                this.lAdditionalField = year.PobierzPolaKat(new List<string>() { Kategoria }, null);
+                this.lAdditionalField = kategorie.PobierzPolaKat(new List<string>() { Kategoria }, null);
             }
             catch (Exception ex)
             {
