@@ -137,44 +137,44 @@ namespace allegro_api.Formatki
                             {
                                 if (e.Action == NotifyCollectionChangedAction.Add)
                                 {
-                                    Models.MarketPlace l = new Models.MarketPlace()
+                                    Models.MarketPlace marketPlace = new Models.MarketPlace()
                                     {
                                         Active = nowyWiersz.Cells["Active"].Value == null ? false : (bool)nowyWiersz.Cells["Active"].Value,
                                         TypeMarketPlace = nowyWiersz.Cells["TypeMarketPlace"].Value == null ? 0 : (int)nowyWiersz.Cells["TypeMarketPlace"].Value,
                                         Name = nowyWiersz.Cells["Name"].Value == null ? string.Empty : nowyWiersz.Cells["Name"].Value.ToString()
 
                                     };
-                                    // The insert fills l.Id. Writing it back to the cell lets
+                                    // The insert fills marketPlace.Id. Writing it back to the cell lets
                                     // later edits and removals of this row find its database
                                     // record.
-                                    context.SingleInsert(l);
-                                    nowyWiersz.Cells["Id"].Value = l.Id;
+                                    context.SingleInsert(marketPlace);
+                                    nowyWiersz.Cells["Id"].Value = marketPlace.Id;
                                 }
                                 else
                                 {
                                     // For both Remove and edit, the record is looked up again by
-                                    // the row's Id rather than reusing the grid object. lan is
+                                    // the row's Id rather than reusing the grid object. marketPlace is
                                     // null when the Id is 0 or the row was already deleted.
-                                    Models.MarketPlace lan = context.MarketPlaces.Where(a => a.Id == Id).FirstOrDefault();
+                                    Models.MarketPlace marketPlace = context.MarketPlaces.Where(a => a.Id == Id).FirstOrDefault();
                                     if (e.Action == NotifyCollectionChangedAction.Remove)
                                     {
                                         // Unlike the edit branch, there is no null check here. A
-                                        // null lan goes to SingleDelete, and any exception it
+                                        // null marketPlace goes to SingleDelete, and any exception it
                                         // raises is caught and logged below.
-                                        context.SingleDelete(lan);
+                                        context.SingleDelete(marketPlace);
                                     }
                                     else
                                     {
-                                        if (lan != null)
+                                        if (marketPlace != null)
                                         {
                                             // Every editable field is copied on each change, not
                                             // only the cell that changed. Null cells become an
                                             // empty name, false and type 0, the same defaults as
                                             // on insert.
-                                            lan.Name = nowyWiersz.Cells["Name"].Value == null ? string.Empty : nowyWiersz.Cells["Name"].Value.ToString();
-                                            lan.Active = nowyWiersz.Cells["Active"].Value == null ? false : (bool)nowyWiersz.Cells["Active"].Value;
-                                            lan.TypeMarketPlace = nowyWiersz.Cells["TypeMarketPlace"].Value == null ? 0 : (int)nowyWiersz.Cells["TypeMarketPlace"].Value;
-                                            context.SingleUpdate(lan);
+                                            marketPlace.Name = nowyWiersz.Cells["Name"].Value == null ? string.Empty : nowyWiersz.Cells["Name"].Value.ToString();
+                                            marketPlace.Active = nowyWiersz.Cells["Active"].Value == null ? false : (bool)nowyWiersz.Cells["Active"].Value;
+                                            marketPlace.TypeMarketPlace = nowyWiersz.Cells["TypeMarketPlace"].Value == null ? 0 : (int)nowyWiersz.Cells["TypeMarketPlace"].Value;
+                                            context.SingleUpdate(marketPlace);
                                         }
                                     }
                                 }
