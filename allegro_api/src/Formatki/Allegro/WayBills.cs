@@ -138,7 +138,7 @@ namespace allegro_api.Formatki.Allegro
 							// Only the first waybill with a matching ErpId receives the ERP
 							// document number. The others keep the empty default.
 							WayBills.WayBill wayBill = (from a in this.lWayBills
-							where a.ErpId == (int?)number.Id
+							where a.ErpId == number.Id
 							select a).FirstOrDefault<WayBills.WayBill>();
 							if (wayBill != null)
 							{
