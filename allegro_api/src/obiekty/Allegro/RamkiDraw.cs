@@ -519,8 +519,7 @@ namespace allegro_api.obiekty.Allegro
             // GDI+ needs the stream to stay open for the life of the image, so it is not disposed
             // here.
             System.IO.MemoryStream ms = new System.IO.MemoryStream(byteArrayIn);
-            Image returnImage = Image.FromStream(ms);
-            return returnImage;
+            return Image.FromStream(ms);
         }
 
         // do trybu byte z Image

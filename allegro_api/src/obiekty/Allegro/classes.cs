@@ -52,9 +52,7 @@ namespace allegro_api.obiekty.Allegro
             api.IsUpdate = uAllegro.ZamUpdate;
             api.IdUstawienia = IdUstawienia;
             api.evLog = evLog;
-            var m = api.ChangeStatus(id, status);
-
-            return m;
+            return api.ChangeStatus(id, status);
         }
 
 
@@ -89,8 +87,7 @@ namespace allegro_api.obiekty.Allegro
             api.uAllegro = uAllegro;
             api.IdUstawienia = IdUstawienia;
             api.evLog = evLog;
-            var m = api.CreatePackage(package);
-            return m;
+            return api.CreatePackage(package);
         }
 
         public Message GetLabel(string[] shipmentIds, string pageSize, bool cutLine)
@@ -103,9 +100,7 @@ namespace allegro_api.obiekty.Allegro
             api.uAllegro = uAllegro;
             api.IdUstawienia = IdUstawienia;
             api.evLog = evLog;
-            var f = api.GetLabel(shipmentIds, pageSize, cutLine);
-
-            return f;
+            return api.GetLabel(shipmentIds, pageSize, cutLine);
         }
 
         public Message CancelLabel(string shipmentId)
@@ -118,9 +113,7 @@ namespace allegro_api.obiekty.Allegro
             api.uAllegro = uAllegro;
             api.IdUstawienia = IdUstawienia;
             api.evLog = evLog;
-            var m = api.CancelLabel(shipmentId);
-
-            return m;
+            return api.CancelLabel(shipmentId);
         }
 
         /// <summary>
@@ -137,9 +130,7 @@ namespace allegro_api.obiekty.Allegro
             api.uAllegro = uAllegro;
             api.IdUstawienia = IdUstawienia;
             api.evLog = evLog;
-            var m = api.GetDeliveries();
-
-            return m;
+            return api.GetDeliveries();
         }
 
         public Message GetStatuses(string shipmentId, string currierId)
@@ -155,9 +146,7 @@ namespace allegro_api.obiekty.Allegro
             api.uAllegro = uAllegro;
             api.IdUstawienia = IdUstawienia;
             api.evLog = evLog;
-            var m = api.GetStatuses(shipmentId, currierId);
-
-            return m;
+            return api.GetStatuses(shipmentId, currierId);
         }
 
         /// <summary>
@@ -174,9 +163,7 @@ namespace allegro_api.obiekty.Allegro
             api.uAllegro = uAllegro;
             api.IdUstawienia = IdUstawienia;
             api.evLog = evLog;
-            var m = api.GetCurriers();
-
-            return m;
+            return api.GetCurriers();
         }
 
         public List<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform> DownLoadAllegro(int days, List<int> status)
@@ -189,9 +176,7 @@ namespace allegro_api.obiekty.Allegro
             api.uAllegro = uAllegro;
             api.IdUstawienia = IdUstawienia;
             api.evLog = evLog;
-            var m = api.DownloadAllegro(days, status);
-
-            return m;
+            return api.DownloadAllegro(days, status);
         }
 
         public bralaVik.web.zamowienia DownLoad(int? days = null, bool guid = true)
@@ -243,8 +228,7 @@ namespace allegro_api.obiekty.Allegro
                 }
             }
 
-            var m = api.Download();
-            return m;
+            return api.Download();
         }
 
         public emoToolKit.Eksport.Shops.Definitions.AllegroREST.Order.CheckoutForms.Checkoutform DownLoadId(Guid id)
@@ -273,9 +257,7 @@ namespace allegro_api.obiekty.Allegro
                 api.DataZakonczenia = DateTime.Now.AddDays(-4);
             }
 
-            var m = api.Download(id);
-
-            return m;
+            return api.Download(id);
         }
     }
     /// <summary>
