@@ -656,14 +656,14 @@ namespace subiekt2sklep.Formatki.Subiekt
                     foreach (var item in DS.GroupBy(a => a.Dokument).Where(a => a.Count() > 1).Select(a => a.Key).ToList())
                     {
                         List<Paczki> p = DS.Where(a => a.Dokument == item).ToList();
-                        bool isf = false;
+                        bool pierwszyUsuniety = false;
                         foreach (Paczki p2 in p)
                         {
-                            if (!isf)
+                            if (!pierwszyUsuniety)
                             {
                                 DS.Remove(p2);
                             }
-                            isf = true;
+                            pierwszyUsuniety = true;
                         }
                     }
                 }
@@ -685,14 +685,14 @@ namespace subiekt2sklep.Formatki.Subiekt
         Spedytor GetCodeSpedytor(string spedytor, int marketplace, subiekt2sklep.model.ralrotro db)
         {
             Spedytor sped = new Spedytor() { Name = spedytor, ShopCode = spedytor, OuterId = string.Empty };
-            var sped2 = db.Deliveries.Where(a => a.delivery_Name.Trim().ToLower() == spedytor.Trim().ToLower() && a.delivery_Setting == this.IdUstawienia).FirstOrDefault();
-            if (sped2 != null)
+            var dostawa = db.Deliveries.Where(a => a.delivery_Name.Trim().ToLower() == spedytor.Trim().ToLower() && a.delivery_Setting == this.IdUstawienia).FirstOrDefault();
+            if (dostawa != null)
             {
-                if (!string.IsNullOrEmpty(sped2.delivery_ShopCode))
+                if (!string.IsNullOrEmpty(dostawa.delivery_ShopCode))
                 {
-                    sped.ShopCode = sped2.delivery_ShopCode;
+                    sped.ShopCode = dostawa.delivery_ShopCode;
                 }
-                var link = db.DeliveryMaps.Where(a => a.dm_Delivery == sped2.delivery_Id).FirstOrDefault();
+                var link = db.DeliveryMaps.Where(a => a.dm_Delivery == dostawa.delivery_Id).FirstOrDefault();
                 if (link != null)
                 {
                     sped.OuterId = link.dm_ShopSKU;
@@ -852,11 +852,11 @@ namespace subiekt2sklep.Formatki.Subiekt
                             // nextstat is the first status of this shop flagged st_Paczki. A value
                             // of 0 means no status is flagged, and then no e-mail or SMS is sent
                             // for any parcel.
-                            var m2 = statusList.Where(a => a.st_Paczki.GetValueOrDefault()).FirstOrDefault();
+                            var statusPaczki = statusList.Where(a => a.st_Paczki.GetValueOrDefault()).FirstOrDefault();
                             int nextstat = 0;
-                            if (m2 != null)
+                            if (statusPaczki != null)
                             {
-                                nextstat = m2.st_Id;
+                                nextstat = statusPaczki.st_Id;
                             }
                             // For FS and RK rows the shop order is looked up through DoDokumentu,
                             // the linked document. If there is no link, dok becomes 0 and is
@@ -919,14 +919,14 @@ namespace subiekt2sklep.Formatki.Subiekt
                                         // Kontrahent and Adres are read with .Value, so a row with
                                         // a null buyer or address throws here. The outer catch
                                         // then ends the whole export.
-                                        int i1 = paczka.Kontrahent.Value;
-                                        int i2 = paczka.Adres.Value;
-                                        lormeVan.Set.Zamowienia.Numery dok1 = lormeVan.Set.Zamowienia.ImportDokumentu.GetNumery(this.IdProgramu, dok, dbCon);
+                                        int kontrahentId = paczka.Kontrahent.Value;
+                                        int adresId = paczka.Adres.Value;
+                                        lormeVan.Set.Zamowienia.Numery numery = lormeVan.Set.Zamowienia.ImportDokumentu.GetNumery(this.IdProgramu, dok, dbCon);
                                         lormeVan.Set.Kontrahent.iKontrahent kon = lormeVan.Set.Fabryka.GetKlient(this.IdProgramu);
                                         kon.Conn = dbCon.GetSQLConn();
                                         kon.Trans = null;
                                         kon.UrlAPI = UrlAPI;
-                                        MailTelefon mt = kon.GetMailTelefon(i1, i2);
+                                        MailTelefon mt = kon.GetMailTelefon(kontrahentId, adresId);
                                         tel = mt.Telefon;
                                         mail = mt.Mail;
                                         // For ZK the full number is the order and NrPelnyFa is the
@@ -934,15 +934,15 @@ namespace subiekt2sklep.Formatki.Subiekt
                                         // NrZamowienia and the invoice from NrPelny.
                                         if (paczka.TypDokumentu == "ZK")
                                         {
-                                            body = dok1.NrPelny;
-                                            bodyFaktura = dok1.NrPelnyFa;
+                                            body = numery.NrPelny;
+                                            bodyFaktura = numery.NrPelnyFa;
                                         }
                                         else
                                         {
-                                            body = dok1.NrZamowienia;
-                                            bodyFaktura = dok1.NrPelny;
+                                            body = numery.NrZamowienia;
+                                            bodyFaktura = numery.NrPelny;
                                         }
-                                        dok1 = null;
+                                        numery = null;
                                     }
                                 }
                                 // When the ERP gave no phone, a second lookup by document is used
@@ -960,13 +960,13 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 // The message text is built only when the status has an HTML
                                 // template. Without one, mm stays false, so neither e-mail nor SMS
                                 // goes out.
-                                if (m2.st_HTML != null)
+                                if (statusPaczki.st_HTML != null)
                                 {
                                     mess = new emoToolKit.ERP.baza.Message();
-                                    mess.HTML = m2.st_HTML;
-                                    mess.Komunikat = m2.st_Komunikat;
-                                    mess.msgSMS = m2.st_msgSMS;
-                                    mess.Subject = m2.st_Subject;
+                                    mess.HTML = statusPaczki.st_HTML;
+                                    mess.Komunikat = statusPaczki.st_Komunikat;
+                                    mess.msgSMS = statusPaczki.st_msgSMS;
+                                    mess.Subject = statusPaczki.st_Subject;
                                     mess.zmNrSklep = Numer;
                                     mess.zmNrSubiekt = body;
                                     mess.zmNrFaktura = bodyFaktura;
@@ -978,7 +978,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                     // HTML and msgSMS. The texts below are read only after this
                                     // call.
                                     mess.Make();
-                                    bool sms = m2.st_SMS.GetValueOrDefault();
+                                    bool sms = statusPaczki.st_SMS.GetValueOrDefault();
                                     emoToolKit.ERP.baza.statusy.GetMail(dok, this.IdUstawienia, dodatki);
                                     mm = this.uProdukty.SendMail;
                                     text = mess.Komunikat;
