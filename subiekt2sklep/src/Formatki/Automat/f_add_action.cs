@@ -673,33 +673,33 @@ namespace subiekt2sklep.Formatki.Automat
                                 var c = _c.Childrens.Where(a => a.ChildrenName == _name).FirstOrDefault();
                                 if (c != null)
                                 {
-                                    var _ctrl = ctrl as Telerik.WinControls.UI.RadTextBox;
-                                    if (_ctrl != null && ctrl.Name == c.ChildrenName)
+                                    var _textBox = ctrl as Telerik.WinControls.UI.RadTextBox;
+                                    if (_textBox != null && ctrl.Name == c.ChildrenName)
                                     {
-                                        _ctrl.Visible = c.Visible;
+                                        _textBox.Visible = c.Visible;
                                         continue;
                                     }
-                                    var _ctrl1 = ctrl as NumericUpDown;
-                                    if (_ctrl1 != null && ctrl.Name == c.ChildrenName)
+                                    var _numeric = ctrl as NumericUpDown;
+                                    if (_numeric != null && ctrl.Name == c.ChildrenName)
                                     {
-                                        _ctrl1.Visible = c.Visible;
+                                        _numeric.Visible = c.Visible;
                                         continue;
                                     }
-                                    var _ctrl2 = ctrl as RadDropDownListEmo;
-                                    if (_ctrl2 != null && ctrl.Name == c.ChildrenName)
+                                    var _dropDown = ctrl as RadDropDownListEmo;
+                                    if (_dropDown != null && ctrl.Name == c.ChildrenName)
                                     {
-                                        _ctrl2.Visible = c.Visible;
+                                        _dropDown.Visible = c.Visible;
                                         continue;
                                     }
-                                    var _ctrl3 = ctrl as Telerik.WinControls.UI.RadLabel;
+                                    var _label = ctrl as Telerik.WinControls.UI.RadLabel;
                                     // A label matches only by its full "lb" name. When the rule
                                     // has a Title, it also replaces the label text.
-                                    if (_ctrl3 != null && ctrl.Name == $"lb{c.ChildrenName}")
+                                    if (_label != null && ctrl.Name == $"lb{c.ChildrenName}")
                                     {
-                                        _ctrl3.Visible = c.Visible;
+                                        _label.Visible = c.Visible;
                                         if (!string.IsNullOrEmpty(c.Title))
                                         {
-                                            _ctrl3.Text = c.Title;
+                                            _label.Text = c.Title;
                                         }
                                         continue;
                                     }
