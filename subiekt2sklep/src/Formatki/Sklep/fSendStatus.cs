@@ -84,11 +84,11 @@ namespace subiekt2sklep.Formatki.Sklep
 
                 using (var ctx = new model.ralrotro(ConnStrEmo))
                 {
-                    var dt = DateTime.Now.AddDays(-1 * Days);
+                    var logiOd = DateTime.Now.AddDays(-1 * Days);
                     // Orders are looked for from a week further back than the log window, so an
                     // order placed shortly before its status was sent still matches. With Days =
                     // 7, logs after now−7 days are joined to orders after now−14 days.
-                    var dt2 = DateTime.Now.AddDays(-1 * (Days + 7));
+                    var zamowieniaOd = DateTime.Now.AddDays(-1 * (Days + 7));
 
                     // The group join keeps every log row even when no order matches. An empty
                     // group leaves NumerERP and NumerZamowienia null, and the row still shows. The
@@ -96,8 +96,8 @@ namespace subiekt2sklep.Formatki.Sklep
                     // several orders match, only the first is shown.
                     lOrders = ((from log in ctx.wyslane
                                 where (log.log_Sklep == IdUstawienia)
-                                where log.log_Data > dt
-                                join zam in ctx.zamowienia.Where(r => r.lz_Sklep == IdUstawienia && r.lz_Data > dt2)
+                                where log.log_Data > logiOd
+                                join zam in ctx.zamowienia.Where(r => r.lz_Sklep == IdUstawienia && r.lz_Data > zamowieniaOd)
                                     on (int?)log.log_Dokument equals zam.lz_Zamowienie into g
                                 select new Orders
                                 {
