@@ -476,15 +476,15 @@ namespace subiekt2sklep.Formatki.Subiekt
         }
         private void bWexport_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            decimal value1 = 0;
+            decimal postep = 0;
             BackgroundWorker backgroundWorker = (BackgroundWorker)sender;
             int count = lDocuments.Count();
             if (count > 0)
             {
                 // Worked example: after 3 of 8 documents, 3 / 8 * 100 rounds to 37.50%. The check
                 // for count > 0 prevents division by zero.
-                value1 =  decimal.Round(((decimal)e.ProgressPercentage / count) * 100, 2);
-                radWaitingBar1.Text =  string.Format(" Operacja wysyłki flags w toku postęp:{0}%", value1);
+                postep =  decimal.Round(((decimal)e.ProgressPercentage / count) * 100, 2);
+                radWaitingBar1.Text =  string.Format(" Operacja wysyłki flags w toku postęp:{0}%", postep);
             }
         }
 
