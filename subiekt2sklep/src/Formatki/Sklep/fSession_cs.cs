@@ -83,8 +83,7 @@ namespace subiekt2sklep.Formatki.Sklep
 				this.lSesions = new List<model.session>();
 				using (model.ralrotro ralrotro = new model.ralrotro(Form1.GetConnStr(z2jc63fLkugS1X8Q9N.tE1kD1vbB(-1008662170 ^ -1008660240), 0)))
 				{
-					DbSet<model.session> sessions = ralrotro.Sessions;
-					List<model.session> list = sessions.Where(s => s.Setting == this.IdUstawienia).ToList<model.session>();
+					List<model.session> list = ralrotro.Sessions.Where(s => s.Setting == this.IdUstawienia).ToList<model.session>();
 					if (list.Count > 0)
 					{
 						if (this.deleteRocords)
@@ -93,18 +92,16 @@ namespace subiekt2sklep.Formatki.Sklep
 							// repeated on the next load.
 							this.deleteRocords = false;
 							ralrotro.BulkDelete<model.session>(list);
-							DbSet<model.session> sessions2 = ralrotro.Sessions;
 							// The list is re-read after the delete, so the grid shows only the
 							// rows still in the database.
-							list = sessions2.Where(s => s.Setting == this.IdUstawienia).ToList<model.session>();
+							list = ralrotro.Sessions.Where(s => s.Setting == this.IdUstawienia).ToList<model.session>();
 						}
 						foreach (model.session _t in list)
 						{
 							fSession_cs.SessionHolder holder = new fSession_cs.SessionHolder();
 							holder.Session = _t;
-							DbSet<model.sessionTime> sessionsTime = ralrotro.SessionsTime;
 							// Sessions with no sessionTime rows are skipped.
-							if (sessionsTime.Where(st => st.SessionId == holder.Session.Id).Count<model.sessionTime>() > 0)
+							if (ralrotro.SessionsTime.Where(st => st.SessionId == holder.Session.Id).Count<model.sessionTime>() > 0)
 							{
 								this.lSesions.Add(holder.Session);
 							}
