@@ -96,10 +96,10 @@ namespace subiekt2sklep.Formatki.Sklep
 							// rows still in the database.
 							list = ralrotro.Sessions.Where(s => s.Setting == this.IdUstawienia).ToList<model.session>();
 						}
-						foreach (model.session _t in list)
+						foreach (model.session sesja in list)
 						{
 							fSession_cs.SessionHolder holder = new fSession_cs.SessionHolder();
-							holder.Session = _t;
+							holder.Session = sesja;
 							// Sessions with no sessionTime rows are skipped.
 							if (ralrotro.SessionsTime.Where(st => st.SessionId == holder.Session.Id).Count<model.sessionTime>() > 0)
 							{
