@@ -175,11 +175,11 @@ namespace subiekt2sklep.Formatki.Sklep
                             Webserwis = Webserwis,
                         };
 
-                        var idu = sklep_zam.getOrderID(wn);
+                        var orderId = sklep_zam.getOrderID(wn);
 
                         // The queue name passed by the menu handler (emo_objectid, emo_fs,
                         // emo_paragon or emo_status) selects the export queue.
-                        if (Form1.SetQueue(queueName, idu, IdUstawienia, string.Empty))
+                        if (Form1.SetQueue(queueName, orderId, IdUstawienia, string.Empty))
                             MessageBox.Show(this,
                                             "Dodano rekord do kolejki eksportu.",
                                             "Informacji",
