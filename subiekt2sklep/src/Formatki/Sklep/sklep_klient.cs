@@ -551,19 +551,19 @@ namespace subiekt2sklep.Formatki.Sklep
                 {
                     // Only the first changed row is read; the tick from the grid is copied into
                     // the matching customer so the export sees it.
-                    var iD = e.NewItems[0] as Telerik.WinControls.UI.GridViewDataRowInfo;
-                    if (iD != null)
+                    var row = e.NewItems[0] as Telerik.WinControls.UI.GridViewDataRowInfo;
+                    if (row != null)
                     {
                         using (new ralrotro(ConnStr))
                         {
                             // These casts assume the Id and ColEksport cells are filled; an
                             // exception is only logged.
-                            int Id = (int)iD.Cells["Id"].Value;
-                            bool Check = (bool)iD.Cells["ColEksport"].Value;
-                            var kkl = Klienci.Where(a => a.Id == Id).FirstOrDefault();
-                            if (kkl != null)
+                            int Id = (int)row.Cells["Id"].Value;
+                            bool Check = (bool)row.Cells["ColEksport"].Value;
+                            var klient = Klienci.Where(a => a.Id == Id).FirstOrDefault();
+                            if (klient != null)
                             {
-                                kkl.Eksport = Check;
+                                klient.Eksport = Check;
                             }
                         }
                     }
