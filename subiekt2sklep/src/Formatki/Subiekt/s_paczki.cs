@@ -1192,15 +1192,15 @@ namespace subiekt2sklep.Formatki.Subiekt
         private void bWexport_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             BackgroundWorker backgroundWorker = (BackgroundWorker)sender;
-            Decimal num = 0;
+            Decimal postep = 0;
             int cnt = this.DS.Where(a => a.Eksport).Count();
             if (cnt > 0)
             {
                 // The percentage is rounded to two places. For example, progress 3 with 8 ticked
                 // rows gives 3 / 8 * 100 = 37.5%. With no ticked rows the text is left as it was,
                 // which avoids a division by zero.
-                num = Math.Round((Decimal)e.ProgressPercentage / (Decimal)cnt * new Decimal(100), 2);
-                this.radWaitingBar1.Text = string.Format("{0}%", num);
+                postep = Math.Round((Decimal)e.ProgressPercentage / (Decimal)cnt * new Decimal(100), 2);
+                this.radWaitingBar1.Text = string.Format("{0}%", postep);
             }
         }
 
