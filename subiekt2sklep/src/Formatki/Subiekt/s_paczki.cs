@@ -657,11 +657,11 @@ namespace subiekt2sklep.Formatki.Subiekt
                     {
                         List<Paczki> p = DS.Where(a => a.Dokument == item).ToList();
                         bool pierwszyUsuniety = false;
-                        foreach (Paczki p2 in p)
+                        foreach (Paczki paczka in p)
                         {
                             if (!pierwszyUsuniety)
                             {
-                                DS.Remove(p2);
+                                DS.Remove(paczka);
                             }
                             pierwszyUsuniety = true;
                         }
@@ -1049,20 +1049,20 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 // Export(ref l) in the same group therefore still holds the items
                                 // already reported.
                                 e.listy.Listy_przewozowe.Clear();
-                                foreach (emoToolKit.ERP.wyslij.listy.list pz3 in l.Listy_przewozowe)
+                                foreach (emoToolKit.ERP.wyslij.listy.list przesylka in l.Listy_przewozowe)
                                 {
                                     Status item = new Status()
                                     {
                                         Czas = DateTime.Now,
-                                        Identyfikator = (int)pz3.OrderId,
-                                        Komunikat = pz3.Msg,
-                                        Numer = pz3.Numer,
-                                        Odebrano = pz3.Odebrano,
+                                        Identyfikator = (int)przesylka.OrderId,
+                                        Komunikat = przesylka.Msg,
+                                        Numer = przesylka.Numer,
+                                        Odebrano = przesylka.Odebrano,
                                         Wyslano = true,
-                                        Status_zam = pz3.Status
+                                        Status_zam = przesylka.Status
                                     };
                                     raport.Add(item);
-                                    if (pz3.Odebrano)
+                                    if (przesylka.Odebrano)
                                     {
                                         // Only items the store confirmed (Odebrano) are written to
                                         // wyslane, with type 5. int.Parse needs Dokument to be a
@@ -1071,17 +1071,17 @@ namespace subiekt2sklep.Formatki.Subiekt
                                         db.SingleInsert(new subiekt2sklep.model.wyslane()
                                         {
                                             log_Data = DateTime.Now,
-                                            log_Dokument = int.Parse(pz3.Dokument),
+                                            log_Dokument = int.Parse(przesylka.Dokument),
                                             log_Sklep = this.IdUstawienia,
                                             log_Typ = 5,
-                                            log_Msg = "OK. Nr listu " + pz3.Numer
+                                            log_Msg = "OK. Nr listu " + przesylka.Numer
                                         });
                                     }
                                     else
                                     {
                                         if (evLog != null)
                                         {
-                                            evLog.WriteEntry(string.Format("Paczka numer {0} nie dodana. Szczegóły: {1}", pz3.ERPNumber, pz3.Msg), EventType.Warning);
+                                            evLog.WriteEntry(string.Format("Paczka numer {0} nie dodana. Szczegóły: {1}", przesylka.ERPNumber, przesylka.Msg), EventType.Warning);
                                         }
                                     }
                                 }    
@@ -1097,35 +1097,35 @@ namespace subiekt2sklep.Formatki.Subiekt
                         if (e.listy.Listy_przewozowe.Count > 0)
                         {
                             e.Export(ref l);
-                            foreach (emoToolKit.ERP.wyslij.listy.list pz3 in l.Listy_przewozowe)
+                            foreach (emoToolKit.ERP.wyslij.listy.list przesylka in l.Listy_przewozowe)
                             {
                                 Status item = new Status()
                                 {
                                     Czas = DateTime.Now,
-                                    Identyfikator = (int)pz3.OrderId,
-                                    Komunikat = pz3.Msg,
-                                    Numer = pz3.Numer,
-                                    Odebrano = pz3.Odebrano,
+                                    Identyfikator = (int)przesylka.OrderId,
+                                    Komunikat = przesylka.Msg,
+                                    Numer = przesylka.Numer,
+                                    Odebrano = przesylka.Odebrano,
                                     Wyslano = true,
-                                    Status_zam = pz3.Status
+                                    Status_zam = przesylka.Status
                                 };
                                 raport.Add(item);
-                                if (pz3.Odebrano)
+                                if (przesylka.Odebrano)
                                 {
                                     db.SingleInsert(new subiekt2sklep.model.wyslane()
                                     {
                                         log_Data = DateTime.Now,
-                                        log_Dokument = int.Parse(pz3.Dokument),
+                                        log_Dokument = int.Parse(przesylka.Dokument),
                                         log_Sklep = this.IdUstawienia,
                                         log_Typ = 5,
-                                        log_Msg = "OK. Nr listu " + pz3.Numer
+                                        log_Msg = "OK. Nr listu " + przesylka.Numer
                                     });
                                 }
                                 else
                                 {
                                     if (evLog != null)
                                     {
-                                        evLog.WriteEntry(string.Format("Paczka numer {0} nie dodana. Szczegóły: {1}", pz3.ERPNumber, pz3.Msg), EventType.Warning);
+                                        evLog.WriteEntry(string.Format("Paczka numer {0} nie dodana. Szczegóły: {1}", przesylka.ERPNumber, przesylka.Msg), EventType.Warning);
                                     }
                                 }
                             }
