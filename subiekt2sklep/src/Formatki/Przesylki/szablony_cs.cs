@@ -117,27 +117,27 @@ namespace subiekt2sklep.Formatki.Przesylki
             // On a load error the grid stays unbound, and errMsg is not shown here.
             if (errMsg == string.Empty)
             {
-                GridViewComboBoxColumn c1 = dGVTemplate.Columns["ColumnTemplate"] as GridViewComboBoxColumn;
-                c1.DataSource = lTemplates;
-                c1.DisplayMember = "Name";
-                c1.ValueMember = "Id";
+                GridViewComboBoxColumn colTemplate = dGVTemplate.Columns["ColumnTemplate"] as GridViewComboBoxColumn;
+                colTemplate.DataSource = lTemplates;
+                colTemplate.DisplayMember = "Name";
+                colTemplate.ValueMember = "Id";
 
-                GridViewComboBoxColumn c2 = dGVTemplate.Columns["ColumnPrinter"] as GridViewComboBoxColumn;
+                GridViewComboBoxColumn colPrinter = dGVTemplate.Columns["ColumnPrinter"] as GridViewComboBoxColumn;
                 // Printers are bound by name for both display and value, so delivery_Printer
                 // stores the printer name.
-                c2.DataSource = Printers.GetPrinters();
-                c2.DisplayMember = "Key";
-                c2.ValueMember = "Key";
+                colPrinter.DataSource = Printers.GetPrinters();
+                colPrinter.DisplayMember = "Key";
+                colPrinter.ValueMember = "Key";
 
-                GridViewComboBoxColumn c3 = dGVTemplate.Columns["ColumnLabel"] as GridViewComboBoxColumn;
-                c3.DataSource = Shipping.GetLabels();
-                c3.DisplayMember = "Name";
-                c3.ValueMember = "TypeLabel";
+                GridViewComboBoxColumn colLabel = dGVTemplate.Columns["ColumnLabel"] as GridViewComboBoxColumn;
+                colLabel.DataSource = Shipping.GetLabels();
+                colLabel.DisplayMember = "Name";
+                colLabel.ValueMember = "TypeLabel";
 
-                GridViewComboBoxColumn c4 = dGVTemplate.Columns["ColumnPackageSize"] as GridViewComboBoxColumn;
-                c4.DataSource = Shipping.PackageTypes;
-                c4.DisplayMember = "Name";
-                c4.ValueMember = "Id";
+                GridViewComboBoxColumn colPackageSize = dGVTemplate.Columns["ColumnPackageSize"] as GridViewComboBoxColumn;
+                colPackageSize.DataSource = Shipping.PackageTypes;
+                colPackageSize.DisplayMember = "Name";
+                colPackageSize.ValueMember = "Id";
 
                 dGVTemplate.DataSource = lDeliveries;
             }
