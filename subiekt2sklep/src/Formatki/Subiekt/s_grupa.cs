@@ -1223,23 +1223,23 @@ public class s_grupa : RadForm
     private void txtSearch_TextChanged(object sender, EventArgs e)
     {
         var tn = tVkat.Nodes;
-        foreach (RadTreeNode node1 in tn)
+        foreach (RadTreeNode node in tn)
         {
-            node1.BackColor = originalNodeColor;
-            node1.Collapse();
-            ClearRecursive(node1);
+            node.BackColor = originalNodeColor;
+            node.Collapse();
+            ClearRecursive(node);
         }
 
         // An empty box only clears, which is what happens after the placeholder is removed.
         if (!string.IsNullOrEmpty(txtSearch.Text))
         {
-            foreach (RadTreeNode node1 in tn)
+            foreach (RadTreeNode node in tn)
             {
-                if (node1.Text.Contains(txtSearch.Text))
+                if (node.Text.Contains(txtSearch.Text))
                 {
-                    node1.BackColor = Color.Yellow;
+                    node.BackColor = Color.Yellow;
                 }
-                node1.Expanded = FindRecursive(node1);
+                node.Expanded = FindRecursive(node);
             }
         }
     }
