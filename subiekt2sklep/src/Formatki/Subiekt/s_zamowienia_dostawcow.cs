@@ -400,28 +400,28 @@ namespace subiekt2sklep.Formatki.Subiekt
                             int cnt = 0;
                             // The supplier symbol and name are taken from the last item with this
                             // NIP, whether it is ticked or not.
-                            foreach (var it2 in dtPozycje.Where(a => a.NIP == NIP))
+                            foreach (var pozycja in dtPozycje.Where(a => a.NIP == NIP))
                             {
-                                symbolID = it2.SymbolDostawcy;
-                                nazwaDostawcy = it2.Dostawca;
+                                symbolID = pozycja.SymbolDostawcy;
+                                nazwaDostawcy = pozycja.Dostawca;
                             }
 
-                            foreach (var item2 in dtPozycje.Where(a => a.Eksport == true && a.Wymagane > 0 && a.NIP == NIP))
+                            foreach (var pozycja in dtPozycje.Where(a => a.Eksport == true && a.Wymagane > 0 && a.NIP == NIP))
                             {
                                 // The EAN is written as ="..." so spreadsheet programs keep it as
                                 // text, with its leading zeros. The quantity written is Wymagane,
                                 // while the totals below use the recomputed quantity.
-                                ContentFile = ContentFile + string.Format("{0}\"{1}\";=\"{2}\";\"{3}\";\"{4}\";\"{5}\";PLN", Environment.NewLine, item2.Dostawca, item2.EAN, item2.Nazwa, item2.Wymagane.ToString("N2", nfi), item2.CenaZakupu.ToString("N2", nfi));
+                                ContentFile = ContentFile + string.Format("{0}\"{1}\";=\"{2}\";\"{3}\";\"{4}\";\"{5}\";PLN", Environment.NewLine, pozycja.Dostawca, pozycja.EAN, pozycja.Nazwa, pozycja.Wymagane.ToString("N2", nfi), pozycja.CenaZakupu.ToString("N2", nfi));
                                 cnt++;
 
-                                symbolID = item2.SymbolDostawcy;
-                                var wartoscNetto = item2.CenaZakupu;
-                                var wartoscVAT = item2.VATStawka;
-                                var ilosc = item2.Ilosc;
-                                var stan = item2.Stan;
-                                var wyslaneZamowienia = item2.WyslaneZamowienia;
+                                symbolID = pozycja.SymbolDostawcy;
+                                var wartoscNetto = pozycja.CenaZakupu;
+                                var wartoscVAT = pozycja.VATStawka;
+                                var ilosc = pozycja.Ilosc;
+                                var stan = pozycja.Stan;
+                                var wyslaneZamowienia = pozycja.WyslaneZamowienia;
                                 var wymaganaIlosc = (decimal)0;
-                                var wymagane = item2.Wymagane;
+                                var wymagane = pozycja.Wymagane;
 
                                 // The amount to order is the target quantity minus stock minus
                                 // quantity already on sent orders. For example, 10 - 3 - 2 = 5.
