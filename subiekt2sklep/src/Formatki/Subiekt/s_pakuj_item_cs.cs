@@ -270,14 +270,14 @@ namespace subiekt2sklep.Formatki.Subiekt
                 }
 
                 PackState packState = PackState.Red;
-                ListViewDataItem item1 = new ListViewDataItem(code);
+                ListViewDataItem outputItem = new ListViewDataItem(code);
                 // The first item whose identifiers equal the code and which is not yet complete is
                 // taken; only when every such line is complete is the first one taken.
                 var findItem = lItems.Where(x => x.EAN == code || x.ISBN == code || x.SKU == code || x.Code == code || x.Name == code || x.MPN == code || x.Ean128 == code).OrderBy(x => x.QtyIn >= x.Qty).FirstOrDefault();
 
                 if (findItem != null)
                 {
-                    item1.ForeColor = Color.Green;
+                    outputItem.ForeColor = Color.Green;
                     packState = PackState.Green;
                     // QtyIn is raised by one per scan and never past Qty; for Qty 3 the scans
                     // leave QtyIn at 1 (yellow), 2 (yellow), 3 (green, Pack set), and a fourth
@@ -288,13 +288,13 @@ namespace subiekt2sklep.Formatki.Subiekt
                         if (findItem.QtyIn == findItem.Qty)
                         {
                             findItem.Pack = true;
-                            item1.ForeColor = Color.Green;
+                            outputItem.ForeColor = Color.Green;
                             packState = PackState.Green;
                             findItem.Icon = subiekt2sklep.Properties.Resources.state_green;
                         }
                         else
                         {
-                            item1.ForeColor = Color.Orange;
+                            outputItem.ForeColor = Color.Orange;
                             packState = PackState.Yellow;
                             findItem.Icon = subiekt2sklep.Properties.Resources.state_yellow;
                         }
@@ -315,7 +315,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     }
                     else
                     {
-                        item1.ForeColor = Color.Orange;
+                        outputItem.ForeColor = Color.Orange;
                         findItem.Icon = subiekt2sklep.Properties.Resources.state_green;
                         packState = PackState.Repetition;
                         SaveCode(code, (int)packState, chkManual.Checked, findItem.OrderID);
@@ -330,7 +330,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     findItem = lItems.Where(x => x.EAN == code || x.ISBN == code || x.SKU == code || x.Code == code || x.Name == code || x.MPN == code || x.Ean128 == code).FirstOrDefault();
                     if (findItem != null)
                     {
-                        item1.ForeColor = Color.Orange;
+                        outputItem.ForeColor = Color.Orange;
                         packState = PackState.Repetition;
                         findItem.Icon = subiekt2sklep.Properties.Resources.state_green;
                         SaveCode(code, (int)packState, chkManual.Checked, findItem.OrderID);
@@ -338,7 +338,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     }
                     else
                     {
-                        item1.ForeColor = Color.Red;
+                        outputItem.ForeColor = Color.Red;
                         packState = PackState.Red;
                         // Unknown codes are logged with no manual flag and no order, since no item
                         // ties them to one.
@@ -347,7 +347,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                     }
                 }
 
-                lvOutPutScna.Items.Add(item1);
+                lvOutPutScna.Items.Add(outputItem);
             }
             catch (Exception ex)
             {
