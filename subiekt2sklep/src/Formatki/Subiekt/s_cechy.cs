@@ -1061,7 +1061,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 
         private void bWZaznaczWybrane_DoWork(object sender, DoWorkEventArgs e)
         {
-            bool? eksport = new bool?();
+            bool? eksport = null;
             var rows = dGProdukty.SelectedRows;
             var ilosc = rows.Count();
             // The argument decides the direction: true ticks and false unticks.
@@ -1116,7 +1116,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 
         private void bWOdznaczWybrane_DoWork(object sender, DoWorkEventArgs e)
         {
-            bool? eksport = new bool?();
+            bool? eksport = null;
             var rows = dGProdukty.SelectedRows;
             var ilosc = rows.Count();
             // Same logic as the tick handler. The argument passed here is false, so the selected
