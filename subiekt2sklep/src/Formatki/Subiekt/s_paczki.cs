@@ -66,7 +66,7 @@ namespace subiekt2sklep.Formatki.Subiekt
         string errMsg = string.Empty;
         string spedytor = "Paczka w drodze";
         string raportPath = string.Empty;
-        bool przerwij = default(bool);
+        bool przerwij = false;
         List<Status> raport = new List<Status>();
         private List<subiekt2sklep.model.MarketPlace> MarketPlaces = new List<subiekt2sklep.model.MarketPlace>(); 
         private Produkty produkty;
