@@ -118,22 +118,22 @@ namespace subiekt2sklep.Formatki.Przesylki
         {
             // lPackages and lItems must be set before the form loads; with no packages the panel
             // stays empty and only the scanner can close the dialog.
-            int a = lPackages.Count;
+            int packageCount = lPackages.Count;
 
 
             dGVItem.DataSource = lItems;
 
 
-            if (a > 0)
+            if (packageCount > 0)
             {
                 // Button width leaves a 30 px margin on each side; the 30 px left margin is set
                 // below as Left.
-                int i = this.rPPackages.Width - 30 - 30;
+                int buttonWidth = this.rPPackages.Width - 30 - 30;
                 // Height share per button: the panel height minus a 10 px gap above each button
                 // and below the last, split evenly by integer division. E.g. 304 px and 3 packages
                 // gives (304 - 40) / 3 = 88 px.
-                int pp = (this.rPPackages.Height - (10 * (a + 1))) / a;
-                int f = 10;
+                int buttonHeight = (this.rPPackages.Height - (10 * (packageCount + 1))) / packageCount;
+                int buttonTop = 10;
 
                 foreach (var item in lPackages)
                 {
@@ -143,12 +143,12 @@ namespace subiekt2sklep.Formatki.Przesylki
                     but.IdPackage = item.Id;
                     but.Click += But_Click;
                     but.Left = 30;
-                    but.Width = i;
-                    but.Top = f;
-                    but.Height = pp;
+                    but.Width = buttonWidth;
+                    but.Top = buttonTop;
+                    but.Height = buttonHeight;
                     but.Text = item.Name;
                     this.rPPackages.Controls.Add(but);
-                    f += pp + 10;
+                    buttonTop += buttonHeight + 10;
                 }
 
             }
