@@ -82,9 +82,9 @@ namespace subiekt2sklep.Formatki.Sklep
                                     {
                                         faktura = true;
                                     }
-                                    foreach (PropertyInfo pr2 in adr.GetType().GetProperties())
+                                    foreach (PropertyInfo adrPr in adr.GetType().GetProperties())
                                     {
-                                        var attributes = pr2.GetCustomAttributesData();
+                                        var attributes = adrPr.GetCustomAttributesData();
                                         if (attributes.Count > 0)
                                         {
                                             foreach (var attr in attributes)
