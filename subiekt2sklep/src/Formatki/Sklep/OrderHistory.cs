@@ -388,7 +388,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         using (ralrotro db = new ralrotro(ConnStrEmo))
                         {
 
-                            var z = db.zamowienia.Where(z2 => z2.lz_Sklep == IdUstawienia && z2.lz_Id == id).FirstOrDefault();
+                            var z = db.zamowienia.Where(x => x.lz_Sklep == IdUstawienia && x.lz_Id == id).FirstOrDefault();
                             // Clears only the packed flag and writes it with SingleUpdate. A log
                             // row for the document is added after it.
                             z.lz_Spakowano = false;
