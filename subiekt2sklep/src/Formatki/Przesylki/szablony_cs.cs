@@ -230,20 +230,20 @@ namespace subiekt2sklep.Formatki.Przesylki
                                 // Copies the saved values back into the list bound to the grid, so
                                 // the bound objects stay equal to the database row.
                                 // delivery_Template is not copied here.
-                                var f = lDeliveries.Where(x => x.delivery_Id == xTemplate.delivery_Id).FirstOrDefault();
+                                var delivery = lDeliveries.Where(x => x.delivery_Id == xTemplate.delivery_Id).FirstOrDefault();
 
-                                if (f != null)
+                                if (delivery != null)
                                 {
-                                    f.delivery_Label = xTemplate.delivery_Label;
-                                    f.delivery_PaymentOnDelivery = xTemplate.delivery_PaymentOnDelivery;
-                                    f.delivery_ShipmentInsurance = xTemplate.delivery_ShipmentInsurance;
-                                    f.delivery_ShipmentWeight = xTemplate.delivery_ShipmentWeight;
-                                    f.delivery_ShipmentHeight = xTemplate.delivery_ShipmentHeight;
-                                    f.delivery_ShipmentWidth = xTemplate.delivery_ShipmentWidth;
-                                    f.delivery_ShipmentDepth = xTemplate.delivery_ShipmentDepth;
-                                    f.delivery_Printer = xTemplate.delivery_Printer;
-                                    f.delivery_Label = xTemplate.delivery_Label;
-                                    f.delivery_PackageSize = xTemplate.delivery_PackageSize;
+                                    delivery.delivery_Label = xTemplate.delivery_Label;
+                                    delivery.delivery_PaymentOnDelivery = xTemplate.delivery_PaymentOnDelivery;
+                                    delivery.delivery_ShipmentInsurance = xTemplate.delivery_ShipmentInsurance;
+                                    delivery.delivery_ShipmentWeight = xTemplate.delivery_ShipmentWeight;
+                                    delivery.delivery_ShipmentHeight = xTemplate.delivery_ShipmentHeight;
+                                    delivery.delivery_ShipmentWidth = xTemplate.delivery_ShipmentWidth;
+                                    delivery.delivery_ShipmentDepth = xTemplate.delivery_ShipmentDepth;
+                                    delivery.delivery_Printer = xTemplate.delivery_Printer;
+                                    delivery.delivery_Label = xTemplate.delivery_Label;
+                                    delivery.delivery_PackageSize = xTemplate.delivery_PackageSize;
                                 }
 
                                 // SingleUpdate writes this one entity straight away without
@@ -477,15 +477,15 @@ namespace subiekt2sklep.Formatki.Przesylki
             {
                 int templateId = e.Row.Cells["ColumnTemplate"].Value == null ? 0 : (int)e.Row.Cells["ColumnTemplate"].Value;
 
-                GridViewComboBoxColumn c = dGVTemplate.Columns["ColumnPackageSize"] as GridViewComboBoxColumn;
-                var f = Shipping.PackageTypes.Where(x => x.DeliveryTypeID == templateId).ToList();
-                if (f.Count == 0)
+                GridViewComboBoxColumn colPackageSize = dGVTemplate.Columns["ColumnPackageSize"] as GridViewComboBoxColumn;
+                var packageTypes = Shipping.PackageTypes.Where(x => x.DeliveryTypeID == templateId).ToList();
+                if (packageTypes.Count == 0)
                 {
-                    f = Shipping.PackageTypes.Where(x => x.DeliveryTypeID == 0).ToList();
+                    packageTypes = Shipping.PackageTypes.Where(x => x.DeliveryTypeID == 0).ToList();
                 }
-                c.DataSource = f;
-                c.DisplayMember = "Name";
-                c.ValueMember = "Id";
+                colPackageSize.DataSource = packageTypes;
+                colPackageSize.DisplayMember = "Name";
+                colPackageSize.ValueMember = "Id";
             }            
         }
 
@@ -493,10 +493,10 @@ namespace subiekt2sklep.Formatki.Przesylki
         {
             if (e.Column.FieldName == "ColumnPackageSize")
             {
-                GridViewComboBoxColumn c = dGVTemplate.Columns["ColumnPackageSize"] as GridViewComboBoxColumn;
-                c.DataSource = Shipping.PackageTypes;
-                c.DisplayMember = "Name";
-                c.ValueMember = "Id";
+                GridViewComboBoxColumn colPackageSize = dGVTemplate.Columns["ColumnPackageSize"] as GridViewComboBoxColumn;
+                colPackageSize.DataSource = Shipping.PackageTypes;
+                colPackageSize.DisplayMember = "Name";
+                colPackageSize.ValueMember = "Id";
             }
         }
         #endregion
