@@ -154,13 +154,13 @@ namespace subiekt2sklep.Formatki.Automat
                     // constructor stay.
                     if (RecordID > 0)
                     {
-                        var o = dc.AutomaticActions.Where(a => a.Id == RecordID).FirstOrDefault();
-                        RecordAction = o.AutoAction ?? 0;
-                        RecordEnable = o.Enable ?? false;
-                        RecordEvent = o.AutoEvent ?? 0;
-                        RecordGroup = o.Group;
-                        RecordName = o.Name;
-                        RecordOrder = o.AutoOrder ?? 0;
+                        var rule = dc.AutomaticActions.Where(a => a.Id == RecordID).FirstOrDefault();
+                        RecordAction = rule.AutoAction ?? 0;
+                        RecordEnable = rule.Enable ?? false;
+                        RecordEvent = rule.AutoEvent ?? 0;
+                        RecordGroup = rule.Group;
+                        RecordName = rule.Name;
+                        RecordOrder = rule.AutoOrder ?? 0;
 
                         lActionsValue = dc.AutomaticActionsValues.Where(a => a.AutomaticAction == RecordID).ToList();
                     }
@@ -205,9 +205,9 @@ namespace subiekt2sklep.Formatki.Automat
         /// </summary>
         private void UpdateField(ralrotro dc, int type, int recordID, string name, object value, DateTime upd, string SK)
         {
-            var f = dc.AutomaticActionsValues.Where(a => a.AutomaticAction == recordID && a.PropType == type && a.Name == name).FirstOrDefault();
+            var existing = dc.AutomaticActionsValues.Where(a => a.AutomaticAction == recordID && a.PropType == type && a.Name == name).FirstOrDefault();
             var ctrl = Automat.Childrens.Where(a => a.ControlName == name).FirstOrDefault();
-            if (f == null)
+            if (existing == null)
             {
                 dc.SingleInsert(new AutomaticActionsValue()
                 {
@@ -222,11 +222,11 @@ namespace subiekt2sklep.Formatki.Automat
             }
             else
             {
-                f.SK = SK;
-                f.Modification = upd;
-                f.PropValue = value != null ? value.ToString() : string.Empty;
-                f.ReplaceProp = ctrl.ReplaceProp ?? string.Empty;
-                dc.SingleUpdate(f);
+                existing.SK = SK;
+                existing.Modification = upd;
+                existing.PropValue = value != null ? value.ToString() : string.Empty;
+                existing.ReplaceProp = ctrl.ReplaceProp ?? string.Empty;
+                dc.SingleUpdate(existing);
             }
         }
 
