@@ -175,13 +175,13 @@ namespace subiekt2sklep.Formatki.Sklep
             // further rows in the same change are not checked or deleted from the database.
             if (e.NewItems != null && e.NewItems.Count > 0 && e.Action == Telerik.WinControls.Data.NotifyCollectionChangedAction.Remove)
             {
-                GridViewDataRowInfo r = e.NewItems[0] as GridViewDataRowInfo;
+                GridViewDataRowInfo row = e.NewItems[0] as GridViewDataRowInfo;
                 try
                 {
                     // A missing Id becomes 0 and a missing HostName an empty string, so such a row
                     // fails the host check and the removal is cancelled.
-                    int id = r.Cells["Id"].Value == null ? 0 : (int)r.Cells["Id"].Value;
-                    string hostName = r.Cells["HostName"].Value == null ? string.Empty : r.Cells["HostName"].Value.ToString();
+                    int id = row.Cells["Id"].Value == null ? 0 : (int)row.Cells["Id"].Value;
+                    string hostName = row.Cells["HostName"].Value == null ? string.Empty : row.Cells["HostName"].Value.ToString();
                     bool istnieje = false;
                     foreach (Process item in Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).ToList())
                     {
@@ -198,7 +198,7 @@ namespace subiekt2sklep.Formatki.Sklep
                     {
                         if (!istnieje)
                         {
-                            r.ErrorText = string.Empty;
+                            row.ErrorText = string.Empty;
                             using (ralrotro ctx = new ralrotro(Form1.GetConnStr(Form1.ralrotroBD), 0))
                             {
                                 List<process> lProcesToRemove = new List<process>();
@@ -210,13 +210,13 @@ namespace subiekt2sklep.Formatki.Sklep
                         }
                         else
                         {
-                            r.ErrorText = "Uwaga! Nie możesz usunąć działającego procesu.";
+                            row.ErrorText = "Uwaga! Nie możesz usunąć działającego procesu.";
                             e.Cancel = true;
                         }
                     }
                     else
                     {
-                        r.ErrorText = "Uwaga! Nie możesz usunąć działającego procesu na innym komputerze.";
+                        row.ErrorText = "Uwaga! Nie możesz usunąć działającego procesu na innym komputerze.";
                         e.Cancel = true;
                     }
                 }
@@ -224,7 +224,7 @@ namespace subiekt2sklep.Formatki.Sklep
                 {
                     // Any failure during the check or the delete cancels the removal, so the grid
                     // row stays in step with the database.
-                    r.ErrorText = "Wystąpił błąd podczas usuwania wiersza: " + exc.Message;
+                    row.ErrorText = "Wystąpił błąd podczas usuwania wiersza: " + exc.Message;
                     e.Cancel = true;
                 }
             }
