@@ -302,24 +302,24 @@ namespace erp_api.wapro.kontrahenci
         /// </summary>
         private string MakeAdres(string Adr_adres, string Adr_NrDomu, string Adr_NrLokalu)
         {
-            string c5;
+            string ulicaLokal;
             if (!string.IsNullOrEmpty(Adr_NrDomu) && !string.IsNullOrEmpty(Adr_NrLokalu))
             {
                 if (Adr_adres.Contains(string.Format("{0}/{1}", Adr_NrDomu, Adr_NrLokalu)))
-                    c5 = Adr_adres;
+                    ulicaLokal = Adr_adres;
                 else
-                    c5 = string.Format("{0} {1}/{2}", Adr_adres, Adr_NrDomu, Adr_NrLokalu);
+                    ulicaLokal = string.Format("{0} {1}/{2}", Adr_adres, Adr_NrDomu, Adr_NrLokalu);
             }
             else if (!string.IsNullOrEmpty(Adr_NrDomu))
             {
                 if (Adr_adres.Contains(string.Format(" {0}", Adr_NrDomu)))
-                    c5 = Adr_adres;
+                    ulicaLokal = Adr_adres;
                 else
-                    c5 = string.Format("{0} {1}", Adr_adres, Adr_NrDomu);
+                    ulicaLokal = string.Format("{0} {1}", Adr_adres, Adr_NrDomu);
             }
             else
-                c5 = Adr_adres;
-            return c5;
+                ulicaLokal = Adr_adres;
+            return ulicaLokal;
         }
 
         /// <summary>
