@@ -260,8 +260,7 @@ namespace bralaVik.Rejestry.Helpers
         /// </summary>
         public T SetObject<T>(String prefix)
         {
-            var obj = HelperBase.GetValues<T>(Maps, prefix, this);
-            return obj;
+            return HelperBase.GetValues<T>(Maps, prefix, this);
         }
 
 

@@ -159,8 +159,7 @@ namespace bralaVik.Rejestry.Helpers
 
         internal static PropertyInfo GetProp(string propName, object RegistryClass)
         {
-            var currentProp = RegistryClass.GetType().GetProperties().Where(a => a.Name == propName).FirstOrDefault();
-            return currentProp;
+            return RegistryClass.GetType().GetProperties().Where(a => a.Name == propName).FirstOrDefault();
         }
 
         /// <summary>
@@ -208,8 +207,7 @@ namespace bralaVik.Rejestry.Helpers
         /// </summary>
         internal static void SetValue(HelpersRejestry.MapRegistry getMap, PropertyInfo xValue, string currentValue, object RegistryClass)
         {
-            var setValue = getMap.TypeValue;
-            switch (setValue)
+            switch (getMap.TypeValue)
             {
                 case "decimal":
                     decimal s = 0;
