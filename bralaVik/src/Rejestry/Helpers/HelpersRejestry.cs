@@ -510,9 +510,9 @@ namespace bralaVik.Rejestry.Helpers
                         data = false;
 
                     if ((bool)data == true)
-                        result = "true".ToString();
+                        result = "true";
                     else
-                        result = "false".ToString();
+                        result = "false";
                     break;
                 case "int":
                     if (data == null)
