@@ -210,9 +210,9 @@ namespace bralaVik.Rejestry.Helpers
             switch (getMap.TypeValue)
             {
                 case "decimal":
-                    decimal s = 0;
-                    if (decimal.TryParse(currentValue, out s))
-                        xValue.SetValue(RegistryClass, s);
+                    decimal decimalValue = 0;
+                    if (decimal.TryParse(currentValue, out decimalValue))
+                        xValue.SetValue(RegistryClass, decimalValue);
                     else
                         xValue.SetValue(RegistryClass, 0.0M);
                     break;
