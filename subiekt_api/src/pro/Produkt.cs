@@ -834,12 +834,12 @@ namespace subiekt_api.pro
                 wCmd.CommandType = CommandType.Text;
                 wCmd.Parameters.Add("@nazwa", SqlDbType.NVarChar, 50).Value = nazwa;
 
-                object ep = wCmd.ExecuteScalar();
+                object idWlasciwosci = wCmd.ExecuteScalar();
 
                 // The cast assumes wct_Id is an int column. The method returns 0 both when nothing
                 // is found and when the query fails.
-                if (ep != null)
-                    return (int)ep;
+                if (idWlasciwosci != null)
+                    return (int)idWlasciwosci;
                 else
                     return 0;
             }
@@ -867,12 +867,12 @@ namespace subiekt_api.pro
                 wCmd.CommandType = CommandType.Text;
                 wCmd.Parameters.Add("@nazwa", SqlDbType.NVarChar, 50).Value = nazwa;
 
-                object ret2 = wCmd.ExecuteScalar();
+                object idCechy = wCmd.ExecuteScalar();
 
                 // Returns 0 when there is no match or when an error occurs; callers treat anything
                 // 0 or less as missing.
-                if (ret2 != null)
-                    return (int)ret2;
+                if (idCechy != null)
+                    return (int)idCechy;
                 else
                     return 0;
             }
@@ -903,12 +903,12 @@ namespace subiekt_api.pro
                 wCmd.Parameters.Add("@cecha", SqlDbType.Int).Value = cecha;
 
 
-                object ret2 = wCmd.ExecuteScalar();
+                object idPowiazania = wCmd.ExecuteScalar();
 
                 // 0 means no link exists. Errors also give 0, and DodajWlasciwoscCeche then tries
                 // to insert the link.
-                if (ret2 != null)
-                    return (int)ret2;
+                if (idPowiazania != null)
+                    return (int)idPowiazania;
                 else
                     return 0;
             }
@@ -1734,11 +1734,11 @@ namespace subiekt_api.pro
             try
             {
                 znjCmd.Parameters["@tw_Symbol"].Value = _symbol;
-                object obj = znjCmd.ExecuteScalar();
+                object idTowaru = znjCmd.ExecuteScalar();
 
                 // The cast requires tw_Id to be an int column. A missing product gives -1.
-                if (obj != null)
-                    return (int)obj;
+                if (idTowaru != null)
+                    return (int)idTowaru;
                 else
                     return -1;
             }
@@ -1765,12 +1765,12 @@ namespace subiekt_api.pro
                 wCmd.CommandType = CommandType.Text;
                 wCmd.Parameters.Add("@nazwa", SqlDbType.NVarChar, 50).Value = _symbol;
 
-                object ret2 = wCmd.ExecuteScalar();
+                object idModelu = wCmd.ExecuteScalar();
 
                 // Returns 0 when the model is not found or when the query fails; the two can be
                 // told apart only through ErrMsg.
-                if (ret2 != null)
-                    return (int)ret2;
+                if (idModelu != null)
+                    return (int)idModelu;
                 else
                     return 0;
             }
@@ -1795,10 +1795,10 @@ namespace subiekt_api.pro
                 znjCmd2.Parameters["@tw_DostSymbol"].Value = _pn;
                 // An empty or null supplier symbol matches only on the main symbol, because of the
                 // LEN check in the command.
-                object obj = znjCmd2.ExecuteScalar();
+                object idTowaru = znjCmd2.ExecuteScalar();
 
-                if (obj != null)
-                    return (int)obj;
+                if (idTowaru != null)
+                    return (int)idTowaru;
                 else
                     return -1;
             }
@@ -1922,12 +1922,12 @@ namespace subiekt_api.pro
                 addCmdDef.Transaction = _trans;
                 addCmdDef.Parameters.Add("@towar", SqlDbType.Int).Value = _idProduktu;
 
-                bool ex = true;
+                bool istnieje = true;
                 // The query returns a bit, which ToString turns into "True" or "False" for
                 // TryParse.
-                bool.TryParse(addCmdDef.ExecuteScalar().ToString(),out ex);
+                bool.TryParse(addCmdDef.ExecuteScalar().ToString(),out istnieje);
 
-                ret = ex;
+                ret = istnieje;
                 return ret;
             }
             catch (Exception)
@@ -1957,17 +1957,17 @@ namespace subiekt_api.pro
                 addCmdDef.Transaction = _trans;
                 addCmdDef.Parameters.Add("@towar", SqlDbType.Int).Value = _idProduktu;
 
-                bool ex = true;
+                bool zablokowany = true;
                 
-                var obj =  addCmdDef.ExecuteScalar();
+                var twZablokowany =  addCmdDef.ExecuteScalar();
 
                 // A missing product leaves ret as true, so it counts as active.
-                if (obj != null)
+                if (twZablokowany != null)
                 {
-                    bool.TryParse(obj.ToString()
-               , out ex);
+                    bool.TryParse(twZablokowany.ToString()
+               , out zablokowany);
                     // tw_Zablokowany set to true means blocked, so the result is the negation.
-                    ret = ! ex;
+                    ret = ! zablokowany;
                 }
                 return ret;
             }
