@@ -1760,8 +1760,8 @@ namespace subiekt_api.kontr
 			    cmd.CommandType = CommandType.Text;
 			    cmd.Parameters.Add("@Symbol", System.Data.SqlDbType.NVarChar).Value = _kod;
 			    cmd.ExecuteNonQuery();
-			    string obj = cmd.ExecuteScalar().ToString();
-			    kod = System.Convert.ToInt64(obj);
+			    string idKontrahenta = cmd.ExecuteScalar().ToString();
+			    kod = System.Convert.ToInt64(idKontrahenta);
 		    }
 		    catch
 		    {
@@ -1780,11 +1780,11 @@ namespace subiekt_api.kontr
 		    try
 		    {
 			    kodCmd.Parameters["@Symbol"].Value = _kod;
-			    object obj = kodCmd.ExecuteScalar();
+			    object idKontrahenta = kodCmd.ExecuteScalar();
 			    // ExecuteScalar gives null when there is no row, and that becomes -1.
-			    if (obj != null)
+			    if (idKontrahenta != null)
 			    {
-				    kod = System.Convert.ToInt64(obj.ToString());
+				    kod = System.Convert.ToInt64(idKontrahenta.ToString());
 			    }
 			    else
 			    {
@@ -1808,8 +1808,8 @@ namespace subiekt_api.kontr
             try
             {
                 nazwaCmd.Parameters["@Nazwa"].Value = _nazwa;
-                string obj = nazwaCmd.ExecuteScalar().ToString();
-                kod = System.Convert.ToInt64(obj);
+                string idKontrahenta = nazwaCmd.ExecuteScalar().ToString();
+                kod = System.Convert.ToInt64(idKontrahenta);
             }
             catch (Exception err)
             {
@@ -1914,10 +1914,10 @@ namespace subiekt_api.kontr
 				cmd.Transaction = _trans;
 				cmd.CommandType = CommandType.Text;
 				cmd.Parameters.Add("@grupa", SqlDbType.NVarChar, 30).Value = _grupa;
-				object obj = cmd.ExecuteScalar();
-				if (obj != null && obj != DBNull.Value)
+				object idGrupy = cmd.ExecuteScalar();
+				if (idGrupy != null && idGrupy != DBNull.Value)
 				{
-					int.TryParse(obj.ToString(), out id);
+					int.TryParse(idGrupy.ToString(), out id);
 				}
 				if (id == 0)
 				{
@@ -1929,10 +1929,10 @@ namespace subiekt_api.kontr
 					// Non-numeric text fails that conversion, the exception lands in the catch,
 					// and the result is 0.
 					cmd2.Parameters.Add("@grupa", SqlDbType.NVarChar, 30).Value = _grupa;
-					obj = cmd2.ExecuteScalar();
-					if (obj != null && obj != DBNull.Value)
+					idGrupy = cmd2.ExecuteScalar();
+					if (idGrupy != null && idGrupy != DBNull.Value)
 					{
-						int.TryParse(obj.ToString(), out id);
+						int.TryParse(idGrupy.ToString(), out id);
 					}
 				}
 		    }
