@@ -111,26 +111,26 @@ namespace erp_api.wapro.produkt
                         // the first loop drops it. For example, with "Alpha Beta Gamma ..." where
                         // the 40th character falls inside "Gamma", Nazwa becomes "Alpha Beta "
                         // with a trailing space. NazwaII then starts at "Gamma".
-                        var n = this.Tw_nazwa.Substring(0, 40).Split(' ');
+                        var slowaPoczatku = this.Tw_nazwa.Substring(0, 40).Split(' ');
                         // Both splits come from the same prefix, so a token index means the same
                         // word in both arrays. Runs of spaces produce empty tokens, but they are
                         // counted the same way in each array.
-                        var p = this.Tw_nazwa.Split(' ');
-                        // If the first 40 characters contain no space, n has one element. Nazwa
+                        var slowaNazwy = this.Tw_nazwa.Split(' ');
+                        // If the first 40 characters contain no space, slowaPoczatku has one element. Nazwa
                         // then stays empty and the whole name goes to NazwaII.
-                        for (int i = 0; i < n.Length - 1; i++)
+                        for (int i = 0; i < slowaPoczatku.Length - 1; i++)
                         {
-                            Nazwa += string.Format("{0} ", n[i]);
+                            Nazwa += string.Format("{0} ", slowaPoczatku[i]);
                             cnt++;
                         }
 
                         // cnt is the number of words that went into Nazwa, so every later word of
                         // the full name goes to NazwaII, each followed by a space. NazwaII has no
                         // length limit here.
-                        for (int i = 0; i < p.Length; i++)
+                        for (int i = 0; i < slowaNazwy.Length; i++)
                         {
                             if (i >= cnt)
-                                NazwaII += string.Format("{0} ", p[i]);
+                                NazwaII += string.Format("{0} ", slowaNazwy[i]);
                         }
                     }
                     else
