@@ -83,8 +83,8 @@ namespace erp_api.wapro.produkt
         {
             // Written to PRZELICZNIK_PROD in every layout, so every new record gets a fixed value
             // of 1.
-            var ean = 1;
-            var aktywny = true;
+            var przelicznikProd = 1;
+            var dodano = true;
             try
             {
                 using (var db = new WaproDataContext(conn))
@@ -166,7 +166,7 @@ namespace erp_api.wapro.produkt
                             DATA_CERTYFIKATU = 0,
                             POKAZUJ_OSTRZEZENIE = 0,
                             FLAGA_STANU = 0,
-                            PRZELICZNIK_PROD = ean,
+                            PRZELICZNIK_PROD = przelicznikProd,
                             ILOSC_PROD = 0,
                             WAGA = this.Tw_masa,
                             WYMIAR_G = 0,
@@ -246,7 +246,7 @@ namespace erp_api.wapro.produkt
                             DATA_CERTYFIKATU = 0,
                             POKAZUJ_OSTRZEZENIE = 0,
                             FLAGA_STANU = 0,
-                            PRZELICZNIK_PROD = ean,
+                            PRZELICZNIK_PROD = przelicznikProd,
                             ILOSC_PROD = 0,
                             WAGA = this.Tw_masa,
                             WYMIAR_G = 0,
@@ -323,7 +323,7 @@ namespace erp_api.wapro.produkt
                             DATA_CERTYFIKATU = 0,
                             POKAZUJ_OSTRZEZENIE = 0,
                             FLAGA_STANU = 0,
-                            PRZELICZNIK_PROD = ean,
+                            PRZELICZNIK_PROD = przelicznikProd,
                             ILOSC_PROD = 0,
                             WAGA = this.Tw_masa,
                             WYMIAR_G = 0,
@@ -388,10 +388,10 @@ namespace erp_api.wapro.produkt
             {
                 // The exception is swallowed, so callers must check the return value and ErrMsg.
                 // The transaction stays open for the caller to handle.
-                aktywny = false;
+                dodano = false;
                 ErrMsg = e.Message;
             }
-            return aktywny;
+            return dodano;
         }
 
         /// <summary>
