@@ -135,15 +135,15 @@ namespace erp_api.wapro.dokumenty.zamowienia
                 using (WaproDataContext db = new WaproDataContext(conn))
                 {
                     // Ustaw datę wystawienia.
-                    DateTime d1;
+                    DateTime dzienWystawienia;
                     // Passing the date through its short-date string drops the time part. If
-                    // parsing fails, d1 stays DateTime.MinValue and a wrong day number is stored
+                    // parsing fails, dzienWystawienia stays DateTime.MinValue and a wrong day number is stored
                     // without any error.
-                    DateTime.TryParse(Dok_DataWyst.ToShortDateString(), out d1);
+                    DateTime.TryParse(Dok_DataWyst.ToShortDateString(), out dzienWystawienia);
                     // The warehouse database stores dates as a day count offset 36161 from the OLE
                     // Automation day number; e.g. OA day 45000 is stored as 81161. Convert.ToInt32
-                    // rounds, but d1 holds only a date here, so there is no fraction to round.
-                    int dataWystawienia = Convert.ToInt32(d1.ToOADate()) + 36161;
+                    // rounds, but dzienWystawienia holds only a date here, so there is no fraction to round.
+                    int dataWystawienia = Convert.ToInt32(dzienWystawienia.ToOADate()) + 36161;
                     // Any value other than "netto", in any letter case, is stored as "Brutto",
                     // including an empty string.
                     dok_oblWgCen = dok_oblWgCen.ToLower() == "netto" ? "Netto" : "Brutto";
@@ -214,9 +214,9 @@ namespace erp_api.wapro.dokumenty.zamowienia
                 using (WaproDataContext db = new WaproDataContext(conn))
                 {
                     // Ustaw datę wystawienia.
-                    DateTime d1;
-                    DateTime.TryParse(Dok_DataWyst.ToShortDateString(), out d1);
-                    int dataWystawienia = Convert.ToInt32(d1.ToOADate()) + 36161;
+                    DateTime dzienWystawienia;
+                    DateTime.TryParse(Dok_DataWyst.ToShortDateString(), out dzienWystawienia);
+                    int dataWystawienia = Convert.ToInt32(dzienWystawienia.ToOADate()) + 36161;
                     db.Transaction = trans;
 
                     // Edytuj wartości dokumentu magazynowego.
@@ -287,9 +287,9 @@ namespace erp_api.wapro.dokumenty.zamowienia
                     byte? zatw_od_razu = 0;
 
                     // Ustaw datę wystawienia.
-                    DateTime d1;
-                    DateTime.TryParse(Dok_DataWyst.ToShortDateString(), out d1);
-                    int dataWystawienia = Convert.ToInt32(d1.ToOADate()) + 36161;
+                    DateTime dzienWystawienia;
+                    DateTime.TryParse(Dok_DataWyst.ToShortDateString(), out dzienWystawienia);
+                    int dataWystawienia = Convert.ToInt32(dzienWystawienia.ToOADate()) + 36161;
 
                     // First throws when the signature matches no document type in this company.
                     // The catch below then turns that into a false result with the message saved
