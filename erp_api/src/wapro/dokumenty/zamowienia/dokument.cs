@@ -128,7 +128,7 @@ namespace erp_api.wapro.dokumenty.zamowienia
 
         public override bool Dodaj()
         {
-            bool blad = true;
+            bool dodano = true;
 
             try
             {
@@ -163,10 +163,10 @@ namespace erp_api.wapro.dokumenty.zamowienia
             catch (Exception ex)
             {
                 ErrMsgWF = ex.Message;
-                blad = false;
+                dodano = false;
             }
 
-            return blad;
+            return dodano;
         }
 
         public static bool ZmienStatus(bool status_zam, string status, int dokId, SqlConnection conn, SqlTransaction trans)
