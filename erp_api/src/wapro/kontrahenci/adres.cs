@@ -92,7 +92,7 @@ namespace erp_api.wapro.kontrahenci
         /// </summary>
         public bool WybierzAkcje(decimal wersja, TrybPracy trybPracy)
         {
-            bool err = true;
+            bool zapisano = true;
             // From this version the partner row is written through a typed mapping whose LOJAL_PKT
             // type must match the column. CheckTypeDecimal picks it at runtime.
             if (wersja >= 21.8202M)
@@ -101,14 +101,14 @@ namespace erp_api.wapro.kontrahenci
                 {
                     if (trybPracy == TrybPracy.Dodaj || trybPracy == TrybPracy.Zmien)
                     {
-                        err = Dodaj3Decimal();
+                        zapisano = Dodaj3Decimal();
                     }
                 }
                 else
                 {
                     if (trybPracy == TrybPracy.Dodaj || trybPracy == TrybPracy.Zmien)
                     {
-                        err = Dodaj3();
+                        zapisano = Dodaj3();
                     }
                 }
 
@@ -117,18 +117,18 @@ namespace erp_api.wapro.kontrahenci
             {
                 if (trybPracy == TrybPracy.Dodaj || trybPracy == TrybPracy.Zmien)
                 {
-                    err = Dodaj();
+                    zapisano = Dodaj();
                 }
             }
             else
             {
                 if (trybPracy == TrybPracy.Dodaj || trybPracy == TrybPracy.Zmien)
                 {
-                    err = Dodaj2();
+                    zapisano = Dodaj2();
                 }
             }
 
-            return err;
+            return zapisano;
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace erp_api.wapro.kontrahenci
         /// </summary>
         public override bool Dodaj()
         {
-            bool er = true;
+            bool zapisano = true;
             try
             {
                 using (WaproDataContext db = new WaproDataContext(conn))
@@ -288,10 +288,10 @@ namespace erp_api.wapro.kontrahenci
             }
             catch (Exception exc)
             {
-                er = false;
+                zapisano = false;
                 this.ErrMsg = exc.Message;
             }
-            return er;
+            return zapisano;
         }
 
         /// <summary>
@@ -328,7 +328,7 @@ namespace erp_api.wapro.kontrahenci
         /// </summary>
         public bool Dodaj3()
         {
-            bool er = true;
+            bool zapisano = true;
             try
             {
                 using (WaproDataContext db = new WaproDataContext(conn))
@@ -422,10 +422,10 @@ namespace erp_api.wapro.kontrahenci
             }
             catch (Exception exc)
             {
-                er = false;
+                zapisano = false;
                 this.ErrMsg = exc.Message;
             }
-            return er;
+            return zapisano;
         }
 
         /// <summary>
@@ -436,7 +436,7 @@ namespace erp_api.wapro.kontrahenci
         public bool Dodaj3Decimal()
         {
             this.ErrMsg = string.Empty;
-            bool er = true;
+            bool zapisano = true;
             try
             {
                 using (WaproDataContext db = new WaproDataContext(conn))
@@ -521,9 +521,9 @@ namespace erp_api.wapro.kontrahenci
             catch (Exception exc)
             {
                 this.ErrMsg = exc.Message;
-                er = false;
+                zapisano = false;
             }
-            return er;
+            return zapisano;
         }
 
         /// <summary>
@@ -533,7 +533,7 @@ namespace erp_api.wapro.kontrahenci
         /// </summary>
         private bool Dodaj2()
         {
-            bool er = true;
+            bool zapisano = true;
             try
             {
                 using (WaproDataContext db = new WaproDataContext(conn))
@@ -634,9 +634,9 @@ namespace erp_api.wapro.kontrahenci
             catch (Exception exc)
             {
                 this.ErrMsg = exc.Message;
-                er = false;
+                zapisano = false;
             }
-            return er;
+            return zapisano;
         }
     }
 }
