@@ -254,8 +254,8 @@ namespace erp_api.wapro.produkt
                             string imgToSearch = sciezka.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar + zdj.INDEKS_KATALOGOWY + System.IO.Path.DirectorySeparatorChar + zdj.NAZWA;
                             if (System.IO.File.Exists(imgToSearch))
                             {
-                                byte[] tmp = System.IO.File.ReadAllBytes(imgToSearch);
-                                if (Zd_zdjecie.SequenceEqual(tmp))
+                                byte[] zawartoscPliku = System.IO.File.ReadAllBytes(imgToSearch);
+                                if (Zd_zdjecie.SequenceEqual(zawartoscPliku))
                                 {
                                     idBlob = System.Convert.ToInt32(zdj.ID_BLOBA);
                                     break;

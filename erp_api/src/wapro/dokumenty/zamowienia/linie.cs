@@ -242,9 +242,9 @@ namespace erp_api.wapro.dokumenty.zamowienia
 
                     // Ids are read into a list first so the query is finished before the delete
                     // procedure runs for each line.
-                    var enumerator = context.POZYCJA_ZAMOWIENIAs.Where(a => Convert.ToInt32(a.ID_ZAMOWIENIA) == dokumentId).Select(a => a.ID_POZYCJI_ZAMOWIENIA).ToList();
+                    var idPozycji = context.POZYCJA_ZAMOWIENIAs.Where(a => Convert.ToInt32(a.ID_ZAMOWIENIA) == dokumentId).Select(a => a.ID_POZYCJI_ZAMOWIENIA).ToList();
 
-                    foreach (var item in enumerator)
+                    foreach (var item in idPozycji)
                     {
                         // Any failure part-way leaves earlier deletions pending in the caller's
                         // transaction.
