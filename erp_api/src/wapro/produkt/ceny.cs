@@ -52,26 +52,26 @@ namespace erp_api.wapro.produkt
                 // the category has none, nothing is written and the result stays true.
                 foreach (CENA_KATEGORII item in db.CENA_KATEGORIIs.Where(gkat => gkat.ID_KATEGORII == this.tc_ZamKat))
                 {
-                    CENA_ARTYKULU yy = new CENA_ARTYKULU()
+                    CENA_ARTYKULU cenaArtykulu = new CENA_ARTYKULU()
                     {
                         ID_CENY = item.ID_CENY
                     };
                     // A zero exchange rate is stored as 1, so a price without a set rate is taken
                     // as already in its own currency.
-                    yy.PRZELICZNIK_WAL = Tc_walutakurs == 0 ? 1 : Tc_walutakurs;
-                    yy.CENA_NETTO = Tc_cenanetto0 + (Tc_cenanetto0 * item.DOMYSLNY_NARZUT);
+                    cenaArtykulu.PRZELICZNIK_WAL = Tc_walutakurs == 0 ? 1 : Tc_walutakurs;
+                    cenaArtykulu.CENA_NETTO = Tc_cenanetto0 + (Tc_cenanetto0 * item.DOMYSLNY_NARZUT);
                     // The markup is applied to the net amount in both lines; the gross amount gets
                     // the same absolute increase as the net. With net 100, gross 123 and markup
                     // 0.2, net becomes 120 and gross 143.
-                    yy.CENA_BRUTTO = Tc_cenabrutto0 + (Tc_cenanetto0 * item.DOMYSLNY_NARZUT);
-                    yy.ID_CENA_ARTYKULU = Tc_id;
-                    yy.ID_ARTYKULU = Tc_idtowar;
-                    yy.OBL_WG_CEN_ZAK = (byte)0;
-                    yy.AKT_CEN_PRZY_DOSTAWIE = (byte)1;
-                    yy.SYM_WAL = Tc_walutajedn;
+                    cenaArtykulu.CENA_BRUTTO = Tc_cenabrutto0 + (Tc_cenanetto0 * item.DOMYSLNY_NARZUT);
+                    cenaArtykulu.ID_CENA_ARTYKULU = Tc_id;
+                    cenaArtykulu.ID_ARTYKULU = Tc_idtowar;
+                    cenaArtykulu.OBL_WG_CEN_ZAK = (byte)0;
+                    cenaArtykulu.AKT_CEN_PRZY_DOSTAWIE = (byte)1;
+                    cenaArtykulu.SYM_WAL = Tc_walutajedn;
                     try
                     {
-                        db.CENA_ARTYKULUs.InsertOnSubmit(yy);
+                        db.CENA_ARTYKULUs.InsertOnSubmit(cenaArtykulu);
                         db.SubmitChanges();
                         // Tc_id is only advanced after a successful insert, so a failed row reuses
                         // the same ID_CENA_ARTYKULU for the next category.
@@ -79,7 +79,7 @@ namespace erp_api.wapro.produkt
                     }
                     catch (Exception e)
                     {
-                        db.CENA_ARTYKULUs.DeleteOnSubmit(yy);
+                        db.CENA_ARTYKULUs.DeleteOnSubmit(cenaArtykulu);
                         ErrMsg = e.Message;
                         result = false;
                     }
@@ -107,19 +107,19 @@ namespace erp_api.wapro.produkt
                     .Where(x => x.ID_CENY == this.IdCeny))
                 {
 
-                    CENA_ARTYKULU yy = new CENA_ARTYKULU()
+                    CENA_ARTYKULU cenaArtykulu = new CENA_ARTYKULU()
                     {
                         ID_CENY = item.ID_CENY
                     };
-                    yy.PRZELICZNIK_WAL = Tc_walutakurs == 0 ? 1 : Tc_walutakurs;
-                    yy.CENA_NETTO = Tc_cenanetto1;
-                    yy.CENA_BRUTTO = Tc_cenabrutto1;
-                    yy.ID_CENA_ARTYKULU = Tc_id;
-                    yy.ID_ARTYKULU = Tc_idtowar;
-                    yy.OBL_WG_CEN_ZAK = (byte)0;
-                    yy.AKT_CEN_PRZY_DOSTAWIE = (byte)1;
-                    yy.SYM_WAL = Tc_walutajedn;
-                    db.CENA_ARTYKULUs.InsertOnSubmit(yy);
+                    cenaArtykulu.PRZELICZNIK_WAL = Tc_walutakurs == 0 ? 1 : Tc_walutakurs;
+                    cenaArtykulu.CENA_NETTO = Tc_cenanetto1;
+                    cenaArtykulu.CENA_BRUTTO = Tc_cenabrutto1;
+                    cenaArtykulu.ID_CENA_ARTYKULU = Tc_id;
+                    cenaArtykulu.ID_ARTYKULU = Tc_idtowar;
+                    cenaArtykulu.OBL_WG_CEN_ZAK = (byte)0;
+                    cenaArtykulu.AKT_CEN_PRZY_DOSTAWIE = (byte)1;
+                    cenaArtykulu.SYM_WAL = Tc_walutajedn;
+                    db.CENA_ARTYKULUs.InsertOnSubmit(cenaArtykulu);
                     // Here Tc_id is advanced before saving, so a failed insert still consumes the
                     // id. The failed row is taken out of the context so it is not sent again on
                     // the next SubmitChanges.
@@ -130,7 +130,7 @@ namespace erp_api.wapro.produkt
                     }
                     catch (Exception e)
                     {
-                        db.CENA_ARTYKULUs.DeleteOnSubmit(yy);
+                        db.CENA_ARTYKULUs.DeleteOnSubmit(cenaArtykulu);
                         ErrMsg = e.Message;
                         result = false;
                     }
@@ -155,9 +155,9 @@ namespace erp_api.wapro.produkt
                     db.Transaction = trans;
                     // Single throws when the article has no row for idCeny or more than one; that
                     // lands in the catch and returns false.
-                    CENA_ARTYKULU yy = db.CENA_ARTYKULUs.Single(ceny => ceny.ID_ARTYKULU == Tc_idtowar && ceny.ID_CENY == idCeny);
-                    yy.CENA_NETTO = Tc_cenanetto0;
-                    yy.CENA_BRUTTO = Tc_cenabrutto0;
+                    CENA_ARTYKULU cenaArtykulu = db.CENA_ARTYKULUs.Single(ceny => ceny.ID_ARTYKULU == Tc_idtowar && ceny.ID_CENY == idCeny);
+                    cenaArtykulu.CENA_NETTO = Tc_cenanetto0;
+                    cenaArtykulu.CENA_BRUTTO = Tc_cenabrutto0;
                     db.SubmitChanges();
                 }
             }
@@ -182,28 +182,28 @@ namespace erp_api.wapro.produkt
                 using (WaproDataContext db = new WaproDataContext(conn))
                 {
                     db.Transaction = trans;
-                    CENA_ARTYKULU yy = db.CENA_ARTYKULUs.Where(ceny => ceny.ID_ARTYKULU == Tc_idtowar && ceny.ID_CENY == idCeny).FirstOrDefault();
-                    if (yy != null)
+                    CENA_ARTYKULU cenaArtykulu = db.CENA_ARTYKULUs.Where(ceny => ceny.ID_ARTYKULU == Tc_idtowar && ceny.ID_CENY == idCeny).FirstOrDefault();
+                    if (cenaArtykulu != null)
                     {
-                        yy.CENA_NETTO = Tc_cenanetto1;
-                        yy.CENA_BRUTTO = Tc_cenabrutto1;
+                        cenaArtykulu.CENA_NETTO = Tc_cenanetto1;
+                        cenaArtykulu.CENA_BRUTTO = Tc_cenabrutto1;
 
                     }
                     else
                     {
-                        yy = new CENA_ARTYKULU()
+                        cenaArtykulu = new CENA_ARTYKULU()
                         {
                             ID_CENY = this.IdCeny
                         };
-                        yy.PRZELICZNIK_WAL = Tc_walutakurs == 0 ? 1 : Tc_walutakurs;
-                        yy.CENA_NETTO = Tc_cenanetto1;
-                        yy.CENA_BRUTTO = Tc_cenabrutto1;
-                        yy.ID_CENA_ARTYKULU = Tc_id;
-                        yy.ID_ARTYKULU = Tc_idtowar;
-                        yy.OBL_WG_CEN_ZAK = (byte)0;
-                        yy.AKT_CEN_PRZY_DOSTAWIE = (byte)1;
-                        yy.SYM_WAL = Tc_walutajedn;
-                        db.CENA_ARTYKULUs.InsertOnSubmit(yy);
+                        cenaArtykulu.PRZELICZNIK_WAL = Tc_walutakurs == 0 ? 1 : Tc_walutakurs;
+                        cenaArtykulu.CENA_NETTO = Tc_cenanetto1;
+                        cenaArtykulu.CENA_BRUTTO = Tc_cenabrutto1;
+                        cenaArtykulu.ID_CENA_ARTYKULU = Tc_id;
+                        cenaArtykulu.ID_ARTYKULU = Tc_idtowar;
+                        cenaArtykulu.OBL_WG_CEN_ZAK = (byte)0;
+                        cenaArtykulu.AKT_CEN_PRZY_DOSTAWIE = (byte)1;
+                        cenaArtykulu.SYM_WAL = Tc_walutajedn;
+                        db.CENA_ARTYKULUs.InsertOnSubmit(cenaArtykulu);
 
                     }
                     db.SubmitChanges();

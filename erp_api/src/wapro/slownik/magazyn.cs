@@ -46,7 +46,7 @@ namespace erp_api.wapro.slownik
           // Lets the insert go through when a value is longer than its column; SQL Server then
           // truncates instead of raising an error.
           dc.ExecuteCommand("SET ANSI_WARNINGS OFF");
-          MAGAZYN w = new MAGAZYN
+          MAGAZYN nowyMagazyn = new MAGAZYN
           {
              ID_FIRMY = FirmaId,
              NAZWA = base.Mag_nazwa,
@@ -60,7 +60,7 @@ namespace erp_api.wapro.slownik
           };
           try
           {
-            dc.MAGAZYNs.InsertOnSubmit(w);
+            dc.MAGAZYNs.InsertOnSubmit(nowyMagazyn);
             dc.SubmitChanges();
             // numer wstawionego magazynu
             base.Mag_id = Convert.ToInt32(dc.MAGAZYNs.Where(p => p.SYMBOL == this.Mag_symbol && p.ID_FIRMY == (decimal?)FirmaId).Single().ID_MAGAZYNU);
@@ -72,7 +72,7 @@ namespace erp_api.wapro.slownik
           }
           finally
           {
-            w = null;
+            nowyMagazyn = null;
           }
           // Runs only after the try/finally, so warnings are switched back on whether the insert
           // succeeded or not; the context shares the caller's connection, so the setting would
@@ -92,10 +92,10 @@ namespace erp_api.wapro.slownik
           dc.Transaction = trans;
           // Single throws when the id is absent, so the method returns false with the message in
           // ErrMsg.
-          MAGAZYN p = dc.MAGAZYNs.Where(g => g.ID_MAGAZYNU == this.Mag_id).Single();
-          p.NAZWA = base.Mag_nazwa;
-          p.ID_FIRMY = FirmaId;
-          p.SYMBOL = base.Mag_symbol;
+          MAGAZYN zmienianyMagazyn = dc.MAGAZYNs.Where(g => g.ID_MAGAZYNU == this.Mag_id).Single();
+          zmienianyMagazyn.NAZWA = base.Mag_nazwa;
+          zmienianyMagazyn.ID_FIRMY = FirmaId;
+          zmienianyMagazyn.SYMBOL = base.Mag_symbol;
           dc.SubmitChanges();
           
         }
