@@ -2102,9 +2102,9 @@ INNER  JOIN dok__Dokument on (dok_Id=ob_DokHanId and dok_Typ=1)
             {
                 if (towary.Count > 0 && magazyny.Count > 0)
                 {
-                    string toew = string.Join(",", towary.ToArray());
+                    string idTowarow = string.Join(",", towary.ToArray());
                     string mag = string.Join(",", magazyny.ToArray());
-                    string query = string.Format("Select * from tw_Stan Where st_TowId in ({0}) and st_MagId in ({1})", toew, mag);
+                    string query = string.Format("Select * from tw_Stan Where st_TowId in ({0}) and st_MagId in ({1})", idTowarow, mag);
                     using (SqlCommand cmd = new SqlCommand(query, _conn))
                     {
                         cmd.Transaction = _trans;
