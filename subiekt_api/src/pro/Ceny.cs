@@ -1552,10 +1552,10 @@ namespace subiekt_api.pro {
                 // Properties whose columns are absent keep their current values.
                 foreach (DataRow row in ds.Tables["cena"].Rows) {
                     foreach (DataColumn col in ds.Tables["cena"].Columns) {
-                        PropertyInfo[] fi = t.GetProperties();
+                        PropertyInfo[] wlasciwosci = t.GetProperties();
 
-                        if (fi != null) {
-                            foreach (var itemKolumn in fi) {
+                        if (wlasciwosci != null) {
+                            foreach (var itemKolumn in wlasciwosci) {
                                 if (itemKolumn.Name.ToLower() == col.ColumnName.ToLower()) {
                                     Type type = itemKolumn.PropertyType;
 
