@@ -120,7 +120,7 @@ namespace subiekt_api.kontr
             // current row, and "Order by adrh_Id desc" with TOP 1 picks the newest. If an address
             // row matches but has no such history row, the LEFT JOIN yields NULL and ISNULL turns
             // it into 0, the same as no match.
-            string sqlprice1 =
+            string zapytanie =
               @"set  @adr_Id = ISNULL((Select TOP 1 [adrh_Id] from [adr__Ewid] LEFT JOIN adr_Historia on ([adrh_IdAdresu]=[adr_Id] and [adrh_Nazwa]=adr_Nazwa and [adrh_Ulica]=adr_Ulica and [adrh_Miejscowosc]=adr_Miejscowosc and ISNULL([adrh_Telefon],'') = ISNULL(adr_Telefon,'')) " +
               " Where adr_IdObiektu=@adr_IdObiektu and adr_TypAdresu=@adr_TypAdresu and ISNULL(adr_Nazwa,'')=@adr_Nazwa and ISNULL(adr_NazwaPelna,'')=@adr_NazwaPelna and ISNULL(adr_Ulica,'')=@adr_Ulica and ISNULL(adr_NrDomu,'')=@adr_NrDomu " +
               " and ISNULL(adr_NrLokalu,'')=@adr_NrLokalu and ISNULL(adr_Kod,'')=@adr_Kod and ISNULL(adr_Telefon,'')=@adr_Telefon and ISNULL(adr_Miejscowosc,'')=@adr_Miejscowosc and ISNULL(adr_NIP,'')=@adr_NIP Order by adrh_Id desc),0); ";
@@ -130,7 +130,7 @@ namespace subiekt_api.kontr
             // looks under address id 0.
             if (onlyHistory)
             {
-                sqlprice1 +=
+                zapytanie +=
                 @"if (@adr_Id=0) " +
                 @"BEGIN " +
                 @" Declare @historia int; " +
@@ -145,7 +145,7 @@ namespace subiekt_api.kontr
             SqlCommand cmd = null;
             try
             {
-                cmd = new SqlCommand(sqlprice1, conn);
+                cmd = new SqlCommand(zapytanie, conn);
                 cmd.Transaction = trans;
 
                 // Output parameter that carries the found history id, 0 when nothing matched, back
