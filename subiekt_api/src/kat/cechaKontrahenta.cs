@@ -30,11 +30,11 @@ namespace subiekt_api.kat
         public Boolean Dodaj()
         {
             Boolean result = false;
-            string cmdkom1 = "INSERT INTO [sl_CechaKh] (ckh_Id, ckh_Nazwa) VALUES (@ckh_Id,@ckh_Nazwa)";
+            string zapytanieSql = "INSERT INTO [sl_CechaKh] (ckh_Id, ckh_Nazwa) VALUES (@ckh_Id,@ckh_Nazwa)";
             try
             {
 
-                SqlCommand cmd = new SqlCommand(cmdkom1, conn);
+                SqlCommand cmd = new SqlCommand(zapytanieSql, conn);
                 cmd.Transaction = trans;
                 // The key is drawn from sys.Identity just before the insert and stored in Id.
                 // After success, Id holds the new key; after a failure it still holds the drawn
@@ -67,11 +67,11 @@ namespace subiekt_api.kat
         public Boolean Zmien()
         {
             Boolean result = false;
-            string cmdkom1 = "Update [sl_CechaKh] SET ckh_Nazwa=@ckh_Nazwa Where ckh_Id=@ckh_Id";
+            string zapytanieSql = "Update [sl_CechaKh] SET ckh_Nazwa=@ckh_Nazwa Where ckh_Id=@ckh_Id";
             try
             {
 
-                SqlCommand cmd = new SqlCommand(cmdkom1, conn);
+                SqlCommand cmd = new SqlCommand(zapytanieSql, conn);
                 cmd.Transaction = trans;
                 cmd.Parameters.Add("@ckh_Id", System.Data.SqlDbType.Int).Value = id;
                 cmd.Parameters.Add("@ckh_Nazwa", System.Data.SqlDbType.NVarChar, 50).Value = nazwa;
@@ -100,10 +100,10 @@ namespace subiekt_api.kat
         public Boolean Usun()
         {
             Boolean result = false;
-            string cmdkom1 = "Delete [sl_CechaKh] Where ckh_Id=@ckh_Id";
+            string zapytanieSql = "Delete [sl_CechaKh] Where ckh_Id=@ckh_Id";
             try
             {
-                SqlCommand cmd = new SqlCommand(cmdkom1, conn);
+                SqlCommand cmd = new SqlCommand(zapytanieSql, conn);
                 cmd.Transaction = trans;
                 cmd.Parameters.Add("@ckh_Id", System.Data.SqlDbType.Int).Value = id;
                 cmd.ExecuteNonQuery();
