@@ -65,7 +65,7 @@ namespace erp_api.wapro.kontrahenci
         /// </summary>
         private bool CheckTypeDecimal()
         {
-            bool val = true;
+            bool jestDecimal = true;
             try
             {
                 using (WaproDataContext db = new WaproDataContext(conn))
@@ -74,14 +74,14 @@ namespace erp_api.wapro.kontrahenci
                     // The query runs inside the caller's transaction, so it sees the same schema
                     // state as the writes that follow.
                     string ColumnType = db.ExecuteQuery<string>(@"SELECT DATA_TYPE FROM INFORMATION_SCHEMA.COLUMNS WHERE TABLE_NAME = 'KONTRAHENT' AND  COLUMN_NAME = 'LOJAL_PKT'").FirstOrDefault();
-                    if (ColumnType != null && ColumnType == "int") val = false;
+                    if (ColumnType != null && ColumnType == "int") jestDecimal = false;
                 }
             }
             catch
             {
-                val = true;
+                jestDecimal = true;
             }
-            return val;
+            return jestDecimal;
         }
 
         /// <summary>
