@@ -61,8 +61,8 @@ namespace lormeVan.Set.Faktury
 
         #region Obsługa DMUOT
         /// <summary>
-        /// Creates a warehouse header with manual numbering and serial lock off, then returns its
-        /// id by reading back the newest matching row. The przychod flag sets income to 1 and
+        /// Creates a warehouse header with wycena "S", trybrejestracji and marzowy 0 and order id 0
+        /// (idzam is not passed on), then returns its id by reading back the newest matching row. The przychod flag sets income to 1 and
         /// outgoing to the opposite.
         /// </summary>
         public static int DodajDokumentMag(erp_api.WaproDataContext WfMagContext, System.Data.SqlClient.SqlConnection Conn, System.Data.SqlClient.SqlTransaction Trans, int uzytkownikId, string typString, int magazynId, int dataWystawienia, int kontrahentId, int typId, bool przychod, string bruttoNetto, decimal? idzam)
@@ -70,18 +70,18 @@ namespace lormeVan.Set.Faktury
             erp_api.WaproDataContext dc2 = WfMagContext;
             int? idmag = magazynId;
             int? iddata = dataWystawienia;
-            int? idypu = typId;
+            int? idtypu = typId;
             int? idkontr = kontrahentId;
-            int? idnumtyp = 0;
+            int? idmagdoc = 0;
             byte? przychod1 = Convert.ToByte(przychod == true ? 1 : 0);
             byte? rozchod = Convert.ToByte(przychod == true ? 0 : 1);
-            string tyos = typString;
-            string modul = "S";
+            string rodzaj = typString;
+            string wycena = "S";
             string brutto = bruttoNetto;
             int? uid = uzytkownikId;
-            byte? autonumerowanie = 0;
-            byte? blokadaseryjnosci = 0;
-            dc2.JL_DodajDokumentMagazynowy(idmag, iddata, idypu, idkontr, idnumtyp, przychod1, rozchod, tyos, modul, brutto, uid, autonumerowanie, blokadaseryjnosci, 0);
+            byte? trybrejestracji = 0;
+            byte? marzowy = 0;
+            dc2.JL_DodajDokumentMagazynowy(idmag, iddata, idtypu, idkontr, idmagdoc, przychod1, rozchod, rodzaj, wycena, brutto, uid, trybrejestracji, marzowy, 0);
             // The add procedure returns no id, so the new document is looked up again by its key
             // values inside the same transaction.
             return GetWZID(kontrahentId, magazynId, typId, uzytkownikId, Conn, Trans);
