@@ -95,7 +95,7 @@ namespace lormeVan.Set.Faktury
         /// </summary>
         private Message AddWZ(Invoice doc)
         {
-            int cmq = -1;
+            int zmianaZnaku = -1;
             ErrMsg = string.Empty;
             Message rm = new Message { Result = false };
             try
@@ -395,10 +395,10 @@ SELECT  'Return Value' = @return_value", tnid, nid, "WZ", dataWystawienia1, kont
                                 return rm;
                             }
                             dc.SubmitChanges();
-                            // cmq is -1, so negative service note sums are turned positive before
+                            // zmianaZnaku is -1, so negative service note sums are turned positive before
                             // approval. Example: -120.50 becomes 120.50.
-                            if (sumNetto < 0) sumNetto = sumNetto * (cmq);
-                            if (sumBrutto < 0) sumBrutto = sumBrutto * (cmq);
+                            if (sumNetto < 0) sumNetto = sumNetto * (zmianaZnaku);
+                            if (sumBrutto < 0) sumBrutto = sumBrutto * (zmianaZnaku);
                             if (!doc.NumeracjaReczna)
                             {
                                 // Numbering is fetched again for the service type, overwriting the
