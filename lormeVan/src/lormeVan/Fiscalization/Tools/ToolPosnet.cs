@@ -591,8 +591,7 @@ namespace lormeVan.Fiscalization.Tools
                     // Any code not listed gets a generic text with the number in decimal, not hex.
                     // For example, 0x430A97 is shown as 4393623 (0x43 × 65536 + 0x0A97 = 4390912 +
                     // 2711), so convert it back to hex before matching it against this table.
-                    string txt = "Brak opisanego błędu. Numer błędu: " + klucz.ToString();
-                    return txt;
+                    return "Brak opisanego błędu. Numer błędu: " + klucz.ToString();
             }
         }
     }

@@ -2353,8 +2353,7 @@ namespace lormeVan.Set.Zamowienia
             numer = string.Empty;
             try
             {
-                var b = !string.IsNullOrEmpty(Dostawa);
-                if (b)
+                if (!string.IsNullOrEmpty(Dostawa))
                 {
                     using (WaproDataContext w2sContext = new WaproDataContext(sqlConn))
                     {
