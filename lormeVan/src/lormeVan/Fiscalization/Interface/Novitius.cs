@@ -133,7 +133,7 @@ namespace lormeVan.Fiscalization.Interface
                 // Gross is rounded to 2 decimals before scaling, e.g. price 1.333 x qty 3 = 3.999,
                 // rounded to 4.00, sent as 400. The receipt total is the sum of these rounded
                 // values, not price times quantity over the whole receipt.
-                item.brutto = (long)(Math.Round((decimal)(line.Price * line.Qty), 2) * 100); // item sum of price expressed in maian currency integer ie. USD 1.5 wiil be expressed as 150 
+                item.brutto = (long)(Math.Round(line.Price * line.Qty, 2) * 100); // item sum of price expressed in maian currency integer ie. USD 1.5 wiil be expressed as 150 
                 sum += item.brutto;
 
                 ptrToItem = Marshal.AllocHGlobal(Marshal.SizeOf(item));

@@ -120,12 +120,12 @@ namespace lormeVan.Set.Kontrahent
             ErrMsg = string.Empty;
             if (typ == TypAdresu.glowny)
             {
-                a.Id = sys.znajdzAdres((int)kontrahent, 1, null, null, (SqlConnection)Conn, (SqlTransaction)Trans);
+                a.Id = sys.znajdzAdres(kontrahent, 1, null, null, (SqlConnection)Conn, (SqlTransaction)Trans);
             }
             else
             {
                 if (opcja != null)
-                    a.MiejsceDostawyId = (int)sys.znajdzAdres((int)kontrahent, 3, opcja.UlicaLokal, opcja.KodPocztowy, (SqlConnection)Conn, (SqlTransaction)Trans);
+                    a.MiejsceDostawyId = sys.znajdzAdres(kontrahent, 3, opcja.UlicaLokal, opcja.KodPocztowy, (SqlConnection)Conn, (SqlTransaction)Trans);
             }
             return a;
         }
@@ -209,7 +209,7 @@ namespace lormeVan.Set.Kontrahent
         {
             ErrMsg = string.Empty;
             bool added = false;
-            kontrahent kh = (kontrahent)new kontrahent((SqlConnection)Conn, (SqlTransaction)Trans);
+            kontrahent kh = new kontrahent((SqlConnection)Conn, (SqlTransaction)Trans);
             kh.Conn = (SqlConnection)Conn;
             kh.Trans = (SqlTransaction)Trans;
             // The identity is taken before saving because it becomes the new customer's key and is
@@ -328,7 +328,7 @@ namespace lormeVan.Set.Kontrahent
         {
             ErrMsg = string.Empty;
             bool dodano = true;
-            erp_api.wapro.kontrahenci.adres adrh = (erp_api.wapro.kontrahenci.adres)new adres((SqlConnection)Conn, (SqlTransaction)Trans);
+            erp_api.wapro.kontrahenci.adres adrh = new adres((SqlConnection)Conn, (SqlTransaction)Trans);
             adrh.Conn = (SqlConnection)Conn;
             adrh.Trans = (SqlTransaction)Trans;
             adrh.Adr_Id = kontrahent;
@@ -387,7 +387,7 @@ namespace lormeVan.Set.Kontrahent
         {
             ErrMsg = string.Empty;
             bool dodano = true;
-            erp_api.wapro.kontrahenci.pracownik prac = (erp_api.wapro.kontrahenci.pracownik)new pracownik((SqlConnection)Conn, (SqlTransaction)Trans);
+            erp_api.wapro.kontrahenci.pracownik prac = new pracownik((SqlConnection)Conn, (SqlTransaction)Trans);
             prac.Conn = (SqlConnection)Conn;
             prac.Trans = (SqlTransaction)Trans;
             prac.Pk_Id = sys.IdentityPrac((SqlConnection)Conn, (SqlTransaction)Trans);
@@ -427,7 +427,7 @@ namespace lormeVan.Set.Kontrahent
         {
             ErrMsg = string.Empty;
             bool dodano = true;
-            erp_api.wapro.kontrahenci.adres adrh = (erp_api.wapro.kontrahenci.adres)new adres((SqlConnection)Conn, (SqlTransaction)Trans);
+            erp_api.wapro.kontrahenci.adres adrh = new adres((SqlConnection)Conn, (SqlTransaction)Trans);
             adrh.ReplaceCompanyName = ReplaceCompanyName;
             adrh.Conn = (SqlConnection)Conn;
             adrh.Trans = (SqlTransaction)Trans;
@@ -483,7 +483,7 @@ namespace lormeVan.Set.Kontrahent
         {
             ErrMsg = string.Empty;
             bool dodano = true;
-            erp_api.wapro.kontrahenci.kontrahent kontr = (erp_api.wapro.kontrahenci.kontrahent)new kontrahent((SqlConnection)Conn, (SqlTransaction)Trans);
+            erp_api.wapro.kontrahenci.kontrahent kontr = new kontrahent((SqlConnection)Conn, (SqlTransaction)Trans);
             kontr.Conn = (SqlConnection)Conn;
             kontr.Trans = (SqlTransaction)Trans;
             kontr.Kh_Id = kontrahent;

@@ -971,7 +971,7 @@ namespace lormeVan.Set.Produkty
                 adres.Conn = (SqlConnection)Conn;
                 adres.Trans = (SqlTransaction)Trans;
                 adres.Adr_Id = Subiekt.Identity("adr__Ewid", (SqlConnection)Conn, (SqlTransaction)Trans);
-                adres.Adr_IdObiektu = (int)p.Kh_Id;
+                adres.Adr_IdObiektu = p.Kh_Id;
                 adres.Adr_Nazwa = Nazwa;
                 adres.Adr_NazwaPelna = adres.Adr_Nazwa;
                 adres.Adr_TypAdresu = 0x01;
@@ -987,7 +987,7 @@ namespace lormeVan.Set.Produkty
                 adres.Conn = (SqlConnection)Conn;
                 adres.Trans = (SqlTransaction)Trans;
                 adres.Adr_Id = Subiekt.Identity("adr__Ewid", (SqlConnection)Conn, (SqlTransaction)Trans);
-                adres.Adr_IdObiektu = (int)p.Kh_Id;
+                adres.Adr_IdObiektu = p.Kh_Id;
                 adres.Adr_Nazwa = Nazwa;
                 adres.Adr_NazwaPelna = adres.Adr_Nazwa;
                 adres.Adr_TypAdresu = 0x02;
@@ -1002,7 +1002,7 @@ namespace lormeVan.Set.Produkty
                 adres.Conn = (SqlConnection)Conn;
                 adres.Trans = (SqlTransaction)Trans;
                 adres.Adr_Id = Subiekt.Identity("adr__Ewid", (SqlConnection)Conn, (SqlTransaction)Trans);
-                adres.Adr_IdObiektu = (int)p.Kh_Id;
+                adres.Adr_IdObiektu = p.Kh_Id;
                 adres.Adr_Nazwa = Nazwa;
                 adres.Adr_NazwaPelna = adres.Adr_Nazwa;
                 adres.Adr_TypAdresu = 0x0b;

@@ -417,18 +417,18 @@ namespace lormeVan.Set.Zamowienia
                         // When reservation is on, the order's own quantity is taken out of the
                         // reserved stock so the order does not block itself. Example: 10 on hand,
                         // 4 reserved including this order's 3, gives 10 - (4 - 3) = 9 available.
-                        decimal _reservation = rezerwacja ? ((decimal)el.Reservation - (decimal)el.Qty) : (decimal)el.Reservation;
-                        decimal stan = ((decimal)el.CurrentQty - _reservation);
+                        decimal _reservation = rezerwacja ? (el.Reservation - el.Qty) : el.Reservation;
+                        decimal stan = (el.CurrentQty - _reservation);
                         // Negative availability is clamped to 0, so the shortfall below never
                         // exceeds the ordered quantity.
                         if (stan < decimal.Zero)
                             stan = 0;
-                        if (stan == 0 || stan < (decimal)el.Qty)
+                        if (stan == 0 || stan < el.Qty)
                         {
                             if (result.Complete)
                                 result.Complete = false;
                         }
-                        if (stan < (decimal)el.Qty)
+                        if (stan < el.Qty)
                         {
                             // Shortfall = ordered minus available. Example: ordered 5, available
                             // 2, gives a receipt for 3. A line price of 0 falls back to the
