@@ -79,9 +79,9 @@ namespace lormeVan.Set.Kontrahent
                         if (p.Zapisz() == false)
                         {
                             result = 0;
-                            foreach (InsERT.Mox.Validation.ITypedDataErrorInfo datalogcJsonErr in p.Bledy)
+                            foreach (InsERT.Mox.Validation.ITypedDataErrorInfo bled in p.Bledy)
                             {
-                                foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in datalogcJsonErr.MemberErrors)
+                                foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in bled.MemberErrors)
                                 {
                                     this.ErrMsg = this.ErrMsg + ((object)error.Key)?.ToString() + Environment.NewLine;
                                 }
@@ -479,9 +479,9 @@ namespace lormeVan.Set.Kontrahent
                         {
                             ErrMsg = string.Format("Symbol: {0}, NIP: {1}. ", d.Symbol, d.NIP);
                             result = false;
-                            foreach (InsERT.Mox.Validation.ITypedDataErrorInfo datalogcJsonErr in firma.Bledy)
+                            foreach (InsERT.Mox.Validation.ITypedDataErrorInfo bled in firma.Bledy)
                             {
-                                foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in datalogcJsonErr.MemberErrors)
+                                foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in bled.MemberErrors)
                                 {
                                     this.ErrMsg = this.ErrMsg + ((object)error.Key)?.ToString() + Environment.NewLine;
                                 }
@@ -602,9 +602,9 @@ namespace lormeVan.Set.Kontrahent
                         {
                             ErrMsg = string.Format("Błąd podczas dodawania Firmy/Osoby w Subiekt NEXO. Symbol: {0}, Nazwa: {1}. ", d.Symbol, pers.Dane.NazwaSkrocona);
                             result = false;
-                            foreach (InsERT.Mox.Validation.ITypedDataErrorInfo datalogcJsonErr in pers.Bledy)
+                            foreach (InsERT.Mox.Validation.ITypedDataErrorInfo bled in pers.Bledy)
                             {
-                                foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in datalogcJsonErr.MemberErrors)
+                                foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in bled.MemberErrors)
                                 {
                                     this.ErrMsg = this.ErrMsg + ((object)error.Key)?.ToString() + Environment.NewLine;
                                 }
@@ -869,9 +869,9 @@ namespace lormeVan.Set.Kontrahent
                     {
                         result = false;
                         StringBuilder sb = new StringBuilder();
-                        foreach (InsERT.Mox.Validation.ITypedDataErrorInfo datalogcJsonErr in firma.Bledy)
+                        foreach (InsERT.Mox.Validation.ITypedDataErrorInfo bled in firma.Bledy)
                         {
-                            foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in datalogcJsonErr.MemberErrors)
+                            foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in bled.MemberErrors)
                             {
                                 InsERT.Mox.Validation.IDataError Datalogerr = error.Key;
                                 Type t = typeof(Adres);
@@ -999,9 +999,9 @@ namespace lormeVan.Set.Kontrahent
                             if (firma.Zapisz() == false)
                             {
                                 result = false;
-                                foreach (InsERT.Mox.Validation.ITypedDataErrorInfo datalogcJsonErr in firma.Bledy)
+                                foreach (InsERT.Mox.Validation.ITypedDataErrorInfo bled in firma.Bledy)
                                 {
-                                    foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in datalogcJsonErr.MemberErrors)
+                                    foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in bled.MemberErrors)
                                     {
                                         this.ErrMsg = this.ErrMsg + ((object)error.Key)?.ToString() + Environment.NewLine;
                                     }
@@ -1586,9 +1586,9 @@ namespace lormeVan.Set.Kontrahent
                             {
                                 result = false;
                                 StringBuilder sb = new StringBuilder();
-                                foreach (InsERT.Mox.Validation.ITypedDataErrorInfo datalogcJsonErr in firma.Bledy)
+                                foreach (InsERT.Mox.Validation.ITypedDataErrorInfo bled in firma.Bledy)
                                 {
-                                    foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in datalogcJsonErr.MemberErrors)
+                                    foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in bled.MemberErrors)
                                     {
                                         InsERT.Mox.Validation.IDataError Datalogerr = error.Key;
                                         Type t = typeof(Adres);
@@ -1898,9 +1898,9 @@ namespace lormeVan.Set.Kontrahent
                 if (firma.Zapisz() == false)
                 {
                     result = false;
-                    foreach (InsERT.Mox.Validation.ITypedDataErrorInfo datalogcJsonErr in firma.Bledy)
+                    foreach (InsERT.Mox.Validation.ITypedDataErrorInfo bled in firma.Bledy)
                     {
-                        foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in datalogcJsonErr.MemberErrors)
+                        foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in bled.MemberErrors)
                         {
                             this.ErrMsg = this.ErrMsg + ((object)error.Key)?.ToString() + Environment.NewLine;
                         }
@@ -2002,9 +2002,9 @@ namespace lormeVan.Set.Kontrahent
                 if (firma.Zapisz() == false)
                 {
                     result = false;
-                    foreach (InsERT.Mox.Validation.ITypedDataErrorInfo datalogcJsonErr in firma.Bledy)
+                    foreach (InsERT.Mox.Validation.ITypedDataErrorInfo bled in firma.Bledy)
                     {
-                        foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in datalogcJsonErr.MemberErrors)
+                        foreach (IGrouping<InsERT.Mox.Validation.IDataError, string> error in bled.MemberErrors)
                         {
                             this.ErrMsg = this.ErrMsg + ((object)error.Key)?.ToString() + Environment.NewLine;
                         }

@@ -435,11 +435,11 @@ namespace lormeVan.Set.Zamowienia
         /// </summary>
         public static decimal ToDecimal(this string str, string separator = ",")
         {
-            decimal num = 0;
+            decimal wartosc = 0;
             System.Globalization.CultureInfo invariantFormat = System.Globalization.CultureInfo.InvariantCulture.Clone() as System.Globalization.CultureInfo;
             invariantFormat.NumberFormat.NumberDecimalSeparator = separator;
-            decimal.TryParse(str, System.Globalization.NumberStyles.Any, invariantFormat, out num);
-            return num;
+            decimal.TryParse(str, System.Globalization.NumberStyles.Any, invariantFormat, out wartosc);
+            return wartosc;
         }
     }
 

@@ -1494,14 +1494,14 @@ namespace lormeVan.Set.Zamowienia
             // First() throws when the company has no "ZO" type; MakeOrder's catch then reports the
             // message.
             var idTypu = WfMagContext.TYP_DOKUMENTU_MAGAZYNOWEGOs.Where(typ => typ.ID_FIRMY == firmaId && typ.SYGNATURA.Trim() == sygnatura).Select(typ => Convert.ToInt32(typ.ID_TYPU)).First();
-            var num = new DaneNumeracji();
+            var daneNumeracji = new DaneNumeracji();
             byte? numAuto = null;
             byte? numNiezalezny = null;
             if (bezWzgleduMagazyn)
                 idMagazynu = 0;
 
-            WfMagContext.JL_PobierzFormatNumeracji_Server(firmaId, 2, idTypu, idMagazynu, ref num.format, ref num.okresNumeracji, ref numAuto, ref numNiezalezny);
-            return num;
+            WfMagContext.JL_PobierzFormatNumeracji_Server(firmaId, 2, idTypu, idMagazynu, ref daneNumeracji.format, ref daneNumeracji.okresNumeracji, ref numAuto, ref numNiezalezny);
+            return daneNumeracji;
         }
         #endregion
 
