@@ -473,9 +473,9 @@ namespace lormeVan.Set.PZ
                 // login above.
                 oGT.Operator = connectionInfo.AppUserName;
                 oGT.OperatorHaslo = connectionInfo.AppPassword;
-                int sfwy = 6;
+                int typUruchomienia = 6;
                 var dtimeStart = DateTime.Now;
-                oSub = (InsERT.Subiekt)oGT.Uruchom(2, sfwy);
+                oSub = (InsERT.Subiekt)oGT.Uruchom(2, typUruchomienia);
                 if (oSub != null)
                 {
                     var response = oSub.Wersja;

@@ -238,7 +238,7 @@ namespace lormeVan.Set.Zamowienia
                         foreach (var skladnik in tpl)
                         {
                             var cenaRekalkulowana = 0.0m;
-                            var idifi = 0.0m;
+                            var roznicaBrutto = 0.0m;
                             decimal count = skladnik.Ilosc;
                             decimal countSum = 0.0m;
                             countSum = count * linia.Ilosc;
@@ -296,24 +296,24 @@ namespace lormeVan.Set.Zamowienia
 
                                     if ((linia.CenaBrutto * linia.Ilosc) > wartosc)
                                     {
-                                        idifi = ((linia.CenaBrutto * linia.Ilosc) - wartosc) / countSum;
-                                        cenaRekalkulowana = (idifi / (1 + skladnik.VAT / 100));
+                                        roznicaBrutto = ((linia.CenaBrutto * linia.Ilosc) - wartosc) / countSum;
+                                        cenaRekalkulowana = (roznicaBrutto / (1 + skladnik.VAT / 100));
                                     }
                                     else
                                     {
-                                        idifi = -1 * (wartosc - (linia.CenaBrutto * linia.Ilosc)) / countSum;
-                                        cenaRekalkulowana = (idifi / (1 + skladnik.VAT / 100));
+                                        roznicaBrutto = -1 * (wartosc - (linia.CenaBrutto * linia.Ilosc)) / countSum;
+                                        cenaRekalkulowana = (roznicaBrutto / (1 + skladnik.VAT / 100));
                                     }
 
                                     // The correction is applied only when it is smaller than the
                                     // component gross price and still leaves gross above the
                                     // purchase price.
-                                    if ((Math.Abs(idifi) < calosc.CenaBrutto) && (calosc.CenaZakupu < (calosc.CenaBrutto - Math.Abs(idifi))))
+                                    if ((Math.Abs(roznicaBrutto) < calosc.CenaBrutto) && (calosc.CenaZakupu < (calosc.CenaBrutto - Math.Abs(roznicaBrutto))))
                                     {
                                         // doliczam do ceny netto doplatę za ktora zabraklo produktow
                                         calosc.CenaNetto += Math.Round(cenaRekalkulowana, 2);
                                         // doliczam do ceny brutto doplatę za ktora zabraklo produktow
-                                        calosc.CenaBrutto += Math.Round(idifi, 2);
+                                        calosc.CenaBrutto += Math.Round(roznicaBrutto, 2);
 
                                         calosc.Wartosc += Math.Round(cenaRekalkulowana, 3) * calosc.Ilosc;
                                     }
