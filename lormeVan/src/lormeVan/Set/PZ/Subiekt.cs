@@ -473,7 +473,7 @@ namespace lormeVan.Set.PZ
                 // login above.
                 oGT.Operator = connectionInfo.AppUserName;
                 oGT.OperatorHaslo = connectionInfo.AppPassword;
-                int typUruchomienia = 6;
+                int typUruchomienia = (int)(UruchomEnum.gtaUruchomNieZablokowany | UruchomEnum.gtaUruchomWTle);
                 var dtimeStart = DateTime.Now;
                 oSub = (InsERT.Subiekt)oGT.Uruchom(2, typUruchomienia);
                 if (oSub != null)
