@@ -213,12 +213,12 @@ namespace lormeVan.Set.Zamowienia
             // from the first call, and later names for the same id are not kept.
             if (this.magazyny.Where(a => a.mag_Id == mag.mag_Id && a.NumerZam == numer).Count() == 1)
             {
-                foreach (var gazyn in this.magazyny.Where(a => a.mag_Id == mag.mag_Id && a.NumerZam == numer))
+                foreach (var grupa in this.magazyny.Where(a => a.mag_Id == mag.mag_Id && a.NumerZam == numer))
                 {
                     // Net and gross are summed separately. Two calls of 100/123 and 50/61.5 give
                     // 150/184.5.
-                    gazyn.netto += mag.netto;
-                    gazyn.brutto += mag.brutto;
+                    grupa.netto += mag.netto;
+                    grupa.brutto += mag.brutto;
                 }
             }
             else

@@ -94,23 +94,23 @@ namespace lormeVan.Set.Zamowienia
 			DaneDoKursu daneDoKursu = new DaneDoKursu();
 			decimal kurs;
 			kurs = default(decimal);
-			int value = 0;
-			int value2 = 1;
+			int idBanku = 0;
+			int liczbaJednostek = 1;
 			try
 			{
-				string[] array = new string[2]
+				string[] zapytania = new string[2]
 				{
 	string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "tabelaKursowCheck"), Waluta),
 	string.Format(lormeVan.Get.Query.ConfigurationManager.GetWartosc(IdProgramu, "tabelaKursowOstatni"), Waluta)
 				};
-				foreach (string value3 in array)
+				foreach (string zapytanie in zapytania)
 				{
 					// The queries are tried in order, and the first one that yields a positive
 					// rate wins. Inside one query, the last positive row overwrites the earlier
 					// ones.
 					if (daneDoKursu.Kurs != decimal.Zero)
 						continue;
-					using (SqlCommand sqlCommand = new SqlCommand(value3, Conn as SqlConnection))
+					using (SqlCommand sqlCommand = new SqlCommand(zapytanie, Conn as SqlConnection))
 					{
 						sqlCommand.Parameters.Add("@dataZam", SqlDbType.Date).Value = data;
 						sqlCommand.Transaction = (SqlTransaction)Trans;
@@ -124,14 +124,14 @@ namespace lormeVan.Set.Zamowienia
 									decimal.TryParse(row["wk_Sredni"].ToString(), out kurs);
 									DateTime Data;
 									DateTime.TryParse(row["wtk_Data"].ToString(), out Data);
-									int.TryParse(row["wtk_IdBanku"].ToString(), out value);
-									int.TryParse(row["wl_LiczbaJednostek"].ToString(), out value2);
+									int.TryParse(row["wtk_IdBanku"].ToString(), out idBanku);
+									int.TryParse(row["wl_LiczbaJednostek"].ToString(), out liczbaJednostek);
 									if (kurs > decimal.Zero)
 									{
 										daneDoKursu.Kurs = kurs;
 										daneDoKursu.Data = Data;
-										daneDoKursu.IdBanku = value;
-										daneDoKursu.WalutaLiczbaJednostek = value2;
+										daneDoKursu.IdBanku = idBanku;
+										daneDoKursu.WalutaLiczbaJednostek = liczbaJednostek;
 									}
 								}
 							}
