@@ -55,7 +55,7 @@ namespace lormeVan.Set.Atrybut
 							{
 								foreach (global::System.Linq.IGrouping<IDataError, string> current in bled.MemberErrors)
 								{
-									string text = string.Format("Błąd podczas dodawania Atrybutu. Produkt: {0},  opis błędu: {1}", ((InsERT.Moria.Asortymenty.IAsortyment)Towar).Dane.Symbol, current.Key);
+									string komunikat = string.Format("Błąd podczas dodawania Atrybutu. Produkt: {0},  opis błędu: {1}", ((InsERT.Moria.Asortymenty.IAsortyment)Towar).Dane.Symbol, current.Key);
 								}
 							}
 							return result;

@@ -100,14 +100,14 @@ namespace lormeVan.Set.Faktury
 
 		private Waluta getWaluta(string waluta)
 		{
-			string[] array = null;
+			string[] symbole = null;
 			InsERT.Moria.Waluty.IWaluty waluty = null;
-			Waluta waluta2 = null;
+			Waluta znalezionaWaluta = null;
 			try
 			{
-				if (array == null)
+				if (symbole == null)
 				{
-					array = new string[12]
+					symbole = new string[12]
 					{
 						"BYR", "CHF", "CZK", "DKK", "GBP", "LTL", "RUB", "SEK", "UAH", "USD",
 						"EUR", "RON"
@@ -117,18 +117,18 @@ namespace lormeVan.Set.Faktury
 				// Only symbols in the list are looked up, and the check is case-sensitive, so a
 				// null, lower-case or unlisted code falls back to the home currency. A listed
 				// symbol with no stored currency yields null.
-				waluta2 = ((!array.Contains(waluta)) ? waluty.DaneDomyslne.PLN : waluty.Dane.Wszystkie().Where((Waluta w) => w.Symbol == waluta.ToUpper()).FirstOrDefault());
+				znalezionaWaluta = ((!symbole.Contains(waluta)) ? waluty.DaneDomyslne.PLN : waluty.Dane.Wszystkie().Where((Waluta w) => w.Symbol == waluta.ToUpper()).FirstOrDefault());
 			}
 			catch
 			{
 				waluty = ((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.Waluty.IWaluty>();
-				waluta2 = waluty.DaneDomyslne.PLN;
+				znalezionaWaluta = waluty.DaneDomyslne.PLN;
 			}
 			finally
 			{
 				waluty = null;
 			}
-			return waluta2;
+			return znalezionaWaluta;
 		}
 
 		private Message AddProduct(Lines l, bool blockIfNotExist)

@@ -262,16 +262,16 @@ Order by Rabat desc)");
                     string nexoFolder = string.Empty;                    
                     string registryPath64Client = @"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\InsERT\Insert nexo";
                     string registryPath32Server = @"HKEY_LOCAL_MACHINE\SOFTWARE\InsERT\Insert nexo";
-                    string value = "DeploymentsDirectory";
+                    string nazwaWartosci = "DeploymentsDirectory";
                     string defaultValue = string.Empty;
 
                     // The non-redirected key is read first and the WOW6432Node key only when the
                     // first is missing or empty; failing both, the per-user LocalApplicationData
                     // deployment folder is used.
-                    string localInsertConfigurationDirectory = (string)Registry.GetValue(registryPath32Server, value, defaultValue);
+                    string localInsertConfigurationDirectory = (string)Registry.GetValue(registryPath32Server, nazwaWartosci, defaultValue);
                     if (string.IsNullOrEmpty(localInsertConfigurationDirectory))
                     {
-                        localInsertConfigurationDirectory = (string)Registry.GetValue(registryPath64Client, value, defaultValue);
+                        localInsertConfigurationDirectory = (string)Registry.GetValue(registryPath64Client, nazwaWartosci, defaultValue);
                     }
 
                     if (!string.IsNullOrEmpty(localInsertConfigurationDirectory))

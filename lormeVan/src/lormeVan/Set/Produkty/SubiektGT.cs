@@ -1113,9 +1113,9 @@ namespace lormeVan.Set.Produkty
             prod.Tw_jednmiary = Produkt.JM;
             prod.Tw_jednmiarysprz = Produkt.JM;
             prod.Tw_jednmiaryzak = Produkt.JM;
-            int value = Subiekt.znajdzVAT(Produkt.StawkaVAT, (SqlConnection)Conn, (SqlTransaction)Trans);
-            prod.Tw_idvatsp = value;
-            prod.Tw_idvatzak = value;
+            int idVat = Subiekt.znajdzVAT(Produkt.StawkaVAT, (SqlConnection)Conn, (SqlTransaction)Trans);
+            prod.Tw_idvatsp = idVat;
+            prod.Tw_idvatzak = idVat;
 
             if (TowarId < 1)
             {
