@@ -156,14 +156,14 @@ namespace lormeVan.Set.Faktury
 					{
 						InsERT.Moria.Asortymenty.IAsortymenty asortymenty = ((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.Asortymenty.IAsortymenty>();
 						JednostkaMiary jm = Produkty.Nexo.GetJM(l.Unit, (Uchwyt)Conn);
-						using (InsERT.Moria.Asortymenty.IAsortyment asortyment2 = asortymenty.Utworz())
+						using (InsERT.Moria.Asortymenty.IAsortyment nowyAsortyment = asortymenty.Utworz())
 						{
-							asortyment2.Dane.Symbol = l.SKU;
-							asortyment2.Dane.Nazwa = l.Name;
-							asortyment2.JednostkiMiary.DodajPodstawowaJednostkeMiary(jm);
+							nowyAsortyment.Dane.Symbol = l.SKU;
+							nowyAsortyment.Dane.Nazwa = l.Name;
+							nowyAsortyment.JednostkiMiary.DodajPodstawowaJednostkeMiary(jm);
 							if (!string.IsNullOrEmpty(l.EAN))
 							{
-								JednostkaMiaryAsortymentu jednostkaMiaryAsortymentu = asortyment2.JednostkiMiary.PobierzPodstawowaJednostkaMiary();
+								JednostkaMiaryAsortymentu jednostkaMiaryAsortymentu = nowyAsortyment.JednostkiMiary.PobierzPodstawowaJednostkaMiary();
 								// The barcode is attached and made primary only if the new base
 								// unit has no primary barcode yet.
 								if (jednostkaMiaryAsortymentu.PodstawowyKodKreskowy == null)
@@ -174,25 +174,25 @@ namespace lormeVan.Set.Faktury
 									jednostkaMiaryAsortymentu.PodstawowyKodKreskowy = kodKreskowy;
 								}
 							}
-							asortyment2.Dane.SklepInternetowy = false;
+							nowyAsortyment.Dane.SklepInternetowy = false;
 							var rodzajeAsortymentu = ((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.Asortymenty.IRodzajeAsortymentu>();
 							if (l.IsService)
 							{
-								asortyment2.Dane.Rodzaj = rodzajeAsortymentu.DaneDomyslne.Usluga;
+								nowyAsortyment.Dane.Rodzaj = rodzajeAsortymentu.DaneDomyslne.Usluga;
 								// Services get batch-splitting mode 0. Goods keep the default that
 								// Utworz sets.
-								asortyment2.Dane.SposobRozbiciaNaPartie = 0;
+								nowyAsortyment.Dane.SposobRozbiciaNaPartie = 0;
 							}
 							else
 							{
-								asortyment2.Dane.Rodzaj = rodzajeAsortymentu.DaneDomyslne.Towar;
+								nowyAsortyment.Dane.Rodzaj = rodzajeAsortymentu.DaneDomyslne.Towar;
 							}
 							// On a failed save, one line is appended to Msg for each member error
 							// of each error object, so Msg can hold several concatenated messages.
-							if (!asortyment2.Zapisz())
+							if (!nowyAsortyment.Zapisz())
 							{
 								message.Result = false;
-								foreach (ITypedDataErrorInfo blad in asortyment2.Bledy)
+								foreach (ITypedDataErrorInfo blad in nowyAsortyment.Bledy)
 								{
 									foreach (IGrouping<IDataError, string> memberError in blad.MemberErrors)
 									{
@@ -202,7 +202,7 @@ namespace lormeVan.Set.Faktury
 							}
 							else
 							{
-								message.Id = asortyment2.Dane.Id;
+								message.Id = nowyAsortyment.Dane.Id;
 								message.Result = true;
 								message.Msg = "OK";
 								message.StackTrace = string.Empty;

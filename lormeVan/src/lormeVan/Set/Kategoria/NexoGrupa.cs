@@ -64,12 +64,12 @@ namespace lormeVan.Set.Kategoria
                 }
                 else
                 {
-                    IGrupaAsortymentu grupaAsortymentow2 = asortymenty.Utworz();
-                    grupaAsortymentow2.Dane.Nazwa = cat.Name;
-                    if (!grupaAsortymentow2.Zapisz())
+                    IGrupaAsortymentu nowaGrupa = asortymenty.Utworz();
+                    nowaGrupa.Dane.Nazwa = cat.Name;
+                    if (!nowaGrupa.Zapisz())
                     {
                         string msgerror = string.Empty;
-                        foreach (ITypedDataErrorInfo item in grupaAsortymentow2.Bledy)
+                        foreach (ITypedDataErrorInfo item in nowaGrupa.Bledy)
                         {
                             foreach (IGrouping<IDataError, string> errors in item.MemberErrors)
                                 msgerror += errors.Key?.ToString() + Environment.NewLine;
@@ -80,7 +80,7 @@ namespace lormeVan.Set.Kategoria
                     }
                     else
                     {
-                        ret.CategoryId = grupaAsortymentow2.Dane.Id;
+                        ret.CategoryId = nowaGrupa.Dane.Id;
                         ret.Result = true;
                         ret.Message = "Grupa została dodana.";
                     }

@@ -267,19 +267,19 @@ namespace lormeVan.Set.Zamowienia
 							{
 								string[] slowa = ex.Message.Split(' ');
 								int indeks = 0;
-								foreach (string text in slowa)
+								foreach (string slowo in slowa)
 								{
 									// slowa[indeks + 1] throws IndexOutOfRange if "Dokument" is the
 									// last word of the message; the outer catch then overwrites
 									// the message.
-									if (text.Contains("Dokument") && slowa[indeks + 1] == "FS")
+									if (slowo.Contains("Dokument") && slowa[indeks + 1] == "FS")
 									{
 										message.Msg = slowa[indeks + 2];
-										InsERT.SuDokument suDokument2 = navireo.SuDokumentyManager.Wczytaj($"FS {message.Msg}");
-										if (suDokument2 != null)
+										InsERT.SuDokument faktura = navireo.SuDokumentyManager.Wczytaj($"FS {message.Msg}");
+										if (faktura != null)
 										{
 											message.Result = true;
-											message.Id = suDokument2.Identyfikator;
+											message.Id = faktura.Identyfikator;
 										}
 										else
 										{

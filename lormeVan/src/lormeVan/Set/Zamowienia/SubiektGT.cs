@@ -334,11 +334,11 @@ namespace lormeVan.Set.Zamowienia
                                     if (val.Contains("Dokument") && msgParts[x + 1] == "FS")
                                     {
                                         RESULT.Msg = msgParts[x + 2];
-                                        InsERT.SuDokument nag2 = gt.SuDokumentyManager.Wczytaj($"FS {RESULT.Msg}");
-                                        if (nag2 != null)
+                                        InsERT.SuDokument faktura = gt.SuDokumentyManager.Wczytaj($"FS {RESULT.Msg}");
+                                        if (faktura != null)
                                         {
                                             RESULT.Result = true;
-                                            RESULT.Id = nag2.Identyfikator;
+                                            RESULT.Id = faktura.Identyfikator;
                                         }
                                         else
                                         {
