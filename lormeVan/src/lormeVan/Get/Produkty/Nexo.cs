@@ -653,7 +653,7 @@ namespace lormeVan.Get.Produkty
                     string ProduktPrefix = dane.NazwaProduktu;
                     string sqlNazwa = string.Empty;
                     string stan = dane.Stan;
-                    bool obslugaCechy = dane.CzyPromocje;
+                    bool czyPromocje = dane.CzyPromocje;
                     if (ProduktSuffix != string.Empty)
                     {
                         if (ProduktPrefix == string.Empty)
@@ -745,8 +745,8 @@ namespace lormeVan.Get.Produkty
                                           @"ISNULL(ap_IloscProcent,0) as [ap_IloscProcent], " + Environment.NewLine +
                                           @"cast(case when ISNULL(ap_Ilosc,0)>0 then Cast(ap_Ilosc as int) " + Environment.NewLine +
                                                 "when ISNULL(ap_IloscProcent,0)=0 then Cast(0 as int)" +
-                                                  "else Round((" + SQLIlosc(obslugaCechy) + ") * (ap_IloscProcent * 0.01), 0)  end as int) as ap_Ilosc," + Environment.NewLine +
-                                          @"Cast(" + SQLIlosc(obslugaCechy) + " as decimal(15,2)) as StanProgram, " + Environment.NewLine +
+                                                  "else Round((" + SQLIlosc(czyPromocje) + ") * (ap_IloscProcent * 0.01), 0)  end as int) as ap_Ilosc," + Environment.NewLine +
+                                          @"Cast(" + SQLIlosc(czyPromocje) + " as decimal(15,2)) as StanProgram, " + Environment.NewLine +
                                           @"ISNULL(au_Sprzedaz,0) as au_Sprzedano, " + Environment.NewLine +
                                           @"jm.Symbol  as [JM], " + Environment.NewLine +
                                           @"GETDATE() as [DataWystawienia], " + Environment.NewLine +
