@@ -40,8 +40,7 @@ namespace lormeVan.Get.Produkty
                 List<CountRecords> dt = new List<CountRecords>();
                 try
                 {
-                    var ds = dc.Database.SqlQuery<CountRecords>(query).ToList();
-                    dt = ds;
+                    dt = dc.Database.SqlQuery<CountRecords>(query).ToList();
                 }
                 catch (Exception e)
                 {
