@@ -19,7 +19,7 @@ namespace lormeVan.Set.Label
         public Connection.Wejcie Dane { get; set; }
         public Message Print(InputLabel input)
         {
-            var cd = ((Uchwyt)Conn).PodajObiektTypu<IWydrukNaklejek>();
+            var wydrukNaklejek = ((Uchwyt)Conn).PodajObiektTypu<IWydrukNaklejek>();
 
             try
             {
@@ -54,9 +54,9 @@ namespace lormeVan.Set.Label
 
                 IEnumerable<object> dane = daneAsortymentu.OfType<object>();
 
-                cd.ParametryDrukowania.Drukarka = szablon.DomyslnaDrukarka;
+                wydrukNaklejek.ParametryDrukowania.Drukarka = szablon.DomyslnaDrukarka;
 
-                cd.Drukuj(szablon, dane);
+                wydrukNaklejek.Drukuj(szablon, dane);
 
             }
             catch(Exception ex)
