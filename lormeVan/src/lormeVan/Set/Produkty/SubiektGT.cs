@@ -767,7 +767,7 @@ namespace lormeVan.Set.Produkty
 
             bool zwrot = true;
 
-            string all = ((SqlConnection)Conn).Database;
+            string dbName = ((SqlConnection)Conn).Database;
             ((SqlConnection)Conn).ChangeDatabase("ralrotro");
             string atrybutStruktura = string.Format("{0}:{1}", atr.Cecha, atr.Wartosc);
             string atrybutStruktura2 = string.Empty;
@@ -800,7 +800,7 @@ namespace lormeVan.Set.Produkty
                     cm.ExecuteNonQuery();
                 }
             }
-            ((SqlConnection)Conn).ChangeDatabase(all);
+            ((SqlConnection)Conn).ChangeDatabase(dbName);
 
             int cechaId = 0;
 
