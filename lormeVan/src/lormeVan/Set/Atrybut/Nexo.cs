@@ -22,7 +22,6 @@ namespace lormeVan.Set.Atrybut
 
 		public bool DodajAtrybut(object Towar, int IdCechy)
 		{
-			string empty = string.Empty;
 			bool result = true;
 			try
 			{
