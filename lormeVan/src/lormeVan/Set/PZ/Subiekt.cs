@@ -478,12 +478,12 @@ namespace lormeVan.Set.PZ
                 oSub = (InsERT.Subiekt)oGT.Uruchom(2, typUruchomienia);
                 if (oSub != null)
                 {
-                    var response = oSub.Wersja;
+                    var version = oSub.Wersja;
                     // The Subiekt window is hidden so the session runs without a visible UI.
                     if (oSub.Okno.Widoczne)
                         oSub.Okno.Widoczne = false;
 
-                    var path = oSub.Baza.Nazwa;
+                    var dbname = oSub.Baza.Nazwa;
                 }
             }
             catch (Exception ex)

@@ -1408,7 +1408,7 @@ namespace lormeVan.Set.Produkty
                     // enabled for later calls on the same settings.
                     Konfiguracja.CzyAktualizowacCeny = true;
 
-                    string seperator = produkt.Symbol;
+                    string symbolWariantu = produkt.Symbol;
 
                     foreach (var item in produkt.Atrybuty)
                     {
@@ -1416,11 +1416,11 @@ namespace lormeVan.Set.Produkty
                         {
                             int TowarIndexId = 0;
 
-                            seperator = produkt.Symbol;
+                            symbolWariantu = produkt.Symbol;
 
                             string tempStr = String.Empty;
 
-                            TowarIndexId = GetTowarId(prog, p, item, ref seperator, Konfiguracja, ref tempStr);
+                            TowarIndexId = GetTowarId(prog, p, item, ref symbolWariantu, Konfiguracja, ref tempStr);
 
                             #region X
 
@@ -1455,7 +1455,7 @@ namespace lormeVan.Set.Produkty
                                 ProgramId = produkt.ProgramId,
                                 Sparowany = produkt.Sparowany,
                                 StawkaVAT = produkt.StawkaVAT,
-                                Symbol = seperator,
+                                Symbol = symbolWariantu,
                                 SymbolDostawcy = produkt.SymbolDostawcy,
                                 SymbolSubiektGT = produkt.SymbolSubiektGT,
                                 Waga = produkt.Waga
@@ -1735,7 +1735,7 @@ namespace lormeVan.Set.Produkty
                 // always in multi-variant mode.
                 if (ret && (Konfiguracja.Typ == TypAktualizacji.All) && produkt.Atrybuty != null && ((Konfiguracja.CzyAtrybut && !string.IsNullOrEmpty(Konfiguracja.SeperatorAtrybutu)) || prog))
                 {
-                    string seperator = produkt.Symbol;
+                    string symbolWariantu = produkt.Symbol;
 
                     foreach (var item in produkt.Atrybuty)
                     {
@@ -1744,11 +1744,11 @@ namespace lormeVan.Set.Produkty
 
                             int TowarIndexId = 0;
 
-                            seperator = produkt.Symbol;
+                            symbolWariantu = produkt.Symbol;
                             string _dodatkowyOpis2 = string.Empty;
-                            // GetTowarId rewrites seperator into the variant symbol, so it is
+                            // GetTowarId rewrites symbolWariantu into the variant symbol, so it is
                             // reset to the parent symbol on every pass.
-                            TowarIndexId = GetTowarId(prog, p, item, ref seperator, Konfiguracja, ref _dodatkowyOpis2);
+                            TowarIndexId = GetTowarId(prog, p, item, ref symbolWariantu, Konfiguracja, ref _dodatkowyOpis2);
 
 
                             Produkt product = new Produkt()
@@ -1777,7 +1777,7 @@ namespace lormeVan.Set.Produkty
                                 ProgramId = produkt.ProgramId,
                                 Sparowany = produkt.Sparowany,
                                 StawkaVAT = produkt.StawkaVAT,
-                                Symbol = seperator,
+                                Symbol = symbolWariantu,
                                 SymbolDostawcy = produkt.SymbolDostawcy,
                                 SymbolSubiektGT = produkt.SymbolSubiektGT,
                                 Waga = produkt.Waga
@@ -1849,7 +1849,7 @@ namespace lormeVan.Set.Produkty
                 else if (ret && Konfiguracja.Typ == TypAktualizacji.TylkoModel && produkt.Atrybuty != null && prog)
                 {
                     // dodawanie rozmiarów i modeli
-                    string seperator = produkt.Symbol;
+                    string symbolWariantu = produkt.Symbol;
 
                     foreach (var item in produkt.Atrybuty)
                     {
@@ -1858,10 +1858,10 @@ namespace lormeVan.Set.Produkty
                         {
                             int TowarIndexId = 0;
 
-                            seperator = produkt.Symbol;
+                            symbolWariantu = produkt.Symbol;
 
                             string _dodatkowyOpis3 = string.Empty;
-                            TowarIndexId = GetTowarId(prog, p, item, ref seperator, Konfiguracja, ref _dodatkowyOpis3);
+                            TowarIndexId = GetTowarId(prog, p, item, ref symbolWariantu, Konfiguracja, ref _dodatkowyOpis3);
 
                             Produkt product = new Produkt()
                             {
@@ -1889,7 +1889,7 @@ namespace lormeVan.Set.Produkty
                                 ProgramId = produkt.ProgramId,
                                 Sparowany = produkt.Sparowany,
                                 StawkaVAT = produkt.StawkaVAT,
-                                Symbol = seperator,
+                                Symbol = symbolWariantu,
                                 SymbolDostawcy = produkt.SymbolDostawcy,
                                 SymbolSubiektGT = produkt.SymbolSubiektGT,
                                 Waga = produkt.Waga
