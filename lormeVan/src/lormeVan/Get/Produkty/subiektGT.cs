@@ -628,7 +628,7 @@ namespace lormeVan.Get.Produkty
                 using (var transaction = new TransactionScope(TransactionScopeOption.Required, new TransactionOptions { IsolationLevel = System.Transactions.IsolationLevel.ReadUncommitted }))
                 {
                     modelRegistry.Database.CommandTimeout = 0;
-                    var ralrotro = dane.ProduktSuffix;
+                    var nazwaSuffix = dane.ProduktSuffix;
                     var PRODUKT = dane.NazwaProduktu;
                     string NazwaProduktu = string.Empty;
                     string FilterColumn = dane.Stan;
@@ -640,8 +640,8 @@ namespace lormeVan.Get.Produkty
                         innerPW = "LEFT JOIN pw_Dane pw on (tw_Id= pw.pwd_IdObiektu and pw.pwd_TypObiektu=-14)";
                     }
 
-                    if (ralrotro != String.Empty)
-                        NazwaProduktu = PRODUKT == String.Empty ? string.Format("tw_Nazwa + ' {0}'", ralrotro.Replace("'", "''")) : string.Format("{1} + ' {0}'", ralrotro.Replace("'", "''"), PRODUKT);
+                    if (nazwaSuffix != String.Empty)
+                        NazwaProduktu = PRODUKT == String.Empty ? string.Format("tw_Nazwa + ' {0}'", nazwaSuffix.Replace("'", "''")) : string.Format("{1} + ' {0}'", nazwaSuffix.Replace("'", "''"), PRODUKT);
                     else if (String.IsNullOrEmpty(PRODUKT) || PRODUKT == "Nazwa")
                         NazwaProduktu = "tw_Nazwa";
                     else
