@@ -178,12 +178,12 @@ namespace lormeVan.Set.Zamowienia
                             if (kursy == 0) kursy = kursWaluty; else if (kursy is null) kursy = kursWaluty;
                         }
 
-                        var Count0 = tpl.Count;
-                        // cena0 starts as the kit line's gross total and ends as the amount left
+                        var liczbaSkladnikow = tpl.Count;
+                        // reszta starts as the kit line's gross total and ends as the amount left
                         // over once component list prices are taken out. It can be negative.
                         // Example: kit 100.00 × 1, components 2 × 30.00 and 1 × 20.00 gives 100 −
                         // 80 = 20.00.
-                        var cena0 = linia.CenaBrutto * linia.Ilosc;
+                        var reszta = linia.CenaBrutto * linia.Ilosc;
 
                         var wartosc = 0.0m;
                         foreach (var item in tpl)
@@ -201,11 +201,11 @@ namespace lormeVan.Set.Zamowienia
                             var cenaN = item.CenaNetto;
                             var cenaB = item.CenaBrutto;
                             if (cenaB == 0) cenaB = Math.Round(cenaN * (1 + ((item.VAT / 100.0m))), 2);
-                            cena0 = cena0 - (cenaB * count);
+                            reszta = reszta - (cenaB * count);
 
                         }
                         var x = 0;
-                        decimal[] dopłata = new decimal[Count0];
+                        decimal[] dopłata = new decimal[liczbaSkladnikow];
                         // Share by gross weight only when every component has a positive net
                         // price. Otherwise the leftover is split evenly across components.
                         bool czySaCeny = tpl.Count() == tpl.Where(a => a.CenaNetto > 0).Count();
@@ -222,10 +222,10 @@ namespace lormeVan.Set.Zamowienia
                                 // first gets weight 60/80 = 0.75, so its unit surcharge is 20 / 2
                                 // × 0.75 = 7.50.
                                 obliczonaZadaptacja = (item.CenaBrutto * item.Ilosc) / sumCena;
-                                dopłata[x] = Math.Round((cena0 / count) * obliczonaZadaptacja, 2);
+                                dopłata[x] = Math.Round((reszta / count) * obliczonaZadaptacja, 2);
                             }
                             else
-                                dopłata[x] = Math.Round((cena0 / Count0) / count, 2);
+                                dopłata[x] = Math.Round((reszta / liczbaSkladnikow) / count, 2);
                             // x advances for every component, so dopłata[i] matches the i-th
                             // component even when some are later skipped.
                             x++;
@@ -284,7 +284,7 @@ namespace lormeVan.Set.Zamowienia
                                 calosc.Opis = string.Empty;
                                 calosc.EAN = skladnik.EAN;
 
-                                cena0 = cena0 - doplata;
+                                reszta = reszta - doplata;
 
                                 // Math.Round without digits rounds each component value to a whole
                                 // number.
