@@ -167,7 +167,7 @@ namespace lormeVan.Set.Connection
 					Dane.sqlConn = new SqlConnection(connectionStringHelper.BuildConnectionString(dbName.ToString()));
 					Dane.sqlConn.Open();
 				}
-				ConnectionDto obj = new ConnectionDto
+				ConnectionDto connectionDto = new ConnectionDto
 				{
 					AppConfig = new ConnectionParameters
 					{
@@ -186,14 +186,14 @@ namespace lormeVan.Set.Connection
 				};
 				// The session id sent is a hash of the connection settings plus GUID, so identical
 				// settings and GUID give the same id on each call.
-				obj.SessionId = ConnectionExtensions.GetHashedConnectionKey(obj);
+				connectionDto.SessionId = ConnectionExtensions.GetHashedConnectionKey(connectionDto);
 				WebClient webClient = new WebClient("", Dane.UrlAPI, timeout);
-				ResponseResult responseResult = webClient.DoRequest<ResponseResult>("api/Connection/open", RESTHttpClient.TypeREST.POST, obj);
+				ResponseResult responseResult = webClient.DoRequest<ResponseResult>("api/Connection/open", RESTHttpClient.TypeREST.POST, connectionDto);
 				if (webClient.LastStatusCode == 200)
 				{
 					// Dane.Conn keeps the hashed id, which Dispose later sends to close the
 					// session.
-					Dane.Conn = obj.SessionId;
+					Dane.Conn = connectionDto.SessionId;
 					if (responseResult.LeaseId.HasValue)
 					{
 						// LeaseId is kept only when the server returns one, so a previous value

@@ -1112,10 +1112,10 @@ namespace lormeVan.Set.Kontrahent
             try
             {
                 IZamowieniaOdKlientow zamowieniaOdKlientow = ((Uchwyt)this.Conn).PodajObiektTypu<IZamowieniaOdKlientow>();
-                DokumentZK zamowieniaOdKlienta = zamowieniaOdKlientow.Dane.Pierwszy(a => a.Id == adr.OrderID);
-                if (zamowieniaOdKlienta != null)
+                DokumentZK dokumentZK = zamowieniaOdKlientow.Dane.Pierwszy(a => a.Id == adr.OrderID);
+                if (dokumentZK != null)
                 {
-                    using (IZamowienieOdKlienta zamowieniaOdKlienta2 = zamowieniaOdKlientow.Znajdz(zamowieniaOdKlienta))
+                    using (IZamowienieOdKlienta zamowienie = zamowieniaOdKlientow.Znajdz(dokumentZK))
                     {
                         ITypyAdresowDaneDomyslne typyAdresow = ((Uchwyt)this.Conn).PodajObiektTypu<ITypyAdresu>().DaneDomyslne;
 
@@ -1123,7 +1123,7 @@ namespace lormeVan.Set.Kontrahent
                         // For an external delivery place, the order's own address copy is replaced
                         // only when the name, lines or country differ from the incoming data. This
                         // avoids a needless write on every sync.
-                        if (zamowieniaOdKlienta2.Dane.MiejsceDostawyTyp == (byte)DokumentMiejsceDostawyTyp.MiejsceZewnetrzne)
+                        if (zamowienie.Dane.MiejsceDostawyTyp == (byte)DokumentMiejsceDostawyTyp.MiejsceZewnetrzne)
                         {
                             string ulica = string.Empty;
                             if (adr.NrLokalu == string.Empty && adr.NrDomu != string.Empty)
@@ -1150,7 +1150,7 @@ namespace lormeVan.Set.Kontrahent
                             // "00-001 Warszawa Polska".
                             string linia3 = string.Format("{0} {1} {2}", adr.KodPocztowy, adr.Miasto, kraj.Nazwa);
                             bool change = false;
-                            if ((zamowieniaOdKlienta2.Dane.MiejsceDostawy?.Nazwa ?? string.Empty) != adr.Nazwa)
+                            if ((zamowienie.Dane.MiejsceDostawy?.Nazwa ?? string.Empty) != adr.Nazwa)
                             {
                                 change = true;
                             }
@@ -1158,22 +1158,22 @@ namespace lormeVan.Set.Kontrahent
                             // Linia1 holds the recipient name, so it is compared with adr.Nazwa as
                             // well. Linia2 holds the street and Linia3 holds "postcode city
                             // country".
-                            if ((zamowieniaOdKlienta2.Dane.MiejsceDostawy?.Linia1 ?? string.Empty) != adr.Nazwa)
+                            if ((zamowienie.Dane.MiejsceDostawy?.Linia1 ?? string.Empty) != adr.Nazwa)
                             {
                                 change = true;
                             }
 
-                            if ((zamowieniaOdKlienta2.Dane.MiejsceDostawy?.Linia2 ?? string.Empty) != ulica)
+                            if ((zamowienie.Dane.MiejsceDostawy?.Linia2 ?? string.Empty) != ulica)
                             {
                                 change = true;
                             }
 
-                            if ((zamowieniaOdKlienta2.Dane.MiejsceDostawy?.Linia3 ?? string.Empty) != linia3)
+                            if ((zamowienie.Dane.MiejsceDostawy?.Linia3 ?? string.Empty) != linia3)
                             {
                                 change = true;
                             }
 
-                            int? panstwo = zamowieniaOdKlienta2.Dane.MiejsceDostawy?.Panstwo?.Id;
+                            int? panstwo = zamowienie.Dane.MiejsceDostawy?.Panstwo?.Id;
                             // A missing delivery place gives a null panstwo, which never equals
                             // kraj.Id, so that case always counts as a change.
                             if (!(panstwo == kraj.Id))
@@ -1185,20 +1185,20 @@ namespace lormeVan.Set.Kontrahent
                             {
                                 // A fresh AdresHistoria is assigned rather than editing the
                                 // existing one.
-                                zamowieniaOdKlienta2.Dane.MiejsceDostawy = new AdresHistoria();
-                                zamowieniaOdKlienta2.Dane.MiejsceDostawy.Nazwa = adr.Nazwa;
-                                zamowieniaOdKlienta2.Dane.MiejsceDostawy.Panstwo = kraj;
+                                zamowienie.Dane.MiejsceDostawy = new AdresHistoria();
+                                zamowienie.Dane.MiejsceDostawy.Nazwa = adr.Nazwa;
+                                zamowienie.Dane.MiejsceDostawy.Panstwo = kraj;
                                 if (adr.Nazwa.Length > 128)
                                 {
-                                    zamowieniaOdKlienta2.Dane.MiejsceDostawy.Linia1 = adr.Nazwa.Substring(0, 128);
+                                    zamowienie.Dane.MiejsceDostawy.Linia1 = adr.Nazwa.Substring(0, 128);
                                 }
                                 else
                                 {
-                                    zamowieniaOdKlienta2.Dane.MiejsceDostawy.Linia1 = adr.Nazwa;
+                                    zamowienie.Dane.MiejsceDostawy.Linia1 = adr.Nazwa;
                                 }
 
-                                zamowieniaOdKlienta2.Dane.MiejsceDostawy.Linia2 = ulica;
-                                zamowieniaOdKlienta2.Dane.MiejsceDostawy.Linia3 = linia3;
+                                zamowienie.Dane.MiejsceDostawy.Linia2 = ulica;
+                                zamowienie.Dane.MiejsceDostawy.Linia3 = linia3;
                             }
                         }
                         else
@@ -1208,9 +1208,9 @@ namespace lormeVan.Set.Kontrahent
                             // first delivery-type address becomes the order's delivery place; its
                             // current version (Aktualny) is linked.
                             Podmiot kontrah = ((Uchwyt)this.Conn).PodajObiektTypu<IPodmioty>().Dane.Wszystkie().Where(f => f.Id == kontrahent).FirstOrDefault();
-                            zamowieniaOdKlienta2.Dane.MiejsceDostawyTyp = (byte)DokumentMiejsceDostawyTyp.MiejsceKlienta;
+                            zamowienie.Dane.MiejsceDostawyTyp = (byte)DokumentMiejsceDostawyTyp.MiejsceKlienta;
                             AdresPodmiotu adrP = kontrah.Adresy.Where(a => a.TypAdresu_Id == typyAdresow.DoWysylki.Id).FirstOrDefault();
-                            zamowieniaOdKlienta2.Dane.MiejsceDostawyZewnetrzne = adrP.Aktualny;
+                            zamowienie.Dane.MiejsceDostawyZewnetrzne = adrP.Aktualny;
                         }
 
                         // The delivery point is written only when both the field name and its
@@ -1233,7 +1233,7 @@ namespace lormeVan.Set.Kontrahent
                                 IZaawansowanePoleWlasne polewlasne = ownFields.Where((IZaawansowanePoleWlasne a) => a.Nazwa.Trim().ToLower() == field.Pole.Trim().ToLower()).FirstOrDefault();
                                 if (polewlasne != null)
                                 {
-                                    var accessor = ((Uchwyt)Conn).UtworzPolaWlasneAdv2Accessor(zamowieniaOdKlienta2.Dane, asWriteAccessor: true);
+                                    var accessor = ((Uchwyt)Conn).UtworzPolaWlasneAdv2Accessor(zamowienie.Dane, asWriteAccessor: true);
                                     switch (polewlasne.Typ)
                                     {
                                         case TypSkalarnyZaawansowanegoPolaWlasnego.Tekst255:
@@ -1291,22 +1291,22 @@ namespace lormeVan.Set.Kontrahent
                                 }
                                 else if (field.Pole.ToLower() == "tytuł")
                                 {
-                                    zamowieniaOdKlienta2.Dane.Tytul = field.Wartosc;
+                                    zamowienie.Dane.Tytul = field.Wartosc;
                                 }
                                 else if (field.Pole.ToLower() == "podtytuł")
                                 {
-                                    zamowieniaOdKlienta2.Dane.Podtytul = field.Wartosc;
+                                    zamowienie.Dane.Podtytul = field.Wartosc;
                                 }
                             }
                         }
 
-                        if (zamowieniaOdKlienta2.Zapisz())
+                        if (zamowienie.Zapisz())
                         {
                             if (evLog != null && ErrorLogCmd)
                             {
                                 evLog.WriteEntry(string.Format("Zmiany adresu zamówienia: {0}.",
-                                    zamowieniaOdKlienta2.Dane.NumerWewnetrzny.PelnaSygnatura),
-                                    zamowieniaOdKlienta2.Dane.NumerWewnetrzny.PelnaSygnatura, EventType.INFORMATION);
+                                    zamowienie.Dane.NumerWewnetrzny.PelnaSygnatura),
+                                    zamowienie.Dane.NumerWewnetrzny.PelnaSygnatura, EventType.INFORMATION);
                             }
 
                             result = true;
@@ -1316,10 +1316,10 @@ namespace lormeVan.Set.Kontrahent
                             if (evLog != null && ErrorLogCmd)
                             {
                                 evLog.WriteEntry(string.Format("Błąd podczas zmiany adresu zamówienia: {0}. Opis: {1}", adr.PelnaNazwa,
-                                    zamowieniaOdKlienta2.Bledy.ToString()), EventType.ERROR_WARNING);
+                                    zamowienie.Bledy.ToString()), EventType.ERROR_WARNING);
                             }
 
-                            ErrMsg = string.Format("Błąd podczas zmiany adresu zamówienia: {0}. Opis: {1}", adr.PelnaNazwa, zamowieniaOdKlienta2.Bledy.ToString());
+                            ErrMsg = string.Format("Błąd podczas zmiany adresu zamówienia: {0}. Opis: {1}", adr.PelnaNazwa, zamowienie.Bledy.ToString());
                             result = false;
                         }
                     }

@@ -327,7 +327,7 @@ namespace lormeVan.Set.Zamowienia
         /// <returns>save status</returns>
         private bool ZapiszFlage(int dokId, int flaga, string opis)
         {
-            bool tmp = true;
+            bool result = true;
             try
             {
                 if (flaga > 0)
@@ -348,16 +348,16 @@ namespace lormeVan.Set.Zamowienia
                             test = flagiWlas.NadajFlage(flgW.Id, typeof(InsERT.Moria.ModelDanych.DokumentZK), dokId);
                         }
 
-                        tmp = test.Value;
+                        result = test.Value;
                     }
                 }
             }
             catch (Exception ex)
             {
-                tmp = false;
+                result = false;
                 ErrMsg = ex.Message;
             }
-            return tmp;
+            return result;
         }
         /// <summary>
         /// Tags the order with a flag. A positive flaga is used as given. Otherwise a flag is
@@ -366,7 +366,7 @@ namespace lormeVan.Set.Zamowienia
         /// </summary>
         private bool ZapiszFlage(IOferta dok, int status, int sklep, string PlatnoscTekst, string DostawaTekst, int flaga)
         {
-            bool tmp = true;
+            bool result = true;
             try
             {
                 if (flaga > 0)
@@ -376,7 +376,7 @@ namespace lormeVan.Set.Zamowienia
 
                     if (flgW != null)
                     {
-                        tmp = flagiWlas.NadajFlage(flgW.Id, typeof(InsERT.Moria.ModelDanych.DokumentZK), dok.Dane.Id).Value;
+                        result = flagiWlas.NadajFlage(flgW.Id, typeof(InsERT.Moria.ModelDanych.DokumentZK), dok.Dane.Id).Value;
                     }
                 }
                 else
@@ -456,7 +456,7 @@ namespace lormeVan.Set.Zamowienia
 
                                 if (flgW != null)
                                 {
-                                    tmp = flagiWlas.NadajFlage(flgW.Id, typeof(InsERT.Moria.ModelDanych.DokumentZK), dok.Dane.Id).Value;
+                                    result = flagiWlas.NadajFlage(flgW.Id, typeof(InsERT.Moria.ModelDanych.DokumentZK), dok.Dane.Id).Value;
                                 }
                             }
                         }
@@ -466,10 +466,10 @@ namespace lormeVan.Set.Zamowienia
             }
             catch (Exception ex)
             {
-                tmp = false;
+                result = false;
                 ErrMsg = ex.Message;
             }
-            return tmp;
+            return result;
         }
 
         /// <summary>
