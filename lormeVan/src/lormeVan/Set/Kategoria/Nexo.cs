@@ -175,12 +175,12 @@ namespace lormeVan.Set.Kategoria
             // Przypisanie cechy do produktu
             IAsortymenty asort;
             IAsortyment asortyment;
-            Asortyment tmp = null;
+            Asortyment daneAsortymentu = null;
             try
             {
                 asort = ((Uchwyt)Conn).PodajObiektTypu<IAsortymenty>();
-                tmp = asort.Dane.Wszystkie().Where(a => a.Id == dane.Towar).FirstOrDefault();
-                asortyment = asort.Znajdz(tmp);
+                daneAsortymentu = asort.Dane.Wszystkie().Where(a => a.Id == dane.Towar).FirstOrDefault();
+                asortyment = asort.Znajdz(daneAsortymentu);
                 
                 ICechyAsortymentu cecha = ((Uchwyt)Conn).PodajObiektTypu<ICechyAsortymentu>();
                 CechaAsortymentu cechy = null;
@@ -220,12 +220,12 @@ namespace lormeVan.Set.Kategoria
             // Usunięcie cechy z produktu
             IAsortymenty asort;
             IAsortyment asortyment;
-            Asortyment tmp = null;
+            Asortyment daneAsortymentu = null;
             try
             {
                 asort = ((Uchwyt)Conn).PodajObiektTypu<IAsortymenty>();
-                tmp = asort.Dane.Wszystkie().Where(a => a.Id == dane.Towar).FirstOrDefault();
-                asortyment = asort.Znajdz(tmp);
+                daneAsortymentu = asort.Dane.Wszystkie().Where(a => a.Id == dane.Towar).FirstOrDefault();
+                asortyment = asort.Znajdz(daneAsortymentu);
 
                 ICechyAsortymentu cecha = ((Uchwyt)Conn).PodajObiektTypu<ICechyAsortymentu>();
                 CechaAsortymentu cechy = null;

@@ -558,12 +558,12 @@ namespace lormeVan.Set.Zamowienia
         private SposobDostawy getDostawa(string dostawa)
         {
             InsERT.Moria.Dokumenty.Logistyka.ISposobyDostaw deliveries = null;
-            SposobDostawy tmp = null;
+            SposobDostawy sposobDostawy = null;
             try
             {
                 deliveries = ((Uchwyt)Conn).PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.ISposobyDostaw>();
-                tmp = deliveries.Dane.Wszystkie().Where(d => d.Nazwa.ToLower() == dostawa.ToLower()).FirstOrDefault();
-                if (tmp == null)
+                sposobDostawy = deliveries.Dane.Wszystkie().Where(d => d.Nazwa.ToLower() == dostawa.ToLower()).FirstOrDefault();
+                if (sposobDostawy == null)
                 {
                     using (var newDost = deliveries.Utworz())
                     {
@@ -582,20 +582,20 @@ namespace lormeVan.Set.Zamowienia
                             }
                         }
                         else
-                            tmp = newDost.Dane;
+                            sposobDostawy = newDost.Dane;
                     }
                 }
             }
             catch (Exception ex)
             {
                 ErrMsg = ex.Message;
-                tmp = null;
+                sposobDostawy = null;
             }
             finally
             {
                 deliveries = null;
             }
-            return tmp;
+            return sposobDostawy;
         }
     }
 }
