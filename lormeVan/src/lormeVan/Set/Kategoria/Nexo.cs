@@ -37,7 +37,7 @@ namespace lormeVan.Set.Kategoria
             {
                 int maxCharacterLength = 50;
                 int lengthLimit = dane.Nazwa.Length + dane.Id.ToString().Length + 5;
-                if (lengthLimit > 50)
+                if (lengthLimit > maxCharacterLength)
                 {
                     int charactersToRemove = lengthLimit - maxCharacterLength;
                     string longString = dane.Nazwa.Substring(0, charactersToRemove);
