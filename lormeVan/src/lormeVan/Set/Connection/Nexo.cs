@@ -105,7 +105,7 @@ namespace lormeVan.Set.Connection
                     mp = new InsERT.Moria.Sfera.MenedzerPolaczen();
                     // Turns on ERP dialogs only when the caller enables the UI.
                     mp.DostepDoUI = Dane.EnableUI ? true : false;
-                    var tescik = mp.DostepDoUI;
+                    var dostepDoUI = mp.DostepDoUI;
                     
                     // Prepares only the connection data and the SQL connection. Conn and the
                     // shared ConnStat are cleared, so the next Open logs in again.

@@ -337,18 +337,18 @@ namespace lormeVan.Set.Zamowienia
 
                     if (flgW != null)
                     {
-                        InsERT.Mox.Formatting.DescriptiveBoolean test;
+                        InsERT.Mox.Formatting.DescriptiveBoolean nadano;
 
                         if (!string.IsNullOrEmpty(opis))
                         {
-                            test = flagiWlas.NadajFlage(flgW.Id, opis, typeof(InsERT.Moria.ModelDanych.DokumentZK), dokId);
+                            nadano = flagiWlas.NadajFlage(flgW.Id, opis, typeof(InsERT.Moria.ModelDanych.DokumentZK), dokId);
                         }
                         else
                         {
-                            test = flagiWlas.NadajFlage(flgW.Id, typeof(InsERT.Moria.ModelDanych.DokumentZK), dokId);
+                            nadano = flagiWlas.NadajFlage(flgW.Id, typeof(InsERT.Moria.ModelDanych.DokumentZK), dokId);
                         }
 
-                        result = test.Value;
+                        result = nadano.Value;
                     }
                 }
             }
