@@ -625,9 +625,9 @@ namespace lormeVan.Set.Zamowienia
                 // Removal and RW creation turn off the shop status update for this order.
                 dane.IsUpdateShopStatus = false;
                 if (result)
-                    EventID = 7;
+                    EventID = (int)EventIdEnum.ZamowienieUsuniete;
                 else
-                    EventID = 8;
+                    EventID = (int)EventIdEnum.ZamowienieNieUsuniete;
             }
             else
             {
@@ -636,7 +636,7 @@ namespace lormeVan.Set.Zamowienia
                 // failed with event 27 even when the order itself was saved.
                 if (dane.WithoutStockOnWarehouse && !dane.Kompletacja)
                 {
-                    EventID = 27;
+                    EventID = (int)EventIdEnum.BlokadaImportuBrakuTowaru;
                     ErrMsg = $"Zamówienie: *{dane.NrShop}* . Włączono blokadę importu zamówień z powodu braku towaru.";
                     result = false;
                 }
