@@ -467,18 +467,18 @@ namespace lormeVan.Set.Zamowienia
                 using (dcDataContext context = new dcDataContext(Conn))
                 {
                     context.Transaction = Trans;
-                    var rl = new List<Stany>();
+                    var stany = new List<Stany>();
 
                     if (isCheckStanMagazyn)
                     {
-                        rl = context.ExecuteQuery<Stany>(sql, zamowienieId, System.DateTime.Now.ToShortDateString()).ToList();
+                        stany = context.ExecuteQuery<Stany>(sql, zamowienieId, System.DateTime.Now.ToShortDateString()).ToList();
                     }
                     else
                     {
-                        rl = context.ExecuteQuery<Stany>(sql, parametry.ToArray()).ToList();
+                        stany = context.ExecuteQuery<Stany>(sql, parametry.ToArray()).ToList();
                     }
 
-                    foreach (var w in rl)
+                    foreach (var w in stany)
                     {
                         Linia xLine = null;
                         DistributorSearch xDistributor = null;
@@ -500,23 +500,23 @@ namespace lormeVan.Set.Zamowienia
                         // itself. For example, CurrentQty 10, Reservation 6, Qty 4 gives 10 - 2 =
                         // 8 available, so the line is complete. Without reservation, it gives 10 -
                         // 6 = 4 available.
-                        var stan2 = rezerwacja ? w.Reservation - w.Qty : w.Reservation;
-                        var stanauto = w.CurrentQty - stan2;
+                        var zarezerwowane = rezerwacja ? w.Reservation - w.Qty : w.Reservation;
+                        var stan = w.CurrentQty - zarezerwowane;
                         // A negative result (reservations above stock) is clamped to 0, so the
                         // shortfall is never larger than the full ordered quantity.
-                        if (stanauto < 0) stanauto = 0;
+                        if (stan < 0) stan = 0;
 
-                        if (stanauto == 0 || stanauto < w.Qty)
+                        if (stan == 0 || stan < w.Qty)
                         {
                             if (c.Complete)
                                 c.Complete = false;
                         }
 
-                        if (stanauto < w.Qty)
+                        if (stan < w.Qty)
                         {
                             // Quantity still missing. For example, 2 available against 5 ordered
                             // gives 3.
-                            var diff = Math.Abs(stanauto - w.Qty);
+                            var diff = Math.Abs(stan - w.Qty);
                             if( xLine != null && xDistributor != null)
                             {
                                 if(!string.IsNullOrEmpty(xLine.PurchaseCurrencyCode))
