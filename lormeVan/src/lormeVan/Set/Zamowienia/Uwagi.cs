@@ -72,16 +72,16 @@ namespace lormeVan.Set.Zamowienia
                                 {
                                     continue;
                                 }
-                                foreach (var property2 in item.GetType().GetProperties())
+                                foreach (var propertyAdresu in item.GetType().GetProperties())
                                 {
-                                    IList<CustomAttributeData> attributesList2 = property2.GetCustomAttributesData();
-                                    if (attributesList2.Count > 0)
+                                    IList<CustomAttributeData> attributesListAdresu = propertyAdresu.GetCustomAttributesData();
+                                    if (attributesListAdresu.Count > 0)
                                     {
-                                        foreach (CustomAttributeData att in attributesList2)
+                                        foreach (CustomAttributeData att in attributesListAdresu)
                                         {
                                             if (att.AttributeType.Name == "DisplayNameAttribute")
                                             {
-                                                object val = property2.GetValue(item);
+                                                object val = propertyAdresu.GetValue(item);
                                                 if (val != null)
                                                 {
                                                     var type = att.ConstructorArguments[0];
