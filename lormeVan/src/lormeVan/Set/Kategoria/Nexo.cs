@@ -66,8 +66,8 @@ namespace lormeVan.Set.Kategoria
                     {
                         string tmpErrMsg = string.Empty;
                         foreach (ITypedDataErrorInfo item in cecha.Bledy)
-                            foreach (IGrouping<IDataError, string> item2 in item.MemberErrors)
-                                tmpErrMsg += item2.Key?.ToString() + Environment.NewLine;
+                            foreach (IGrouping<IDataError, string> error in item.MemberErrors)
+                                tmpErrMsg += error.Key?.ToString() + Environment.NewLine;
 
                         ReturnId = -1;
                         ErrMsg = tmpErrMsg;
@@ -124,8 +124,8 @@ namespace lormeVan.Set.Kategoria
                                 {
                                     foreach (ITypedDataErrorInfo item in asortyment.Bledy)
                                     {
-                                        foreach (IGrouping<IDataError, string> item2 in item.MemberErrors)
-                                            this.ErrMsg += item2.Key?.ToString() + Environment.NewLine;
+                                        foreach (IGrouping<IDataError, string> error in item.MemberErrors)
+                                            this.ErrMsg += error.Key?.ToString() + Environment.NewLine;
 
                                         ret = false;
                                     }
@@ -140,8 +140,8 @@ namespace lormeVan.Set.Kategoria
                         {
                             foreach (ITypedDataErrorInfo item in tmpCecha.Bledy)
                             {
-                                foreach (IGrouping<IDataError, string> item2 in item.MemberErrors)
-                                    this.ErrMsg += item2.Key?.ToString() + Environment.NewLine;
+                                foreach (IGrouping<IDataError, string> error in item.MemberErrors)
+                                    this.ErrMsg += error.Key?.ToString() + Environment.NewLine;
 
                                 ret = false;
                             }
