@@ -319,26 +319,26 @@ namespace lormeVan.Set.Zamowienia
 						message.Msg = "Brak połączenia ze Sferą Navireo.";
 					}
 				}
-				catch (Exception ex2)
+				catch (Exception ex)
 				{
 					message.Result = false;
-					if (ex2.Message.Contains("0x"))
+					if (ex.Message.Contains("0x"))
 					{
-						string error2 = lormeVan.Set.Connection.Error.GetError(ex2.Message.Split(':')[1].Trim());
-						if (string.IsNullOrEmpty(error2))
+						string error = lormeVan.Set.Connection.Error.GetError(ex.Message.Split(':')[1].Trim());
+						if (string.IsNullOrEmpty(error))
 						{
-							message.Msg = ex2.Message;
+							message.Msg = ex.Message;
 						}
 						else
 						{
-							message.Msg = error2;
+							message.Msg = error;
 						}
 					}
 					else
 					{
-						message.Msg = ex2.Message;
+						message.Msg = ex.Message;
 					}
-					message.StackTrace = ex2.StackTrace;
+					message.StackTrace = ex.StackTrace;
 				}
 				if (navireo != null)
 				{
