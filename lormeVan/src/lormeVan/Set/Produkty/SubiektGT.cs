@@ -2297,9 +2297,9 @@ namespace lormeVan.Set.Produkty
 
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ErrMsg = ex1.Message;
+                ErrMsg = ex.Message;
             }
 
             return ret;
