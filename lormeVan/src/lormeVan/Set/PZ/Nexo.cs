@@ -291,7 +291,7 @@ namespace lormeVan.Set.PZ
                 Konfiguracja config = ((Uchwyt)Conn).PodajObiektTypu<IKonfiguracje>().DaneDomyslne.PrzyjecieZewnetrzne;
                 if (one2one)
                 {
-                    foreach (var _l in lines.GroupBy(a => new {
+                    foreach (var grupa in lines.GroupBy(a => new {
                         a.OrderNumber,
                         a.ShopId,
                         a.Distributor,
@@ -306,27 +306,27 @@ namespace lormeVan.Set.PZ
                     {
 
                         // The lines of this document are the members of the group.
-                        var __lines = _l.ToList();
+                        var linieGrupy = grupa.ToList();
 
-                        var firstLine = __lines.FirstOrDefault();
-                        Message result_pz = AddPrzyjecie(__lines
-                                                        , _l.Key.OrderNumber
-                                                        , _l.Key.ShopId
-                                                        , string.Format("{0}/{1}", _l.Key.OrderNumber, _l.Key.Distributor)
-                                                        , _l.Key.DistributoraTaxID
-                                                        , _l.Key.DistributorId
-                                                        , _l.Key.Warehouse
-                                                        , _l.Key.CenyNetto
-                                                        , _l.Key.Cennik
-                                                        , _l.Key.SkutekMagazynowy
-                                                        , _l.Key.Waluta);
+                        var firstLine = linieGrupy.FirstOrDefault();
+                        Message result_pz = AddPrzyjecie(linieGrupy
+                                                        , grupa.Key.OrderNumber
+                                                        , grupa.Key.ShopId
+                                                        , string.Format("{0}/{1}", grupa.Key.OrderNumber, grupa.Key.Distributor)
+                                                        , grupa.Key.DistributoraTaxID
+                                                        , grupa.Key.DistributorId
+                                                        , grupa.Key.Warehouse
+                                                        , grupa.Key.CenyNetto
+                                                        , grupa.Key.Cennik
+                                                        , grupa.Key.SkutekMagazynowy
+                                                        , grupa.Key.Waluta);
 
                         msgs.Add(result_pz);
                     }
                 }
                 else
                 {
-                    foreach (var _l in lines.GroupBy(a => new
+                    foreach (var grupa in lines.GroupBy(a => new
                     {
                         a.Distributor,
                         a.DistributoraTaxID,
@@ -341,25 +341,25 @@ namespace lormeVan.Set.PZ
 
                         // The lines of this document are the members of the group. Lines from
                         // different orders are therefore merged into one PZ.
-                        var __lines = _l.ToList();
+                        var linieGrupy = grupa.ToList();
 
-                        var firstLine = __lines.FirstOrDefault();
-                        Message result_pz = AddPrzyjecie(__lines
+                        var firstLine = linieGrupy.FirstOrDefault();
+                        Message result_pz = AddPrzyjecie(linieGrupy
                                                         , firstLine.OrderNumber
                                                         , firstLine.ShopId
-                                                        , string.Format("{0}/{1}", firstLine.OrderNumber, _l.Key.Distributor)
-                                                        , _l.Key.DistributoraTaxID
-                                                        , _l.Key.DistributorId
-                                                        , _l.Key.Warehouse
-                                                        , _l.Key.CenyNetto
-                                                        , _l.Key.Cennik
-                                                        , _l.Key.SkutekMagazynowy
-                                                        , _l.Key.Waluta);
+                                                        , string.Format("{0}/{1}", firstLine.OrderNumber, grupa.Key.Distributor)
+                                                        , grupa.Key.DistributoraTaxID
+                                                        , grupa.Key.DistributorId
+                                                        , grupa.Key.Warehouse
+                                                        , grupa.Key.CenyNetto
+                                                        , grupa.Key.Cennik
+                                                        , grupa.Key.SkutekMagazynowy
+                                                        , grupa.Key.Waluta);
 
                         // One PZ may cover several shop orders. Its result is copied once per
                         // line, each copy carrying that line's ShopId, so every order gets its own
                         // status.
-                        var __msgrp = __lines.Select(a => new Message
+                        var __msgrp = linieGrupy.Select(a => new Message
                         {
                             DocumentType = result_pz.DocumentType,
                             Id = result_pz.Id,
@@ -1026,7 +1026,7 @@ namespace lormeVan.Set.PZ
                 }
                 if (dane.One2One)
                 {
-                    foreach (var _l in lines.GroupBy(a => new
+                    foreach (var grupa in lines.GroupBy(a => new
                     {
                         a.OrderNumber,
                         a.ShopId,
@@ -1041,7 +1041,7 @@ namespace lormeVan.Set.PZ
                     }).ToList())
                     {
 
-                        var __lines = _l.ToList();
+                        var linieGrupy = grupa.ToList();
 
                         // A new Guid per group keeps concurrent or repeated runs from reading each
                         // other's files.
@@ -1058,24 +1058,24 @@ namespace lormeVan.Set.PZ
                         // positive value overwrites Cennik on the shared line objects.
                         if (CennikID > 0)
                         {
-                            __lines.ForEach(a => {
+                            linieGrupy.ForEach(a => {
                                  a.Cennik = CennikID;
                              });
                         }
 
                         var content = JsonConvert.SerializeObject(new Document
                         {
-                            Lines = __lines,
-                            OrderNumber = _l.Key.OrderNumber,
-                            ShopId = _l.Key.ShopId,
-                            NumerWewnetrzny = string.Format("{0}/{1}", _l.Key.OrderNumber, _l.Key.Distributor),
-                            DistributorId = _l.Key.DistributorId,
-                            Warehouse = _l.Key.Warehouse,
-                            CenyNetto = _l.Key.CenyNetto,
+                            Lines = linieGrupy,
+                            OrderNumber = grupa.Key.OrderNumber,
+                            ShopId = grupa.Key.ShopId,
+                            NumerWewnetrzny = string.Format("{0}/{1}", grupa.Key.OrderNumber, grupa.Key.Distributor),
+                            DistributorId = grupa.Key.DistributorId,
+                            Warehouse = grupa.Key.Warehouse,
+                            CenyNetto = grupa.Key.CenyNetto,
                             CennikId = CennikID,
-                            SkutekMagazynowy = _l.Key.SkutekMagazynowy,
+                            SkutekMagazynowy = grupa.Key.SkutekMagazynowy,
                             TaxID = dane.SourceTaxID,
-                            Waluta = _l.Key.Waluta,
+                            Waluta = grupa.Key.Waluta,
                             PaymentId = dane.DestinationPaymentId
                         });
 
@@ -1132,16 +1132,16 @@ namespace lormeVan.Set.PZ
                                  // number is stored as the external number and in the remarks of
                                  // the purchase document.
                                  var result_invoice = AddPurchaseInvoice(msg.Lines
-                                                                        , _l.Key.OrderNumber
-                                                                        , _l.Key.ShopId
-                                                                        , string.Format("{0}/{1}", _l.Key.OrderNumber, _l.Key.Distributor)
-                                                                        , _l.Key.DistributoraTaxID
-                                                                        , _l.Key.DistributorId
-                                                                        , _l.Key.Warehouse
-                                                                        , _l.Key.CenyNetto
-                                                                        , _l.Key.Cennik
-                                                                        , _l.Key.SkutekMagazynowy
-                                                                        , _l.Key.Waluta
+                                                                        , grupa.Key.OrderNumber
+                                                                        , grupa.Key.ShopId
+                                                                        , string.Format("{0}/{1}", grupa.Key.OrderNumber, grupa.Key.Distributor)
+                                                                        , grupa.Key.DistributoraTaxID
+                                                                        , grupa.Key.DistributorId
+                                                                        , grupa.Key.Warehouse
+                                                                        , grupa.Key.CenyNetto
+                                                                        , grupa.Key.Cennik
+                                                                        , grupa.Key.SkutekMagazynowy
+                                                                        , grupa.Key.Waluta
                                                                         , dane, msg.Msg, dane.TypeDoc);
 
                                 msgs.Add(result_invoice);
@@ -1170,7 +1170,7 @@ namespace lormeVan.Set.PZ
                                 Id = 0,
                                 Result = false,
                                 Msg = string.Format("Nie wykonał się program B2B. Nie znaleziono pliku wynikowego po stronie dawcy: {0}", outputFilePath),
-                                ShopId = _l.Key.ShopId,
+                                ShopId = grupa.Key.ShopId,
                                 StackTrace = string.Empty
                             });
                         }
@@ -1189,7 +1189,7 @@ namespace lormeVan.Set.PZ
                 }
                 else
                 {
-                    foreach (var _l in lines.GroupBy(a => new
+                    foreach (var grupa in lines.GroupBy(a => new
                     {
                         a.Distributor,
                         a.DistributoraTaxID,
@@ -1202,7 +1202,7 @@ namespace lormeVan.Set.PZ
                     }).ToList())
                     {
 
-                        var __lines = _l.ToList();
+                        var linieGrupy = grupa.ToList();
 
                         // This holds one line per SKU. Later lines with an SKU already present add
                         // their Qty to that first line object. The object is shared with the
@@ -1217,12 +1217,12 @@ namespace lormeVan.Set.PZ
                         // too, since the lists share them.
                         if (CennikID > 0)
                         {
-                            __lines.ForEach(a => {
+                            linieGrupy.ForEach(a => {
                                  a.Cennik = CennikID;
                              });
                         }
 
-                        foreach (var line in __lines)
+                        foreach (var line in linieGrupy)
                         {
                             var findedMsg =  __linesDict.Where(a => a.SKU == line.SKU).FirstOrDefault();
 
@@ -1239,8 +1239,8 @@ namespace lormeVan.Set.PZ
                         // Every distinct order number in the group, comma-joined in first-seen
                         // order. The last of them is used to build NumerWewnetrzny. For example,
                         // orders A1,A2 from distributor D give "A1,A2" and "A2/D".
-                        string orderNumber = string.Join(",", __lines.GroupBy(a => a.OrderNumber).Select(a => a.Key));
-                        string orderNumberLast = __lines
+                        string orderNumber = string.Join(",", linieGrupy.GroupBy(a => a.OrderNumber).Select(a => a.Key));
+                        string orderNumberLast = linieGrupy
                                                 .GroupBy(a => a.OrderNumber)
                                                 .Select(a => a.Key).Last();
                         
@@ -1257,14 +1257,14 @@ namespace lormeVan.Set.PZ
                             Lines = __linesDict,
                              OrderNumber = orderNumber,
                             ShopId = dane.ShopId,
-                            NumerWewnetrzny = string.Format("{0}/{1}", orderNumberLast, _l.Key.Distributor),
-                            DistributorId = _l.Key.DistributorId,
-                            Warehouse = _l.Key.Warehouse,
-                            CenyNetto = _l.Key.CenyNetto,
+                            NumerWewnetrzny = string.Format("{0}/{1}", orderNumberLast, grupa.Key.Distributor),
+                            DistributorId = grupa.Key.DistributorId,
+                            Warehouse = grupa.Key.Warehouse,
+                            CenyNetto = grupa.Key.CenyNetto,
                             CennikId = CennikID,
-                            SkutekMagazynowy = _l.Key.SkutekMagazynowy,
+                            SkutekMagazynowy = grupa.Key.SkutekMagazynowy,
                             TaxID = dane.SourceTaxID,
-                            Waluta = _l.Key.Waluta,
+                            Waluta = grupa.Key.Waluta,
                             PaymentId = dane.DestinationPaymentId
                         });
 
@@ -1308,19 +1308,19 @@ namespace lormeVan.Set.PZ
                                 var result_invoice = AddPurchaseInvoice(msg.Lines
                                                                         , orderNumber
                                                                         , dane.ShopId
-                                                                        , string.Format("{0}/{1}", orderNumberLast, _l.Key.Distributor)
-                                                                        , _l.Key.DistributoraTaxID
-                                                                        , _l.Key.DistributorId
-                                                                        , _l.Key.Warehouse
-                                                                        , _l.Key.CenyNetto
-                                                                        , _l.Key.Cennik
-                                                                        , _l.Key.SkutekMagazynowy
-                                                                        , _l.Key.Waluta
+                                                                        , string.Format("{0}/{1}", orderNumberLast, grupa.Key.Distributor)
+                                                                        , grupa.Key.DistributoraTaxID
+                                                                        , grupa.Key.DistributorId
+                                                                        , grupa.Key.Warehouse
+                                                                        , grupa.Key.CenyNetto
+                                                                        , grupa.Key.Cennik
+                                                                        , grupa.Key.SkutekMagazynowy
+                                                                        , grupa.Key.Waluta
                                                                         , dane, msg.Msg, dane.TypeDoc);
                                 // The group's one purchase document is reported once per distinct
                                 // ShopId in the group. This lets every shop order covered by the
                                 // merged document receive the same Id and status.
-                                foreach (var o in __lines.GroupBy(a => a.ShopId))
+                                foreach (var o in linieGrupy.GroupBy(a => a.ShopId))
                                     {
                                         msgs.Add(new Message
                                         {
@@ -1339,7 +1339,7 @@ namespace lormeVan.Set.PZ
                             
                             // The helper's result is repeated for each distinct ShopId in the
                             // group.
-                            foreach (var o in __lines.GroupBy(a => a.ShopId))
+                            foreach (var o in linieGrupy.GroupBy(a => a.ShopId))
                             {
                                 msgs.Add(new Message
                                 {

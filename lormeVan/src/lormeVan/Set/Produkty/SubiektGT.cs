@@ -3236,9 +3236,9 @@ Cast(case when UPPER(Cast({5} as nvarchar(50))) = 'TAK' then 1 else 0 end  as bi
                               Regex.IsMatch(Konfiguracja.FieldEqualPrice, @"^tw_\w+$") ? Konfiguracja.FieldEqualPrice : "'0'" //// Pole równej ceny
                                                                                                                   );
 
-                        var result2 = db.Database.SqlQuery<PriceERP>(spName).ToList();
+                        var cenyERP = db.Database.SqlQuery<PriceERP>(spName).ToList();
 
-                        foreach (var prod in result2)
+                        foreach (var prod in cenyERP)
                         {
                             BulkProdukt product = products.Where(a => a.Id == prod.Id).FirstOrDefault();
                             if (product != null)
