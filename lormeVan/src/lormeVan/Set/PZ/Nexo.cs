@@ -359,7 +359,7 @@ namespace lormeVan.Set.PZ
                         // One PZ may cover several shop orders. Its result is copied once per
                         // line, each copy carrying that line's ShopId, so every order gets its own
                         // status.
-                        var __msgrp = linieGrupy.Select(a => new Message
+                        var wynikiLinii = linieGrupy.Select(a => new Message
                         {
                             DocumentType = result_pz.DocumentType,
                             Id = result_pz.Id,
@@ -369,7 +369,7 @@ namespace lormeVan.Set.PZ
                             StackTrace = result_pz.StackTrace
                         }).ToList();
 
-                        msgs.AddRange(__msgrp);
+                        msgs.AddRange(wynikiLinii);
                     }
                 }
 
@@ -1207,7 +1207,7 @@ namespace lormeVan.Set.PZ
                         // This holds one line per SKU. Later lines with an SKU already present add
                         // their Qty to that first line object. The object is shared with the
                         // caller's list, so the caller's line also ends up with the summed Qty.
-                        List<DropShippingOrder> __linesDict = new List<DropShippingOrder>();
+                        List<DropShippingOrder> liniePoSKU = new List<DropShippingOrder>();
 
                         int CennikID = 0;
                         int.TryParse(dane.PriceList, out CennikID);
@@ -1224,15 +1224,15 @@ namespace lormeVan.Set.PZ
 
                         foreach (var line in linieGrupy)
                         {
-                            var findedMsg =  __linesDict.Where(a => a.SKU == line.SKU).FirstOrDefault();
+                            var znalezionaLinia =  liniePoSKU.Where(a => a.SKU == line.SKU).FirstOrDefault();
 
-                            if (findedMsg==null)
+                            if (znalezionaLinia==null)
                             {
-                                __linesDict.Add(line);
+                                liniePoSKU.Add(line);
                             }
                             else
                             {
-                                findedMsg.Qty += line.Qty;
+                                znalezionaLinia.Qty += line.Qty;
                             }
                         }
 
@@ -1254,7 +1254,7 @@ namespace lormeVan.Set.PZ
                         // cover several shop orders.
                         var content = JsonConvert.SerializeObject(new Document
                         {
-                            Lines = __linesDict,
+                            Lines = liniePoSKU,
                              OrderNumber = orderNumber,
                             ShopId = dane.ShopId,
                             NumerWewnetrzny = string.Format("{0}/{1}", orderNumberLast, grupa.Key.Distributor),
