@@ -105,7 +105,7 @@ namespace emoToolKit.ERP
         /// Subiekta GT: podstawowy telefon płatnika dokumentu; w bazie programu: telefon zapisany
         /// przy zamówieniu przeniesionym do tego dokumentu.
         /// </summary>
-        public static string GetSubiektTelefon(int dokument, string connStr)
+        public static string GetSubiektMail(int dokument, string connStr)
         {
             if (dokument <= 0)
                 return string.Empty;

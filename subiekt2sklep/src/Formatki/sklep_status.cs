@@ -371,7 +371,7 @@ namespace subiekt2sklep.Formatki
                                         ctx.SingleUpdate(row);
                                     }
 
-                                    string tel = emoToolKit.ERP.SMS.GetSubiektTelefon(dr.Id, ConnStr);
+                                    string tel = emoToolKit.ERP.SMS.GetSubiektMail(dr.Id, ConnStr);
                                     // An SMS goes out only when the status template enables it,
                                     // SMS is switched on, and a recipient was found for the
                                     // document. A failed send is only logged, and the report entry

@@ -950,7 +950,7 @@ namespace subiekt2sklep.Formatki.Subiekt
                                 if (string.IsNullOrEmpty(tel))
                                 {
                                     //Połączenie z subiektem i odczytanie nr tel z nabywcy
-                                    tel = emoToolKit.ERP.SMS.GetSubiektTelefon(dok, dodatki);
+                                    tel = emoToolKit.ERP.SMS.GetSubiektMail(dok, dodatki);
                                 }
                                 string text = string.Empty;
                                 string textHtml = string.Empty;
