@@ -152,7 +152,7 @@ namespace subiekt2sklep.Formatki
                 {
                     string zapytanie = string.Empty;
                     // Only program ids 1 and 6 or 2 and 7 have a country table. Any other id
-                    // leaves the query zapytanie empty, no query runs, and an empty list comes back.
+                    // leaves zapytanie (the query text) empty, no query runs, and an empty list comes back.
                     switch (ProgramId)
                     {
                         case 1:
