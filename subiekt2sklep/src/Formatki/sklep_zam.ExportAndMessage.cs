@@ -33,28 +33,28 @@ namespace subiekt2sklep.Formatki {
     {
         public partial class ExportInput
         {
-            private EventLogHelper duo;
-            private SMS dup;
-            private List<sklep_zam.Przydzial> duq;
+            private EventLogHelper _evLog;
+            private SMS _uSMS;
+            private List<sklep_zam.Przydzial> _lPrzydzial;
             private string dur;
             private string dus;
-            private bool dut;
-            private int? duu;
-            private bool duv;
-            private string duw;
-            private string dux;
-            private DateTime duy;
+            private bool _oneOrder;
+            private int? _oneOrderID;
+            private bool _unlockBSW;
+            private string _connStrEmo;
+            private string _connStr;
+            private DateTime _zamUpdateData;
             private DateTime _timeStart;
 
             public EventLogHelper evLog
             {
                 get
                 {
-                    return duo;
+                    return _evLog;
                 }
                 set
                 {
-                    duo = value;
+                    _evLog = value;
                 }
             }
 
@@ -62,11 +62,11 @@ namespace subiekt2sklep.Formatki {
             {
                 get
                 {
-                    return dup;
+                    return _uSMS;
                 }
                 set
                 {
-                    dup = value;
+                    _uSMS = value;
                 }
             }
 
@@ -78,11 +78,11 @@ namespace subiekt2sklep.Formatki {
             {
                 get
                 {
-                    return duq;
+                    return _lPrzydzial;
                 }
                 set
                 {
-                    duq = value;
+                    _lPrzydzial = value;
                 }
             }
 
@@ -114,11 +114,11 @@ namespace subiekt2sklep.Formatki {
             {
                 get
                 {
-                    return dut;
+                    return _oneOrder;
                 }
                 set
                 {
-                    dut = value;
+                    _oneOrder = value;
                 }
             }
 
@@ -130,11 +130,11 @@ namespace subiekt2sklep.Formatki {
             {
                 get
                 {
-                    return duu;
+                    return _oneOrderID;
                 }
                 set
                 {
-                    duu = value;
+                    _oneOrderID = value;
                 }
             }
 
@@ -142,11 +142,11 @@ namespace subiekt2sklep.Formatki {
             {
                 get
                 {
-                    return duv;
+                    return _unlockBSW;
                 }
                 set
                 {
-                    duv = value;
+                    _unlockBSW = value;
                 }
             }
 
@@ -154,11 +154,11 @@ namespace subiekt2sklep.Formatki {
             {
                 get
                 {
-                    return duw;
+                    return _connStrEmo;
                 }
                 set
                 {
-                    duw = value;
+                    _connStrEmo = value;
                 }
             }
 
@@ -166,11 +166,11 @@ namespace subiekt2sklep.Formatki {
             {
                 get
                 {
-                    return dux;
+                    return _connStr;
                 }
                 set
                 {
-                    dux = value;
+                    _connStr = value;
                 }
             }
 
@@ -182,11 +182,11 @@ namespace subiekt2sklep.Formatki {
             {
                 get
                 {
-                    return duy;
+                    return _zamUpdateData;
                 }
                 set
                 {
-                    duy = value;
+                    _zamUpdateData = value;
                 }
             }
 
