@@ -253,6 +253,7 @@ namespace Tests
         {
             Assert.Equal("ABC", pomoc.CheckSymbol("ABC--12", "--"));
             Assert.True(pomoc.CheckWyjatkiWykluczenia("Kabel USB", new[] { "zestaw", " " }));
+            Assert.True(emo.SharedCode.webAPI.Order.pomoc.CheckWyjatkiWykluczenia("Kabel USB", new[] { "zestaw", " " }));
         }
         // Nexo goods receipts for drop-shipping lines in merged mode: two groups that differ only
         // in the net flag each get a receipt with their own line, not with every line of the

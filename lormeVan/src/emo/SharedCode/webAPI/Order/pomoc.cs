@@ -18,8 +18,8 @@ namespace emo.SharedCode.webAPI.Order
 
         /// <summary>
         /// Returns false when the name contains any non-empty phrase, ignoring case. For example,
-        /// "Kabel USB" with phrases {"usb"} gives false. Phrases are trimmed, but a whitespace-only
-        /// phrase trims to empty and matches every name.
+        /// "Kabel USB" with phrases {"usb"} gives false. Phrases are trimmed, and a whitespace-only
+        /// phrase is skipped.
         /// </summary>
         public static bool CheckWyjatkiWykluczenia(string nazwa, string[] wyjatki)
         {
@@ -27,7 +27,7 @@ namespace emo.SharedCode.webAPI.Order
 
             foreach (var item in wyjatki)
             {
-                if (item != String.Empty && nazwa.ToLower().Contains(item.Trim().ToLower()))
+                if (!string.IsNullOrWhiteSpace(item) && nazwa.ToLower().Contains(item.Trim().ToLower()))
                 {
                     canWarehouseMm = false;
                     break;
