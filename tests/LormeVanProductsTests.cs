@@ -100,7 +100,7 @@ namespace Tests
                 ("produktkpl", 1, "tw_Symbol kpl_Liczba kpl_IdProduktKpl"),
                 ("magazyn_cechy", 2, "st_Stan st_StanRez st_MagId mag_Glowny"),
                 ("rozmiarySzybkoWatek", 2, "cht_IdTowar Cecha"),
-                ("parametryLista4", 8, "Eksport Symbol Name Value Order TypeParametr"),
+                ("parametryLista4", 9, "Eksport Symbol Name Value Order TypeParametr"),
                 ("zamowieniaDostawcy", 1, "Eksport Symbol NIP Nazwa Ilosc Wymagane"),
                 ("PakowanieItem", 7, "OrderID LP SKU Qty Location Image"),
                 ("pokazProduktywKategorii", 1, "ID Symbol Nazwa Zaznacz Sklep"),
@@ -111,6 +111,15 @@ namespace Tests
                 foreach (string kolumna in kolumny.Split(' '))
                     Assert.True(System.Text.RegularExpressions.Regex.IsMatch(tekst, $@"\b{kolumna}\b"), $"{nazwa}: {kolumna}");
             }
+        }
+        // Subiekt GT's field parameters query takes the join clause after the product join and
+        // the parameter type, given last, as the TypeParametr value.
+        [Fact]
+        public void SubiektGtFieldParametersQueryTypesByTheGivenType()
+        {
+            string tekst = string.Format(ConfigurationManager.GetWartosc(1, "parametryLista4"), "Kolor", "pwd_Tekst01", "tw_Symbol", "LEFT JOIN pw_Dane alias1 on (1=1)", "pwd_Tekst01", 1, "tw_SklepInternet", 0, "Tekst");
+
+            Assert.Contains("'Tekst' [TypeParametr]", tekst);
         }
         // The web API product writer (ERP code 7) sends the configured maximum margin field as
         // the maximum margin source, and asks for the virtual stock reset only when the caller

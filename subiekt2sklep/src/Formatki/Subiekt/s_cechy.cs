@@ -496,7 +496,7 @@ namespace subiekt2sklep.Formatki.Subiekt
 
                                             query += string.Format(
                                                 lormeVan.Get.Query.ConfigurationManager.GetWartosc(input.IdProgramu, "parametryLista4"),
-                                                p.Name, p.Field.ToString(), input.uProdukty.SklepSymbolProduktu, whereInput, Wartosc, ii, znacznik, p.Order);
+                                                p.Name, p.Field.ToString(), input.uProdukty.SklepSymbolProduktu, whereInput, Wartosc, ii, znacznik, p.Order, type);
                                         }
                                         else
                                         {

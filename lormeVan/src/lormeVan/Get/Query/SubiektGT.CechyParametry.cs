@@ -118,7 +118,7 @@ namespace lormeVan.Get.Query
 
         public string parametryLista4()
         {
-            return "SELECT CAST( 1 as bit) as Eksport, t.{2} as Symbol, '{0}' as [Name], alias{5}.{4} as [Value], cast({7} as int) as [Order], '{3}' [TypeParametr] FROM pw_Dane  Inner JOIN tw__Towar t on (pwd_IdObiektu=t.tw_Id and t.{6} = 1) {3} WHERE pwd_TypObiektu=-14 and {1} is not null and LEN({1})>0";
+            return "SELECT CAST( 1 as bit) as Eksport, t.{2} as Symbol, '{0}' as [Name], alias{5}.{4} as [Value], cast({7} as int) as [Order], '{8}' [TypeParametr] FROM pw_Dane  Inner JOIN tw__Towar t on (pwd_IdObiektu=t.tw_Id and t.{6} = 1) {3} WHERE pwd_TypObiektu=-14 and {1} is not null and LEN({1})>0";
         }
 
         public string SearchParameters()
