@@ -550,7 +550,7 @@ namespace lormeVan.Fiscalization.Tools
         /// </summary>
         [Obfuscation]
         [DllImport("elzabdr.dll", CallingConvention = CallingConvention.StdCall)]
-        unsafe public static extern Int32 pDisplayFP600(Int32 Number, char* Caption);
+        public static extern Int32 pDisplayFP600(Int32 Number, [MarshalAs(UnmanagedType.LPStr)] String Caption);
 
         /// <summary>
         /// 10.1.43 ChangeTime - Funkcja służy do zmiany bieżącej godziny ustawionej w pamięci urządzenia.
