@@ -35,8 +35,8 @@ namespace subiekt2sklep.Helpers
 
             bool exists = ServiceExists(cfg.ServiceName);
 
-            // buduj binPath: <Exe> <args>
-            string binPath = Quote(cfg.ExePath + (string.IsNullOrWhiteSpace(cfg.ExeArgs) ? "" : " " + EscapeQuotes(cfg.ExeArgs)));
+            // buduj binPath: "<Exe>" <args>; ścieżka EXE we własnych cudzysłowach, bo folder może mieć spacje
+            string binPath = Quote("\\\"" + cfg.ExePath + "\\\"" + (string.IsNullOrWhiteSpace(cfg.ExeArgs) ? "" : " " + EscapeQuotes(cfg.ExeArgs)));
 
             if (!exists)
             {
