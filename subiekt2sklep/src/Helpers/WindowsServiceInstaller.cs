@@ -14,10 +14,10 @@ namespace subiekt2sklep.Helpers
     {
         private static string EscapeQuotes(string s)
         {
-            // Null and empty are returned unchanged; each quote becomes \\".
+            // Null and empty are returned unchanged; each quote becomes \", which sc.exe reads as a plain quote.
             if (string.IsNullOrEmpty(s)) return s;
             // w ArgsBinPath zostaje para cudzysłowów jako granice segmentu
-            return s.Replace("\"", @"\\""");
+            return s.Replace("\"", @"\""");
         }
 
         public static string GetArgsBinPath(string binData, string parameters)
