@@ -289,8 +289,8 @@ namespace subiekt2sklep
                                     string aSQL = "";
                                     // The database name is placed into the SQL as a bracketed
                                     // identifier. Doubling "]" keeps a name that contains it
-                                    // inside the brackets. The order ID itself is passed as the
-                                    // parameter @p0.
+                                    // inside the brackets. The order ID and the task's DocType are
+                                    // passed as the parameters @p0 and @p1.
                                     string erpDbName = input.ErpDB == null ? null : input.ErpDB.Replace("]", "]]");
 
                                     foreach (var log in Action.Scheduler)
@@ -305,17 +305,17 @@ namespace subiekt2sklep
                                             case 2:
                                             case 7:
                                                 {
-                                                    aSQL = string.Format(@"[{0}].dbo.dokumenty where dok_DokumentZaplacono = 1 AND dok_Id = @p0 and dok_TypDokumentu = ", erpDbName);
+                                                    aSQL = string.Format(@"SELECT dok_Id AS Id, dok_NrPelny AS Numer, dok_Symbol AS Symbol, dok_TypDokumentu AS DocType, khc_PlatnikVAT FROM [{0}].dbo.dokumenty where dok_DokumentZaplacono = 1 AND dok_Id = @p0 and dok_TypDokumentu = @p1", erpDbName);
                                                     break;
                                                 }
                                             default:
                                                 {
-                                                    aSQL = string.Format(@"[{0}].dbo.dokumenty where dok_Zaplacono = 1 AND dok_Id = @p0 and dok_TypDokumentu = ", erpDbName);
+                                                    aSQL = string.Format(@"SELECT dok_Id AS Id, dok_NrPelny AS Numer, dok_Symbol AS Symbol, dok_TypDokumentu AS DocType, khc_PlatnikVAT FROM [{0}].dbo.dokumenty where dok_Zaplacono = 1 AND dok_Id = @p0 and dok_TypDokumentu = @p1", erpDbName);
                                                     break;
                                                 }
                                         }
 
-                                        TypDokumentu k = model.Database.SqlQuery<TypDokumentu>(aSQL, parStr.OrderID).FirstOrDefault();
+                                        TypDokumentu k = model.Database.SqlQuery<TypDokumentu>(aSQL, parStr.OrderID, parStr.DocType).FirstOrDefault();
                                         if (k != null)
                                         {
                                             // The Symbol returned by the query is overwritten only
