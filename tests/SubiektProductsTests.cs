@@ -232,6 +232,20 @@ namespace Tests
             Assert.Equal(string.Empty, s_grupa.GetCategoryPath(42, kategorie));
         }
 
+        // A product's shop category on export (Produkty): its path runs from the root through its parents, by the
+        // shop ids of the categories stored for the setting.
+        [Fact]
+        public void ExportedCategoryPathRunsFromTheRoot()
+        {
+            var kategorie = new List<subiekt2sklep.model.kategorie>
+            {
+                new subiekt2sklep.model.kategorie { kat_SklepId = 3, kat_Nazwa = "Ogród", kat_Rodzic = 0 },
+                new subiekt2sklep.model.kategorie { kat_SklepId = 7, kat_Nazwa = "Narzędzia", kat_Rodzic = 3 }
+            };
+            using (var form = new s_produkty(NoServer, NoServer))
+                Assert.Equal("\\Ogród\\Narzędzia", Wywolaj(form, "GetTree", 7L, kategorie));
+        }
+
         // Shop categories to the ERP: checking the stored categories against the shop without the
         // program's database reports an error with the check's own message.
         [Fact]

@@ -15,16 +15,17 @@ namespace subiekt2sklep.Formatki
 	public partial class s_produkty : RadForm
 	{
 		/// <summary>
-		/// Builds a backslash-prefixed path by recursing on each category whose kat_Rodzic_Id
-		/// equals id; with no matching categories the result is empty.
+		/// Builds the backslash-prefixed path of the category whose kat_SklepId equals id, from the
+		/// main category down, by recursing on its kat_Rodzic; with no matching category the
+		/// result is empty.
 		/// </summary>
 		private static string GetTree(long id, List<kategorie> lkat)
 		{
 			string sciezka = string.Empty;
-			foreach (kategorie item in lkat.Where((kategorie p) => p.kat_Rodzic.GetValueOrDefault() == id))
+			foreach (kategorie item in lkat.Where((kategorie p) => p.kat_SklepId.GetValueOrDefault() == id))
 			{
-				sciezka += "\\";
 				sciezka += GetTree(item.kat_Rodzic.GetValueOrDefault(), lkat);
+				sciezka += "\\";
 				sciezka += item.kat_Nazwa;
 			}
 			return sciezka;
