@@ -409,7 +409,7 @@ namespace subiekt2sklep.Formatki.Przesylki
                                             contactPerson = "Sprzedający",
                                             contactPhone = item.Phone,
                                             country = sprzedawca.Kraj,
-                                            IsCompany = string.IsNullOrEmpty(item.TaxID) ? true : false,
+                                            IsCompany = string.IsNullOrEmpty(item.TaxID) ? false : true,
                                             postalCode = postalCode,
                                             street = street,
                                             isPackstation = false,
