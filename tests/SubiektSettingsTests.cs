@@ -188,6 +188,18 @@ namespace Tests
             }
         }
 
+        // A rule's list field offers the choices its method names: cash on delivery offers with and without it, the
+        // field choice the rule fields.
+        [Fact]
+        public void AutomationRuleListOffersTheChoicesOfItsMethod()
+        {
+            using (var okno = new f_add_action(NoSql, NoSql))
+            {
+                Assert.Equal(new[] { "1", "0" }, ((List<State>)Wywolaj(okno, "GetSources", "GetCOD")).Select(s => s.SKU).ToArray());
+                Assert.Equal(Automat.GetWhatFields.Select(s => s.SKU).ToArray(), ((List<State>)Wywolaj(okno, "GetSources", "GetWhatFields")).Select(s => s.SKU).ToArray());
+            }
+        }
+
         // A field left at "Brak" is no condition: a rule saved from the screen's own fields, with the order event's payment
         // and delivery at "Brak", sets the flag of any order.
         [Fact]

@@ -479,7 +479,7 @@ namespace subiekt2sklep.Formatki.Automat
                             break;
 
                         case "GetCOD":
-                            r = Automat.GetProcessAs;
+                            r = Automat.GetCOD;
                             break;
 
                         case "GetMarketPlaces":
@@ -487,7 +487,7 @@ namespace subiekt2sklep.Formatki.Automat
                             break;
 
                         case "GetWhatFields":
-                            r = Automat.GetReplaceProducts;
+                            r = Automat.GetWhatFields;
                             break;
 
                         case "GetWarehouses":
