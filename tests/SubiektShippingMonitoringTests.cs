@@ -156,16 +156,17 @@ namespace Tests
         }
 
         // About (as wersjaToolStripMenuItem_Click opens it): only an Express server below compatibility level 170 warns
-        // of a database near its size limit.
+        // of a database near its size limit of 10 GB; a database of a few dozen MB gets no warning.
         [Fact]
         public void AboutWindowWarnsOfTheSizeLimitOnlyOnExpress()
         {
             using (var okno = new o_wersja { IdUstawienia = 7, IdProgramu = 1 })
             {
                 Assert.Equal(new[] { "[STOP] Baza został emosubiekt2sklep" },
-                    Komunikaty(() => okno.SprawdzLimitSqlExpressDlaBazy("Express Edition (64-bit)", "150", "emosubiekt2sklep", "9800.00 MB", true)));
-                Assert.Empty(Komunikaty(() => okno.SprawdzLimitSqlExpressDlaBazy("Standard Edition (64-bit)", "150", "emosubiekt2sklep", "9800.00 MB", true)));
-                Assert.Empty(Komunikaty(() => okno.SprawdzLimitSqlExpressDlaBazy("Express Edition (64-bit)", "170", "emosubiekt2sklep", "9800.00 MB", true)));
+                    Komunikaty(() => okno.SprawdzLimitSqlExpressDlaBazy("Express Edition (64-bit)", "150", "emosubiekt2sklep", "9990.00 MB", true)));
+                Assert.Empty(Komunikaty(() => okno.SprawdzLimitSqlExpressDlaBazy("Standard Edition (64-bit)", "150", "emosubiekt2sklep", "9990.00 MB", true)));
+                Assert.Empty(Komunikaty(() => okno.SprawdzLimitSqlExpressDlaBazy("Express Edition (64-bit)", "170", "emosubiekt2sklep", "9990.00 MB", true)));
+                Assert.Empty(Komunikaty(() => okno.SprawdzLimitSqlExpressDlaBazy("Express Edition (64-bit)", "150", "emosubiekt2sklep", "45.00 MB", true)));
             }
         }
     }

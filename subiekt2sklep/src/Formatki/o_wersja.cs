@@ -249,7 +249,7 @@ namespace subiekt2sklep.Formatki
         }
 
         /// <summary>
-        /// Warns once when an Express-edition database reaches 8.5 or more. The thresholds are
+        /// Warns once when an Express-edition database reaches 8.5 GB or more. The thresholds are
         /// checked from highest to lowest, so only the most severe message is shown. Any exception,
         /// including a null edition or a non-numeric level, is caught and no message appears.
         /// </summary>
@@ -277,10 +277,10 @@ namespace subiekt2sklep.Formatki
                 }
 
                 // Obliczenia procentowe
-                double procentWykorzystania = (rozmiarMb / 10) * 100;
+                double procentWykorzystania = (rozmiarMb / 10240) * 100;
 
-                // The percentage is size / 10 * 100, so 9.5 gives 95.0, which falls in the 9.2
-                // branch.
+                // The percentage is of the 10 GB limit, 10240 MB, so 9728 MB (9.5 GB) gives 95.0,
+                // which falls in the 9.2 GB branch.
                 string komunikat = "";
                 string tytul = "";
                 MessageBoxIcon ikona = MessageBoxIcon.Information;
@@ -295,7 +295,7 @@ namespace subiekt2sklep.Formatki
                 // LOGIKA OSTRZEŻEŃ DLA SQL EXPRESS
                 // -----------------------------------------------------------------------
 
-                if (rozmiarMb >= 9.7) // 97% - SZCZEGÓLNOŚĆ KRYTYCZNA
+                if (rozmiarMb >= 9.7 * 1024) // 97% - SZCZEGÓLNOŚĆ KRYTYCZNA
                 {
                     tytul = "[STOP] Baza został " + nazwaProgramu;
                     ikona = MessageBoxIcon.Error;
@@ -305,7 +305,7 @@ namespace subiekt2sklep.Formatki
                                 $"Ze względu na ograniczenie do 10 GB, nie będzie ono super wydajne, jednakże program nadal będzie działać.\n" +
                                 $" W być rozwiązać to problem należy" + program + ".";
                 }
-                else if (rozmiarMb >= 9.2) // 90% - BARDZO POWAŻNE
+                else if (rozmiarMb >= 9.2 * 1024) // 90% - BARDZO POWAŻNE
                 {
                     tytul = "Nie Wystarczająca ilość pamięci [" + nazwaProgramu + "]";
                     ikona = MessageBoxIcon.Warning;
@@ -315,7 +315,7 @@ namespace subiekt2sklep.Formatki
                                 $"Nie wystarczająca ilość pamęci może spowodować zwolnienie i dluższe ładowanie bazy." +
                                 $" W być rozwiązać to problem należy" + program + ".";
                 }
-                else if (rozmiarMb >= 8.5) // 85% - OSTRZEŻENIE
+                else if (rozmiarMb >= 8.5 * 1024) // 85% - OSTRZEŻENIE
                 {
                     tytul = $"Wykryto Nie Wystarczająca ilość pamięci [" + nazwaProgramu + "]";
                     komunikat = $"Zarejestrowana baza '{nazwaProgramu}' ma teraz {rozmiarMb} MB ({procentWykorzystania:F1}% limitu).\n" +
