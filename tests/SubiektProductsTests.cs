@@ -16,6 +16,7 @@ using Telerik.WinControls.UI;
 using Xunit;
 using static Tests.TestHelpers;
 using Category = emoToolKit.Eksport.kategorie.Category;
+using ProduktInput = emoToolKit.Eksport.Interface.Produkt.ProduktInput;
 
 namespace Tests
 {
@@ -87,6 +88,23 @@ namespace Tests
             var e = ef.Translate<sub_stany.ExportStany>(new Czytnik(Wiersz("Id", 7, "Symbol", "A1", "Magazyn", 10, "SymbolMagazynu", "M1",
                 "NazwaMagazynu", "MAG1", "MagazynGlowny", true, "Stan", 2m, "Cena", 9.5m, "CenaZakupu", 4m, "SklepId", 55L, "AtrybutId", 0L))).Single();
             Assert.Equal(("55", "0", "MAG1", 2m), (e.SklepId.ToString(), e.AtrybutId.ToString(), e.NazwaMagazynu, e.Stan));
+        }
+
+        // A product of the products job goes to the shop as its ERP type says: a kit (Typ "Komplet" of the products
+        // query) as a kit, an ordinary product ("Produkt") as a normal one.
+        [Fact]
+        public void ExportedProductTakesTheKitTypeOnlyForAKit()
+        {
+            using (var form = new s_produkty(NoServer, NoServer))
+                foreach (var (typ, oczekiwany) in new[] { ("Komplet", ProduktInput.TypProduktu.Zestaw_Kupony), ("Produkt", ProduktInput.TypProduktu.Normalny) })
+                {
+                    var p = (ProduktInput)Wywolaj(form, "EksportProduktPrzetworz",
+                        new emoToolKit.Data.S2S.ProductModelView { Symbol = "A1", Typ = typ, Opis = "", WyborSpedytora = "" }, NoServer,
+                        new List<subiekt2sklep.model.kategorie>(), new s_produkty.inputRetrive { metodaAktualizacji = 2, bezZdjec = true },
+                        new bralaVik.Helpers.EventLogHelper(string.Empty, 1, "s2s", false, false), null, false, new List<ProductViewModel>(), false,
+                        new List<s_produkty.StanyN>(), "", new List<subiekt2sklep.model.magazyny_kolejnosc>(), new List<emoToolKit.Eksport.Interface.Produkt.UomOption>(), null);
+                    Assert.Equal(oczekiwany, p.Typ);
+                }
         }
 
         /// <summary>One row of columns named and typed by the values given as name, value pairs.</summary>

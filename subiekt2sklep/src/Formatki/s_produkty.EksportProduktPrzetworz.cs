@@ -135,13 +135,13 @@ namespace subiekt2sklep.Formatki
 
             var produkt = new emoToolKit.Eksport.Interface.Produkt.ProduktInput();
 
-            // "Normalny" maps to Zestaw_Kupony and every other unlisted type maps to Normalny. The
-            // kit branch below relies on this mapping.
+            // "Komplet" (the ERP's kit) maps to Zestaw_Kupony and every other unlisted type maps to
+            // Normalny. The kit branch below relies on this mapping.
             if (dr.Typ == "WARIANT_KOMBINACJA")
             {
                 produkt.Typ = emoToolKit.Eksport.Interface.Produkt.ProduktInput.TypProduktu.Wariant_kombinacja;
             }
-            else if (dr.Typ == "Normalny")
+            else if (dr.Typ == "Komplet")
             {
                 produkt.Typ = emoToolKit.Eksport.Interface.Produkt.ProduktInput.TypProduktu.Zestaw_Kupony;
             }
@@ -168,7 +168,7 @@ namespace subiekt2sklep.Formatki
                 string produktPowiazania = string.Empty;
                 System.Collections.Generic.List<emoToolKit.Eksport.Interface.Produkt.Zestaw> Zestawy = new System.Collections.Generic.List<emoToolKit.Eksport.Interface.Produkt.Zestaw>();
 
-                if (dr.Typ == "Normalny" && produkt.Typ == emoToolKit.Eksport.Interface.Produkt.ProduktInput.TypProduktu.Zestaw_Kupony)
+                if (dr.Typ == "Komplet" && produkt.Typ == emoToolKit.Eksport.Interface.Produkt.ProduktInput.TypProduktu.Zestaw_Kupony)
                 {
                     produktPowiazania = "<powiazania>";
 
