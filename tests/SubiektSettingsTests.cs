@@ -162,6 +162,28 @@ namespace Tests
             }
         }
 
+        // The default categories are kept for the shop that loaded them: a second shop's window loads its own (here,
+        // without a database, none) instead of showing the first shop's.
+        [Fact]
+        public void SettingsDefaultCategoriesAreThoseOfTheirShop()
+        {
+            try
+            {
+                using (var pierwszy = new sklep_ustawienia(NoSql, NoSql, 1) { IdProgramu = 1, uProdukty = BezBazy<bralaVik.Rejestry.Helpers.Produkty>(), uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>() })
+                    Wywolaj(pierwszy, "KategoriaDomyslna", (System.Data.SqlClient.SqlConnection)null);
+                sklep_ustawienia.lDefaultCategory.Add(new emoToolKit.Eksport.kategorie.Category { Id = 5, Path = "Buty" });
+                using (var drugi = new sklep_ustawienia(NoSql, NoSql, 2) { IdProgramu = 1, uProdukty = BezBazy<bralaVik.Rejestry.Helpers.Produkty>(), uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>() })
+                {
+                    var tabela = (DataTable)Wywolaj(drugi, "KategoriaDomyslna", (System.Data.SqlClient.SqlConnection)null);
+                    Assert.Equal(new[] { "0" }, tabela.Rows.Cast<DataRow>().Select(w => w["id"]));
+                }
+            }
+            finally
+            {
+                sklep_ustawienia.lDefaultCategory = null;
+            }
+        }
+
         // An automation rule stores the chosen value of each parameter list: "Brak" is no value, a state is stored
         // by its SKU, or by its id when it has none.
         [Fact]

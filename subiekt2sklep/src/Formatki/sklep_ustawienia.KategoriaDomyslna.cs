@@ -39,10 +39,11 @@ namespace subiekt2sklep.Formatki
                 // Database rows come first. The shop is queried only when this shop id has no
                 // stored categories, and the fetched list is then saved so the next load reads it
                 // locally.
-                if (lDefaultCategory == null)
+                if (lDefaultCategory == null || lDefaultCategorySklep != IdUstawienia)
                 {
                     // Kategorie zapisane w bazie
                     lDefaultCategory = new List<Category>();
+                    lDefaultCategorySklep = IdUstawienia;
 
                     using (ralrotro entity = new ralrotro(ConnStrEmo))
                     {

@@ -58,10 +58,13 @@ namespace subiekt2sklep.Formatki
         private List<ShopStatus> lShopChannels { get; set; }
 
         /// <summary>
-        /// Static and public, so the list outlives a single window and is shared by every instance.
-        /// It is null until something assigns it.
+        /// Static and public, so the list outlives a single window and is shared by every instance;
+        /// it holds the categories of the shop in lDefaultCategorySklep. It is null until something
+        /// assigns it.
         /// </summary>
         public static List<emoToolKit.Eksport.kategorie.Category> lDefaultCategory;
+
+        private static int lDefaultCategorySklep;
 
         private List<sklep_ustawienia.ErpOddzial> lOddzial { get; set; }
 
