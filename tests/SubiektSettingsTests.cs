@@ -184,6 +184,26 @@ namespace Tests
             }
         }
 
+        // Unchecking the email change clears the default-contact option that depends on it and stays unchecked, also
+        // when the one-time customer option unchecks it.
+        [Fact]
+        public void SettingsEmailChangeStaysUncheckedWithTheDefaultContactOption()
+        {
+            using (var okno = new sklep_ustawienia(NoSql, NoSql, 1) { IdProgramu = 1, uProdukty = BezBazy<bralaVik.Rejestry.Helpers.Produkty>(), uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>() })
+            {
+                Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                RadCheckBox email = Pole<RadCheckBox>(okno, "chkAllowChangeEmail"), kontakt = Pole<RadCheckBox>(okno, "chkAllowChangeEmailAsDefaultContact");
+                email.Checked = true;
+                kontakt.Checked = true;
+                email.Checked = false;
+                Assert.Equal(new[] { false, false }, new[] { email.Checked, kontakt.Checked });
+                email.Checked = true;
+                kontakt.Checked = true;
+                Pole<RadCheckBox>(okno, "chkJednorazowy").Checked = true;
+                Assert.Equal(new[] { false, false }, new[] { email.Checked, kontakt.Checked });
+            }
+        }
+
         // An automation rule stores the chosen value of each parameter list: "Brak" is no value, a state is stored
         // by its SKU, or by its id when it has none.
         [Fact]

@@ -41,7 +41,8 @@ namespace subiekt2sklep.Formatki
 
         private void chkAllowChangeEmail_CheckStateChanged(object sender, EventArgs e)
         {
-            // Unchecking this also clears and locks the default-contact option that depends on it.
+            // Unchecking this also clears and locks the default-contact option that depends on it,
+            // with that option's handler detached, since it would check this box again.
             // The box itself always stays enabled.
             if ((sender as RadCheckBox).Checked)
             {
@@ -53,7 +54,9 @@ namespace subiekt2sklep.Formatki
             {
                 chkAllowChangeEmail.Enabled = true;
                 chkAllowChangeEmail.Checked = false;
+                chkAllowChangeEmailAsDefaultContact.CheckStateChanged -= chkAllowChangeEmailAsDefaultContact_CheckStateChanged;
                 chkAllowChangeEmailAsDefaultContact.Checked = false;
+                chkAllowChangeEmailAsDefaultContact.CheckStateChanged += chkAllowChangeEmailAsDefaultContact_CheckStateChanged;
                 chkAllowChangeEmailAsDefaultContact.Enabled = false;
             }
         }
