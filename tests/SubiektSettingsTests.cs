@@ -204,6 +204,21 @@ namespace Tests
             }
         }
 
+        // The "only this field" product options exclude each other: ticking the categories one clears the images one.
+        [Fact]
+        public void SettingsOnlyThisFieldOptionsExcludeEachOther()
+        {
+            using (var okno = new sklep_ustawienia(NoSql, NoSql, 1) { IdProgramu = 1, uProdukty = BezBazy<bralaVik.Rejestry.Helpers.Produkty>(), uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>() })
+            {
+                Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                RadCheckBox kategorie = Pole<RadCheckBox>(okno, "chkTylkoKategorie"), obrazki = Pole<RadCheckBox>(okno, "chkTylkoObrazki");
+                obrazki.Checked = true;
+                kategorie.Checked = true;
+                Wywolaj(okno, "chkTylkoWage_CheckedChanged", kategorie, EventArgs.Empty);
+                Assert.Equal(new[] { true, false }, new[] { kategorie.Checked, obrazki.Checked });
+            }
+        }
+
         // An automation rule stores the chosen value of each parameter list: "Brak" is no value, a state is stored
         // by its SKU, or by its id when it has none.
         [Fact]

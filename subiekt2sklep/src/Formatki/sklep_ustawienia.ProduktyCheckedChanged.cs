@@ -402,36 +402,36 @@ public partial class sklep_ustawienia : RadForm
             chkProduktIF.Checked = false;
             chkCenaIF.Checked = false;
             RadCheckBox radCheckBox = (RadCheckBox)sender;
-            // The sender's state is saved here because the clearing chain below can also reset the
-            // sender itself.
+            // The sender's state is saved here and set again after the clearing chain below, which
+            // skips the sender.
             bool isChecked = radCheckBox.Checked;
             // Each sibling is cleared unless the sender's Name equals the string literal in its
             // condition.
-            if (((Control)radCheckBox).Name != "chkTylkoNazwa")
-                chkTylkoKategorie.Checked = false;
             if (((Control)radCheckBox).Name != "chkTylkoKategorie")
-                chkTylkoObrazki.Checked = false;
+                chkTylkoKategorie.Checked = false;
             if (((Control)radCheckBox).Name != "chkTylkoObrazki")
-                chkTylkoOpis.Checked = false;
+                chkTylkoObrazki.Checked = false;
             if (((Control)radCheckBox).Name != "chkTylkoOpis")
+                chkTylkoOpis.Checked = false;
+            if (((Control)radCheckBox).Name != "chkTylkoWage")
                 chkTylkoWage.Checked = false;
-            if (((Control)radCheckBox).Name != "chkTylkowWage")
+            if (((Control)radCheckBox).Name != "chkTylkoNazwa")
                 chkTylkoNazwa.Checked = false;
-            if (((Control)radCheckBox).Name != "chkTylkowNazwa")
-                chkTylkoOpisSkrocony.Checked = false;
             if (((Control)radCheckBox).Name != "chkTylkoOpisSkrocony")
-                chkTylkoEAN.Checked = false;
+                chkTylkoOpisSkrocony.Checked = false;
             if (((Control)radCheckBox).Name != "chkTylkoEAN")
-                chkDodajTylkoCene.Checked = false;
+                chkTylkoEAN.Checked = false;
             if (((Control)radCheckBox).Name != "chkDodajTylkoCene")
-                chkTylkoModel.Checked = false;
+                chkDodajTylkoCene.Checked = false;
             if (((Control)radCheckBox).Name != "chkTylkoModel")
-                chkTylkoURL.Checked = false;
+                chkTylkoModel.Checked = false;
             if (((Control)radCheckBox).Name != "chkTylkoURL")
-                chkTylkoLokalizacja.Checked = false;
+                chkTylkoURL.Checked = false;
             if (((Control)radCheckBox).Name != "chkTylkoLokalizacja")
-                chkTylkoIdProduktu.Checked = false;
+                chkTylkoLokalizacja.Checked = false;
             if (((Control)radCheckBox).Name != "chkTylkoIdProduktu")
+                chkTylkoIdProduktu.Checked = false;
+            if (((Control)radCheckBox).Name != "chkTylkoNumerAukcji")
                 chkTylkoNumerAukcji.Checked = false;
             // Restores the sender after the chain. Its handler is detached at this point, so the
             // restore does not run this method again.
