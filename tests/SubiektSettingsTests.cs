@@ -219,6 +219,31 @@ namespace Tests
             }
         }
 
+        // A right click on the VAT column of the deliveries grid offers the bulk VAT rate change of the selected deliveries.
+        [Fact]
+        public void SettingsDeliveriesMenuChangesTheVatRateOfTheSelected()
+        {
+            using (var okno = new sklep_ustawienia(NoSql, NoSql, 1) { IdProgramu = 1, uProdukty = BezBazy<bralaVik.Rejestry.Helpers.Produkty>(), uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>() })
+            {
+                Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                var dane = new DataSet();
+                DataTable stawki = dane.Tables.Add("Taks");
+                stawki.Columns.Add("VAT");
+                stawki.Columns.Add("description");
+                stawki.Rows.Add("23", "23%");
+                Ustaw(okno, "DSA", dane);
+                var siatka = Pole<RadGridView>(okno, "RGVDeliveries");
+                siatka.DataSource = new List<subiekt2sklep.model.Delivery> { new subiekt2sklep.model.Delivery { delivery_Id = 3, delivery_Name = "Kurier", delivery_TAX = "8" } };
+                var wewnetrzna = Pole<DataGridView>(siatka, "grid");
+                Rectangle komorka = wewnetrzna.GetCellDisplayRectangle(wewnetrzna.Columns["delivery_TAX"].Index, 0, false);
+                Wywolaj(okno, "RGVDeliveries_MouseClick", siatka, new MouseEventArgs(MouseButtons.Right, 1, wewnetrzna.Left + komorka.X + 2, wewnetrzna.Top + komorka.Y + 2, 0));
+                // The shown menu, among the tool strips Mono's ToolStripManager keeps.
+                var menu = Pole<List<WeakReference>>(null, "toolstrips", typeof(ToolStripManager)).Select(w => w.Target).OfType<ContextMenuStrip>().Single(m => m.Visible);
+                Assert.Equal(new[] { "Zmień stawkę VAT dla zaznaczonych" }, ZamykajacOkna(() => menu.Items[0].PerformClick(), (f, _) => f.Modal, f => f.Text));
+                menu.Close();
+            }
+        }
+
         // An automation rule stores the chosen value of each parameter list: "Brak" is no value, a state is stored
         // by its SKU, or by its id when it has none.
         [Fact]

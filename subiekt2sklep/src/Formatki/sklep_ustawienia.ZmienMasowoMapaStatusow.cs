@@ -241,8 +241,8 @@ namespace subiekt2sklep.Formatki
                 }
 
                 if (clickedRow == null) return;
-                // The menu is offered only when the user right-clicks in the ei_Clear column.
-                if (clickedCol == null || clickedCol.Name != "ei_Clear") return;
+                // The menu is offered only when the user right-clicks in the delivery_TAX column.
+                if (clickedCol == null || clickedCol.Name != "delivery_TAX") return;
 
                 // Right-clicking outside the current selection replaces it with the clicked row.
                 // Right-clicking inside it keeps the multi-selection and only moves the current
@@ -265,7 +265,7 @@ namespace subiekt2sklep.Formatki
                 // selected.
                 string lblCount = capturedSel.Count >= 1 ? $" ({capturedSel.Count})" : "";
                 var menuCopy = new RadMenuItem(sklep_invoices.telTypAll + lblCount);
-                menuCopy.Click += (s2, e2) => ZmienMasowoMapaStatusow(capturedSel);
+                menuCopy.Click += (s2, e2) => ZmienMasowoStawkaVATDeliveries(capturedSel);
 
                 var menu = new RadContextMenu();
                 menu.Items.Add(menuCopy);
