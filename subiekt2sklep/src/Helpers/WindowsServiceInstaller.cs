@@ -36,7 +36,7 @@ namespace subiekt2sklep.Helpers
             bool exists = ServiceExists(cfg.ServiceName);
 
             // buduj binPath: "<Exe>" <args>; ścieżka EXE we własnych cudzysłowach, bo folder może mieć spacje
-            string binPath = Quote("\\\"" + cfg.ExePath + "\\\"" + (string.IsNullOrWhiteSpace(cfg.ExeArgs) ? "" : " " + EscapeQuotes(cfg.ExeArgs)));
+            string binPath = Quote(EscapeQuotes(Quote(cfg.ExePath) + (string.IsNullOrWhiteSpace(cfg.ExeArgs) ? "" : " " + cfg.ExeArgs)));
 
             if (!exists)
             {
