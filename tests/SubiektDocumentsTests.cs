@@ -169,6 +169,21 @@ namespace Tests
             }
         }
 
+        // Label jobs: an order that can't be prepared (here the program's database can't be reached) ends the preparation
+        // with an error in the printer message, which the end of the load shows.
+        [Fact]
+        public void PackingJobPreparationFailureIsKeptAsError()
+        {
+            using (var okno = new s_pakuj_item_cs(string.Empty, NoSql, NoSql, string.Empty, string.Empty, false, false) { uDeliveryMain = BezBazy<Delivery>() })
+            {
+                Ustaw(okno, "lItems", new List<ItemPack> { new ItemPack { OrderID = 10, Name = "Kubek", Qty = 1 } });
+                okno.PrepareTheEnd();
+                var blad = Pole<s_pakuj_item_cs.ErrPrinter>(okno, "errPrinters");
+                Assert.True(blad.IsError);
+                Assert.StartsWith("Drukowanie etykiet: ", blad.Msg);
+            }
+        }
+
         // The error list: without the database it shows its own message; loaded, it shows each entry with its type, and a
         // double click on the message opens its full text.
         [Fact]

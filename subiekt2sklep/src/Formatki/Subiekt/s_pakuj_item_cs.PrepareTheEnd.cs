@@ -312,12 +312,14 @@ namespace subiekt2sklep.Formatki.Subiekt
             catch (Exception ex)
             {
 
-                // Errors are logged only when evLog exists, otherwise they are swallowed. Either
-                // way the caller gets no signal beyond a partial Jobs list.
+                // Errors are logged when evLog exists and kept in errPrinters as an error, which
+                // the load's completion shows, since Jobs then holds only the orders done so far.
                 if (evLog != null)
                 {
                     evLog.WriteEntry("Drukowanie etykiet: " + ex.Message, bralaVik.Helpers.New.EventType.Error);
                 }
+                errPrinters.Msg = "Drukowanie etykiet: " + ex.Message;
+                errPrinters.IsError = true;
             }
         }
 
