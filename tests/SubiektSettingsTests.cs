@@ -271,7 +271,7 @@ namespace Tests
         }
 
         // A rule's list field offers the choices its method names: cash on delivery offers with and without it, the
-        // field choice the rule fields.
+        // field choice the rule fields, the marketplace list the setting's marketplaces (none without the database).
         [Fact]
         public void AutomationRuleListOffersTheChoicesOfItsMethod()
         {
@@ -279,6 +279,7 @@ namespace Tests
             {
                 Assert.Equal(new[] { "1", "0" }, ((List<State>)Wywolaj(okno, "GetSources", "GetCOD")).Select(s => s.SKU).ToArray());
                 Assert.Equal(Automat.GetWhatFields.Select(s => s.SKU).ToArray(), ((List<State>)Wywolaj(okno, "GetSources", "GetWhatFields")).Select(s => s.SKU).ToArray());
+                Assert.Equal(new[] { "Brak" }, ((List<State>)Wywolaj(okno, "GetSources", "GetMarketPlaces")).Select(s => s.Name).ToArray());
             }
         }
 

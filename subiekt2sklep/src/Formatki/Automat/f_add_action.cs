@@ -483,7 +483,7 @@ namespace subiekt2sklep.Formatki.Automat
                             break;
 
                         case "GetMarketPlaces":
-                            r.AddRange(Automat.GetCOD);
+                            r.AddRange(dc.MarketPlaces.Where(a => a.Settings == IdUstawienia).Select(a => new State() { SKU = a.Id.ToString(), Name = a.Name }).OrderBy(a => a.Name).ToList());
                             break;
 
                         case "GetWhatFields":
