@@ -129,7 +129,7 @@ namespace subiekt2sklep.Formatki
                                         {
                                             foreach (string sql in clicencje.SQL)
                                             {
-                                                using (SqlCommand cmd = new SqlCommand(sql, ConnEmo)) cmd.ExecuteNonQuery();
+                                                using (SqlCommand cmd = new SqlCommand(sql, ConnEMO2, transaction)) cmd.ExecuteNonQuery();
                                             }
                                             transaction.Commit();
                                         }
