@@ -204,7 +204,8 @@ namespace Tests
             }
         }
 
-        // The "only this field" product options exclude each other: ticking the categories one clears the images one.
+        // The "only this field" product options exclude each other: ticking the categories one clears the images one; an IF
+        // option excludes them too: ticking it clears the model one.
         [Fact]
         public void SettingsOnlyThisFieldOptionsExcludeEachOther()
         {
@@ -216,6 +217,12 @@ namespace Tests
                 kategorie.Checked = true;
                 Wywolaj(okno, "chkTylkoWage_CheckedChanged", kategorie, EventArgs.Empty);
                 Assert.Equal(new[] { true, false }, new[] { kategorie.Checked, obrazki.Checked });
+
+                RadCheckBox model = Pole<RadCheckBox>(okno, "chkTylkoModel"), produktIF = Pole<RadCheckBox>(okno, "chkProduktIF");
+                model.Checked = true;
+                produktIF.Checked = true;
+                Wywolaj(okno, "chkProduktIF_CheckedChanged", produktIF, EventArgs.Empty);
+                Assert.Equal(new[] { true, false }, new[] { produktIF.Checked, model.Checked });
             }
         }
 

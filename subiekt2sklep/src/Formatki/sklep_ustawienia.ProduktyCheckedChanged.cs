@@ -328,6 +328,7 @@ public partial class sklep_ustawienia : RadForm
             chkTylkoEAN.CheckStateChanged -= new EventHandler(chkTylkoWage_CheckedChanged);
             chkTylkoURL.CheckStateChanged -= new EventHandler(chkTylkoWage_CheckedChanged);
             chkDodajTylkoCene.CheckStateChanged -= new EventHandler(chkTylkoWage_CheckedChanged);
+            chkTylkoModel.CheckStateChanged -= new EventHandler(chkTylkoWage_CheckedChanged);
             // Whether a box is cleared depends on a comparison of the sender's Name with a string
             // literal, so renaming a control in the designer changes which boxes stay set.
             RadCheckBox checkBox = (RadCheckBox)sender;
@@ -355,6 +356,8 @@ public partial class sklep_ustawienia : RadForm
                 chkTylkoIdProduktu.Checked = false;
             if (checkBox.Name != "chkTylkoIdProduktu")
                 chkTylkoNumerAukcji.Checked = false;
+            if (checkBox.Name != "chkTylkoModel")
+                chkTylkoModel.Checked = false;
             chkTylkoNazwa.CheckStateChanged += new EventHandler(chkTylkoWage_CheckedChanged);
             chkTylkoKategorie.CheckStateChanged += new EventHandler(chkTylkoWage_CheckedChanged);
             chkTylkoObrazki.CheckStateChanged += new EventHandler(chkTylkoWage_CheckedChanged);
@@ -364,6 +367,7 @@ public partial class sklep_ustawienia : RadForm
             chkTylkoEAN.CheckStateChanged += new EventHandler(chkTylkoWage_CheckedChanged);
             chkTylkoURL.CheckStateChanged += new EventHandler(chkTylkoWage_CheckedChanged);
             chkDodajTylkoCene.CheckStateChanged += new EventHandler(chkTylkoWage_CheckedChanged);
+            chkTylkoModel.CheckStateChanged += new EventHandler(chkTylkoWage_CheckedChanged);
         }
         catch (Exception ex)
         {
