@@ -1609,7 +1609,7 @@ namespace subiekt2sklep
                                             switch (TypeBSWDoc)
                                             {
                                                 case 1:
-                                                    SetQueue("Faktury", ord.documentID, SklepId, string.Empty);
+                                                    SetQueue("Zamówienia", ord.documentID, SklepId, string.Empty);
                                                     break;
 
                                                 case 2:
@@ -1617,7 +1617,7 @@ namespace subiekt2sklep
                                                     break;
 
                                                 case 3:
-                                                    SetQueue("Zamówienia", ord.documentID, SklepId, string.Empty);
+                                                    SetQueue("Faktury", ord.documentID, SklepId, string.Empty);
                                                     break;
                                             }
 
