@@ -75,8 +75,6 @@ namespace subiekt2sklep
                         string addApiSessionLeaseSql =
                             $"exec dbo.AddApiSessionLease @dbName = {dbName}, @settingId = {settingId ?? 0}  ";
 
-                        var p1 = new SqlParameter("@PokazywanyTekst", addApiSessionLeaseSql);
-
                         // czekamy aż session_leases spadnie poniżej 5000
                         int waited = 0;
                         while (true)
@@ -116,6 +114,10 @@ namespace subiekt2sklep
                             Thread.Sleep(500);
                         }
 
+                        db.Database.ExecuteSqlCommand(
+                            "exec dbo.AddApiSessionLease @dbName = @dbName, @settingId = @settingId",
+                            new SqlParameter("@dbName", dbName),
+                            new SqlParameter("@settingId", settingId ?? 0));
 
                         // Only rows for this database with web_App equal to 1 are candidates.
                         var apis = db.WebAPIs
