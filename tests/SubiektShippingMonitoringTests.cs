@@ -63,18 +63,19 @@ namespace Tests
             }
         }
 
-        // Order history (one order's log, as the order list's tsmiShowHistory_Click opens it): each entry shows its document,
+        // Order history (one order's log, as the order list's tsmiShowHistory_Click opens it): each entry shows its document and schedule flag,
         // and its details are the message of that entry.
         [Fact]
         public void OrderHistoryShowsDocumentAndEachEntrysOwnDetails()
         {
             using (var okno = new fHistory(BrakBazy) { OrderID = 5, IdUstawienia = 7 })
             {
-                Ustaw(okno, "lHistories", new List<fHistory.Orders> { new fHistory.Orders { log_Id = 11, log_Typ = 1, OrderId = 5, log_Data = DateTime.Now } });
+                Ustaw(okno, "lHistories", new List<fHistory.Orders> { new fHistory.Orders { log_Id = 11, log_Typ = 1, OrderId = 5, log_Data = DateTime.Now, log_IsScheduled = true } });
                 Ustaw(okno, "lDetails", new List<fHistory.Details> { new fHistory.Details { Id = 11, Msg = "wysłano" }, new fHistory.Details { Id = 12, Msg = "inny wpis" } });
                 Wywolaj(okno, "bwLoad_RunWorkerCompleted", okno, null);
                 var grid = Pole<RadGridView>(okno, "dgHistories");
                 Assert.Equal(5, Convert.ToInt32(grid.Rows[0].Cells["log_Dokument"].Value));
+                Assert.Equal(true, grid.Rows[0].Cells["AllowSchedule"].Value); // the schedule column, which queueing reads
                 var szczegoly = Pole<System.Windows.Forms.DataGridView>(grid, "childGrid");
                 Assert.Equal(new[] { "wysłano" }, szczegoly.Rows.Cast<System.Windows.Forms.DataGridViewRow>()
                     .Select(r => Convert.ToString(r.Cells.Cast<System.Windows.Forms.DataGridViewCell>().Select(c => c.Value).FirstOrDefault(v => v is string))).ToArray());

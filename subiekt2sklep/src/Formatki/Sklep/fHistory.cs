@@ -385,7 +385,7 @@ namespace subiekt2sklep.Formatki.Sklep
             gridViewDateTimeColumn1.Name = "log_Data";
             gridViewDateTimeColumn1.ReadOnly = true;
             gridViewDateTimeColumn1.Width = 142;
-            gridViewCheckBoxColumn1.FieldName = "AllowSchedule";
+            gridViewCheckBoxColumn1.FieldName = "log_IsScheduled";
             gridViewCheckBoxColumn1.HeaderText = "Harmonogram";
             gridViewCheckBoxColumn1.Name = "AllowSchedule";
             gridViewCheckBoxColumn1.ReadOnly = true;
