@@ -570,7 +570,8 @@ namespace erp_api.wapro.produkt
                     // twice, for NAZWA_ORYG and NAZWA_INTRASTAT, and {13} (Tw_dostsymbol) fills
                     // both INDEKS_HANDLOWY and INDEKS_PRODUCENTA. On insert, INDEKS_PRODUCENTA
                     // takes Tw_symbol instead, so the two paths store different producer indexes.
-                    // STAN is reset to 0 and GUID_ARTYKUL is replaced on every update.
+                    // Stock, reserved and ordered quantities are left as they are; GUID_ARTYKUL is
+                    // replaced on every update.
                     string sql = @"
                         UPDATE ARTYKUL SET
                             ID_KATEGORII         = {0},
@@ -578,11 +579,6 @@ namespace erp_api.wapro.produkt
                             ID_CENY_DOM          = {2},
                             ID_JEDNOSTKI         = {3},
                             ILOSC_EDYTOWANA      = 0,
-                            ZAMOWIONO            = 0,
-                            DO_REZERWACJI        = 0,
-                            ZAREZERWOWANO        = 0,
-                            OD_DOSTAWCOW         = 0,
-                            DO_ODBIORCOW         = 0,
                             PLU                  = 0,
                             OPIS                 = {4},
                             STAN_MINIMALNY       = 0,
@@ -600,7 +596,6 @@ namespace erp_api.wapro.produkt
                             NAZWA                = {6},
                             NAZWA2               = {7},
                             NAZWA_ORYG           = {8},
-                            STAN                 = 0,
                             RODZAJ               = {9},
                             VAT_ZAKUPU           = {10},
                             VAT_SPRZEDAZY        = {11},
