@@ -149,14 +149,23 @@ namespace erp_api.wapro.dokumenty.zamowienia
                     dok_oblWgCen = dok_oblWgCen.ToLower() == "netto" ? "Netto" : "Brutto";
 
                     db.Transaction = trans;
+                    // Versions from 24.8511 on return the new order's id through the output parameter.
+                    if (wapro.sys.ZnajdzWersje(conn, trans) >= 24.8511M)
+                    {
+                        decimal? idZamowienia = 0;
+                        db.RM_DodajZamowienie_Server(Dok_FirmaId, Dok_OdbiorcaId, Dok_MagId,
+                                    1, dataWystawienia, Dok_UzytkownikId, 0, dok_oblWgCen, 1, ref idZamowienia, 1);
+                        Dok_Id = (int)idZamowienia.Value;
+                        return dodano;
+                    }
                     db.RM_DodajZamowienie(Dok_FirmaId, Dok_OdbiorcaId, Dok_MagId,
                                     1, dataWystawienia, Dok_UzytkownikId, 0, dok_oblWgCen);
                     
                     db.SubmitChanges();
 
-                    // The new order's id is taken as the highest ID_ZAMOWIENIA in the table, which
-                    // assumes ids only grow and that nothing else inserted an order between the
-                    // procedure call and this query.
+                    // Older versions return no id, so the new order's id is taken as the highest
+                    // ID_ZAMOWIENIA in the table, which assumes ids only grow and that nothing else
+                    // inserted an order between the procedure call and this query.
                     Dok_Id = db.ZAMOWIENIEs.OrderByDescending(zam => zam.ID_ZAMOWIENIA).Select(zam => Convert.ToInt32(zam.ID_ZAMOWIENIA)).First();
                 }
             }
