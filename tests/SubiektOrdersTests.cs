@@ -130,6 +130,11 @@ namespace Tests
                     new[] { "Numer", "Klient", "Kwota" }.Select(k => wiersz[k].Value).Concat(new[] { "myPlaces", "ColFlag" }.Select(k => wiersz[k].FormattedValue)));
                 // the products, addresses and removal actions find the order by these cells
                 Assert.All(new[] { "id2", "shopId" }, k => Assert.Equal(okno.showOrder[0].Id, wiersz[k].Value));
+                // the addresses action shows the order's addresses and leaves out a parcel-locker entry
+                okno.lOrders = sklep_zam.ZaladujZamowienia(wejscie).lOrders;
+                okno.lOrders[0].Adresy.Add(new adres { Typ = "3", Ulica = "Paczkomat", Miasto = "POZ01" });
+                Assert.Equal(new[] { "Poznań,Gniezno" }, ZamykajacOkna(() => Wywolaj(okno, "pokażAdresyZZamówieniaToolStripMenuItem_Click", okno, EventArgs.Empty),
+                    (f, _) => f is emoToolKit.formatki.sklep_zamowienia_adresy, f => string.Join(",", ((emoToolKit.formatki.sklep_zamowienia_adresy)f).lAdresses.Select(a => a.Miasto))));
             }
         }
 

@@ -171,11 +171,10 @@ namespace subiekt2sklep.Formatki
 								 where l.Id == id
 								 select l).FirstOrDefault();
 					sklep_zamowienia_adresy sklep_zamowienia_Adresy = new sklep_zamowienia_adresy();
-                    // Only addresses whose street reads "paczkomat" in any letter case are kept;
-                    // null entries and null streets are skipped. A null Order throws here and is
-                    // logged.
+                    // Addresses whose street reads "paczkomat" in any letter case are left out;
+                    // null entries are skipped. A null Order throws here and is logged.
                     var lAdresses = Order.Adresy.Cast<adres>()
-                    .Where(x => x != null && x.Ulica != null && x.Ulica.ToLower().Equals("paczkomat")).ToList();
+                    .Where(x => x != null && (x.Ulica == null || !x.Ulica.ToLower().Equals("paczkomat"))).ToList();
                     // The payer is added only when it has a NIP, and its Typ is overwritten with
                     // "FD" on the shared Order object, so the change stays after the dialog
                     // closes.
