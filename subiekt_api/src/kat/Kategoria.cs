@@ -807,7 +807,7 @@ namespace subiekt_api.kat
         }
 
         /// <summary>
-        /// A match overwrites Id with the match count, not with a key.
+        /// Id is left unchanged, so Zmien(prefix) and Usun(prefix) still find the row by it.
         /// </summary>
         public bool Sprawdz(string _prefix)
         {
@@ -826,7 +826,6 @@ namespace subiekt_api.kat
 
                 if (Convert.ToInt32(ctw_id) > 0)
                 {
-                    int.TryParse(ctw_id, out id);
                     _return = true;
                 }
                     
