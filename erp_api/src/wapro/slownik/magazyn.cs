@@ -63,7 +63,7 @@ namespace erp_api.wapro.slownik
             dc.MAGAZYNs.InsertOnSubmit(nowyMagazyn);
             dc.SubmitChanges();
             // numer wstawionego magazynu
-            base.Mag_id = Convert.ToInt32(dc.MAGAZYNs.Where(p => p.SYMBOL == this.Mag_symbol && p.ID_FIRMY == (decimal?)FirmaId).Single().ID_MAGAZYNU);
+            base.Mag_id = Convert.ToInt32(nowyMagazyn.ID_MAGAZYNU);
           }
           catch (Exception err)
           {
