@@ -178,6 +178,24 @@ namespace Tests
             Assert.Equal("KUB", pozycja.AsortymentAktualny.Symbol);
         }
 
+        // An offer for a company that failed the VIES check, with a product not yet in nexo, sent
+        // abroad or to Poland: the product is created and the offer is imported.
+        [Theory]
+        [InlineData(null)]
+        [InlineData(true)]
+        public void NexoOfferImportCreatesNewProductForCompanyWithoutVies(bool? doPolski)
+        {
+            var zamowienia = NexoImportZamowien("nexo_oe_vies_" + doPolski, out var baza, out var klient);
+            var dane = NexoZamowienie(klient, "SKLEP-4", new Linia { Symbol = "NOWY", Nazwa = "Nowy", JMs = "szt", Ilosc = 1, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" });
+            dane.TypDokumentu = 16777216;
+            dane.VeriefiedVIES = false;
+            dane.IsCompany = true;
+            dane.VIESDeliverytoPoland = doPolski;
+
+            Assert.True(zamowienia.Dodaj(dane, null), zamowienia.ErrMsg);
+            Assert.Equal("NOWY", baza.Wszystkie<DokumentOE>().Single().Pozycje.Single().AsortymentAktualny.Symbol);
+        }
+
         // Shop lines with the same symbol, gross price, discount and VAT become one line with the
         // summed quantity and a recomputed value; skipped lines are never merged.
         [Fact]

@@ -227,7 +227,9 @@ namespace lormeVan.Set.Zamowienia
                             // delivery not marked as Poland. It keeps the product's own sales
                             // rate, remapped through VatMaps for the office country code when a
                             // mapping exists. stawkaUstalona stops the second VatMaps pass below.
-                            if (deliveryToPoland != true && veriefiedVIES == false && isCompany)
+                            // A product not yet in the catalogue has no rate of its own: it takes
+                            // the rate of the shop's values below and is created with it.
+                            if (deliveryToPoland != true && veriefiedVIES == false && isCompany && item != null)
                             {
                                 if (iStawkaVat == null)
                                     iStawkaVat = item.StawkaVatSprzedaz;
@@ -236,7 +238,7 @@ namespace lormeVan.Set.Zamowienia
                                     iStawkaVat = getVAT(new Guid(vatMap.NewVAT), Conn, Ustawienia.IsInactiveVAT);
                                 stawkaUstalona = true;
                             }
-                            else if(deliveryToPoland == true)
+                            else if(deliveryToPoland == true && item != null)
                             {
                                 iStawkaVat = item.StawkaVatSprzedaz;
                                 VATzSupiekt = true;
