@@ -128,6 +128,34 @@ namespace Tests
             }
         }
 
+        // Picking the other mode while the first load still runs, with Auctions still empty, leaves
+        // that load running instead of starting the busy loader again.
+        [Fact]
+        public void SwitchingModeWhileTheFirstLoadRunsDoesNotStartItAgain()
+        {
+            var kultura = Thread.CurrentThread.CurrentCulture;
+            var kulturaUI = Thread.CurrentThread.CurrentUICulture;
+            try
+            {
+                using (var okno = new a_aukcje_nowe(null, string.Empty, string.Empty, string.Empty, string.Empty, "s2s"))
+                using (var koniec = new ManualResetEventSlim())
+                {
+                    var ladowanie = new BackgroundWorker();
+                    ladowanie.DoWork += (s, e) => koniec.Wait();
+                    Ustaw(okno, "bWload", ladowanie);
+                    Wywolaj(okno, "produktyzacjaToolStripMenuItem_Click", null, EventArgs.Empty);
+                    Wywolaj(okno, "porownajCenyToolStripMenuItem_Click", null, EventArgs.Empty);
+                    koniec.Set();
+                    Assert.Equal((int)szablon.TrybPracy.Porownywanie, okno.TrybPracy);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = kultura;
+                Thread.CurrentThread.CurrentUICulture = kulturaUI;
+            }
+        }
+
         // Filter rules compare prices as floats: under the Polish culture the operands must keep
         // their fraction, so 1,5 and 2,5 are different and 2,5 is the larger.
         [Fact]

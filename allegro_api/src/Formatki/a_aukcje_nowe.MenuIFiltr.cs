@@ -15,10 +15,10 @@ namespace allegro_api.Formatki
             this.Text = "Wystaw aukcje - [Porównywanie aukcji]";
             this.TrybPracy = (int)obiekty.Allegro.szablon.TrybPracy.Porownywanie;
 
-            // The load starts only while Auctions is empty, so switching between modes after data
-            // has loaded reuses it instead of starting bWload again, which would throw while the
-            // worker is still busy.
-            if (this.Auctions.Count == 0)
+            // The load starts only while Auctions is empty and bWload is idle, so switching
+            // between modes after data has loaded, or while the first load still runs, reuses it
+            // instead of starting bWload again, which would throw while the worker is busy.
+            if (this.Auctions.Count == 0 && !this.bWload.IsBusy)
             {
                 this.radWaitingBar1.Text = "Trwa ładowanie danych...";
                 this.radWaitingBar1.AssociatedControl = this.panel;
@@ -32,7 +32,7 @@ namespace allegro_api.Formatki
             this.Text = "Wystaw aukcje - [Produktyzacja]";
             this.TrybPracy = (int)obiekty.Allegro.szablon.TrybPracy.Produktyzacja;
 
-            if (this.Auctions.Count == 0)
+            if (this.Auctions.Count == 0 && !this.bWload.IsBusy)
             {
                 this.radWaitingBar1.Text = "Trwa ładowanie danych...";
                 this.radWaitingBar1.AssociatedControl = this.panel;
