@@ -457,8 +457,8 @@ namespace AllegroDescriptionEditor.Views
         {
             try
             {
-                // Updates only an existing row with this id. A missing row or any database error
-                // leaves the database unchanged, and no message is shown.
+                // Updates only an existing row with this id. A missing row leaves the database
+                // unchanged with no message; a database error is shown in a message.
                 using (AllegroContext cntx = new AllegroContext(App.ConnStr))
                 {
                     allegro_szablony descDB = (from o in cntx.allegro_szablonies where o.sz_Id == id select o).FirstOrDefault();
@@ -471,8 +471,9 @@ namespace AllegroDescriptionEditor.Views
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, "Błąd podczas zapisu opisu: " + ex.Message, "Błąd", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
