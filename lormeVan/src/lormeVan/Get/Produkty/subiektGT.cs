@@ -967,7 +967,7 @@ when {0}='twp_NazwaCeny10' then tc_CenaBrutto10 end,
                     if (twFieldIndices.Count > 0)
                     {
                         string columns = string.Join(", ", twFieldIndices.Select(i => "[" + fieldSKUs[i].Replace("]", "]]") + "]"));
-                        string twSql = $"SELECT tw_Id, {columns} FROM tw_Towar";
+                        string twSql = $"SELECT tw_Id, {columns} FROM tw__Towar";
 
                         using (var command = new SqlCommand(twSql, modelRegistry.Database.Connection as SqlConnection))
                         {
