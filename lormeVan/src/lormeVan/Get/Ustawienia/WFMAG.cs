@@ -532,7 +532,7 @@ namespace lormeVan.Get.Ustawienia
 
         public DataTable LadowanieOpisu()
         {
-            string q = "Select 'ARTYKUL.OPIS' as wartosc , 'OPIS' as nazwa Union Select 'ARTYKUL.UWAGI' as wartosc , 'UWAGI' as nazwa Union Select ISNULL('ARTYKUL.OPIS', '') + char(13) + char(10) + ' + ' + ISNULL('ARTYKUL.UWAGI', '') as wartosc , 'OPIS + UWAGI' as nazwa";
+            string q = "Select 'ARTYKUL.OPIS' as wartosc , 'OPIS' as nazwa Union Select 'ARTYKUL.UWAGI' as wartosc , 'UWAGI' as nazwa Union Select 'ISNULL(ARTYKUL.OPIS, SPACE(0))' + char(13) + char(10) + ' + ' + 'ISNULL(ARTYKUL.UWAGI, SPACE(0))' as wartosc , 'OPIS + UWAGI' as nazwa";
             return FillDT("opis", q);
         }
 
