@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Data.Entity;
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.Infrastructure;
+using System.Data.Entity.Infrastructure.Annotations;
 using System.Drawing;
 using System.Linq;
 using System.Resources;
@@ -98,6 +99,20 @@ namespace Tests
                 // every mapped column (a table may hold more: 010's model reads allegro_produkty_pola_wartosci.apw_Fid)
                 Assert.Empty(set.ElementType.Properties.Select(p => p.Name).Except(created[set.Table], StringComparer.OrdinalIgnoreCase));
             }
+        }
+
+        // Menu access is unique per user and menu pair: UserId and MenuId make one unique index, so
+        // a user may get several menus and a menu several users.
+        [Theory]
+        [InlineData("AppAccess", "UserId", "MenuId")]
+        public void Link_rows_are_unique_per_pair(string table, string first, string second)
+        {
+            var access = Model.Value.StoreModel.EntityTypes.Single(t => t.Name == table);
+            var indexes = new[] { first, second }.Select(c => ((IndexAnnotation)access.Properties[c].MetadataProperties
+                .Single(m => m.Name.EndsWith(":Index")).Value).Indexes.Single()).ToList();
+            Assert.All(indexes, i => Assert.True(i.IsUnique));
+            Assert.NotNull(indexes[0].Name);
+            Assert.Equal(indexes[0].Name, indexes[1].Name);
         }
 
         private class Store : IWebApiStore

@@ -15,13 +15,13 @@ namespace subiekt2sklep.model
         /// changing this string as well.
         /// </summary>
         [ForeignKey("Users")]
-        [Index(IsUnique = true, Order = 1)]
+        [Index("IX_AppAccess", IsUnique = true, Order = 1)]
         public Nullable<Guid> UserId { get; set; }
         
         /// <summary>
         /// MenuId points at AppMenu.Id, so values have to fit that key's 32-character limit.
         /// </summary>
-        [Index(IsUnique = true, Order = 2)]
+        [Index("IX_AppAccess", IsUnique = true, Order = 2)]
         [ForeignKey("Menus")]
         public string MenuId { get; set; }
         public bool IsEnable { get; set; }
