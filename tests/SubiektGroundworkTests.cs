@@ -101,10 +101,12 @@ namespace Tests
             }
         }
 
-        // Menu access is unique per user and menu pair: UserId and MenuId make one unique index, so
-        // a user may get several menus and a menu several users.
+        // Menu access is unique per user and menu pair, shop access per shop setting and user: the
+        // two columns make one unique index, so a user may get several menus or shops and a menu
+        // or shop several users.
         [Theory]
         [InlineData("AppAccess", "UserId", "MenuId")]
+        [InlineData("AppSetting", "SettingId", "UserId")]
         public void Link_rows_are_unique_per_pair(string table, string first, string second)
         {
             var access = Model.Value.StoreModel.EntityTypes.Single(t => t.Name == table);

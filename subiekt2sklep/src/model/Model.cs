@@ -97,11 +97,11 @@ namespace subiekt2sklep.model
         /// The attribute names the Sklepy navigation property, whose type is sklepy.
         /// </summary>
         [ForeignKey("Sklepy")]
-        [Index(IsUnique = true, Order = 1)]
+        [Index("IX_AppSetting", IsUnique = true, Order = 1)]
         public Nullable<int> SettingId { get; set; }
 
         [ForeignKey("Users")]
-        [Index(IsUnique = true, Order = 1)]
+        [Index("IX_AppSetting", IsUnique = true, Order = 2)]
         public Nullable<Guid> UserId { get; set; }
         public virtual sklepy Sklepy { get; set; }
         public virtual AppUser Users { get; set; }
