@@ -38,6 +38,15 @@ namespace Tests
             Assert.Equal(5, produkt.Tw_id);
         }
 
+        // A failed category branch add leaves the level as it was, so the next add is not shallower.
+        [Fact]
+        public void FailedCategoryAddKeepsTheLevel()
+        {
+            var kat = new erp_api.wapro.kategorie.kategoria(new SqlConnection(), null) { Kat_Poziom = 2 };
+            Assert.False(kat.Dodaj());
+            Assert.Equal(2, kat.Kat_Poziom);
+        }
+
         // A failed save of an extra unit of measure reports failure, not success.
         [Fact]
         public void FailedExtraUnitSaveReportsFailure()

@@ -29,7 +29,8 @@ namespace erp_api.wapro.kategorie
 
         /// <summary>
         /// Adds a branch under the parent code in Kat_KodTree. Afterwards Kat_LastId and
-        /// Kat_KodTree describe the new branch, so a following call nests beneath it.
+        /// Kat_KodTree describe the new branch and Kat_Poziom is one higher, so a following call
+        /// nests beneath it.
         /// </summary>
         public override bool Dodaj()
         {
@@ -38,9 +39,6 @@ namespace erp_api.wapro.kategorie
             {
                 using (WaproDataContext db = new WaproDataContext(conn))
                 {
-                    // Decremented before any database work and never restored. Every call lowers
-                    // Kat_Poziom by one, even when the call fails.
-                    kat_Poziom--;
                     db.Transaction = trans;
                     // Makes sure a root row with an empty code exists before the first branch is
                     // added. The insert is queued and only sent at SubmitChanges, after the
@@ -55,11 +53,12 @@ namespace erp_api.wapro.kategorie
                         db.KATEGORIA_ARTYKULU_TREEs.InsertOnSubmit(idTree);
                     }
                     db.ExecuteCommand("exec [dbo].[AP_TreeDodajGalaz] {0}, {1}, {2}, {3}, {4}",
-                        kat_FirmaId, kat_MagId, Nazwa, kat_KodTree, kat_Poziom);
+                        kat_FirmaId, kat_MagId, Nazwa, kat_KodTree, kat_Poziom - 1);
                     // Takes the highest id in the whole table as the new branch. That holds only
                     // if no other session adds a row in between.
                     kat_lastId = (int)db.KATEGORIA_ARTYKULU_TREEs.OrderByDescending(last => last.ID_KATEGORII_TREE).Select(last => last.ID_KATEGORII_TREE).First();
                     kat_KodTree = db.KATEGORIA_ARTYKULU_TREEs.Where(tree => tree.ID_KATEGORII_TREE == kat_lastId).Select(tree => tree.KOD_TREE).First();
+                    kat_Poziom++;
                     db.SubmitChanges();
                 }
             } catch
