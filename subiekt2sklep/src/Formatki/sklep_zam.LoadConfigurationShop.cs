@@ -114,13 +114,13 @@ namespace subiekt2sklep.Formatki
 
                     if (warehouses.Count > 0)
                     {
-                        // The exclusion field comes in holding warehouse names and is rewritten to
-                        // a ";"-joined list of warehouse ids. Names are matched with Contains, so
-                        // a name that is a substring of another also matches; for example, with
-                        // "Main2" in the exclusions, a warehouse named "Main" is caught as well.
+                        // The exclusion field comes in holding ";"-separated warehouse names and is
+                        // rewritten to a ";"-joined list of warehouse ids. Each name must equal a
+                        // warehouse's name; for example, "Main2" in the exclusions does not catch
+                        // a warehouse named "Main".
                         foreach (var item in warehouses.Where(a => !String.IsNullOrEmpty(a.Wykluczenia)))
                         {
-                            String wyklcuz = item.Wykluczenia;
+                            String[] wyklcuz = item.Wykluczenia.Split(';').Select(n => n.Trim()).ToArray();
                             // Only warehouses already in this filtered list can be resolved; a
                             // name that has no matching entry is dropped without notice, and if
                             // none match the field becomes an empty string.
