@@ -184,6 +184,20 @@ namespace Tests
             }
         }
 
+        // Packing window, once loaded: each line shows in the grid, whose location column is hidden when no line has one.
+        [Fact]
+        public void PackingWindowLoadShowsLinesWithoutLocation()
+        {
+            using (var okno = new s_pakuj_item_cs(string.Empty, NoSql, NoSql, string.Empty, string.Empty, false, false) { uDeliveryMain = BezBazy<Delivery>() })
+            {
+                Ustaw(okno, "lItems", new List<ItemPack> { new ItemPack { OrderID = 10, Name = "Kubek", Qty = 1 } });
+                Ustaw(okno, "errPrinters", new s_pakuj_item_cs.ErrPrinter());
+                Wywolaj(okno, "bWLoad_RunWorkerCompleted", okno, Koniec);
+                var grid = Pole<RadGridView>(okno, "dGVItem");
+                Assert.Equal(new object[] { "Kubek", false }, new object[] { grid.Rows[0].Cells["Name"].Value, grid.Columns["Location"].IsVisible });
+            }
+        }
+
         // The error list: without the database it shows its own message; loaded, it shows each entry with its type, and a
         // double click on the message opens its full text.
         [Fact]

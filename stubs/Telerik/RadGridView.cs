@@ -618,6 +618,7 @@ namespace Telerik.WinControls.UI
             {
                 binding = false;
             }
+            AddImageColumns(value);
             AdoptColumns();
             TakeFieldTypes(value);
             master.Apply();
@@ -657,6 +658,26 @@ namespace Telerik.WinControls.UI
                 PropertyDescriptor property = string.IsNullOrEmpty(column.DataPropertyName) ? null : properties.Find(column.DataPropertyName, true);
                 if (property != null && !(column is DataGridViewCheckBoxColumn) && !(column is DataGridViewImageColumn))
                     column.ValueType = property.PropertyType;
+            }
+        }
+
+        /// <summary>A byte[] field gets an image column, as in the grid this stands for; Mono's DataGridView makes none for it.</summary>
+        private void AddImageColumns(object source)
+        {
+            PropertyDescriptorCollection properties = source == null || !grid.AutoGenerateColumns ? null : GridViewTemplate.ItemProperties(source);
+            if (properties == null)
+                return;
+            foreach (PropertyDescriptor property in properties)
+                if (property.PropertyType == typeof(byte[]) && !grid.Columns.Cast<DataGridViewColumn>().Any(c => string.Equals(c.DataPropertyName, property.Name, StringComparison.OrdinalIgnoreCase)))
+                    grid.Columns.Add(new DataGridViewImageColumn { Name = property.Name, DataPropertyName = property.Name, HeaderText = property.Name, CellTemplate = new BytesImageCell() });
+        }
+
+        /// <summary>An image cell that shows nothing for an empty field, where Mono's cell fails to convert it.</summary>
+        private class BytesImageCell : DataGridViewImageCell
+        {
+            protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+            {
+                return value == null ? null : base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
             }
         }
 

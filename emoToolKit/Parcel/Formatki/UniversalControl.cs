@@ -88,6 +88,7 @@ namespace emoToolKit.Parcel.Formatki
             public bool Pack { get; set; }
             public int IsItemService { get; set; }
             public int IsLocation { get; set; }
+            public string Location { get; set; }
             public decimal? Weight { get; set; }
             public decimal? Height { get; set; }
             public decimal? Width { get; set; }
