@@ -618,9 +618,10 @@ namespace Telerik.WinControls.UI
             {
                 binding = false;
             }
-            AddImageColumns(value);
+            PropertyDescriptorCollection properties = value == null ? null : GridViewTemplate.ItemProperties(value);
+            AddImageColumns(properties);
             AdoptColumns();
-            TakeFieldTypes(value);
+            TakeFieldTypes(properties);
             master.Apply();
             ApplySorting();
             RaiseRowsChanged(NotifyCollectionChangedAction.Reset, null, null);
@@ -648,9 +649,8 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>Gives each bound column the type of its field, so edited values are parsed to what the field holds.</summary>
-        private void TakeFieldTypes(object source)
+        private void TakeFieldTypes(PropertyDescriptorCollection properties)
         {
-            PropertyDescriptorCollection properties = source == null ? null : GridViewTemplate.ItemProperties(source);
             if (properties == null)
                 return;
             foreach (DataGridViewColumn column in grid.Columns)
@@ -662,10 +662,9 @@ namespace Telerik.WinControls.UI
         }
 
         /// <summary>A byte[] field gets an image column, as in the grid this stands for; Mono's DataGridView makes none for it.</summary>
-        private void AddImageColumns(object source)
+        private void AddImageColumns(PropertyDescriptorCollection properties)
         {
-            PropertyDescriptorCollection properties = source == null || !grid.AutoGenerateColumns ? null : GridViewTemplate.ItemProperties(source);
-            if (properties == null)
+            if (properties == null || !grid.AutoGenerateColumns)
                 return;
             foreach (PropertyDescriptor property in properties)
                 if (property.PropertyType == typeof(byte[]) && !grid.Columns.Cast<DataGridViewColumn>().Any(c => string.Equals(c.DataPropertyName, property.Name, StringComparison.OrdinalIgnoreCase)))
