@@ -264,6 +264,19 @@ namespace Tests
             }
         }
 
+        // A line without a symbol stops the discount spread; the error reaches the import, which
+        // fails, instead of the order going on with prices that don't add up to its total.
+        [Fact]
+        public void ImportDiscountSpreadPassesOnItsError()
+        {
+            var zDok = new bralaVik.web.dok { WartoscPoRabacieBrutto = 90.00M };
+            zDok.Linie.Add(new bralaVik.web.dok_line { Symbol = null, CenaBrutto = 100.00M, Ilosc = 1, VatW = 0.23M, Rabat = "0" });
+            var przelicz = typeof(ImportDokumentu).GetMethod("PrzeliczRabatBezUslug", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            var blad = Assert.Throws<TargetInvocationException>(() => przelicz.Invoke(new ImportDokumentu(), new object[] { zDok, false, false }));
+            Assert.IsType<NullReferenceException>(blad.InnerException);
+        }
+
         // A separator of several characters splits the symbol on its first character, and an
         // exclusion entry of spaces excludes no line.
         [Fact]

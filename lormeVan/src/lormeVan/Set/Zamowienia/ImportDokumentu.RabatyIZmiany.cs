@@ -29,7 +29,8 @@ namespace lormeVan.Set.Zamowienia
         /// discount. Service lines (see CzyUsluga) never take the percentage discount. With
         /// bezRabatu the discount is folded into the prices and Rabat ends as "0"; otherwise the
         /// percentage goes into Rabat. kompensata picks how a remaining gap is closed. Any
-        /// exception is swallowed, so zDok may be left half-updated.
+        /// exception is passed on to the caller, so the import fails instead of going on with a
+        /// half-updated zDok.
         /// </summary>
         private void PrzeliczRabatBezUslug(ref bralaVik.web.dok zDok, bool kompensata,  bool bezRabatu)
         {
@@ -262,7 +263,7 @@ namespace lormeVan.Set.Zamowienia
                         {
                             // A line is split. One unit is taken off produktOdjac and re-added as
                             // a new line priced to close the gap. If no line qualifies,
-                            // produktOdjac is null and the exception is swallowed by the outer
+                            // produktOdjac is null and the exception is passed on by the outer
                             // catch.
                             dok_line produktOdjac = zDok.Linie.Cast<bralaVik.web.dok_line>().Where(a => { return (_raznicaWBruttto > 0 || (a.CenaBrutto > _raznicaWBruttto * (-1))); }).FirstOrDefault();
                             produktOdjac.Ilosc = produktOdjac.Ilosc - 1;
@@ -347,6 +348,7 @@ namespace lormeVan.Set.Zamowienia
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
