@@ -218,9 +218,10 @@ namespace lormeVan.Set.Zamowienia
 							suDokument.DataMagazynowa = DateTime.Now;
 							suDokument.DataOtrzymania = DateTime.Now;
 							suDokument.WalutaSymbol = waluta;
-							// The exchange rate is always forced to 1 here, even when the currency
-							// differs from PLN; GetKurs is not consulted.
-							suDokument.WalutaKurs = 1;
+							// Foreign currencies take their rate from the program's own rate
+							// settings, while PLN is fixed at a rate of 1.
+							if (suDokument.WalutaSymbol != "PLN") suDokument.PobierzKursWalutyWgParametrow();
+							else suDokument.WalutaKurs = 1;
 							suDokument.TerminRealizacji = DateTime.Now;
 							InsERT.KontrahenciKolekcja source = navireo.KontrahenciManager.OtworzKolekcje(Type.Missing, Type.Missing);
 							InsERT.Kontrahent kontrahent = null;
