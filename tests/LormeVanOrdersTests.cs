@@ -161,6 +161,27 @@ namespace Tests
             Assert.Equal(3, pozycja.Ilosc);
         }
 
+        // An update that keeps positions and removes one of two: the order counts as picked when
+        // the picked quantity equals the quantity left on it, not that plus the removed position's.
+        [Fact]
+        public void NexoOrderUpdateLeavesRemovedPositionOutOfQuantitySum()
+        {
+            var zamowienia = NexoImportZamowien("nexo_zk_suma_ilosci", out var baza, out var klient);
+            var dane = NexoZamowienie(klient, "SKLEP-5",
+                new Linia { Symbol = "KUB", JMs = "szt", Ilosc = 1, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" },
+                new Linia { Symbol = "KUB", JMs = "szt", Ilosc = 1, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" });
+            Assert.True(zamowienia.Dodaj(dane, null), zamowienia.ErrMsg);
+            baza.Wszystkie<DokumentZK>().Single().StanRealizacjiZamowienia.SkompletowanaIlosc = 3;
+
+            var zmiana = NexoZamowienie(klient, "SKLEP-5", new Linia { Symbol = "KUB", JMs = "szt", Ilosc = 3, IlePozostalo = 3, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" });
+            zmiana.Id = dane.Id;
+            zmiana.CzyAktualizowac = true;
+            zmiana.OrdersOnlyUpdateWithoutRemoveLines = true;
+            Assert.True(zamowienia.Dodaj(zmiana, null), zamowienia.ErrMsg);
+
+            Assert.True(zmiana.Kompletacja);
+        }
+
         // With substitutes on and new products not added, a shop line whose product is not in nexo
         // is skipped and the rest of the order is imported.
         [Fact]

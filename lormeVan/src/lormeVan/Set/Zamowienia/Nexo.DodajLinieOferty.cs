@@ -185,9 +185,9 @@ namespace lormeVan.Set.Zamowienia
                             {
                                 dok.Dokument.Pozycje.Remove(xLine);
                             }
-                            // This runs for removed positions too, so their quantity still counts
-                            // toward SumaIlosci unless they are services.
-                            if (!RodzajeAsortymentowExtensions.CzyUsluga(xLine.RodzajAsortymentu))
+                            // Only a goods position kept for a shop line counts toward
+                            // SumaIlosci; a removed one adds nothing.
+                            if (znalezionaLinia != null && !RodzajeAsortymentowExtensions.CzyUsluga(xLine.RodzajAsortymentu))
                             {
                                 wyjscie.SumaIlosci += xLine.Ilosc;
                             }

@@ -194,9 +194,9 @@ namespace lormeVan.Set.Zamowienia
                                 dok.Dokument.Pozycje.Remove(xLine);
                             }
 
-                            // This runs after a possible Remove, so a removed goods position still
-                            // adds its old quantity to SumaIlosci.
-                            if (!xLine.RodzajAsortymentu.CzyUsluga())
+                            // Only a goods position kept for a shop line adds its quantity to
+                            // SumaIlosci; a removed one adds nothing.
+                            if (findLine != null && !xLine.RodzajAsortymentu.CzyUsluga())
                             {
                                 wyjscie.SumaIlosci += xLine.Ilosc;
                             }
