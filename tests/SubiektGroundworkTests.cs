@@ -117,6 +117,14 @@ namespace Tests
             Assert.Equal(indexes[0].Name, indexes[1].Name);
         }
 
+        // A quoted folder ending in a backslash stays one argument in the service's binPath: the backslash
+        // before the quote is doubled, so sc.exe reads \\\" as a backslash and a plain quote.
+        [Fact]
+        public void Service_binPath_keeps_a_quoted_folder_in_one_segment()
+        {
+            Assert.Equal(@"""C:\s.exe 8080 \""C:\Wdrozenia\\\""""", WindowsServiceInstaller.GetArgsBinPath(@"C:\s.exe", @"8080 ""C:\Wdrozenia\"""));
+        }
+
         private class Store : IWebApiStore
         {
             public List<WebAPI> Rows = new List<WebAPI>();

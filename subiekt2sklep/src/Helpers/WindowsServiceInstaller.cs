@@ -6,6 +6,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.ServiceProcess;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace subiekt2sklep.Helpers
@@ -14,10 +15,11 @@ namespace subiekt2sklep.Helpers
     {
         private static string EscapeQuotes(string s)
         {
-            // Null and empty are returned unchanged; each quote becomes \", which sc.exe reads as a plain quote.
+            // Null and empty are returned unchanged; each quote becomes \" and the backslashes before it are
+            // doubled, so sc.exe reads a plain quote after the same backslashes.
             if (string.IsNullOrEmpty(s)) return s;
             // w ArgsBinPath zostaje para cudzysłowów jako granice segmentu
-            return s.Replace("\"", @"\""");
+            return Regex.Replace(s, @"(\\*)""", m => m.Groups[1].Value + m.Groups[1].Value + @"\""");
         }
 
         public static string GetArgsBinPath(string binData, string parameters)
