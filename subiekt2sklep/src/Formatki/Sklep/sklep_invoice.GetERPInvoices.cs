@@ -153,7 +153,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         // The IN list is the joined header IDs. It cannot be empty here because
                         // the Count check above passed, which keeps the SQL valid.
                         if (ProgramId == 2 || ProgramId == 7)
-                            InvoicesQuery = string.Format(@"SELECT ID, Netto, Brutto, RabatPrc, st.Identyfikator AS Powiazanie, Numer, Flaga, @p0 AS [IsMagazyn] , ZamowieniaZaId AS zamowienieId
+                            InvoicesQuery = string.Format(@"SELECT ID, Netto, Brutto, RabatPrc, st.Identyfikator AS Powiazanie, Numer, Flaga, @p0 AS [IsMagazyn] , IdPowiazane AS zamowienieId
                                                         FROM vwPozycjeDokumentowVat, g2sStatusy AS st
                                                         WHERE IdPowiazane IN ({0}) AND StatusId = st.ID", string.Join(",", erpOrders.Select(x => x.ID)));
                         else
@@ -168,7 +168,7 @@ namespace subiekt2sklep.Formatki.Sklep
                         // from the delivery list when it has one and otherwise falls back to the
                         // customer's first phone.
                         if (ProgramId == 2 || ProgramId == 7)
-                            InvoicesQuery = string.Format(@"SELECT ZamowieniaZaId as IdPowiazane, XL_ADR_Adres_ExId ,ISNULL(ADR_Ulica, '') + '' + ISNULL(ADR_NrLokalu, '') AS [ULICA_LOKAL],
+                            InvoicesQuery = string.Format(@"SELECT p.IdPowiazane as IdPowiazane, XL_ADR_Adres_ExId ,ISNULL(ADR_Ulica, '') + '' + ISNULL(ADR_NrLokalu, '') AS [ULICA_LOKAL],
                                                         ADR_Miejscowosc AS [MIEJSCOWOSC], ADR_Kod AS [KOD_POCZTOWY], ISNULL(adr_Pozycja, '') as [SYM_KRAJU],
                                                         CASE WHEN de.Telefon != NULL OR de.Telefon <> '' THEN  ISNULL(de.Telefon, '') ELSE  ISNULL(k.TELEFON_1, '') END AS [TEL], ISNULL(ODBIORCA,'') AS ODBIORCA, KOD_PUNKTU AS KOD_PUNKTU
                                                         FROM vwPozycjeDokumentowVat p
