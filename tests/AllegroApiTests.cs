@@ -57,6 +57,15 @@ namespace Tests
             Assert.Equal(expected, new szablon(string.Empty).GetJM(unit));
         }
 
+        // Each dispatch option of whole days is sent as the number of days its name shows.
+        [Fact]
+        public void DispatchOptionsSendTheDaysTheyShow()
+        {
+            var oferta = new szablon(string.Empty);
+            foreach (var opcja in a_aukcje_nowe.ListaWysylkaWCiagu.FindAll(o => o.Name.EndsWith(" dni")))
+                Assert.Equal("P" + opcja.Name.Split(' ')[0] + "D", Wywolaj(oferta, "GetWysylka", opcja.Id));
+        }
+
         // Pairing takes the product whose symbol is the offer's external id, else the one with the
         // offer's EAN; an offer matching neither is listed but not ticked for saving.
         [Fact]

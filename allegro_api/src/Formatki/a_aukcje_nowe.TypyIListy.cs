@@ -118,7 +118,7 @@ namespace allegro_api.Formatki
             new State { Id = 72, Name = "3 dni", Helper = 3 },
             new State { Id = 96, Name = "4 dni", Helper = 4 },
             new State { Id = 120, Name = "5 dni", Helper = 5 },
-            new State { Id = 168, Name = "6 dni", Helper = 6 },
+            new State { Id = 168, Name = "7 dni", Helper = 6 },
             new State { Id = 240, Name = "10 dni", Helper = 7 },
             new State { Id = 336, Name = "14 dni", Helper = 8 },
             new State { Id = 504, Name = "21 dni", Helper = 9 }
