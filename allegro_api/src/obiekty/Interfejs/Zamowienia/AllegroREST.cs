@@ -1288,8 +1288,8 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
 
         /// <summary>
         /// Creates a shipment from a command and then polls the command until it yields a shipment
-        /// id or reports an error. The result starts as an error and is cleared only once the
-        /// command is accepted with status 200.
+        /// id or reports an error; thirty polls without an id are an error. The result starts as an
+        /// error and is cleared only once the command is accepted with status 200.
         /// </summary>
         public Package CreatePackage(emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Request.NewParcel package)
         {
@@ -1314,10 +1314,14 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
             {
                 result.IsError = false;
 
-                // The loop ends only on an ERROR status or a non-empty shipment id. An "OK" poll
-                // without an id, or a non-200 poll, goes round again immediately.
+                // The loop ends on an ERROR status, a non-empty shipment id or the thirtieth poll.
+                // An "OK" poll without an id, or a non-200 poll, goes round again after two
+                // seconds, as the cancel command's check waits.
+                int proby = 0;
                 do
                 {
+                    System.Threading.Thread.Sleep(2000);
+
                     var respone = sendHelper.DoRequest<emoToolKit.Eksport.Shops.Definitions.AllegroREST.Shipping.Response.CheckNewParcel>(IdUstawienia, string.Format("shipment-management/shipments/create-commands/{0}", package.commandId), emoToolKit.Eksport.SendHelperREST.TypeREST.GET);
 
                     if (sendHelper.LastStatusCode == 200)
@@ -1358,7 +1362,13 @@ namespace allegro_api.obiekty.Interfejs.Zamowienia
                         break;
                     }
                 }
-                while (string.IsNullOrEmpty(result.Number));
+                while (string.IsNullOrEmpty(result.Number) && ++proby < 30);
+
+                if (!result.IsError && string.IsNullOrEmpty(result.Number))
+                {
+                    result.IsError = true;
+                    result.Msg = "Allegro nie zwróciło numeru przesyłki";
+                }
             }
             else
             {
