@@ -157,18 +157,17 @@ namespace allegro_api.Formatki.Allegro
                             // id is a string.
                             var checkOrder = entities.allegro_aukcje_trans.Where(a => a.aut_TransakcjaGuid.ToString() == dr.id).FirstOrDefault();
                             // When only ERP orders are wanted, orders without an ERP transaction
-                            // are skipped. Otherwise checkOrder can be null here, and the next
-                            // line's dereference lands in the per-order catch, so the order is
-                            // logged and left out.
+                            // are skipped. Otherwise checkOrder can be null here; such an order has
+                            // no waybill or ERP id to look up and is listed with ErpID 0.
                             if (uAllegro.OnlyERPOrders && checkOrder == null) continue;
 
                             // An order that already has a waybill recorded is not listed again, so
                             // reloading after an export drops the orders shipped successfully.
-                            if (entities.allegro_waybills.Where(a => a.abill_Transaction == checkOrder.aut_Id).FirstOrDefault() != null) continue;
+                            if (checkOrder != null && entities.allegro_waybills.Where(a => a.abill_Transaction == checkOrder.aut_Id).FirstOrDefault() != null) continue;
 
                             // Collected ERP ids feed both the item query and the ERP-number query
                             // below.
-                            listID.Add(checkOrder.aut_IdProgramu);
+                            if (checkOrder != null) listID.Add(checkOrder.aut_IdProgramu);
 
                             OrderPackageType ot = new OrderPackageType()
                             {
