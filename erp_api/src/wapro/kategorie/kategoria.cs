@@ -54,9 +54,9 @@ namespace erp_api.wapro.kategorie
                     }
                     db.ExecuteCommand("exec [dbo].[AP_TreeDodajGalaz] {0}, {1}, {2}, {3}, {4}",
                         kat_FirmaId, kat_MagId, Nazwa, kat_KodTree, kat_Poziom - 1);
-                    // Takes the highest id in the whole table as the new branch. That holds only
-                    // if no other session adds a row in between.
-                    kat_lastId = (int)db.KATEGORIA_ARTYKULU_TREEs.OrderByDescending(last => last.ID_KATEGORII_TREE).Select(last => last.ID_KATEGORII_TREE).First();
+                    // Takes the highest id among the firm's and warehouse's rows with the name just
+                    // added as the new branch, so a row another session adds in between is not taken.
+                    kat_lastId = (int)db.KATEGORIA_ARTYKULU_TREEs.Where(last => last.ID_FIRMY == kat_FirmaId && last.ID_MAGAZYNU == kat_MagId && last.NAZWA == Nazwa).OrderByDescending(last => last.ID_KATEGORII_TREE).Select(last => last.ID_KATEGORII_TREE).First();
                     kat_KodTree = db.KATEGORIA_ARTYKULU_TREEs.Where(tree => tree.ID_KATEGORII_TREE == kat_lastId).Select(tree => tree.KOD_TREE).First();
                     kat_Poziom++;
                     db.SubmitChanges();
