@@ -386,8 +386,8 @@ namespace subiekt_api.kat
         }
 
         /// <summary>
-        /// The lookup only covers "kat:" and "kat2:" names, so rows at levels 3 to 5 are never
-        /// found here.
+        /// Finds the row through the "kat&lt;level&gt;:&lt;Id&gt;:" name that Dodaj2 writes, at
+        /// any level.
         /// </summary>
         public virtual bool Zmien2(int _poziom)
         {
@@ -400,7 +400,7 @@ namespace subiekt_api.kat
                 SqlCommand zmien = new SqlCommand(zapytanie, conn);
                 zmien.Transaction = trans;
 
-                zmien.Parameters.Add("@ctw_Id", System.Data.SqlDbType.Int).Value = GetId(this.id.ToString());
+                zmien.Parameters.Add("@ctw_Id", System.Data.SqlDbType.Int).Value = GetId(this.id.ToString(), "kat" + _poziom);
                 zmien.Parameters.Add("@ctw_Nazwa", System.Data.SqlDbType.NVarChar, 50).Value = String.Format("kat{0}:{1}:{2}", _poziom.ToString(), this.id, this.nazwa);
 
                 zmien.ExecuteNonQuery();
