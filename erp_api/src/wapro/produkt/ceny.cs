@@ -60,10 +60,9 @@ namespace erp_api.wapro.produkt
                     // as already in its own currency.
                     cenaArtykulu.PRZELICZNIK_WAL = Tc_walutakurs == 0 ? 1 : Tc_walutakurs;
                     cenaArtykulu.CENA_NETTO = Tc_cenanetto0 + (Tc_cenanetto0 * item.DOMYSLNY_NARZUT);
-                    // The markup is applied to the net amount in both lines; the gross amount gets
-                    // the same absolute increase as the net. With net 100, gross 123 and markup
-                    // 0.2, net becomes 120 and gross 143.
-                    cenaArtykulu.CENA_BRUTTO = Tc_cenabrutto0 + (Tc_cenanetto0 * item.DOMYSLNY_NARZUT);
+                    // The markup is applied to each amount, so gross stays net plus VAT. With net
+                    // 100, gross 123 and markup 0.2, net becomes 120 and gross 147.60.
+                    cenaArtykulu.CENA_BRUTTO = Tc_cenabrutto0 + (Tc_cenabrutto0 * item.DOMYSLNY_NARZUT);
                     cenaArtykulu.ID_CENA_ARTYKULU = Tc_id;
                     cenaArtykulu.ID_ARTYKULU = Tc_idtowar;
                     cenaArtykulu.OBL_WG_CEN_ZAK = (byte)0;
