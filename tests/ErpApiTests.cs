@@ -47,6 +47,16 @@ namespace Tests
             Assert.Equal(2, kat.Kat_Poziom);
         }
 
+        // A failed load of the stored record is kept in the loaded object's ErrMsg, so the caller
+        // does not save the unfilled object over the stored one.
+        [Fact]
+        public void FailedLoadIsKeptInErrMsg()
+        {
+            var kontr = new subiekt_api.kontr.Kontrahent();
+            subiekt_api.kontr.Kontrahent.Przypisz(5, kontr, new SqlConnection(), null, string.Empty);
+            Assert.False(string.IsNullOrEmpty(kontr.ErrMsg));
+        }
+
         // A failed save of an extra unit of measure reports failure, not success.
         [Fact]
         public void FailedExtraUnitSaveReportsFailure()

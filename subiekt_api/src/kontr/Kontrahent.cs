@@ -2127,9 +2127,13 @@ namespace subiekt_api.kontr
 		    }
 		    catch (Exception err)
 		    {
-			    // The message is written only to the parameter and ends when the method returns.
-			    // Kontrahent.ErrMsg is not touched by this static method.
+			    // _errMsg is passed by value, so the message is also kept in the customer's ErrMsg
+			    // for the caller.
 			    _errMsg = err.Message;
+			    if (_kontra != null)
+			    {
+				    _kontra.errMsg = err.Message;
+			    }
 			    return;
 		    }
 		    finally

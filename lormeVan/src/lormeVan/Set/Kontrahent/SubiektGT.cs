@@ -674,6 +674,11 @@ namespace lormeVan.Set.Kontrahent
       // Loads the stored customer into kontr first, so the fields not assigned below keep their
       // current values when Zmien saves them.
       subiekt_api.kontr.Kontrahent.Przypisz(kontrahent, kontr, (SqlConnection)Conn, (SqlTransaction)Trans, ErrMsg);
+      if (!string.IsNullOrWhiteSpace(kontr.ErrMsg))
+      {
+        ErrMsg = "Błąd przy zmianie kontrahenta:" + kontr.ErrMsg;
+        return false;
+      }
       // The e-mail is changed only for companies that ask for it, with a non-empty address that
       // differs from the stored one.
       if (d.CzyFirma && d.ChangeEmail && d.Mail != string.Empty && d.Mail != kontr.Kh_EMail)
