@@ -55,6 +55,10 @@ namespace Tests
             var kontr = new subiekt_api.kontr.Kontrahent();
             subiekt_api.kontr.Kontrahent.Przypisz(5, kontr, new SqlConnection(), null, string.Empty);
             Assert.False(string.IsNullOrEmpty(kontr.ErrMsg));
+
+            var cena = new subiekt_api.pro.Ceny();
+            subiekt_api.pro.Ceny.Przypisz(5, cena, new SqlConnection(), null, string.Empty);
+            Assert.False(string.IsNullOrEmpty(cena.ErrMsg));
         }
 
         // A failed save of an extra unit of measure reports failure, not success.

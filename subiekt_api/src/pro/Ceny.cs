@@ -1632,9 +1632,12 @@ namespace subiekt_api.pro {
                     }
                 }
             } catch (Exception ex) {
-                // _errMsg is a by-value parameter, so this message is visible only inside this
-                // method.
+                // _errMsg is passed by value, so the message is also kept in the price's ErrMsg for
+                // the caller.
                 _errMsg = ex.Message;
+                if (_cena != null) {
+                    _cena.errMsg = ex.Message;
+                }
             } finally {
                 ds = null;
             }

@@ -283,6 +283,11 @@ namespace lormeVan.Set.Produkty
             dbCeny.Prepare();
             string CenaOrg = string.Empty;
             Ceny.Przypisz(towar, dbCeny, (SqlConnection)Conn, (SqlTransaction)Trans, CenaOrg);
+            if (!string.IsNullOrWhiteSpace(dbCeny.ErrMsg))
+            {
+                ErrMsg = "Błąd podczas odczytu cen. Opis: " + dbCeny.ErrMsg;
+                return false;
+            }
             if (dbCeny.Tc_id == 0)
             {
                 dbCeny.Tc_cenanetto0 = dbCeny.Tc_cenanetto0;

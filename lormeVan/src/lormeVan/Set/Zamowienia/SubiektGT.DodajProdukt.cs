@@ -736,6 +736,12 @@ namespace lormeVan.Set.Zamowienia
 				}
 				string empty = string.Empty;
 				subiekt_api.pro.Ceny.Przypisz(input.ItemId, ceny, (System.Data.SqlClient.SqlConnection)this.Conn, (System.Data.SqlClient.SqlTransaction)this.Trans, empty);
+				if (!string.IsNullOrWhiteSpace(ceny.ErrMsg))
+				{
+					this.ErrMsg = string.Format("Błąd przy dodawaniu ceny dla produktu *{0}*. Opis: {1}", input.SKU, ceny.ErrMsg);
+					result = false;
+					return result;
+				}
 			}
 			lormeVan.Set.Produkty.SubiektGT.JakaWaluta("CenaNetto0", "PLN", ref ceny);
 			// Purchase price falls back to retail net when none was given, always in PLN.
