@@ -178,6 +178,41 @@ namespace Tests
             Assert.Equal(new[] { "KUBEK:1", "Koszty Dostawy:1" }, pozycje.Select(p => p.AsortymentAktualny.Symbol + ":" + p.Ilosc.ToString("0")).OrderBy(x => x, System.StringComparer.Ordinal));
         }
 
+        // An invoice of as many lines as the WZ, two of them the same, matches one WZ line twice:
+        // the WZ is not deleted, the WZ line the invoice lacks is removed.
+        [Fact]
+        public void Nexo_WZ_correction_with_a_repeated_line_keeps_the_WZ()
+        {
+            var baza = InsERT.Moria.Sfera.BazaDanych.Podaj("local", "nexo_wz_powtorka");
+            var konfiguracja = baza.Dodaj(new InsERT.Moria.ModelDanych.KonfiguracjaDokumentow { Klucz = "WydanieZewnetrzne", Symbol = "WZ", Nazwa = "Wydanie zewnętrzne" });
+            var magazyn = baza.Dodaj(new InsERT.Moria.ModelDanych.Magazyn { Symbol = "MAG", Nazwa = "Główny" });
+            var kubek = baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = "KUBEK", Nazwa = "Kubek" });
+            var talerz = baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = "TALERZ", Nazwa = "Talerz" });
+            var uchwyt = NexoSesja("nexo_wz_powtorka");
+            int wzId;
+            using (var wz = uchwyt.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IWydaniaZewnetrzne>().Utworz(konfiguracja))
+            {
+                wz.Pozycje.Dodaj(kubek, 1, null);
+                wz.Pozycje.Dodaj(talerz, 1, null);
+                Assert.True(wz.Zapisz());
+                wzId = wz.Dane.Id;
+            }
+
+            IFaktura faktura = lormeVan.Set.Fabryka.GetInvoice(2);
+            faktura.Conn = uchwyt;
+            faktura.Dane = new lormeVan.Set.Connection.Wejcie();
+            var doc = Dokument(9);
+            doc.Magazyn = magazyn.Id;
+            doc.CurrentWZ = wzId;
+            doc.Lines = new List<Lines> { new Lines { SKU = "KUBEK", Qty = 1 }, new Lines { SKU = "KUBEK", Qty = 1 } };
+            var wynik = faktura.AddInvoice(doc);
+
+            Assert.True(wynik.Result, wynik.Msg);
+            var pozostala = baza.Wszystkie<InsERT.Moria.ModelDanych.DokumentWZ>().SingleOrDefault(d => d.Id == wzId);
+            Assert.NotNull(pozostala);
+            Assert.Equal("KUBEK", pozostala.Pozycje.Single().AsortymentAktualny.Symbol);
+        }
+
         // A sales correction (type 10) writes the custom fields it was given into the fields
         // defined for sales documents.
         [Fact]

@@ -17,7 +17,7 @@ namespace lormeVan.Set.Faktury
     internal partial class Nexo : IFaktura
     {
         /// <summary>
-        /// Deletes the WZ when every invoice line matches a WZ line by symbol and quantity;
+        /// Deletes the WZ when every invoice line matches a WZ line of its own by symbol and quantity;
         /// otherwise edits quantities and removes lines absent from the invoice. Result is true
         /// only after a delete or a successful save.
         /// </summary>
@@ -77,10 +77,10 @@ namespace lormeVan.Set.Faktury
                     {
                         foreach (var item in doc.Lines)
                         {
-                            // Each invoice line needs a WZ line with the same symbol and quantity;
-                            // the WZ line need not be distinct, so duplicate invoice lines can
-                            // match one WZ line.
-                            if (orgDokumentWZ.Pozycje.Where(a => a.AsortymentAktualny.Symbol == item.SKU && a.Ilosc == item.Qty).FirstOrDefault() == null)
+                            // Each invoice line needs its own WZ line with the same symbol and
+                            // quantity: the WZ holds as many such lines as the invoice does, so
+                            // duplicate invoice lines cannot all match one WZ line.
+                            if (orgDokumentWZ.Pozycje.Count(a => a.AsortymentAktualny.Symbol == item.SKU && a.Ilosc == item.Qty) != doc.Lines.Count(a => a.SKU == item.SKU && a.Qty == item.Qty))
                             {
                                 Exists = false;
                                 break;
