@@ -274,7 +274,10 @@ namespace lormeVan.Set.Faktury
                     // ==================================================================
                     // Nałóż blok KSeF (QR + tekst) na PDF z faktura
                     // ==================================================================
-                    NalozKSeFNaPDF(input.PDFFile, input.IdDokumentu, ref debugCmd);
+                    // The WZ template (-3) is given a warehouse document's id, and the KSeF
+                    // lookup takes sales document ids, so the WZ gets no KSeF block.
+                    if (input.IdRaportu != -3)
+                        NalozKSeFNaPDF(input.PDFFile, input.IdDokumentu, ref debugCmd);
 
                     // ==================================================================
                     // Zwolnienie tabel, Dispose obiektów i zamknięcie raportu
@@ -758,8 +761,8 @@ namespace lormeVan.Set.Faktury
                         File.Delete(pdfWZFile);
                     }
                     // WZ from a local template always uses report id -3 and TypePrint 0. It is
-                    // passed input.IdDokumentu, not WZId.
-                    GeneratePDFFile(new InputRPT() { IdUstawienia = input.IdUstawienia, IdRaportu = -3, IdDokumentu = input.IdDokumentu, IdDokumentuKorygowanego = input.IdDokumentuKorygowanego, PDFFile = pdfWZFile, TypePrint = 0, Currency = input.Currency }, ref debugCmd);
+                    // passed the WZ's id, WZId.
+                    GeneratePDFFile(new InputRPT() { IdUstawienia = input.IdUstawienia, IdRaportu = -3, IdDokumentu = input.WZId, IdDokumentuKorygowanego = input.IdDokumentuKorygowanego, PDFFile = pdfWZFile, TypePrint = 0, Currency = input.Currency }, ref debugCmd);
                 }
                 // Odczytanie pliku WZ (jeśli został wygenerowany)
                 if (File.Exists(pdfWZFile))
