@@ -366,13 +366,13 @@ namespace lormeVan.Get.Produkty
                                 if (!string.IsNullOrEmpty(Wlasciwosci.Pola.Promocja) && Wlasciwosci.Pola.Promocja != "' '")
                                 {
                                     int promocja_CzasDetal = Wlasciwosci.PromoDays == 0 ? 3 : Wlasciwosci.PromoDays;
-                                    StartPromo_Data = string.Format("'{0} 23:59:59'", DateTime.Now.AddDays(promocja_CzasDetal).ToShortDateString());
+                                    StartPromo_Data = string.Format("'{0} 23:59:59'", DateTime.Now.AddDays(promocja_CzasDetal).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
                                 }
                                 else if (Wlasciwosci.PromoAlways)
                                 {
                                     //Daty uzupełnienia 
                                     promocja_Czas = Wlasciwosci.PromoDays == 0 ? 3 : Wlasciwosci.PromoDays;
-                                    StartPromo_Data = string.Format("'{0} 23:59:59'", DateTime.Now.AddDays(promocja_Czas).ToShortDateString());
+                                    StartPromo_Data = string.Format("'{0} 23:59:59'", DateTime.Now.AddDays(promocja_Czas).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
                                 }
 
                             }

@@ -340,14 +340,14 @@ namespace lormeVan.Get.Produkty
 
                     if (Wlasciwosci.Pola.Promocja != "' '")
                     {
-                        promoSubejktPromoDo = String.Format("Cast('{0} 23:59:59' as datetime)", DateTime.Now.AddDays(Wlasciwosci.PromoDays == 0 ? 3 : Wlasciwosci.PromoDays).ToShortDateString());
+                        promoSubejktPromoDo = String.Format("Cast('{0} 23:59:59' as datetime)", DateTime.Now.AddDays(Wlasciwosci.PromoDays == 0 ? 3 : Wlasciwosci.PromoDays).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
                     }
                     else
                     {
                         if (Wlasciwosci.PromoAlways)
                         {
                             innyPromoDays = Wlasciwosci.PromoDays == 0 ? 3 : Wlasciwosci.PromoDays;
-                            promoSubejktPromoDo = String.Format("Cast('{0} 23:59:59' as datetime)", DateTime.Now.AddDays(innyPromoDays).ToShortDateString());
+                            promoSubejktPromoDo = String.Format("Cast('{0} 23:59:59' as datetime)", DateTime.Now.AddDays(innyPromoDays).ToString("yyyyMMdd", CultureInfo.InvariantCulture));
                         }
                     }
 
