@@ -164,9 +164,9 @@ namespace erp_api.wapro.dokumenty.zamowienia
                     db.SubmitChanges();
 
                     // Older versions return no id, so the new order's id is taken as the highest
-                    // ID_ZAMOWIENIA in the table, which assumes ids only grow and that nothing else
-                    // inserted an order between the procedure call and this query.
-                    Dok_Id = db.ZAMOWIENIEs.OrderByDescending(zam => zam.ID_ZAMOWIENIA).Select(zam => Convert.ToInt32(zam.ID_ZAMOWIENIA)).First();
+                    // ID_ZAMOWIENIA among the orders of this firm, customer, warehouse and user, so
+                    // an order another session inserts in between is not taken.
+                    Dok_Id = db.ZAMOWIENIEs.Where(zam => zam.ID_FIRMY == Dok_FirmaId && zam.ID_KONTRAHENTA == Dok_OdbiorcaId && zam.ID_MAGAZYNU == Dok_MagId && zam.ID_UZYTKOWNIKA == Dok_UzytkownikId).OrderByDescending(zam => zam.ID_ZAMOWIENIA).Select(zam => Convert.ToInt32(zam.ID_ZAMOWIENIA)).First();
                 }
             }
             catch (Exception ex)
