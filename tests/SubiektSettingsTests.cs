@@ -290,6 +290,20 @@ namespace Tests
             }
         }
 
+        // Editing a rule whose load failed (here, without the database) shows the error and closes the window, so its
+        // empty defaults cannot be saved over the rule.
+        [Fact]
+        public void AutomationRuleThatFailedToLoadIsNotOfferedForEditing()
+        {
+            using (var okno = new f_add_action(NoSql, NoSql, 5))
+            {
+                Wywolaj(okno, "bwLoad_DoWork", okno, new DoWorkEventArgs(null));
+                Assert.Equal(new[] { "Wystąpił problem" }, ZamykajacOkna(() => Wywolaj(okno, "bwLoad_RunWorkerCompleted", okno, new RunWorkerCompletedEventArgs(null, null, false)),
+                    (f, _) => f.Modal, f => f.Text));
+                Assert.True(okno.IsDisposed);
+            }
+        }
+
         // A field left at "Brak" is no condition: a rule saved from the screen's own fields, with the order event's payment
         // and delivery at "Brak", sets the flag of any order.
         [Fact]

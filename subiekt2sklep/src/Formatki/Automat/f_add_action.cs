@@ -180,6 +180,17 @@ namespace subiekt2sklep.Formatki.Automat
         private void bwLoad_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             radWaitingBar1.StopWaiting();
+            // A failed load shows its error; for a stored rule it also closes the dialog, so the
+            // defaults are not saved over the rule.
+            if (!string.IsNullOrEmpty(errMsg))
+            {
+                MessageBox.Show(this, errMsg, "Wystąpił problem", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (RecordID > 0)
+                {
+                    Close();
+                    return;
+                }
+            }
             ddlEvent.DataSource = Automat.Events;
             ddlEvent.DisplayMember = "Name";
             ddlEvent.ValueMember = "Id";
