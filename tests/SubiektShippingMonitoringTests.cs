@@ -104,6 +104,35 @@ namespace Tests
             }
         }
 
+        // Shipping run (the Make button's worker): a run that fails (here, without the database) shows its error
+        // instead of an empty report.
+        [Fact]
+        public void ShippingRunThatFailedShowsItsError()
+        {
+            // The program's database: here a local port that hangs up at once.
+            var serwer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            serwer.Start();
+            new System.Threading.Thread(() => { try { while (true) serwer.AcceptTcpClient().Close(); } catch (Exception) { } }) { IsBackground = true }.Start();
+            subiekt2sklep.DbConfigParameters.cmdServer = "127.0.0.1," + ((System.Net.IPEndPoint)serwer.LocalEndpoint).Port;
+            try
+            {
+                using (var okno = new Orders_cs(BrakBazy, BrakBazy, "erp", null, string.Empty, false) { IdProgramu = 1, IdUstawienia = 7 })
+                {
+                    Ustaw(okno, "lOrders", new List<UniversalControl.Order> { new UniversalControl.Order { Id = 1, Number = "ZK 1", Make = true, DeliveryAddressId = 2, PackageSize = "Koperta" } });
+                    Ustaw(okno, "lDeliveryAddress", new List<UniversalControl.MiejsceDostawy> { new UniversalControl.MiejsceDostawy { Id = 2, Nazwa = "Jan Kowalski", Ulica = "Polna", NrDomu = "1" } });
+                    Ustaw(okno, "bwLoad", new BackgroundWorker());
+                    Wywolaj(okno, "bwMake_DoWork", Pole<BackgroundWorker>(okno, "bwMake"), new DoWorkEventArgs(null));
+                    Assert.Equal(new[] { "Error" }, ZamykajacOkna(() => Wywolaj(okno, "bwMake_RunWorkerCompleted", okno, null),
+                        (f, _) => f.Modal, f => f.Text));
+                }
+            }
+            finally
+            {
+                subiekt2sklep.DbConfigParameters.cmdServer = null;
+                serwer.Stop();
+            }
+        }
+
         // Shipping addresses (PrepereAddress, as Orders_cs and the packing window call it): a delivery place with no city
         // field and no country takes its postal code and city from the address line.
         [Fact]

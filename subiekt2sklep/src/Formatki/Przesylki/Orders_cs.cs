@@ -540,15 +540,23 @@ namespace subiekt2sklep.Formatki.Przesylki
                 evLog = this.evLog
             });
             lOrdersShipping = processOrders.lOrders;
+            errMsg = processOrders.Msg;
         }
 
         private void bwMake_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // After the report closes, the list is loaded again so that processed orders and the
-            // demo count are refreshed.
-            Raport_cs report = new Raport_cs();
-            report.lOrders = lOrdersShipping;
-            report.ShowDialog();
+            // demo count are refreshed. A failed run shows its error instead of the report.
+            if (errMsg == string.Empty)
+            {
+                Raport_cs report = new Raport_cs();
+                report.lOrders = lOrdersShipping;
+                report.ShowDialog();
+            }
+            else
+            {
+                MessageBox.Show(errMsg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
             radWaitingBar1.AssociatedControl = rPMain;
             radWaitingBar1.StartWaiting();
