@@ -184,6 +184,42 @@ namespace Tests
             }
         }
 
+        // The settings load's worker has the other options laid out on the window's own thread (the framework's check
+        // finds no control used from another thread), in two columns.
+        [Fact]
+        public void SettingsLoadLaysOutTheOtherOptionsOnTheWindowsThread()
+        {
+            // The ERP database of the load: here a local port that hangs up at once.
+            var serwer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            serwer.Start();
+            new System.Threading.Thread(() => { try { while (true) serwer.AcceptTcpClient().Close(); } catch (Exception) { } }) { IsBackground = true }.Start();
+            subiekt2sklep.DbConfigParameters.cmdServer = "127.0.0.1," + ((System.Net.IPEndPoint)serwer.LocalEndpoint).Port;
+            bool sprawdzaj = Control.CheckForIllegalCrossThreadCalls;
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                using (var okno = new sklep_ustawienia(NoSql, NoSql, 1) { IdProgramu = 1, uProdukty = BezBazy<bralaVik.Rejestry.Helpers.Produkty>(), uWebserwis = BezBazy<bralaVik.Rejestry.Helpers.Webserwis>() })
+                {
+                    Assert.NotEqual(IntPtr.Zero, okno.Handle);
+                    var panel = Pole<Panel>(okno, "panelInne");
+                    Assert.All(panel.Controls.Cast<Control>(), c => Assert.NotEqual(IntPtr.Zero, c.Handle));
+                    Exception blad = null;
+                    var watek = new System.Threading.Thread(() => { try { Wywolaj(okno, "bWLoad_DoWork", okno, new DoWorkEventArgs(null)); } catch (Exception ex) { blad = ex; } });
+                    watek.Start();
+                    while (!watek.Join(10))
+                        Application.DoEvents();
+                    Assert.Null(blad);
+                    Assert.Equal(new[] { 10, panel.Width / 2 }, panel.Controls.Cast<Control>().Select(c => c.Left).Distinct().OrderBy(l => l));
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = sprawdzaj;
+                subiekt2sklep.DbConfigParameters.cmdServer = null;
+                serwer.Stop();
+            }
+        }
+
         // Unchecking the email change clears the default-contact option that depends on it and stays unchecked, also
         // when the one-time customer option unchecks it.
         [Fact]

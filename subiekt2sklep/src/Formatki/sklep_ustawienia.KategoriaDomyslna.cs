@@ -138,7 +138,8 @@ namespace subiekt2sklep.Formatki
                 uProdukty = new Produkty(Form1.GetConnStr(Form1.ralrotroBD, 10), "Produkty", IdUstawienia, MarketPlaceId);
             }
 
-            SortOtherOption();
+            // The option boxes are laid out on the UI thread that owns them.
+            Invoke(new MethodInvoker(SortOtherOption));
 
             ZaladujWszystko();
         }
