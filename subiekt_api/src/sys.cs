@@ -223,6 +223,28 @@ namespace subiekt_api
         }
 
         /// <summary>
+        /// A customer with this NIP whose main address bears the name as its short or full name;
+        /// blocked customers and the one-off symbol are skipped. No match or an error gives -1.
+        /// </summary>
+        public static int znajdzKontrahentaNIPNazwa(string _nip, string _nazwa, SqlConnection _conn, SqlTransaction _trans)
+        {
+            try
+            {
+                using (SqlCommand cmd = new SqlCommand("Select TOP 1 kh_Id from kh__Kontrahent Inner JOIN dbo.adr__Ewid on (adr_IdObiektu =kh_Id and adr_TypAdresu=1) Where kh_Zablokowany='0' and kh_Symbol<>'********************' and replace(replace(adr_NIP, '-', ''), ' ', '')=replace(replace(@NIP,'-',''), ' ', '') and (adr_Nazwa=@Nazwa or adr_NazwaPelna=@Nazwa)", _conn, _trans))
+                {
+                    cmd.Parameters.Add("@NIP", SqlDbType.NVarChar, 20).Value = _nip;
+                    cmd.Parameters.Add("@Nazwa", SqlDbType.NVarChar, 255).Value = _nazwa;
+                    object scalar = cmd.ExecuteScalar();
+                    return scalar == null || scalar == DBNull.Value ? -1 : (int)scalar;
+                }
+            }
+            catch
+            {
+                return -1;
+            }
+        }
+
+        /// <summary>
         /// Returns "" for null or blank input, so callers can test Length instead of checking for
         /// null. ToUpperInvariant keeps the result independent of the thread culture, for example
         /// "de" becomes "DE" under a Turkish culture too.

@@ -82,7 +82,7 @@ namespace lormeVan.Set.Kontrahent
           if (dane.Id > 0)
             dane.Symbol = GetSymbolKontrahenta(dane.Id, (SqlConnection)Conn, (SqlTransaction)Trans);
         }
-        else if (input.Szukaj != SearchType.czyNIPName || string.IsNullOrEmpty(input.Nazwa) || count <= 1)
+        else
         {
           string nipNorm = NormalizeVat(input.Nip);
           dane.Id = znajdzKontrahenta(nipNorm, (SqlConnection)Conn, (SqlTransaction)Trans);
@@ -113,28 +113,6 @@ namespace lormeVan.Set.Kontrahent
           dane.Symbol = GetSymbolKontrahenta(dane.Id, (SqlConnection)Conn, (SqlTransaction)Trans);
       }
       return dane;
-    }
-
-    /// <summary>
-    /// A customer with this NIP whose main address bears the name as its short or full name;
-    /// blocked customers and the one-off symbol are skipped. No match or an error gives -1.
-    /// </summary>
-    private static int znajdzKontrahentaNIPNazwa(string nip, string nazwa, SqlConnection conn, SqlTransaction trans)
-    {
-      try
-      {
-        using (var cmd = new SqlCommand("Select TOP 1 kh_Id from kh__Kontrahent Inner JOIN dbo.adr__Ewid on (adr_IdObiektu =kh_Id and adr_TypAdresu=1) Where kh_Zablokowany='0' and kh_Symbol<>'********************' and replace(replace(adr_NIP, '-', ''), ' ', '')=replace(replace(@NIP,'-',''), ' ', '') and (adr_Nazwa=@Nazwa or adr_NazwaPelna=@Nazwa)", conn, trans))
-        {
-          cmd.Parameters.Add("@NIP", SqlDbType.NVarChar, 20).Value = nip;
-          cmd.Parameters.Add("@Nazwa", SqlDbType.NVarChar, 255).Value = nazwa;
-          var scalar = cmd.ExecuteScalar();
-          return scalar == null || scalar == DBNull.Value ? -1 : (int)scalar;
-        }
-      }
-      catch
-      {
-        return -1;
-      }
     }
 
     public Adresy GetAdres(int kontrahent, TypAdresu typ, OpcjaSzukaj opcja = null)
