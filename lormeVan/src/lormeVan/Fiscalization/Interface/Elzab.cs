@@ -214,7 +214,7 @@ namespace lormeVan.Fiscalization.Interface
                                     if (OK)
                                     {
                                         // The drawer is opened before the receipt is ended, and a
-                                        // failure here skips ending the receipt.
+                                        // failure here cancels the receipt instead of ending it.
                                         if ((rc = Tools.Elzab.OpenDrawer(1)) == 0)
                                         {
                                             if ((rc = Tools.Elzab.ReceiptEnd(0)) == 0)
@@ -293,9 +293,14 @@ namespace lormeVan.Fiscalization.Interface
                                 else
                                 {
                                     // Returns without CommunicationEnd, so the link is left as it
-                                    // was opened.
+                                    // was opened; the begun receipt is cancelled first.
+                                    Tools.Elzab.ReceiptCancel();
                                     return new Message { Error = true, Msg = "Błąd przy dodawaniu linii z numerem." };
                                 }
+                                // Any failure after ReceiptBegin reaches here; the begun receipt is
+                                // cancelled so the register is not left with it open, and rc keeps
+                                // the failed step's code.
+                                Tools.Elzab.ReceiptCancel();
                             }
                         }
                     }
