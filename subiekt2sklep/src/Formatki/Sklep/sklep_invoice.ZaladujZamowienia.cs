@@ -375,9 +375,9 @@ namespace subiekt2sklep.Formatki.Sklep
                                     inv.IdFAZal = Zaliczkowa.dok_SubiektId;
 
                                 List<emoToolKit.Eksport.Interface.Documents.Item> pozycje = new List<emoToolKit.Eksport.Interface.Documents.Item>();
-                                // The linked order is not checked for null here, so this branch
-                                // relies on the invoice carrying an order.
-                                foreach (dok_line linia in inv.OrderEmo.Linie.Cast<dok_line>().ToList())
+                                // The items are rebuilt from the linked order's lines; an invoice
+                                // without a linked order (one read from a file) keeps its own.
+                                foreach (dok_line linia in inv.OrderEmo?.Linie.Cast<dok_line>().ToList() ?? new List<dok_line>())
                                 {
                                     emoToolKit.Eksport.Interface.Documents.Item pozycja = new emoToolKit.Eksport.Interface.Documents.Item()
                                     {
@@ -392,7 +392,8 @@ namespace subiekt2sklep.Formatki.Sklep
                                     };
                                     pozycje.Add(pozycja);
                                 }
-                                inv.items = pozycje.ToArray();
+                                if (inv.OrderEmo != null)
+                                    inv.items = pozycje.ToArray();
                                 ZainstalowanaFA = null;
                             }
                         }
