@@ -174,6 +174,18 @@ namespace Tests
             }
         }
 
+        // Shop features -> ERP: an ERP connection that does not open keeps its message for the screen.
+        [Fact]
+        public void FeatureExportKeepsFailedErpConnectionMessage()
+        {
+            using (var serwer = new Serwer((p, z) => (500, "awaria")))
+            using (var okno = new sklep_cechy(BrakBazy, BrakBazy, "EAN") { IdProgramu = 7, UrlAPI = serwer.Api, IdUstawienia = 7, uProdukty = Ustawienia<Produkty>() })
+            {
+                Wywolaj(okno, "bWexport_DoWork", new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(null));
+                Assert.Contains("awaria", Pole<string>(okno, "errMsg"));
+            }
+        }
+
         // Shop categories -> ERP: in one opened ERP session each category goes to the ERP under its shop id (the id the products'
         // assignment looks up).
         [Fact]

@@ -220,8 +220,8 @@ namespace subiekt2sklep.Formatki.Sklep
                     GUID = uProdukty.OnlyOneConnection ? Guid.NewGuid().ToString() : string.Empty
                 };
 
-                // If Open fails, nothing is written and errMsg stays empty, so the run ends with
-                // no message.
+                // If Open fails, nothing is written and the connection's error is kept in errMsg
+                // for the message shown when the run ends.
                 if (Conn.Open())
                 {
                     Conn.BeginTransaction();
@@ -315,6 +315,8 @@ namespace subiekt2sklep.Formatki.Sklep
                     else
                         Conn.Commit();
                 }
+                else
+                    this.errMsg = "Brak połączenia z ERP: " + Conn.ErrMsg;
             }
         }
 
