@@ -184,6 +184,22 @@ namespace Tests
             }
         }
 
+        // A processed photo comes back with its colours as drawn, not cut down to a 256-colour palette.
+        [Fact]
+        public void ProcessedPhotoKeepsItsColours()
+        {
+            using (var photo = new System.Drawing.Bitmap(2, 1))
+            {
+                photo.SetPixel(0, 0, System.Drawing.Color.FromArgb(123, 45, 67));
+                photo.SetPixel(1, 0, System.Drawing.Color.FromArgb(124, 45, 67));
+                using (var back = (System.Drawing.Bitmap)RamkiDraw.byteArrayToImage(RamkiDraw.imageToByteArray(photo)))
+                {
+                    Assert.Equal(System.Drawing.Color.FromArgb(123, 45, 67).ToArgb(), back.GetPixel(0, 0).ToArgb());
+                    Assert.Equal(System.Drawing.Color.FromArgb(124, 45, 67).ToArgb(), back.GetPixel(1, 0).ToArgb());
+                }
+            }
+        }
+
         // A photo framed on a square canvas keeps its proportions: a 100x50 photo on 200x200 fills
         // the middle band 200x100, centred.
         [Fact]

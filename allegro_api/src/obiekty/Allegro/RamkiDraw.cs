@@ -526,8 +526,8 @@ namespace allegro_api.obiekty.Allegro
         public static byte[] imageToByteArray(Image imageIn)
         {
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
-            // Output is always GIF, whatever format the input was.
-            imageIn.Save(ms, System.Drawing.Imaging.ImageFormat.Gif);
+            // Output is always PNG, whatever format the input was.
+            imageIn.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
             return ms.ToArray();
         }
 
