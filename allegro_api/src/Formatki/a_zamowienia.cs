@@ -542,7 +542,7 @@ namespace allegro_api.Formatki
                     UpdateOrderWithoutPayments = uProdukty.UpdateOrderWithoutPayments,
                     UwagiWithoutNewLine = uProdukty.UwagiWithoutNewLine,
                     UwzglednijRezerwacjePrzyPodmianie = uProdukty.UwzglednijRezerwacjePrzyPodmianie,
-                    UzyjMiejsceUzyciaKontakt = uProdukty.UwzglednijRezerwacjePrzyPodmianie,
+                    UzyjMiejsceUzyciaKontakt = uProdukty.UzyjMiejscaKontaktu,
                     ValidateTAXNumber = uProdukty.ValidateTAXNumber,
                     VatMaps = VatMaps,
                     VATzZestawu = uProdukty.VATzZestawu,
