@@ -84,6 +84,7 @@ namespace Tests
                 input.uProdukty.StatusRW = new List<int> { 5 };
                 input.uProdukty.OnlyCompany = input.uProdukty.Adres2NoChangeAddDelivery = true;
                 input.uProdukty.MagazynB2B = 4;
+                input.uProdukty.UzyjMiejscaKontaktu = true;
                 lormeVan.Set.Zamowienia.DaneInput dane = sklep_zam.DaneImportu(new sklep_zam.ExportInput
                 {
                     IdProgramu = input.IdProgramu,
@@ -100,6 +101,7 @@ namespace Tests
                 Assert.Equal(new[] { 5 }, dane.StatusRW);
                 Assert.True(dane.OnlyCompany && dane.Adres2NoChangeAddNewDelivery);
                 Assert.Equal(4, dane.PZWarehouse);
+                Assert.True(dane.UzyjMiejsceUzyciaKontakt);
             }
         }
 

@@ -704,6 +704,7 @@ namespace subiekt2sklep.Formatki
                 UstawAdresEmailJakoDomyslnyDlaWysylkiDokumentow = uProdukty.UstawAdresEmailJakoDomyslnyDlaWysylkiDokumentow,
                 UwagiWithoutNewLine = uProdukty.UwagiWithoutNewLine,
                 UwzglednijRezerwacjePrzyPodmianie = uProdukty.UwzglednijRezerwacjePrzyPodmianie,
+                UzyjMiejsceUzyciaKontakt = uProdukty.UzyjMiejscaKontaktu,
                 VATzZestawu = uProdukty.VATzZestawu,
                 WithOutEmployee = uProdukty.WithOutEmployee,
                 WithOutPhone = uProdukty.WithOutPhone,
