@@ -58,7 +58,7 @@ namespace Tests
                 }
                 catch (Exception)
                 {
-                    // After reading the switches the run goes on to the shop settings, which need the database.
+                    // Past the switches the run needs the database; without it the run stops there.
                 }
                 finally
                 {
@@ -107,7 +107,7 @@ namespace Tests
             }
             catch (Exception)
             {
-                // After reading the switches the run goes on to the shop settings, which need the database.
+                // Past the switches the run needs the database; without it the run stops there.
             }
             finally
             {
@@ -132,6 +132,28 @@ namespace Tests
                     Assert.Equal(new[] { true, true, true, false }, new[] { "tylkoNazwa", "tylkoOpis", "tylkoCena", "tylkoKategorie" }.Select(f => Pole<bool>(import, f)));
                 }
             Form1.parametryLiniiPolecen.CoAktualizowac = string.Empty;
+        }
+
+        [Fact]
+        public void A_headless_run_whose_login_options_fail_to_connect_exits_with_2()
+        {
+            using (var form = new Form1())
+            {
+                string[] args = { "subiekt2sklep.exe", "--server=localhost,1", "--osys=erp", "--user=u", "--pwd=p", "--zamowienia" };
+                try
+                {
+                    Wywolaj(form, "OdpalanieParametrow", new object[] { args });
+                    Wywolaj(form, "Form1_Load", form, EventArgs.Empty);
+                    Assert.Equal(2, Form1.parametryLiniiPolecen.ExitCode);
+                }
+                finally
+                {
+                    DbConfigParameters.cmdServer = DbConfigParameters.cmdDatabase = DbConfigParameters.cmdUser = DbConfigParameters.cmdPwd = null;
+                    DbConfigParameters.cmdIsAuth = null;
+                    Form1.parametryLiniiPolecen.Exit = false;
+                    Form1.parametryLiniiPolecen.ExitCode = 0;
+                }
+            }
         }
 
         [Fact]

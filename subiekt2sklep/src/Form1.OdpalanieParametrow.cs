@@ -1325,6 +1325,13 @@ namespace subiekt2sklep
                 }
             }
 
+            // Without a connection nothing below can run. The task options are read by now, so
+            // Form1_Load sees Exit and ends a task run with exit code 2.
+            if (!IsConnection)
+            {
+                return;
+            }
+
             string errApp = string.Empty;
 
             // Rebuilds the command line for logging and process registration, leaving out any
