@@ -134,16 +134,19 @@ namespace Tests
             Form1.parametryLiniiPolecen.CoAktualizowac = string.Empty;
         }
 
-        [Fact]
-        public void A_headless_run_whose_login_options_fail_to_connect_exits_with_2()
+        // With the login options given or the saved ones.
+        [Theory]
+        [InlineData("--server=localhost,1 --osys=erp --user=u --pwd=p --zamowienia")]
+        [InlineData("--zamowienia")]
+        public void A_headless_run_whose_connection_fails_exits_with_2(string opcje)
         {
             using (var form = new Form1())
             {
-                string[] args = { "subiekt2sklep.exe", "--server=localhost,1", "--osys=erp", "--user=u", "--pwd=p", "--zamowienia" };
+                string[] args = ("subiekt2sklep.exe " + opcje).Split(' ');
                 try
                 {
                     Wywolaj(form, "OdpalanieParametrow", new object[] { args });
-                    Wywolaj(form, "Form1_Load", form, EventArgs.Empty);
+                    ClosingDialogs(() => Wywolaj(form, "Form1_Load", form, EventArgs.Empty), (f, done) => true);
                     Assert.Equal(2, Form1.parametryLiniiPolecen.ExitCode);
                 }
                 finally

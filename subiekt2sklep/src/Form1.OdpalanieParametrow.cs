@@ -247,7 +247,7 @@ namespace subiekt2sklep
             else
             {
                 // No login options were given, so the connection comes from the saved
-                // configuration. If that fails, nothing after this point runs.
+                // configuration. If that fails, only the task options are read below.
                 IsConnection = ConnectionHelper.CheckConnection(GetConnStr(Form1.DbType.calmeRel), out errMsg);
 
                 if (!IsConnection)
@@ -256,8 +256,6 @@ namespace subiekt2sklep
                     {
                         parametryLiniiPolecen.ExitCode = 2;
                     }
-
-                    return;
                 }
             }
 
