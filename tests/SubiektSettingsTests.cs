@@ -340,6 +340,18 @@ namespace Tests
             }
         }
 
+        // Saving a rule with no action chosen asks for one.
+        [Fact]
+        public void AutomationRuleSavedWithoutAnActionAsksForOne()
+        {
+            using (var okno = new f_add_action(NoSql, NoSql))
+            {
+                Pole<RadTextBox>(okno, "txtGroup").Text = "Grupa";
+                Pole<RadTextBox>(okno, "txtName").Text = "Reguła";
+                Assert.Equal(new[] { "Błąd walidacji" }, ZamykajacOkna(() => Wywolaj(okno, "butSave_Click", okno, EventArgs.Empty), (f, _) => f.Modal, f => f.Text));
+            }
+        }
+
         // A field left at "Brak" is no condition: a rule saved from the screen's own fields, with the order event's payment
         // and delivery at "Brak", sets the flag of any order.
         [Fact]

@@ -89,8 +89,8 @@ namespace subiekt2sklep.Formatki.Automat
         {
             // The inputs are copied to fields before validation. bwSave works from these copies
             // for the rule itself.
-            RecordEvent = (int)ddlEvent.SelectedValue;
-            RecordAction = (int)ddlAction.SelectedValue;
+            RecordEvent = (int)(ddlEvent.SelectedValue ?? 0);
+            RecordAction = (int)(ddlAction.SelectedValue ?? 0);
             RecordEnable = chkEnable.Checked;
             RecordName = txtName.Text;
             RecordGroup = txtGroup.Text;
@@ -107,7 +107,7 @@ namespace subiekt2sklep.Formatki.Automat
                 return;
             }
 
-            // The combos hold 0 when nothing was chosen, so values below 1 mean no selection.
+            // A combo with nothing chosen reads as 0, so values below 1 mean no selection.
             if (RecordAction < 1)
             {
                 MessageBox.Show(this, "Wybierz akcję operacji automatycznej", "Błąd walidacji", MessageBoxButtons.OK, MessageBoxIcon.Error);
