@@ -217,6 +217,28 @@ namespace Tests
             Assert.Equal("NOWY", baza.Wszystkie<DokumentOE>().Single().Pozycje.Single().AsortymentAktualny.Symbol);
         }
 
+        // An offer line for a service with materials, none of them goods, in the sales unit or in
+        // another unit of the service: the service's own position takes the shop price.
+        [Theory]
+        [InlineData("godz")]
+        public void NexoOfferImportPricesServiceWithMaterialsWithoutGoods(string jms)
+        {
+            var zamowienia = NexoImportZamowien("nexo_oe_usluga_" + jms, out var baza, out var klient);
+            var szt = baza.Wszystkie<JednostkaMiary>().Single();
+            var jm = new JednostkaMiaryAsortymentu { JednostkaMiary = szt };
+            var godz = new JednostkaMiaryAsortymentu { JednostkaMiary = baza.Dodaj(new JednostkaMiary { Symbol = "godz", Nazwa = "godzina" }) };
+            var usluga = new Asortyment { Symbol = "MONT", Nazwa = "Montaż", Rodzaj = RodzajAsortymentu.Usluga, StawkaVatSprzedaz = baza.Wszystkie<StawkaVat>().First(), JednostkaSprzedazy = jm, PodstawowaJednostkaMiaryAsortymentu = jm };
+            usluga.JednostkiMiar.Add(jm);
+            usluga.JednostkiMiar.Add(godz);
+            usluga.Materialy.Add(new SkladnikKompletu { Skladnik = baza.Dodaj(new Asortyment { Symbol = "DOJ", Nazwa = "Dojazd", Rodzaj = RodzajAsortymentu.Usluga }), Ilosc = 1 });
+            baza.Dodaj(usluga);
+            var dane = NexoZamowienie(klient, "SKLEP-6", new Linia { Symbol = "MONT", JMs = jms, Ilosc = 1, CenaBrutto = 12.3M, CenaNetto = 10M, VatW = 0.23M, VatS = "23" });
+            dane.TypDokumentu = 16777216;
+
+            Assert.True(zamowienia.Dodaj(dane, null), zamowienia.ErrMsg);
+            Assert.Equal(10M, baza.Wszystkie<DokumentOE>().Single().Pozycje.Single().Cena.NettoPrzedRabatem);
+        }
+
         // Shop lines with the same symbol, gross price, discount and VAT become one line with the
         // summed quantity and a recomputed value; skipped lines are never merged.
         [Fact]

@@ -477,13 +477,14 @@ namespace lormeVan.Set.Zamowienia
                                         }
                                         // A service with materials is added together with its
                                         // linked positions. The first goods position then carries
-                                        // price and VAT. If there is none, item2 stays null.
+                                        // price and VAT. If there is none, the service's own
+                                        // position does.
                                         if (RodzajeAsortymentowExtensions.CzyUsluga(item.Rodzaj) && item.Materialy.Count() > 0)
                                         {
                                             IEnumerable<PozycjaDokumentu> enumerable = dok.Pozycje.DodajZPowiazanymi(item, itm.Ilosc, item.JednostkaSprzedazy);
                                             if (enumerable != null)
                                             {
-                                                item2 = enumerable.Where(l => l.AsortymentAktualny.Rodzaj == RodzajAsortymentu.Towar).FirstOrDefault();
+                                                item2 = enumerable.Where(l => l.AsortymentAktualny.Rodzaj == RodzajAsortymentu.Towar).FirstOrDefault() ?? enumerable.Where(l => l.AsortymentAktualny.Id == item.Id).FirstOrDefault();
                                             }
                                         }
                                         else
