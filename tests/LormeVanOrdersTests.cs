@@ -220,6 +220,7 @@ namespace Tests
         // An offer line for a service with materials, none of them goods, in the sales unit or in
         // another unit of the service: the service's own position takes the shop price.
         [Theory]
+        [InlineData("szt")]
         [InlineData("godz")]
         public void NexoOfferImportPricesServiceWithMaterialsWithoutGoods(string jms)
         {

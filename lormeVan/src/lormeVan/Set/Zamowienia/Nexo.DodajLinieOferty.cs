@@ -510,7 +510,7 @@ namespace lormeVan.Set.Zamowienia
                                             IEnumerable<PozycjaDokumentu> enumerable = dok.Pozycje.DodajZPowiazanymi(item, itm.Ilosc, item.JednostkaSprzedazy);
                                             if (enumerable != null)
                                             {
-                                                item2 = enumerable.Where(l => l.AsortymentAktualny.Rodzaj == RodzajAsortymentu.Towar).FirstOrDefault();
+                                                item2 = enumerable.Where(l => l.AsortymentAktualny.Rodzaj == RodzajAsortymentu.Towar).FirstOrDefault() ?? enumerable.Where(l => l.AsortymentAktualny.Id == item.Id).FirstOrDefault();
                                             }
                                         }
                                         else
