@@ -182,11 +182,11 @@ namespace lormeVan.Set.Zamowienia
                 }
             }
             lProdStan = CheckStanMagazyn(lProdukty, lMagazyny);
-            // The warehouse is kept only if it has a row for every non-service product. Rows with
-            // zero stock count, because the test is Stan >= 0. Example: with 3 products and 2
+            // The warehouse is kept only if it has available stock for every non-service product.
+            // Rows with zero stock do not count. Example: with 3 products and 2
             // matching rows, the current warehouse is rejected. If the same product appears on two
             // lines, its id is added only once, matching the single row that comes back.
-            if(lProdStan.Where(t =>  akMagazyn == t.Magazyn && t.Stan >= 0 ).Count() == lProdukty.Count())
+            if(lProdStan.Where(t =>  akMagazyn == t.Magazyn && t.Stan > 0 ).Count() == lProdukty.Count())
             {
                 akMagazyn = Magazyn;
             }
@@ -197,7 +197,7 @@ namespace lormeVan.Set.Zamowienia
                 // passed in is returned unchanged.
                 foreach(int nowyMag in lMagazyny.Where(m => m != Magazyn))
                 {
-                    if(lProdStan.Where(t => nowyMag == t.Magazyn && t.Stan >= 0).Count() == lProdukty.Count())
+                    if(lProdStan.Where(t => nowyMag == t.Magazyn && t.Stan > 0).Count() == lProdukty.Count())
                     {
                         akMagazyn = nowyMag;
                         break;
