@@ -306,8 +306,8 @@ namespace lormeVan.Set.Zamowienia
                     dane.NrPelnyOryg = doc.Dane.NumerWewnetrzny.PelnaSygnatura;
                     dane.IsUpdateShopStatus = false;
                     // A cancelled order is kept with the cancelled status instead of being
-                    // deleted. Any other removal deletes the document, and the result of Usun is
-                    // not checked.
+                    // deleted. Any other removal deletes the document, and a refused deletion is
+                    // an error.
                     if (dane.Anulowany)
                     {
                         mStatus = ((Uchwyt)Conn).PodajObiektTypu<IStatusyDokumentow>();
@@ -322,7 +322,11 @@ namespace lormeVan.Set.Zamowienia
                     }
                     else
                     {
-                        doc.Usun();
+                        if (!doc.Usun())
+                        {
+                            poprawnie = false;
+                            ErrMsg = string.Format("Błąd przy usuwaniu zamówienia *{0}*. Opis: {1}.", dane.NrPelnyOryg, GetDocumentError((Uchwyt)Conn, doc));
+                        }
                     }
                 }
                 else
