@@ -140,10 +140,7 @@ namespace Tests
         public void PackingScansCountPiecesUntilEveryLineIsPacked()
         {
             // Each scan is logged to the program's database: here a local port that hangs up at once.
-            var serwer = new TcpListener(IPAddress.Loopback, 0);
-            serwer.Start();
-            new Thread(() => { try { while (true) serwer.AcceptTcpClient().Close(); } catch (Exception) { } }) { IsBackground = true }.Start();
-            subiekt2sklep.DbConfigParameters.cmdServer = "127.0.0.1," + ((IPEndPoint)serwer.LocalEndpoint).Port;
+            var serwer = BazaKtoraSieRozlacza();
             var kubek = new ItemPack { OrderID = 10, Name = "Kubek", EAN = "590", Qty = 2 };
             var talerz = new ItemPack { OrderID = 10, Name = "Talerz", SKU = "T-1", Qty = 1 };
             var okno = new s_pakuj_item_cs(string.Empty, NoSql, NoSql, string.Empty, string.Empty, false, false) { uDeliveryMain = BezBazy<Delivery>() };
@@ -227,10 +224,7 @@ namespace Tests
         public void PackingScansOfSharedCodeFillTheNextUnpackedLine()
         {
             // Each scan is logged to the program's database: here a local port that hangs up at once.
-            var serwer = new TcpListener(IPAddress.Loopback, 0);
-            serwer.Start();
-            new Thread(() => { try { while (true) serwer.AcceptTcpClient().Close(); } catch (Exception) { } }) { IsBackground = true }.Start();
-            subiekt2sklep.DbConfigParameters.cmdServer = "127.0.0.1," + ((IPEndPoint)serwer.LocalEndpoint).Port;
+            var serwer = BazaKtoraSieRozlacza();
             var pierwszy = new ItemPack { OrderID = 10, Name = "Kubek", EAN = "590", Qty = 1 };
             var drugi = new ItemPack { OrderID = 11, Name = "Kubek", EAN = "590", Qty = 1 };
             var okno = new s_pakuj_item_cs(string.Empty, NoSql, NoSql, string.Empty, string.Empty, false, false) { uDeliveryMain = BezBazy<Delivery>() };

@@ -190,10 +190,7 @@ namespace Tests
         public void SettingsLoadLaysOutTheOtherOptionsOnTheWindowsThread()
         {
             // The ERP database of the load: here a local port that hangs up at once.
-            var serwer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            serwer.Start();
-            new System.Threading.Thread(() => { try { while (true) serwer.AcceptTcpClient().Close(); } catch (Exception) { } }) { IsBackground = true }.Start();
-            subiekt2sklep.DbConfigParameters.cmdServer = "127.0.0.1," + ((System.Net.IPEndPoint)serwer.LocalEndpoint).Port;
+            var serwer = BazaKtoraSieRozlacza();
             bool sprawdzaj = Control.CheckForIllegalCrossThreadCalls;
             Control.CheckForIllegalCrossThreadCalls = true;
             try

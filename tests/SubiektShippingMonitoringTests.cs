@@ -110,10 +110,7 @@ namespace Tests
         public void ShippingRunThatFailedShowsItsError()
         {
             // The program's database: here a local port that hangs up at once.
-            var serwer = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            serwer.Start();
-            new System.Threading.Thread(() => { try { while (true) serwer.AcceptTcpClient().Close(); } catch (Exception) { } }) { IsBackground = true }.Start();
-            subiekt2sklep.DbConfigParameters.cmdServer = "127.0.0.1," + ((System.Net.IPEndPoint)serwer.LocalEndpoint).Port;
+            var serwer = BazaKtoraSieRozlacza();
             try
             {
                 using (var okno = new Orders_cs(BrakBazy, BrakBazy, "erp", null, string.Empty, false) { IdProgramu = 1, IdUstawienia = 7 })

@@ -81,6 +81,17 @@ namespace Tests
             return zamkniete;
         }
 
+        /// <summary>The program's database for a test: a local port that hangs up at once, set as the server of the connection
+        /// (DbConfigParameters.cmdServer). The test stops it and clears cmdServer when done.</summary>
+        public static TcpListener BazaKtoraSieRozlacza()
+        {
+            var serwer = new TcpListener(IPAddress.Loopback, 0);
+            serwer.Start();
+            new Thread(() => { try { while (true) serwer.AcceptTcpClient().Close(); } catch (Exception) { } }) { IsBackground = true }.Start();
+            subiekt2sklep.DbConfigParameters.cmdServer = "127.0.0.1," + ((IPEndPoint)serwer.LocalEndpoint).Port;
+            return serwer;
+        }
+
         public static int WolnyPort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
