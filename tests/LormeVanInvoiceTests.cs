@@ -141,25 +141,18 @@ namespace Tests
             }
         }
 
-        // A WZ correction (type 9) for an invoice with fewer lines than the WZ lowers the
-        // quantities and drops the lines the invoice no longer has, but keeps the delivery cost
-        // line that the invoice sends as KOSZTYDOSTAWY.
-        [Fact]
-        public void Nexo_WZ_correction_keeps_the_delivery_cost_line()
+        // A WZ correction (type 9) sent with the given invoice lines for a WZ of the given goods (symbol, quantity) in a
+        // fresh nexo database; the WZ's id comes back in wzId.
+        private static lormeVan.Set.Faktury.Message KorektaWZ(string nazwaBazy, List<Lines> linie, out InsERT.Moria.Sfera.BazaDanych baza, out int wzId, params (string Symbol, decimal Ilosc)[] naWZ)
         {
-            var baza = InsERT.Moria.Sfera.BazaDanych.Podaj("local", "nexo_wz_korekta");
+            baza = InsERT.Moria.Sfera.BazaDanych.Podaj("local", nazwaBazy);
             var konfiguracja = baza.Dodaj(new InsERT.Moria.ModelDanych.KonfiguracjaDokumentow { Klucz = "WydanieZewnetrzne", Symbol = "WZ", Nazwa = "Wydanie zewnętrzne" });
             var magazyn = baza.Dodaj(new InsERT.Moria.ModelDanych.Magazyn { Symbol = "MAG", Nazwa = "Główny" });
-            var kubek = baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = "KUBEK", Nazwa = "Kubek" });
-            var talerz = baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = "TALERZ", Nazwa = "Talerz" });
-            var dostawa = baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = "Koszty Dostawy", Nazwa = "Koszty dostawy" });
-            var uchwyt = NexoSesja("nexo_wz_korekta");
-            int wzId;
+            var uchwyt = NexoSesja(nazwaBazy);
             using (var wz = uchwyt.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IWydaniaZewnetrzne>().Utworz(konfiguracja))
             {
-                wz.Pozycje.Dodaj(kubek, 2, null);
-                wz.Pozycje.Dodaj(talerz, 1, null);
-                wz.Pozycje.Dodaj(dostawa, 1, null);
+                foreach (var (symbol, ilosc) in naWZ)
+                    wz.Pozycje.Dodaj(baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = symbol, Nazwa = symbol }), ilosc, null);
                 Assert.True(wz.Zapisz());
                 wzId = wz.Dane.Id;
             }
@@ -170,8 +163,18 @@ namespace Tests
             var doc = Dokument(9);
             doc.Magazyn = magazyn.Id;
             doc.CurrentWZ = wzId;
-            doc.Lines = new List<Lines> { new Lines { SKU = "KUBEK", Qty = 1 }, new Lines { SKU = "KOSZTYDOSTAWY", Qty = 1 } };
-            var wynik = faktura.AddInvoice(doc);
+            doc.Lines = linie;
+            return faktura.AddInvoice(doc);
+        }
+
+        // A WZ correction for an invoice with fewer lines than the WZ lowers the
+        // quantities and drops the lines the invoice no longer has, but keeps the delivery cost
+        // line that the invoice sends as KOSZTYDOSTAWY.
+        [Fact]
+        public void Nexo_WZ_correction_keeps_the_delivery_cost_line()
+        {
+            var wynik = KorektaWZ("nexo_wz_korekta", new List<Lines> { new Lines { SKU = "KUBEK", Qty = 1 }, new Lines { SKU = "KOSZTYDOSTAWY", Qty = 1 } },
+                out var baza, out int wzId, ("KUBEK", 2), ("TALERZ", 1), ("Koszty Dostawy", 1));
 
             Assert.True(wynik.Result, wynik.Msg);
             var pozycje = baza.Wszystkie<InsERT.Moria.ModelDanych.DokumentWZ>().Single(d => d.Id == wzId).Pozycje;
@@ -183,29 +186,8 @@ namespace Tests
         [Fact]
         public void Nexo_WZ_correction_with_a_repeated_line_keeps_the_WZ()
         {
-            var baza = InsERT.Moria.Sfera.BazaDanych.Podaj("local", "nexo_wz_powtorka");
-            var konfiguracja = baza.Dodaj(new InsERT.Moria.ModelDanych.KonfiguracjaDokumentow { Klucz = "WydanieZewnetrzne", Symbol = "WZ", Nazwa = "Wydanie zewnętrzne" });
-            var magazyn = baza.Dodaj(new InsERT.Moria.ModelDanych.Magazyn { Symbol = "MAG", Nazwa = "Główny" });
-            var kubek = baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = "KUBEK", Nazwa = "Kubek" });
-            var talerz = baza.Dodaj(new InsERT.Moria.ModelDanych.Asortyment { Symbol = "TALERZ", Nazwa = "Talerz" });
-            var uchwyt = NexoSesja("nexo_wz_powtorka");
-            int wzId;
-            using (var wz = uchwyt.PodajObiektTypu<InsERT.Moria.Dokumenty.Logistyka.IWydaniaZewnetrzne>().Utworz(konfiguracja))
-            {
-                wz.Pozycje.Dodaj(kubek, 1, null);
-                wz.Pozycje.Dodaj(talerz, 1, null);
-                Assert.True(wz.Zapisz());
-                wzId = wz.Dane.Id;
-            }
-
-            IFaktura faktura = lormeVan.Set.Fabryka.GetInvoice(2);
-            faktura.Conn = uchwyt;
-            faktura.Dane = new lormeVan.Set.Connection.Wejcie();
-            var doc = Dokument(9);
-            doc.Magazyn = magazyn.Id;
-            doc.CurrentWZ = wzId;
-            doc.Lines = new List<Lines> { new Lines { SKU = "KUBEK", Qty = 1 }, new Lines { SKU = "KUBEK", Qty = 1 } };
-            var wynik = faktura.AddInvoice(doc);
+            var wynik = KorektaWZ("nexo_wz_powtorka", new List<Lines> { new Lines { SKU = "KUBEK", Qty = 1 }, new Lines { SKU = "KUBEK", Qty = 1 } },
+                out var baza, out int wzId, ("KUBEK", 1), ("TALERZ", 1));
 
             Assert.True(wynik.Result, wynik.Msg);
             var pozostala = baza.Wszystkie<InsERT.Moria.ModelDanych.DokumentWZ>().SingleOrDefault(d => d.Id == wzId);
